@@ -1,0 +1,52 @@
+using TORLATIX.Licensing.WebModels.Enums;
+using System;
+using System.ComponentModel.DataAnnotations;
+
+namespace TORLATIX.Licensing.WebModels.Validators
+{
+    /// <summary>
+    /// Makes the value required unless the named sibling LicenseType property equals the given
+    /// type.
+    /// </summary>
+    public class RequiredIfNotType : ValidationAttribute
+    {
+        private const String VALIDATION_TYPE = "requiredifnottype";
+        private const String VALIDATION_PROPERTY_PARAM = "requirepropertyname";
+        private const String VALIDATION_PROPERTY_VALUE = "requirepropertyvalue";
+
+        private readonly LicenseType m_licenseType;
+        private readonly String m_requirePropertyName;
+
+        public RequiredIfNotType(String requirePropertyName, LicenseType licenseType)
+        {
+            m_licenseType = licenseType;
+
+            m_requirePropertyName = requirePropertyName;
+        }
+
+        /// <summary>
+        /// If no property has that name, GetProperty returns null and the check below throws
+        /// NullReferenceException.
+        /// </summary>
+        protected override ValidationResult IsValid(Object value, ValidationContext validationContext)
+        {
+            var requirePropertyInfo = validationContext.ObjectType.GetProperty(m_requirePropertyName);
+            // Fails validation when the named property is not a LicenseType, so a wrong setup
+            // shows up as a validation error.
+            if (requirePropertyInfo.PropertyType != typeof(LicenseType))
+            {
+                return new ValidationResult("RequiredIfNotTypeAttribute require LicenseType condition");
+            }
+
+            var licenseType = (LicenseType)requirePropertyInfo.GetValue(validationContext.ObjectInstance, null);
+
+            // Only null counts as missing. An empty string or a default value passes.
+            if (value == null && !Equals(licenseType, m_licenseType))
+            {
+                return new ValidationResult(ErrorMessageString);
+            }
+
+            return ValidationResult.Success;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using CalveFen.Data.Model.Abstracts;
+
+namespace CalveFen.Data.Model.Global
+{
+    /// <summary>
+    /// Adds no members and behaves as Participant.
+    /// </summary>
+    public class GlobalParticipant : Participant
+    {
+    }
+}

@@ -1,0 +1,15 @@
+namespace ValvaRia.UIExtensions
+{
+    /// <summary>
+    /// The enum member names appear verbatim inside accessible names, so renaming a member changes
+    /// every key.
+    /// </summary>
+    public enum TranslationTopic
+    {
+        Unknown,
+        Txt,
+        Tip,
+        Msg,
+        Alt
+    }
+}

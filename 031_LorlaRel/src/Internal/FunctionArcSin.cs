@@ -1,0 +1,40 @@
+using System;
+using LorlaRel.NDK;
+using LorlaRel.RTL;
+using static LorlaRel.RTL.__Global;
+
+namespace Internal
+{
+  /// <summary>
+  ///   Arcus sine of X.
+  /// </summary>
+  internal class FunctionArcSin : FormulaFunction
+  {
+    public FunctionArcSin()
+      : base()
+    {
+      FSymbol = "ARCSIN";
+    }
+
+    /// <summary>
+    ///   Arcus sine of X.
+    /// </summary>
+    public override float Execute( JnV stack )
+    {
+      float v = stack.q4e();
+      if( IsNan( v ) )
+        return Single.NaN;
+
+      // Any failure for an X outside -1..1 becomes a missing value.
+      try
+      {
+        return (float)( ArcSin( v ) );
+      }
+      catch
+      {
+        return Single.NaN;
+      }
+    }
+
+  } //==== End Class
+}

@@ -1,0 +1,39 @@
+using System;
+using LorlaRel.NDK;
+using LorlaRel.RTL;
+using static LorlaRel.RTL.__Global;
+
+namespace Internal
+{
+  /// <summary>
+  ///   Arc hyperbolic tangent of X.
+  /// </summary>
+  internal class FunctionArcTanh : FormulaFunction
+  {
+    public FunctionArcTanh()
+      : base()
+    {
+      FSymbol = "ARCTANH";
+    }
+
+    /// <summary>
+    ///   Arc hyperbolic tangent of X.
+    /// </summary>
+    public override float Execute( JnV stack )
+    {
+      float v = stack.q4e();
+      if( IsNan( v ) )
+        return Single.NaN;
+
+      // Any failure for an X outside -1..1 becomes a missing value.
+      try
+      {
+        return (float)( ArcTanh( v ) );
+      }
+      catch
+      {
+        return Single.NaN;
+      }
+    }
+  } //==== End Class
+}

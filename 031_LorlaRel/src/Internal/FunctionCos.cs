@@ -1,0 +1,30 @@
+using System;
+using LorlaRel.NDK;
+using LorlaRel.RTL;
+using static LorlaRel.RTL.__Global;
+
+namespace Internal
+{
+  /// <summary>
+  ///   Cosine of X.
+  /// </summary>
+  internal class FunctionCos : FormulaFunction
+  {
+    public FunctionCos()
+      : base()
+    {
+      FSymbol = "COS";
+    }
+
+    /// <summary>
+    ///   Cosine of X.
+    /// </summary>
+    public override float Execute( JnV stack )
+    {
+      float v = stack.q4e();
+      // A missing X stays missing; X is in radians.
+      return (float)( IsNan( v ) ? Single.NaN : Cos( v ) );
+    }
+
+  } //==== End Class
+}

@@ -1,0 +1,40 @@
+using System;
+using LorlaRel.NDK;
+using LorlaRel.RTL;
+using static LorlaRel.RTL.__Global;
+
+namespace Internal
+{
+  /// <summary>
+  ///   Hyperbolic cosine of X.
+  /// </summary>
+  internal class FunctionCosh : FormulaFunction
+  {
+    public FunctionCosh()
+      : base()
+    {
+      FSymbol = "COSH";
+    }
+
+    /// <summary>
+    ///   Hyperbolic cosine of X.
+    /// </summary>
+    public override float Execute( JnV stack )
+    {
+      float v = stack.q4e();
+      if( IsNan( v ) )
+        return Single.NaN;
+
+      // Any overflow or other failure becomes a missing value.
+      try
+      {
+        return (float)( Cosh( v ) );
+      }
+      catch
+      {
+        return Single.NaN;
+      }
+    }
+
+  } //==== End Class
+}

@@ -1,0 +1,40 @@
+using System;
+using LorlaRel.NDK;
+using LorlaRel.RTL;
+using static LorlaRel.RTL.__Global;
+
+namespace Internal
+{
+  /// <summary>
+  ///   Cosecant of X.
+  /// </summary>
+  internal class FunctionCsc : FormulaFunction
+  {
+    public FunctionCsc()
+      : base()
+    {
+      FSymbol = "CSC";
+    }
+
+    /// <summary>
+    ///   Cosecant of X.
+    /// </summary>
+    public override float Execute( JnV stack )
+    {
+      float v = stack.q4e();
+      if( IsNan( v ) )
+        return Single.NaN;
+
+      // Any failure, for example at multiples of pi, becomes a missing value.
+      try
+      {
+        return (float)( Csc( v ) );
+      }
+      catch
+      {
+        return Single.NaN;
+      }
+    }
+
+  } //==== End Class
+}

@@ -1,0 +1,31 @@
+using System;
+using LorlaRel.NDK;
+using LorlaRel.RTL;
+using static LorlaRel.RTL.__Global;
+
+namespace Internal
+{
+  /// <summary>
+  ///   Degrees to radians.
+  /// </summary>
+  internal class FunctionDeg2Rad : FormulaFunction
+  {
+    public FunctionDeg2Rad()
+      : base()
+    {
+      FSymbol = "DEG2RAD";
+
+    }
+
+    /// <summary>
+    ///   Degrees to radians.
+    /// </summary>
+    public override float Execute( JnV stack )
+    {
+      float v = stack.q4e();
+      // A missing angle stays missing; the input is taken in degrees.
+      return (float)( IsNan( v ) ? Single.NaN : DegToRad( v ) );
+    }
+
+  } //==== End Class
+}

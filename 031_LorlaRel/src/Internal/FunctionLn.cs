@@ -1,0 +1,40 @@
+using System;
+using LorlaRel.NDK;
+using LorlaRel.RTL;
+using static LorlaRel.RTL.__Global;
+
+namespace Internal
+{
+  /// <summary>
+  ///   Natural logarithm of X.
+  /// </summary>
+  internal class FunctionLn : FormulaFunction
+  {
+    public FunctionLn()
+      : base()
+    {
+      FSymbol = "LN";
+    }
+
+    /// <summary>
+    ///   Natural logarithm of X.
+    /// </summary>
+    public override float Execute( JnV stack )
+    {
+      float v = stack.q4e();
+      if( IsNan( v ) )
+        return Single.NaN;
+
+      // A failure, for example on zero or a negative X, becomes a missing value.
+      try
+      {
+        return (float)( Ln( v ) );
+      }
+      catch
+      {
+        return Single.NaN;
+      }
+    }
+
+  } //==== End Class
+}

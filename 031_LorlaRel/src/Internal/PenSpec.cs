@@ -1,0 +1,23 @@
+using LorlaRel.NDK;
+
+namespace Internal
+{
+    /// <summary>
+    /// Pen-style setting. It defaults to Solid when only a mode is given.
+    /// </summary>
+    internal struct PenSpec
+    {
+        public DRAROVEL_PenStyle PenStyle;
+        public Bja Mode;
+        public PenSpec(Bja mode)
+        {
+            PenStyle = LorlaRel.NDK.DRAROVEL_PenStyle.Solid;
+            Mode = mode;
+        }
+        public PenSpec(DRAROVEL_PenStyle penStyle)
+        {
+            PenStyle = penStyle;
+            Mode = Bja.Explicit;
+        }
+    }
+}

@@ -1,0 +1,436 @@
+using System ;
+using System.ComponentModel ;
+using System.Drawing ;
+using System.Drawing.Drawing2D ;
+using System.Drawing.Printing ;
+using System.Resources ;
+using System.Runtime.Serialization.Formatters.Binary ;
+using System.Windows.Forms ;
+using System.Windows.Threading ;
+
+using LorlaRel.NDK ;
+using LorlaRel.RTL ;
+using LorlaRel.RTL.FMX ;
+using LorlaRel.ThirdParty ;
+
+#pragma warning disable 1591
+
+namespace LorlaRel.NDK.WinForms
+{
+	public partial class DRAROVEL_ViewerWnd : System.Windows.Forms.Panel, IGIS_Viewer, IGIS_ViewerParent, IGIS_ViewerWnd
+	{
+		#region mouse handling
+
+		// Process the "MouseDown" event of this MapViewer
+		protected internal override void OnMouseDown( MouseEventArgs _e )
+		{
+			int x      = _e.X ;
+			int y      = _e.Y ;
+
+			if( InPaint ) {
+				U6NJ.UpdateCancelOptional() ;
+				return ;
+			}
+
+			base.OnMouseDown( _e ) ;
+
+			if( IsEmpty )
+				return ;
+
+			if( U6NJ.GestureActive() )
+				return;
+
+			ensurePointerMode() ;
+			// A press that cancels a pending optional update is consumed here, so it starts no
+			// drag, zoom or edit.
+			if( U6NJ.UpdateCancelOptional() ) return ;
+
+			var ptr = currentPointerMode() ;
+
+			// In 3D the 2D modes below are never entered; select mode feeds gesture tracking,
+			// other modes pass only the j6Nx button to the 3D view.
+			if( View3D == true ) {
+				if( T6NV.Mode == DRAROVEL_Viewer3DMode.Select ) {
+					U6NJ.GestureMouseDown( ( ( Control.ModifierKeys & Keys.Shift     ) != 0 ),
+					                       ( ( Control.ModifierKeys & Keys.Alt       ) != 0 ),
+					                       ( ( Control.ModifierKeys & Keys.Control   ) != 0 ),
+					                       ( ( Control.MouseButtons & MouseButtons.Left) != 0 ),
+					                       ( ( Control.MouseButtons & MouseButtons.Right) != 0 ),
+					                       ( ( Control.MouseButtons & MouseButtons.Middle) != 0 ),
+					                       ptr == DRAROVEL_PointerMode.Touch,
+					                       ptr == DRAROVEL_PointerMode.Pen,
+					                       x, y ) ;
+				}
+				else {
+					if( j6Nx == _e.Button ) {
+						// Coordinates are cast to short, so values outside -32768..32767 wrap.
+						T6NV.DoMouseDown( (short)(x), (short)(y) );
+					}
+				}
+				return ;
+			}
+
+			// Checked after the 3D branch, so a busy state still lets 3D input through but blocks
+			// 2D gestures and modes.
+			if( IsBusy ) return ;
+
+			U6NJ.GestureMouseDown( ( ( Control.ModifierKeys  & Keys.Shift     ) != 0 ),
+			                       ( ( Control.ModifierKeys  & Keys.Alt       ) != 0 ),
+			                       ( ( Control.ModifierKeys  & Keys.Control   ) != 0 ),
+			                       ( ( Control.MouseButtons  & MouseButtons.Left  ) != 0 ),
+			                       ( ( Control.MouseButtons  & MouseButtons.Right ) != 0 ),
+			                       ( ( Control.MouseButtons  & MouseButtons.Middle) != 0 ),
+			                       ptr == DRAROVEL_PointerMode.Touch,
+			                       ptr == DRAROVEL_PointerMode.Pen,
+			                       x, y ) ;
+			// Gesture tracking has already seen every button; only the j6Nx button may go on to
+			// start a mode. Other buttons such as XButton1 fall through and are not filtered.
+			switch( _e.Button ){
+				case MouseButtons.Left:{
+					if ( j6Nx != MouseButtons.Left   ) return ;
+					break ;
+				}
+				case MouseButtons.Middle:{
+					if ( j6Nx != MouseButtons.Middle ) return ;
+					break ;
+				}
+				case MouseButtons.Right:{
+					if ( j6Nx != MouseButtons.Right  ) return ;
+					break ;
+				}
+			}
+
+
+			switch( u6NY ){
+				case DRAROVEL_ViewerMode.Drag: {
+					P6NM = true ;
+					setMouseStart( x, y ) ;
+					break ;
+				}
+
+				case DRAROVEL_ViewerMode.Zoom: {
+					l6NB = true ;
+					setMouseStart( x, y ) ;
+					break;
+				}
+
+				case DRAROVEL_ViewerMode.ZoomEx: {
+					l6NB = true ;
+					setMouseStart( x, y ) ;
+					break;
+				}
+
+				case DRAROVEL_ViewerMode.Edit:{
+					// Editing starts only on the first contact, so a second finger or button does
+					// not restart the edit.
+					if( U6NJ.GestureState.DownCount == 1 )
+					{
+						E6Nw = true;
+						setMouseStart( x, y ) ;
+						Editor.PointerMode = ptr ;
+						// The second argument is true only when Ctrl is not held.
+						Editor.MouseBegin( __Global.Point( x, y ), ( Control.ModifierKeys & Keys.Control ) == 0 );
+					}
+					break;
+				}
+			}
+		}
+
+		// Process the "MouseMove" event of this MapViewer
+		protected internal override void OnMouseMove ( MouseEventArgs _e )
+		{
+			int     x         = _e.X ;
+			int     y         = _e.Y ;
+			double  zoom      = 0 ;
+			Random  rnd       = null ;
+
+			ensurePointerMode() ;
+			var ptr = currentPointerMode() ;
+
+			U6NJ.GestureMouseMove( ( ( Control.ModifierKeys & Keys.Shift     ) != 0 ) ,
+			                       ( ( Control.ModifierKeys & Keys.Alt       ) != 0 ) ,
+			                       ( ( Control.ModifierKeys & Keys.Control   ) != 0 ) ,
+			                       ( ( Control.MouseButtons & MouseButtons.Left  ) != 0 ) ,
+			                       ( ( Control.MouseButtons & MouseButtons.Right ) != 0 ) ,
+			                       ( ( Control.MouseButtons & MouseButtons.Middle) != 0 ) ,
+			                       ptr == DRAROVEL_PointerMode.Touch,
+			                       ptr == DRAROVEL_PointerMode.Pen,
+			                       x, y ) ;
+			// With no modifier and no button down while a zoom or drag flag is still set, the move
+			// is dropped before the flags are cleared below, so such a move returns without
+			// reaching base.OnMouseMove.
+			if( !((( Control.ModifierKeys & Keys.Control   ) != 0 )                ||
+			      (( Control.ModifierKeys & Keys.Alt       ) != 0 )                ||
+			      (( Control.ModifierKeys & Keys.Shift     ) != 0 )                ||
+			      (( Control.MouseButtons & MouseButtons.Left   ) != 0 )              ||
+			      (( Control.MouseButtons & MouseButtons.Right  ) != 0 )              ||
+			      (( Control.MouseButtons & MouseButtons.Middle ) != 0 ) ) )
+			{
+				if ( l6NB || P6NM ) {
+					return ;
+				}
+			}
+
+			if( View3D == true ) {
+				try{
+					if( j6Nx == _e.Button ) {
+						Viewer3D.DoMouseMove( (short)(x), (short)(y) );
+					}
+				}
+				finally{
+					base.OnMouseMove(_e);
+				}
+				return ;
+			}
+
+			if( !((( Control.MouseButtons & MouseButtons.Left   ) != 0 )              ||
+			      (( Control.MouseButtons & MouseButtons.Right  ) != 0 )              ||
+			      (( Control.MouseButtons & MouseButtons.Middle ) != 0 ) ) )
+			{
+				// Once all buttons are up, every pending drag, zoom and edit flag is cleared, so a
+				// release missed outside the control cannot leave a mode stuck.
+				P6NM = false;
+				l6NB = false;
+				E6Nw = false;
+			}
+
+			try{
+				switch( u6NY ){
+					case DRAROVEL_ViewerMode.Drag: {
+						if( !P6NM )
+							return;
+
+						// Moves outside the client area are ignored rather than clamped, so the
+						// start point stays at the last inside position.
+						if( x < 0  || y < 0 || x > this.Width || y > this.Height ) {
+							return ;
+						}
+						// The pan delta is start minus current, then the start moves to the
+						// current point, so each move pans only by its own step.
+						U6NJ.DoDrag( p6Zd.X - x, p6Zd.Y - y ) ;
+						setMouseStart( x, y );
+						break;
+					}
+
+					case DRAROVEL_ViewerMode.Zoom: {
+						if( !l6NB )
+							return;
+
+						if ( x < 0 )
+							x = 0 ;
+						if ( y < 0 )
+							y = 0 ;
+						if ( x > this.Width )
+							x = (int)( __Global.RoundS( Width ) - 1 ) ;
+						if ( y > this.Height )
+							y = (int)( __Global.RoundS( Height ) - 1 ) ;
+
+						// int.MinValue in L6ZO.X marks no previous frame; the old rectangle is
+						// drawn again with the same arguments before the new one.
+						if( L6ZO.X != int.MinValue ) {
+							DrawFrame( L6ZO.X,
+							           L6ZO.Y,
+							           p6Zd.X - L6ZO.X,
+							           p6Zd.Y - L6ZO.Y );
+							setMouseStart( p6Zd.X, p6Zd.Y );
+						}
+
+						// Frames shorter than MinZoomSize, converted from twips to pixels, are not
+						// drawn.
+						if( __Global.Sqrt( __Global.Sqr( (double)( p6Zd.X - x ) ) + __Global.Sqr( (double)( p6Zd.Y - y ) ) ) < TwipsToPixels( MinZoomSize ) ) {
+							return;
+						}
+
+						rnd = new Random();
+						t6ZA = Color.FromArgb(rnd.Next( 0x00FFFFFF )) ;
+
+						DrawFrame( x, y,
+						           p6Zd.X - x, p6Zd.Y - y ) ;
+						L6ZO.X = x;
+						L6ZO.Y = y;
+
+						break;
+					}
+					case DRAROVEL_ViewerMode.ZoomEx: {
+						if( !l6NB )
+							return;
+						if( L6ZO.X != int.MinValue ) {
+							// The factor grows with vertical travel relative to height: moving 10%
+							// of Height gives 1.1^10, about 2.59. Moving up inverts it.
+							zoom = (double)(__Global.Power( 1 + 1.0 * __Global.Abs( y - L6ZO.Y ) / Height, 10 ));
+							// No vertical movement gives exactly 1, and then no zoom is applied.
+							if( zoom == 1 ) {
+								return;
+							}
+							if( L6ZO.Y > y ) zoom = 1/zoom ;
+
+							U6NJ.DoZoom( (double)(p6Zd.X), (double)(p6Zd.Y),
+							             zoom, false, false ) ;
+						}
+
+						// The last point is stored even on the first move, so the next move
+						// measures from here.
+						L6ZO.X = x;
+						L6ZO.Y = y;
+						break;
+					}
+					case DRAROVEL_ViewerMode.Edit:{
+						if(!E6Nw)
+							return;
+
+						if( Editor.ShowDraggingTrack ) {
+							if ( L6ZO.X != int.MinValue ) {
+								// When a previous track exists it is drawn once more before the
+								// new one, from the previous end point back to the start.
+								dragLine( L6ZO.X, L6ZO.Y, p6Zd.X, p6Zd.Y ) ;
+								setMouseStart( p6Zd.X, p6Zd.Y ) ;
+							}
+
+							rnd = new Random();
+							t6ZA = Color.FromArgb(rnd.Next( 0x00FFFFFF )) ;
+
+							dragLine( x, y, p6Zd.X, p6Zd.Y ) ;
+						}
+
+						L6ZO.X = x;
+						L6ZO.Y = y;
+
+						Editor.MouseMove( __Global.Point(x, y) ) ;
+
+						break;
+					}
+				}
+			}
+			finally{
+				base.OnMouseMove(_e);
+			}
+		}
+
+		// Process the 'MouseUp' event of this MapViewer
+		protected internal override void OnMouseUp( MouseEventArgs _e )
+		{
+			try{
+				if( IsEmpty )
+					return ;
+
+				if( IsBusy )
+					return ;
+
+				ensurePointerMode() ;
+
+				int x = _e.X ;
+				int y = _e.Y ;
+				var ptr = currentPointerMode() ;
+
+				if( View3D == true ) {
+					if( T6NV.Mode == DRAROVEL_Viewer3DMode.Select ) {
+						// In 3D select mode a release during a recognised gesture is ignored and
+						// the gesture is not ended.
+						if( U6NJ.GestureState.GestureCnt > 0 ) 
+							return ;
+
+						U6NJ.GestureMouseUp( ( ( Control.ModifierKeys & Keys.Shift     ) != 0 ) ,
+						                     ( ( Control.ModifierKeys & Keys.Alt       ) != 0 ) ,
+						                     ( ( Control.ModifierKeys & Keys.Control   ) != 0 ) ,
+						                     ( ( Control.MouseButtons & MouseButtons.Left  ) != 0 ) ,
+						                     ( ( Control.MouseButtons & MouseButtons.Right ) != 0 ) ,
+						                     ( ( Control.MouseButtons & MouseButtons.Middle) != 0 ) ,
+						                     ptr == DRAROVEL_PointerMode.Touch,
+						                     ptr == DRAROVEL_PointerMode.Pen,
+						                     x, y ) ;
+						U6NJ.GestureEnd( true ) ;
+					}
+					else {
+						if( j6Nx == _e.Button ) {
+							Viewer3D.DoMouseUp() ;
+						}
+					}
+					return ;
+				}
+
+				if( j6Nx == _e.Button ) {
+					switch( u6NY ){
+						case DRAROVEL_ViewerMode.Select: {
+							if( c6NK ) {
+								// Only when c6NK is set does a click in select mode centre the map
+								// on the clicked point.
+								CenterViewport( ScreenToMap( __Global.Point( x, y ) ) ) ;
+							}
+							break ;
+						}
+						case DRAROVEL_ViewerMode.Drag: {
+							if( !P6NM )
+								return ;
+
+							P6NM = false ;
+
+							U6NJ.FitScreenAnimation() ;
+							U6NJ.UpdateDelayed() ;
+							break ;
+						}
+						case DRAROVEL_ViewerMode.Zoom: {
+							if( !l6NB )
+								return ;
+
+							l6NB  = false ;
+
+							// Zoom to a rectangle only when a frame was actually drawn; a click
+							// too short for MinZoomSize leaves L6ZO.X unchanged.
+							if( L6ZO.X != int.MinValue ) {
+								U6NJ.DoZoom( (double)(p6Zd.X), (double)(p6Zd.Y),
+								             (double)(L6ZO.X), (double)(L6ZO.Y) ) ;
+								U6NJ.UpdateDelayed() ;
+							}
+							break ;
+						}
+						case DRAROVEL_ViewerMode.ZoomEx: {
+							if( !l6NB )
+								return ;
+
+							l6NB = false ;
+
+							U6NJ.FitScreenAnimation() ;
+							U6NJ.UpdateDelayed() ;
+							break ;
+						}
+						case DRAROVEL_ViewerMode.Edit:{
+							if(!E6Nw)
+								return ;
+
+							Editor.MouseEnd( __Global.Point( x, y ) ) ;
+							E6Nw = false;
+							break;
+						}
+					}
+				}
+				// Gesture tracking gets the release even for other buttons, but not when a mode
+				// case returned early.
+				U6NJ.GestureMouseUp( ( ( Control.ModifierKeys & Keys.Shift     ) != 0 ) ,
+				                     ( ( Control.ModifierKeys & Keys.Alt       ) != 0 ) ,
+				                     ( ( Control.ModifierKeys & Keys.Control   ) != 0 ) ,
+				                     ( ( Control.MouseButtons & MouseButtons.Left  ) != 0 ) ,
+				                     ( ( Control.MouseButtons & MouseButtons.Right ) != 0 ) ,
+				                     ( ( Control.MouseButtons & MouseButtons.Middle) != 0 ) ,
+				                     ptr == DRAROVEL_PointerMode.Touch,
+				                     ptr == DRAROVEL_PointerMode.Pen,
+				                     x, y ) ;
+				U6NJ.GestureEnd( true ) ;
+			} 
+			finally{
+				base.OnMouseUp( _e );
+			}
+		}
+
+		#endregion mouse handling
+
+		/// <inheritdoc/>
+		protected internal override void OnPaintBackground(PaintEventArgs _e)
+		{
+			// The background is painted only in the designer or when both flags are false.
+			if( DesignMode || ( !x6N9 && !S6NL ) )
+				base.OnPaintBackground( _e );
+		}
+	}
+}
+
+#pragma warning restore 1591

@@ -1,0 +1,36 @@
+//===========================================================================
+//
+//                                 LorlaRel NDK
+//                            Ancillary Windows Utils
+//
+//===========================================================================
+
+
+#pragma warning disable 1591
+
+using System.IO.Compression;
+using System.Resources;
+using System.Windows.Forms;
+
+using Microsoft.Win32;
+using System.Security.Principal;
+
+using LorlaRel.NDK;
+using LorlaRel.RTL;
+using LorlaRel.RTL.XML;
+using Microsoft.Win32.SafeHandles;
+
+
+
+namespace LorlaRel.RTL
+{
+}
+
+namespace LorlaRel.NDK
+{
+  public partial class DRAROVEL_Viewer : DRAROVEL_Viewer_Abstract
+  {
+
+  }
+}
+#pragma warning restore 1591

@@ -1,0 +1,12 @@
+namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
+{
+    /// <summary>
+    /// Mode the scanning tool is started in.
+    /// </summary>
+    internal enum CleverScanMode
+    {
+        Scanning,
+        Viewer,
+        LightViewer
+    }
+}

@@ -1,0 +1,10 @@
+namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan.Messages
+{
+    /// <summary>
+    /// Turns raw message text into a message object.
+    /// </summary>
+    internal interface ICleverScanDeserializer
+    {
+        ICleverScanMessage Deserialize(string messageContent);
+    }
+}

@@ -1,0 +1,25 @@
+namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.WorkGroup
+{
+    using TORLATIX.ValvaRia.UI.Properties;
+    using System.ComponentModel;
+
+    partial class WorkGroupControl
+    {
+        private IContainer components = null;
+
+        #region Designer generated code
+
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            // 
+            // WorkGroupControl
+            // 
+            this.Name = "WorkGroupControl";
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,14 @@
+namespace Valvaria.Merger.ProjectMerge.MergeCondition
+{
+    public class BitCheckCondition : ValueCondition
+    {
+        public override string GetConditionString()
+        {
+            var conditionType = Type == ComparisonType.Equals ? "=" : "!=";
+
+            // True when all bits of Value are set in the column, for example Value 6 matches a
+            // column value of 7 but not 5.
+            return $"{Value} {conditionType} ({ColumnName} & {Value})";
+        }
+    }
+}
