@@ -1,6 +1,5 @@
 namespace ValvaRia.VideoMetadataGrabber;
-public enum TimelineStrategy { DeviceTimestamp, MediaPts }
-public enum OutputFormat { IndexFile, Unknown }
+// OutputFormat and TimelineStrategy are declared once, in IndexGenerator.cs (a repeat stood here).
 /// <summary>
 /// H.264 NAL unit type codes from the low five bits of the header byte.
 /// </summary>

@@ -28,6 +28,7 @@ namespace ValvaRia.VideoMetadataGrabber
             const string ENVIRONMENT_VARIABLE_PATH = "C:\\Program Files (x86)\\Contoso\\Assemblies\\x64\\gstreamer";
             string x64Path = ENVIRONMENT_VARIABLE_PATH;
             var pathEnv = Environment.GetEnvironmentVariable("PATH");
+            if (System.IO.Path.DirectorySeparatorChar == '\\') // Windows only: elsewhere the libraries come from the system
             Environment.SetEnvironmentVariable("PATH", $@"{x64Path};{pathEnv};C:\Program Files (x86)\Contoso\Assemblies\gstreamer\");
 
             SeiDataOutput.Clear();

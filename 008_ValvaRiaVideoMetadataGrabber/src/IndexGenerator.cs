@@ -10,13 +10,19 @@ namespace ValvaRia.VideoMetadataGrabber
     public enum OutputFormat
     {
         Unknown,
-        IndexFile
+        IndexFile,
+        // Names the callers use for the same [Indexing] text (020: PLAIN, 026: IndexingFile).
+        PLAIN = IndexFile,
+        IndexingFile = IndexFile,
     }
 
     public enum TimelineStrategy
     {
         DeviceTimestamp,
         MediaPts,
+        // 020's simple list runs on the device clock; 026 regenerates "using media PTS", with missing PTS repaired.
+        ABSOLUTE_LIST_SIMPLE = DeviceTimestamp,
+        CorrectedDecimalSeconds = MediaPts,
     }
 
     public class SeiData

@@ -10,6 +10,8 @@ namespace ValvaRia.UIExtensions
         Txt,
         Tip,
         Msg,
-        Alt
+        Alt,
+        // Default topic of 032's ribbon overloads (TORLATIX.App.ValvaRia.VX.LOGIC.Ribbon.RibbonExtensions).
+        General
     }
 }

@@ -5,7 +5,6 @@ using System.IO;
 using Valvaria.Project.Connection;
 using Valvaria.Project.Database;
 using Valvaria.Project.EntityFrameworkModel;
-using Valvaria.Project.EntityFrameworkModel.Migrations;
 using Valvaria.Project.Model;
 using Valvaria.Project.Shared;
 using Valvaria.Project.VxProjectBase;

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.IO;
 using System.Threading;
 
 namespace CalveFen.Rpc.Common
@@ -29,7 +30,57 @@ namespace CalveFen.Rpc.Common
             return apiUrl.Length > 0;
         }
 
-        public static string ApiUrl => Environment.GetEnvironmentVariable(ENVIRONMENT_VARIABLE_NAME, EnvironmentVariableTarget.User) ?? string.Empty;
+        public static string ApiUrl => IsWindows
+            ? Environment.GetEnvironmentVariable(ENVIRONMENT_VARIABLE_NAME, EnvironmentVariableTarget.User) ?? string.Empty
+            : ReadStateFile();
+
+        /// <summary>
+        /// User-scope environment variables exist only on Windows; elsewhere the URL is kept in a
+        /// per-user state file named after the variable, in the local application data folder.
+        /// </summary>
+        private static string StateFilePath => Path.Combine(
+            Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.DoNotVerify),
+            ENVIRONMENT_VARIABLE_NAME);
+
+        private static bool IsWindows => Environment.OSVersion.Platform == PlatformID.Win32NT;
+
+        /// <summary>
+        /// A file deleted between the check and the read counts as no server.
+        /// </summary>
+        private static string ReadStateFile()
+        {
+            try
+            {
+                string path = StateFilePath;
+                return File.Exists(path) ? File.ReadAllText(path).Trim() : string.Empty;
+            }
+            catch (IOException)
+            {
+                return string.Empty;
+            }
+        }
+
+        /// <summary>
+        /// A null url clears the published value.
+        /// </summary>
+        private static void WriteUrl(string url)
+        {
+            if (IsWindows)
+            {
+                Environment.SetEnvironmentVariable(ENVIRONMENT_VARIABLE_NAME, url, EnvironmentVariableTarget.User);
+                return;
+            }
+
+            string path = StateFilePath;
+            if (string.IsNullOrEmpty(url))
+            {
+                File.Delete(path);
+                return;
+            }
+
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, url);
+        }
 
         /// <summary>
         /// A different URL already present is overwritten with a warning, since only one server URL
@@ -51,10 +102,7 @@ namespace CalveFen.Rpc.Common
 
                 try
                 {
-                    Environment.SetEnvironmentVariable(
-                        ENVIRONMENT_VARIABLE_NAME,
-                        url,
-                        EnvironmentVariableTarget.User);
+                    WriteUrl(url);
 
                     // Reads the value back because a failed or ignored write is reported only as a
                     // warning and never thrown.
@@ -106,10 +154,7 @@ namespace CalveFen.Rpc.Common
 
                 try
                 {
-                    Environment.SetEnvironmentVariable(
-                        ENVIRONMENT_VARIABLE_NAME,
-                        null,
-                        EnvironmentVariableTarget.User);
+                    WriteUrl(null);
 
                     string actual = ApiUrl;
                     if (actual.Length == 0)

@@ -58,7 +58,10 @@ namespace ValvaRia.VideoInterfaces
         /// Kept well above the real units so unit ranges can grow without clashing.
         /// </summary>
         unknown = 10000,
-        notSupported = 10001
+        notSupported = 10001,
+
+        // Name used by callers for a unit the user's mapping defines, unknown to the device.
+        QU_User = unknown
 
     }
 
@@ -156,7 +159,25 @@ namespace ValvaRia.VideoInterfaces
         GraObservationArrow4 = 506,
         GraObservationArrow5 = 507,
         GraObservationArrow6 = 508,
-        GraSpeedGauge = 509
+        GraSpeedGauge = 509,
+
+        // Graphic objects the mouse can move that have no member above.
+        OSD_NETWORK = 510,
+        OSD_ELEVATION_VIDEO = 511,
+        OSD_ELEVATION_IMAGE = 512,
+
+        /// <summary>
+        /// The selection of all objects at once, outside both object ranges.
+        /// </summary>
+        OSD_ALL_OBJECTS = 1000,
+
+        // Names used by callers for the same members; same values.
+        OSD_NOTHING = none,
+        None = none,
+        OSD_CURSOR = Cursor,
+        Arrow = GraObservationArrow,
+        FieldOfView = GraViewDirection,
+        Crosshair = GraMeasurementCross
     }
 
     // internal used values
@@ -302,7 +323,15 @@ namespace ValvaRia.VideoInterfaces
         /// Kept as the highest value so it can serve as an upper bound; new values must stay below
         /// it.
         /// </summary>
-        zzzLastValue = 1009
+        zzzLastValue = 1009,
+
+        // Names used by callers for the same members; same values.
+        ValueOSD = DistCurrent,
+        Values_DISTANCE = DistCurrent,
+        Values_ANGLE = InclinationL,
+        VAL_JOINT_COUNT = IntJointCounter,
+        ccLaserSlope = LaserCalibrationSlope,
+        ccLaserIntercept = LaserCalibrationIntercept
 
     } // Enum Values
 
@@ -320,6 +349,12 @@ namespace ValvaRia.VideoInterfaces
         ShutdownExecuted,
 
         AvailableCodecsChanged,
+
+        // Names used by callers for the same members; same values. They stay last so the counted
+        // members above keep their numbers.
+        INITIALIZATION_COMPLETE = InitExecuted,
+        DEVICE_STARTED = DeviceStarted,
+        UNLOAD = ShutdownExecuted,
     }
 
     /// <summary>
@@ -355,6 +390,16 @@ namespace ValvaRia.VideoInterfaces
         CommandNotSupported,
         InvalidDevice,
         NotInitialized,
+
+        // Names used by callers for the same codes; same values. They stay last so the counted
+        // codes above keep their numbers.
+        OK = NoError,
+        Success = NoError,
+        RETCODE_SUCCESS = NoError,
+        RETCODE_ERROR = Unspecified,
+        RETCODE_NOT_SUPPORTED = FunctionNotSupported,
+        RETCODE_WRONG_PARAMS = ObjectReferenceNotSet,
+        RESPONSE_NOK = OperationFailed,
     }
 
 
@@ -415,6 +460,8 @@ namespace ValvaRia.VideoInterfaces
         OSDToggleTextBW = 37,
         OSDToggleTextBgOnOff = 38,
         OSDSetAllDefaultColors = 39,
+        // Selects the OSD object that the mouse moves (parameter: OSDObjects value).
+        fctOSD_MouseObject = 40,
 
 
         ObjectGroup = 200,
@@ -488,6 +535,11 @@ namespace ValvaRia.VideoInterfaces
 
         InclinationLSetZeroOffset,
         InclinationLRemoveZeroOffset,
+
+        // Enables (1) or disables (0) the device's distance buttons.
+        Functions_CHANGE_BTNENABLE,
+        // Sent when a mouse drag of an OSD object ends, handing access back to the device.
+        FUNC_ALLOW_ACCESSTOKEN,
 
         /// <summary>
         /// Pinned again at 400, so the automatic block above must not reach this value.
@@ -606,7 +658,12 @@ namespace ValvaRia.VideoInterfaces
         /// Kept as the highest value so it can serve as an upper bound; new functions must stay
         /// below it.
         /// </summary>
-        zzzLastValue = 5005
+        zzzLastValue = 5005,
+
+        // Names used by callers for the same members; same values.
+        FUNC_GRAOBJ_SET_WHEEL = GraObjValRel,
+        FUNC_GRAOBJ_SET_CURSOR = GraObjAppPos,
+        FUNC_FEATURE_EXTERNAL_MOUSE = FtVideoMouseSupport
 
     } // enum Functions 
 

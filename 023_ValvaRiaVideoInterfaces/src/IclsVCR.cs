@@ -256,7 +256,10 @@ namespace ValvaRia.VideoInterfaces
         ColorEnable = 64,
         Gain = 128,
         Sharpness = 256,
-        WhiteBalance = 512
+        WhiteBalance = 512,
+
+        // Name used by callers for the same member; same value.
+        NONE = None
     }
 
     /// <summary>
@@ -274,7 +277,12 @@ namespace ValvaRia.VideoInterfaces
         DeviceRunning = 4,
         LiveVideo = 8,
         Recording = 16,
-        RecordingPaused = 32
+        RecordingPaused = 32,
+
+        // Names used by callers for the same members; same values.
+        Stopped = None,
+        stRecord = Recording,
+        Paused = RecordingPaused
     }
 
     // picture types
@@ -287,6 +295,9 @@ namespace ValvaRia.VideoInterfaces
         BMP = 1,
         JPEG = 2,
         PNG = 3,
-        TIFF = 4
+        TIFF = 4,
+
+        // Name used by callers for the same member; same value.
+        JPG = JPEG
     }
 }

@@ -64,6 +64,21 @@ namespace ValvaRia.VideoInterfaces
         ErrAudioDeviceNotFound = 14,
         ErrLicense = 15,        // license error
         ErrSDKVersion = 16,        // SDK version error
-        ErrFirmwareVersion = 17         // device is storaged with the wrong firmware version
+        ErrFirmwareVersion = 17,        // device is storaged with the wrong firmware version
+
+        // Names used by callers for the same members; same values.
+        OK = NoError,
+        RET_OK = NoError,
+        SAA_OK = NoError,
+        vprcOk = NoError,
+        RET_UNKNOWN_FAILURE = ErrUnspecified,
+        E_GENERAL = ErrUnspecified,
+        E_GRAB_PIC = ErrUnspecified,
+        RET_INVALID_PARAM = ErrInvalidParameter,
+        RET_NULL_VALUE = ErrNotInitialized,
+        RET_INVALID_OPERATION = ErrUnknownFunction,
+        E_INVALID_MODE = ErrFunctionNotAllowed,
+        vprcFileNotFound = ErrFileNotFound,
+        vprcCodecNotSupported = ErrBuildGraph
     }
 }

@@ -84,6 +84,34 @@ namespace ValvaRia.VideoInterfaces
         
         FTest1 = 0x2711,
 
-        FTest2 = 0x2712
+        FTest2 = 0x2712,
+
+        // Names used by callers for the same members; same values.
+        VP_SIFINIT = Init,
+        vpfInit = Init,
+        VP_SIFUNINIT = UnInit,
+        QUIT = UnInit,
+        vpfExit = UnInit,
+        vpfUnlockLicense = Unlock,
+        vpfClose = CloseMediaFile,
+        VP_PLAY = Run,
+        PLAY_VIDEO = Run,
+        vpfPlay = Run,
+        VP_PAUSE = Pause,
+        vpfPause = Pause,
+        VP_STOP = Stop,
+        STOP_VIDEO = Stop,
+        vpfStop = Stop,
+        vpfUpdateVideoSize = UpdateVideoSize,
+        vpfShowProperties = ShowPropertiesDlg,
+        vpfGrabPicture = GrabPicture,
+        SET_VIDEO_TIME = SetDStreamPos,
+        vpfSetPlayingPeriod = SetDPlaybackRate,
+        vpfGetPlayingPeriod = GetDPlaybackRate,
+        vpfGetMediaPosition = GetDStreamPos,
+        vpfGetMediaLength = GetDStreamDuration,
+        vpfGetGraphState = GetLGraphState,
+        vpfGetFrame = GetBmpImageData,
+        vpfpPauseNeedsUpdateVideoSize = GetBPauseNeedsUpdateVideoSize
     }
 }

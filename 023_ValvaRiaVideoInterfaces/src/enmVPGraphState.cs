@@ -20,5 +20,11 @@ namespace ValvaRia.VideoInterfaces
         INTERMEDIATE = 0x20,
         NONE = 0x30,
         ERROR = 0x40,
+
+        // Names used by callers for the same members; same values.
+        vpgsStopped = STOPPED,
+        vpgsPaused = PAUSED,
+        vpgsStarted = RUNNING,
+        vpgsError = ERROR,
     }
 }

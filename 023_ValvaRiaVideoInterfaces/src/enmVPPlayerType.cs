@@ -10,5 +10,12 @@ namespace ValvaRia.VideoInterfaces
         DirectShow,
         GStreamer,
         VLC,
+
+        // Names used by callers for the same members; same values.
+        vptUnknow = none,
+        vptElecard = elecard,
+        vptDirectShow = DirectShow,
+        vptGStreamer = GStreamer,
+        vptVLC = VLC,
     }
 }

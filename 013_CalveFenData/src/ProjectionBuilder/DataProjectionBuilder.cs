@@ -109,6 +109,6 @@ public class DataProjectionBuilder<T> where T : class
         }
         
         _propertyNames.Clear();
-        _propertyNames.AddRange(tempPropertyNames);
+        _propertyNames.AddRange(tempPropertyNames.Distinct());
     }
 }

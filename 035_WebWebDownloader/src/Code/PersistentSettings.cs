@@ -55,7 +55,7 @@ namespace Web.WebDownloader.Code
         private void InitializeSettings()
         {
             // Get the directory path for the settings file
-            var pathToWriteInto = "C:\\Users\\Public\\Documents\\TORLATIX\\WebDownloader";
+            var pathToWriteInto = OperatingSystem.IsWindows() ? "C:\\Users\\Public\\Documents\\TORLATIX\\WebDownloader" : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "TORLATIX", "WebDownloader");
 
             // Directory creation errors are ignored, and then the save below fails silently as
             // well.
@@ -99,7 +99,7 @@ namespace Web.WebDownloader.Code
 
         private void CreateAndSaveSettings()
         {
-            DownloadDirectory = @"C:\ValvaRia_Projects";
+            DownloadDirectory = OperatingSystem.IsWindows() ? @"C:\ValvaRia_Projects" : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "ValvaRia_Projects");
             SaveSettings();
         }
         #endregion

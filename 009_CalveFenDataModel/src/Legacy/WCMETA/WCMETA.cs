@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using CalveFen.Data.Model.Abstracts;
-using CalveFen.Data.Model.Attributes;
 
 namespace CalveFen.Data.Model.Legacy.WCMETA
 {

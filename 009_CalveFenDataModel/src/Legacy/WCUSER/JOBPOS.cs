@@ -2,7 +2,6 @@ using CalveFen.Data.Model.Abstracts;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
-using System.Data.Entity;
 
 namespace CalveFen.Data.Model.Legacy.WCUSER
 {

@@ -1,6 +1,5 @@
 using System;
 using CalveFen.Data.Model.Abstracts;
-using CalveFen.Data.Model.Core;
 
 namespace CalveFen.Data.Model.Legacy.WCUSER
 {

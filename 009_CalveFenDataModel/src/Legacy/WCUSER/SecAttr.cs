@@ -1,7 +1,4 @@
 using System;
-using System.Data.Entity.Spatial;
-using CalveFen.Data.Model.Attributes;
-using CalveFen.Data.Model.Enums;
 using CalveFen.Data.Model.Abstracts;
 
 namespace CalveFen.Data.Model.Legacy.WCUSER

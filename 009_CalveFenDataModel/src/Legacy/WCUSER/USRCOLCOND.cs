@@ -1,6 +1,5 @@
 using System;
 using System.Data.Common;
-using CalveFen.Data.Model.Attributes;
 using CalveFen.Data.Model.Abstracts;
 
 namespace CalveFen.Data.Model.Legacy.WCUSER

@@ -1,0 +1,18 @@
+using System;
+
+namespace TORLATIX.ValvaRia.Data.Interfaces
+{
+    /// <summary>
+    /// An inspection of a pipe or manhole, recorded against one catalog.
+    /// </summary>
+    public interface IObjectInspection
+    {
+        Guid? INS_Catalog_REF { get; }
+
+        string INS_State { get; }
+
+        string INS_ProcessingState { get; }
+
+        string INS_Purpose { get; }
+    }
+}

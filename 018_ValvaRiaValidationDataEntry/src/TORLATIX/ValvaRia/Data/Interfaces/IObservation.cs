@@ -1,0 +1,26 @@
+using System;
+
+namespace TORLATIX.ValvaRia.Data.Interfaces
+{
+    /// <summary>
+    /// An observation recorded during a pipe or manhole inspection. OBS_CD_Code1 holds the
+    /// continuous defect letter and number (e.g. "S3"), OBS_CD_Code2 its kind ("1" start, "9" end).
+    /// </summary>
+    public interface IObservation
+    {
+        Guid OBS_PK { get; }
+
+        string OBS_OpCode { get; }
+
+        string OBS_CD_Code1 { get; }
+
+        string OBS_CD_Code2 { get; }
+
+        DateTime? OBS_Deleted { get; }
+
+        /// <summary>
+        /// Distance along the pipe, or depth in a manhole, in project units.
+        /// </summary>
+        decimal? V_OBS_Distance { get; set; }
+    }
+}

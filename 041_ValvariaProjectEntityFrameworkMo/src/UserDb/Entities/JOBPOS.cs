@@ -1,0 +1,89 @@
+#nullable disable
+
+namespace Valvaria.Project.EntityFrameworkModel.UserDb.Entities;
+
+/// <summary>Generated from the legacy JOBPOS table: one property a column.</summary>
+public class JOBPOS
+{
+    public Guid POS_PK { get; set; }
+    public Guid POS_Job_FK { get; set; }
+    public Guid? POS_JobVariant_FK { get; set; }
+    public Guid? POS_JobPos_REF { get; set; }
+    public string POS_Type { get; set; }
+    public int? POS_Level { get; set; }
+    public string POS_ProductGroup { get; set; }
+    public string POS_RehabGroup { get; set; }
+    public Guid? POS_MethodGroup_REF { get; set; }
+    public Guid? POS_SingleMethod_REF { get; set; }
+    public Guid? POS_CostPos_REF { get; set; }
+    public string POS_WorkProc { get; set; }
+    public int? POS_Number { get; set; }
+    public string POS_Position { get; set; }
+    public string POS_SubPosition { get; set; }
+    public string POS_ItemNo { get; set; }
+    public string POS_Text1 { get; set; }
+    public string POS_Text2 { get; set; }
+    public string POS_Text3 { get; set; }
+    public decimal? POS_Quantity1 { get; set; }
+    public decimal? POS_Quantity2 { get; set; }
+    public decimal? POS_Quantity3 { get; set; }
+    public string POS_Unit { get; set; }
+    public decimal? POS_Price1 { get; set; }
+    public decimal? POS_Price2 { get; set; }
+    public decimal? POS_Price3 { get; set; }
+    public decimal? POS_Discount1 { get; set; }
+    public decimal? POS_Discount2 { get; set; }
+    public decimal? POS_VATRate { get; set; }
+    public decimal? POS_Total1 { get; set; }
+    public decimal? POS_Total2 { get; set; }
+    public decimal? POS_Total3 { get; set; }
+    public string POS_Formula1 { get; set; }
+    public string POS_Formula2 { get; set; }
+    public string POS_FormulaResult { get; set; }
+    public bool? POS_Finished { get; set; }
+    public bool? POS_ReportsTo { get; set; }
+    public bool? POS_IsCharged { get; set; }
+    public DateTime? POS_StartDate { get; set; }
+    public DateTime? POS_EndDate { get; set; }
+    public DateTime? POS_StartTime { get; set; }
+    public DateTime? POS_EndTime { get; set; }
+    public DateTime? POS_ExecutionDate { get; set; }
+    public int? POS_Priority { get; set; }
+    public decimal? POS_WaterConsumption { get; set; }
+    public decimal? POS_ElectricConsumption { get; set; }
+    public Guid? POS_Inspection_REF { get; set; }
+    public string POS_ObjectType { get; set; }
+    public string POS_Object { get; set; }
+    public Guid? POS_Object_REF { get; set; }
+    public decimal? POS_ObjectLength { get; set; }
+    public string POS_DefectCode { get; set; }
+    public string POS_Defect { get; set; }
+    public Guid? POS_Defect_REF { get; set; }
+    public string POS_FromInfo { get; set; }
+    public string POS_ToInfo { get; set; }
+    public decimal? POS_Length { get; set; }
+    public string POS_Profile { get; set; }
+    public decimal? POS_Size1 { get; set; }
+    public decimal? POS_Size2 { get; set; }
+    public string POS_Material { get; set; }
+    public decimal? POS_Distance { get; set; }
+    public int? POS_ClockPos1 { get; set; }
+    public int? POS_ClockPos2 { get; set; }
+    public int? POS_Color { get; set; }
+    public Guid? POS_Zone_REF { get; set; }
+    public Guid? POS_WorkGroup_REF { get; set; }
+    public Guid? POS_WorkProc_REF { get; set; }
+    public Guid? POS_Operator_REF { get; set; }
+    public Guid? POS_Present_REF { get; set; }
+    public Guid? POS_Equipment_REF { get; set; }
+    public Guid? POS_Camera_REF { get; set; }
+    public string POS_Shape_WKT { get; set; }
+    public string POS_GAEBStatus { get; set; }
+    public string POS_MERGEStatus { get; set; }
+    public string POS_WorkStatus { get; set; }
+    public long? POS_Control { get; set; }
+    public int? POS_SortOrder { get; set; }
+    public decimal? POS_SysData { get; set; }
+    public DateTime? POS_Deleted { get; set; }
+    public DateTime? POS_TimeStamp { get; set; }
+}

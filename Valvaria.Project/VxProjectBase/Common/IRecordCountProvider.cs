@@ -1,0 +1,16 @@
+using Valvaria.Project.Connection;
+
+namespace Valvaria.Project.VxProjectBase.Common;
+
+public interface IRecordCountProvider
+{
+    /// <summary>
+    /// Rows per table of the database; with onlyNonEmpty, tables without rows are left out.
+    /// </summary>
+    IReadOnlyList<TableRecordCountInfo> GetRecordsCount(IDatabaseAddress databaseAddress, bool onlyNonEmpty);
+
+    /// <summary>
+    /// Rows of the SECTION table with the given object type.
+    /// </summary>
+    long GetSectionRecordsCount(IDatabaseAddress databaseAddress, string objectType);
+}

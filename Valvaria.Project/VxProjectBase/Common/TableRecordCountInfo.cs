@@ -1,0 +1,3 @@
+namespace Valvaria.Project.VxProjectBase.Common;
+
+public record TableRecordCountInfo(string TableName, long RecordCount);

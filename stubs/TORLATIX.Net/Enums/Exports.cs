@@ -1,0 +1,8 @@
+// Stand-in for TORLATIX.Net: licensable export formats.
+namespace TORLATIX.Net.Enums
+{
+	public enum Exports
+	{
+		DDMS,
+	}
+}

@@ -1,0 +1,33 @@
+using System;
+using TORLATIX.ValvaRia.Data.Interfaces;
+
+namespace ValvaRia.Validation.DataEntry.Tests
+{
+    internal class Observation : IObservation
+    {
+        public Guid OBS_PK { get; } = Guid.NewGuid();
+        public string OBS_OpCode { get; set; }
+        public string OBS_CD_Code1 { get; set; }
+        public string OBS_CD_Code2 { get; set; }
+        public DateTime? OBS_Deleted { get; set; }
+        public decimal? V_OBS_Distance { get; set; }
+
+        public static Observation Of(string code, decimal distance, string cdCode1 = null, string cdCode2 = null)
+        {
+            return new Observation { OBS_OpCode = code, V_OBS_Distance = distance, OBS_CD_Code1 = cdCode1, OBS_CD_Code2 = cdCode2 };
+        }
+    }
+
+    internal class Inspection : IObjectInspection
+    {
+        public Guid? INS_Catalog_REF { get; set; }
+        public string INS_State { get; set; }
+        public string INS_ProcessingState { get; set; }
+        public string INS_Purpose { get; set; }
+    }
+
+    internal class Pipe : IMainSewerObject
+    {
+        public string OBJ_Usage { get; set; }
+    }
+}

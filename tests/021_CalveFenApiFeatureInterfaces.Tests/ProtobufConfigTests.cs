@@ -1,0 +1,51 @@
+using System.Collections.Generic;
+using System.Linq;
+using CalveFen.Api.FeatureInterfaces;
+using CalveFen.Api.FeatureInterfaces.Project;
+using CalveFen.Api.FeatureInterfaces.Project.Model;
+using CalveFen.Data.Model.Global;
+using CalveFen.Rpc.Common;
+using ProtoBuf.Meta;
+using TORLATIX.ValvaRia.DataExchange.Models;
+using Xunit;
+using HansenOperator = TORLATIX.ValvaRia.DataExchange.Models.Hansen.Entities.Operator;
+
+namespace CalveFen.Api.FeatureInterfaces.Tests;
+
+public class ProtobufConfigTests
+{
+	[Fact]
+	public void ContractMappedAsTheServerDoesRoundTripsThroughProtobuf()
+	{
+		ProtobufNetConfig.ConfigureDataContractTypes(ProtobufConfig.GetDataContractTypePropertyMappings());
+		var response = new ProjectGetListResponse();
+		response.ApiCall.IsSuccess = true;
+		response.ApiCall.Message = "ok";
+		response.ApiCall.RequestId = 7;
+		response.ProjectItems.Add(new ProjectItem { ProjectName = "P1", RootPath = "/projects/p1" });
+
+		var copy = RuntimeTypeModel.Default.DeepClone(response);
+
+		Assert.True(copy.ApiCall.IsSuccess);
+		Assert.Equal("ok", copy.ApiCall.Message);
+		Assert.Equal(7, copy.ApiCall.RequestId);
+		Assert.Equal("P1", Assert.Single(copy.ProjectItems).ProjectName);
+		Assert.Equal("/projects/p1", copy.ProjectItems[0].RootPath);
+	}
+
+	[Fact]
+	public void NumbersFollowAttributesNamesOrDeclarationByKindOfType()
+	{
+		var mappings = ProtobufConfig.GetDataContractTypePropertyMappings();
+
+		// [ApiDataContract] types: the ApiDataMember order.
+		Assert.Equal(new Dictionary<int, string> { [1] = "IsSuccess", [2] = "Message", [3] = "RequestId" }, mappings[typeof(ApiResponse)]);
+		// Data model entities: ordinal name order from 1.
+		var entity = mappings[typeof(GlobalOperator)];
+		Assert.Equal(Enumerable.Range(1, entity.Count), entity.Keys.OrderBy(k => k));
+		Assert.Equal(entity.Values.OrderBy(v => v, System.StringComparer.Ordinal), entity.OrderBy(e => e.Key).Select(e => e.Value));
+		// Exchange models: read-write properties in reflection order from 1; attributes get no map.
+		Assert.Equal(new[] { "CertNo", "CertType", "Code", "CrewLead", "FirstName", "LastName", "Name" }, mappings[typeof(HansenOperator)].OrderBy(e => e.Key).Select(e => e.Value));
+		Assert.DoesNotContain(typeof(DataExchangeName), mappings.Keys);
+	}
+}
