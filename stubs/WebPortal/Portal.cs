@@ -94,9 +94,10 @@ public sealed class Portal : IAsyncDisposable
             var folder = ProjectFolder(projectId);
             if (!Directory.Exists(folder))
                 return Results.NotFound();
+            // Name carries the file's path within the project too: the downloader stores each file under its Name.
             var files = Directory.EnumerateFiles(folder, "*", SearchOption.AllDirectories).Select(file => new FileInfo(file)).Select(file => new
             {
-                Name = file.Name,
+                Name = Path.GetRelativePath(folder, file.FullName).Replace(Path.DirectorySeparatorChar, '/'),
                 ItemTypeEnum = 2,
                 RelativePath = Path.GetRelativePath(folder, file.FullName).Replace(Path.DirectorySeparatorChar, '/'),
                 Extension = file.Extension,

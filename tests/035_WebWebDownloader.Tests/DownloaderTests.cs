@@ -70,7 +70,7 @@ public class DownloaderTests : IAsyncLifetime
     [AvaloniaFact]
     public async Task Project_info_names_the_project_and_counts_only_downloadable_files()
     {
-        WriteInfo(new { ProjectName = "North: Sewer" });
+        WriteInfo(new { ProjectName = "North/Sewer" });
         AddFile("DB/project.db", 100);
         AddFile("Picture/Nod/1.jpg", 20);
         AddFile("Video/Nod/Web/1.mp4", 1000);              // web video: left out
@@ -79,9 +79,9 @@ public class DownloaderTests : IAsyncLifetime
 
         var download = await OpenProject();
 
-        Assert.Equal("North: Sewer (120B)", download.ProjectName);
+        Assert.Equal("North/Sewer (120B)", download.ProjectName);
         Assert.Equal(120, download.ProgressMax);
-        Assert.Equal(Path.Combine(Downloads, "North_ Sewer"), download.LocationText);
+        Assert.Equal(Path.Combine(Downloads, "North_Sewer"), download.LocationText);
         Assert.True(download.IsDownloadButtonEnabled);
         Assert.Equal("START", download.DownloadButtonText);
     }
@@ -117,7 +117,7 @@ public class DownloaderTests : IAsyncLifetime
 
         var target = Path.Combine(Downloads, "P");
         foreach (var file in files)
-            Assert.Equal(File.ReadAllBytes(PortalFile(file)), File.ReadAllBytes(Path.Combine(target, Path.GetFileName(file))));
+            Assert.Equal(File.ReadAllBytes(PortalFile(file)), File.ReadAllBytes(Path.Combine(target, file)));
         Assert.Equal(download.ProgressMax, download.ProgressValue);
         Assert.Equal(new StatusMessage("Download complete", StatusSeverity.Success), download.Status);
         Assert.Equal("OPEN", download.DownloadButtonText);
@@ -132,10 +132,11 @@ public class DownloaderTests : IAsyncLifetime
         foreach (var file in new[] { "DB/a.db", "DB/b.db", "DB/c.db", "DB/d.db" })
             AddFile(file, 1000);
         // An earlier run finished a and c (c saved last) while b was still being written.
-        var target = Directory.CreateDirectory(Path.Combine(Downloads, "P")).FullName;
-        File.WriteAllText(Path.Combine(target, "a.db"), "kept");
-        File.WriteAllText(Path.Combine(target, "c.db"), "kept");
-        File.WriteAllText(Path.Combine(target, "b.db.webdownloading"), "partial");
+        var target = Path.Combine(Downloads, "P");
+        Directory.CreateDirectory(Path.Combine(target, "DB"));
+        File.WriteAllText(Path.Combine(target, "DB", "a.db"), "kept");
+        File.WriteAllText(Path.Combine(target, "DB", "c.db"), "kept");
+        File.WriteAllText(Path.Combine(target, "DB", "b.db.webdownloading"), "partial");
         File.WriteAllText(Path.Combine(target, ".downloading"),
             JsonSerializer.Serialize(new ProgressState { ProgressValue = 2000, CurrentFile = "DB/c.db" }));
 
@@ -146,9 +147,9 @@ public class DownloaderTests : IAsyncLifetime
         await download.Download();
 
         Assert.Equal(new[] { $"{_projectId}/DB/b.db", $"{_projectId}/DB/d.db" }, _portal.ServedFiles.Order());
-        Assert.Equal("kept", File.ReadAllText(Path.Combine(target, "a.db")));
-        Assert.Equal(File.ReadAllBytes(PortalFile("DB/b.db")), File.ReadAllBytes(Path.Combine(target, "b.db")));
-        Assert.False(File.Exists(Path.Combine(target, "b.db.webdownloading")));
+        Assert.Equal("kept", File.ReadAllText(Path.Combine(target, "DB", "a.db")));
+        Assert.Equal(File.ReadAllBytes(PortalFile("DB/b.db")), File.ReadAllBytes(Path.Combine(target, "DB", "b.db")));
+        Assert.False(File.Exists(Path.Combine(target, "DB", "b.db.webdownloading")));
         Assert.Equal(download.ProgressMax, download.ProgressValue);
         Assert.Equal(new StatusMessage("Download complete", StatusSeverity.Success), download.Status);
     }
@@ -186,7 +187,7 @@ public class DownloaderTests : IAsyncLifetime
         Assert.True(File.Exists(Path.Combine(target, "AppData", "settings.json")));
         Assert.True(File.Exists(Path.Combine(target, "LightViewer", "LightViewer.exe")));
         Assert.True(File.Exists(Path.Combine(target, "CleverScan", "CleverScan.exe")));
-        Assert.True(File.Exists(Path.Combine(target, "project.db")));
+        Assert.True(File.Exists(Path.Combine(target, "DB", "project.db")));
         Assert.False(File.Exists(Path.Combine(target, "AppData.zip")));
         Assert.True(download.ProgressMax > 1000);
         Assert.Equal(download.ProgressMax, download.ProgressValue);

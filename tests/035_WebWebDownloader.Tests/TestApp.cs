@@ -1,3 +1,4 @@
+using System.Runtime.CompilerServices;
 using Avalonia;
 using Avalonia.Headless;
 using Avalonia.ReactiveUI;
@@ -13,12 +14,17 @@ namespace Web.WebDownloader.Tests;
 
 public static class TestApp
 {
-    public static AppBuilder BuildAvaloniaApp()
+    /// <summary>
+    /// Settings (ApplicationData) and the log (LocalApplicationData) go to a scratch folder, not the user's home.
+    /// </summary>
+    [ModuleInitializer]
+    internal static void UseScratchHome()
     {
-        // Settings (ApplicationData) and the log (LocalApplicationData) go to a scratch folder, not the user's home.
         var home = Path.Combine(Path.GetTempPath(), "webdownloader-tests-home");
         Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(home, "config"));
         Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(home, "data"));
-        return AppBuilder.Configure<App>().UseReactiveUI().UseHeadless(new AvaloniaHeadlessPlatformOptions());
     }
+
+    public static AppBuilder BuildAvaloniaApp() =>
+        AppBuilder.Configure<App>().UseReactiveUI().UseHeadless(new AvaloniaHeadlessPlatformOptions());
 }

@@ -4,10 +4,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using CalveFen.Data.LinqExpressionHelpers.Visitors;
-using CalveFen.Data.Extensions;
 using CalveFen.Data.Model.Abstracts;
 using CalveFen.Data.Model.Legacy.WCMETA;
-using CalveFen.Data.Shared;
 
 namespace CalveFen.Data.DataProvider.Legacy.EntityHelpers.WCMETA
 {

@@ -5,12 +5,8 @@ using Microsoft.EntityFrameworkCore;
 using CalveFen.Data.LinqExpressionHelpers.Visitors;
 using CalveFen.Data.Model.Legacy.WCUSER;
 using System.Dynamic;
-using CalveFen.Data.Model.Latest;
-using CalveFen.Data.Extensions;
 using CalveFen.Data.Model.Project.Misc;
-using static CalveFen.Data.LinqExpressionHelpers.Delegates;
 using System.Linq.Expressions;
-using CalveFen.Data.Model.Enums;
 using Microsoft.Extensions.Logging;
 using CalveFen.Data.DataProvider.Legacy.Model;
 

@@ -7,9 +7,6 @@ using CalveFen.Data.LinqExpressionHelpers.Visitors;
 using CalveFen.Data.Model.Legacy.WCUSER;
 using CalveFen.Data.Model.Project.MasterData;
 using System.Dynamic;
-using CalveFen.Data.Model.Latest;
-using CalveFen.Data.Extensions;
-using static CalveFen.Data.LinqExpressionHelpers.Delegates;
 using System.Linq.Expressions;
 using Microsoft.Extensions.Logging;
 

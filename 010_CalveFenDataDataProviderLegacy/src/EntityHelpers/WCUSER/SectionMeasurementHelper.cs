@@ -10,7 +10,6 @@ using CalveFen.Data.Model.Abstracts;
 using CalveFen.Data.Model.Legacy.WCMETA;
 using CalveFen.Data.Model.Legacy.WCUSER;
 using CalveFen.Data.Model.Project.MasterData;
-using CalveFen.Data.Model.Project.Observations;
 
 using EFE = Microsoft.EntityFrameworkCore;
 
