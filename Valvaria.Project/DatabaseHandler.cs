@@ -2,6 +2,7 @@ using System.Data;
 using System.Data.Common;
 using System.Globalization;
 using Dapper;
+using Valvaria.Merger.Logging;
 using Valvaria.Project.Connection;
 using Valvaria.Project.Database;
 using Valvaria.Project.VxProjectBase.Factories;
@@ -44,6 +45,88 @@ public class DatabaseHandler : IDatabaseHandler
 
     public Task<int> ExecuteAsync(DbConnection connection, string sql, object? parameters, CancellationToken token = default) =>
         connection.ExecuteAsync(new CommandDefinition(sql, parameters, cancellationToken: token));
+
+    public Task<int> ExecuteAsync(DbConnection connection, string sql, object? values, IDictionary<string, ColumnDataType>? types, CancellationToken token = default)
+    {
+        if (types is null || values is not IEnumerable<KeyValuePair<string, object?>> pairs)
+        {
+            return ExecuteAsync(connection, sql, values, token);
+        }
+
+        var parameters = new DynamicParameters();
+        foreach (var (name, value) in pairs)
+        {
+            parameters.Add(name, value, types.TryGetValue(name, out var type) ? ToDbType(type) : null);
+        }
+
+        return connection.ExecuteAsync(new CommandDefinition(sql, parameters, cancellationToken: token));
+    }
+
+    public bool CheckDBIntegrity(out string message, object? sender, bool recover, CancellationToken token = default)
+    {
+        var logger = Logger.Get<DatabaseHandler>(null);
+        using var connection = CreateConnection();
+        connection.Open();
+        var findings = FindIntegrityProblems(connection);
+        if (findings.Count > 0 && recover)
+        {
+            token.ThrowIfCancellationRequested();
+            logger.Warn("Integrity check of {0} for {1} failed, rebuilding indexes: {2}", Address.ShortName, sender?.GetType().Name ?? "-", string.Join("; ", findings));
+            connection.Execute("REINDEX");
+            findings = FindIntegrityProblems(connection);
+        }
+
+        message = string.Join(Environment.NewLine, findings);
+        return findings.Count == 0;
+    }
+
+    /// <summary>
+    /// Storage problems and foreign keys pointing at missing rows; empty when the database is intact.
+    /// </summary>
+    private List<string> FindIntegrityProblems(DbConnection connection)
+    {
+        if (Address.Type != DatabaseType.SQLite)
+        {
+            try
+            {
+                // Reports through errors; NO_INFOMSGS leaves nothing to read when all is well.
+                connection.Execute("DBCC CHECKDB WITH NO_INFOMSGS");
+                return [];
+            }
+            catch (DbException ex)
+            {
+                return [ex.Message];
+            }
+        }
+
+        var findings = connection.Query<string>("PRAGMA integrity_check")
+            .Where(r => !string.Equals(r, "ok", StringComparison.OrdinalIgnoreCase))
+            .ToList();
+        using var reader = connection.ExecuteReader("PRAGMA foreign_key_check");
+        while (reader.Read())
+        {
+            // table, rowid, referenced table, foreign key index
+            findings.Add($"{Address.ShortName}: {reader.GetValue(0)} row {reader.GetValue(1)} refers to a missing row of {reader.GetValue(2)}");
+        }
+
+        return findings;
+    }
+
+    private static DbType? ToDbType(ColumnDataType type) => type switch
+    {
+        ColumnDataType.Int => DbType.Int32,
+        ColumnDataType.Bigint => DbType.Int64,
+        ColumnDataType.Bit => DbType.Boolean,
+        ColumnDataType.Nvarchar or ColumnDataType.NText => DbType.String,
+        ColumnDataType.Char or ColumnDataType.NChar => DbType.StringFixedLength,
+        ColumnDataType.Datetime => DbType.DateTime,
+        // Guids go through the Guid type handler, which knows the SQLite form.
+        ColumnDataType.Uniqueidentifier => null,
+        ColumnDataType.Varbinary => DbType.Binary,
+        ColumnDataType.Decimal => DbType.Decimal,
+        ColumnDataType.Double => DbType.Double,
+        _ => null,
+    };
 
     public async Task<DbDataReader> ExecuteReaderAsync(DbConnection connection, string sql, object? parameters = null, int? commandTimeout = null, CancellationToken token = default) =>
         (DbDataReader)await connection.ExecuteReaderAsync(new CommandDefinition(sql, parameters, commandTimeout: commandTimeout, cancellationToken: token));

@@ -25,6 +25,19 @@ public interface IDatabaseHandler
 
     Task<int> ExecuteAsync(DbConnection connection, string sql, object? parameters, CancellationToken token = default);
 
+    /// <summary>
+    /// Runs the SQL with the values of a dictionary (or object), each bound with the database type
+    /// of its column in <paramref name="types"/> where one is given.
+    /// </summary>
+    Task<int> ExecuteAsync(DbConnection connection, string sql, object? values, IDictionary<string, ColumnDataType>? types, CancellationToken token = default);
+
+    /// <summary>
+    /// Checks the database's integrity (storage and foreign keys). With <paramref name="recover"/>,
+    /// a failed check is followed by a repair (index rebuild) and a second check. False with the
+    /// findings in <paramref name="message"/> when the database is not intact.
+    /// </summary>
+    bool CheckDBIntegrity(out string message, object? sender, bool recover, CancellationToken token = default);
+
     Task<DbDataReader> ExecuteReaderAsync(DbConnection connection, string sql, object? parameters = null, int? commandTimeout = null, CancellationToken token = default);
 
     T? ExecuteScalar<T>(DbConnection connection, string sql, object? parameters = null);

@@ -1,3 +1,5 @@
+using Valvaria.Project.Model;
+
 namespace Valvaria.Project;
 
 /// <summary>
@@ -13,4 +15,12 @@ public interface IValvariaProject
     /// True for the scratch database of a merge, whose tables carry the order and modified columns.
     /// </summary>
     bool IsTemporary { get; }
+
+    /// <summary>
+    /// The inspection filter chosen for this project; the merge copies only the inspections it
+    /// selects.
+    /// </summary>
+    InspectionsFilteringModel InspectionsFiltering { get; }
+
+    ProjectInformation GetProjectInformation();
 }

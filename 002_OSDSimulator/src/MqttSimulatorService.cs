@@ -1,10 +1,10 @@
 using System;
+using System.Buffers;
 using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using MQTTnet;
-using MQTTnet.Client;
 using MQTTnet.Protocol;
 using MQTTnet.Server;
 using System.Net.Sockets;
@@ -59,7 +59,7 @@ namespace OSD_Simulator
 
         public MqttSimulatorService()
         {
-            var factory = new MqttFactory();
+            var factory = new MqttClientFactory();
             _mqttClient = factory.CreateMqttClient();
 
             // Runs on the MQTT client's thread. Clearing the sink flag means the next macro after
@@ -93,7 +93,7 @@ namespace OSD_Simulator
 
             try
             {
-                var factory = new MqttFactory();
+                var factory = new MqttServerFactory();
                 var mqttServerOptions = new MqttServerOptionsBuilder()
                     .WithDefaultEndpoint()
                     .WithDefaultEndpointPort(port)
@@ -321,7 +321,7 @@ namespace OSD_Simulator
         private Task OnApplicationMessageReceivedAsync(MqttApplicationMessageReceivedEventArgs args)
         {
             var topic = args.ApplicationMessage.Topic;
-            var segment = args.ApplicationMessage.PayloadSegment;
+            var segment = new ArraySegment<byte>(args.ApplicationMessage.Payload.ToArray());
             // A null backing array means the message had no payload. It is mapped to an empty
             // string so the sink check and the event handlers never see null.
             var payload = segment.Array == null

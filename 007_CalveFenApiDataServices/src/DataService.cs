@@ -6,8 +6,6 @@ using Microsoft.Extensions.Logging;
 using CalveFen.Api.DataServices.Helpers.Interfaces;
 using CalveFen.Api.FeatureInterfaces.Data;
 using CalveFen.Api.FeatureInterfaces.Services;
-using CalveFen.Core.DataProvider.Legacy.Utlility;
-using CalveFen.Data.Model.EntityFramework;
 using CalveFen.Data.Model.Global;
 using CalveFen.Data.Model.Project.MasterData;
 
@@ -46,8 +44,8 @@ public class DataService: IApiDataService, IApiDataGetViewItemsFeature
             // The response is built from the request before Items is set, so whatever the helper
             // copies from the request (paging, selection) stays consistent with the page it
             // describes.
-            DataGetProjectEquipmentViewItemsResponse response = dataServiceHelper.NewDataGetViewResponse<DataGetProjectEquipmentViewItemsResponse>(request, viewItemsResult.DataGetViewModelTotalCount, viewItemsResult.DataGetViewModelSelectResult);
-            response.Items = viewItemsResult.Result; ;
+            DataGetProjectEquipmentViewItemsResponse response = dataServiceHelper.NewDataGetViewResponse<DataGetProjectEquipmentViewItemsResponse>(request, viewItemsResult.BatchIndex, viewItemsResult.IsLast);
+            response.Items = viewItemsResult.Items; ;
             // Nothing is buffered: each page is handed to the caller as soon as the helper
             // produces it, and the next page is fetched only when the caller asks for it.
             yield return response;
@@ -61,8 +59,8 @@ public class DataService: IApiDataService, IApiDataGetViewItemsFeature
         var dataServiceHelper = _dataServiceHelperFactory.Create();
         await foreach (var viewItemsResult in dataServiceHelper.ViewItemsAsync<GlobalEquipment>(request, _logger, cancellationToken))
         {
-            DataGetGlobalEquipmentViewItemsResponse response = dataServiceHelper.NewDataGetViewResponse<DataGetGlobalEquipmentViewItemsResponse>(request, viewItemsResult.DataGetViewModelTotalCount, viewItemsResult.DataGetViewModelSelectResult);
-            response.Items = viewItemsResult.Result; ;
+            DataGetGlobalEquipmentViewItemsResponse response = dataServiceHelper.NewDataGetViewResponse<DataGetGlobalEquipmentViewItemsResponse>(request, viewItemsResult.BatchIndex, viewItemsResult.IsLast);
+            response.Items = viewItemsResult.Items; ;
             yield return response;
         }
     }
@@ -75,8 +73,8 @@ public class DataService: IApiDataService, IApiDataGetViewItemsFeature
         var dataServiceHelper = _dataServiceHelperFactory.Create();
         await foreach (var viewItemsResult in dataServiceHelper.ViewItemsAsync<ProjectOperator>(request, _logger, cancellationToken))
         {
-            DataGetProjectOperatorViewItemsResponse response = dataServiceHelper.NewDataGetViewResponse<DataGetProjectOperatorViewItemsResponse>(request, viewItemsResult.DataGetViewModelTotalCount, viewItemsResult.DataGetViewModelSelectResult);
-            response.Items = viewItemsResult.Result; ;
+            DataGetProjectOperatorViewItemsResponse response = dataServiceHelper.NewDataGetViewResponse<DataGetProjectOperatorViewItemsResponse>(request, viewItemsResult.BatchIndex, viewItemsResult.IsLast);
+            response.Items = viewItemsResult.Items; ;
             yield return response;
         }
     }
@@ -89,8 +87,8 @@ public class DataService: IApiDataService, IApiDataGetViewItemsFeature
         var dataServiceHelper = _dataServiceHelperFactory.Create();
         await foreach (var viewItemsResult in dataServiceHelper.ViewItemsAsync<GlobalOperator>(request, _logger, cancellationToken))
         {
-            DataGetGlobalOperatorViewItemsResponse response = dataServiceHelper.NewDataGetViewResponse<DataGetGlobalOperatorViewItemsResponse>(request, viewItemsResult.DataGetViewModelTotalCount, viewItemsResult.DataGetViewModelSelectResult);
-            response.Items = viewItemsResult.Result; ;
+            DataGetGlobalOperatorViewItemsResponse response = dataServiceHelper.NewDataGetViewResponse<DataGetGlobalOperatorViewItemsResponse>(request, viewItemsResult.BatchIndex, viewItemsResult.IsLast);
+            response.Items = viewItemsResult.Items; ;
             yield return response;
         }
     }
@@ -103,8 +101,8 @@ public class DataService: IApiDataService, IApiDataGetViewItemsFeature
         var dataServiceHelper = _dataServiceHelperFactory.Create();
         await foreach (var viewItemsResult in dataServiceHelper.ViewItemsAsync<ProjectParticipant>(request, _logger, cancellationToken))
         {
-            DataGetProjectParticipantViewItemsResponse response = dataServiceHelper.NewDataGetViewResponse<DataGetProjectParticipantViewItemsResponse>(request, viewItemsResult.DataGetViewModelTotalCount, viewItemsResult.DataGetViewModelSelectResult);
-            response.Items = viewItemsResult.Result; ;
+            DataGetProjectParticipantViewItemsResponse response = dataServiceHelper.NewDataGetViewResponse<DataGetProjectParticipantViewItemsResponse>(request, viewItemsResult.BatchIndex, viewItemsResult.IsLast);
+            response.Items = viewItemsResult.Items; ;
             yield return response;
         }
     }
@@ -117,8 +115,8 @@ public class DataService: IApiDataService, IApiDataGetViewItemsFeature
         var dataServiceHelper = _dataServiceHelperFactory.Create();
         await foreach (var viewItemsResult in dataServiceHelper.ViewItemsAsync<GlobalParticipant>(request, _logger, cancellationToken))
         {
-            DataGetGlobalParticipantViewItemsResponse response = dataServiceHelper.NewDataGetViewResponse<DataGetGlobalParticipantViewItemsResponse>(request, viewItemsResult.DataGetViewModelTotalCount, viewItemsResult.DataGetViewModelSelectResult);
-            response.Items = viewItemsResult.Result; ;
+            DataGetGlobalParticipantViewItemsResponse response = dataServiceHelper.NewDataGetViewResponse<DataGetGlobalParticipantViewItemsResponse>(request, viewItemsResult.BatchIndex, viewItemsResult.IsLast);
+            response.Items = viewItemsResult.Items; ;
             yield return response;
         }
     }
@@ -131,8 +129,8 @@ public class DataService: IApiDataService, IApiDataGetViewItemsFeature
         var dataServiceHelper = _dataServiceHelperFactory.Create();
         await foreach (var viewItemsResult in dataServiceHelper.ViewItemsAsync<ProjectWorkGroup>(request, _logger, cancellationToken))
         {
-            DataGetProjectWorkGroupViewItemsResponse response = dataServiceHelper.NewDataGetViewResponse<DataGetProjectWorkGroupViewItemsResponse>(request, viewItemsResult.DataGetViewModelTotalCount, viewItemsResult.DataGetViewModelSelectResult);
-            response.Items = viewItemsResult.Result; ;
+            DataGetProjectWorkGroupViewItemsResponse response = dataServiceHelper.NewDataGetViewResponse<DataGetProjectWorkGroupViewItemsResponse>(request, viewItemsResult.BatchIndex, viewItemsResult.IsLast);
+            response.Items = viewItemsResult.Items; ;
             yield return response;
         }
     }
@@ -145,8 +143,8 @@ public class DataService: IApiDataService, IApiDataGetViewItemsFeature
         var dataServiceHelper = _dataServiceHelperFactory.Create();
         await foreach (var viewItemsResult in dataServiceHelper.ViewItemsAsync<GlobalWorkGroup>(request, _logger, cancellationToken))
         {
-            DataGetGlobalWorkGroupViewItemsResponse response = dataServiceHelper.NewDataGetViewResponse<DataGetGlobalWorkGroupViewItemsResponse>(request, viewItemsResult.DataGetViewModelTotalCount, viewItemsResult.DataGetViewModelSelectResult);
-            response.Items = viewItemsResult.Result; ;
+            DataGetGlobalWorkGroupViewItemsResponse response = dataServiceHelper.NewDataGetViewResponse<DataGetGlobalWorkGroupViewItemsResponse>(request, viewItemsResult.BatchIndex, viewItemsResult.IsLast);
+            response.Items = viewItemsResult.Items; ;
             yield return response;
         }
     }
@@ -158,8 +156,8 @@ public class DataService: IApiDataService, IApiDataGetViewItemsFeature
         var dataServiceHelper = _dataServiceHelperFactory.Create();
         await foreach (var viewItemsResult in dataServiceHelper.ViewItemsAsync<ProjectWorkProcess>(request, _logger, cancellationToken))
         {
-            DataGetProjectWorkProcessViewItemsResponse response = dataServiceHelper.NewDataGetViewResponse<DataGetProjectWorkProcessViewItemsResponse>(request, viewItemsResult.DataGetViewModelTotalCount, viewItemsResult.DataGetViewModelSelectResult);
-            response.Items = viewItemsResult.Result; ;
+            DataGetProjectWorkProcessViewItemsResponse response = dataServiceHelper.NewDataGetViewResponse<DataGetProjectWorkProcessViewItemsResponse>(request, viewItemsResult.BatchIndex, viewItemsResult.IsLast);
+            response.Items = viewItemsResult.Items; ;
             yield return response;
         }
     }
@@ -172,8 +170,8 @@ public class DataService: IApiDataService, IApiDataGetViewItemsFeature
         var dataServiceHelper = _dataServiceHelperFactory.Create();
         await foreach (var viewItemsResult in dataServiceHelper.ViewItemsAsync<GlobalWorkProcess>(request, _logger, cancellationToken))
         {
-            DataGetGlobalWorkProcessViewItemsResponse response = dataServiceHelper.NewDataGetViewResponse<DataGetGlobalWorkProcessViewItemsResponse>(request, viewItemsResult.DataGetViewModelTotalCount, viewItemsResult.DataGetViewModelSelectResult);
-            response.Items = viewItemsResult.Result; ;
+            DataGetGlobalWorkProcessViewItemsResponse response = dataServiceHelper.NewDataGetViewResponse<DataGetGlobalWorkProcessViewItemsResponse>(request, viewItemsResult.BatchIndex, viewItemsResult.IsLast);
+            response.Items = viewItemsResult.Items; ;
             yield return response;
         }
     }
@@ -186,8 +184,8 @@ public class DataService: IApiDataService, IApiDataGetViewItemsFeature
         var dataServiceHelper = _dataServiceHelperFactory.Create();
         await foreach (var viewItemsResult in dataServiceHelper.ViewItemsAsync<SectionMeasurement>(request, _logger, cancellationToken))
         {
-            DataGetSectionMeasurementViewItemsResponse response = dataServiceHelper.NewDataGetViewResponse<DataGetSectionMeasurementViewItemsResponse>(request, viewItemsResult.DataGetViewModelTotalCount, viewItemsResult.DataGetViewModelSelectResult);
-            response.Items = viewItemsResult.Result; ;
+            DataGetSectionMeasurementViewItemsResponse response = dataServiceHelper.NewDataGetViewResponse<DataGetSectionMeasurementViewItemsResponse>(request, viewItemsResult.BatchIndex, viewItemsResult.IsLast);
+            response.Items = viewItemsResult.Items; ;
             yield return response;
         }
     }

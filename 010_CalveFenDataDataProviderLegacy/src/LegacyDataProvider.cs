@@ -11,6 +11,7 @@ using CalveFen.Data.DataProvider.Legacy.Model;
 using CalveFen.Data.Interfaces;
 using CalveFen.Data.Model;
 using CalveFen.Data.Model.Abstracts;
+using CalveFen.Data.Model.Global;
 using CalveFen.Data.Model.Interfaces;
 using CalveFen.Data.Model.Legacy;
 using CalveFen.Data.Model.Legacy.WCMETA;

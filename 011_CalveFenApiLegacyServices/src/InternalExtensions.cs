@@ -29,19 +29,19 @@ namespace CalveFen.Api.LegacyServices
             {
                 throw new ArgumentNullException(nameof(fileRequest));
             }
-            if (fileRequest.RootFolder == RootFolderType.ProgramFiles)
+            if (fileRequest.RootFolder == RootFolderType.Program)
             {
                 // Only the first match is used; a null result from the provider yields null, and
                 // an empty sequence yields the FilePath of a default element.
                 return fileSystemProvider.GetProgramFiles(
                     fileRequest.RelativePath, fileRequest.FileName,
-                    false)?.FirstOrDefault().FilePath;
+                    false)?.FirstOrDefault().fullName;
             }
             if (fileRequest.RootFolder == RootFolderType.AppData)
             {
                 return fileSystemProvider.
                     GetAppDataFiles(fileRequest.RelativePath, fileRequest.FileName,
-                    false)?.FirstOrDefault().FilePath;
+                    false)?.FirstOrDefault().fullName;
             }
             // Any other root folder type has no lookup here and resolves to null.
             return null;
@@ -161,7 +161,7 @@ namespace CalveFen.Api.LegacyServices
                     // Build the legacy SQLite connection string
                     return $"Data Source=\"{dbFilePath}\";Version=3;BinaryGuid=False;UseUTF16Encoding=True;BusyTimeout=2500;";
                 }
-                else if (dbConnectionInfo.DatabaseType == DatabaseType.MSSQLServer)
+                else if (dbConnectionInfo.DatabaseType == DatabaseType.SqlServer)
                 {
                     // Legacy SQL Server connection string format.
                     return $"Data Source={dbConnectionInfo.Datasource};Initial Catalog={dbConnectionInfo.DatabaseName};Pooling=True;MultipleActiveResultSets=True;Connect Timeout=30;" +

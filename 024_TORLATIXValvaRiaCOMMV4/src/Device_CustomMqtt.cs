@@ -1,9 +1,9 @@
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Logging.Abstractions;
 using MQTTnet;
-using MQTTnet.Client;
 using MQTTnet.Protocol;
 using Newtonsoft.Json;
+using System.Buffers;
 using System.Collections.Concurrent;
 using ValvaRia.VideoInterfaces;
 
@@ -87,7 +87,7 @@ namespace TORLATIX.ValvaRiaCOMM_V4
 
             try
             {
-                var factory = new MqttFactory();
+                var factory = new MqttClientFactory();
                 m_mqttClient = factory.CreateMqttClient();
 
                 var options = new MqttClientOptionsBuilder()
@@ -229,7 +229,7 @@ namespace TORLATIX.ValvaRiaCOMM_V4
         {
             string topic = eventArgs.ApplicationMessage.Topic;
             // Payload is read as UTF-8 text whether the topic is custom or numeric.
-            string payloadStr = System.Text.Encoding.UTF8.GetString(eventArgs.ApplicationMessage.PayloadSegment);
+            string payloadStr = System.Text.Encoding.UTF8.GetString(eventArgs.ApplicationMessage.Payload.ToArray());
 
             if (m_customTopics.Contains(topic))
             {

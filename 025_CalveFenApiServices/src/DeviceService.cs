@@ -54,7 +54,7 @@ public class DeviceService : IApiDeviceService
         return Task.FromResult(new DeviceGetListResponse
         {
             ApiCall = new ApiResponse { IsSuccess = true, RequestId = request.ApiCall.Id },
-            Devices = list.Select(d => new DeviceItem { Name = d.name, IsConnected = d.isConnected }).ToList()
+            Devices = list.Select(d => new DeviceItem { Name = d.DeviceName, IsConnected = d.DeviceIsConnected }).ToList()
         });
     }
 

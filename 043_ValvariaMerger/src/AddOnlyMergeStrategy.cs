@@ -99,7 +99,7 @@ public class AddOnlyMergeStrategy : IMergeStrategy
             }
 
             var query = _commandGenerator.GetDuplicatesCommand(constraintModel);
-            using var reader = await database.Handler.ExecuteReaderAsync(database.Connection, query, cancellationToken: token);
+            using var reader = await database.Handler.ExecuteReaderAsync(database.Connection, query, token: token);
 
             var readerColumns = reader.GetAllColumns();
             bool any = false;
@@ -112,7 +112,7 @@ public class AddOnlyMergeStrategy : IMergeStrategy
                 _logger.Debug(ValvaRiaMergerTranslations.ResolvingDuplicatesLog, _tableName, depth, constraint.Values.ToLoggable()!);
 
                 // search for min change number in all changes of row and use it as valid.
-                var minNumber = await QueryHelper.GetTargetOrderNumber(_commandGenerator, database, constraint, token: token);
+                var minNumber = await QueryHelper.GetTargetOrderNumber(_commandGenerator, database, constraint, token: token, max: false);
                 var minPrimaryKey = new ConstraintWrapper(table.PrimaryKey, new Dictionary<string, object?>
                 {
                     { _temporaryDBModel.OrderColumn, (long)minNumber }

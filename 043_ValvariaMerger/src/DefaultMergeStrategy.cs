@@ -30,6 +30,18 @@ namespace Valvaria.Merger
 
         public double StrategyProgressContribution => 31.9;
 
+        /// <summary>
+        /// Works on the keys and unique indexes the schema (and the references provider) already
+        /// makes relevant, so it adds no tables of its own.
+        /// </summary>
+        public IReadOnlyList<RelevantTableModel> RelevantTables => [];
+
+        /// <summary>
+        /// Its duplicates are the primary key and unique index matches, which the duplicated-target
+        /// copy builds itself; no further condition.
+        /// </summary>
+        public CommandWrapper? GetDuplicatesQueryCondition(TableModel table, IDictionary<string, object> row, DatabaseType databaseType) => null;
+
         public DefaultMergeStrategy(IPrimaryKeyConflictResolver primaryKeyConflictResolver)
         {
             _primaryKeyConflictResolver = primaryKeyConflictResolver;
@@ -146,7 +158,7 @@ namespace Valvaria.Merger
                 _logContext,
                 table,
                 databases,
-                table.Model.GetUniqueIndexes(skipWeakUniquesCheck),
+                ReferencesProvider.GetUniqueIndexes(table.Model, skipWeakUniquesCheck),
                 token,
                 true,
                 async ((int narrowestTargetOrderNumber, int widestTargetOrderNumber, ConstraintWrapper sourceUniqueConstraint, ConstraintWrapper primaryConstraint, ConstraintWrapper? minOrderDuplicateConstraint) context) =>
@@ -186,9 +198,9 @@ namespace Valvaria.Merger
         /// </summary>
         private async Task ClearSingletonTablesAsync(DatabaseWrapper database, DatabaseWrapper[] databases, CancellationToken token)
         {
-            foreach (TableModel table in database.Model.GetSingletonTables())
+            foreach (TableModel table in ReferencesProvider.GetSingletonTables(database.Model))
             {
-                var cmd = _commandGenerator.GetMasterPrimaryKeyCommand(table);
+                var cmd = _commandGenerator.GetMasterPrimaryKeyCommand(table, 0);
 
                 using (_logContext.ElapsedLogger(String.Format(ValvaRiaMergerTranslations.RemovingTableDuplicatesLog, table.Name)))
                 using (DbDataReader reader = await database.Handler.ExecuteReaderAsync(database.Connection, cmd, token: token))

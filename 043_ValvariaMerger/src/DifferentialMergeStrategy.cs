@@ -154,7 +154,7 @@ namespace Valvaria.Merger
                 // again on each call while the shared list stays empty.
                 if (!readerColumns.Any())
                 {
-                    readerColumns = reader.GetAllColumns();
+                    readerColumns = reader.GetAllColumns().ToList();
                 }
 
                 var intraProjectDuplicatePks = new List<ConstraintWrapper>();

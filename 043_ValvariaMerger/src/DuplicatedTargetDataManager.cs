@@ -1,6 +1,5 @@
 using System.Data.Common;
 using System.Text;
-using TORLATIX.ValvaRia.Template.Model.Translation;
 using Valvaria.Merger.Configuration;
 using Valvaria.Merger.Logging;
 using Valvaria.Merger.ProjectMerge;
@@ -172,7 +171,7 @@ internal class DuplicatedTargetDataManager
                     $"SELECT {table.PrimaryKey.Columns.Single().Name} FROM {table.Name} WHERE {_temporaryDBModel.OrderColumn}=0";
 
                 using (var reader =
-                       await targetDatabase.Handler.ExecuteReaderAsync(targetDatabase.Connection, originalKeysCommand, cancellationToken: token))
+                       await targetDatabase.Handler.ExecuteReaderAsync(targetDatabase.Connection, originalKeysCommand, token: token))
                 {
                     var readerColumns = reader.GetAllColumns();
                     while (await reader.ReadAsync(token))
@@ -255,7 +254,7 @@ internal class DuplicatedTargetDataManager
 
         _logger.Debug(ValvaRiaMergerTranslations.DuplicatedTargetCopyingTableFromyLog, table.Name, source.Handler.Address.ShortName);
 
-        using (DbDataReader reader = await source.Handler.ExecuteReaderAsync(source.Connection, selectCommand, dict, cancellationToken: token))
+        using (DbDataReader reader = await source.Handler.ExecuteReaderAsync(source.Connection, selectCommand, dict, token: token))
         {
             var readerColumns = reader.GetAllColumns();
 

@@ -6,5 +6,10 @@ namespace Valvaria.Merger;
 /// </summary>
 public class MergerProgress(Action<string, int>? currentOperationChanged = null)
 {
-    public Action<string, int> Info { get; } = currentOperationChanged ?? ((_, _) => { });
+    /// <summary>
+    /// Reports the current operation and the overall progress in percent.
+    /// </summary>
+    public delegate void ProgressInfo(string text, int progress);
+
+    public ProgressInfo Info { get; } = currentOperationChanged is null ? (_, _) => { } : (text, progress) => currentOperationChanged(text, progress);
 }

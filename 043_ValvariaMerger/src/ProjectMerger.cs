@@ -281,7 +281,7 @@ public class ProjectMerger
                     configuration.TargetProject,
                     tmpProject,
                     token,
-                    sourceBucket: 0);
+                    orderNumber: 0);
             }
             else
             {                
@@ -290,7 +290,7 @@ public class ProjectMerger
                     configuration.TargetProject,
                     tmpProject,
                     token,
-                    sourceBucket: 0,
+                    orderNumber: 0,
                     copyRelevantColumnsOnly: configuration.CopyRelevantColumnsOnly);
             }
 

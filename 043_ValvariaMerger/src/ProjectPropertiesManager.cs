@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Reflection;
 using Valvaria.Project;
 using Valvaria.Project.Connection;
-using Valvaria.Project.Model.UserDb.Entities;
+using Valvaria.Project.EntityFrameworkModel.UserDb.Entities;
 using Valvaria.Merger.Configuration;
 
 namespace Valvaria.Merger;

@@ -1,9 +1,5 @@
 using Valvaria.Project;
 using Valvaria.Project.Connection;
-using Valvaria.Project.File;
-using Valvaria.Project.LazyInit;
-using Valvaria.Merger.Providers.SQLite;
-using Valvaria.Project.SQLServer;
 
 namespace Valvaria.Merger;
 

@@ -58,7 +58,7 @@ internal class SmartDataManager
             // The row count is taken through the source connection, and an empty table is skipped
             // before any column matching is done.
             var count = (await database.QueryAsync<int>(connection, "SELECT COUNT(*) FROM " + tableName,
-                cancellationToken: token)).Single();
+                token: token)).Single();
             if (count == 0)
             {
                 // Nothing to merge from this table
@@ -90,7 +90,7 @@ internal class SmartDataManager
                        string.Format(ValvaRiaMergerTranslations.CopyingSourceLog, tableName, database.Address.ShortName)))
             {
                 await using var reader = await database.ExecuteReaderAsync(connection, insertSql,
-                    cancellationToken: token);
+                    token: token);
                 // The bulk copy only adds rows. Rows flagged MODIFIED or UPDATED_GEOMETRY are left
                 // out here because the update pass below handles them.
                 await bulkCopy.CopyAsync(table, columns, reader, targetConnection, token);
@@ -114,7 +114,7 @@ internal class SmartDataManager
                        () => $"{updatesCount} update(s)"))
             {
                 await using var readerForUpdates = await database.ExecuteReaderAsync(connection, updateSql,
-                    cancellationToken: token);
+                    token: token);
                 var readerColumns = readerForUpdates.GetAllColumns();
 
                 while (await readerForUpdates.ReadAsync(token))

@@ -2,7 +2,6 @@ using System.Data.Common;
 using Valvaria.Merger.Configuration;
 using Valvaria.Merger.Logging;
 using Valvaria.Merger.ProjectMerge;
-using Valvaria.Merger.ProjectMerge.DuplicateFinders;
 using Valvaria.Merger.ProjectMerge.ValidationResolve;
 using Valvaria.Merger.ProjectMerge.ValidationResolve.Conflict;
 using Valvaria.Merger.ProjectMerge.ValidationResolve.ConflictItem;

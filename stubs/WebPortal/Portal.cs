@@ -56,6 +56,9 @@ public sealed class Portal : IAsyncDisposable
     public IEnumerable<Guid> ProjectIds() =>
         Directory.EnumerateDirectories(_root).Select(Path.GetFileName).Where(name => Guid.TryParse(name, out _)).Select(Guid.Parse!);
 
+    /// <summary>Completes when the host is asked to stop (Ctrl+C, SIGTERM).</summary>
+    public Task WaitForShutdownAsync() => _app.WaitForShutdownAsync();
+
     public ValueTask DisposeAsync() => _app.DisposeAsync();
 
     private async Task RequireToken(HttpContext context, Func<Task> next)

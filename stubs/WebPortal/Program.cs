@@ -1,4 +1,4 @@
-// Stand-in for the ValvaRia web portal: `WebPortal FOLDER` serves FOLDER until Ctrl+C and prints each project's link.
+// Stand-in for the ValvaRia web portal: `WebPortal FOLDER` serves FOLDER until Ctrl+C or SIGTERM and prints each project's link.
 namespace WebPortal;
 
 public static class Program
@@ -16,10 +16,7 @@ public static class Program
         foreach (var projectId in portal.ProjectIds())
             Console.WriteLine($"Project link: {portal.ProjectLink(projectId)}");
 
-        var stop = new TaskCompletionSource();
-        Console.CancelKeyPress += (_, e) => { e.Cancel = true; stop.TrySetResult(); };
-        AppDomain.CurrentDomain.ProcessExit += (_, _) => stop.TrySetResult();
-        await stop.Task;
+        await portal.WaitForShutdownAsync();
         return 0;
     }
 }

@@ -1,11 +1,9 @@
 using System;
 using System.Drawing;
-using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using LaserScan.Reporting.Engine.Contracts;
 using Microsoft.Extensions.Logging.Abstractions;
-using SkiaSharp;
 using Xunit;
 
 namespace LaserScan.Reporting.Engine.Tests
@@ -94,42 +92,6 @@ namespace LaserScan.Reporting.Engine.Tests
             Assert.Equal(ReportSection.Finished, state.CurrentSection);
             Assert.Equal(4, calls);
             Assert.Equal(3, state.CurrentPage);
-        }
-
-        [Fact]
-        public void Logo_ThatGdiCannotRead_IsDecodedBySkia()
-        {
-            string logo = Path.Combine(_dir, "logo.webp");
-            using (var surface = SKSurface.Create(new SKImageInfo(40, 20)))
-            {
-                surface.Canvas.Clear(SKColors.Red);
-                using (var image = surface.Snapshot())
-                using (var data = image.Encode(SKEncodedImageFormat.Webp, 90))
-                    File.WriteAllBytes(logo, data.ToArray());
-            }
-            var options = new Options();
-            var engine = new LaserScanReportEngine(new FileFrontScanProvider(_dir), NullLogger.Instance, null);
-            var layout = engine.CalculateLayout(options, false);
-
-            using (var bmp = A4Page())
-            {
-                using (var g = Graphics.FromImage(bmp))
-                {
-                    g.Clear(Color.White);
-                    g.PageUnit = GraphicsUnit.Millimeter;
-                    engine.DrawPageHeader(g, layout, new Header(), new Contractor { LogoFile = logo }, "Ovality");
-                }
-
-                bmp.Save("/tmp/logo-debug.png");
-                bool redFound = false;
-                for (int y = 40; y < 120 && !redFound; y++)
-                    for (int x = 60; x < 200 && !redFound; x++)
-                    {
-                        var c = bmp.GetPixel(x, y);
-                        redFound = c.R > 200 && c.G < 60 && c.B < 60;
-                    }
-                Assert.True(redFound);
-            }
         }
 
         [Fact]

@@ -72,13 +72,6 @@ namespace TORLATIX.Licensing.WebModels.Enums
         WEB_CITYWORKS = 7054,
         WEB_LUCITY = 7055,
         WEB_CARTEGRAPH = 7056,
-        WEB_TYLER_TECH = 7057,
-        /// <summary>
-        /// Account upgrades buy seats of these user modes (019's LicenseUpgradeProductBindingModel).
-        /// They carry the ids of the licence features of the same meaning, since the service knows
-        /// no other ids for them.
-        /// </summary>
-        FlexMode = FLEX_PRO,
-        EnterpriseMode = ENTERPRISE
+        WEB_TYLER_TECH = 7057
     }
 }

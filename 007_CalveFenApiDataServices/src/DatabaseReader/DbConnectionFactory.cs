@@ -61,11 +61,11 @@ namespace CalveFen.Api.DataServices.DatabaseReader
         {
             switch (databaseType)
             {
-                case DatabaseType.MsSql:
+                case DatabaseType.SqlServer:
                     return SqlClientFactory.Instance;
-                case DatabaseType.Sqlite:
+                case DatabaseType.SQLite:
                     return SqliteFactory.Instance;
-                case DatabaseType.MsAccess:
+                case DatabaseType.MSAccess:
                     return OleDbFactory.Instance;
                 default:
                     throw new NotSupportedException($"Database type '{databaseType}' is not supported.");
@@ -76,13 +76,13 @@ namespace CalveFen.Api.DataServices.DatabaseReader
         {
             switch (connection.DatabaseType)
             {
-                case DatabaseType.Sqlite:
+                case DatabaseType.SQLite:
                     return new SqliteConnectionStringBuilder
                     {
                         DataSource = ResolveFilePath(connection)
                     }.ConnectionString;
 
-                case DatabaseType.MsSql:
+                case DatabaseType.SqlServer:
                     SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder
                     {
                         DataSource = connection.Datasource,
@@ -100,7 +100,7 @@ namespace CalveFen.Api.DataServices.DatabaseReader
 
                     return builder.ConnectionString;
 
-                case DatabaseType.MsAccess:
+                case DatabaseType.MSAccess:
                     return new OleDbConnectionStringBuilder
                     {
                         Provider = MS_ACCESS_OLEDB_PROVIDER,

@@ -47,7 +47,7 @@ public sealed class GenericDatabaseReader(ILogger<GenericDatabaseReader> logger,
     {
         // A null connection is allowed in an await using declaration, so the null check below
         // still runs before any use.
-        await using var connection = await CreateAndOpenDbConnection(dataConnection, cancellationToken).ConfigureAwait(false);
+        using var connection = await CreateAndOpenDbConnection(dataConnection, cancellationToken).ConfigureAwait(false);
         if (connection == null)
         {
             return null;
@@ -91,7 +91,7 @@ public sealed class GenericDatabaseReader(ILogger<GenericDatabaseReader> logger,
     /// </summary>
     private static IEnumerable<string> GetUserTableNames(DbConnection connection)
     {
-        var table = connection.GetSchema("Tables");
+        var table = DbSchemaCollections.GetSchema(connection, "Tables");
         var result = new List<string>();
 
         foreach (DataRow row in table.Rows)
@@ -141,7 +141,7 @@ public sealed class GenericDatabaseReader(ILogger<GenericDatabaseReader> logger,
             "Executing generic database read against database type {DatabaseType}.",
             command.Connection?.DatabaseType);
 
-        await using var connection = await CreateAndOpenDbConnection(command.Connection, cancellationToken);
+        using var connection = await CreateAndOpenDbConnection(command.Connection, cancellationToken);
         if (connection == null)
         {
             yield break;

@@ -1,5 +1,5 @@
 using Microsoft.Extensions.Logging;
-using CalveFen.Api.FeatureInterfaces.ApiCalls;
+using CalveFen.Api.FeatureInterfaces;
 using CalveFen.Api.FeatureInterfaces.Database;
 using CalveFen.Api.FeatureInterfaces.Services;
 

@@ -36,7 +36,7 @@ public sealed class GenericDatabaseSchemaReader : IGenericDatabaseSchemaReader
         {
             await connection.OpenAsync(cancellationToken).ConfigureAwait(false);
 
-            var schemaTable = connection.GetSchema(COLUMNS_SCHEMA_COLLECTION);
+            var schemaTable = DbSchemaCollections.GetSchema(connection, COLUMNS_SCHEMA_COLLECTION);
             return SchemaTableMapper.ToTableColumns(schemaTable);
         }
     }

@@ -71,7 +71,7 @@ internal class DataContextHelper : IDataContextHelper
     {
         // For SQLite only the file path is used; the server, database and credential fields are
         // ignored.
-        if (dataConnectionInfo.DatabaseType == FeatureInterfaces.Types.DatabaseType.Sqlite)
+        if (dataConnectionInfo.DatabaseType == FeatureInterfaces.Types.DatabaseType.SQLite)
         {
             return LegacyDataProvider.GetContextOptionsSqlite<T>(dataConnectionInfo.GetDbFilePath());
         }

@@ -100,7 +100,7 @@ public class ObservationRepositoryService : IApiObservationRepositoryService
         // The latest inspection is the one with the newest INS_StartDate, and INS_TimeStamp breaks
         // ties. Soft-deleted inspections (INS_Deleted set) are skipped.
         var latestInspection = await CreateProvider(request.ProjectDbConnectionInfo)
-            .GetLegacyEntitySet<SECINSP>(DataContextCategory.WCUSER)
+            .GetLegacyEntitySet<SECINSP>(DataContextCategory.Project)
             .Where(i => i.INS_Section_FK == request.SectionId && i.INS_Deleted == null)
             .OrderByDescending(i => i.INS_StartDate).ThenByDescending(i => i.INS_TimeStamp)
             .FirstOrDefaultAsync();
@@ -154,7 +154,7 @@ public class ObservationRepositoryService : IApiObservationRepositoryService
     private DbContextOptions<WcUserContext> BuildProjectOptions(DataConnectionInfo connectionInfo)
     {
         // Any database type other than Sqlite is treated as SQL Server.
-        return connectionInfo.DatabaseType != DatabaseType.Sqlite
+        return connectionInfo.DatabaseType != DatabaseType.SQLite
             ? LegacyDataProvider.GetContextOptionsSqlServer<WcUserContext>(connectionInfo.Datasource, connectionInfo.DatabaseName, connectionInfo.UseIntegratedSecurity, true, connectionInfo.UserName, connectionInfo.Password)
             : LegacyDataProvider.GetContextOptionsSqlite<WcUserContext>((connectionInfo).GetDbFilePath());
     }
@@ -171,14 +171,14 @@ public class ObservationRepositoryService : IApiObservationRepositoryService
         var provider = CreateProvider(request.ProjectDbConnectionInfo);
 
         var observations = provider
-            .GetLegacyEntitySet<SECOBS>(DataContextCategory.WCUSER)
+            .GetLegacyEntitySet<SECOBS>(DataContextCategory.Project)
             .Where(o => o.OBS_Inspection_FK == request.InspectionId && o.OBS_Deleted == null);
 
         // Only media rows whose OMM_Type is in _videoMediaTypes and not soft-deleted are joined,
         // so an observation that has only other media types yields no video. The inner join also
         // drops observations without any matching media.
         return await provider
-            .GetLegacyEntitySet<SECOBSMM>(DataContextCategory.WCUSER)
+            .GetLegacyEntitySet<SECOBSMM>(DataContextCategory.Project)
                 .Where(om => _videoMediaTypes.Contains(om.OMM_Type) && om.OMM_Deleted == null).Join(
             observations,
             om => om.OMM_Observation_FK,

@@ -158,7 +158,7 @@ public class SectionRepositoryService :
         var dataContext = CreateDataContext(request);
         // The lookup uses the legacy table and its primary key, not the SectionMeasurement model
         // used for create and update.
-        var item = dataContext.DataProvider.GetLegacyEntitySet<CalveFen.Data.Model.Legacy.WCUSER.SECMES>()
+        var item = dataContext.DataProvider.GetLegacyEntitySet<CalveFen.Data.Model.Legacy.WCUSER.SECMES>(DataContextCategory.Project)
             .FirstOrDefault(x => x.MES_PK == request.MeasurementId);
         // A missing id is reported as an unsuccessful response rather than an exception, so
         // callers must check IsSuccess.
@@ -180,14 +180,14 @@ public class SectionRepositoryService :
         item.MES_Deleted = DateTime.Now;
         // Without this save, the stamp stays only in the change tracker of this short-lived
         // context and is lost.
-        await dataContext.DataProvider.SaveChangesLegacyAsync();
+        await dataContext.DataProvider.SaveChangesLegacyAsync(DataContextCategory.Project);
         return await Task.FromResult(CreateSuccessResponse<DeleteMeasurementResponse>(request));
     }
 
     public async Task<RestoreMeasurementResponse> RestoreMeasurementAsync(RestoreMeasurementRequest request)
     {
         var dataContext = CreateDataContext(request);
-        var item = dataContext.DataProvider.GetLegacyEntitySet<CalveFen.Data.Model.Legacy.WCUSER.SECMES>()
+        var item = dataContext.DataProvider.GetLegacyEntitySet<CalveFen.Data.Model.Legacy.WCUSER.SECMES>(DataContextCategory.Project)
             .FirstOrDefault(x => x.MES_PK == request.MeasurementId);
         if (item == null)
         {
@@ -205,7 +205,7 @@ public class SectionRepositoryService :
         // Clearing the stamp restores the row; calling this on a row that is not deleted still
         // saves and reports success.
         item.MES_Deleted = null;
-        await dataContext.DataProvider.SaveChangesLegacyAsync();
+        await dataContext.DataProvider.SaveChangesLegacyAsync(DataContextCategory.Project);
         return await Task.FromResult(CreateSuccessResponse<RestoreMeasurementResponse>(request));
     }
 

@@ -30,7 +30,7 @@ namespace TORLATIX.ValvaRia.DataValidator.WCBased
                 command.CommandText = sqlQuery;
                 using (IDataReader reader = command.ExecuteReader())
                 {
-                    dataProvider.FromDataReader(reader);
+                    dataProvider.FromDataReader(reader, 0, null, true);
                     reader.Close();
                 }
             }

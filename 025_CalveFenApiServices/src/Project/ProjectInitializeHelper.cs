@@ -54,11 +54,11 @@ public static class ProjectInitializeHelper
 
             // Saved before the job is created so the project record is stored even if a later step
             // throws; earlier saves are not rolled back on failure.
-            await dataProvider.SaveChangesLegacyAsync(DataContextCategory.User);
+            await dataProvider.SaveChangesLegacyAsync(DataContextCategory.Project);
 
             CreateDefaultTviJob(dataProvider, request.Standard);
 
-            await dataProvider.SaveChangesLegacyAsync(DataContextCategory.User);
+            await dataProvider.SaveChangesLegacyAsync(DataContextCategory.Project);
 
             // Needs the job saved first, because AssignDefaultContractorToJob reads it back from
             // the User set instead of using the local instance.
@@ -68,7 +68,7 @@ public static class ProjectInitializeHelper
             // above has copied the global default contractors in.
             AssignDefaultContractorToJob(dataProvider);
 
-            await dataProvider.SaveChangesLegacyAsync(DataContextCategory.User);
+            await dataProvider.SaveChangesLegacyAsync(DataContextCategory.Project);
 
             // Runs after the User save so the default contractor link is persisted, and before
             // ClearParticipantDefaults, which strips the P_IsDefault flag that the copy and link
@@ -81,7 +81,7 @@ public static class ProjectInitializeHelper
 
             // Only the Meta context is saved here; the cleared default flags live there, while the
             // User changes were already saved above.
-            await dataProvider.SaveChangesLegacyAsync(DataContextCategory.Meta);
+            await dataProvider.SaveChangesLegacyAsync(DataContextCategory.ProjectMeta);
 
             response.ProjectOriginId = projectOriginId;
             response.MetaOriginId = metaOriginId;
@@ -102,7 +102,7 @@ public static class ProjectInitializeHelper
 
     private static Guid GetOriginGuid(IWCv2DataProvider dataProvider)
     {
-        var version = dataProvider.GetLegacyEntitySet<USRVER>(DataContextCategory.User).FirstOrDefault();
+        var version = dataProvider.GetLegacyEntitySet<USRVER>(DataContextCategory.Project).FirstOrDefault();
 
         // A missing version row or a null VER_GUID both throw, so the fallback below never
         // produces a new GUID.
@@ -113,7 +113,7 @@ public static class ProjectInitializeHelper
     }
     private static Guid GetMetaOriginGuid(IWCv2DataProvider dataProvider)
     {
-        var version = dataProvider.GetLegacyEntitySet<METAVER>(DataContextCategory.Meta).FirstOrDefault();
+        var version = dataProvider.GetLegacyEntitySet<METAVER>(DataContextCategory.ProjectMeta).FirstOrDefault();
 
         if (version?.VER_GUID == null)
             throw new InvalidOperationException("Meta database origin GUID must not be null.");
@@ -128,7 +128,7 @@ public static class ProjectInitializeHelper
     {
         // Reuses an existing PROJECT row, so running this again overwrites that row instead of
         // adding a second one.
-        var project = dataProvider.GetLegacyEntitySet<PROJECT>(DataContextCategory.User)?.FirstOrDefault();
+        var project = dataProvider.GetLegacyEntitySet<PROJECT>(DataContextCategory.Project)?.FirstOrDefault();
         var addProject = project == null;
 
         if (project == null)
@@ -156,7 +156,7 @@ public static class ProjectInitializeHelper
         project.PRJ_CoordSys = request.ProjectionSystemEpsg;
         project.PRJ_Date = DateTime.Now;
         if (addProject)
-            dataProvider.AddLegacyEntity(project, DataContextCategory.User);
+            dataProvider.AddLegacyEntity(project, DataContextCategory.Project);
 
         return project;
     }
@@ -185,12 +185,12 @@ public static class ProjectInitializeHelper
         FeatureInterfaces.Types.DataConnectionInfo metaConnectionInfo)
     {
         // Any database type other than Sqlserver is recorded as SQLITE.
-        var dbType = metaConnectionInfo.DatabaseType == DatabaseType.Sqlserver ? "MSSQL" : "SQLITE";
+        var dbType = metaConnectionInfo.DatabaseType == DatabaseType.SqlServer ? "MSSQL" : "SQLITE";
         var server = metaConnectionInfo.Datasource;
         string? service = null;
         var authentication = metaConnectionInfo.UseIntegratedSecurity ? 1 : 0;
 
-        if (metaConnectionInfo.DatabaseType == DatabaseType.Sqlserver)
+        if (metaConnectionInfo.DatabaseType == DatabaseType.SqlServer)
         {
             // A SQL Server named instance is split at the first backslash, so "host\inst" gives
             // server "host" and service "inst"; without a backslash the service stays null.
@@ -236,7 +236,7 @@ public static class ProjectInitializeHelper
             job.JOB_DefNodeTpl_REF = standard.NodeTemplateId;
         }
 
-        dataProvider.AddLegacyEntity(job, DataContextCategory.User);
+        dataProvider.AddLegacyEntity(job, DataContextCategory.Project);
     }
 
     /// <summary>
@@ -246,7 +246,7 @@ public static class ProjectInitializeHelper
     private static async Task SyncGlobalMetaToProjectMetaAsync(IWCv2DataProvider dataProvider)
     {
         // Sync EQUIPMENT (not deleted rows not already in project meta)
-        var existingEquipmentPks = await dataProvider.GetLegacyEntitySet<WCMETA.EQUIPMENT>(DataContextCategory.Meta).Select(t => t.EQ_PK).ToListAsync();
+        var existingEquipmentPks = await dataProvider.GetLegacyEntitySet<WCMETA.EQUIPMENT>(DataContextCategory.ProjectMeta).Select(t => t.EQ_PK).ToListAsync();
         // AsNoTracking makes the rows come back detached, so they can be attached to the Meta
         // context as new entities.
         var equipmentFromGlobal = await dataProvider.GetLegacyEntitySet<WCMETA.EQUIPMENT>(DataContextCategory.GlobalMeta)
@@ -255,22 +255,22 @@ public static class ProjectInitializeHelper
             .ToListAsync();
         if (equipmentFromGlobal.Count > 0)
         {
-            dataProvider.AddLegacyEntities(equipmentFromGlobal, DataContextCategory.Meta);
+            dataProvider.AddLegacyEntities(equipmentFromGlobal, DataContextCategory.ProjectMeta);
         }
 
         // Sync OPERATOR
-        var existingOperatorPks = await dataProvider.GetLegacyEntitySet<WCMETA.OPERATOR>(DataContextCategory.Meta).Select(t => t.OP_PK).ToListAsync();
+        var existingOperatorPks = await dataProvider.GetLegacyEntitySet<WCMETA.OPERATOR>(DataContextCategory.ProjectMeta).Select(t => t.OP_PK).ToListAsync();
         var operatorsFromGlobal = await dataProvider.GetLegacyEntitySet<WCMETA.OPERATOR>(DataContextCategory.GlobalMeta)
             .AsNoTracking()
             .Where(t => t.OP_Deleted == null && !existingOperatorPks.Contains(t.OP_PK))
             .ToListAsync();
         if (operatorsFromGlobal.Count > 0)
         {
-            dataProvider.AddLegacyEntities(operatorsFromGlobal, DataContextCategory.Meta);
+            dataProvider.AddLegacyEntities(operatorsFromGlobal, DataContextCategory.ProjectMeta);
         }
 
         // Sync PARTICIPANT (non-deleted, default contractor(s))
-        var existingParticipantPks = await dataProvider.GetLegacyEntitySet<WCMETA.PARTICIPANT>(DataContextCategory.Meta).Select(t => t.P_PK).ToListAsync();
+        var existingParticipantPks = await dataProvider.GetLegacyEntitySet<WCMETA.PARTICIPANT>(DataContextCategory.ProjectMeta).Select(t => t.P_PK).ToListAsync();
         // Only non-deleted default contractors are copied; other participant types and non-default
         // participants stay in the global meta DB.
         var participantsFromGlobal = await dataProvider.GetLegacyEntitySet<WCMETA.PARTICIPANT>(DataContextCategory.GlobalMeta)
@@ -280,37 +280,37 @@ public static class ProjectInitializeHelper
             .ToListAsync();
         if (participantsFromGlobal.Count > 0)
         {
-            dataProvider.AddLegacyEntities(participantsFromGlobal, DataContextCategory.Meta);
+            dataProvider.AddLegacyEntities(participantsFromGlobal, DataContextCategory.ProjectMeta);
         }
 
         // Sync WORKPROC
-        var existingWorkProcPks = await dataProvider.GetLegacyEntitySet<WCMETA.WORKPROC>(DataContextCategory.Meta).Select(t => t.WP_PK).ToListAsync();
+        var existingWorkProcPks = await dataProvider.GetLegacyEntitySet<WCMETA.WORKPROC>(DataContextCategory.ProjectMeta).Select(t => t.WP_PK).ToListAsync();
         var workProcFromGlobal = await dataProvider.GetLegacyEntitySet<WCMETA.WORKPROC>(DataContextCategory.GlobalMeta)
             .AsNoTracking()
             .Where(t => t.WP_Deleted == null && !existingWorkProcPks.Contains(t.WP_PK))
             .ToListAsync();
         if (workProcFromGlobal.Count > 0)
         {
-            dataProvider.AddLegacyEntities(workProcFromGlobal, DataContextCategory.Meta);
+            dataProvider.AddLegacyEntities(workProcFromGlobal, DataContextCategory.ProjectMeta);
         }
 
         // Sync WORKGROUP
-        var existingWorkGroupPks = await dataProvider.GetLegacyEntitySet<WCMETA.WORKGROUP>(DataContextCategory.Meta).Select(t => t.WG_PK).ToListAsync();
+        var existingWorkGroupPks = await dataProvider.GetLegacyEntitySet<WCMETA.WORKGROUP>(DataContextCategory.ProjectMeta).Select(t => t.WG_PK).ToListAsync();
         var workGroupFromGlobal = await dataProvider.GetLegacyEntitySet<WCMETA.WORKGROUP>(DataContextCategory.GlobalMeta)
             .AsNoTracking()
             .Where(t => t.WG_Deleted == null && !existingWorkGroupPks.Contains(t.WG_PK))
             .ToListAsync();
         if (workGroupFromGlobal.Count > 0)
         {
-            dataProvider.AddLegacyEntities(workGroupFromGlobal, DataContextCategory.Meta);
+            dataProvider.AddLegacyEntities(workGroupFromGlobal, DataContextCategory.ProjectMeta);
         }
 
         // Parent rows are saved before the cross-reference rows are loaded and added, so the link
         // rows can refer to keys that already exist.
-        await dataProvider.SaveChangesLegacyAsync(DataContextCategory.Meta);
+        await dataProvider.SaveChangesLegacyAsync(DataContextCategory.ProjectMeta);
 
         // Cross-reference tables (must be saved separately after parent PKs exist)
-        var existingWgopxPks = await dataProvider.GetLegacyEntitySet<WCMETA.WGOPX>(DataContextCategory.Meta).Select(t => t.WGOPX_PK).ToListAsync();
+        var existingWgopxPks = await dataProvider.GetLegacyEntitySet<WCMETA.WGOPX>(DataContextCategory.ProjectMeta).Select(t => t.WGOPX_PK).ToListAsync();
         // Link rows are copied without a deleted filter, so a link may point to a parent that was
         // skipped because it is marked deleted.
         var wgopxFromGlobal = await dataProvider.GetLegacyEntitySet<WCMETA.WGOPX>(DataContextCategory.GlobalMeta)
@@ -319,20 +319,20 @@ public static class ProjectInitializeHelper
             .ToListAsync();
         if (wgopxFromGlobal.Count > 0)
         {
-            dataProvider.AddLegacyEntities(wgopxFromGlobal, DataContextCategory.Meta);
+            dataProvider.AddLegacyEntities(wgopxFromGlobal, DataContextCategory.ProjectMeta);
         }
-        await dataProvider.SaveChangesLegacyAsync(DataContextCategory.Meta);
+        await dataProvider.SaveChangesLegacyAsync(DataContextCategory.ProjectMeta);
 
-        var existingWgeqxPks = await dataProvider.GetLegacyEntitySet<WCMETA.WGEQX>(DataContextCategory.Meta).Select(t => t.WGEQX_PK).ToListAsync();
+        var existingWgeqxPks = await dataProvider.GetLegacyEntitySet<WCMETA.WGEQX>(DataContextCategory.ProjectMeta).Select(t => t.WGEQX_PK).ToListAsync();
         var wgeqxFromGlobal = await dataProvider.GetLegacyEntitySet<WCMETA.WGEQX>(DataContextCategory.GlobalMeta)
             .AsNoTracking()
             .Where(t => !existingWgeqxPks.Contains(t.WGEQX_PK))
             .ToListAsync();
         if (wgeqxFromGlobal.Count > 0)
         {
-            dataProvider.AddLegacyEntities(wgeqxFromGlobal, DataContextCategory.Meta);
+            dataProvider.AddLegacyEntities(wgeqxFromGlobal, DataContextCategory.ProjectMeta);
         }
-        await dataProvider.SaveChangesLegacyAsync(DataContextCategory.Meta);
+        await dataProvider.SaveChangesLegacyAsync(DataContextCategory.ProjectMeta);
     }
 
     /// <summary>
@@ -343,7 +343,7 @@ public static class ProjectInitializeHelper
     {
         // When more than one default contractor is present, FirstOrDefault takes one with no
         // ordering, so which one is linked is not fixed.
-        var contractor = dataProvider.GetLegacyEntitySet<WCMETA.PARTICIPANT>(DataContextCategory.Meta)
+        var contractor = dataProvider.GetLegacyEntitySet<WCMETA.PARTICIPANT>(DataContextCategory.ProjectMeta)
             .Where(p => p.P_Deleted == null && p.P_IsDefault == true && p.P_Type == PARTICIPANT_TYPE_CONTRACTOR)
             .FirstOrDefault();
 
@@ -351,7 +351,7 @@ public static class ProjectInitializeHelper
             return;
 
         // Takes the first non-deleted TVI job, not specifically the one flagged JOB_IsDefault.
-        var defaultJob = dataProvider.GetLegacyEntitySet<WCUSER.JOB>(DataContextCategory.User)
+        var defaultJob = dataProvider.GetLegacyEntitySet<WCUSER.JOB>(DataContextCategory.Project)
             .Where(j => j.JOB_Deleted == null && j.JOB_Type == JOB_TYPE_TVI)
             .FirstOrDefault();
 
@@ -359,12 +359,12 @@ public static class ProjectInitializeHelper
             return;
 
         // Remove any existing contractor link for this job
-        var existing = dataProvider.GetLegacyEntitySet<WCUSER.JOBPX>(DataContextCategory.User)
+        var existing = dataProvider.GetLegacyEntitySet<WCUSER.JOBPX>(DataContextCategory.Project)
             .FirstOrDefault(j => j.JPX_Job_FK == defaultJob.JOB_PK && j.JPX_Type == PARTICIPANT_TYPE_CONTRACTOR);
         // At most one contractor link is replaced; the job ends up with exactly one new CON link
         // unless earlier duplicates were already there.
         if (existing != null)
-            dataProvider.RemoveLegacyEntity(existing, DataContextCategory.User);
+            dataProvider.RemoveLegacyEntity(existing, DataContextCategory.Project);
 
         var jobPartner = new WCUSER.JOBPX
         {
@@ -374,7 +374,7 @@ public static class ProjectInitializeHelper
             JPX_Type = PARTICIPANT_TYPE_CONTRACTOR
         };
 
-        dataProvider.AddLegacyEntity(jobPartner, DataContextCategory.User);
+        dataProvider.AddLegacyEntity(jobPartner, DataContextCategory.Project);
     }
 
     /// <summary>
@@ -391,7 +391,7 @@ public static class ProjectInitializeHelper
             Directory.CreateDirectory(projectLogoPath);
 
         // Every participant with a logo is included, not only the ones copied in this run.
-        var participants = dataProvider.GetLegacyEntitySet<WCMETA.PARTICIPANT>(DataContextCategory.Meta)
+        var participants = dataProvider.GetLegacyEntitySet<WCMETA.PARTICIPANT>(DataContextCategory.ProjectMeta)
             .Where(p => p.P_LogoFile != null && p.P_LogoFile.Trim() != "")
             .ToList();
 
@@ -429,7 +429,7 @@ public static class ProjectInitializeHelper
     /// </summary>
     private static void ClearParticipantDefaults(IWCv2DataProvider dataProvider)
     {
-        var defaults = dataProvider.GetLegacyEntitySet<WCMETA.PARTICIPANT>(DataContextCategory.Meta)
+        var defaults = dataProvider.GetLegacyEntitySet<WCMETA.PARTICIPANT>(DataContextCategory.ProjectMeta)
             .Where(p => p.P_IsDefault != false)
             .ToList();
 

@@ -9,7 +9,7 @@ public static class Logger
     private static readonly Lock _lock = new();
 
     public static string LogFilePath { get; } = Path.Combine(
-        Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "TORLATIX", "WebDownloader", "WebDownloader.log");
+        Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.DoNotVerify), "TORLATIX", "WebDownloader", "WebDownloader.log");
 
     public static void Log(string category, string message)
     {

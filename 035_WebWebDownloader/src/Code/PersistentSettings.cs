@@ -55,7 +55,7 @@ namespace Web.WebDownloader.Code
         private void InitializeSettings()
         {
             // Get the directory path for the settings file
-            var pathToWriteInto = OperatingSystem.IsWindows() ? "C:\\Users\\Public\\Documents\\TORLATIX\\WebDownloader" : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "TORLATIX", "WebDownloader");
+            var pathToWriteInto = OperatingSystem.IsWindows() ? "C:\\Users\\Public\\Documents\\TORLATIX\\WebDownloader" : Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create), "TORLATIX", "WebDownloader");
 
             // Directory creation errors are ignored, and then the save below fails silently as
             // well.

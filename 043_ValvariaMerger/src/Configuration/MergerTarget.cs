@@ -6,5 +6,9 @@ namespace Valvaria.Merger.Configuration;
 public enum MergerTarget
 {
     NewProject = 0,
+    Create = NewProject,
+    CreateNew = NewProject,
     ExistingProject = 1,
+    UpdateTarget = ExistingProject,
+    PROJECT_DATABASE = ExistingProject,
 }

@@ -214,7 +214,7 @@ namespace Valvaria.Merger.ProjectData
                 {
                     using (_logContext.ElapsedLogger(string.Format(ValvaRiaMergerTranslations.CopyingTableFromLog, tableName, database.Handler.Address.ShortName)))
                     {
-                        using (DbDataReader reader = await database.Handler.ExecuteReaderAsync(database.Connection, selectSql.Sql, selectSql.Parameters, ct: token))
+                        using (DbDataReader reader = await database.Handler.ExecuteReaderAsync(database.Connection, selectSql.Sql, selectSql.Parameters, token: token))
                         {
                             await bulkCopy.CopyAsync(table, readerColumns.ToList(), reader, temporaryDatabase.Connection, token);
                         }
@@ -276,7 +276,7 @@ namespace Valvaria.Merger.ProjectData
         {
             var (_, columnExpressions) = GetColumnData(tableModel, managerContext);
             var copyCommand = GetCopyRowDataCommand(tableModel, columnExpressions, ids, managerContext.DatabaseType);
-            using (DbDataReader reader = await database.Handler.ExecuteReaderAsync(database.Connection, copyCommand.Sql, copyCommand.Parameters, ct: token))
+            using (DbDataReader reader = await database.Handler.ExecuteReaderAsync(database.Connection, copyCommand.Sql, copyCommand.Parameters, token: token))
             {
                 // The reader already carries the order and modified expressions as named columns,
                 // so each row is inserted with them included.

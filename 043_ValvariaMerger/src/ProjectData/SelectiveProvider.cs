@@ -19,7 +19,7 @@ namespace Valvaria.Merger.ProjectData
          * To get correct section and node ids related to reduced inspections for project tables
          * removes duplications with specialized Task query and foreign key relation tables
         */
-        public async Task<(IEnumerable<Guid> sectionIds, IEnumerable<Guid> nodeIds)> GetInspectionAndAssetSelectedIdsAsync(
+        public async Task<(IEnumerable<Guid>, IEnumerable<Guid>)> GetInspectionAndAssetSelectedIdsAsync(
             IDictionary<string, IDictionary<string, MergerQueryBuilder>> selectiveDataManagerTableMergeConditions, 
             TableModel inspTable,
             DatabaseWrapper database, 

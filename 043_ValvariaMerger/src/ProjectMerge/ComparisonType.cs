@@ -6,5 +6,6 @@ public enum ComparisonType
     /// Numeric values are set explicitly, so keep them stable.
     /// </summary>
     Equal = 0,
+    EQUAL = Equal,
     NotEqual = 1,
 }

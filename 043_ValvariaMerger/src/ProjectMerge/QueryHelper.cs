@@ -49,7 +49,7 @@ internal class QueryHelper
             database.Connection,
             command.Sql,
             command.Parameters,
-            cancellationToken: token);
+            token: token);
         var readerColumns = DatabaseHelpers.GetAllColumns(reader);
         while (await reader.ReadAsync(token))
         {
@@ -82,7 +82,7 @@ internal class QueryHelper
             database.Connection,
             command.Sql,
             command.Parameters,
-            cancellationToken: token);
+            token: token);
         var readerColumns = DatabaseHelpers.GetAllColumns(reader);
         // Only the first returned row is used; null means no row has the requested order number.
         if (await reader.ReadAsync(token))
@@ -171,7 +171,7 @@ internal class QueryHelper
                 table.Database.Connection,
                 command,
                 null,
-                cancellationToken: token);
+                token: token);
             // Only columns of the index go into the constraint, so extra columns returned by the
             // duplicates query do not narrow the match.
             var readerColumns = DatabaseHelpers
@@ -340,7 +340,7 @@ internal class QueryHelper
             return false;
         }
 
-        var command = commandGenerator.GetRowCommand(primaryKey, targetOrderNumber, table.IsDeletedColumn.Name);
+        var command = commandGenerator.GetRowCommand(primaryKey, targetOrderNumber, [table.IsDeletedColumn.Name]);
         var result = await database.Handler.ExecuteScalarAsync<object>(
             database.Connection,
             command.Sql,
@@ -405,7 +405,7 @@ internal class QueryHelper
             table.Database.Connection,
             lowerRowCommand.Sql,
             lowerRowCommand.Parameters,
-            cancellationToken: token);
+            token: token);
         var readerColumns = DatabaseHelpers.GetAllColumns(reader);
         await reader.ReadAsync(token);
         var row = DatabaseHelpers.ToDictionary(reader, readerColumns);
@@ -469,7 +469,7 @@ internal class QueryHelper
                            database.Connection,
                            selectCommand.Sql,
                            selectCommand.Parameters,
-                           cancellationToken: token))
+                           token: token))
                 {
                     var readerColumns = DatabaseHelpers.GetAllColumns(reader);
                     while (await reader.ReadAsync(token))

@@ -1,4 +1,3 @@
-using TORLATIX.ValvaRia.SDK.GIS;
 using System.Collections.Immutable;
 using System.Data.Common;
 using System.Reflection.Emit;

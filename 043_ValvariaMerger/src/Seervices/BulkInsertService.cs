@@ -26,7 +26,7 @@ public class BulkInsertService : IBulkInsertService
 
     public async Task BulkInsertAsync(TableModel table, DatabaseWrapper source, DatabaseWrapper target, TemporaryDatabaseModel temporaryDBModel, List<string> columns, string sqlString, CancellationToken token, int? connectionTimeout = null)
     {
-        using var reader = await source.Handler.ExecuteReaderAsync(source.Connection, sqlString, connectionTimeout: connectionTimeout, token: token);
+        using var reader = await source.Handler.ExecuteReaderAsync(source.Connection, sqlString, commandTimeout: connectionTimeout, token: token);
 
         var readerColumns = reader.GetAllColumns();
         var insertBody = new StringBuilder();

@@ -19,6 +19,11 @@ public static class Translation
 
 	public static string Txt(string className, string element, string defaultText, params object[] args) => Format(defaultText, args);
 
+	/// <summary>
+	/// Text for a web request's user and language, unformatted: the caller fills its placeholders.
+	/// </summary>
+	public static string Txt(string className, string element, string defaultText, Guid userId, CultureInfo language) => defaultText;
+
 	public static string Tip(string className, string element, string defaultText, params object[] args) => Format(defaultText, args);
 
 	public static string Msg(string className, string element, string defaultText, params object[] args) => Format(defaultText, args);

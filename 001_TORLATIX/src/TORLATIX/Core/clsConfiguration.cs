@@ -7,20 +7,22 @@ namespace TORLATIX.Core;
 
 /// <summary>
 /// Settings in an INI file ("[Section]" lines followed by "key=value" lines). Section and key
-/// names ignore case, as on Windows. Every Set and DeleteKey writes the file at once, so another
-/// program started afterwards reads the new values; lines not touched (comments, order) stay as
-/// they are. Numbers are written with "." and read with "." or ",".
+/// names ignore case, as on Windows. Every Set (and DeleteKey with save) writes the file at once, so
+/// another program started afterwards reads the new values, and every call first reads the file
+/// again when someone else wrote it since, so several instances on one file do not undo each
+/// other's changes. Lines not touched (comments, order) stay as they are. Numbers are written with
+/// "." and read with "." or ",".
 /// </summary>
 public class clsConfiguration
 {
 	private readonly object _sync = new object();
 	private readonly List<string> _lines = new List<string>();
+	private DateTime _loadedWriteTimeUtc = DateTime.MinValue;
 
 	public clsConfiguration(string fileName)
 	{
 		DocumentFullName = fileName;
-		if (File.Exists(fileName))
-			_lines.AddRange(File.ReadAllLines(fileName));
+		Reload();
 	}
 
 	/// <summary>
@@ -48,6 +50,7 @@ public class clsConfiguration
 	{
 		lock (_sync)
 		{
+			Reload();
 			int index = FindKey(section, key);
 			return index < 0 ? defaultValue : ValueOf(_lines[index]);
 		}
@@ -86,6 +89,7 @@ public class clsConfiguration
 	{
 		lock (_sync)
 		{
+			Reload();
 			int start = FindSection(section);
 			if (start < 0)
 				return null;
@@ -110,6 +114,7 @@ public class clsConfiguration
 	{
 		lock (_sync)
 		{
+			Reload();
 			var line = key + "=" + (value ?? string.Empty);
 			int index = FindKey(section, key);
 			if (index >= 0)
@@ -154,6 +159,7 @@ public class clsConfiguration
 	{
 		lock (_sync)
 		{
+			Reload();
 			int index = FindKey(section, key);
 			if (index < 0)
 				return;
@@ -163,12 +169,28 @@ public class clsConfiguration
 		}
 	}
 
+	/// <summary>
+	/// Reads the file again only when it was written after the last read or save.
+	/// </summary>
+	private void Reload()
+	{
+		if (!File.Exists(DocumentFullName))
+			return;
+		var writeTime = File.GetLastWriteTimeUtc(DocumentFullName);
+		if (writeTime == _loadedWriteTimeUtc)
+			return;
+		_lines.Clear();
+		_lines.AddRange(File.ReadAllLines(DocumentFullName));
+		_loadedWriteTimeUtc = writeTime;
+	}
+
 	private void Save()
 	{
 		var folder = Path.GetDirectoryName(DocumentFullName);
 		if (!string.IsNullOrEmpty(folder))
 			Directory.CreateDirectory(folder);
 		File.WriteAllLines(DocumentFullName, _lines);
+		_loadedWriteTimeUtc = File.GetLastWriteTimeUtc(DocumentFullName);
 	}
 
 	private int FindSection(string section)

@@ -149,8 +149,8 @@ internal class SectionMeasurementHelper : BaseHelper<SectionMeasurement, SECMES>
         if (string.IsNullOrEmpty(item.TypeCode))
             item.TypeCode = item.Type switch
             {
-                PipelineMeasurementType.TOFD => "TOF",
-                PipelineMeasurementType.SPIR => "SPIR",
+                PipelineMeasurementType.SpiralloToF => "TOF",
+                PipelineMeasurementType.Spirallo => "SPIR",
                 _ => "UKN"
             };
 

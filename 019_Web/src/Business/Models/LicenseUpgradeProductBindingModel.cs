@@ -9,7 +9,7 @@ namespace Web.Business.Models
     /// </summary>
     public class LicenseUpgradeProductBindingModel
     {
-        readonly LicenseFeature[] AccountUpgradeFeatures = { LicenseFeature.FlexMode, LicenseFeature.EnterpriseMode };
+        readonly LicenseFeature[] AccountUpgradeFeatures = { LicenseFeature.FLEX_PRO, LicenseFeature.ENTERPRISE };
         public LicenseFeature Feature { get; set; }
 
         public int Count { get; set; }

@@ -4,7 +4,7 @@ namespace Valvaria.Merger.ProjectMerge.MergeCondition
     {
         public override string GetConditionString()
         {
-            var conditionType = Type == ComparisonType.Equals ? "=" : "!=";
+            var conditionType = Type == ComparisonType.Equal ? "=" : "!=";
 
             // True when all bits of Value are set in the column, for example Value 6 matches a
             // column value of 7 but not 5.

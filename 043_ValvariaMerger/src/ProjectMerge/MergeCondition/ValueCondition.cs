@@ -4,12 +4,12 @@ namespace Valvaria.Merger.ProjectMerge.MergeCondition
     {
         public string? ColumnName { get; set; }
         public object? Value { get; set; }
-        public ComparisonType Type { get; set; } = ComparisonType.Equals;
+        public ComparisonType Type { get; set; } = ComparisonType.Equal;
 
         public virtual string GetConditionString()
         {
             // Any comparison type other than Equals is written as "!=".
-            var conditionType = Type == ComparisonType.Equals ? "=" : "!=";
+            var conditionType = Type == ComparisonType.Equal ? "=" : "!=";
             // Value is inserted as it stands, without quoting or parameters.
             return $"{ColumnName} {conditionType} {Value}";
         }

@@ -185,7 +185,7 @@ namespace Valvaria.Merger.ProjectMerge.Strategies
         {
             // The row with the target order number keeps its key unchanged; all others get a
             // suffix.
-            var targetOrder = await QueryHelper.GetTargetOrderNumber(_commandGenerator, database, constraint, token);
+            var targetOrder = await QueryHelper.GetTargetOrderNumber(_commandGenerator, database, constraint, token, max: false);
 
             var minPrimaryKey = new ConstraintWrapper(tableModel.PrimaryKey!, new Dictionary<string, object> { [_temporaryDBModel.OrderColumn] = (long)targetOrder });
             var allDuplicates = await QueryHelper.GetAllPrimaryKeysAsync(_commandGenerator, database, constraint, token);

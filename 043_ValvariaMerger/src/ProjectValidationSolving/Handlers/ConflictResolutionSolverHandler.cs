@@ -66,7 +66,7 @@ public class ConflictResolutionSolverHandler(
 
             // When no solver matches, an unresolved "Solver not found" result is produced so the
             // error stays open and the chain continues.
-            result ??= new ValidationSolverResult(resolved: false, message: "Solver not found", validation.ValidatorType.Name, string.Empty,
+            result ??= new ValidationSolverResult(Resolved: false, Message: "Solver not found", validation.ValidatorType.Name, string.Empty,
                 conflict?.Select(vc => vc.Conflict).ToArray());
 
             yield return result;

@@ -7,6 +7,7 @@ using Valvaria.Merger.ProjectMergeConflict;
 using Valvaria.Merger.ProjectValidationSolving.Common;
 using Valvaria.Merger.ProjectValidationSolving.Interfaces;
 using Valvaria.Merger.ProjectValidationSolving.Models;
+using ConflictItem = Valvaria.Merger.ProjectValidationSolving.Models.ConflictItem;
 
 namespace Valvaria.Merger.ProjectValidationSolving.Handlers;
 

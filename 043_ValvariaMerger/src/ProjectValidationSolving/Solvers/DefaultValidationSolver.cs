@@ -4,6 +4,7 @@ using Valvaria.Merger.ProjectValidationSolving.Common;
 using Valvaria.Merger.ProjectValidationSolving.Factory;
 using Valvaria.Merger.ProjectValidationSolving.Interfaces;
 using Valvaria.Merger.ProjectValidationSolving.Models;
+using ConflictItem = Valvaria.Merger.ProjectValidationSolving.Models.ConflictItem;
 using Valvaria.Project.Database;
 
 namespace Valvaria.Merger.ProjectValidationSolving.Solvers
@@ -61,11 +62,11 @@ namespace Valvaria.Merger.ProjectValidationSolving.Solvers
             if (resolveData is null)
             {
                 return new ValidationSolverResult(
-                    IsSolved: false,
+                    Resolved: false,
                     Message: "Missing validation resolve data",
-                    ValidatorName: this.GetType().Name,
-                    ProcessedValidator: validatorName,
-                    ProcessedConflicts: processConflictsCore
+                    SolverName: this.GetType().Name,
+                    ValidatorName: validatorName,
+                    Conflicts: processConflictsCore
                 );
             }
 
@@ -82,11 +83,11 @@ namespace Valvaria.Merger.ProjectValidationSolving.Solvers
             if (validationConflictsNotSolved.Any())
             {
                 return new ValidationSolverResult(
-                    IsSolved: false,
+                    Resolved: false,
                     Message: "Some validation errors remained unresolved.",
-                    ValidatorName: this.GetType().Name,
-                    ProcessedValidator: validatorName,
-                    ProcessedConflicts: validationConflictsNotSolved ?? []
+                    SolverName: this.GetType().Name,
+                    ValidatorName: validatorName,
+                    Conflicts: validationConflictsNotSolved ?? []
                 );
             }
 
@@ -98,11 +99,11 @@ namespace Valvaria.Merger.ProjectValidationSolving.Solvers
             HandleResolveConflicts(solvingContext, resolveConflicts);
 
             return new ValidationSolverResult(
-                IsSolved: true,
+                Resolved: true,
                 Message: string.Empty,
-                ValidatorName: this.GetType().Name,
-                ProcessedValidator: validationResultData.ValidatorType.Name,
-                ProcessedConflicts: processConflictsCore
+                SolverName: this.GetType().Name,
+                ValidatorName: validationResultData.ValidatorType.Name,
+                Conflicts: processConflictsCore
             );
         }
 

@@ -67,11 +67,11 @@ namespace Valvaria.Merger.ProjectValidationSolving.Solvers
             if (resolveData is null)
             {
                 return new ValidationSolverResult(
-                    IsSolved: false,
+                    Resolved: false,
                     Message: "Missing validation resolve data",
-                    ValidatorName: this.GetType().Name,
-                    ProcessedValidator: validatorName,
-                    ProcessedConflicts: processConflictsCore
+                    SolverName: this.GetType().Name,
+                    ValidatorName: validatorName,
+                    Conflicts: processConflictsCore
                 );
             }
 
@@ -86,22 +86,22 @@ namespace Valvaria.Merger.ProjectValidationSolving.Solvers
                 selectedConflictItem == null)
             {
                 return new ValidationSolverResult(
-                IsSolved: false,
+                Resolved: false,
                 Message: "Invalid conflict response, cannot resolve",
-                ValidatorName: this.GetType().Name,
-                ProcessedValidator: validatorName,
-                ProcessedConflicts: processConflictsCore
+                SolverName: this.GetType().Name,
+                ValidatorName: validatorName,
+                Conflicts: processConflictsCore
                 );
             }
 
             if (!this.IsResolutionForConflict(solvingContext, resolveConflict, validatorConflict))
             {
                 return new ValidationSolverResult(
-                    IsSolved: false,
+                    Resolved: false,
                     Message: "Validation error remained unresolved.",
-                    ValidatorName: this.GetType().Name,
-                    ProcessedValidator: validatorName,
-                    ProcessedConflicts: processConflictsCore
+                    SolverName: this.GetType().Name,
+                    ValidatorName: validatorName,
+                    Conflicts: processConflictsCore
                 );
             }
 
@@ -112,22 +112,22 @@ namespace Valvaria.Merger.ProjectValidationSolving.Solvers
             if (mergeConflict == null)
             {
                 return new ValidationSolverResult(
-                                IsSolved: false,
+                                Resolved: false,
                                 Message: "Error processing conflict",
-                                ValidatorName: this.GetType().Name,
-                                ProcessedValidator: validatorName,
-                                ProcessedConflicts: processConflictsCore
+                                SolverName: this.GetType().Name,
+                                ValidatorName: validatorName,
+                                Conflicts: processConflictsCore
                             );
             }
 
             solvingContext.Configuration.Options.MergeConflicts.Add(mergeConflict);
 
             return new ValidationSolverResult(
-                    IsSolved: true,
+                    Resolved: true,
                     Message: string.Empty,
-                    ValidatorName: this.GetType().Name,
-                    ProcessedValidator: validatorName,
-                    ProcessedConflicts: processConflictsCore
+                    SolverName: this.GetType().Name,
+                    ValidatorName: validatorName,
+                    Conflicts: processConflictsCore
                 );
         }
     }

@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using Valvaria.Merger.Configuration;
-using Valvaria.Merger.Database.Validation;
 using Valvaria.Merger.Logging;
 using Valvaria.Merger.ProjectValidation;
 using Valvaria.Merger.ProjectValidationSolving.Interfaces;

@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using Valvaria.Merger.Configuration;
 using Valvaria.Merger.Logging;
 using Valvaria.Merger.ProjectValidation;
-using Valvaria.Merger.ProjectValidation.Models;
 using Valvaria.Merger.ProjectValidationSolving.Interfaces;
 using Valvaria.Merger.ProjectValidationSolving.Models;
 

@@ -113,7 +113,7 @@ internal class ItemPrimaryKeySubstitutionHandler : IItemHandler
                 // key (childPrimaryId) but repointed at newChildPrimaryId.
                 while (await childrenPrimariesReader.ReadAsync(token))
                 {
-                    var childPrimaryId = childrenPrimariesReader.GetGuid(childPrimaryKeyConstraintName);
+                    var childPrimaryId = childrenPrimariesReader.GetGuid(childrenPrimariesReader.GetOrdinal(childPrimaryKeyConstraintName));
                     var newChildPrimaryId = Guid.NewGuid();
 
                     var updateCommand = GetForeignKeyUpdateCommand(referencingForeignKey.Model, childPrimaryId, newChildPrimaryId, currentReplacedId, targetOrder);

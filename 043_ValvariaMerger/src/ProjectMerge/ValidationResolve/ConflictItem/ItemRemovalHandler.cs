@@ -27,7 +27,7 @@ internal class ItemRemovalHandler : IItemHandler
 
         // A hard delete happens when the project target is Delete or when the item is the selected
         // one itself; otherwise rows are only marked deleted.
-        var isDelete = configuration.NewProject.Target == ValvaRiaMerger.Project.Target.Delete || item.Id == selectedItem.Id;
+        var isDelete = configuration.IsDeleteAvailable || item.Id == selectedItem.Id;
         return RemoveTableConflictItemAsync(database, tableModel, item, isDelete, token);
     }
 

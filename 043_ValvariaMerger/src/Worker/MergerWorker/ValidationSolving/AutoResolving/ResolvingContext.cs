@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Valvaria.Merger;
+using ProjectMergeConflict = Valvaria.Merger.ProjectMergeConflict;
 using Valvaria.Merger.Logging;
 using Valvaria.Merger.ProjectValidationSolving.Models;
 using Valvaria.Project;

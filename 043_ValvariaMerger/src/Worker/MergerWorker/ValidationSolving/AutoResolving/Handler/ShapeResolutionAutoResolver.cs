@@ -4,7 +4,6 @@ using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Shapes;
 using LorlaRel.NDK;
 using Valvaria.Merger.Geometry.Interfaces;
 using Valvaria.Merger.ProjectMergeConflict;
-using Valvaria.Merger.ProjectValidationSolving.AutoResolving.Handler;
 using Valvaria.Merger.ProjectValidationSolving.AutoResolving.Interfaces;
 using Valvaria.Merger.ProjectValidationSolving.Common;
 using Valvaria.Merger.ProjectValidationSolving.Interfaces;

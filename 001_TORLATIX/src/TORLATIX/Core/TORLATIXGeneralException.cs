@@ -1,0 +1,21 @@
+using System;
+
+namespace TORLATIX.Core;
+
+/// <summary>
+/// Exception of the TORLATIX code, carrying where it was raised (assembly or class, function)
+/// and an error number.
+/// </summary>
+public class TORLATIXGeneralException : Exception
+{
+	public TORLATIXGeneralException(string message, Exception innerException = null)
+		: base(message, innerException)
+	{
+	}
+
+	public string AssemblyName { get; set; }
+
+	public string FunctionName { get; set; }
+
+	public int Number { get; set; }
+}

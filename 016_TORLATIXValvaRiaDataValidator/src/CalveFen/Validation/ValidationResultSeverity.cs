@@ -1,0 +1,10 @@
+namespace CalveFen.Validation
+{
+    public enum ValidationResultSeverity
+    {
+        Successful,
+        Information,
+        Warning,
+        Error,
+    }
+}

@@ -1,0 +1,13 @@
+namespace LorlaRel.NDK
+{
+	/// <summary>
+	///   Shared catalogues.
+	/// </summary>
+	public static class DRAROVEL_Utils
+	{
+		/// <summary>
+		///   The coordinate system units.
+		/// </summary>
+		public static DRAROVEL_CSUnitsList CSUnitsList { get; } = new DRAROVEL_CSUnitsList();
+	}
+}
