@@ -109,13 +109,17 @@ namespace TORLATIX.ValvaRiaCOMM_V4
             string portName = GetPortName(COMPort);
             try
             {
-                m_Port = new SerialPort(portName, baudRate, parity, dataBits, stopBits)
+                try
                 {
-                    Handshake = handshake,
-                    ReadTimeout = cReadPoll,
-                    WriteTimeout = 1000
-                };
-                m_Port.Open();
+                    m_Port = OpenPort(portName, baudRate, parity, dataBits, stopBits, handshake);
+                }
+                catch (IOException) when (handshake == Handshake.None)
+                {
+                    // A pseudo terminal (virtual port, socat pair) has no modem lines; Mono switches
+                    // RTS off for Handshake.None and fails there. With RTS handshake it leaves RTS
+                    // alone, and the pseudo terminal ignores the flow control.
+                    m_Port = OpenPort(portName, baudRate, parity, dataBits, stopBits, Handshake.RequestToSend);
+                }
             }
             catch (Exception ex)
             {
@@ -133,6 +137,18 @@ namespace TORLATIX.ValvaRiaCOMM_V4
             m_ReadThread.Start();
             m_SendThread.Start();
             return true;
+        }
+
+        private static SerialPort OpenPort(string portName, int baudRate, Parity parity, int dataBits, StopBits stopBits, Handshake handshake)
+        {
+            var port = new SerialPort(portName, baudRate, parity, dataBits, stopBits)
+            {
+                Handshake = handshake,
+                ReadTimeout = cReadPoll,
+                WriteTimeout = 1000
+            };
+            port.Open();
+            return port;
         }
 
         /// <summary>

@@ -1,12 +1,9 @@
-using CalveFen.Api.DataServices;
 using CalveFen.Api.FeatureInterfaces.Types;
 using CalveFen.Data.DataProvider.Legacy;
 using CalveFen.Data.DataProvider.Legacy.Model;
 using CalveFen.Data.Interfaces;
 using CalveFen.Data.Model.Interfaces;
-using System.Text.RegularExpressions;
 using Microsoft.Data.Sqlite;
-using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging.Abstractions;
 
@@ -38,26 +35,18 @@ public sealed class TestDatabases : IDisposable
     }
 
     /// <summary>
-    /// The tables of 010's EF model, created as EnsureCreated would, but with the data columns
-    /// nullable as in the legacy databases (with 009's nullable annotations EF would make every
-    /// plain string column NOT NULL).
+    /// The empty databases are created once and copied for each test.
     /// </summary>
     private static readonly Lazy<string> Template = new(() =>
     {
         var folder = Directory.CreateTempSubdirectory("dataservices-template-").FullName;
         var provider = NewProvider(folder);
-        CreateSchema(provider._wcProjectContextLazy.Value);
-        CreateSchema(provider._wcProjectMetaContextLazy.Value);
+        provider._wcProjectContextLazy.Value.Database.EnsureCreated();
+        provider._wcProjectMetaContextLazy.Value.Database.EnsureCreated();
         SqliteConnection.ClearAllPools();
         AppDomain.CurrentDomain.ProcessExit += (_, _) => Directory.Delete(folder, true);
         return folder;
     });
-
-    private static void CreateSchema(DbContext context)
-    {
-        var script = context.Database.GenerateCreateScript();
-        context.Database.ExecuteSqlRaw(Regex.Replace(script, @" NOT NULL(?! CONSTRAINT ""PK_)", ""));
-    }
 
     public T Get<T>() where T : notnull => Services.GetRequiredService<T>();
 

@@ -83,7 +83,6 @@ CREATE TABLE NODOBS (OBS_PK GUID, OBS_Inspection_FK GUID, OBS_OpCode TEXT, OBS_S
 
         public void Dispose()
         {
-            SqliteConnection.ClearAllPools();
             try
             {
                 Directory.Delete(Folder, true);

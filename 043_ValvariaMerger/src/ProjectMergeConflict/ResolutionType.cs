@@ -9,5 +9,8 @@ public enum ResolutionType
     /// <summary>
     /// Resolution for tables that hold a single row.
     /// </summary>
-    SingletonTableResolution
+    SingletonTableResolution,
+    // Spellings of the shape auto-resolver: same geometry keeps one item, other geometry keeps every item under its own key.
+    AssetCopy = SelectSingleItem,
+    MaxConflictKey = AddOnlyKey,
 }

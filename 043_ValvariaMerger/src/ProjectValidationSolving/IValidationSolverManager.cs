@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using Valvaria.Merger.Configuration;
 using Valvaria.Merger.Logging;
 using Valvaria.Merger.ProjectMerge;
+using Valvaria.Merger.ProjectValidation;
 using Valvaria.Merger.ProjectValidationSolving.Handlers;
 using Valvaria.Merger.ProjectValidationSolving.Interfaces;
 using Valvaria.Merger.ProjectValidationSolving.Models;

@@ -8,7 +8,7 @@ namespace Valvaria.Merger.ProjectMerge.ValidationResolve;
 /// Base class for validation resolve strategies, providing common helper methods.
 /// </summary>
 /// <typeparam name="TConflict">The conflict type handled by the strategy.</typeparam>
-internal abstract class BaseValidationResolveStrategy<TConflict> : IValidationResolveStrategy<TConflict>
+internal abstract class BaseValidationResolveStrategy<TConflict> : IValidationResolveStrategy, IValidationResolveStrategy<TConflict>
     where TConflict : IConflict
 {
     public abstract bool CanHandle(IConflict conflict);

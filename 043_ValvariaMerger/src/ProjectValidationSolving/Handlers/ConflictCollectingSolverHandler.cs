@@ -1,5 +1,6 @@
 using Valvaria.Merger.Logging;
 using Valvaria.Merger.ProjectValidation;
+using Valvaria.Merger.ProjectValidators;
 using Valvaria.Merger.ProjectValidationSolving.Interfaces;
 using Valvaria.Merger.ProjectValidationSolving.Models;
 

@@ -60,7 +60,7 @@ public class ConflictResolutionSolverHandler(
             var conflict = solvingContext.ValidationResultConflicts.GetValueOrDefault(solvingType);
             // The first solver in list order that accepts the solving type wins; order of the list
             // decides ties.
-            var solver = _validationSolvers?.FirstOrDefault(s => s.CanSolve(solvingType));
+            var solver = _validationSolvers?.FirstOrDefault(s => s.CanSolve([solvingType]));
 
             ValidationSolverResult result = solver?.Solve(solvingContext, validation, conflict, resolution)!;
 

@@ -4,6 +4,7 @@ using Valvaria.Merger.ProjectValidationSolving.AutoResolving.Model;
 using Valvaria.Merger.ProjectValidationSolving.Common;
 using Valvaria.Merger.ProjectValidationSolving.Models;
 using Valvaria.Project;
+using Valvaria.Project.Tables.Constants.Common;
 
 
 namespace Worker.MergerWorker.ValidationSolving.AutoResolving.Provider

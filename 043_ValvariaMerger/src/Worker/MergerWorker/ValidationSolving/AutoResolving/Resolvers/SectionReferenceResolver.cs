@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Valvaria.Merger;
+using ProjectMergeConflict = Valvaria.Merger.ProjectMergeConflict;
 using Valvaria.Merger.ProjectValidationSolving.AutoResolving.Model;
 using Valvaria.Merger.ProjectValidationSolving.Interfaces;
 using Valvaria.Merger.ProjectValidationSolving.AutoResolving.Interfaces;
