@@ -44,6 +44,7 @@ namespace TORLATIX.ValvaRiaCOMM_V4
         private readonly object m_writeLocker = new object();
         private readonly Queue<Telegram> m_Queue = new Queue<Telegram>();
         private SerialPort m_Port;
+        private Stream m_Stream;
         private Thread m_ReadThread;
         private Thread m_SendThread;
         private volatile bool m_Running;
@@ -112,13 +113,14 @@ namespace TORLATIX.ValvaRiaCOMM_V4
                 try
                 {
                     m_Port = OpenPort(portName, baudRate, parity, dataBits, stopBits, handshake);
+                    m_Stream = m_Port.BaseStream;
                 }
-                catch (IOException) when (handshake == Handshake.None)
+                catch (IOException) when (Environment.OSVersion.Platform == PlatformID.Unix)
                 {
-                    // A pseudo terminal (virtual port, socat pair) has no modem lines; Mono switches
-                    // RTS off for Handshake.None and fails there. With RTS handshake it leaves RTS
-                    // alone, and the pseudo terminal ignores the flow control.
-                    m_Port = OpenPort(portName, baudRate, parity, dataBits, stopBits, Handshake.RequestToSend);
+                    // Pseudo terminals (socat pairs, virtual ports) have no modem lines and Mono's
+                    // SerialPort fails setting DTR there; they are opened as plain terminals.
+                    m_Port = null;
+                    m_Stream = new TtyStream(portName, baudRate) { ReadTimeout = cReadPoll };
                 }
             }
             catch (Exception ex)
@@ -126,6 +128,7 @@ namespace TORLATIX.ValvaRiaCOMM_V4
                 clsLogging.WriteForcedMsg(clsLogging.enmMsgTypes.MsgError, clsCore.enmClassTypes.OSD, CLASS_NAME, "Init",
                     name + ": " + portName + " could not be opened: " + ex.Message);
                 m_Port = null;
+                m_Stream = null;
                 return false;
             }
 
@@ -196,16 +199,18 @@ namespace TORLATIX.ValvaRiaCOMM_V4
             m_ReadThread = null;
             m_SendThread = null;
 
-            if (m_Port != null)
+            if (m_Stream != null)
             {
                 try
                 {
-                    m_Port.Close();
+                    m_Stream.Dispose();
+                    m_Port?.Close();
                 }
                 catch (IOException)
                 {
                 }
 
+                m_Stream = null;
                 m_Port = null;
             }
         }
@@ -229,8 +234,8 @@ namespace TORLATIX.ValvaRiaCOMM_V4
 
         private bool Write(byte[] data)
         {
-            SerialPort port = m_Port;
-            if (port == null)
+            Stream stream = m_Stream;
+            if (stream == null)
             {
                 return false;
             }
@@ -239,7 +244,7 @@ namespace TORLATIX.ValvaRiaCOMM_V4
             {
                 lock (m_writeLocker)
                 {
-                    port.Write(data, 0, data.Length);
+                    stream.Write(data, 0, data.Length);
                 }
             }
             catch (Exception ex) when (ex is IOException || ex is TimeoutException || ex is InvalidOperationException)
@@ -260,14 +265,14 @@ namespace TORLATIX.ValvaRiaCOMM_V4
 
         private void ReadLoop()
         {
-            SerialPort port = m_Port;
+            Stream stream = m_Stream;
             byte[] buffer = new byte[256];
             while (m_Running)
             {
                 int count;
                 try
                 {
-                    count = port.Read(buffer, 0, buffer.Length);
+                    count = stream.Read(buffer, 0, buffer.Length);
                 }
                 catch (TimeoutException)
                 {

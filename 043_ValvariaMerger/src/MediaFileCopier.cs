@@ -13,10 +13,17 @@ namespace Valvaria.Merger;
 /// </summary>
 public class MediaFileCopier : IPostMergeAction
 {
-    private static readonly string[] IgnoredDirectories = { "Trash", @"DB", @"Misc\Backup", @"Misc\Report",
-        @"Misc\Exchange", @"Misc\Template" };
-    private static readonly string[] CustomDirectories = { @"Misc\Exchange\Map" };
-    private static readonly string[] ClearedDirectories = { @"Misc\Exchange" };
+    private static readonly string[] IgnoredDirectories = LocalPaths("Trash", @"DB", @"Misc\Backup", @"Misc\Report",
+        @"Misc\Exchange", @"Misc\Template");
+    private static readonly string[] CustomDirectories = LocalPaths(@"Misc\Exchange\Map");
+    private static readonly string[] ClearedDirectories = LocalPaths(@"Misc\Exchange");
+
+    /// <summary>
+    /// The folders are written with Windows separators; this gives them the separator of the
+    /// running system.
+    /// </summary>
+    private static string[] LocalPaths(params string[] paths) =>
+        paths.Select(p => p.Replace('\\', Path.DirectorySeparatorChar)).ToArray();
     private LogContext _logContext;
     private Logger _logger;
 

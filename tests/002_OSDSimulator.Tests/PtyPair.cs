@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.IO.Ports;
 using System.Threading;
 using TORLATIX.ValvaRiaCOMM_V4;
 
@@ -35,14 +34,12 @@ namespace OSD_Simulator.Tests
                 Thread.Sleep(20);
             }
 
-            // RTS handshake: Mono leaves the modem lines of the pty alone (see clsSerial.Init).
-            Peer = new SerialPort(peer, 9600) { ReadTimeout = 3000, Handshake = Handshake.RequestToSend };
-            Peer.Open();
+            Peer = new TtyStream(peer, 9600) { ReadTimeout = 3000 };
         }
 
         public int ComPort { get; }
 
-        public SerialPort Peer { get; }
+        public TtyStream Peer { get; }
 
         public void Send(params byte[] data)
         {
@@ -59,7 +56,7 @@ namespace OSD_Simulator.Tests
 
         public void Dispose()
         {
-            Peer.Close();
+            Peer.Dispose();
             if (!m_Socat.HasExited)
                 m_Socat.Kill();
             m_Socat.Dispose();

@@ -62,13 +62,7 @@ public class ProjectServicesTests
         var meta = await TestDatabases.CreateAsync(databases, folder, "Project_Meta.db3", TestDatabases.MetaSchema);
         var globalMeta = await TestDatabases.CreateAsync(databases, folder, "Global_Meta.db3", TestDatabases.MetaSchema);
         string contractor = Guid.NewGuid().ToString("D").ToUpperInvariant();
-        using (var connection = new SQLiteConnection($"Data Source={globalMeta.GetDbFilePath()}"))
-        {
-            connection.Open();
-            using var insert = new SQLiteCommand("INSERT INTO PARTICIPANT (P_PK, P_Type, P_IsDefault) VALUES (@pk, 'CON', 1)", connection);
-            insert.Parameters.AddWithValue("@pk", contractor);
-            insert.ExecuteNonQuery();
-        }
+        InsertDefaultContractor(globalMeta, contractor);
 
         var response = await Projects.InitializeAsync(new ProjectInitializeRequest
         {
@@ -84,5 +78,22 @@ public class ProjectServicesTests
         Assert.Equal(contractor, TestDatabases.Scalar(project, "SELECT JPX_Participant_REF FROM JOBPX WHERE JPX_Type = 'CON'"));
         Assert.Equal(0L, TestDatabases.Scalar(meta, $"SELECT P_IsDefault FROM PARTICIPANT WHERE P_PK = '{contractor}'"));
         Assert.NotEqual(Guid.Empty, response.ProjectOriginId);
+    }
+
+    /// <summary>
+    /// A default contractor in the global meta database; the text and binary columns get empty
+    /// values because the EF model reads them as required.
+    /// </summary>
+    private static void InsertDefaultContractor(DataConnectionInfo globalMeta, string contractorPk)
+    {
+        string schemaFile = Path.Combine(AppContext.BaseDirectory, "MetaResources", "Schemas", TestDatabases.MetaSchema);
+        var columns = TORLATIX.UniDataProvider.UniDbSchema.LoadFromCsdl(schemaFile).Tables.Single(t => t.Name == "PARTICIPANT")
+            .Columns.Where(c => c.Type is "String" or "Binary" && c.Name != "P_Type").ToList();
+        using var connection = new SQLiteConnection($"Data Source={globalMeta.GetDbFilePath()}");
+        connection.Open();
+        using var insert = new SQLiteCommand($"INSERT INTO PARTICIPANT (P_PK, P_Type, P_IsDefault, {string.Join(", ", columns.Select(c => c.Name))}) " +
+            $"VALUES (@pk, 'CON', 1{string.Concat(columns.Select(c => c.Type == "String" ? ", ''" : ", X''"))})", connection);
+        insert.Parameters.AddWithValue("@pk", contractorPk);
+        insert.ExecuteNonQuery();
     }
 }

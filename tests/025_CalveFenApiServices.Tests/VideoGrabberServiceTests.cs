@@ -45,7 +45,7 @@ public class VideoGrabberServiceTests
         var bitmap = await _grabber.OverlayUpdateBitmapAsync(new VideoGrabberOverlayBitmapRequest { BgraData = new byte[2 * 2 * 4], Width = 2, Height = 2 });
 
         Assert.True(info.OverlayAvailable);
-        Assert.Equal(info.Cols * info.ColToPixel, 1280f);
+        Assert.Equal(1280f, info.Cols * info.ColToPixel);
         Assert.True(text.ApiCall.IsSuccess && bitmap.ApiCall.IsSuccess);
     }
 }

@@ -30,7 +30,7 @@ public abstract class MergeTestBase : IDisposable
     {
         var dbFolder = Path.Combine(Folder, project, "DB");
         Directory.CreateDirectory(dbFolder);
-        return new LocalDatabaseAddress(DatabaseType.SQLite, Path.Combine(dbFolder, project + ".db"));
+        return new LocalDatabaseAddress(DatabaseType.SQLite, Path.Combine(dbFolder, project + ".db3"));
     }
 
     /// <summary>
@@ -39,10 +39,11 @@ public abstract class MergeTestBase : IDisposable
     protected IValvariaProject CreateProject(string name, params (string Key, Guid Id)[] sections)
     {
         var project = Provider.Create(Address(name), null);
-        Execute(project, "INSERT INTO PROJECT (PRJ_PK, PRJ_Key) VALUES (@id, @name)", new { id = Guid.NewGuid(), name });
+        var projectId = Guid.NewGuid();
+        Execute(project, "INSERT INTO PROJECT (PRJ_PK, PRJ_Key) VALUES (@projectId, @name)", new { projectId, name });
         foreach (var (key, id) in sections)
         {
-            Execute(project, "INSERT INTO SECTION (OBJ_PK, OBJ_Key, OBJ_Type) VALUES (@id, @key, 'SEC')", new { id, key });
+            Execute(project, "INSERT INTO SECTION (OBJ_PK, OBJ_Project_FK, OBJ_Key, OBJ_Type) VALUES (@id, @projectId, @key, 'SEC')", new { id, projectId, key });
         }
 
         return project;

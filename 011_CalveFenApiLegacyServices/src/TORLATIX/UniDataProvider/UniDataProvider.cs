@@ -178,6 +178,8 @@ namespace TORLATIX.UniDataProvider
                 ("VER_Date", versionDate),
                 ("VER_Type", versionType),
                 ("VER_Creator", Environment.UserName),
+                ("VER_Memo", $"{versionType} {schema.Name} {version}"),
+                ("VER_Security", ""),
                 ("VER_GUID", GuidValue(databaseType, originGuid)),
                 ("VER_TimeStamp", DateTime.Now)
             };

@@ -10,7 +10,7 @@ namespace ValvaRia.API.Shared
     /// encrypted with AES-256 (random IV in front of the cipher text, Base64). This is the code
     /// base's own scheme: passwords encrypted by other tools do not decrypt with it.
     /// </summary>
-    public static class ValvaRiaAPIShared
+    public static partial class ValvaRiaAPIShared
     {
         private const string KEY_LABEL = "ValvaRia.API.Shared.DbAuthentication";
 
