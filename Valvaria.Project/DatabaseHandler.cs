@@ -72,7 +72,7 @@ public class DatabaseHandler : IDatabaseHandler
         {
             token.ThrowIfCancellationRequested();
             logger.Warn("Integrity check of {0} for {1} failed, rebuilding indexes: {2}", Address.ShortName, sender?.GetType().Name ?? "-", string.Join("; ", findings));
-            connection.Execute("REINDEX");
+            connection.Execute("REINDEX", commandType: CommandType.Text);
             findings = FindIntegrityProblems(connection);
         }
 

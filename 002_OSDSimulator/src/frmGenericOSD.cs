@@ -37,8 +37,8 @@ namespace OSD_Simulator
         public int PanTiltMode = 1;
         public int m_Timeouts;
 
-        public double valDistanceMain;
-        public double valDistanceLat;
+        public double valDistanceMain { get; set; }
+        public double valDistanceLat { get; set; }
         public double m_valInclinationL;
         public double m_valInclinationT;
         public double m_valPan;

@@ -35,7 +35,7 @@ namespace CalveFen.Rpc.Server
             return dev;
         }
 
-        public List<(string name, bool isOnline)> GetDeviceInfos()
+        public List<(string DeviceName, bool DeviceIsConnected)> GetDeviceInfos()
         {
             // Every registered device is reported online; the device itself is not asked.
             return _devices.Select(kvp => (kvp.Key, true)).ToList();
@@ -67,7 +67,7 @@ namespace CalveFen.Rpc.Server
             return (int)dev.CheckValueSet((ValvaRia.VideoInterfaces.Values)valueId);
         }
 
-        public (double value, bool hasChanged) GetValue(string deviceName, int valueId)
+        public (double value, bool isSuccess) GetValue(string deviceName, int valueId)
         {
             var dev = GetDevice(deviceName);
             // hasChanged comes from the device's out parameter and is returned together with the

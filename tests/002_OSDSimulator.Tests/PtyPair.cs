@@ -16,6 +16,7 @@ namespace OSD_Simulator.Tests
         private static int s_NextCom = 10;
 
         private readonly Process m_Socat;
+        private readonly string[] m_Links;
 
         public PtyPair()
         {
@@ -24,17 +25,26 @@ namespace OSD_Simulator.Tests
             ComPort = Interlocked.Increment(ref s_NextCom);
             string device = clsSerial.GetPortName(ComPort);
             string peer = Path.Combine(Folder, "peer" + ComPort);
+            m_Links = new[] { device, peer };
             m_Socat = Process.Start(new ProcessStartInfo("socat",
                 "pty,raw,echo=0,link=" + device + " pty,raw,echo=0,link=" + peer) { UseShellExecute = false });
-            var watch = Stopwatch.StartNew();
-            while (!(File.Exists(device) && File.Exists(peer)))
+            try
             {
-                if (watch.ElapsedMilliseconds > 5000)
-                    throw new TimeoutException("socat made no pty pair (Debian package socat)");
-                Thread.Sleep(20);
-            }
+                var watch = Stopwatch.StartNew();
+                while (!(File.Exists(device) && File.Exists(peer)))
+                {
+                    if (watch.ElapsedMilliseconds > 5000)
+                        throw new TimeoutException("socat made no pty pair (Debian package socat)");
+                    Thread.Sleep(20);
+                }
 
-            Peer = new TtyStream(peer, 9600) { ReadTimeout = 3000 };
+                Peer = new TtyStream(peer, 9600) { ReadTimeout = 3000 };
+            }
+            catch
+            {
+                StopSocat();
+                throw;
+            }
         }
 
         public int ComPort { get; }
@@ -57,9 +67,20 @@ namespace OSD_Simulator.Tests
         public void Dispose()
         {
             Peer.Dispose();
+            StopSocat();
+        }
+
+        private void StopSocat()
+        {
             if (!m_Socat.HasExited)
+            {
                 m_Socat.Kill();
+                m_Socat.WaitForExit(2000);
+            }
+
             m_Socat.Dispose();
+            foreach (string link in m_Links)
+                File.Delete(link);
         }
     }
 }

@@ -1,5 +1,4 @@
 using LorlaRel.RTL;
-using LorlaRel.GlueLib;
 
 #pragma warning disable CS1591        // Missing XML comment for publicly visible type or member
 #pragma warning disable IDE1006       // Naming Styles

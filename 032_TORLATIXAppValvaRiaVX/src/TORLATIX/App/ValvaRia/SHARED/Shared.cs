@@ -1,0 +1,110 @@
+using System;
+using System.Diagnostics;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using TORLATIX.Core.LOGIC;
+using TORLATIX.Core.Logs;
+using TORLATIX.ValvaRia;
+using TORLATIX.ValvaRia.Database;
+using TORLATIXCommon = TORLATIX.ValvaRia.Database.TORLATIXCommon;
+
+namespace TORLATIX.App.ValvaRia.SHARED
+{
+	/// <summary>
+	/// The modules all of the program shares: the licence, the run mode and this run's temporary
+	/// folder. Init, Maintenance and Start run once at start in that order; Exit at the end.
+	/// </summary>
+	public static class Shared
+	{
+		private static readonly ILogger Log = Logger.Get("Shared", VXComponent.ValvaRiaVXLib);
+
+		/// <summary>
+		/// The program only shows data: read-only start, or a licence that allows no more.
+		/// </summary>
+		public static bool ViewerMode { get; private set; }
+
+		/// <summary>
+		/// This run's temporary folder (one folder per process under the system's temporary folder).
+		/// </summary>
+		public static string TemporaryFolder { get; private set; }
+
+		public static TORLATIX.App.ValvaRia.VX.MainForm TheMainForm => WCProject.MainForm as TORLATIX.App.ValvaRia.VX.MainForm;
+
+		private static string TemporaryRoot => Path.Combine(Path.GetTempPath(), "ValvaRiaVX");
+
+		public static void Init(bool readOnlyMode)
+		{
+			TORLATIX.Net.Net.DocumentsRootPath = V9DataStructure.RootFolder;
+
+			var license = new TORLATIXLicense(TORLATIXCommon.Application.Version);
+			license.Connect(TORLATIX.Net.Net.VXKeyId);
+			ValvaRiaCommon.Application.Environment.CurrentLicense = license;
+
+			ViewerMode = readOnlyMode || license.IsViewer;
+			if (!readOnlyMode)
+				Directory.CreateDirectory(Path.Combine(V9DataStructure.RootFolder, "ValvaRiaVX", "Config"));
+
+			TemporaryFolder = Path.Combine(TemporaryRoot, Process.GetCurrentProcess().Id.ToString(CultureInfo.InvariantCulture));
+			Directory.CreateDirectory(TemporaryFolder);
+			Log.Info("Shared modules initialised: read-only {0}, licence {1}, viewer mode {2}.", readOnlyMode, license.KeyMode, ViewerMode);
+		}
+
+		/// <summary>
+		/// Removes the temporary folders that runs which have ended left behind.
+		/// </summary>
+		public static void Maintenance()
+		{
+			if (!Directory.Exists(TemporaryRoot))
+				return;
+			var running = Process.GetProcesses().Select(p => p.Id.ToString(CultureInfo.InvariantCulture)).ToList();
+			foreach (var folder in Directory.GetDirectories(TemporaryRoot))
+			{
+				if (running.Contains(Path.GetFileName(folder)))
+					continue;
+				try
+				{
+					Directory.Delete(folder, true);
+				}
+				catch (IOException ex)
+				{
+					Log.Exception(ex, "Temporary folder " + folder + " stays.");
+				}
+				catch (UnauthorizedAccessException ex)
+				{
+					Log.Exception(ex, "Temporary folder " + folder + " stays.");
+				}
+			}
+		}
+
+		/// <summary>
+		/// Starts the shared modules. With a Turkish system culture the start keeps the invariant
+		/// culture for numbers and dates, now for every thread the program starts too.
+		/// </summary>
+		public static void Start(bool isTurkish)
+		{
+			if (isTurkish)
+			{
+				CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
+				CultureInfo.DefaultThreadCurrentUICulture = new CultureInfo("tr-TR");
+			}
+			Log.Info("{0} {1} started (language {2}).", TORLATIXCommon.Application.Name, TORLATIXCommon.Application.Version, TORLATIX.Core.Translation.CurrentLanguage);
+		}
+
+		public static void Exit()
+		{
+			if (TemporaryFolder != null && Directory.Exists(TemporaryFolder))
+			{
+				try
+				{
+					Directory.Delete(TemporaryFolder, true);
+				}
+				catch (IOException ex)
+				{
+					Log.Exception(ex, "Temporary folder " + TemporaryFolder + " stays.");
+				}
+			}
+			Log.Info("Shared modules stopped.");
+		}
+	}
+}

@@ -1,0 +1,310 @@
+// Stand-in for DevExpress.XtraEditors basic controls (DevExpress WinForms suite): forms, panels, labels and
+// buttons on the nearest System.Windows.Forms controls.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+
+namespace DevExpress.XtraEditors
+{
+	public class FormIconOptions
+	{
+		private readonly Form _form;
+		private Image _image;
+		internal FormIconOptions(Form form) { _form = form; }
+
+		/// <summary>The window icon, made from the image.</summary>
+		public Image Image
+		{
+			get => _image;
+			set
+			{
+				_image = value;
+				if (value is Bitmap bmp)
+				{
+					try { _form.Icon = Icon.FromHandle(bmp.GetHicon()); } catch (Exception) { }
+				}
+			}
+		}
+		public Utils.Svg.SvgImage SvgImage { get; set; }
+	}
+
+	/// <summary>A form that takes its colours from the active skin and follows its changes.</summary>
+	public class XtraForm : Form
+	{
+		public XtraForm()
+		{
+			IconOptions = new FormIconOptions(this);
+			UserLookAndFeel.Default.StyleChanged += OnStyleChanged;
+			ApplySkin();
+		}
+
+		public FormIconOptions IconOptions { get; }
+		public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+
+		private void OnStyleChanged(object sender, EventArgs e)
+		{
+			if (IsDisposed) return;
+			if (InvokeRequired) BeginInvoke((Action)ApplySkin); else ApplySkin();
+		}
+
+		private void ApplySkin()
+		{
+			BackColor = UserLookAndFeel.Default.BackColor;
+			ForeColor = UserLookAndFeel.Default.TextColor;
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing) UserLookAndFeel.Default.StyleChanged -= OnStyleChanged;
+			base.Dispose(disposing);
+		}
+	}
+
+	public class XtraUserControl : UserControl
+	{
+		public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+	}
+
+	public class XtraScrollableControl : Panel
+	{
+		public XtraScrollableControl() { AutoScroll = true; }
+		public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+	}
+
+	public class PanelControl : Panel, ISupportInitialize
+	{
+		private BorderStyles _borderStyle;
+
+		public PanelControl()
+		{
+			Appearance.Changed += (s, e) => Appearance.ApplyTo(this);
+			BorderStyle = BorderStyles.Default;
+		}
+
+		public AppearanceObject Appearance { get; } = new AppearanceObject();
+		public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
+
+		public new BorderStyles BorderStyle
+		{
+			get => _borderStyle;
+			set
+			{
+				_borderStyle = value;
+				base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
+			}
+		}
+
+		public void BeginInit() { }
+		public void EndInit() { }
+	}
+
+	public class GroupControl : GroupBox, ISupportInitialize
+	{
+		public GroupControl() { Appearance.Changed += (s, e) => Appearance.ApplyTo(this); }
+		public BorderStyles BorderStyle { get; set; }
+		public AppearanceObject Appearance { get; } = new AppearanceObject();
+		public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
+		public void BeginInit() { }
+		public void EndInit() { }
+	}
+
+	public class LabelControl : Label
+	{
+		private LabelAutoSizeMode _autoSizeMode;
+		private bool _allowHtmlString;
+
+		public LabelControl()
+		{
+			AutoSize = true;
+			Appearance.Changed += (s, e) => ApplyAppearance();
+			ImageOptions.Changed += (s, e) => { Image = ImageOptions.Image; Invalidate(); };
+		}
+
+		public AppearanceObject Appearance { get; } = new AppearanceObject();
+		public ImageOptions ImageOptions { get; } = new ImageOptions();
+		public IStyleController StyleController { get; set; }
+
+		public bool AllowHtmlString { get => _allowHtmlString; set { _allowHtmlString = value; Invalidate(); } }
+
+		/// <summary>None keeps the size set; the other modes size the label to its text.</summary>
+		public LabelAutoSizeMode AutoSizeMode
+		{
+			get => _autoSizeMode;
+			set { _autoSizeMode = value; AutoSize = value != LabelAutoSizeMode.None && value != LabelAutoSizeMode.Vertical; }
+		}
+
+		private void ApplyAppearance()
+		{
+			Appearance.ApplyTo(this);
+			if (Appearance.Options.UseTextOptions) TextAlign = Appearance.TextOptions.ToContentAlignment();
+			Invalidate();
+		}
+
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			if (!_allowHtmlString || Text == null || Text.IndexOf('<') < 0)
+			{
+				base.OnPaint(e);
+				return;
+			}
+			var flags = TextFormatFlags.WordBreak;
+			if (TextAlign == ContentAlignment.MiddleCenter || TextAlign == ContentAlignment.TopCenter) flags |= TextFormatFlags.HorizontalCenter;
+			TextRenderer.DrawText(e.Graphics, ControlHelper.StripHtml(Text), Font, ClientRectangle, ForeColor, flags);
+		}
+
+		public override Size GetPreferredSize(Size proposedSize)
+		{
+			if (!_allowHtmlString) return base.GetPreferredSize(proposedSize);
+			var s = TextRenderer.MeasureText(ControlHelper.StripHtml(Text) ?? string.Empty, Font);
+			return new Size(s.Width + Padding.Horizontal, s.Height + Padding.Vertical);
+		}
+	}
+
+	public class SimpleButton : Button
+	{
+		private bool _allowFocus = true;
+		private string _toolTip;
+
+		public SimpleButton()
+		{
+			Appearance.Changed += (s, e) => Appearance.ApplyTo(this);
+			ImageOptions.Changed += (s, e) => ApplyImageOptions();
+			UseVisualStyleBackColor = true;
+		}
+
+		public AppearanceObject Appearance { get; } = new AppearanceObject();
+		public ImageOptions ImageOptions { get; } = new ImageOptions();
+		public IStyleController StyleController { get; set; }
+
+		public bool AllowFocus
+		{
+			get => _allowFocus;
+			set { _allowFocus = value; SetStyle(ControlStyles.Selectable, value); }
+		}
+
+		public string ToolTip
+		{
+			get => _toolTip;
+			set { _toolTip = value; ControlHelper.SetToolTip(this, value); }
+		}
+
+		private void ApplyImageOptions()
+		{
+			Image = ImageOptions.Image;
+			ImageAlign = ControlHelper.ToContentAlignment(ImageOptions.ImageToTextAlignment);
+			TextImageRelation = ControlHelper.ToRelation(ImageOptions.ImageToTextAlignment);
+		}
+
+		/// <summary>The size that fits text and image.</summary>
+		public Size CalcBestSize()
+		{
+			var text = TextRenderer.MeasureText(Text ?? string.Empty, Font);
+			int imageWidth = Image?.Width ?? (ImageOptions.SvgImage != null ? ImageOptions.SvgImageSize.Width : 0);
+			return new Size(text.Width + imageWidth + Padding.Horizontal + 16, Math.Max(text.Height, Image?.Height ?? 0) + Padding.Vertical + 10);
+		}
+	}
+
+	/// <summary>A button that stays pressed; buttons of one GroupIndex (0 or more) in one parent act like radio buttons.</summary>
+	public class CheckButton : SimpleButton
+	{
+		private bool _checked;
+
+		public event EventHandler CheckedChanged;
+
+		public int GroupIndex { get; set; } = -1;
+		public bool AllowAllUnchecked { get; set; }
+
+		public bool Checked
+		{
+			get => _checked;
+			set
+			{
+				if (_checked == value) return;
+				_checked = value;
+				if (value && GroupIndex >= 0 && Parent != null)
+				{
+					foreach (Control c in Parent.Controls)
+						if (c is CheckButton other && other != this && other.GroupIndex == GroupIndex) other.Checked = false;
+				}
+				Invalidate();
+				CheckedChanged?.Invoke(this, EventArgs.Empty);
+			}
+		}
+
+		protected override void OnClick(EventArgs e)
+		{
+			if (GroupIndex < 0 || AllowAllUnchecked) Checked = !Checked;
+			else if (!Checked) Checked = true;
+			base.OnClick(e);
+		}
+
+		protected override void OnPaint(PaintEventArgs pevent)
+		{
+			base.OnPaint(pevent);
+			if (_checked)
+			{
+				using var pen = new Pen(SystemColors.Highlight, 3);
+				pevent.Graphics.DrawRectangle(pen, 1, 1, Width - 3, Height - 3);
+			}
+		}
+	}
+
+	public class SeparatorControl : Control
+	{
+		public SeparatorControl() { SetStyle(ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true); }
+		public Color LineColor { get; set; } = Color.Empty;
+		public Orientation LineOrientation { get; set; } = Orientation.Horizontal;
+
+		protected override void OnPaint(PaintEventArgs e)
+		{
+			base.OnPaint(e);
+			using var pen = new Pen(LineColor.IsEmpty ? SystemColors.ControlDark : LineColor);
+			if (LineOrientation == Orientation.Horizontal) e.Graphics.DrawLine(pen, 0, Height / 2, Width, Height / 2);
+			else e.Graphics.DrawLine(pen, Width / 2, 0, Width / 2, Height);
+		}
+	}
+
+	/// <summary>Two panels with a splitter; SplitterPosition is the size of the first panel.</summary>
+	public class SplitContainerControl : SplitContainer
+	{
+		private int _wantedPosition = -1;
+
+		public SplitContainerControl() { }
+
+		public bool Horizontal
+		{
+			get => Orientation == Orientation.Vertical;
+			set => Orientation = value ? Orientation.Vertical : Orientation.Horizontal;
+		}
+
+		public int SplitterPosition
+		{
+			get => SplitterDistance;
+			set { _wantedPosition = value; TryApplyPosition(); }
+		}
+
+		private void TryApplyPosition()
+		{
+			if (_wantedPosition < 0) return;
+			int size = Orientation == Orientation.Vertical ? Width : Height;
+			if (size <= 0 || _wantedPosition > size - Panel2MinSize - SplitterWidth) return;
+			try
+			{
+				SplitterDistance = Math.Max(Panel1MinSize, _wantedPosition);
+				_wantedPosition = -1;
+			}
+			catch (ArgumentException) { }
+			catch (InvalidOperationException) { }
+		}
+
+		protected override void OnSizeChanged(EventArgs e)
+		{
+			base.OnSizeChanged(e);
+			TryApplyPosition();
+		}
+	}
+}
