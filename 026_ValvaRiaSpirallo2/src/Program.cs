@@ -4,15 +4,11 @@ using System.Diagnostics;
 using System.IO;
 using System.Text.Json;
 using TORLATIX.Core;
-using TORLATIX.Net.Communication.Settings;
-using TORLATIX.Net.Extensions;
-using TORLATIX.Tech.Common;
 using DevExpress.LookAndFeel;
 using DevExpress.Mvvm;
 using DevExpress.Mvvm.POCO;
 using DevExpress.Utils;
 using DevExpress.Utils.MVVM.Services;
-using DevExpress.XtraDataLayout.Core;
 using DevExpress.XtraEditors;
 using DevExpress.XtraSplashScreen;
 using global::CalveFen.Api.Common;
@@ -618,7 +614,7 @@ internal static class Program
         });
 
         services.AddSingleton<IVideoPlayerFeature, VideoPlayerFeature>();
-        services.AddSingleton<ITranslation, TranslationNonStatic>();
+        services.AddSingleton<ITranslation, TranslationService>();
         services.AddSingleton<IValvaRiaLicenseLoader, ValvaRiaLicenseLoader>();
         services.AddSingleton<IValvaRiaLicenseProvider, ValvaRiaLicenseProvider>();
         services.AddSingleton<SpiralloMeasurementProcessingFeature>();

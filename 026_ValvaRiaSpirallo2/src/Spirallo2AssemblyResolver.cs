@@ -73,6 +73,7 @@ namespace ValvaRia.Spirallo2
             return null;
         }
 
+#if NETCOREAPP // AssemblyLoadContext does not exist on net48
         internal nint LoadUnmanagedAssembly(string name)
         {
             // Makes a new load context on every call, and that context replaces the shared static
@@ -80,5 +81,6 @@ namespace ValvaRia.Spirallo2
             var context = new Spirallo2AssemblyLoadContext(GetAssembliesPath());
             return context.LoadUnmanagedDllFromName(name);
         }
+#endif
     }
 }

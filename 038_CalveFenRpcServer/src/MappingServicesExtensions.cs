@@ -30,6 +30,7 @@ public static class MappingServicesExtensions
         endpointRouteBuilder.MapGrpcService<IApiDatabaseWriterService>();
         endpointRouteBuilder.MapGrpcService<IApiDatabaseSchemaService>();
         endpointRouteBuilder.MapGrpcService<IApiProjectService>();
+        endpointRouteBuilder.MapGrpcService<IApiStandardsRepositoryService>();
         endpointRouteBuilder.MapGrpcService<IApiDeviceService>();
         endpointRouteBuilder.MapGrpcService<IApiVideoGrabberService>();
         endpointRouteBuilder.MapGrpcService<IHeartbeatService>();
@@ -75,7 +76,7 @@ public static class MappingServicesExtensions
             var adapter = new CalveFen.Rpc.Server.DeviceProviderAdapter();
 
             // Created with a default configuration.
-            var mqttDevice = new TORLATIX.ValvaRiaCOMM_V4.Device_CustomMQTT(new TORLATIX.ValvaRiaCOMM_V4.Device_CustomMQTT.MqttConfiguration());
+            var mqttDevice = new TORLATIX.ValvaRiaCOMM_V4.Device_CustomMQTT(provider.GetRequiredService<Microsoft.Extensions.Configuration.IConfiguration>().GetSection("Mqtt").Get<TORLATIX.ValvaRiaCOMM_V4.Device_CustomMQTT.MqttConfiguration>() ?? new TORLATIX.ValvaRiaCOMM_V4.Device_CustomMQTT.MqttConfiguration());
             var preRes = mqttDevice.PreInit();
             // If PreInit or Init returns anything but NoError, the device stays unregistered and
             // the adapter is returned empty. Calls for that device then throw

@@ -1573,7 +1573,7 @@ namespace TORLATIX.ValvaRia.DataValidator.WCBased
                         this.m_evaluateExceptionRaisedAlready = true;
                         string msg = String.Format("Exception when testing field '{0}' against value '{1}' for validation rule #{2}.\r\nThis is most likely because of a misconfiguration of the validation ruleset file.\r\nSee inner exception for more details", this.m_Field, val, this.m_Rule.Id);
                         TORLATIX.Core.TORLATIXGeneralException ex = ExceptionHandling.CreateException("TORLATIX.ValvaRia.DataValidator.WCBased.Rule.CheckField", "Evaluate(object val)", -1, msg, e);
-                        ProgressNotification.ProgressException(this, ex);
+                        TORLATIX.Core.ProgressNotification.ProgressException(this, ex);
                     }
                 }
                 return returnValue;

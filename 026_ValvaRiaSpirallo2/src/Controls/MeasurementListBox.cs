@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Drawing.Drawing2D;
 using ValvaRia.Interfaces;
 using DevExpress.XtraEditors;
-using DevExpress.XtraEditors.Drawing;
 using ValvaRia.Spirallo2.Models;
 
 namespace ValvaRia.Spirallo2.Controls;

@@ -1,7 +1,6 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraBars;
-using DevExpress.Data.Filtering;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

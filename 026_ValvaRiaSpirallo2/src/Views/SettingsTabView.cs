@@ -1,6 +1,5 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraEditors.ViewInfo;
 using System.Drawing.Drawing2D;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;

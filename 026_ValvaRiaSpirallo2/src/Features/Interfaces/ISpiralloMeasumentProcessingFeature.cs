@@ -42,8 +42,10 @@ public interface ISpiralloMeasurementProcessingFeature
     /// A static interface member that forwards to the concrete class, so availability can be
     /// checked without an instance.
     /// </summary>
+#if NETCOREAPP // static interface members need a runtime with default interface members (not net48)
     public static bool IsSpiralloAvailable()
     {
         return SpiralloMeasurementProcessingFeature.IsSpiralloAvailable();
     }
+#endif
 }

@@ -42,6 +42,13 @@ namespace LorlaRel.RTL
       _obj = null ;
     }
 
+    /// <summary>Disposes the object (when it can be); gives null to store back.</summary>
+    public static T FreeObject<T>( T _obj ) where T : class
+    {
+      FreeObjectNotNil( _obj ) ;
+      return null ;
+    }
+
     public static void FreeObjectNotNil( object _obj )
     {
       if ( _obj is IDisposable d )
