@@ -23,6 +23,7 @@ using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Database.RpcImplementation;
 using TORLATIX.ValvaRia.SplashScreen;
+using TORLATIXCommon = TORLATIX.ValvaRia.Database.TORLATIXCommon;
 
 using System.IO.Compression;
 

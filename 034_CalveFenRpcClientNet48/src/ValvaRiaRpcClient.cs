@@ -550,7 +550,9 @@ namespace CalveFen.Rpc.ClientNet48
         private static string FindRpcServerExecutablePath()
         {
             string baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
-            string exactPath = Path.Combine(baseDirectory, RPC_SERVER_EXE_NAME);
+            // Outside Windows the server's program (its apphost) has no ".exe".
+            string exeName = Environment.OSVersion.Platform == PlatformID.Win32NT ? RPC_SERVER_EXE_NAME : Path.GetFileNameWithoutExtension(RPC_SERVER_EXE_NAME);
+            string exactPath = Path.Combine(baseDirectory, exeName);
 
             if (File.Exists(exactPath))
             {
@@ -561,7 +563,7 @@ namespace CalveFen.Rpc.ClientNet48
             // separators; with no match it returns null, which the caller reports as a corrupt
             // installation.
             return Directory
-                .EnumerateFiles(baseDirectory, RPC_SERVER_EXE_NAME, SearchOption.AllDirectories)
+                .EnumerateFiles(baseDirectory, exeName, SearchOption.AllDirectories)
                 .OrderByDescending(p => p.Split(Path.DirectorySeparatorChar).Length)
                 .FirstOrDefault();
         }

@@ -75,7 +75,7 @@ public static class MappingServicesExtensions
         {
             var adapter = new CalveFen.Rpc.Server.DeviceProviderAdapter();
 
-            // Created with a default configuration.
+            // Configured from the "Mqtt" section (as in 026), else with a default configuration.
             var mqttDevice = new TORLATIX.ValvaRiaCOMM_V4.Device_CustomMQTT(provider.GetRequiredService<Microsoft.Extensions.Configuration.IConfiguration>().GetSection("Mqtt").Get<TORLATIX.ValvaRiaCOMM_V4.Device_CustomMQTT.MqttConfiguration>() ?? new TORLATIX.ValvaRiaCOMM_V4.Device_CustomMQTT.MqttConfiguration());
             var preRes = mqttDevice.PreInit();
             // If PreInit or Init returns anything but NoError, the device stays unregistered and

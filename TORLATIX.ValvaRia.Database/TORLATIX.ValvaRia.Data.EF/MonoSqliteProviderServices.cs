@@ -3,7 +3,7 @@ using System.Data;
 using System.Data.Common;
 using System.Data.Entity.Core.Common;
 using System.Data.Entity.Core.Common.CommandTrees;
-using System.Data.SQLite;
+using System.Data.Entity.Core.Metadata.Edm;
 using System.Data.SQLite.EF6;
 using Mono.Data.Sqlite;
 
@@ -48,6 +48,19 @@ namespace TORLATIX.ValvaRia.Data.EF
         }
 
         /// <summary>
+        /// Query parameters come typed as text from the SQL generator; Guid values are bound as
+        /// Guids so they compare equal to the keys, which Mono.Data.Sqlite stores as binary.
+        /// </summary>
+        protected override void SetDbParameterValue(DbParameter parameter, TypeUsage parameterType, object value)
+        {
+            base.SetDbParameterValue(parameter, parameterType, value);
+            if (value is Guid)
+            {
+                parameter.DbType = DbType.Guid;
+            }
+        }
+
+        /// <summary>
         /// Copies the text and parameters of a command the SQLite EF6 provider generated into a
         /// Mono.Data.Sqlite command, the prototype EF clones for every execution.
         /// </summary>
@@ -72,11 +85,6 @@ namespace TORLATIX.ValvaRia.Data.EF
             }
 
             return command;
-        }
-
-        protected override void DbCreateDatabase(DbConnection connection, int? commandTimeout, System.Data.Entity.Core.Metadata.Edm.StoreItemCollection storeItemCollection)
-        {
-            throw new NotSupportedException("SQLite project databases are created from the shipped schema (ProjectDatabaseSchema).");
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using ValvaRia.Spirallo2.Data.Entities;
 using ValvaRia.Spirallo2.Features.Interfaces;
 using ValvaRia.Spirallo2.Models;
 using ValvaRia.Spirallo2.Providers.Interfaces;

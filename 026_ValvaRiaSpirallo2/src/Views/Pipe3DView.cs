@@ -8,7 +8,6 @@ using Microsoft.Extensions.Logging;
 using devDept.Eyeshot.Control;
 using devDept.Eyeshot;
 using devDept.Eyeshot.Entities;
-using devDept.Eyeshot.Translators;
 using ValvaRia.Interfaces;
 using ValvaRia.Spirallo2.Models;
 using ValvaRia.Spirallo2.ViewModels;

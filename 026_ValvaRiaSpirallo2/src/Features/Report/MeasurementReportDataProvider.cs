@@ -8,7 +8,6 @@ using LaserScan.Reporting.Engine;
 using LaserScan.Reporting.Engine.Contracts;
 using Microsoft.Extensions.Logging;
 using ValvaRia.Spirallo2.Models;
-using ValvaRia.Spirallo2.Providers.implementations;
 using ValvaRia.Spirallo2.Providers.Interfaces;
 using ValvaRia.Spirallo2.Services;
 

@@ -1,5 +1,4 @@
 using Microsoft.Extensions.Logging;
-using ValvaRia.Spirallo2.Providers.implementations;
 using ValvaRia.Spirallo2.Providers.Interfaces;
 using ValvaRia.Spirallo2.Services;
 

@@ -42,10 +42,10 @@ namespace LorlaRel.RTL
                                        : base( comparer ) { }
 
         public TDictionary( IEnumerable<KeyValuePair<TKey, TValue>> collection, IEqualityComparer<TKey> comparer )
-                                       : base( collection, comparer ) { }
+                                       : base( comparer ) { foreach ( var kv in collection ) Add( kv.Key, kv.Value ) ; }
 
         public TDictionary( IEnumerable<KeyValuePair<TKey, TValue>> collection )
-                                       : base( collection ) { }
+                                       : this( collection, null ) { }
 
         public TDictionary( IDictionary<TKey, TValue> dictionary, IEqualityComparer<TKey> comparer )
                                        : base( dictionary, comparer ) { }

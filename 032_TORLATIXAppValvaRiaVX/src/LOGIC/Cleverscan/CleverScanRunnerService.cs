@@ -420,10 +420,5 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
         }
     }
 
-    enum CleverScanMode
-    {
-        Scanning,
-        Viewer,
-        LightViewer
-    }
+    // CleverScanMode is declared in CleverScanMode.cs.
 }

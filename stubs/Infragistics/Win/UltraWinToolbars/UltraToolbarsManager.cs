@@ -126,7 +126,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		public RibbonControl(UltraToolbarsManager manager)
 		{
 			_manager = manager;
-			Height = 122;
+			Height = 128;
 			Name = "Ribbon";
 		}
 
@@ -153,19 +153,29 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		private Control CreateGroupBox(RibbonGroup group)
 		{
-			var box = new GroupBox { Text = group.Caption, Name = group.Key, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Height = 94 };
-			var buttons = new FlowLayoutPanel
-			{
-				FlowDirection = FlowDirection.TopDown,
-				WrapContents = true,
-				AutoSize = true,
-				AutoSizeMode = AutoSizeMode.GrowAndShrink,
-				MaximumSize = new Size(0, 74),
-				Location = new Point(3, 16),
-			};
+			const int rows = 2;
+			var box = new GroupBox { Text = group.Caption, Name = group.Key };
+			// The buttons fill columns of two, left to right; the box takes the width of all columns.
+			int x = 6, column = 0, columnWidth = 0;
 			foreach (var tool in group.Tools)
-				buttons.Controls.Add(CreateButton(tool));
-			box.Controls.Add(buttons);
+			{
+				var button = CreateButton(tool);
+				var size = button.GetPreferredSize(Size.Empty);
+				size = new Size(Math.Max(size.Width, button.MinimumSize.Width), Math.Max(size.Height, button.MinimumSize.Height));
+				button.AutoSize = false;
+				button.Size = size;
+				button.Location = new Point(x, 18 + column * (ButtonHeightNormal + 6));
+				box.Controls.Add(button);
+				columnWidth = Math.Max(columnWidth, size.Width);
+				if (++column == rows)
+				{
+					x += columnWidth + 4;
+					column = 0;
+					columnWidth = 0;
+				}
+			}
+			x += columnWidth;
+			box.Size = new Size(Math.Max(x + 6, TextRenderer.MeasureText(group.Caption, box.Font).Width + 16), 84);
 			return box;
 		}
 

@@ -1,0 +1,8 @@
+using TORLATIX.ValvaRia.Data.Interfaces;
+
+namespace TORLATIX.ValvaRia.Data.EF
+{
+    public partial class SECTION : IMainSewerObject
+    {
+    }
+}
