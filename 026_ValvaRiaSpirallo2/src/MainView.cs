@@ -175,20 +175,20 @@ namespace ValvaRia.Spirallo2
             // the designer stay in effect.
             if (_translation == null) return;
 
-            btnUserManual.SetTextRanorex(_translation.Txt(CLASS_NAME, "TxtUserManual", "User Manual"), CLASS_NAME, "TxtUserManual", AppTranslationTopic.controls);
-            btnSettings.SetTextRanorex(_translation.Txt(CLASS_NAME, "TxtSettings", "Settings"), CLASS_NAME, "TxtSettings", AppTranslationTopic.controls);
-            btnHelp.SetTextRanorex(_translation.Txt(CLASS_NAME, "TxtHelp", "Help"), CLASS_NAME, "TxtHelp", AppTranslationTopic.controls);
+            btnUserManual.SetTextRanorex(_translation.Txt(CLASS_NAME, "TxtUserManual", "User Manual"), CLASS_NAME, "TxtUserManual", AppTranslationTopic.Txt);
+            btnSettings.SetTextRanorex(_translation.Txt(CLASS_NAME, "TxtSettings", "Settings"), CLASS_NAME, "TxtSettings", AppTranslationTopic.Txt);
+            btnHelp.SetTextRanorex(_translation.Txt(CLASS_NAME, "TxtHelp", "Help"), CLASS_NAME, "TxtHelp", AppTranslationTopic.Txt);
 
-            btnAddNewMeasurement.SetTextRanorex($"+ {_translation.Txt(CLASS_NAME, "TxtAddNewMeasurement", "Add New Measurement")}", CLASS_NAME, "TxtAddNewMeasurement", AppTranslationTopic.controls);
-            labelMeasurementsHeader.SetTextRanorex(_translation.Txt(CLASS_NAME, "TxtMeasurements", "Measurements"), CLASS_NAME, "TxtMeasurements", AppTranslationTopic.controls);
-            labelMeasurementModeTitle.SetTextRanorex(_translation.Txt(CLASS_NAME, "TxtType", "Type:"), CLASS_NAME, "TxtType", AppTranslationTopic.controls);
-            chkLaser.SetTextRanorex(_translation.Txt(CLASS_NAME, "TxtLaser", "Laser"), CLASS_NAME, "TxtLaser", AppTranslationTopic.controls);
-            chkToF.SetTextRanorex(_translation.Txt(CLASS_NAME, "TxtToF", "ToF"), CLASS_NAME, "TxtToF", AppTranslationTopic.controls);
+            btnAddNewMeasurement.SetTextRanorex($"+ {_translation.Txt(CLASS_NAME, "TxtAddNewMeasurement", "Add New Measurement")}", CLASS_NAME, "TxtAddNewMeasurement", AppTranslationTopic.Txt);
+            labelMeasurementsHeader.SetTextRanorex(_translation.Txt(CLASS_NAME, "TxtMeasurements", "Measurements"), CLASS_NAME, "TxtMeasurements", AppTranslationTopic.Txt);
+            labelMeasurementModeTitle.SetTextRanorex(_translation.Txt(CLASS_NAME, "TxtType", "Type:"), CLASS_NAME, "TxtType", AppTranslationTopic.Txt);
+            chkLaser.SetTextRanorex(_translation.Txt(CLASS_NAME, "TxtLaser", "Laser"), CLASS_NAME, "TxtLaser", AppTranslationTopic.Txt);
+            chkToF.SetTextRanorex(_translation.Txt(CLASS_NAME, "TxtToF", "ToF"), CLASS_NAME, "TxtToF", AppTranslationTopic.Txt);
 
-            labelMeasurementInfoTitle.SetTextRanorex(_translation.Txt(CLASS_NAME, "TxtMeasurementInfo", "Measurement Info"), CLASS_NAME, "TxtMeasurementInfo", AppTranslationTopic.controls);
-            labelMeasurementIdCaption.SetTextRanorex(_translation.Txt(CLASS_NAME, "TxtMeasurementId", "MEASUREMENT ID"), CLASS_NAME, "TxtMeasurementId", AppTranslationTopic.controls);
-            labelCurrentModeCaption.SetTextRanorex(_translation.Txt(CLASS_NAME, "TxtCurrentMode", "CURRENT MODE"), CLASS_NAME, "TxtCurrentMode", AppTranslationTopic.controls);
-            labelStatusCaption.SetTextRanorex(_translation.Txt(CLASS_NAME, "TxtStatus", "STATUS"), CLASS_NAME, "TxtStatus", AppTranslationTopic.controls);
+            labelMeasurementInfoTitle.SetTextRanorex(_translation.Txt(CLASS_NAME, "TxtMeasurementInfo", "Measurement Info"), CLASS_NAME, "TxtMeasurementInfo", AppTranslationTopic.Txt);
+            labelMeasurementIdCaption.SetTextRanorex(_translation.Txt(CLASS_NAME, "TxtMeasurementId", "MEASUREMENT ID"), CLASS_NAME, "TxtMeasurementId", AppTranslationTopic.Txt);
+            labelCurrentModeCaption.SetTextRanorex(_translation.Txt(CLASS_NAME, "TxtCurrentMode", "CURRENT MODE"), CLASS_NAME, "TxtCurrentMode", AppTranslationTopic.Txt);
+            labelStatusCaption.SetTextRanorex(_translation.Txt(CLASS_NAME, "TxtStatus", "STATUS"), CLASS_NAME, "TxtStatus", AppTranslationTopic.Txt);
 
             layoutGroupSessionDetails.Text = _translation.Txt(CLASS_NAME, "TxtSessionDetails", "Session Details");
             layoutItemDuration.Text = _translation.Txt(CLASS_NAME, "TxtDuration", "Duration");
@@ -200,14 +200,14 @@ namespace ValvaRia.Spirallo2
             layoutItemSlope.Text = _translation.Txt(CLASS_NAME, "TxtSlope", "Slope");
             layoutItemIntercept.Text = _translation.Txt(CLASS_NAME, "TxtIntercept", "Intercept");
 
-            tabPageMeasurement.SetTextRanorex(_translation.Txt(CLASS_NAME, "TxtTabMeasurement", "Measurement"), CLASS_NAME, "TxtTabMeasurement", AppTranslationTopic.controls);
-            tabPageVideo.SetTextRanorex(_translation.Txt(CLASS_NAME, "TxtTabVideo", "Video"), CLASS_NAME, "TxtTabVideo", AppTranslationTopic.controls);
-            tabPage3DView.SetTextRanorex(_translation.Txt(CLASS_NAME, "TxtTab3DView", "3D View"), CLASS_NAME, "TxtTab3DView", AppTranslationTopic.controls);
-            tabPageReport.SetTextRanorex(_translation.Txt(CLASS_NAME, "TxtTabReport", "Report"), CLASS_NAME, "TxtTabReport", AppTranslationTopic.controls);
+            tabPageMeasurement.SetTextRanorex(_translation.Txt(CLASS_NAME, "TxtTabMeasurement", "Measurement"), CLASS_NAME, "TxtTabMeasurement", AppTranslationTopic.Txt);
+            tabPageVideo.SetTextRanorex(_translation.Txt(CLASS_NAME, "TxtTabVideo", "Video"), CLASS_NAME, "TxtTabVideo", AppTranslationTopic.Txt);
+            tabPage3DView.SetTextRanorex(_translation.Txt(CLASS_NAME, "TxtTab3DView", "3D View"), CLASS_NAME, "TxtTab3DView", AppTranslationTopic.Txt);
+            tabPageReport.SetTextRanorex(_translation.Txt(CLASS_NAME, "TxtTabReport", "Report"), CLASS_NAME, "TxtTabReport", AppTranslationTopic.Txt);
 
             searchMeasurements.Properties.NullValuePrompt = _translation.Txt(CLASS_NAME, "TxtSearchMeasurements", "Search measurements...");
-            listBoxMeasurements.SetRanorex(_translation.Txt(CLASS_NAME, "TxtMeasurementsList", "Measurements list"), CLASS_NAME, "TxtMeasurementsList", AppTranslationTopic.controls);
-            tabControlMain.SetRanorex(_translation.Txt(CLASS_NAME, "TxtMainTabs", "Main tabs"), CLASS_NAME, "TxtMainTabs", AppTranslationTopic.controls);
+            listBoxMeasurements.SetRanorex(_translation.Txt(CLASS_NAME, "TxtMeasurementsList", "Measurements list"), CLASS_NAME, "TxtMeasurementsList", AppTranslationTopic.Txt);
+            tabControlMain.SetRanorex(_translation.Txt(CLASS_NAME, "TxtMainTabs", "Main tabs"), CLASS_NAME, "TxtMainTabs", AppTranslationTopic.Txt);
 
             _deviceWord = _translation.Txt(CLASS_NAME, "TxtDevice", "Device");
             _disconnectedText = _translation.Txt(CLASS_NAME, "TxtDeviceDisconnected", "Disconnected");
@@ -1283,7 +1283,7 @@ namespace ValvaRia.Spirallo2
                 TabStop = false,
                 AllowFocus = false,
             };
-            _viewerModeBadge.SetTextRanorex(text, CLASS_NAME, "TxtViewerMode", AppTranslationTopic.controls);
+            _viewerModeBadge.SetTextRanorex(text, CLASS_NAME, "TxtViewerMode", AppTranslationTopic.Txt);
             _viewerModeBadge.Tag = "ViewerModeStyled";
             var textSize = System.Windows.Forms.TextRenderer.MeasureText(text, Views.Common.ViewerModeStyle.Font);
             // The badge is as wide as its text plus 20 px, and 32 px high.

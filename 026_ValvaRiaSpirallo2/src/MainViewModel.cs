@@ -161,8 +161,8 @@ public class MainViewModel
 	public virtual async Task<Measurement?> AddNewMeasurement()
 	{
 		PipelineMeasurementType measurementType = CurrentMode == MeasurementMode.Laser
-		   ? PipelineMeasurementType.LaserMeasurement
-		   : PipelineMeasurementType.KanalmesstechnikMeasurement;
+		   ? PipelineMeasurementType.Spirallo
+		   : PipelineMeasurementType.SpiralloToF;
 
 		var measurement = await _modelDataProvider.CreateNewMeasurementAsync(
 			_applicationSettingsProvider.SpiralloApplicationSettings.PipePrimaryKey,

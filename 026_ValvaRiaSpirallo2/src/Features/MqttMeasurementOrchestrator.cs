@@ -307,7 +307,7 @@ public class MqttMeasurementOrchestrator : IMqttMeasurementOrchestrator, IDispos
         if (measurement.Status == MeasurementStatus.Recording)
             return true;
 
-        return measurement.Status == MeasurementStatus.Waiting &&
+        return measurement.Status == MeasurementStatus.Pending &&
                (measurement == _autoTriggeredMeasurement || !_settings.EnableMqttAutoTrigger);
     }
 

@@ -418,7 +418,7 @@ namespace ValvaRia.Spirallo2.Features
         /// </summary>
         private void LoadLaserCalibration(Measurement measurement, string videoFilePath, SpiralloSettings? measurementSettings = null, bool importedVideo = false)
         {
-            if (measurement.Mode != MeasurementMode.Pipe)
+            if (measurement.Mode != MeasurementMode.Laser)
             {
                 measurement.CalibrationSlope = null;
                 measurement.CalibrationIntercept = null;

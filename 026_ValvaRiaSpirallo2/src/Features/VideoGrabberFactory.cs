@@ -41,7 +41,7 @@ namespace ValvaRia.Spirallo2.Features
 		{
 			return mode switch
 			{
-				MeasurementMode.Default => new GstreamerRecorder(
+				MeasurementMode.Laser => new GstreamerRecorder(
 					await ResolveGstreamerOptionsAsync(cancellationToken),
 					new TORLATIX.Core.Logs.NullLogger(),
 					diagnostics => _logger.LogDebug("GStreamer pause/resume trace: {Diagnostics}", diagnostics),

@@ -84,7 +84,7 @@ public class InMemoryDataProvider : IModelDataProvider, ISectionMeasurementModel
         Id = "MEAS-2025-" + (Measurements.Count + 1).ToString("D3"),
         Date = DateTime.Now.Date,
         Status = MeasurementStatus.Processing,
-        Mode = type == PipelineMeasurementType.ParallelLaser ? MeasurementMode.Laser : MeasurementMode.Video,
+        Mode = type == PipelineMeasurementType.Spirallo ? MeasurementMode.Laser : MeasurementMode.ToF,
         ProgressPercentage = 45,
         Operator = "J. Smith",
         Duration = TimeSpan.FromMinutes(1)

@@ -125,7 +125,7 @@ public class ModelDataProvider : IModelDataProvider, ISectionMeasurementModelPro
                 }
 
                 // We are only dealing with LTP and OT measurements.
-                if (m.Type is not (PipelineMeasurementType.Ot or PipelineMeasurementType.Ltp))
+                if (m.Type is not (PipelineMeasurementType.SpiralloToF or PipelineMeasurementType.Spirallo))
                 {
                     continue;
                 }
@@ -242,8 +242,8 @@ public class ModelDataProvider : IModelDataProvider, ISectionMeasurementModelPro
                 Name = measurement.Id,
                 Date = measurement.Date,
                 Type = measurement.Mode == MeasurementMode.Laser
-                    ? PipelineMeasurementType.Ltp
-                    : PipelineMeasurementType.Ot,
+                    ? PipelineMeasurementType.Spirallo
+                    : PipelineMeasurementType.SpiralloToF,
                 LegacyEntity = new SECMES
                 {
                     MES_Memo = MeasurementMemoSerializer.Serialize(new MeasurementMemoData
@@ -601,8 +601,8 @@ public class ModelDataProvider : IModelDataProvider, ISectionMeasurementModelPro
     {
         return measurementType switch
         {
-            PipelineMeasurementType.Ot => MeasurementMode.ToF,
-            PipelineMeasurementType.Ltp => MeasurementMode.Laser,
+            PipelineMeasurementType.SpiralloToF => MeasurementMode.ToF,
+            PipelineMeasurementType.Spirallo => MeasurementMode.Laser,
             _ => MeasurementMode.Laser,
         };
     }

@@ -1,4 +1,3 @@
-using TORLATIX.App.ValvaRia.VX.DATA.Base.Logic.Base;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,4 @@
-using TORLATIX.App.ValvaRia.VX.GUI.Base;
 using TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor;
-using TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor.Enums;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Shapes;
 using System.Collections.Generic;

@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Input;
 using TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor;
-using TORLATIX.App.ValvaRia.VX.LOGIC.SectionSelector;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
 using ValvaRia.Measurement3D.Interfaces;
 using ValvaRia.Measurement3D.ViewModel;

@@ -1,4 +1,3 @@
-using TORLATIX.App.ValvaRia.VX.DATA.Base.Logic.Base;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension; // Point3D
 using System.Linq;
 using ValvaRia.Measurement3D.Interfaces;

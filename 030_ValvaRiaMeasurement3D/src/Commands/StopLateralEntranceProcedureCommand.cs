@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Input;
 using TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor;
-using TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor.Enums;
 using ValvaRia.Measurement3D.ViewModel;
 
 namespace ValvaRia.Measurement3D.Commands;

@@ -2,14 +2,11 @@ using System;
 using System.Windows.Input;
 using TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor;
 using TORLATIX.Core.Logs;
-using TORLATIX.MVVM;
 using TORLATIX.ValvaRia.SDK.GIS;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
-using ValvaRia.Measurement3D.Editors;
 using ValvaRia.Measurement3D.Interfaces;
 using ValvaRia.Measurement3D.Models;
 using ValvaRia.Measurement3D.ViewModel;
-using ValvaRia.SharedResources.DbHandlers;
 using Logger = TORLATIX.Core.Logs.Logger;
 
 namespace ValvaRia.Measurement3D.ViewModel;

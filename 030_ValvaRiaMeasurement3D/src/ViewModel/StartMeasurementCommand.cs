@@ -8,7 +8,6 @@ using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
 using ValvaRia.Measurement3D.Interfaces;
 using ValvaRia.Measurement3D.Models;
 using ValvaRia.Measurement3D.ViewModel;
-using ValvaRia.SharedResources.DbHandlers;
 
 namespace ValvaRia.Measurement3D.ViewModel;
 

@@ -2,6 +2,7 @@ using System.Threading.Tasks;
 using CommunityToolkit.Mvvm.Input;
 using Valvaria.Project.Connection;
 using Valvaria.Project.VxProjectBase;
+using Valvaria.Project.VxProjectBase.Helpers;
 using System.Security;
 using System.Windows.Input;
 
@@ -46,7 +47,7 @@ namespace Valvaria.Merger.App.Features.MergeConfigurator
             return new RemoteDatabaseAddress
             {
                 DatabaseName = DatabaseName,
-                Password = Password,
+                Password = Password.ToInsecureString(),
                 ServerName = ServerName,
                 ServiceName = ServiceName,
                 Username = Username,

@@ -1,5 +1,4 @@
 using System;
-using TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor.Communication;
 using TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor.Configuration;
 using TORLATIX.Core;
 using TORLATIX.Core.Logs;

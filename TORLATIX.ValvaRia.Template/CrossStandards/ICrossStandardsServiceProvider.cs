@@ -1,0 +1,9 @@
+using TORLATIX.ValvaRia.Template.CrossStandards.Service;
+
+namespace TORLATIX.ValvaRia.Template.CrossStandards
+{
+    public interface ICrossStandardsServiceProvider
+    {
+        ICrossStandardsService CreateCrossStandardsService();
+    }
+}

@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Serialization;
+
+namespace TORLATIX.ValvaRia.Template
+{
+    /// <summary>
+    /// The template catalog: the templates kept as XML files in a folder, by default
+    /// TORLATIX\Common\Templates under the shared documents. Each folder is read once.
+    /// </summary>
+    public class TemplateCatalogProvider
+    {
+        private static readonly ConcurrentDictionary<string, TemplateCatalogProvider> Catalogs =
+            new ConcurrentDictionary<string, TemplateCatalogProvider>(StringComparer.OrdinalIgnoreCase);
+
+        private static readonly XmlSerializer Serializer = new XmlSerializer(typeof(WCTemplate));
+
+        private TemplateCatalogProvider(string folder)
+        {
+            TemplateFiles = Directory.Exists(folder)
+                ? Directory.GetFiles(folder, "*.xml").Select(Read).Where(t => t != null).ToList()
+                : new List<TemplateFile>();
+        }
+
+        /// <summary>
+        /// Folder of the default catalog; backslashes are read as folder separators.
+        /// </summary>
+        public static string TemplateFolder { get; set; } =
+            Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments), "TORLATIX", "Common", "Templates");
+
+        public static TemplateCatalogProvider Instance => ForFolder(TemplateFolder);
+
+        public IReadOnlyList<TemplateFile> TemplateFiles { get; }
+
+        /// <summary>
+        /// The template with the given id from the catalog in <paramref name="templateFolder"/>
+        /// (the default catalog when null), or null when there is none.
+        /// </summary>
+        public static WCTemplate GetWCTemplate(Guid templateId, string templateFolder = null) =>
+            ForFolder(templateFolder ?? TemplateFolder).TemplateFiles.FirstOrDefault(t => t.TemplateId == templateId)?.Template;
+
+        private static TemplateCatalogProvider ForFolder(string folder)
+        {
+            folder = Path.GetFullPath(folder.Replace('\\', Path.DirectorySeparatorChar));
+            return Catalogs.GetOrAdd(folder, f => new TemplateCatalogProvider(f));
+        }
+
+        /// <summary>
+        /// A file that is not a template is skipped.
+        /// </summary>
+        private static TemplateFile Read(string path)
+        {
+            try
+            {
+                using (var stream = File.OpenRead(path))
+                {
+                    return Serializer.Deserialize(stream) is WCTemplate template ? new TemplateFile(path, template) : null;
+                }
+            }
+            catch (InvalidOperationException)
+            {
+                return null;
+            }
+        }
+    }
+
+    /// <summary>
+    /// One template file of the catalog.
+    /// </summary>
+    public class TemplateFile
+    {
+        public TemplateFile(string path, WCTemplate template)
+        {
+            Path = path;
+            Template = template;
+        }
+
+        public string Path { get; }
+
+        public WCTemplate Template { get; }
+
+        public Guid TemplateId => Template.Id;
+
+        public string TemplateKey => Template.Key;
+    }
+}
