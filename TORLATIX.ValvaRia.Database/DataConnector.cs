@@ -9,7 +9,7 @@ namespace TORLATIX.ValvaRia.Database
     /// Where a database lives. A base connector holds the connection information; a schema connector
     /// wraps a base connector for one schema of it ("WCUSER" user tables, "WCMETA" meta tables).
     /// </summary>
-    public class DataConnector
+    public partial class DataConnector
     {
         public DataConnector(ConnectionInfo information)
         {

@@ -352,7 +352,7 @@ namespace ValvaRia.Spirallo2
             videoTab.RequestReprocessing = async () =>
             {
                 tabControlMain.SelectedTabPage = tabPageMeasurement;
-                await recordingTabView.ReprocessMeasurementAndProcess(isFullProcessing: true);
+                await recordingTabView.ReprocessMeasurementAndProcess(useExistingIndex: false);
             };
             toggleCalibration.Toggled += OnMeasurementCalibrationToggled;
 
@@ -604,19 +604,19 @@ namespace ValvaRia.Spirallo2
             // The orchestrator drives the recording view model through these callbacks, so remote
             // commands take the same paths as the UI buttons.
             var callbacks = new MqttOrchestratorCallbacks(
-                startSerialAsync: () => _viewModel.AddNewMeasurement(),
-                startMeasurementAsync: () => recordingVm.StartMeasurementAsync(),
-                pauseMeasurementAsync: () => recordingVm.PauseMeasurement(),
-                stopMeasurementAsync: () => StopMeasurementFromMqttAsync(recordingVm),
-                resumeMeasurementAsync: () => recordingVm.ResumeMeasurementAsync(),
-                getPanelRecordingHandle: () =>
+                CreateMeasurementAsync: () => _viewModel.AddNewMeasurement(),
+                StartMeasurementAsync: () => recordingVm.StartMeasurementAsync(),
+                PauseMeasurementAsync: () => recordingVm.PauseMeasurement(),
+                StopMeasurementAsync: () => StopMeasurementFromMqttAsync(recordingVm),
+                ResumeMeasurementAsync: () => recordingVm.ResumeMeasurementAsync(),
+                GetLiveVideoPanelHandle: () =>
                 {
                     // Also stores the handle on the view model as a side effect, so live video
                     // renders into the recording panel.
                     recordingVm.LiveVideoPanelHandle = recordingTabView.PanelRecordingHandle;
                     return recordingTabView.PanelRecordingHandle;
                 },
-                selectMeasurementByName: measurement =>
+                SetSelectedMeasurement: measurement =>
                 {
                     listBoxMeasurements.SelectedItem = measurement;
                     recordingVm.SelectedMeasurement = measurement;

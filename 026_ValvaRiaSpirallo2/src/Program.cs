@@ -18,6 +18,7 @@ using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Options;
+using LogLevel = Microsoft.Extensions.Logging.LogLevel;
 using NetMQ.Monitoring;
 using ValvaRia.Gstreamer.StreamRecorder;
 using ValvaRia.Interfaces;
@@ -34,7 +35,7 @@ using CalveFen.Api.DataServices;
 using CalveFen.Api.FeatureInterfaces.Services;
 using CalveFen.Api.Common.Interfaces;
 
-internal static class Program
+internal static partial class Program
 {
     private const string CLASS_NAME = "ValvaRia.Spirallo2.Program";
     private static ILogger<MainView>? _logger;

@@ -7,7 +7,6 @@ using TORLATIX.App.ValvaRia.VX.LOGIC.Ribbon;
 using TORLATIX.Core.Logs;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Database;
-using Super = TORLATIX.App.ValvaRia.SHARED.Shared;
 
 namespace TORLATIX.App.ValvaRia.VX
 {

@@ -328,7 +328,7 @@ namespace TORLATIX.App.ValvaRia.VX
             if (Application.StartupPath.StartsWith(TORLATIXCommon.Application.Environment.ProgramRoot))
             {
                 var programRootDir = new DirectoryInfo(TORLATIXCommon.Application.Environment.ProgramRoot);
-                var rpcServerFile = programRootDir.GetFiles("CalveFen.Rpc.Server.exe", SearchOption.AllDirectories)
+                var rpcServerFile = programRootDir.GetFiles(Environment.OSVersion.Platform == PlatformID.Win32NT ? "CalveFen.Rpc.Server.exe" : "CalveFen.Rpc.Server", SearchOption.AllDirectories)
                     .FirstOrDefault();
                 if (rpcServerFile == null)
                 {

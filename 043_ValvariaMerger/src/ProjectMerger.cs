@@ -118,6 +118,7 @@ public class ProjectMerger
         bool throwExceptionOnFailedValidation = true,
         CancellationToken token = default)
     {
+        _logger = GetValidLogger(configuration);
         progress.Info(ValvaRiaMergerTranslations.MergingStartedText, progress: 5);
 
         LogMergeSettings(configuration);

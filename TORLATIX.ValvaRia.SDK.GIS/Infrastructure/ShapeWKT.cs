@@ -132,6 +132,11 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Infrastructure
             }
         }
 
+        /// <summary>
+        /// Shifts every point by the vector.
+        /// </summary>
+        public void Move(Vector3D offset) => Move(offset.X, offset.Y, offset.Z);
+
         public override string ToString() => ToWKTString();
 
         internal static ShapeWKT Create(WKTType wktType, IEnumerable<Point3D> points, MeasurementType measurementType)

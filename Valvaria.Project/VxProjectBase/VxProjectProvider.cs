@@ -85,7 +85,8 @@ public class VxProjectProvider(IProjectPlatformProvider platform) : IProjectProv
         return new VxProject(
             new DatabaseHandler(userDatabaseAddress, userModel, Platform.DbConnectionFactory),
             new DatabaseHandler(metaDatabaseAddress, metaModel, Platform.DbConnectionFactory),
-            temporaryModel is not null);
+            temporaryModel is not null,
+            Platform);
     }
 
     private DatabaseModel ReadModel(string name, IDatabaseAddress address, ModelProvider.IDatabaseModelTableProvider tableProvider, TemporaryDatabaseModel? temporaryModel)

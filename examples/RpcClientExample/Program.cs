@@ -21,6 +21,14 @@ namespace RpcClientExample
     {
         private static async Task<int> Main()
         {
+            // The installer lays the server's default app data (CalveFen.Rpc.Server/Common) in the documents
+            // root the server reads, <HOME>/Documents/TORLATIX here. The example does that itself in a private
+            // HOME, which the server it starts inherits together with the URL state file below it.
+            string home = Path.Combine(Path.GetTempPath(), "rpc-client-example");
+            Environment.SetEnvironmentVariable("HOME", home);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(home, ".local", "share"));
+            CopyFolder(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CalveFen.Rpc.Server", "Common"), Path.Combine(home, "Documents", "TORLATIX", "Common"));
+
             ValvaRiaRpcClient.UseDiagnosticsSink(m => Console.WriteLine("[rpc] " + m), m => Console.WriteLine("[rpc warning] " + m));
             ValvaRiaRpcClient client = ValvaRiaRpcClient.Instance;
             try
@@ -32,7 +40,7 @@ namespace RpcClientExample
                 }
                 Console.WriteLine("Connected to " + ValvaRiaRpcClient.PublishedServerUrl);
 
-                string folder = Path.Combine(Path.GetTempPath(), "rpc-client-example");
+                string folder = Path.Combine(home, "db");
                 Directory.CreateDirectory(folder);
                 DataConnectionInfo project = await CreateSqliteAsync(client, folder, "project.db3", "ProjectDatabase.csdl");
                 DataConnectionInfo meta = await CreateSqliteAsync(client, folder, "meta.db3", "MetaDatabase.csdl");
@@ -70,6 +78,19 @@ namespace RpcClientExample
             finally
             {
                 client.Dispose();
+            }
+        }
+
+        private static void CopyFolder(string source, string target)
+        {
+            foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
+            {
+                string copy = Path.Combine(target, file.Substring(source.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                if (!File.Exists(copy))
+                {
+                    File.Copy(file, copy);
+                }
             }
         }
 

@@ -77,14 +77,14 @@ public class SpiralloRecorderFactory : ISpiralloRecorderFactory
             {
                 return new EthernetVideoSpiralloRecorder(
                     _videoGrabberProvider.GetWarmGrabber(),
-                    reuseGrabber: true,
+                    isPreWarmed: true,
                     _ethernetRecorderLogger);
             }
         }
 
         return new EthernetVideoSpiralloRecorder(
             await _videoGrabberFactory.GetVideoGrabberAsync(mode, cancellationToken),
-            reuseGrabber: false,
+            isPreWarmed: false,
             _ethernetRecorderLogger);
     }
 }

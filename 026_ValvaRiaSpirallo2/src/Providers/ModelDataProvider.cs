@@ -145,9 +145,9 @@ public class ModelDataProvider : IModelDataProvider, ISectionMeasurementModelPro
                     Mode = mode,
                     Status = m.MeasurementStatus switch
                     {
-                        PipelineMeasurementStatusType.Completed => MeasurementStatus.Completed,
-                        PipelineMeasurementStatusType.Failed    => MeasurementStatus.Failed,
-                        PipelineMeasurementStatusType.Ingested  => MeasurementStatus.ReadyForProcessing,
+                        PipelineMeasurementStatusType.Executed => MeasurementStatus.Completed,
+                        PipelineMeasurementStatusType.Cancelled => MeasurementStatus.Failed,
+                        PipelineMeasurementStatusType.Initialized => MeasurementStatus.ReadyForProcessing,
                         _                                       => MeasurementStatus.Pending,
                     },
                     Paths               = _directoryService.GetMeasurementPaths(m.Id, mode),
@@ -216,16 +216,16 @@ public class ModelDataProvider : IModelDataProvider, ISectionMeasurementModelPro
         switch (measurement.Status)
         {
             case MeasurementStatus.Completed:
-                measurementStatusType = PipelineMeasurementStatusType.Completed;
+                measurementStatusType = PipelineMeasurementStatusType.Executed;
                 break;
             case MeasurementStatus.Failed:
-                measurementStatusType = PipelineMeasurementStatusType.Failed;
+                measurementStatusType = PipelineMeasurementStatusType.Cancelled;
                 break;
             case MeasurementStatus.ReadyForProcessing:
-                measurementStatusType = PipelineMeasurementStatusType.Ingested;
+                measurementStatusType = PipelineMeasurementStatusType.Initialized;
                 break;
             default:
-                measurementStatusType = PipelineMeasurementStatusType.Planned;
+                measurementStatusType = PipelineMeasurementStatusType.None;
                 break;
         }
 

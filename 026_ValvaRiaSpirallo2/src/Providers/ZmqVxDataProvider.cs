@@ -178,7 +178,7 @@ public sealed class ZmqVxDataProvider : IVxDataProvider, IDisposable {
 		_logger.LogInformation("Sending command {Command} (handle: {Handle}).", MSG_INIT_PREVIEW, liveVideoWindowHandle);
 		// The handle is sent as a decimal string of its 64-bit value, so 32-bit and 64-bit handles
 		// take the same form.
-		string handleString = liveVideoWindowHandle.ToInt64().ToString(CultureInfo.InvariantCulture);
+		string handleString = ((long)liveVideoWindowHandle).ToString(CultureInfo.InvariantCulture);
 		string jsonObjectString = JsonSerializer.Serialize(_deviceConfigurationParameters);
 		_outbox.Enqueue([MSG_INIT_PREVIEW, handleString, jsonObjectString]);
 	}

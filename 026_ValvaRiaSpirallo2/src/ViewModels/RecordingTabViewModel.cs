@@ -169,7 +169,7 @@ namespace ValvaRia.Spirallo2.ViewModels
 
             // Without a panel handle there is no surface to render live video on, so warm-up waits
             // until the UI supplies one.
-            if (LiveVideoPanelHandle == nint.Zero)
+            if (LiveVideoPanelHandle == IntPtr.Zero)
             {
                 return;
             }
@@ -199,7 +199,7 @@ namespace ValvaRia.Spirallo2.ViewModels
                 return;
             }
 
-            if (LiveVideoPanelHandle == nint.Zero)
+            if (LiveVideoPanelHandle == IntPtr.Zero)
             {
                 return;
             }
@@ -794,7 +794,7 @@ namespace ValvaRia.Spirallo2.ViewModels
                 var importedRecordingType = File.Exists(importedVifPath)
                     ? File.ReadAllText(importedVifPath).Contains("DeviceName=\"Ethernet\"", StringComparison.OrdinalIgnoreCase)
                         ? VideoRecordingType.Ethernet
-                        : VideoRecordingType.HdmiToUsb
+                        : VideoRecordingType.Hdmi
                     : _settings.VideoRecordingHdmiOrEthernet;
                 SelectedMeasurement.RecordingType = importedRecordingType;
                 _logger?.LogInformation(

@@ -764,7 +764,7 @@ public class VideoTabViewModel
         // The index maps seconds to metres. A time of 12500 ms becomes 12.5 s, and a distance of
         // 3.2 m becomes 3200 mm for the scan lookup.
         var videoTimeSeconds = videoTimeMs / 1000f;
-        var distanceM = _videoIndex.TimeToDistance(videoTimeSeconds, isInspectionVideo: InspectionVideoChecked);
+        var distanceM = _videoIndex.TimeToDistance(videoTimeSeconds, fromLeftToRight: InspectionVideoChecked);
         var distanceMm = distanceM * 1000f;
 
         var scanIndex = FindNearestScanIndex(distanceMm);

@@ -54,7 +54,7 @@ namespace ValvaRia.Spirallo2.Views
             };
 
             // When no image comes back the picture stays empty and only the message is shown.
-            var blueTheme = BusyOverlayService.LoadBusyAnimationImage(forBlueTheme: true);
+            var blueTheme = BusyOverlayService.LoadBusyAnimationImage(forceDark: true);
             if (blueTheme is not null)
             {
                 picture.Image = blueTheme;

@@ -8,6 +8,7 @@ using ValvaRia.Spirallo2.Controls;
 using ValvaRia.Spirallo2.Features;
 using ValvaRia.Spirallo2.Models;
 using ValvaRia.Spirallo2.ViewModels;
+using ValvaRia.Spirallo2.Views.Common;
 
 namespace ValvaRia.Spirallo2.Views;
 

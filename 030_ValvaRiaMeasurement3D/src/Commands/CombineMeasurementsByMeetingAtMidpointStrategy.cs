@@ -2,6 +2,7 @@ using TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Shapes;
+using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Spatial;
 using System.Collections.Generic;
 using System.Linq;
 using ValvaRia.Measurement3D.Interfaces;

@@ -41,7 +41,7 @@ internal static class CombinedMeasurementBuilder
         // can stay in sensor coordinates.
         if (gisDataProvider == null || insertionNodePk == null || points.Count == 0) return points;
 
-        if (!gisDataProvider.TryGetSectionStartingPoint(section.PK, insertionNodePk.Value, forward: true, 0, out Point3D p))
+        if (!gisDataProvider.TryGetSectionStartingPoint(section.PK, insertionNodePk.Value, true, 0, out Point3D p))
         {
             return points;
         }

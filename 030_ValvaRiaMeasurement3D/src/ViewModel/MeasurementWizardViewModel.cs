@@ -565,7 +565,7 @@ namespace ValvaRia.Measurement3D.ViewModel
 
                 // After the whole path is rebuilt, it is persisted so the stored points match the
                 // changed observations.
-                this.dbHandler.SaveMeasurement(null, measurement3D.PK, this.measurement3D.GetCurrentMeasurementPoints().Values);
+                this.dbHandler.SaveMeasurement(null, measurement3D.PK, this.measurement3D.GetCurrentMeasurementPoints().Values, false);
             }
         }
 
@@ -700,7 +700,7 @@ namespace ValvaRia.Measurement3D.ViewModel
                 {
                     this.measurement3D.Update(distance, currentPoint);
 
-                    this.dbHandler.SaveMeasurement(null, measurement3D.PK, this.measurement3D.GetCurrentMeasurementPoints().Values);
+                    this.dbHandler.SaveMeasurement(null, measurement3D.PK, this.measurement3D.GetCurrentMeasurementPoints().Values, false);
                 }
 
 

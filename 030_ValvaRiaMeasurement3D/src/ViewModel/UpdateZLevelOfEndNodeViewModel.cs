@@ -326,7 +326,7 @@ namespace ValvaRia.Measurement3D.ViewModel
             // agree, and the last point otherwise.
             MeasuredAltitudeToPrint = ((isForward && isStartNodeEqualToUpstreamNode) || (!isForward && !isStartNodeEqualToUpstreamNode)) ? points.First().Value.Z : points.Last().Value.Z;
             Node nodeZ = (isStartNodeEqualToUpstreamNode ? parentViewModel.DownstreamNode : parentViewModel.UpstreamNode);
-            if (gisDataProvider != null && gisDataProvider.TryGetSectionStartingPoint(parentViewModel.Section.PK, nodeZ.PK, isEndPoint: true, 0.0, out var sectionStartingPoint))
+            if (gisDataProvider != null && gisDataProvider.TryGetSectionStartingPoint(parentViewModel.Section.PK, nodeZ.PK, true, 0.0, out var sectionStartingPoint))
             {
                 ExpectedPipeAltitude = sectionStartingPoint.Z;
                 VarietyBetweenMeasuredAndExpected = MeasuredAltitude - ExpectedPipeAltitude;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using LorlaRel.NDK;
 using LorlaRel.RTL;
 using static LorlaRel.RTL.__Global;
+using __Global = LorlaRel.RTL.__Global;
 
 namespace Internal
 {

@@ -2,7 +2,6 @@ namespace Internal
 {
   using LorlaRel.NDK;
   using LorlaRel.RTL;
-  using LorlaRel.DK;
 
     /// <summary>
     /// These static wrappers set ground and basement types through the IfNotDefault setters of the

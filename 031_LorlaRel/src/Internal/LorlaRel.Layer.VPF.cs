@@ -10,7 +10,6 @@ using System.Linq;
 using System.ComponentModel;
 using LorlaRel.NDK;
 using LorlaRel.RTL;
-using LorlaRel.Utils;
 namespace Internal
 {
 	internal class VpfFeatureReader : LorlaRel.NDK.DRAROVEL_Object

@@ -5,7 +5,6 @@ using System.Runtime.CompilerServices;
 
 using LorlaRel.RTL;
 using LorlaRel.NDK;
-using LorlaRel.Utils;
 
 namespace Internal
 {

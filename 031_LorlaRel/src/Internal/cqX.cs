@@ -4,7 +4,6 @@ using LorlaRel.NDK;
 using LorlaRel.NDK.OpenCL;
 using LorlaRel.RTL;
 
-using LorlaRel.Runtime;
 
 namespace Internal
 {

@@ -6,7 +6,6 @@ using LorlaRel.RTL;
 
 using LorlaRel.NDK;
 using LorlaRel.NDK.OpenCL;
-using LorlaRel.Runtime;
 
 namespace Internal
 {

@@ -13,7 +13,7 @@ internal class BackupDatabaseAction : IPreMergeAction
 {
 	public void PerformAction(MergerConfiguration configuration)
 	{
-		if (configuration.NewProject.Target == MergerTarget.NewValvariaProject && configuration.NewProject.UserDbAddress.Type != DatabaseType.MsSql)
+		if (configuration.NewProject.Target == MergerTarget.NewProject && configuration.NewProject.UserDbAddress.Type != DatabaseType.MsSql)
 		{
 			BackupDatabase.MakeBackup(configuration.NewProject.Path);
 		}

@@ -1,6 +1,6 @@
 using TORLATIX.ValvaRia.Template.CrossStandards.Service;
 using TORLATIX.ValvaRia.Template.CrossStandards;
-using ProjectTemplateValidator;
+using Valvaria.Merger.ProjectValidators;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Valvaria.Merger.ProjectTemplateValidator;
+using Valvaria.Merger.ProjectValidators;
 
 namespace Valvaria.Merger.ProjectCrossStandard;
 

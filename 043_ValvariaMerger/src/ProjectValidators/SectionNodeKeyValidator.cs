@@ -1,3 +1,4 @@
+using Valvaria.Merger.Configuration;
 using Valvaria.Merger.ProjectValidation;
 
 namespace Valvaria.Merger.ProjectValidators;
@@ -5,11 +6,34 @@ namespace Valvaria.Merger.ProjectValidators;
 /// <summary>
 /// Finds section and node keys (OBJ_Key, trimmed, ignoring case) that different projects give
 /// to different rows. Each such row is reported with the key as entity key and its primary key
-/// as context, the form the key conflict provider reads.
+/// as context, the form the key conflict provider reads. When only duplicated target data is
+/// copied into an existing target, that target may be huge: only its rows with the sources' keys
+/// are read.
 /// </summary>
 public class SectionNodeKeyValidator : IValidator
 {
     private static readonly string[] Tables = ["SECTION", "NODE"];
+
+    /// <summary>
+    /// Keys per query when the target is read for the sources' keys only.
+    /// </summary>
+    private const int KeysPerQuery = 500;
+
+    public SectionNodeKeyValidator() : this(MergerTarget.NewProject, MergerEfficiency.Default)
+    {
+    }
+
+    public SectionNodeKeyValidator(MergerTarget target, MergerEfficiency efficiency)
+    {
+        Target = target;
+        Efficiency = efficiency;
+    }
+
+    public MergerTarget Target { get; }
+
+    public MergerEfficiency Efficiency { get; }
+
+    private bool ReadsSharedTargetKeysOnly => Target == MergerTarget.ExistingProject && Efficiency == MergerEfficiency.CopyDuplicatedDataOnly;
 
     public IEnumerable<ValidationTableModel> ValidationTableModel { get; } =
         Tables.Select(t => new ValidationTableModel(t, [new ValidationColumnModel("OBJ_Key", true)])).ToList();
@@ -21,13 +45,13 @@ public class SectionNodeKeyValidator : IValidator
         foreach (var table in Tables)
         {
             var rows = new List<(ProjectWrapper Project, Guid Id, string Key)>();
-            foreach (var project in sourceProjects.Prepend(targetProject))
+            foreach (var project in sourceProjects)
             {
-                var database = project.UserDatabase;
-                var keys = await database.Handler.QueryAsync<(Guid Id, string Key)>(database.Connection,
-                    $"SELECT OBJ_PK, OBJ_Key FROM {table} WHERE OBJ_Deleted IS NULL AND OBJ_Key IS NOT NULL", null, token);
-                rows.AddRange(keys.Where(k => !string.IsNullOrWhiteSpace(k.Key)).Select(k => (project, k.Id, k.Key.Trim())));
+                rows.AddRange(await ReadKeysAsync(project, table, null, token));
             }
+
+            var sourceKeys = ReadsSharedTargetKeysOnly ? rows.Select(r => r.Key.ToLowerInvariant()).Distinct().ToList() : null;
+            rows.InsertRange(0, await ReadKeysAsync(targetProject, table, sourceKeys, token));
 
             foreach (var group in rows.GroupBy(r => r.Key.ToLowerInvariant()))
             {
@@ -50,5 +74,30 @@ public class SectionNodeKeyValidator : IValidator
         }
 
         return result;
+    }
+
+    /// <summary>
+    /// The live keyed rows of the table, trimmed; with <paramref name="onlyKeys"/> (lower case),
+    /// only the rows with one of those keys.
+    /// </summary>
+    private static async Task<List<(ProjectWrapper Project, Guid Id, string Key)>> ReadKeysAsync(ProjectWrapper project, string table, List<string>? onlyKeys, CancellationToken token)
+    {
+        var database = project.UserDatabase;
+        var sql = $"SELECT OBJ_PK, OBJ_Key FROM {table} WHERE OBJ_Deleted IS NULL AND OBJ_Key IS NOT NULL";
+        var found = new List<(Guid Id, string Key)>();
+        if (onlyKeys is null)
+        {
+            found.AddRange(await database.Handler.QueryAsync<(Guid Id, string Key)>(database.Connection, sql, null, token));
+        }
+        else
+        {
+            foreach (var chunk in onlyKeys.Chunk(KeysPerQuery))
+            {
+                found.AddRange(await database.Handler.QueryAsync<(Guid Id, string Key)>(database.Connection,
+                    sql + " AND LOWER(TRIM(OBJ_Key)) IN @keys", new { keys = chunk }, token));
+            }
+        }
+
+        return found.Where(k => !string.IsNullOrWhiteSpace(k.Key)).Select(k => (project, k.Id, k.Key.Trim())).ToList();
     }
 }

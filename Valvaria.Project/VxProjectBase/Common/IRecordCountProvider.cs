@@ -1,4 +1,5 @@
 using Valvaria.Project.Connection;
+using Valvaria.Project.Database;
 
 namespace Valvaria.Project.VxProjectBase.Common;
 

@@ -1,6 +1,7 @@
 using System.Data.Common;
 using Dapper;
 using Valvaria.Project.Connection;
+using Valvaria.Project.Database;
 using Valvaria.Project.VxProjectBase.Factories;
 
 namespace Valvaria.Project.VxProjectBase.Common;

@@ -68,7 +68,7 @@ namespace DevExpress.Utils.MVVM
 		/// Keeps the target property equal to the view-model path; value properties of editors
 		/// (EditValue, Checked, Value, IsOn, text of a text box) also write back.
 		/// </summary>
-		public IDisposable SetBinding<TTarget, TValue>(TTarget target, Expression<Func<TTarget, TValue>> propertySelector, Expression<Func<TViewModel, TValue>> sourcePropertySelector)
+		public IDisposable SetBinding<TTarget, TTargetValue, TSourceValue>(TTarget target, Expression<Func<TTarget, TTargetValue>> propertySelector, Expression<Func<TViewModel, TSourceValue>> sourcePropertySelector)
 			where TTarget : class
 		{
 			var targetPath = ExpressionHelper.GetMemberPath(propertySelector.Body);
@@ -147,6 +147,12 @@ namespace DevExpress.Utils.MVVM
 			{
 				var action = commandSelector.Compile();
 				Subscribe(() => action(_api.ViewModel));
+			}
+
+			public void EventToCommand(Expression<Func<TViewModel, Func<Task>>> asyncCommandSelector)
+			{
+				var selector = asyncCommandSelector.Compile();
+				Subscribe(() => _ = selector(_api.ViewModel)());
 			}
 
 			public void EventToCommand(Expression<Func<TViewModel, Action>> commandSelector)

@@ -75,6 +75,18 @@ namespace DevExpress.Utils
 
 		public Color GetBackColor() => Options.UseBackColor && !_backColor.IsEmpty ? _backColor : LookAndFeel.UserLookAndFeel.Default.BackColor;
 
+		/// <summary>Takes over all values and options of another appearance.</summary>
+		public void Assign(AppearanceObject source)
+		{
+			if (source == null) return;
+			_font = source._font; _foreColor = source._foreColor; _backColor = source._backColor; _borderColor = source._borderColor;
+			Options.UseFont = source.Options.UseFont; Options.UseForeColor = source.Options.UseForeColor;
+			Options.UseBackColor = source.Options.UseBackColor; Options.UseBorderColor = source.Options.UseBorderColor;
+			Options.UseTextOptions = source.Options.UseTextOptions;
+			TextOptions.HAlignment = source.TextOptions.HAlignment; TextOptions.VAlignment = source.TextOptions.VAlignment; TextOptions.WordWrap = source.TextOptions.WordWrap;
+			OnChanged();
+		}
+
 		internal void OnChanged() => Changed?.Invoke(this, EventArgs.Empty);
 
 		/// <summary>Applies the set values to a WinForms control.</summary>

@@ -177,6 +177,9 @@ namespace DevExpress.XtraEditors
 		}
 
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
+		public AppearanceObject AppearanceHovered { get; } = new AppearanceObject();
+		public AppearanceObject AppearancePressed { get; } = new AppearanceObject();
+		public AppearanceObject AppearanceDisabled { get; } = new AppearanceObject();
 		public ImageOptions ImageOptions { get; } = new ImageOptions();
 		public IStyleController StyleController { get; set; }
 
@@ -268,43 +271,55 @@ namespace DevExpress.XtraEditors
 		}
 	}
 
-	/// <summary>Two panels with a splitter; SplitterPosition is the size of the first panel.</summary>
-	public class SplitContainerControl : SplitContainer
+	/// <summary>One side of a SplitContainerControl.</summary>
+	public class SplitGroupPanel : Panel, ISupportInitialize
 	{
-		private int _wantedPosition = -1;
+		public void BeginInit() { }
+		public void EndInit() { }
+	}
 
-		public SplitContainerControl() { }
+	/// <summary>
+	/// Two panels with a draggable splitter between them; Horizontal (the default) puts them side by side,
+	/// SplitterPosition is the size of the first panel.
+	/// </summary>
+	public class SplitContainerControl : Panel, ISupportInitialize
+	{
+		private readonly Splitter _splitter = new Splitter();
+		private bool _horizontal = true;
+
+		public SplitContainerControl()
+		{
+			Panel2.Dock = DockStyle.Fill;
+			Controls.Add(Panel2);
+			Controls.Add(_splitter);
+			Controls.Add(Panel1);
+			ApplyOrientation();
+			Panel1.Width = 200;
+			Panel1.Height = 200;
+		}
+
+		public SplitGroupPanel Panel1 { get; } = new SplitGroupPanel();
+		public SplitGroupPanel Panel2 { get; } = new SplitGroupPanel();
 
 		public bool Horizontal
 		{
-			get => Orientation == Orientation.Vertical;
-			set => Orientation = value ? Orientation.Vertical : Orientation.Horizontal;
+			get => _horizontal;
+			set { _horizontal = value; ApplyOrientation(); }
 		}
 
 		public int SplitterPosition
 		{
-			get => SplitterDistance;
-			set { _wantedPosition = value; TryApplyPosition(); }
+			get => _horizontal ? Panel1.Width : Panel1.Height;
+			set { if (_horizontal) Panel1.Width = value; else Panel1.Height = value; }
 		}
 
-		private void TryApplyPosition()
+		private void ApplyOrientation()
 		{
-			if (_wantedPosition < 0) return;
-			int size = Orientation == Orientation.Vertical ? Width : Height;
-			if (size <= 0 || _wantedPosition > size - Panel2MinSize - SplitterWidth) return;
-			try
-			{
-				SplitterDistance = Math.Max(Panel1MinSize, _wantedPosition);
-				_wantedPosition = -1;
-			}
-			catch (ArgumentException) { }
-			catch (InvalidOperationException) { }
+			Panel1.Dock = _horizontal ? DockStyle.Left : DockStyle.Top;
+			_splitter.Dock = _horizontal ? DockStyle.Left : DockStyle.Top;
 		}
 
-		protected override void OnSizeChanged(EventArgs e)
-		{
-			base.OnSizeChanged(e);
-			TryApplyPosition();
-		}
+		public void BeginInit() { }
+		public void EndInit() { }
 	}
 }

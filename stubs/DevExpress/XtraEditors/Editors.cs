@@ -248,6 +248,14 @@ namespace DevExpress.XtraEditors
 
 		private void UpdateText() => Text = Checked ? Properties.OnText : Properties.OffText;
 
+		/// <summary>The size that fits the longer of the on and off texts.</summary>
+		public Size CalcBestSize()
+		{
+			var on = TextRenderer.MeasureText(Properties.OnText ?? string.Empty, Font);
+			var off = TextRenderer.MeasureText(Properties.OffText ?? string.Empty, Font);
+			return new Size(Math.Max(on.Width, off.Width) + 24, Math.Max(on.Height, off.Height) + 10);
+		}
+
 		public void BeginInit() { }
 		public void EndInit() => UpdateText();
 	}
@@ -467,8 +475,19 @@ namespace DevExpress.XtraEditors
 	}
 
 	/// <summary>A list box whose DrawItem handlers may draw items themselves (Handled) or leave the default drawing.</summary>
-	public class ListBoxControl : ListBox
+	public class ListBoxControl : ListBox, ISupportInitialize
 	{
+		private BorderStyles _borderStyle;
+
+		public new BorderStyles BorderStyle
+		{
+			get => _borderStyle;
+			set { _borderStyle = value; base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
+		}
+
+		public void BeginInit() { }
+		public void EndInit() { }
+
 		public ListBoxControl()
 		{
 			DrawMode = DrawMode.OwnerDrawFixed;

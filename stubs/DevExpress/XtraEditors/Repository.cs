@@ -128,7 +128,7 @@ namespace DevExpress.XtraEditors.Repository
 		public int TickFrequency { get => _tick; set { _tick = value; OnChanged(); } }
 		public TickStyle TickStyle { get => _tickStyle; set { _tickStyle = value; OnChanged(); } }
 		public bool ShowValueToolTip { get; set; }
-		public HorzAlignment Alignment { get; set; }
+		public VertAlignment Alignment { get; set; }
 		public SmallChangeUseMode SmallChangeUseMode { get; set; }
 	}
 

@@ -63,7 +63,6 @@ namespace DevExpress.XtraPrinting.Preview
 	{
 		private PrintingSystem _printingSystem;
 		private float _zoom = 1f;
-		private BorderStyles _borderStyle;
 
 		public DocumentViewer()
 		{
@@ -74,12 +73,6 @@ namespace DevExpress.XtraPrinting.Preview
 		}
 
 		public bool IsMetric { get; set; }
-
-		public new BorderStyles BorderStyle
-		{
-			get => _borderStyle;
-			set { _borderStyle = value; base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; }
-		}
 
 		public PrintingSystem PrintingSystem
 		{

@@ -56,6 +56,9 @@ namespace DevExpress.XtraTab
 		}
 
 		public event TabPageChangedEventHandler SelectedPageChanged;
+
+		/// <summary>Space around the pages (the WinForms tab padding is the header padding, kept as it is).</summary>
+		public new Padding Padding { get; set; }
 		public PageAppearance AppearancePage { get; } = new PageAppearance();
 
 		public XtraTabPage SelectedTabPage

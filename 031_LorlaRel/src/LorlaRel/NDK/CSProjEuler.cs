@@ -170,12 +170,12 @@ using static LorlaRel.RTL.__Global;
 				: base( _epsg , _wkt )
 		{
 			FSubtype = DRAROVEL_CSProjType.Conical;
-			FParametersSet = DRAROVEL_CSProjParametersSet.FalseEasting |
+			FParametersSet = (int)( DRAROVEL_CSProjParametersSet.FalseEasting |
 							 DRAROVEL_CSProjParametersSet.FalseNorthing |
 							 DRAROVEL_CSProjParametersSet.CentralMeridian |
 							 DRAROVEL_CSProjParametersSet.LatitudeOfOrigin |
-							 DRAROVEL_CSProjParametersSet.StandardParallel1 | 
-							 DRAROVEL_CSProjParametersSet.StandardParallel2;
+							 DRAROVEL_CSProjParametersSet.StandardParallel_1 | 
+							 DRAROVEL_CSProjParametersSet.StandardParallel_2 );
 			FIsPureCylindrical = false;
 			FIsRevertible = true;
 			FIsEllipsoid = false;
@@ -378,12 +378,12 @@ using static LorlaRel.RTL.__Global;
 				: base( _epsg , _wkt )
 		{
 			FSubtype = DRAROVEL_CSProjType.Conical;
-			FParametersSet = DRAROVEL_CSProjParametersSet.FalseEasting |
+			FParametersSet = (int)( DRAROVEL_CSProjParametersSet.FalseEasting |
 							 DRAROVEL_CSProjParametersSet.FalseNorthing |
 							 DRAROVEL_CSProjParametersSet.CentralMeridian |
 							 DRAROVEL_CSProjParametersSet.LatitudeOfOrigin |
-							 DRAROVEL_CSProjParametersSet.StandardParallel1 | 
-							 DRAROVEL_CSProjParametersSet.StandardParallel2;
+							 DRAROVEL_CSProjParametersSet.StandardParallel_1 | 
+							 DRAROVEL_CSProjParametersSet.StandardParallel_2 );
 			FIsPureCylindrical = false;
 			FIsRevertible = true;
 			FIsEllipsoid = false;
@@ -461,12 +461,12 @@ using static LorlaRel.RTL.__Global;
 				: base( _epsg , _wkt )
 		{
 			FSubtype = DRAROVEL_CSProjType.Conical;
-			FParametersSet = DRAROVEL_CSProjParametersSet.FalseEasting |
+			FParametersSet = (int)( DRAROVEL_CSProjParametersSet.FalseEasting |
 							 DRAROVEL_CSProjParametersSet.FalseNorthing |
 							 DRAROVEL_CSProjParametersSet.CentralMeridian |
 							 DRAROVEL_CSProjParametersSet.LatitudeOfOrigin |
-							 DRAROVEL_CSProjParametersSet.StandardParallel1 | 
-							 DRAROVEL_CSProjParametersSet.StandardParallel2;
+							 DRAROVEL_CSProjParametersSet.StandardParallel_1 | 
+							 DRAROVEL_CSProjParametersSet.StandardParallel_2 );
 			FIsPureCylindrical = false;
 			FIsRevertible = true;
 			FIsEllipsoid = false;
@@ -544,12 +544,12 @@ using static LorlaRel.RTL.__Global;
 				: base( _epsg , _wkt )
 		{
 			FSubtype = DRAROVEL_CSProjType.Conical;
-			FParametersSet = DRAROVEL_CSProjParametersSet.FalseEasting |
+			FParametersSet = (int)( DRAROVEL_CSProjParametersSet.FalseEasting |
 							 DRAROVEL_CSProjParametersSet.FalseNorthing |
 							 DRAROVEL_CSProjParametersSet.CentralMeridian |
 							 DRAROVEL_CSProjParametersSet.LatitudeOfOrigin |
-							 DRAROVEL_CSProjParametersSet.StandardParallel1 | 
-							 DRAROVEL_CSProjParametersSet.StandardParallel2;
+							 DRAROVEL_CSProjParametersSet.StandardParallel_1 | 
+							 DRAROVEL_CSProjParametersSet.StandardParallel_2 );
 			FIsPureCylindrical = false;
 			FIsRevertible = true;
 			FIsEllipsoid = false;
@@ -627,12 +627,12 @@ using static LorlaRel.RTL.__Global;
 				: base( _epsg , _wkt )
 		{
 			FSubtype = DRAROVEL_CSProjType.Conical;
-			FParametersSet = DRAROVEL_CSProjParametersSet.FalseEasting |
+			FParametersSet = (int)( DRAROVEL_CSProjParametersSet.FalseEasting |
 							 DRAROVEL_CSProjParametersSet.FalseNorthing |
 							 DRAROVEL_CSProjParametersSet.CentralMeridian |
 							 DRAROVEL_CSProjParametersSet.LatitudeOfOrigin |
-							 DRAROVEL_CSProjParametersSet.StandardParallel1 | 
-							 DRAROVEL_CSProjParametersSet.StandardParallel2;
+							 DRAROVEL_CSProjParametersSet.StandardParallel_1 | 
+							 DRAROVEL_CSProjParametersSet.StandardParallel_2 );
 			FIsPureCylindrical = false;
 			FIsRevertible = true;
 			FIsEllipsoid = false;
@@ -710,12 +710,12 @@ using static LorlaRel.RTL.__Global;
 				: base( _epsg , _wkt )
 		{
 			FSubtype = DRAROVEL_CSProjType.Conical;
-			FParametersSet = DRAROVEL_CSProjParametersSet.FalseEasting |
+			FParametersSet = (int)( DRAROVEL_CSProjParametersSet.FalseEasting |
 							 DRAROVEL_CSProjParametersSet.FalseNorthing |
 							 DRAROVEL_CSProjParametersSet.CentralMeridian |
 							 DRAROVEL_CSProjParametersSet.LatitudeOfOrigin |
-							 DRAROVEL_CSProjParametersSet.StandardParallel1 | 
-							 DRAROVEL_CSProjParametersSet.StandardParallel2;
+							 DRAROVEL_CSProjParametersSet.StandardParallel_1 | 
+							 DRAROVEL_CSProjParametersSet.StandardParallel_2 );
 			FIsPureCylindrical = false;
 			FIsRevertible = true;
 			FIsEllipsoid = false;
@@ -796,12 +796,12 @@ using static LorlaRel.RTL.__Global;
 				: base( _epsg , _wkt )
 		{
 			FSubtype = DRAROVEL_CSProjType.Conical;
-			FParametersSet = DRAROVEL_CSProjParametersSet.FalseEasting |
+			FParametersSet = (int)( DRAROVEL_CSProjParametersSet.FalseEasting |
 							 DRAROVEL_CSProjParametersSet.FalseNorthing |
 							 DRAROVEL_CSProjParametersSet.CentralMeridian |
 							 DRAROVEL_CSProjParametersSet.LatitudeOfOrigin |
-							 DRAROVEL_CSProjParametersSet.StandardParallel1 | 
-							 DRAROVEL_CSProjParametersSet.StandardParallel2;
+							 DRAROVEL_CSProjParametersSet.StandardParallel_1 | 
+							 DRAROVEL_CSProjParametersSet.StandardParallel_2 );
 			FIsPureCylindrical = false;
 			FIsRevertible = true;
 			FIsEllipsoid = false;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using LorlaRel.RTL;
 using LorlaRel.NDK;
-using LorlaRel.DK;
 
 namespace LorlaRel.NDK
 {

@@ -3,9 +3,7 @@ using System.IO;
 using System.Runtime.CompilerServices;
 
 using LorlaRel.RTL;
-using LorlaRel.Runtime;
 using LorlaRel.NDK;
-using LorlaRel.Utils;
 using LorlaRel.NDK.OpenCL;
 
 

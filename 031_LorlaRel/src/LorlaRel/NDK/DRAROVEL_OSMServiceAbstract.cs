@@ -4,9 +4,7 @@ using System.IO;
 using System.Runtime.CompilerServices;
 
 using LorlaRel.RTL;
-using LorlaRel.Runtime;
 using LorlaRel.NDK;
-using LorlaRel.Utils;
 
 namespace LorlaRel.NDK
 {

@@ -1,6 +1,5 @@
 using LorlaRel.RTL;
 using LorlaRel.NDK;
-using LorlaRel.DK;
 
 namespace LorlaRel.NDK
 {

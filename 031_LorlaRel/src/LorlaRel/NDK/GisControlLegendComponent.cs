@@ -4,7 +4,6 @@ using System.Runtime.CompilerServices;
 
 using LorlaRel.RTL;
 using LorlaRel.NDK;
-using LorlaRel.DK;
 
 namespace LorlaRel.NDK
 {

@@ -4,7 +4,6 @@ namespace LorlaRel.NDK
 {
     using LorlaRel.NDK;
         
-    using LorlaRel.VCL;
 
 /// <summary>
 /// Registers the TAB vector format with the layer registry so files with the ".tab" extension are

@@ -128,6 +128,27 @@ namespace LorlaRel.RTL
     public static double ArcCos( double _val ) { return Math.Acos( _val ) ; }
     public static double ArcTan( double _val ) { return Math.Atan( _val ) ; }
     public static double ArcTan2( double _y, double _x ) { return Math.Atan2( _y, _x ) ; }
+    public static double Cot   ( double _val ) { return 1.0 / Math.Tan( _val ) ; }
+    public static double Sec   ( double _val ) { return 1.0 / Math.Cos( _val ) ; }
+    public static double Csc   ( double _val ) { return 1.0 / Math.Sin( _val ) ; }
+    public static double ArcCot( double _val ) { return _val == 0 ? Math.PI / 2 : Math.Atan( 1.0 / _val ) ; }
+    public static double ArcSec( double _val ) { return Math.Acos( 1.0 / _val ) ; }
+    public static double ArcCsc( double _val ) { return Math.Asin( 1.0 / _val ) ; }
+    public static double Sinh  ( double _val ) { return Math.Sinh( _val ) ; }
+    public static double Cosh  ( double _val ) { return Math.Cosh( _val ) ; }
+    public static double Tanh  ( double _val ) { return Math.Tanh( _val ) ; }
+    public static double Coth  ( double _val ) { return 1.0 / Math.Tanh( _val ) ; }
+    public static double Sech  ( double _val ) { return 1.0 / Math.Cosh( _val ) ; }
+    public static double Csch  ( double _val ) { return 1.0 / Math.Sinh( _val ) ; }
+    public static double ArcSinh( double _val ) { return Math.Log( _val + Math.Sqrt( _val * _val + 1 ) ) ; }
+    public static double ArcCosh( double _val ) { return Math.Log( _val + Math.Sqrt( _val * _val - 1 ) ) ; }
+    public static double ArcTanh( double _val ) { return 0.5 * Math.Log( ( 1 + _val ) / ( 1 - _val ) ) ; }
+    public static double ArcCoth( double _val ) { return ArcTanh( 1.0 / _val ) ; }
+    public static double ArcSech( double _val ) { return ArcCosh( 1.0 / _val ) ; }
+    public static double ArcCsch( double _val ) { return ArcSinh( 1.0 / _val ) ; }
+    public static double Exp   ( double _val ) { return Math.Exp( _val ) ; }
+    public static double Ln    ( double _val ) { return Math.Log( _val ) ; }
+    public static double LogN  ( double _base, double _val ) { return Math.Log( _val ) / Math.Log( _base ) ; }
 
     public static void SinCos( double _val, ref double _sin, ref double _cos )
     {

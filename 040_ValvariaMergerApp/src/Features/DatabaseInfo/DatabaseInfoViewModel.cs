@@ -4,6 +4,7 @@ namespace Valvaria.Merger.App.Features.DatabaseInfo;
 
 using Project;
 using Project.Database;
+using Project.VxProjectBase.Common;
 
 /// <summary>
 /// Read-only summary of one project: title and the non-empty tables of each database.

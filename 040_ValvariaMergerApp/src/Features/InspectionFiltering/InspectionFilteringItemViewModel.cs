@@ -1,8 +1,6 @@
 using System;
 using CommunityToolkit.Mvvm.ComponentModel;
-using TORLATIX.Database;
 using Valvaria.Merger.App;
-using Valvaria.Merger.App.Features.Shared;
 using Valvaria.Project.Model;
 // ReSharper disable UnusedMember.Local - used by data grid in Window
 
@@ -107,7 +105,7 @@ namespace Valvaria.Merger.App.Features.InspectionFiltering
         {
             switch (state)
             {
-                case InsCheckState.Not:
+                case InsCheckState.SetIsCheckedOnly:
                     _isChecked = value;
                     break;
 

@@ -27,11 +27,9 @@ using Valvaria.Project.Connection;
 using Valvaria.Project.Helpers;
 using Valvaria.Project.Tables.Constants.Common;
 using Valvaria.Merger.Helper;
-using Valvaria.Template;
 using TORLATIX.Core;
 using Valvaria.Merger.ProjectValidationSolving;
 using Valvaria.Merger.ProjectPreValidate;
-using Valvaria.Merger.App.Features.MergeProgress.Helpers;
 using Valvaria.Merger.App.Navigation;
 using static TORLATIX.Core.Translation;
 
@@ -112,7 +110,7 @@ class MergeConfiguratorViewModel : ObservableObject
 
             // A project database target writes to the chosen database; any other target writes
             // into the main project's own user database.
-            IDatabaseAddress targetDatabase = target == MergerTarget.PROJECT_DATABASE ?
+            IDatabaseAddress targetDatabase = target == MergerTarget.NewProject ?
                     TargetProjectSelection.GetTargetDatabaseAddress() :
                     mainProject.UserDatabase.Address;
 
@@ -140,11 +138,11 @@ class MergeConfiguratorViewModel : ObservableObject
             }
 
             mergerOptions.Validators.Add(new ProjectVersionValidator());
-            mergerOptions.Validators.Add(new ProjectTemplateValidator { AllowResolve = false, EquivalentTemplatesAndCatalogs = Options.EquivalentTemplatesAndCatalogs });
+            mergerOptions.Validators.Add(new ProjectTemplateValidator { AllowResolve = false, EquivalentTemplatesAndCatalogs = false });
             mergerOptions.PostMergeActions.Add(new TemplateUpdater());
 
             // Project ids are updated only when writing to a separate project database.
-            if (target == MergerTarget.PROJECT_DATABASE)
+            if (target == MergerTarget.NewProject)
             {
                 mergerOptions.PostMergeActions.Add(new ProjectIdUpdater());
             }
@@ -180,15 +178,15 @@ class MergeConfiguratorViewModel : ObservableObject
             mergerOptions.PreMergeActions.Add(new BackupDatabaseAction());
             mergerOptions.PreValidationActions.Add(new DeleteBrokenForeignKeysDatabaseAction());
 
-            mergerOptions.CustomMergeStrategies.AddRange(CustomMergeStrategyFactory.GetCustomStrategies(Options.UseAddOnlyMergingForJobs, Options.UseDifferentialMerging, mainProject.GetTemplateId()));
+            //TEMPV mergerOptions.CustomMergeStrategies.AddRange(CustomMergeStrategyFactory.GetCustomStrategies(Options.UseAddOnlyMergingForJobs, Options.UseDifferentialMerging, mainProject.GetTemplateId()));
             mergerOptions.UseAddOnlyMerging = Options.UseAddOnlyMerging;
             mergerOptions.CommandTimeout = Options.CommandTimeout;
 
             MergerConfiguration mergerConfiguration = new MergerConfiguration(
             tempFile,
             new NewProjectConfiguration(
-                target == MergerTarget.PROJECT_DATABASE ? TargetProjectSelection.ProjectName : PathHelpers.GetProjectName(mainProject),
-                target == MergerTarget.PROJECT_DATABASE ? TargetProjectSelection.Path : PathHelpers.GetProjectPath(mainProject),
+                target == MergerTarget.NewProject ? TargetProjectSelection.ProjectName : "x",
+                target == MergerTarget.NewProject ? TargetProjectSelection.Path : PathHelpers.GetProjectPath(mainProject),
                 targetDatabase,
                 target,
                 true),

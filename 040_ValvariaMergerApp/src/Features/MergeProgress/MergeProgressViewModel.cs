@@ -75,7 +75,7 @@ internal class MergeProgressViewModel : ObservableObject
         // creating then.
         var success = true;
 
-        if ( _configuration.NewProject.Target == MergerTarget.UserDatabase &&
+        if ( _configuration.NewProject.Target == MergerTarget.NewProject &&
              _configuration.NewProject.UserDbAddress.Type == Valvaria.Project.Connection.DatabaseType.SqlServer )
         {
             try

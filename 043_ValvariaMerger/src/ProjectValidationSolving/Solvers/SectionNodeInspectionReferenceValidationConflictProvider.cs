@@ -8,6 +8,7 @@ using Valvaria.Merger.Logging;
 using Valvaria.Merger.ProjectValidation;
 using Valvaria.Merger.ProjectValidationSolving.Interfaces;
 using Valvaria.Merger.ProjectValidationSolving.Models;
+using Valvaria.Merger.ProjectValidators;
 namespace Valvaria.Merger.ProjectValidationSolving.Solvers;
 
 public class SectionNodeInspectionReferenceValidationConflictProvider : IValidationConflictProvider

@@ -4,7 +4,6 @@ namespace LorlaRel.NDK.PVL
     using System.Windows;
     using System.Collections.Generic;
 
-    using LorlaRel.Runtime;
     using LorlaRel.RTL;
 
     /// <summary>

@@ -1,8 +1,6 @@
 using System;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using LorlaRel.Core;
-using LorlaRel.Core.Utils;
 
 namespace LorlaRel.NDK.PVL
 {

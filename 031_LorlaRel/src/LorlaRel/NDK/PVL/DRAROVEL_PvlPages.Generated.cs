@@ -3,7 +3,6 @@ namespace LorlaRel.NDK.PVL
     using System;
     using System.Windows;
 
-    using LorlaRel.Runtime;
     using LorlaRel.RTL;
 
     /// <summary>

@@ -7,7 +7,6 @@ using System.Drawing.Printing;
 
 using LorlaRel.NDK;
 using LorlaRel.RTL;
-using LorlaRel.Utils;
 using PVL = LorlaRel.NDK.PVL ;
 using static LorlaRel.RTL.__Global;
 using static LorlaRel.NDK.__Global;

@@ -4,7 +4,6 @@ namespace LorlaRel.NDK.WinForms
 
     using LorlaRel.NDK;
     using LorlaRel.RTL;
-    using LorlaRel.Utils;
 
     using System.Drawing;
     using System.Windows.Forms;

@@ -8,7 +8,6 @@ namespace LorlaRel.NDK.WinForms
     using LorlaRel.RTL;
     using static LorlaRel.RTL.__Global;
     using LorlaRel.NDK;
-    using LorlaRel.Utils;
     using Hierarchy;
     using Render;
     using Drawing;

@@ -4,9 +4,10 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using TORLATIX.App.ValvaRia.VX.UI.VideoRecording.Helpers;
+using TORLATIX.App.ValvaRia.VX.UI;
 using TORLATIX.Core.Logs;
 using TORLATIX.Net.Enums;
-using TORLATIX.ValvaRia.ValvaRiaCommon;
+using TORLATIX.ValvaRia;
 using CalveFen.Rpc.ClientNet48;
 using CalveFen.Api.FeatureInterfaces;
 using CalveFen.Api.FeatureInterfaces.Video;
@@ -298,7 +299,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.VideoRecording.Recorder
 
         public void OpenColorCorrectionDialog(IWin32Window ownerWindow)
         {
-            _vcr.DeviceColorCorrectionDlg(ownerWindow, true);
+            _vcr.DeviceColorCorrectionDlg(ownerWindow, true, Point.Empty);
         }
 
         public void SetRenderingControl(PictureBox renderingControl)

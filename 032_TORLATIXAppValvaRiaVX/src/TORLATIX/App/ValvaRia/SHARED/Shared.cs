@@ -7,6 +7,8 @@ using TORLATIX.Core.LOGIC;
 using TORLATIX.Core.Logs;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Database;
+using TORLATIX.ValvaRiaCOMM_V4;
+using ValvaRia.VideoInterfaces;
 using TORLATIXCommon = TORLATIX.ValvaRia.Database.TORLATIXCommon;
 
 namespace TORLATIX.App.ValvaRia.SHARED
@@ -30,6 +32,33 @@ namespace TORLATIX.App.ValvaRia.SHARED
 		public static string TemporaryFolder { get; private set; }
 
 		public static TORLATIX.App.ValvaRia.VX.MainForm TheMainForm => WCProject.MainForm as TORLATIX.App.ValvaRia.VX.MainForm;
+
+		/// <summary>
+		/// The program's front to the OSD device behind the video recorder; null until a recorder
+		/// started it, and after StopValvaRiaCOMM.
+		/// </summary>
+		public static ValvaRiaCOMM ValvaRiaCOMM { get; private set; }
+
+		public static ValvaRiaCOMM ValvaRiaCOMMInstance => ValvaRiaCOMM;
+
+		/// <summary>
+		/// Starts the device front for the recorder's grabber (null: no recorder, so no front). A
+		/// grabber that is itself the OSD device is talked to directly; otherwise every call answers
+		/// NotConnected.
+		/// </summary>
+		public static void StartValvaRiaCOMM(IclsVCR vcr)
+		{
+			StopValvaRiaCOMM();
+			if (vcr == null)
+				return;
+			ValvaRiaCOMM = new ValvaRiaCOMM(vcr as IDevice);
+			Log.Info("Device front started for {0}.", vcr.DeviceName);
+		}
+
+		public static void StopValvaRiaCOMM()
+		{
+			ValvaRiaCOMM = null;
+		}
 
 		private static string TemporaryRoot => Path.Combine(Path.GetTempPath(), "ValvaRiaVX");
 

@@ -1,3 +1,3 @@
-namespace Valvaria.Project.VxProjectBase.Common;
+namespace Valvaria.Project.Database;
 
 public record TableRecordCountInfo(string TableName, long RecordCount);

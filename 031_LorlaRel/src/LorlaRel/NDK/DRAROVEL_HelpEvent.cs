@@ -1,0 +1,7 @@
+namespace LorlaRel.NDK
+{
+	/// <summary>
+	///   Handler of a help request.
+	/// </summary>
+	public delegate void DRAROVEL_HelpEvent( object _sender, DRAROVEL_HelpEventArgs _e );
+}

@@ -1,0 +1,2 @@
+// The program's files name the shared modules Super.
+global using Super = TORLATIX.App.ValvaRia.SHARED.Shared;

@@ -1,0 +1,55 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Serialization;
+
+namespace TORLATIX.ValvaRia.Template
+{
+    /// <summary>
+    /// The catalogs of the template catalog: the XML files of the Catalogs folder inside the
+    /// template folder, each folder read once.
+    /// </summary>
+    public static class TemplateCatalogProviderCatalogs
+    {
+        private static readonly ConcurrentDictionary<string, IReadOnlyList<CatalogHeader>> Read =
+            new ConcurrentDictionary<string, IReadOnlyList<CatalogHeader>>(StringComparer.OrdinalIgnoreCase);
+
+        private static readonly XmlSerializer Serializer = new XmlSerializer(typeof(CatalogHeader));
+
+        extension(TemplateCatalogProvider provider)
+        {
+            /// <summary>The catalogs of the default template folder.</summary>
+            public IReadOnlyList<CatalogHeader> CatalogHeaders => ForFolder(TemplateCatalogProvider.TemplateFolder);
+
+            /// <summary>The template entries of a catalog of the default folder; none for an unknown catalog.</summary>
+            public static IEnumerable<CatalogEntry> GetEntriesForACatalog(Guid catalogId) =>
+                ForFolder(TemplateCatalogProvider.TemplateFolder).Where(c => c.CAT_PK == catalogId).SelectMany(c => c.Entries);
+        }
+
+        private static IReadOnlyList<CatalogHeader> ForFolder(string templateFolder)
+        {
+            string folder = Path.Combine(Path.GetFullPath(templateFolder.Replace('\\', Path.DirectorySeparatorChar)), "Catalogs");
+            return Read.GetOrAdd(folder, f => Directory.Exists(f)
+                ? Directory.GetFiles(f, "*.xml").Select(ReadFile).Where(c => c != null).ToList()
+                : new List<CatalogHeader>());
+        }
+
+        /// <summary>A file that is not a catalog is skipped.</summary>
+        private static CatalogHeader ReadFile(string path)
+        {
+            try
+            {
+                using (var stream = File.OpenRead(path))
+                {
+                    return Serializer.Deserialize(stream) as CatalogHeader;
+                }
+            }
+            catch (InvalidOperationException)
+            {
+                return null;
+            }
+        }
+    }
+}

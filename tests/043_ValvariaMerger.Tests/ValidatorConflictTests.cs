@@ -1,0 +1,129 @@
+using Valvaria.Merger.Configuration;
+using Valvaria.Merger.ProjectValidation;
+using Valvaria.Merger.ProjectValidationSolving.Interfaces;
+using Valvaria.Merger.ProjectValidationSolving.Models;
+using Valvaria.Merger.ProjectValidationSolving.Solvers;
+using Valvaria.Merger.ProjectValidators;
+using Valvaria.Project;
+
+namespace Valvaria.Merger.Tests;
+
+/// <summary>
+/// Validators run by the merger on SQLite projects, and the conflicts their providers build.
+/// </summary>
+public class ValidatorConflictTests : MergeTestBase
+{
+    private async Task<ValidationResultData> ValidateAsync(IValidator validator, IValvariaProject target, params IValvariaProject[] sources) =>
+        (await Merger.ValidateAsync(Configuration(target, sources, MergerTarget.NewProject, "M", new MergerOptions { Validators = [validator] }), new MergerProgress(), false)).Single();
+
+    private void AddNode(IValvariaProject project, Guid id, string key) =>
+        Execute(project, "INSERT INTO NODE (OBJ_PK, OBJ_Project_FK, OBJ_Key, OBJ_Type) VALUES (@id, (SELECT PRJ_PK FROM PROJECT), @key, 'NOD')", new { id, key });
+
+    private void AddInspection(IValvariaProject project, Guid id, Guid sectionId) =>
+        Execute(project, "INSERT INTO SECINSP (INS_PK, INS_Section_FK, INS_Key) VALUES (@id, @sectionId, 'I1')", new { id, sectionId });
+
+    /// <summary>
+    /// Both projects hold section S1 (different rows, or one row copied); the case sets the field
+    /// the validator compares apart (conflicting) or alike.
+    /// </summary>
+    [Theory]
+    [InlineData("type", true)]
+    [InlineData("type", false)]
+    [InlineData("reference", true)]
+    [InlineData("reference", false)]
+    [InlineData("inspection", true)]
+    [InlineData("inspection", false)]
+    public async Task Validator_FindsDifferingRows_AndItsProviderBuildsOneConflict(string kind, bool conflicting)
+    {
+        var (idA, idB) = (Guid.NewGuid(), Guid.NewGuid());
+        var target = CreateProject("A", ("S1", idA));
+        var source = CreateProject("B", ("S1", kind == "inspection" || conflicting ? idB : idA));
+        (IValidator validator, IValidationConflictProvider provider) = kind switch
+        {
+            "type" => ((IValidator)new SectionNodeTypeValidator(), (IValidationConflictProvider)new SectionNodeTypeValidationConflictProvider()),
+            "reference" => (new SectionReferenceValidator(), new SectionReferenceValidationConflictProvider()),
+            _ => (new SectionNodeInspectionReferenceValidator(), new SectionNodeInspectionReferenceValidationConflictProvider()),
+        };
+        switch (kind)
+        {
+            case "type":
+                Execute(source, "UPDATE SECTION SET OBJ_Type = @type", new { type = conflicting ? "LAT" : "SEC" });
+                break;
+            case "reference":
+                var (n1, n2) = (Guid.NewGuid(), Guid.NewGuid());
+                AddNode(target, n1, "N1");
+                AddNode(source, conflicting ? n2 : n1, "N1");
+                Execute(target, "UPDATE SECTION SET OBJ_FromNode_REF = @n1", new { n1 });
+                Execute(source, "UPDATE SECTION SET OBJ_FromNode_REF = @n", new { n = conflicting ? n2 : n1 });
+                break;
+            default:
+                var inspection = Guid.NewGuid();
+                AddInspection(target, inspection, idA);
+                AddInspection(source, conflicting ? inspection : Guid.NewGuid(), idB);
+                break;
+        }
+
+        var result = await ValidateAsync(validator, target, source);
+        var configuration = Configuration(target, [source], MergerTarget.NewProject, "M");
+        var conflicts = await provider.GetConflictsAsync(configuration, result, null, CancellationToken.None);
+
+        Assert.Equal(conflicting ? ValidationResult.Error : ValidationResult.Valid, result.Result);
+        if (conflicting)
+        {
+            var conflict = Assert.Single(conflicts!).Conflict;
+            Assert.Equal(["A.db3", "B.db3"], conflict.ConflictItems.Select(i => i.Single(p => p.PropertyName == "ShortName").PropertyValue).Order());
+            Assert.Equal(2, conflict.ConflictItems.Select(i => string.Join("|", i.Where(p => p.IsConflict).Select(p => p.PropertyValue))).Distinct().Count());
+        }
+        else
+        {
+            Assert.Null(conflicts);
+        }
+    }
+
+    [Theory]
+    [InlineData("EPSG:25832", "EPSG:25832", ValidationResult.Valid)]
+    [InlineData(null, "EPSG:25832", ValidationResult.Valid)]
+    [InlineData("EPSG:25832", "EPSG:4326", ValidationResult.Error)]
+    public async Task CoordinateSystemValidator_ComparesTheProjectSystems(string? systemA, string systemB, ValidationResult expected)
+    {
+        var target = CreateProject("A");
+        var source = CreateProject("B");
+        Execute(target, "UPDATE PROJECT SET PRJ_SystemCoordinate = @systemA", new { systemA });
+        Execute(source, "UPDATE PROJECT SET PRJ_SystemCoordinate = @systemB", new { systemB });
+
+        var result = await ValidateAsync(new ProjectSystemCoordinateValidator(), target, source);
+        var conflicts = await new ProjectSystemCoordinateValidationConflictProvider().GetConflictsAsync(Configuration(target, [source], MergerTarget.NewProject, "M"), result, null);
+
+        Assert.Equal(expected, result.Result);
+        Assert.Equal(expected == ValidationResult.Error ? 2 : 0, conflicts?.Single().Conflict.ConflictItems.Count ?? 0);
+    }
+
+    [Theory]
+    [InlineData("9.10", "9.9", ValidationResult.Valid)]
+    [InlineData("9.9", "9.10", ValidationResult.Error)]
+    [InlineData(null, "9.10", ValidationResult.Valid)]
+    public async Task VersionValidator_RefusesSourcesNewerThanTheTarget(string? targetVersion, string sourceVersion, ValidationResult expected)
+    {
+        var target = CreateProject("A");
+        var source = CreateProject("B");
+        foreach (var (project, version) in new[] { (target, targetVersion), (source, sourceVersion) }.Where(p => p.Item2 is not null))
+        {
+            Execute(project, "INSERT INTO USRVER (VER_PK, VER_Version, VER_Date) VALUES (@id, @version, '2024-01-01')", new { id = Guid.NewGuid(), version });
+        }
+
+        var result = await ValidateAsync(new ProjectVersionValidator(), target, source);
+
+        Assert.Equal(expected, result.Result);
+    }
+
+    [Fact]
+    public async Task KeyValidator_ForCopyingDuplicatesIntoAnExistingTarget_ReadsTheSharedTargetKeys()
+    {
+        var target = CreateProject("A", ("S1", Guid.NewGuid()), ("S2", Guid.NewGuid()));
+        var source = CreateProject("B", (" s1", Guid.NewGuid()));
+
+        var result = await ValidateAsync(new SectionNodeKeyValidator(MergerTarget.ExistingProject, MergerEfficiency.CopyDuplicatedDataOnly), target, source);
+
+        Assert.Equal(["S1", "s1"], result.ValidationEntities.Select(e => (string)e.EntityKey));
+    }
+}
