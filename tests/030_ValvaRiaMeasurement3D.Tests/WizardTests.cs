@@ -176,22 +176,27 @@ namespace ValvaRia.Measurement3D.Tests
             WaitFor(() => !vm.IsMeasurementInProgress);
             Assert.Contains(backward.PK, db.Finished);
             var backwardPoints = backward.GetCurrentMeasurementPoints();
-            Assert.Equal(new Point3D(0, 10, 100), backwardPoints[6]);
-            Assert.Equal(new Point3D(0, 4, 100), backwardPoints[0]);
+            // The start offset of 0.5 holds at the downstream node too.
+            Assert.Equal(new Point3D(0, 9.5, 100), backwardPoints[6]);
+            Assert.Equal(new Point3D(0, 6.5, 100), backwardPoints[3]);
+            Assert.Equal(new Point3D(0, 3.5, 100), backwardPoints[0]);
 
-            // Both strategies start at the forward run's node; the licence for combining is refused.
-            var concatenated = new SimpleCombineMeasurementByConcatenationOfLines(gis).CombineMeasurements(db.Section, forward, backward);
-            Assert.True(concatenated.IsCombined);
-            Assert.Equal(upstream.PK, concatenated.StartNodePK);
-            Assert.Equal(new Point3D(0, 0, 100), concatenated.GetCurrentMeasurementPoints().OrderBy(p => p.Key).First().Value);
-            Assert.Equal(new Point3D(0, 10, 100), concatenated.GetCurrentMeasurementPoints().OrderBy(p => p.Key).Last().Value);
+            // Combining needs runs inserted at different nodes: the forward one from upstream and
+            // one from downstream. Both strategies join them from node to node.
+            var fromDownstream = new M3D(Logger.Get<WizardTests>(), true, downstream.PK);
+            fromDownstream.Start(0, new Point3D(0, 9.5, 100));
+            fromDownstream.Update(4, new Point3D(0, 5.5, 100));
+            foreach (ICombineMeasurementStrategy strategy in new ICombineMeasurementStrategy[] { new SimpleCombineMeasurementByConcatenationOfLines(gis), new CombineMeasurementsByMeetingAtMidpointStrategy(gis) })
+            {
+                var combined = strategy.CombineMeasurements(db.Section, forward, fromDownstream);
+                var ordered = combined.GetCurrentMeasurementPoints().OrderBy(p => p.Key).Select(p => p.Value).ToList();
+                Assert.True(combined.IsCombined);
+                Assert.Equal(upstream.PK, combined.StartNodePK);
+                Assert.Equal(new Point3D(0, 0, 100), ordered.First());
+                Assert.Equal(new Point3D(0, 10, 100), ordered.Last());
+            }
 
-            var midpoint = new CombineMeasurementsByMeetingAtMidpointStrategy(gis).CombineMeasurements(db.Section, forward, backward);
-            var ordered = midpoint.GetCurrentMeasurementPoints().OrderBy(p => p.Key).Select(p => p.Value).ToList();
-            Assert.Equal(new Point3D(0, 0, 100), ordered.First());
-            Assert.Equal(new Point3D(0, 10, 100), ordered.Last());
-
-            var combine = new CombineMeasurementsCommand(db.Section, new[] { forward, backward }, db, new LicensingLibraryProvider(), gis);
+            var combine = new CombineMeasurementsCommand(db.Section, new[] { forward, fromDownstream }, db, new LicensingLibraryProvider(), gis);
             Assert.False(combine.CanExecute(null));
             combine.Execute(null);
             Assert.Equal(Guid.Empty, combine.LastCreatedMeasurement);

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq.Expressions;
-using LorlaRel.NDK.Jpeg;
 using LorlaRel.RTL;
 using LorlaRel.RTL.XML;
 

@@ -1,6 +1,5 @@
 namespace LorlaRel.NDK
 {
-    using Core ;
     public partial class DRAROVEL_CSAreaList : DRAROVEL_CSAbstractList
     {
         /// <summary>

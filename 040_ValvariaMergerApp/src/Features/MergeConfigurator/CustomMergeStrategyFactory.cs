@@ -52,14 +52,14 @@ namespace Valvaria.Merger.App.Features.MergeConfigurator
                 strategies.Add(new ChildrenDependMergeStrategy(
                                     "NODINSP", 
                                     "NODE", 
-                                    new ChildrenDependMergeStrategy.UniqueColumn[] { "INS_InspectionDir", new ChildrenDependMergeStrategy.UniqueColumn("INS_StartDate", ChildrenDependMergeStrategy.ColumnType.DATE), new ChildrenDependMergeStrategy.UniqueColumn("INS_StartTime", ChildrenDependMergeStrategy.ColumnType.TIME) }, 
+                                    new ChildrenDependMergeStrategy.UniqueColumn[] { "INS_InspectionDir", new ChildrenDependMergeStrategy.UniqueColumn("INS_StartDate", ChildrenDependMergeStrategy.ColumnType.Date), new ChildrenDependMergeStrategy.UniqueColumn("INS_StartTime", ChildrenDependMergeStrategy.ColumnType.Time) }, 
                                     new string[] { "NODSTAT", "NODOBS", "NODMES" },
                                     new string[] {"INS_Control", "INS_Type"},
                                     InspectionHelper.CreateInspectionFilterBuilder())); 
                 strategies.Add(new ChildrenDependMergeStrategy(
                                     "SECINSP", 
                                     "SECTION", 
-                                    new ChildrenDependMergeStrategy.UniqueColumn[] { "INS_InspectionDir", new ChildrenDependMergeStrategy.UniqueColumn("INS_StartDate", ChildrenDependMergeStrategy.ColumnType.DATE), new ChildrenDependMergeStrategy.UniqueColumn("INS_StartTime", ChildrenDependMergeStrategy.ColumnType.TIME) }, 
+                                    new ChildrenDependMergeStrategy.UniqueColumn[] { "INS_InspectionDir", new ChildrenDependMergeStrategy.UniqueColumn("INS_StartDate", ChildrenDependMergeStrategy.ColumnType.Date), new ChildrenDependMergeStrategy.UniqueColumn("INS_StartTime", ChildrenDependMergeStrategy.ColumnType.Time) }, 
                                     new string[] { "SECSTAT", "SECOBS", "SECMES" },
                                     new string[] { "INS_Control", "INS_Type" },
                                     InspectionHelper.CreateInspectionFilterBuilder()));

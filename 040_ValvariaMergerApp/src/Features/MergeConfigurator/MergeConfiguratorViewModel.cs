@@ -138,7 +138,7 @@ class MergeConfiguratorViewModel : ObservableObject
             }
 
             mergerOptions.Validators.Add(new ProjectVersionValidator());
-            mergerOptions.Validators.Add(new ProjectTemplateValidator { AllowResolve = false, EquivalentTemplatesAndCatalogs = false });
+            mergerOptions.Validators.Add(new ProjectTemplateValidator { AllowResolve = false, EquivalentTemplatesAndCatalogs = Options.EquivalentTemplatesAndCatalogs });
             mergerOptions.PostMergeActions.Add(new TemplateUpdater());
 
             // Project ids are updated only when writing to a separate project database.
@@ -178,14 +178,14 @@ class MergeConfiguratorViewModel : ObservableObject
             mergerOptions.PreMergeActions.Add(new BackupDatabaseAction());
             mergerOptions.PreValidationActions.Add(new DeleteBrokenForeignKeysDatabaseAction());
 
-            //TEMPV mergerOptions.CustomMergeStrategies.AddRange(CustomMergeStrategyFactory.GetCustomStrategies(Options.UseAddOnlyMergingForJobs, Options.UseDifferentialMerging, mainProject.GetTemplateId()));
+            mergerOptions.CustomMergeStrategies.AddRange(CustomMergeStrategyFactory.GetCustomStrategies(Options.UseAddOnlyMergingForJobs, Options.UseDifferentialMerging, mainProject.GetTemplateId()));
             mergerOptions.UseAddOnlyMerging = Options.UseAddOnlyMerging;
             mergerOptions.CommandTimeout = Options.CommandTimeout;
 
             MergerConfiguration mergerConfiguration = new MergerConfiguration(
             tempFile,
             new NewProjectConfiguration(
-                target == MergerTarget.NewProject ? TargetProjectSelection.ProjectName : "x",
+                target == MergerTarget.NewProject ? TargetProjectSelection.ProjectName : PathHelpers.GetProjectName(mainProject),
                 target == MergerTarget.NewProject ? TargetProjectSelection.Path : PathHelpers.GetProjectPath(mainProject),
                 targetDatabase,
                 target,

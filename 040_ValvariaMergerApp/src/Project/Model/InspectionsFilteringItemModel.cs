@@ -1,3 +1,4 @@
+// Interim home: this Valvaria.Project.Model type belongs in Valvaria.Project/Model (its namespace's part); 040 is its only user.
 namespace Valvaria.Project.Model;
 
 /// <summary>
