@@ -7,70 +7,22 @@ namespace TORLATIX.ValvaRia.Data.EF
     /// <summary>EQINTX row of the meta database.</summary>
     [EdmEntityType(NamespaceName = "WCMETAModel", Name = "EQINTX")]
     [Serializable]
-    public partial class EQINTX : EntityObject
+    public partial class EQINTX : TrackedEntity
     {
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
-        public Guid EIX_PK
-        {
-            get { return _EIX_PK; }
-            set
-            {
-                if (_EIX_PK != value)
-                {
-                    ReportPropertyChanging("EIX_PK");
-                    _EIX_PK = value;
-                    ReportPropertyChanged("EIX_PK");
-                }
-            }
-        }
+        public Guid EIX_PK { get => _EIX_PK; set => SetValue(ref _EIX_PK, value, "EIX_PK"); }
         private Guid _EIX_PK;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = false)]
-        public Guid EIX_Equipment_FK
-        {
-            get { return _EIX_Equipment_FK; }
-            set
-            {
-                if (_EIX_Equipment_FK != value)
-                {
-                    ReportPropertyChanging("EIX_Equipment_FK");
-                    _EIX_Equipment_FK = value;
-                    ReportPropertyChanged("EIX_Equipment_FK");
-                }
-            }
-        }
+        public Guid EIX_Equipment_FK { get => _EIX_Equipment_FK; set => SetValue(ref _EIX_Equipment_FK, value, "EIX_Equipment_FK"); }
         private Guid _EIX_Equipment_FK;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = false)]
-        public Guid EIX_Interface_FK
-        {
-            get { return _EIX_Interface_FK; }
-            set
-            {
-                if (_EIX_Interface_FK != value)
-                {
-                    ReportPropertyChanging("EIX_Interface_FK");
-                    _EIX_Interface_FK = value;
-                    ReportPropertyChanged("EIX_Interface_FK");
-                }
-            }
-        }
+        public Guid EIX_Interface_FK { get => _EIX_Interface_FK; set => SetValue(ref _EIX_Interface_FK, value, "EIX_Interface_FK"); }
         private Guid _EIX_Interface_FK;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public DateTime? EIX_TimeStamp
-        {
-            get { return _EIX_TimeStamp; }
-            set
-            {
-                if (_EIX_TimeStamp != value)
-                {
-                    ReportPropertyChanging("EIX_TimeStamp");
-                    _EIX_TimeStamp = value;
-                    ReportPropertyChanged("EIX_TimeStamp");
-                }
-            }
-        }
+        public DateTime? EIX_TimeStamp { get => _EIX_TimeStamp; set => SetValue(ref _EIX_TimeStamp, value, "EIX_TimeStamp"); }
         private DateTime? _EIX_TimeStamp;
     }
 }

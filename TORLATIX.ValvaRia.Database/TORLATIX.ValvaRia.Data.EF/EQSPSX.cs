@@ -7,118 +7,34 @@ namespace TORLATIX.ValvaRia.Data.EF
     /// <summary>EQSPSX row of the meta database.</summary>
     [EdmEntityType(NamespaceName = "WCMETAModel", Name = "EQSPSX")]
     [Serializable]
-    public partial class EQSPSX : EntityObject
+    public partial class EQSPSX : TrackedEntity
     {
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
-        public Guid EPX_PK
-        {
-            get { return _EPX_PK; }
-            set
-            {
-                if (_EPX_PK != value)
-                {
-                    ReportPropertyChanging("EPX_PK");
-                    _EPX_PK = value;
-                    ReportPropertyChanged("EPX_PK");
-                }
-            }
-        }
+        public Guid EPX_PK { get => _EPX_PK; set => SetValue(ref _EPX_PK, value, "EPX_PK"); }
         private Guid _EPX_PK;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = false)]
-        public Guid EPX_Sensor_FK
-        {
-            get { return _EPX_Sensor_FK; }
-            set
-            {
-                if (_EPX_Sensor_FK != value)
-                {
-                    ReportPropertyChanging("EPX_Sensor_FK");
-                    _EPX_Sensor_FK = value;
-                    ReportPropertyChanged("EPX_Sensor_FK");
-                }
-            }
-        }
+        public Guid EPX_Sensor_FK { get => _EPX_Sensor_FK; set => SetValue(ref _EPX_Sensor_FK, value, "EPX_Sensor_FK"); }
         private Guid _EPX_Sensor_FK;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = false)]
-        public Guid EPX_Standard_FK
-        {
-            get { return _EPX_Standard_FK; }
-            set
-            {
-                if (_EPX_Standard_FK != value)
-                {
-                    ReportPropertyChanging("EPX_Standard_FK");
-                    _EPX_Standard_FK = value;
-                    ReportPropertyChanged("EPX_Standard_FK");
-                }
-            }
-        }
+        public Guid EPX_Standard_FK { get => _EPX_Standard_FK; set => SetValue(ref _EPX_Standard_FK, value, "EPX_Standard_FK"); }
         private Guid _EPX_Standard_FK;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string EPX_ObjectType
-        {
-            get { return _EPX_ObjectType; }
-            set
-            {
-                if (_EPX_ObjectType != value)
-                {
-                    ReportPropertyChanging("EPX_ObjectType");
-                    _EPX_ObjectType = value;
-                    ReportPropertyChanged("EPX_ObjectType");
-                }
-            }
-        }
+        public string EPX_ObjectType { get => _EPX_ObjectType; set => SetValue(ref _EPX_ObjectType, value, "EPX_ObjectType"); }
         private string _EPX_ObjectType;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string EPX_TestType
-        {
-            get { return _EPX_TestType; }
-            set
-            {
-                if (_EPX_TestType != value)
-                {
-                    ReportPropertyChanging("EPX_TestType");
-                    _EPX_TestType = value;
-                    ReportPropertyChanged("EPX_TestType");
-                }
-            }
-        }
+        public string EPX_TestType { get => _EPX_TestType; set => SetValue(ref _EPX_TestType, value, "EPX_TestType"); }
         private string _EPX_TestType;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public bool? EPX_Active
-        {
-            get { return _EPX_Active; }
-            set
-            {
-                if (_EPX_Active != value)
-                {
-                    ReportPropertyChanging("EPX_Active");
-                    _EPX_Active = value;
-                    ReportPropertyChanged("EPX_Active");
-                }
-            }
-        }
+        public bool? EPX_Active { get => _EPX_Active; set => SetValue(ref _EPX_Active, value, "EPX_Active"); }
         private bool? _EPX_Active;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public DateTime? EPX_TimeStamp
-        {
-            get { return _EPX_TimeStamp; }
-            set
-            {
-                if (_EPX_TimeStamp != value)
-                {
-                    ReportPropertyChanging("EPX_TimeStamp");
-                    _EPX_TimeStamp = value;
-                    ReportPropertyChanged("EPX_TimeStamp");
-                }
-            }
-        }
+        public DateTime? EPX_TimeStamp { get => _EPX_TimeStamp; set => SetValue(ref _EPX_TimeStamp, value, "EPX_TimeStamp"); }
         private DateTime? _EPX_TimeStamp;
     }
 }

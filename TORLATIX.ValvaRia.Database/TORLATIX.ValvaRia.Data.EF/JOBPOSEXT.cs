@@ -7,166 +7,46 @@ namespace TORLATIX.ValvaRia.Data.EF
     /// <summary>JOBPOSEXT row of the user (project) database.</summary>
     [EdmEntityType(NamespaceName = "WCUSERModel", Name = "JOBPOSEXT")]
     [Serializable]
-    public partial class JOBPOSEXT : EntityObject
+    public partial class JOBPOSEXT : TrackedEntity
     {
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
-        public Guid PE_PK
-        {
-            get { return _PE_PK; }
-            set
-            {
-                if (_PE_PK != value)
-                {
-                    ReportPropertyChanging("PE_PK");
-                    _PE_PK = value;
-                    ReportPropertyChanged("PE_PK");
-                }
-            }
-        }
+        public Guid PE_PK { get => _PE_PK; set => SetValue(ref _PE_PK, value, "PE_PK"); }
         private Guid _PE_PK;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = false)]
-        public Guid PE_JobPosition_FK
-        {
-            get { return _PE_JobPosition_FK; }
-            set
-            {
-                if (_PE_JobPosition_FK != value)
-                {
-                    ReportPropertyChanging("PE_JobPosition_FK");
-                    _PE_JobPosition_FK = value;
-                    ReportPropertyChanged("PE_JobPosition_FK");
-                }
-            }
-        }
+        public Guid PE_JobPosition_FK { get => _PE_JobPosition_FK; set => SetValue(ref _PE_JobPosition_FK, value, "PE_JobPosition_FK"); }
         private Guid _PE_JobPosition_FK;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string PE_Type
-        {
-            get { return _PE_Type; }
-            set
-            {
-                if (_PE_Type != value)
-                {
-                    ReportPropertyChanging("PE_Type");
-                    _PE_Type = value;
-                    ReportPropertyChanged("PE_Type");
-                }
-            }
-        }
+        public string PE_Type { get => _PE_Type; set => SetValue(ref _PE_Type, value, "PE_Type"); }
         private string _PE_Type;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string PE_Text
-        {
-            get { return _PE_Text; }
-            set
-            {
-                if (_PE_Text != value)
-                {
-                    ReportPropertyChanging("PE_Text");
-                    _PE_Text = value;
-                    ReportPropertyChanged("PE_Text");
-                }
-            }
-        }
+        public string PE_Text { get => _PE_Text; set => SetValue(ref _PE_Text, value, "PE_Text"); }
         private string _PE_Text;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public decimal? PE_From
-        {
-            get { return _PE_From; }
-            set
-            {
-                if (_PE_From != value)
-                {
-                    ReportPropertyChanging("PE_From");
-                    _PE_From = value;
-                    ReportPropertyChanged("PE_From");
-                }
-            }
-        }
+        public decimal? PE_From { get => _PE_From; set => SetValue(ref _PE_From, value, "PE_From"); }
         private decimal? _PE_From;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public decimal? PE_To
-        {
-            get { return _PE_To; }
-            set
-            {
-                if (_PE_To != value)
-                {
-                    ReportPropertyChanging("PE_To");
-                    _PE_To = value;
-                    ReportPropertyChanged("PE_To");
-                }
-            }
-        }
+        public decimal? PE_To { get => _PE_To; set => SetValue(ref _PE_To, value, "PE_To"); }
         private decimal? _PE_To;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public int? PE_SortOrder
-        {
-            get { return _PE_SortOrder; }
-            set
-            {
-                if (_PE_SortOrder != value)
-                {
-                    ReportPropertyChanging("PE_SortOrder");
-                    _PE_SortOrder = value;
-                    ReportPropertyChanged("PE_SortOrder");
-                }
-            }
-        }
+        public int? PE_SortOrder { get => _PE_SortOrder; set => SetValue(ref _PE_SortOrder, value, "PE_SortOrder"); }
         private int? _PE_SortOrder;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public decimal? PE_SysData
-        {
-            get { return _PE_SysData; }
-            set
-            {
-                if (_PE_SysData != value)
-                {
-                    ReportPropertyChanging("PE_SysData");
-                    _PE_SysData = value;
-                    ReportPropertyChanged("PE_SysData");
-                }
-            }
-        }
+        public decimal? PE_SysData { get => _PE_SysData; set => SetValue(ref _PE_SysData, value, "PE_SysData"); }
         private decimal? _PE_SysData;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public DateTime? PE_Deleted
-        {
-            get { return _PE_Deleted; }
-            set
-            {
-                if (_PE_Deleted != value)
-                {
-                    ReportPropertyChanging("PE_Deleted");
-                    _PE_Deleted = value;
-                    ReportPropertyChanged("PE_Deleted");
-                }
-            }
-        }
+        public DateTime? PE_Deleted { get => _PE_Deleted; set => SetValue(ref _PE_Deleted, value, "PE_Deleted"); }
         private DateTime? _PE_Deleted;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public DateTime? PE_TimeStamp
-        {
-            get { return _PE_TimeStamp; }
-            set
-            {
-                if (_PE_TimeStamp != value)
-                {
-                    ReportPropertyChanging("PE_TimeStamp");
-                    _PE_TimeStamp = value;
-                    ReportPropertyChanged("PE_TimeStamp");
-                }
-            }
-        }
+        public DateTime? PE_TimeStamp { get => _PE_TimeStamp; set => SetValue(ref _PE_TimeStamp, value, "PE_TimeStamp"); }
         private DateTime? _PE_TimeStamp;
     }
 }

@@ -7,278 +7,74 @@ namespace TORLATIX.ValvaRia.Data.EF
     /// <summary>JOBPOSMM row of the user (project) database.</summary>
     [EdmEntityType(NamespaceName = "WCUSERModel", Name = "JOBPOSMM")]
     [Serializable]
-    public partial class JOBPOSMM : EntityObject
+    public partial class JOBPOSMM : TrackedEntity
     {
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
-        public Guid OMM_PK
-        {
-            get { return _OMM_PK; }
-            set
-            {
-                if (_OMM_PK != value)
-                {
-                    ReportPropertyChanging("OMM_PK");
-                    _OMM_PK = value;
-                    ReportPropertyChanged("OMM_PK");
-                }
-            }
-        }
+        public Guid OMM_PK { get => _OMM_PK; set => SetValue(ref _OMM_PK, value, "OMM_PK"); }
         private Guid _OMM_PK;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = false)]
-        public Guid OMM_JobPos_FK
-        {
-            get { return _OMM_JobPos_FK; }
-            set
-            {
-                if (_OMM_JobPos_FK != value)
-                {
-                    ReportPropertyChanging("OMM_JobPos_FK");
-                    _OMM_JobPos_FK = value;
-                    ReportPropertyChanged("OMM_JobPos_FK");
-                }
-            }
-        }
+        public Guid OMM_JobPos_FK { get => _OMM_JobPos_FK; set => SetValue(ref _OMM_JobPos_FK, value, "OMM_JobPos_FK"); }
         private Guid _OMM_JobPos_FK;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string OMM_Type
-        {
-            get { return _OMM_Type; }
-            set
-            {
-                if (_OMM_Type != value)
-                {
-                    ReportPropertyChanging("OMM_Type");
-                    _OMM_Type = value;
-                    ReportPropertyChanged("OMM_Type");
-                }
-            }
-        }
+        public string OMM_Type { get => _OMM_Type; set => SetValue(ref _OMM_Type, value, "OMM_Type"); }
         private string _OMM_Type;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string OMM_Key
-        {
-            get { return _OMM_Key; }
-            set
-            {
-                if (_OMM_Key != value)
-                {
-                    ReportPropertyChanging("OMM_Key");
-                    _OMM_Key = value;
-                    ReportPropertyChanged("OMM_Key");
-                }
-            }
-        }
+        public string OMM_Key { get => _OMM_Key; set => SetValue(ref _OMM_Key, value, "OMM_Key"); }
         private string _OMM_Key;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public int? OMM_FileNo
-        {
-            get { return _OMM_FileNo; }
-            set
-            {
-                if (_OMM_FileNo != value)
-                {
-                    ReportPropertyChanging("OMM_FileNo");
-                    _OMM_FileNo = value;
-                    ReportPropertyChanged("OMM_FileNo");
-                }
-            }
-        }
+        public int? OMM_FileNo { get => _OMM_FileNo; set => SetValue(ref _OMM_FileNo, value, "OMM_FileNo"); }
         private int? _OMM_FileNo;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public Guid? OMM_HostDir_REF
-        {
-            get { return _OMM_HostDir_REF; }
-            set
-            {
-                if (_OMM_HostDir_REF != value)
-                {
-                    ReportPropertyChanging("OMM_HostDir_REF");
-                    _OMM_HostDir_REF = value;
-                    ReportPropertyChanged("OMM_HostDir_REF");
-                }
-            }
-        }
+        public Guid? OMM_HostDir_REF { get => _OMM_HostDir_REF; set => SetValue(ref _OMM_HostDir_REF, value, "OMM_HostDir_REF"); }
         private Guid? _OMM_HostDir_REF;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string OMM_FilePath
-        {
-            get { return _OMM_FilePath; }
-            set
-            {
-                if (_OMM_FilePath != value)
-                {
-                    ReportPropertyChanging("OMM_FilePath");
-                    _OMM_FilePath = value;
-                    ReportPropertyChanged("OMM_FilePath");
-                }
-            }
-        }
+        public string OMM_FilePath { get => _OMM_FilePath; set => SetValue(ref _OMM_FilePath, value, "OMM_FilePath"); }
         private string _OMM_FilePath;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string OMM_FileName
-        {
-            get { return _OMM_FileName; }
-            set
-            {
-                if (_OMM_FileName != value)
-                {
-                    ReportPropertyChanging("OMM_FileName");
-                    _OMM_FileName = value;
-                    ReportPropertyChanged("OMM_FileName");
-                }
-            }
-        }
+        public string OMM_FileName { get => _OMM_FileName; set => SetValue(ref _OMM_FileName, value, "OMM_FileName"); }
         private string _OMM_FileName;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string OMM_FileType
-        {
-            get { return _OMM_FileType; }
-            set
-            {
-                if (_OMM_FileType != value)
-                {
-                    ReportPropertyChanging("OMM_FileType");
-                    _OMM_FileType = value;
-                    ReportPropertyChanged("OMM_FileType");
-                }
-            }
-        }
+        public string OMM_FileType { get => _OMM_FileType; set => SetValue(ref _OMM_FileType, value, "OMM_FileType"); }
         private string _OMM_FileType;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public DateTime? OMM_CreationDate
-        {
-            get { return _OMM_CreationDate; }
-            set
-            {
-                if (_OMM_CreationDate != value)
-                {
-                    ReportPropertyChanging("OMM_CreationDate");
-                    _OMM_CreationDate = value;
-                    ReportPropertyChanged("OMM_CreationDate");
-                }
-            }
-        }
+        public DateTime? OMM_CreationDate { get => _OMM_CreationDate; set => SetValue(ref _OMM_CreationDate, value, "OMM_CreationDate"); }
         private DateTime? _OMM_CreationDate;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string OMM_TargetDisk
-        {
-            get { return _OMM_TargetDisk; }
-            set
-            {
-                if (_OMM_TargetDisk != value)
-                {
-                    ReportPropertyChanging("OMM_TargetDisk");
-                    _OMM_TargetDisk = value;
-                    ReportPropertyChanged("OMM_TargetDisk");
-                }
-            }
-        }
+        public string OMM_TargetDisk { get => _OMM_TargetDisk; set => SetValue(ref _OMM_TargetDisk, value, "OMM_TargetDisk"); }
         private string _OMM_TargetDisk;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string OMM_TargetName
-        {
-            get { return _OMM_TargetName; }
-            set
-            {
-                if (_OMM_TargetName != value)
-                {
-                    ReportPropertyChanging("OMM_TargetName");
-                    _OMM_TargetName = value;
-                    ReportPropertyChanged("OMM_TargetName");
-                }
-            }
-        }
+        public string OMM_TargetName { get => _OMM_TargetName; set => SetValue(ref _OMM_TargetName, value, "OMM_TargetName"); }
         private string _OMM_TargetName;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string OMM_ID
-        {
-            get { return _OMM_ID; }
-            set
-            {
-                if (_OMM_ID != value)
-                {
-                    ReportPropertyChanging("OMM_ID");
-                    _OMM_ID = value;
-                    ReportPropertyChanged("OMM_ID");
-                }
-            }
-        }
+        public string OMM_ID { get => _OMM_ID; set => SetValue(ref _OMM_ID, value, "OMM_ID"); }
         private string _OMM_ID;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public int? OMM_SortOrder
-        {
-            get { return _OMM_SortOrder; }
-            set
-            {
-                if (_OMM_SortOrder != value)
-                {
-                    ReportPropertyChanging("OMM_SortOrder");
-                    _OMM_SortOrder = value;
-                    ReportPropertyChanged("OMM_SortOrder");
-                }
-            }
-        }
+        public int? OMM_SortOrder { get => _OMM_SortOrder; set => SetValue(ref _OMM_SortOrder, value, "OMM_SortOrder"); }
         private int? _OMM_SortOrder;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public decimal? OMM_SysData
-        {
-            get { return _OMM_SysData; }
-            set
-            {
-                if (_OMM_SysData != value)
-                {
-                    ReportPropertyChanging("OMM_SysData");
-                    _OMM_SysData = value;
-                    ReportPropertyChanged("OMM_SysData");
-                }
-            }
-        }
+        public decimal? OMM_SysData { get => _OMM_SysData; set => SetValue(ref _OMM_SysData, value, "OMM_SysData"); }
         private decimal? _OMM_SysData;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public DateTime? OMM_Deleted
-        {
-            get { return _OMM_Deleted; }
-            set
-            {
-                if (_OMM_Deleted != value)
-                {
-                    ReportPropertyChanging("OMM_Deleted");
-                    _OMM_Deleted = value;
-                    ReportPropertyChanged("OMM_Deleted");
-                }
-            }
-        }
+        public DateTime? OMM_Deleted { get => _OMM_Deleted; set => SetValue(ref _OMM_Deleted, value, "OMM_Deleted"); }
         private DateTime? _OMM_Deleted;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public DateTime? OMM_TimeStamp
-        {
-            get { return _OMM_TimeStamp; }
-            set
-            {
-                if (_OMM_TimeStamp != value)
-                {
-                    ReportPropertyChanging("OMM_TimeStamp");
-                    _OMM_TimeStamp = value;
-                    ReportPropertyChanged("OMM_TimeStamp");
-                }
-            }
-        }
+        public DateTime? OMM_TimeStamp { get => _OMM_TimeStamp; set => SetValue(ref _OMM_TimeStamp, value, "OMM_TimeStamp"); }
         private DateTime? _OMM_TimeStamp;
     }
 }

@@ -7,166 +7,46 @@ namespace TORLATIX.ValvaRia.Data.EF
     /// <summary>JOBPOSSTAT row of the user (project) database.</summary>
     [EdmEntityType(NamespaceName = "WCUSERModel", Name = "JOBPOSSTAT")]
     [Serializable]
-    public partial class JOBPOSSTAT : EntityObject
+    public partial class JOBPOSSTAT : TrackedEntity
     {
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
-        public Guid JPS_PK
-        {
-            get { return _JPS_PK; }
-            set
-            {
-                if (_JPS_PK != value)
-                {
-                    ReportPropertyChanging("JPS_PK");
-                    _JPS_PK = value;
-                    ReportPropertyChanged("JPS_PK");
-                }
-            }
-        }
+        public Guid JPS_PK { get => _JPS_PK; set => SetValue(ref _JPS_PK, value, "JPS_PK"); }
         private Guid _JPS_PK;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = false)]
-        public Guid JPS_JobPosition_FK
-        {
-            get { return _JPS_JobPosition_FK; }
-            set
-            {
-                if (_JPS_JobPosition_FK != value)
-                {
-                    ReportPropertyChanging("JPS_JobPosition_FK");
-                    _JPS_JobPosition_FK = value;
-                    ReportPropertyChanged("JPS_JobPosition_FK");
-                }
-            }
-        }
+        public Guid JPS_JobPosition_FK { get => _JPS_JobPosition_FK; set => SetValue(ref _JPS_JobPosition_FK, value, "JPS_JobPosition_FK"); }
         private Guid _JPS_JobPosition_FK;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = false)]
-        public int JPS_Status
-        {
-            get { return _JPS_Status; }
-            set
-            {
-                if (_JPS_Status != value)
-                {
-                    ReportPropertyChanging("JPS_Status");
-                    _JPS_Status = value;
-                    ReportPropertyChanged("JPS_Status");
-                }
-            }
-        }
+        public int JPS_Status { get => _JPS_Status; set => SetValue(ref _JPS_Status, value, "JPS_Status"); }
         private int _JPS_Status;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public DateTime? JPS_Date
-        {
-            get { return _JPS_Date; }
-            set
-            {
-                if (_JPS_Date != value)
-                {
-                    ReportPropertyChanging("JPS_Date");
-                    _JPS_Date = value;
-                    ReportPropertyChanged("JPS_Date");
-                }
-            }
-        }
+        public DateTime? JPS_Date { get => _JPS_Date; set => SetValue(ref _JPS_Date, value, "JPS_Date"); }
         private DateTime? _JPS_Date;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string JPS_Editor
-        {
-            get { return _JPS_Editor; }
-            set
-            {
-                if (_JPS_Editor != value)
-                {
-                    ReportPropertyChanging("JPS_Editor");
-                    _JPS_Editor = value;
-                    ReportPropertyChanged("JPS_Editor");
-                }
-            }
-        }
+        public string JPS_Editor { get => _JPS_Editor; set => SetValue(ref _JPS_Editor, value, "JPS_Editor"); }
         private string _JPS_Editor;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string JPS_Memo
-        {
-            get { return _JPS_Memo; }
-            set
-            {
-                if (_JPS_Memo != value)
-                {
-                    ReportPropertyChanging("JPS_Memo");
-                    _JPS_Memo = value;
-                    ReportPropertyChanged("JPS_Memo");
-                }
-            }
-        }
+        public string JPS_Memo { get => _JPS_Memo; set => SetValue(ref _JPS_Memo, value, "JPS_Memo"); }
         private string _JPS_Memo;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public int? JPS_SortOrder
-        {
-            get { return _JPS_SortOrder; }
-            set
-            {
-                if (_JPS_SortOrder != value)
-                {
-                    ReportPropertyChanging("JPS_SortOrder");
-                    _JPS_SortOrder = value;
-                    ReportPropertyChanged("JPS_SortOrder");
-                }
-            }
-        }
+        public int? JPS_SortOrder { get => _JPS_SortOrder; set => SetValue(ref _JPS_SortOrder, value, "JPS_SortOrder"); }
         private int? _JPS_SortOrder;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public decimal? JPS_SysData
-        {
-            get { return _JPS_SysData; }
-            set
-            {
-                if (_JPS_SysData != value)
-                {
-                    ReportPropertyChanging("JPS_SysData");
-                    _JPS_SysData = value;
-                    ReportPropertyChanged("JPS_SysData");
-                }
-            }
-        }
+        public decimal? JPS_SysData { get => _JPS_SysData; set => SetValue(ref _JPS_SysData, value, "JPS_SysData"); }
         private decimal? _JPS_SysData;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public DateTime? JPS_Deleted
-        {
-            get { return _JPS_Deleted; }
-            set
-            {
-                if (_JPS_Deleted != value)
-                {
-                    ReportPropertyChanging("JPS_Deleted");
-                    _JPS_Deleted = value;
-                    ReportPropertyChanged("JPS_Deleted");
-                }
-            }
-        }
+        public DateTime? JPS_Deleted { get => _JPS_Deleted; set => SetValue(ref _JPS_Deleted, value, "JPS_Deleted"); }
         private DateTime? _JPS_Deleted;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public DateTime? JPS_TimeStamp
-        {
-            get { return _JPS_TimeStamp; }
-            set
-            {
-                if (_JPS_TimeStamp != value)
-                {
-                    ReportPropertyChanging("JPS_TimeStamp");
-                    _JPS_TimeStamp = value;
-                    ReportPropertyChanged("JPS_TimeStamp");
-                }
-            }
-        }
+        public DateTime? JPS_TimeStamp { get => _JPS_TimeStamp; set => SetValue(ref _JPS_TimeStamp, value, "JPS_TimeStamp"); }
         private DateTime? _JPS_TimeStamp;
     }
 }

@@ -7,806 +7,206 @@ namespace TORLATIX.ValvaRia.Data.EF
     /// <summary>JOBVAR row of the user (project) database.</summary>
     [EdmEntityType(NamespaceName = "WCUSERModel", Name = "JOBVAR")]
     [Serializable]
-    public partial class JOBVAR : EntityObject
+    public partial class JOBVAR : TrackedEntity
     {
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
-        public Guid JV_PK
-        {
-            get { return _JV_PK; }
-            set
-            {
-                if (_JV_PK != value)
-                {
-                    ReportPropertyChanging("JV_PK");
-                    _JV_PK = value;
-                    ReportPropertyChanged("JV_PK");
-                }
-            }
-        }
+        public Guid JV_PK { get => _JV_PK; set => SetValue(ref _JV_PK, value, "JV_PK"); }
         private Guid _JV_PK;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public Guid? JV_Job_FK
-        {
-            get { return _JV_Job_FK; }
-            set
-            {
-                if (_JV_Job_FK != value)
-                {
-                    ReportPropertyChanging("JV_Job_FK");
-                    _JV_Job_FK = value;
-                    ReportPropertyChanged("JV_Job_FK");
-                }
-            }
-        }
+        public Guid? JV_Job_FK { get => _JV_Job_FK; set => SetValue(ref _JV_Job_FK, value, "JV_Job_FK"); }
         private Guid? _JV_Job_FK;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string JV_Key
-        {
-            get { return _JV_Key; }
-            set
-            {
-                if (_JV_Key != value)
-                {
-                    ReportPropertyChanging("JV_Key");
-                    _JV_Key = value;
-                    ReportPropertyChanged("JV_Key");
-                }
-            }
-        }
+        public string JV_Key { get => _JV_Key; set => SetValue(ref _JV_Key, value, "JV_Key"); }
         private string _JV_Key;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string JV_Type
-        {
-            get { return _JV_Type; }
-            set
-            {
-                if (_JV_Type != value)
-                {
-                    ReportPropertyChanging("JV_Type");
-                    _JV_Type = value;
-                    ReportPropertyChanged("JV_Type");
-                }
-            }
-        }
+        public string JV_Type { get => _JV_Type; set => SetValue(ref _JV_Type, value, "JV_Type"); }
         private string _JV_Type;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string JV_Number
-        {
-            get { return _JV_Number; }
-            set
-            {
-                if (_JV_Number != value)
-                {
-                    ReportPropertyChanging("JV_Number");
-                    _JV_Number = value;
-                    ReportPropertyChanged("JV_Number");
-                }
-            }
-        }
+        public string JV_Number { get => _JV_Number; set => SetValue(ref _JV_Number, value, "JV_Number"); }
         private string _JV_Number;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string JV_Description
-        {
-            get { return _JV_Description; }
-            set
-            {
-                if (_JV_Description != value)
-                {
-                    ReportPropertyChanging("JV_Description");
-                    _JV_Description = value;
-                    ReportPropertyChanged("JV_Description");
-                }
-            }
-        }
+        public string JV_Description { get => _JV_Description; set => SetValue(ref _JV_Description, value, "JV_Description"); }
         private string _JV_Description;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public DateTime? JV_Date
-        {
-            get { return _JV_Date; }
-            set
-            {
-                if (_JV_Date != value)
-                {
-                    ReportPropertyChanging("JV_Date");
-                    _JV_Date = value;
-                    ReportPropertyChanged("JV_Date");
-                }
-            }
-        }
+        public DateTime? JV_Date { get => _JV_Date; set => SetValue(ref _JV_Date, value, "JV_Date"); }
         private DateTime? _JV_Date;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public decimal? JV_Budget
-        {
-            get { return _JV_Budget; }
-            set
-            {
-                if (_JV_Budget != value)
-                {
-                    ReportPropertyChanging("JV_Budget");
-                    _JV_Budget = value;
-                    ReportPropertyChanged("JV_Budget");
-                }
-            }
-        }
+        public decimal? JV_Budget { get => _JV_Budget; set => SetValue(ref _JV_Budget, value, "JV_Budget"); }
         private decimal? _JV_Budget;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public decimal? JV_Cost
-        {
-            get { return _JV_Cost; }
-            set
-            {
-                if (_JV_Cost != value)
-                {
-                    ReportPropertyChanging("JV_Cost");
-                    _JV_Cost = value;
-                    ReportPropertyChanged("JV_Cost");
-                }
-            }
-        }
+        public decimal? JV_Cost { get => _JV_Cost; set => SetValue(ref _JV_Cost, value, "JV_Cost"); }
         private decimal? _JV_Cost;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string JV_Status
-        {
-            get { return _JV_Status; }
-            set
-            {
-                if (_JV_Status != value)
-                {
-                    ReportPropertyChanging("JV_Status");
-                    _JV_Status = value;
-                    ReportPropertyChanged("JV_Status");
-                }
-            }
-        }
+        public string JV_Status { get => _JV_Status; set => SetValue(ref _JV_Status, value, "JV_Status"); }
         private string _JV_Status;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public bool? JV_Approved
-        {
-            get { return _JV_Approved; }
-            set
-            {
-                if (_JV_Approved != value)
-                {
-                    ReportPropertyChanging("JV_Approved");
-                    _JV_Approved = value;
-                    ReportPropertyChanged("JV_Approved");
-                }
-            }
-        }
+        public bool? JV_Approved { get => _JV_Approved; set => SetValue(ref _JV_Approved, value, "JV_Approved"); }
         private bool? _JV_Approved;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string JV_EnteredBy
-        {
-            get { return _JV_EnteredBy; }
-            set
-            {
-                if (_JV_EnteredBy != value)
-                {
-                    ReportPropertyChanging("JV_EnteredBy");
-                    _JV_EnteredBy = value;
-                    ReportPropertyChanged("JV_EnteredBy");
-                }
-            }
-        }
+        public string JV_EnteredBy { get => _JV_EnteredBy; set => SetValue(ref _JV_EnteredBy, value, "JV_EnteredBy"); }
         private string _JV_EnteredBy;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string JV_Responsible
-        {
-            get { return _JV_Responsible; }
-            set
-            {
-                if (_JV_Responsible != value)
-                {
-                    ReportPropertyChanging("JV_Responsible");
-                    _JV_Responsible = value;
-                    ReportPropertyChanged("JV_Responsible");
-                }
-            }
-        }
+        public string JV_Responsible { get => _JV_Responsible; set => SetValue(ref _JV_Responsible, value, "JV_Responsible"); }
         private string _JV_Responsible;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public DateTime? JV_DateRevised
-        {
-            get { return _JV_DateRevised; }
-            set
-            {
-                if (_JV_DateRevised != value)
-                {
-                    ReportPropertyChanging("JV_DateRevised");
-                    _JV_DateRevised = value;
-                    ReportPropertyChanged("JV_DateRevised");
-                }
-            }
-        }
+        public DateTime? JV_DateRevised { get => _JV_DateRevised; set => SetValue(ref _JV_DateRevised, value, "JV_DateRevised"); }
         private DateTime? _JV_DateRevised;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string JV_RevisedBy
-        {
-            get { return _JV_RevisedBy; }
-            set
-            {
-                if (_JV_RevisedBy != value)
-                {
-                    ReportPropertyChanging("JV_RevisedBy");
-                    _JV_RevisedBy = value;
-                    ReportPropertyChanged("JV_RevisedBy");
-                }
-            }
-        }
+        public string JV_RevisedBy { get => _JV_RevisedBy; set => SetValue(ref _JV_RevisedBy, value, "JV_RevisedBy"); }
         private string _JV_RevisedBy;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string JV_Reference
-        {
-            get { return _JV_Reference; }
-            set
-            {
-                if (_JV_Reference != value)
-                {
-                    ReportPropertyChanging("JV_Reference");
-                    _JV_Reference = value;
-                    ReportPropertyChanged("JV_Reference");
-                }
-            }
-        }
+        public string JV_Reference { get => _JV_Reference; set => SetValue(ref _JV_Reference, value, "JV_Reference"); }
         private string _JV_Reference;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public bool? JV_RenStaticLoadCapacity
-        {
-            get { return _JV_RenStaticLoadCapacity; }
-            set
-            {
-                if (_JV_RenStaticLoadCapacity != value)
-                {
-                    ReportPropertyChanging("JV_RenStaticLoadCapacity");
-                    _JV_RenStaticLoadCapacity = value;
-                    ReportPropertyChanged("JV_RenStaticLoadCapacity");
-                }
-            }
-        }
+        public bool? JV_RenStaticLoadCapacity { get => _JV_RenStaticLoadCapacity; set => SetValue(ref _JV_RenStaticLoadCapacity, value, "JV_RenStaticLoadCapacity"); }
         private bool? _JV_RenStaticLoadCapacity;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public bool? JV_RenBallastSituation
-        {
-            get { return _JV_RenBallastSituation; }
-            set
-            {
-                if (_JV_RenBallastSituation != value)
-                {
-                    ReportPropertyChanging("JV_RenBallastSituation");
-                    _JV_RenBallastSituation = value;
-                    ReportPropertyChanged("JV_RenBallastSituation");
-                }
-            }
-        }
+        public bool? JV_RenBallastSituation { get => _JV_RenBallastSituation; set => SetValue(ref _JV_RenBallastSituation, value, "JV_RenBallastSituation"); }
         private bool? _JV_RenBallastSituation;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string JV_RenUsefulLife
-        {
-            get { return _JV_RenUsefulLife; }
-            set
-            {
-                if (_JV_RenUsefulLife != value)
-                {
-                    ReportPropertyChanging("JV_RenUsefulLife");
-                    _JV_RenUsefulLife = value;
-                    ReportPropertyChanged("JV_RenUsefulLife");
-                }
-            }
-        }
+        public string JV_RenUsefulLife { get => _JV_RenUsefulLife; set => SetValue(ref _JV_RenUsefulLife, value, "JV_RenUsefulLife"); }
         private string _JV_RenUsefulLife;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string JV_SufficientBallast
-        {
-            get { return _JV_SufficientBallast; }
-            set
-            {
-                if (_JV_SufficientBallast != value)
-                {
-                    ReportPropertyChanging("JV_SufficientBallast");
-                    _JV_SufficientBallast = value;
-                    ReportPropertyChanged("JV_SufficientBallast");
-                }
-            }
-        }
+        public string JV_SufficientBallast { get => _JV_SufficientBallast; set => SetValue(ref _JV_SufficientBallast, value, "JV_SufficientBallast"); }
         private string _JV_SufficientBallast;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string JV_GroundwaterLowering
-        {
-            get { return _JV_GroundwaterLowering; }
-            set
-            {
-                if (_JV_GroundwaterLowering != value)
-                {
-                    ReportPropertyChanging("JV_GroundwaterLowering");
-                    _JV_GroundwaterLowering = value;
-                    ReportPropertyChanged("JV_GroundwaterLowering");
-                }
-            }
-        }
+        public string JV_GroundwaterLowering { get => _JV_GroundwaterLowering; set => SetValue(ref _JV_GroundwaterLowering, value, "JV_GroundwaterLowering"); }
         private string _JV_GroundwaterLowering;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string JV_BayAvailable
-        {
-            get { return _JV_BayAvailable; }
-            set
-            {
-                if (_JV_BayAvailable != value)
-                {
-                    ReportPropertyChanging("JV_BayAvailable");
-                    _JV_BayAvailable = value;
-                    ReportPropertyChanged("JV_BayAvailable");
-                }
-            }
-        }
+        public string JV_BayAvailable { get => _JV_BayAvailable; set => SetValue(ref _JV_BayAvailable, value, "JV_BayAvailable"); }
         private string _JV_BayAvailable;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string JV_ExcavationNeeded
-        {
-            get { return _JV_ExcavationNeeded; }
-            set
-            {
-                if (_JV_ExcavationNeeded != value)
-                {
-                    ReportPropertyChanging("JV_ExcavationNeeded");
-                    _JV_ExcavationNeeded = value;
-                    ReportPropertyChanged("JV_ExcavationNeeded");
-                }
-            }
-        }
+        public string JV_ExcavationNeeded { get => _JV_ExcavationNeeded; set => SetValue(ref _JV_ExcavationNeeded, value, "JV_ExcavationNeeded"); }
         private string _JV_ExcavationNeeded;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string JV_SpaceRequirement
-        {
-            get { return _JV_SpaceRequirement; }
-            set
-            {
-                if (_JV_SpaceRequirement != value)
-                {
-                    ReportPropertyChanging("JV_SpaceRequirement");
-                    _JV_SpaceRequirement = value;
-                    ReportPropertyChanged("JV_SpaceRequirement");
-                }
-            }
-        }
+        public string JV_SpaceRequirement { get => _JV_SpaceRequirement; set => SetValue(ref _JV_SpaceRequirement, value, "JV_SpaceRequirement"); }
         private string _JV_SpaceRequirement;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string JV_WorkingSection
-        {
-            get { return _JV_WorkingSection; }
-            set
-            {
-                if (_JV_WorkingSection != value)
-                {
-                    ReportPropertyChanging("JV_WorkingSection");
-                    _JV_WorkingSection = value;
-                    ReportPropertyChanged("JV_WorkingSection");
-                }
-            }
-        }
+        public string JV_WorkingSection { get => _JV_WorkingSection; set => SetValue(ref _JV_WorkingSection, value, "JV_WorkingSection"); }
         private string _JV_WorkingSection;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string JV_RenewInletConn
-        {
-            get { return _JV_RenewInletConn; }
-            set
-            {
-                if (_JV_RenewInletConn != value)
-                {
-                    ReportPropertyChanging("JV_RenewInletConn");
-                    _JV_RenewInletConn = value;
-                    ReportPropertyChanged("JV_RenewInletConn");
-                }
-            }
-        }
+        public string JV_RenewInletConn { get => _JV_RenewInletConn; set => SetValue(ref _JV_RenewInletConn, value, "JV_RenewInletConn"); }
         private string _JV_RenewInletConn;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string JV_CrossSectionReduce
-        {
-            get { return _JV_CrossSectionReduce; }
-            set
-            {
-                if (_JV_CrossSectionReduce != value)
-                {
-                    ReportPropertyChanging("JV_CrossSectionReduce");
-                    _JV_CrossSectionReduce = value;
-                    ReportPropertyChanged("JV_CrossSectionReduce");
-                }
-            }
-        }
+        public string JV_CrossSectionReduce { get => _JV_CrossSectionReduce; set => SetValue(ref _JV_CrossSectionReduce, value, "JV_CrossSectionReduce"); }
         private string _JV_CrossSectionReduce;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string JV_EnvironCompatible
-        {
-            get { return _JV_EnvironCompatible; }
-            set
-            {
-                if (_JV_EnvironCompatible != value)
-                {
-                    ReportPropertyChanging("JV_EnvironCompatible");
-                    _JV_EnvironCompatible = value;
-                    ReportPropertyChanged("JV_EnvironCompatible");
-                }
-            }
-        }
+        public string JV_EnvironCompatible { get => _JV_EnvironCompatible; set => SetValue(ref _JV_EnvironCompatible, value, "JV_EnvironCompatible"); }
         private string _JV_EnvironCompatible;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string JV_NoiseAndDust
-        {
-            get { return _JV_NoiseAndDust; }
-            set
-            {
-                if (_JV_NoiseAndDust != value)
-                {
-                    ReportPropertyChanging("JV_NoiseAndDust");
-                    _JV_NoiseAndDust = value;
-                    ReportPropertyChanged("JV_NoiseAndDust");
-                }
-            }
-        }
+        public string JV_NoiseAndDust { get => _JV_NoiseAndDust; set => SetValue(ref _JV_NoiseAndDust, value, "JV_NoiseAndDust"); }
         private string _JV_NoiseAndDust;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string JV_Vibrations
-        {
-            get { return _JV_Vibrations; }
-            set
-            {
-                if (_JV_Vibrations != value)
-                {
-                    ReportPropertyChanging("JV_Vibrations");
-                    _JV_Vibrations = value;
-                    ReportPropertyChanged("JV_Vibrations");
-                }
-            }
-        }
+        public string JV_Vibrations { get => _JV_Vibrations; set => SetValue(ref _JV_Vibrations, value, "JV_Vibrations"); }
         private string _JV_Vibrations;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string JV_PermitsNeeded
-        {
-            get { return _JV_PermitsNeeded; }
-            set
-            {
-                if (_JV_PermitsNeeded != value)
-                {
-                    ReportPropertyChanging("JV_PermitsNeeded");
-                    _JV_PermitsNeeded = value;
-                    ReportPropertyChanged("JV_PermitsNeeded");
-                }
-            }
-        }
+        public string JV_PermitsNeeded { get => _JV_PermitsNeeded; set => SetValue(ref _JV_PermitsNeeded, value, "JV_PermitsNeeded"); }
         private string _JV_PermitsNeeded;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string JV_ProfileCalibration
-        {
-            get { return _JV_ProfileCalibration; }
-            set
-            {
-                if (_JV_ProfileCalibration != value)
-                {
-                    ReportPropertyChanging("JV_ProfileCalibration");
-                    _JV_ProfileCalibration = value;
-                    ReportPropertyChanged("JV_ProfileCalibration");
-                }
-            }
-        }
+        public string JV_ProfileCalibration { get => _JV_ProfileCalibration; set => SetValue(ref _JV_ProfileCalibration, value, "JV_ProfileCalibration"); }
         private string _JV_ProfileCalibration;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string JV_StaticDimensioning
-        {
-            get { return _JV_StaticDimensioning; }
-            set
-            {
-                if (_JV_StaticDimensioning != value)
-                {
-                    ReportPropertyChanging("JV_StaticDimensioning");
-                    _JV_StaticDimensioning = value;
-                    ReportPropertyChanged("JV_StaticDimensioning");
-                }
-            }
-        }
+        public string JV_StaticDimensioning { get => _JV_StaticDimensioning; set => SetValue(ref _JV_StaticDimensioning, value, "JV_StaticDimensioning"); }
         private string _JV_StaticDimensioning;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string JV_Cleaning
-        {
-            get { return _JV_Cleaning; }
-            set
-            {
-                if (_JV_Cleaning != value)
-                {
-                    ReportPropertyChanging("JV_Cleaning");
-                    _JV_Cleaning = value;
-                    ReportPropertyChanged("JV_Cleaning");
-                }
-            }
-        }
+        public string JV_Cleaning { get => _JV_Cleaning; set => SetValue(ref _JV_Cleaning, value, "JV_Cleaning"); }
         private string _JV_Cleaning;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string JV_RemoveObstacles
-        {
-            get { return _JV_RemoveObstacles; }
-            set
-            {
-                if (_JV_RemoveObstacles != value)
-                {
-                    ReportPropertyChanging("JV_RemoveObstacles");
-                    _JV_RemoveObstacles = value;
-                    ReportPropertyChanged("JV_RemoveObstacles");
-                }
-            }
-        }
+        public string JV_RemoveObstacles { get => _JV_RemoveObstacles; set => SetValue(ref _JV_RemoveObstacles, value, "JV_RemoveObstacles"); }
         private string _JV_RemoveObstacles;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string JV_BackfillHollowSpace
-        {
-            get { return _JV_BackfillHollowSpace; }
-            set
-            {
-                if (_JV_BackfillHollowSpace != value)
-                {
-                    ReportPropertyChanging("JV_BackfillHollowSpace");
-                    _JV_BackfillHollowSpace = value;
-                    ReportPropertyChanged("JV_BackfillHollowSpace");
-                }
-            }
-        }
+        public string JV_BackfillHollowSpace { get => _JV_BackfillHollowSpace; set => SetValue(ref _JV_BackfillHollowSpace, value, "JV_BackfillHollowSpace"); }
         private string _JV_BackfillHollowSpace;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string JV_RemoveAdherent
-        {
-            get { return _JV_RemoveAdherent; }
-            set
-            {
-                if (_JV_RemoveAdherent != value)
-                {
-                    ReportPropertyChanging("JV_RemoveAdherent");
-                    _JV_RemoveAdherent = value;
-                    ReportPropertyChanged("JV_RemoveAdherent");
-                }
-            }
-        }
+        public string JV_RemoveAdherent { get => _JV_RemoveAdherent; set => SetValue(ref _JV_RemoveAdherent, value, "JV_RemoveAdherent"); }
         private string _JV_RemoveAdherent;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string JV_DrainSystem
-        {
-            get { return _JV_DrainSystem; }
-            set
-            {
-                if (_JV_DrainSystem != value)
-                {
-                    ReportPropertyChanging("JV_DrainSystem");
-                    _JV_DrainSystem = value;
-                    ReportPropertyChanged("JV_DrainSystem");
-                }
-            }
-        }
+        public string JV_DrainSystem { get => _JV_DrainSystem; set => SetValue(ref _JV_DrainSystem, value, "JV_DrainSystem"); }
         private string _JV_DrainSystem;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string JV_Accessible
-        {
-            get { return _JV_Accessible; }
-            set
-            {
-                if (_JV_Accessible != value)
-                {
-                    ReportPropertyChanging("JV_Accessible");
-                    _JV_Accessible = value;
-                    ReportPropertyChanged("JV_Accessible");
-                }
-            }
-        }
+        public string JV_Accessible { get => _JV_Accessible; set => SetValue(ref _JV_Accessible, value, "JV_Accessible"); }
         private string _JV_Accessible;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string JV_FinalInspection
-        {
-            get { return _JV_FinalInspection; }
-            set
-            {
-                if (_JV_FinalInspection != value)
-                {
-                    ReportPropertyChanging("JV_FinalInspection");
-                    _JV_FinalInspection = value;
-                    ReportPropertyChanged("JV_FinalInspection");
-                }
-            }
-        }
+        public string JV_FinalInspection { get => _JV_FinalInspection; set => SetValue(ref _JV_FinalInspection, value, "JV_FinalInspection"); }
         private string _JV_FinalInspection;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public long? JV_Control
-        {
-            get { return _JV_Control; }
-            set
-            {
-                if (_JV_Control != value)
-                {
-                    ReportPropertyChanging("JV_Control");
-                    _JV_Control = value;
-                    ReportPropertyChanged("JV_Control");
-                }
-            }
-        }
+        public long? JV_Control { get => _JV_Control; set => SetValue(ref _JV_Control, value, "JV_Control"); }
         private long? _JV_Control;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string JV_GAEBStandard
-        {
-            get { return _JV_GAEBStandard; }
-            set
-            {
-                if (_JV_GAEBStandard != value)
-                {
-                    ReportPropertyChanging("JV_GAEBStandard");
-                    _JV_GAEBStandard = value;
-                    ReportPropertyChanged("JV_GAEBStandard");
-                }
-            }
-        }
+        public string JV_GAEBStandard { get => _JV_GAEBStandard; set => SetValue(ref _JV_GAEBStandard, value, "JV_GAEBStandard"); }
         private string _JV_GAEBStandard;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string JV_WorkProcess
-        {
-            get { return _JV_WorkProcess; }
-            set
-            {
-                if (_JV_WorkProcess != value)
-                {
-                    ReportPropertyChanging("JV_WorkProcess");
-                    _JV_WorkProcess = value;
-                    ReportPropertyChanged("JV_WorkProcess");
-                }
-            }
-        }
+        public string JV_WorkProcess { get => _JV_WorkProcess; set => SetValue(ref _JV_WorkProcess, value, "JV_WorkProcess"); }
         private string _JV_WorkProcess;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string JV_GAEBStatus
-        {
-            get { return _JV_GAEBStatus; }
-            set
-            {
-                if (_JV_GAEBStatus != value)
-                {
-                    ReportPropertyChanging("JV_GAEBStatus");
-                    _JV_GAEBStatus = value;
-                    ReportPropertyChanged("JV_GAEBStatus");
-                }
-            }
-        }
+        public string JV_GAEBStatus { get => _JV_GAEBStatus; set => SetValue(ref _JV_GAEBStatus, value, "JV_GAEBStatus"); }
         private string _JV_GAEBStatus;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string JV_MERGEStatus
-        {
-            get { return _JV_MERGEStatus; }
-            set
-            {
-                if (_JV_MERGEStatus != value)
-                {
-                    ReportPropertyChanging("JV_MERGEStatus");
-                    _JV_MERGEStatus = value;
-                    ReportPropertyChanged("JV_MERGEStatus");
-                }
-            }
-        }
+        public string JV_MERGEStatus { get => _JV_MERGEStatus; set => SetValue(ref _JV_MERGEStatus, value, "JV_MERGEStatus"); }
         private string _JV_MERGEStatus;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string JV_WORKStatus
-        {
-            get { return _JV_WORKStatus; }
-            set
-            {
-                if (_JV_WORKStatus != value)
-                {
-                    ReportPropertyChanging("JV_WORKStatus");
-                    _JV_WORKStatus = value;
-                    ReportPropertyChanged("JV_WORKStatus");
-                }
-            }
-        }
+        public string JV_WORKStatus { get => _JV_WORKStatus; set => SetValue(ref _JV_WORKStatus, value, "JV_WORKStatus"); }
         private string _JV_WORKStatus;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public int? JV_SortOrder
-        {
-            get { return _JV_SortOrder; }
-            set
-            {
-                if (_JV_SortOrder != value)
-                {
-                    ReportPropertyChanging("JV_SortOrder");
-                    _JV_SortOrder = value;
-                    ReportPropertyChanged("JV_SortOrder");
-                }
-            }
-        }
+        public int? JV_SortOrder { get => _JV_SortOrder; set => SetValue(ref _JV_SortOrder, value, "JV_SortOrder"); }
         private int? _JV_SortOrder;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public decimal? JV_SysData
-        {
-            get { return _JV_SysData; }
-            set
-            {
-                if (_JV_SysData != value)
-                {
-                    ReportPropertyChanging("JV_SysData");
-                    _JV_SysData = value;
-                    ReportPropertyChanged("JV_SysData");
-                }
-            }
-        }
+        public decimal? JV_SysData { get => _JV_SysData; set => SetValue(ref _JV_SysData, value, "JV_SysData"); }
         private decimal? _JV_SysData;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public DateTime? JV_Deleted
-        {
-            get { return _JV_Deleted; }
-            set
-            {
-                if (_JV_Deleted != value)
-                {
-                    ReportPropertyChanging("JV_Deleted");
-                    _JV_Deleted = value;
-                    ReportPropertyChanged("JV_Deleted");
-                }
-            }
-        }
+        public DateTime? JV_Deleted { get => _JV_Deleted; set => SetValue(ref _JV_Deleted, value, "JV_Deleted"); }
         private DateTime? _JV_Deleted;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public DateTime? JV_TimeStamp
-        {
-            get { return _JV_TimeStamp; }
-            set
-            {
-                if (_JV_TimeStamp != value)
-                {
-                    ReportPropertyChanging("JV_TimeStamp");
-                    _JV_TimeStamp = value;
-                    ReportPropertyChanged("JV_TimeStamp");
-                }
-            }
-        }
+        public DateTime? JV_TimeStamp { get => _JV_TimeStamp; set => SetValue(ref _JV_TimeStamp, value, "JV_TimeStamp"); }
         private DateTime? _JV_TimeStamp;
 
         [EdmRelationshipNavigationProperty("WCUSERModel", "FK_JOBVAR_JOB", "JOB")]

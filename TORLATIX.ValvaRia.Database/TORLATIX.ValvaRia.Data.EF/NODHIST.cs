@@ -7,262 +7,70 @@ namespace TORLATIX.ValvaRia.Data.EF
     /// <summary>NODHIST row of the user (project) database.</summary>
     [EdmEntityType(NamespaceName = "WCUSERModel", Name = "NODHIST")]
     [Serializable]
-    public partial class NODHIST : EntityObject
+    public partial class NODHIST : TrackedEntity
     {
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
-        public Guid H_PK
-        {
-            get { return _H_PK; }
-            set
-            {
-                if (_H_PK != value)
-                {
-                    ReportPropertyChanging("H_PK");
-                    _H_PK = value;
-                    ReportPropertyChanged("H_PK");
-                }
-            }
-        }
+        public Guid H_PK { get => _H_PK; set => SetValue(ref _H_PK, value, "H_PK"); }
         private Guid _H_PK;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = false)]
-        public Guid H_Node_FK
-        {
-            get { return _H_Node_FK; }
-            set
-            {
-                if (_H_Node_FK != value)
-                {
-                    ReportPropertyChanging("H_Node_FK");
-                    _H_Node_FK = value;
-                    ReportPropertyChanged("H_Node_FK");
-                }
-            }
-        }
+        public Guid H_Node_FK { get => _H_Node_FK; set => SetValue(ref _H_Node_FK, value, "H_Node_FK"); }
         private Guid _H_Node_FK;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string H_Type
-        {
-            get { return _H_Type; }
-            set
-            {
-                if (_H_Type != value)
-                {
-                    ReportPropertyChanging("H_Type");
-                    _H_Type = value;
-                    ReportPropertyChanged("H_Type");
-                }
-            }
-        }
+        public string H_Type { get => _H_Type; set => SetValue(ref _H_Type, value, "H_Type"); }
         private string _H_Type;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string H_ShortText
-        {
-            get { return _H_ShortText; }
-            set
-            {
-                if (_H_ShortText != value)
-                {
-                    ReportPropertyChanging("H_ShortText");
-                    _H_ShortText = value;
-                    ReportPropertyChanged("H_ShortText");
-                }
-            }
-        }
+        public string H_ShortText { get => _H_ShortText; set => SetValue(ref _H_ShortText, value, "H_ShortText"); }
         private string _H_ShortText;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string H_Status
-        {
-            get { return _H_Status; }
-            set
-            {
-                if (_H_Status != value)
-                {
-                    ReportPropertyChanging("H_Status");
-                    _H_Status = value;
-                    ReportPropertyChanged("H_Status");
-                }
-            }
-        }
+        public string H_Status { get => _H_Status; set => SetValue(ref _H_Status, value, "H_Status"); }
         private string _H_Status;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public DateTime? H_EnteringDate
-        {
-            get { return _H_EnteringDate; }
-            set
-            {
-                if (_H_EnteringDate != value)
-                {
-                    ReportPropertyChanging("H_EnteringDate");
-                    _H_EnteringDate = value;
-                    ReportPropertyChanged("H_EnteringDate");
-                }
-            }
-        }
+        public DateTime? H_EnteringDate { get => _H_EnteringDate; set => SetValue(ref _H_EnteringDate, value, "H_EnteringDate"); }
         private DateTime? _H_EnteringDate;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string H_PersonEntering
-        {
-            get { return _H_PersonEntering; }
-            set
-            {
-                if (_H_PersonEntering != value)
-                {
-                    ReportPropertyChanging("H_PersonEntering");
-                    _H_PersonEntering = value;
-                    ReportPropertyChanged("H_PersonEntering");
-                }
-            }
-        }
+        public string H_PersonEntering { get => _H_PersonEntering; set => SetValue(ref _H_PersonEntering, value, "H_PersonEntering"); }
         private string _H_PersonEntering;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string H_Concerning
-        {
-            get { return _H_Concerning; }
-            set
-            {
-                if (_H_Concerning != value)
-                {
-                    ReportPropertyChanging("H_Concerning");
-                    _H_Concerning = value;
-                    ReportPropertyChanged("H_Concerning");
-                }
-            }
-        }
+        public string H_Concerning { get => _H_Concerning; set => SetValue(ref _H_Concerning, value, "H_Concerning"); }
         private string _H_Concerning;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string H_Responsible
-        {
-            get { return _H_Responsible; }
-            set
-            {
-                if (_H_Responsible != value)
-                {
-                    ReportPropertyChanging("H_Responsible");
-                    _H_Responsible = value;
-                    ReportPropertyChanged("H_Responsible");
-                }
-            }
-        }
+        public string H_Responsible { get => _H_Responsible; set => SetValue(ref _H_Responsible, value, "H_Responsible"); }
         private string _H_Responsible;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public Guid? H_Contact_REF
-        {
-            get { return _H_Contact_REF; }
-            set
-            {
-                if (_H_Contact_REF != value)
-                {
-                    ReportPropertyChanging("H_Contact_REF");
-                    _H_Contact_REF = value;
-                    ReportPropertyChanged("H_Contact_REF");
-                }
-            }
-        }
+        public Guid? H_Contact_REF { get => _H_Contact_REF; set => SetValue(ref _H_Contact_REF, value, "H_Contact_REF"); }
         private Guid? _H_Contact_REF;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string H_Memo
-        {
-            get { return _H_Memo; }
-            set
-            {
-                if (_H_Memo != value)
-                {
-                    ReportPropertyChanging("H_Memo");
-                    _H_Memo = value;
-                    ReportPropertyChanged("H_Memo");
-                }
-            }
-        }
+        public string H_Memo { get => _H_Memo; set => SetValue(ref _H_Memo, value, "H_Memo"); }
         private string _H_Memo;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public DateTime? H_ValidThrough
-        {
-            get { return _H_ValidThrough; }
-            set
-            {
-                if (_H_ValidThrough != value)
-                {
-                    ReportPropertyChanging("H_ValidThrough");
-                    _H_ValidThrough = value;
-                    ReportPropertyChanged("H_ValidThrough");
-                }
-            }
-        }
+        public DateTime? H_ValidThrough { get => _H_ValidThrough; set => SetValue(ref _H_ValidThrough, value, "H_ValidThrough"); }
         private DateTime? _H_ValidThrough;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public int? H_SortOrder
-        {
-            get { return _H_SortOrder; }
-            set
-            {
-                if (_H_SortOrder != value)
-                {
-                    ReportPropertyChanging("H_SortOrder");
-                    _H_SortOrder = value;
-                    ReportPropertyChanged("H_SortOrder");
-                }
-            }
-        }
+        public int? H_SortOrder { get => _H_SortOrder; set => SetValue(ref _H_SortOrder, value, "H_SortOrder"); }
         private int? _H_SortOrder;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public decimal? H_SysData
-        {
-            get { return _H_SysData; }
-            set
-            {
-                if (_H_SysData != value)
-                {
-                    ReportPropertyChanging("H_SysData");
-                    _H_SysData = value;
-                    ReportPropertyChanged("H_SysData");
-                }
-            }
-        }
+        public decimal? H_SysData { get => _H_SysData; set => SetValue(ref _H_SysData, value, "H_SysData"); }
         private decimal? _H_SysData;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public DateTime? H_Deleted
-        {
-            get { return _H_Deleted; }
-            set
-            {
-                if (_H_Deleted != value)
-                {
-                    ReportPropertyChanging("H_Deleted");
-                    _H_Deleted = value;
-                    ReportPropertyChanged("H_Deleted");
-                }
-            }
-        }
+        public DateTime? H_Deleted { get => _H_Deleted; set => SetValue(ref _H_Deleted, value, "H_Deleted"); }
         private DateTime? _H_Deleted;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public DateTime? H_TimeStamp
-        {
-            get { return _H_TimeStamp; }
-            set
-            {
-                if (_H_TimeStamp != value)
-                {
-                    ReportPropertyChanging("H_TimeStamp");
-                    _H_TimeStamp = value;
-                    ReportPropertyChanged("H_TimeStamp");
-                }
-            }
-        }
+        public DateTime? H_TimeStamp { get => _H_TimeStamp; set => SetValue(ref _H_TimeStamp, value, "H_TimeStamp"); }
         private DateTime? _H_TimeStamp;
     }
 }

@@ -7,182 +7,50 @@ namespace TORLATIX.ValvaRia.Data.EF
     /// <summary>PACKER row of the meta database.</summary>
     [EdmEntityType(NamespaceName = "WCMETAModel", Name = "PACKER")]
     [Serializable]
-    public partial class PACKER : EntityObject
+    public partial class PACKER : TrackedEntity
     {
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
-        public Guid PAC_PK
-        {
-            get { return _PAC_PK; }
-            set
-            {
-                if (_PAC_PK != value)
-                {
-                    ReportPropertyChanging("PAC_PK");
-                    _PAC_PK = value;
-                    ReportPropertyChanged("PAC_PK");
-                }
-            }
-        }
+        public Guid PAC_PK { get => _PAC_PK; set => SetValue(ref _PAC_PK, value, "PAC_PK"); }
         private Guid _PAC_PK;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = false)]
-        public Guid PAC_Manufacturer_FK
-        {
-            get { return _PAC_Manufacturer_FK; }
-            set
-            {
-                if (_PAC_Manufacturer_FK != value)
-                {
-                    ReportPropertyChanging("PAC_Manufacturer_FK");
-                    _PAC_Manufacturer_FK = value;
-                    ReportPropertyChanged("PAC_Manufacturer_FK");
-                }
-            }
-        }
+        public Guid PAC_Manufacturer_FK { get => _PAC_Manufacturer_FK; set => SetValue(ref _PAC_Manufacturer_FK, value, "PAC_Manufacturer_FK"); }
         private Guid _PAC_Manufacturer_FK;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string PAC_Key
-        {
-            get { return _PAC_Key; }
-            set
-            {
-                if (_PAC_Key != value)
-                {
-                    ReportPropertyChanging("PAC_Key");
-                    _PAC_Key = value;
-                    ReportPropertyChanged("PAC_Key");
-                }
-            }
-        }
+        public string PAC_Key { get => _PAC_Key; set => SetValue(ref _PAC_Key, value, "PAC_Key"); }
         private string _PAC_Key;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string PAC_Description
-        {
-            get { return _PAC_Description; }
-            set
-            {
-                if (_PAC_Description != value)
-                {
-                    ReportPropertyChanging("PAC_Description");
-                    _PAC_Description = value;
-                    ReportPropertyChanged("PAC_Description");
-                }
-            }
-        }
+        public string PAC_Description { get => _PAC_Description; set => SetValue(ref _PAC_Description, value, "PAC_Description"); }
         private string _PAC_Description;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public decimal? PAC_Length
-        {
-            get { return _PAC_Length; }
-            set
-            {
-                if (_PAC_Length != value)
-                {
-                    ReportPropertyChanging("PAC_Length");
-                    _PAC_Length = value;
-                    ReportPropertyChanged("PAC_Length");
-                }
-            }
-        }
+        public decimal? PAC_Length { get => _PAC_Length; set => SetValue(ref _PAC_Length, value, "PAC_Length"); }
         private decimal? _PAC_Length;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public decimal? PAC_OuterDiameter
-        {
-            get { return _PAC_OuterDiameter; }
-            set
-            {
-                if (_PAC_OuterDiameter != value)
-                {
-                    ReportPropertyChanging("PAC_OuterDiameter");
-                    _PAC_OuterDiameter = value;
-                    ReportPropertyChanged("PAC_OuterDiameter");
-                }
-            }
-        }
+        public decimal? PAC_OuterDiameter { get => _PAC_OuterDiameter; set => SetValue(ref _PAC_OuterDiameter, value, "PAC_OuterDiameter"); }
         private decimal? _PAC_OuterDiameter;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public decimal? PAC_InnerDiameter
-        {
-            get { return _PAC_InnerDiameter; }
-            set
-            {
-                if (_PAC_InnerDiameter != value)
-                {
-                    ReportPropertyChanging("PAC_InnerDiameter");
-                    _PAC_InnerDiameter = value;
-                    ReportPropertyChanged("PAC_InnerDiameter");
-                }
-            }
-        }
+        public decimal? PAC_InnerDiameter { get => _PAC_InnerDiameter; set => SetValue(ref _PAC_InnerDiameter, value, "PAC_InnerDiameter"); }
         private decimal? _PAC_InnerDiameter;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public int? PAC_SortOrder
-        {
-            get { return _PAC_SortOrder; }
-            set
-            {
-                if (_PAC_SortOrder != value)
-                {
-                    ReportPropertyChanging("PAC_SortOrder");
-                    _PAC_SortOrder = value;
-                    ReportPropertyChanged("PAC_SortOrder");
-                }
-            }
-        }
+        public int? PAC_SortOrder { get => _PAC_SortOrder; set => SetValue(ref _PAC_SortOrder, value, "PAC_SortOrder"); }
         private int? _PAC_SortOrder;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public decimal? PAC_SysData
-        {
-            get { return _PAC_SysData; }
-            set
-            {
-                if (_PAC_SysData != value)
-                {
-                    ReportPropertyChanging("PAC_SysData");
-                    _PAC_SysData = value;
-                    ReportPropertyChanged("PAC_SysData");
-                }
-            }
-        }
+        public decimal? PAC_SysData { get => _PAC_SysData; set => SetValue(ref _PAC_SysData, value, "PAC_SysData"); }
         private decimal? _PAC_SysData;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public DateTime? PAC_Deleted
-        {
-            get { return _PAC_Deleted; }
-            set
-            {
-                if (_PAC_Deleted != value)
-                {
-                    ReportPropertyChanging("PAC_Deleted");
-                    _PAC_Deleted = value;
-                    ReportPropertyChanged("PAC_Deleted");
-                }
-            }
-        }
+        public DateTime? PAC_Deleted { get => _PAC_Deleted; set => SetValue(ref _PAC_Deleted, value, "PAC_Deleted"); }
         private DateTime? _PAC_Deleted;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public DateTime? PAC_TimeStamp
-        {
-            get { return _PAC_TimeStamp; }
-            set
-            {
-                if (_PAC_TimeStamp != value)
-                {
-                    ReportPropertyChanging("PAC_TimeStamp");
-                    _PAC_TimeStamp = value;
-                    ReportPropertyChanged("PAC_TimeStamp");
-                }
-            }
-        }
+        public DateTime? PAC_TimeStamp { get => _PAC_TimeStamp; set => SetValue(ref _PAC_TimeStamp, value, "PAC_TimeStamp"); }
         private DateTime? _PAC_TimeStamp;
     }
 }

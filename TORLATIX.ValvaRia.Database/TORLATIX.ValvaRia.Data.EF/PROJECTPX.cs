@@ -7,86 +7,26 @@ namespace TORLATIX.ValvaRia.Data.EF
     /// <summary>PROJECTPX row of the user (project) database.</summary>
     [EdmEntityType(NamespaceName = "WCUSERModel", Name = "PROJECTPX")]
     [Serializable]
-    public partial class PROJECTPX : EntityObject
+    public partial class PROJECTPX : TrackedEntity
     {
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
-        public Guid PPX_PK
-        {
-            get { return _PPX_PK; }
-            set
-            {
-                if (_PPX_PK != value)
-                {
-                    ReportPropertyChanging("PPX_PK");
-                    _PPX_PK = value;
-                    ReportPropertyChanged("PPX_PK");
-                }
-            }
-        }
+        public Guid PPX_PK { get => _PPX_PK; set => SetValue(ref _PPX_PK, value, "PPX_PK"); }
         private Guid _PPX_PK;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = false)]
-        public Guid PPX_Project_FK
-        {
-            get { return _PPX_Project_FK; }
-            set
-            {
-                if (_PPX_Project_FK != value)
-                {
-                    ReportPropertyChanging("PPX_Project_FK");
-                    _PPX_Project_FK = value;
-                    ReportPropertyChanged("PPX_Project_FK");
-                }
-            }
-        }
+        public Guid PPX_Project_FK { get => _PPX_Project_FK; set => SetValue(ref _PPX_Project_FK, value, "PPX_Project_FK"); }
         private Guid _PPX_Project_FK;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public Guid? PPX_Participant_REF
-        {
-            get { return _PPX_Participant_REF; }
-            set
-            {
-                if (_PPX_Participant_REF != value)
-                {
-                    ReportPropertyChanging("PPX_Participant_REF");
-                    _PPX_Participant_REF = value;
-                    ReportPropertyChanged("PPX_Participant_REF");
-                }
-            }
-        }
+        public Guid? PPX_Participant_REF { get => _PPX_Participant_REF; set => SetValue(ref _PPX_Participant_REF, value, "PPX_Participant_REF"); }
         private Guid? _PPX_Participant_REF;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string PPX_Type
-        {
-            get { return _PPX_Type; }
-            set
-            {
-                if (_PPX_Type != value)
-                {
-                    ReportPropertyChanging("PPX_Type");
-                    _PPX_Type = value;
-                    ReportPropertyChanged("PPX_Type");
-                }
-            }
-        }
+        public string PPX_Type { get => _PPX_Type; set => SetValue(ref _PPX_Type, value, "PPX_Type"); }
         private string _PPX_Type;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public DateTime? PPX_TimeStamp
-        {
-            get { return _PPX_TimeStamp; }
-            set
-            {
-                if (_PPX_TimeStamp != value)
-                {
-                    ReportPropertyChanging("PPX_TimeStamp");
-                    _PPX_TimeStamp = value;
-                    ReportPropertyChanged("PPX_TimeStamp");
-                }
-            }
-        }
+        public DateTime? PPX_TimeStamp { get => _PPX_TimeStamp; set => SetValue(ref _PPX_TimeStamp, value, "PPX_TimeStamp"); }
         private DateTime? _PPX_TimeStamp;
     }
 }

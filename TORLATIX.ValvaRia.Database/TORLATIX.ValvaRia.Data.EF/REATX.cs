@@ -7,70 +7,22 @@ namespace TORLATIX.ValvaRia.Data.EF
     /// <summary>REATX row of the meta database.</summary>
     [EdmEntityType(NamespaceName = "WCMETAModel", Name = "REATX")]
     [Serializable]
-    public partial class REATX : EntityObject
+    public partial class REATX : TrackedEntity
     {
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
-        public Guid RAX_PK
-        {
-            get { return _RAX_PK; }
-            set
-            {
-                if (_RAX_PK != value)
-                {
-                    ReportPropertyChanging("RAX_PK");
-                    _RAX_PK = value;
-                    ReportPropertyChanged("RAX_PK");
-                }
-            }
-        }
+        public Guid RAX_PK { get => _RAX_PK; set => SetValue(ref _RAX_PK, value, "RAX_PK"); }
         private Guid _RAX_PK;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = false)]
-        public Guid RAX_Method_FK
-        {
-            get { return _RAX_Method_FK; }
-            set
-            {
-                if (_RAX_Method_FK != value)
-                {
-                    ReportPropertyChanging("RAX_Method_FK");
-                    _RAX_Method_FK = value;
-                    ReportPropertyChanged("RAX_Method_FK");
-                }
-            }
-        }
+        public Guid RAX_Method_FK { get => _RAX_Method_FK; set => SetValue(ref _RAX_Method_FK, value, "RAX_Method_FK"); }
         private Guid _RAX_Method_FK;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = false)]
-        public Guid RAX_Attribute_FK
-        {
-            get { return _RAX_Attribute_FK; }
-            set
-            {
-                if (_RAX_Attribute_FK != value)
-                {
-                    ReportPropertyChanging("RAX_Attribute_FK");
-                    _RAX_Attribute_FK = value;
-                    ReportPropertyChanged("RAX_Attribute_FK");
-                }
-            }
-        }
+        public Guid RAX_Attribute_FK { get => _RAX_Attribute_FK; set => SetValue(ref _RAX_Attribute_FK, value, "RAX_Attribute_FK"); }
         private Guid _RAX_Attribute_FK;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public DateTime? RAX_TimeStamp
-        {
-            get { return _RAX_TimeStamp; }
-            set
-            {
-                if (_RAX_TimeStamp != value)
-                {
-                    ReportPropertyChanging("RAX_TimeStamp");
-                    _RAX_TimeStamp = value;
-                    ReportPropertyChanged("RAX_TimeStamp");
-                }
-            }
-        }
+        public DateTime? RAX_TimeStamp { get => _RAX_TimeStamp; set => SetValue(ref _RAX_TimeStamp, value, "RAX_TimeStamp"); }
         private DateTime? _RAX_TimeStamp;
     }
 }

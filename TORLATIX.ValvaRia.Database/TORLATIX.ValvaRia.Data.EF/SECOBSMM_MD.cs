@@ -7,86 +7,26 @@ namespace TORLATIX.ValvaRia.Data.EF
     /// <summary>SECOBSMM_MD row of the user (project) database.</summary>
     [EdmEntityType(NamespaceName = "WCUSERModel", Name = "SECOBSMM_MD")]
     [Serializable]
-    public partial class SECOBSMM_MD : EntityObject
+    public partial class SECOBSMM_MD : TrackedEntity
     {
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
-        public Guid MD_PK
-        {
-            get { return _MD_PK; }
-            set
-            {
-                if (_MD_PK != value)
-                {
-                    ReportPropertyChanging("MD_PK");
-                    _MD_PK = value;
-                    ReportPropertyChanged("MD_PK");
-                }
-            }
-        }
+        public Guid MD_PK { get => _MD_PK; set => SetValue(ref _MD_PK, value, "MD_PK"); }
         private Guid _MD_PK;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = false)]
-        public Guid MD_Object_FK
-        {
-            get { return _MD_Object_FK; }
-            set
-            {
-                if (_MD_Object_FK != value)
-                {
-                    ReportPropertyChanging("MD_Object_FK");
-                    _MD_Object_FK = value;
-                    ReportPropertyChanged("MD_Object_FK");
-                }
-            }
-        }
+        public Guid MD_Object_FK { get => _MD_Object_FK; set => SetValue(ref _MD_Object_FK, value, "MD_Object_FK"); }
         private Guid _MD_Object_FK;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = false)]
-        public int MD_Index
-        {
-            get { return _MD_Index; }
-            set
-            {
-                if (_MD_Index != value)
-                {
-                    ReportPropertyChanging("MD_Index");
-                    _MD_Index = value;
-                    ReportPropertyChanged("MD_Index");
-                }
-            }
-        }
+        public int MD_Index { get => _MD_Index; set => SetValue(ref _MD_Index, value, "MD_Index"); }
         private int _MD_Index;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = false)]
-        public int MD_Type
-        {
-            get { return _MD_Type; }
-            set
-            {
-                if (_MD_Type != value)
-                {
-                    ReportPropertyChanging("MD_Type");
-                    _MD_Type = value;
-                    ReportPropertyChanged("MD_Type");
-                }
-            }
-        }
+        public int MD_Type { get => _MD_Type; set => SetValue(ref _MD_Type, value, "MD_Type"); }
         private int _MD_Type;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string MD_MetaData
-        {
-            get { return _MD_MetaData; }
-            set
-            {
-                if (_MD_MetaData != value)
-                {
-                    ReportPropertyChanging("MD_MetaData");
-                    _MD_MetaData = value;
-                    ReportPropertyChanged("MD_MetaData");
-                }
-            }
-        }
+        public string MD_MetaData { get => _MD_MetaData; set => SetValue(ref _MD_MetaData, value, "MD_MetaData"); }
         private string _MD_MetaData;
     }
 }

@@ -7,278 +7,74 @@ namespace TORLATIX.ValvaRia.Data.EF
     /// <summary>TAX row of the meta database.</summary>
     [EdmEntityType(NamespaceName = "WCMETAModel", Name = "TAX")]
     [Serializable]
-    public partial class TAX : EntityObject
+    public partial class TAX : TrackedEntity
     {
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
-        public Guid TX_PK
-        {
-            get { return _TX_PK; }
-            set
-            {
-                if (_TX_PK != value)
-                {
-                    ReportPropertyChanging("TX_PK");
-                    _TX_PK = value;
-                    ReportPropertyChanged("TX_PK");
-                }
-            }
-        }
+        public Guid TX_PK { get => _TX_PK; set => SetValue(ref _TX_PK, value, "TX_PK"); }
         private Guid _TX_PK;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string TX_Key
-        {
-            get { return _TX_Key; }
-            set
-            {
-                if (_TX_Key != value)
-                {
-                    ReportPropertyChanging("TX_Key");
-                    _TX_Key = value;
-                    ReportPropertyChanged("TX_Key");
-                }
-            }
-        }
+        public string TX_Key { get => _TX_Key; set => SetValue(ref _TX_Key, value, "TX_Key"); }
         private string _TX_Key;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string TX_Type
-        {
-            get { return _TX_Type; }
-            set
-            {
-                if (_TX_Type != value)
-                {
-                    ReportPropertyChanging("TX_Type");
-                    _TX_Type = value;
-                    ReportPropertyChanged("TX_Type");
-                }
-            }
-        }
+        public string TX_Type { get => _TX_Type; set => SetValue(ref _TX_Type, value, "TX_Type"); }
         private string _TX_Type;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string TX_Description1
-        {
-            get { return _TX_Description1; }
-            set
-            {
-                if (_TX_Description1 != value)
-                {
-                    ReportPropertyChanging("TX_Description1");
-                    _TX_Description1 = value;
-                    ReportPropertyChanged("TX_Description1");
-                }
-            }
-        }
+        public string TX_Description1 { get => _TX_Description1; set => SetValue(ref _TX_Description1, value, "TX_Description1"); }
         private string _TX_Description1;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string TX_Description2
-        {
-            get { return _TX_Description2; }
-            set
-            {
-                if (_TX_Description2 != value)
-                {
-                    ReportPropertyChanging("TX_Description2");
-                    _TX_Description2 = value;
-                    ReportPropertyChanged("TX_Description2");
-                }
-            }
-        }
+        public string TX_Description2 { get => _TX_Description2; set => SetValue(ref _TX_Description2, value, "TX_Description2"); }
         private string _TX_Description2;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public decimal? TX_Percentage1
-        {
-            get { return _TX_Percentage1; }
-            set
-            {
-                if (_TX_Percentage1 != value)
-                {
-                    ReportPropertyChanging("TX_Percentage1");
-                    _TX_Percentage1 = value;
-                    ReportPropertyChanged("TX_Percentage1");
-                }
-            }
-        }
+        public decimal? TX_Percentage1 { get => _TX_Percentage1; set => SetValue(ref _TX_Percentage1, value, "TX_Percentage1"); }
         private decimal? _TX_Percentage1;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public decimal? TX_Percentage2
-        {
-            get { return _TX_Percentage2; }
-            set
-            {
-                if (_TX_Percentage2 != value)
-                {
-                    ReportPropertyChanging("TX_Percentage2");
-                    _TX_Percentage2 = value;
-                    ReportPropertyChanged("TX_Percentage2");
-                }
-            }
-        }
+        public decimal? TX_Percentage2 { get => _TX_Percentage2; set => SetValue(ref _TX_Percentage2, value, "TX_Percentage2"); }
         private decimal? _TX_Percentage2;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public decimal? TX_Value1
-        {
-            get { return _TX_Value1; }
-            set
-            {
-                if (_TX_Value1 != value)
-                {
-                    ReportPropertyChanging("TX_Value1");
-                    _TX_Value1 = value;
-                    ReportPropertyChanged("TX_Value1");
-                }
-            }
-        }
+        public decimal? TX_Value1 { get => _TX_Value1; set => SetValue(ref _TX_Value1, value, "TX_Value1"); }
         private decimal? _TX_Value1;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public decimal? TX_Value2
-        {
-            get { return _TX_Value2; }
-            set
-            {
-                if (_TX_Value2 != value)
-                {
-                    ReportPropertyChanging("TX_Value2");
-                    _TX_Value2 = value;
-                    ReportPropertyChanged("TX_Value2");
-                }
-            }
-        }
+        public decimal? TX_Value2 { get => _TX_Value2; set => SetValue(ref _TX_Value2, value, "TX_Value2"); }
         private decimal? _TX_Value2;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string TX_Position
-        {
-            get { return _TX_Position; }
-            set
-            {
-                if (_TX_Position != value)
-                {
-                    ReportPropertyChanging("TX_Position");
-                    _TX_Position = value;
-                    ReportPropertyChanged("TX_Position");
-                }
-            }
-        }
+        public string TX_Position { get => _TX_Position; set => SetValue(ref _TX_Position, value, "TX_Position"); }
         private string _TX_Position;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string TX_AccountNo
-        {
-            get { return _TX_AccountNo; }
-            set
-            {
-                if (_TX_AccountNo != value)
-                {
-                    ReportPropertyChanging("TX_AccountNo");
-                    _TX_AccountNo = value;
-                    ReportPropertyChanged("TX_AccountNo");
-                }
-            }
-        }
+        public string TX_AccountNo { get => _TX_AccountNo; set => SetValue(ref _TX_AccountNo, value, "TX_AccountNo"); }
         private string _TX_AccountNo;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string TX_TaxNumber
-        {
-            get { return _TX_TaxNumber; }
-            set
-            {
-                if (_TX_TaxNumber != value)
-                {
-                    ReportPropertyChanging("TX_TaxNumber");
-                    _TX_TaxNumber = value;
-                    ReportPropertyChanged("TX_TaxNumber");
-                }
-            }
-        }
+        public string TX_TaxNumber { get => _TX_TaxNumber; set => SetValue(ref _TX_TaxNumber, value, "TX_TaxNumber"); }
         private string _TX_TaxNumber;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public long? TX_Control
-        {
-            get { return _TX_Control; }
-            set
-            {
-                if (_TX_Control != value)
-                {
-                    ReportPropertyChanging("TX_Control");
-                    _TX_Control = value;
-                    ReportPropertyChanged("TX_Control");
-                }
-            }
-        }
+        public long? TX_Control { get => _TX_Control; set => SetValue(ref _TX_Control, value, "TX_Control"); }
         private long? _TX_Control;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public int? TX_SortOrder
-        {
-            get { return _TX_SortOrder; }
-            set
-            {
-                if (_TX_SortOrder != value)
-                {
-                    ReportPropertyChanging("TX_SortOrder");
-                    _TX_SortOrder = value;
-                    ReportPropertyChanged("TX_SortOrder");
-                }
-            }
-        }
+        public int? TX_SortOrder { get => _TX_SortOrder; set => SetValue(ref _TX_SortOrder, value, "TX_SortOrder"); }
         private int? _TX_SortOrder;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public decimal? TX_SysData
-        {
-            get { return _TX_SysData; }
-            set
-            {
-                if (_TX_SysData != value)
-                {
-                    ReportPropertyChanging("TX_SysData");
-                    _TX_SysData = value;
-                    ReportPropertyChanged("TX_SysData");
-                }
-            }
-        }
+        public decimal? TX_SysData { get => _TX_SysData; set => SetValue(ref _TX_SysData, value, "TX_SysData"); }
         private decimal? _TX_SysData;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public DateTime? TX_Deleted
-        {
-            get { return _TX_Deleted; }
-            set
-            {
-                if (_TX_Deleted != value)
-                {
-                    ReportPropertyChanging("TX_Deleted");
-                    _TX_Deleted = value;
-                    ReportPropertyChanged("TX_Deleted");
-                }
-            }
-        }
+        public DateTime? TX_Deleted { get => _TX_Deleted; set => SetValue(ref _TX_Deleted, value, "TX_Deleted"); }
         private DateTime? _TX_Deleted;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public DateTime? TX_TimeStamp
-        {
-            get { return _TX_TimeStamp; }
-            set
-            {
-                if (_TX_TimeStamp != value)
-                {
-                    ReportPropertyChanging("TX_TimeStamp");
-                    _TX_TimeStamp = value;
-                    ReportPropertyChanged("TX_TimeStamp");
-                }
-            }
-        }
+        public DateTime? TX_TimeStamp { get => _TX_TimeStamp; set => SetValue(ref _TX_TimeStamp, value, "TX_TimeStamp"); }
         private DateTime? _TX_TimeStamp;
     }
 }

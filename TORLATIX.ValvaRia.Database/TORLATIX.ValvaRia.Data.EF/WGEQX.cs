@@ -7,86 +7,26 @@ namespace TORLATIX.ValvaRia.Data.EF
     /// <summary>WGEQX row of the meta database.</summary>
     [EdmEntityType(NamespaceName = "WCMETAModel", Name = "WGEQX")]
     [Serializable]
-    public partial class WGEQX : EntityObject
+    public partial class WGEQX : TrackedEntity
     {
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
-        public Guid WGEQX_PK
-        {
-            get { return _WGEQX_PK; }
-            set
-            {
-                if (_WGEQX_PK != value)
-                {
-                    ReportPropertyChanging("WGEQX_PK");
-                    _WGEQX_PK = value;
-                    ReportPropertyChanged("WGEQX_PK");
-                }
-            }
-        }
+        public Guid WGEQX_PK { get => _WGEQX_PK; set => SetValue(ref _WGEQX_PK, value, "WGEQX_PK"); }
         private Guid _WGEQX_PK;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = false)]
-        public Guid WGEQX_WorkGroup_FK
-        {
-            get { return _WGEQX_WorkGroup_FK; }
-            set
-            {
-                if (_WGEQX_WorkGroup_FK != value)
-                {
-                    ReportPropertyChanging("WGEQX_WorkGroup_FK");
-                    _WGEQX_WorkGroup_FK = value;
-                    ReportPropertyChanged("WGEQX_WorkGroup_FK");
-                }
-            }
-        }
+        public Guid WGEQX_WorkGroup_FK { get => _WGEQX_WorkGroup_FK; set => SetValue(ref _WGEQX_WorkGroup_FK, value, "WGEQX_WorkGroup_FK"); }
         private Guid _WGEQX_WorkGroup_FK;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = false)]
-        public Guid WGEQX_Equipment_FK
-        {
-            get { return _WGEQX_Equipment_FK; }
-            set
-            {
-                if (_WGEQX_Equipment_FK != value)
-                {
-                    ReportPropertyChanging("WGEQX_Equipment_FK");
-                    _WGEQX_Equipment_FK = value;
-                    ReportPropertyChanged("WGEQX_Equipment_FK");
-                }
-            }
-        }
+        public Guid WGEQX_Equipment_FK { get => _WGEQX_Equipment_FK; set => SetValue(ref _WGEQX_Equipment_FK, value, "WGEQX_Equipment_FK"); }
         private Guid _WGEQX_Equipment_FK;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string WGEQX_Type
-        {
-            get { return _WGEQX_Type; }
-            set
-            {
-                if (_WGEQX_Type != value)
-                {
-                    ReportPropertyChanging("WGEQX_Type");
-                    _WGEQX_Type = value;
-                    ReportPropertyChanged("WGEQX_Type");
-                }
-            }
-        }
+        public string WGEQX_Type { get => _WGEQX_Type; set => SetValue(ref _WGEQX_Type, value, "WGEQX_Type"); }
         private string _WGEQX_Type;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public int? WGEQX_SortOrder
-        {
-            get { return _WGEQX_SortOrder; }
-            set
-            {
-                if (_WGEQX_SortOrder != value)
-                {
-                    ReportPropertyChanging("WGEQX_SortOrder");
-                    _WGEQX_SortOrder = value;
-                    ReportPropertyChanged("WGEQX_SortOrder");
-                }
-            }
-        }
+        public int? WGEQX_SortOrder { get => _WGEQX_SortOrder; set => SetValue(ref _WGEQX_SortOrder, value, "WGEQX_SortOrder"); }
         private int? _WGEQX_SortOrder;
     }
 }

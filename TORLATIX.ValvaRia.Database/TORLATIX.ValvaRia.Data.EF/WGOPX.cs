@@ -7,102 +7,30 @@ namespace TORLATIX.ValvaRia.Data.EF
     /// <summary>WGOPX row of the meta database.</summary>
     [EdmEntityType(NamespaceName = "WCMETAModel", Name = "WGOPX")]
     [Serializable]
-    public partial class WGOPX : EntityObject
+    public partial class WGOPX : TrackedEntity
     {
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
-        public Guid WGOPX_PK
-        {
-            get { return _WGOPX_PK; }
-            set
-            {
-                if (_WGOPX_PK != value)
-                {
-                    ReportPropertyChanging("WGOPX_PK");
-                    _WGOPX_PK = value;
-                    ReportPropertyChanged("WGOPX_PK");
-                }
-            }
-        }
+        public Guid WGOPX_PK { get => _WGOPX_PK; set => SetValue(ref _WGOPX_PK, value, "WGOPX_PK"); }
         private Guid _WGOPX_PK;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = false)]
-        public Guid WGOPX_WorkGroup_FK
-        {
-            get { return _WGOPX_WorkGroup_FK; }
-            set
-            {
-                if (_WGOPX_WorkGroup_FK != value)
-                {
-                    ReportPropertyChanging("WGOPX_WorkGroup_FK");
-                    _WGOPX_WorkGroup_FK = value;
-                    ReportPropertyChanged("WGOPX_WorkGroup_FK");
-                }
-            }
-        }
+        public Guid WGOPX_WorkGroup_FK { get => _WGOPX_WorkGroup_FK; set => SetValue(ref _WGOPX_WorkGroup_FK, value, "WGOPX_WorkGroup_FK"); }
         private Guid _WGOPX_WorkGroup_FK;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = false)]
-        public Guid WGOPX_Operator_FK
-        {
-            get { return _WGOPX_Operator_FK; }
-            set
-            {
-                if (_WGOPX_Operator_FK != value)
-                {
-                    ReportPropertyChanging("WGOPX_Operator_FK");
-                    _WGOPX_Operator_FK = value;
-                    ReportPropertyChanged("WGOPX_Operator_FK");
-                }
-            }
-        }
+        public Guid WGOPX_Operator_FK { get => _WGOPX_Operator_FK; set => SetValue(ref _WGOPX_Operator_FK, value, "WGOPX_Operator_FK"); }
         private Guid _WGOPX_Operator_FK;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string WGOPX_Type
-        {
-            get { return _WGOPX_Type; }
-            set
-            {
-                if (_WGOPX_Type != value)
-                {
-                    ReportPropertyChanging("WGOPX_Type");
-                    _WGOPX_Type = value;
-                    ReportPropertyChanged("WGOPX_Type");
-                }
-            }
-        }
+        public string WGOPX_Type { get => _WGOPX_Type; set => SetValue(ref _WGOPX_Type, value, "WGOPX_Type"); }
         private string _WGOPX_Type;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public int? WGOPX_SortOrder
-        {
-            get { return _WGOPX_SortOrder; }
-            set
-            {
-                if (_WGOPX_SortOrder != value)
-                {
-                    ReportPropertyChanging("WGOPX_SortOrder");
-                    _WGOPX_SortOrder = value;
-                    ReportPropertyChanged("WGOPX_SortOrder");
-                }
-            }
-        }
+        public int? WGOPX_SortOrder { get => _WGOPX_SortOrder; set => SetValue(ref _WGOPX_SortOrder, value, "WGOPX_SortOrder"); }
         private int? _WGOPX_SortOrder;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public decimal? WGOPX_SysData
-        {
-            get { return _WGOPX_SysData; }
-            set
-            {
-                if (_WGOPX_SysData != value)
-                {
-                    ReportPropertyChanging("WGOPX_SysData");
-                    _WGOPX_SysData = value;
-                    ReportPropertyChanged("WGOPX_SysData");
-                }
-            }
-        }
+        public decimal? WGOPX_SysData { get => _WGOPX_SysData; set => SetValue(ref _WGOPX_SysData, value, "WGOPX_SysData"); }
         private decimal? _WGOPX_SysData;
     }
 }

@@ -7,166 +7,46 @@ namespace TORLATIX.ValvaRia.Data.EF
     /// <summary>WORKPROC row of the meta database.</summary>
     [EdmEntityType(NamespaceName = "WCMETAModel", Name = "WORKPROC")]
     [Serializable]
-    public partial class WORKPROC : EntityObject
+    public partial class WORKPROC : TrackedEntity
     {
         [EdmScalarProperty(EntityKeyProperty = true, IsNullable = false)]
-        public Guid WP_PK
-        {
-            get { return _WP_PK; }
-            set
-            {
-                if (_WP_PK != value)
-                {
-                    ReportPropertyChanging("WP_PK");
-                    _WP_PK = value;
-                    ReportPropertyChanged("WP_PK");
-                }
-            }
-        }
+        public Guid WP_PK { get => _WP_PK; set => SetValue(ref _WP_PK, value, "WP_PK"); }
         private Guid _WP_PK;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string WP_Key
-        {
-            get { return _WP_Key; }
-            set
-            {
-                if (_WP_Key != value)
-                {
-                    ReportPropertyChanging("WP_Key");
-                    _WP_Key = value;
-                    ReportPropertyChanged("WP_Key");
-                }
-            }
-        }
+        public string WP_Key { get => _WP_Key; set => SetValue(ref _WP_Key, value, "WP_Key"); }
         private string _WP_Key;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public long? WP_Number
-        {
-            get { return _WP_Number; }
-            set
-            {
-                if (_WP_Number != value)
-                {
-                    ReportPropertyChanging("WP_Number");
-                    _WP_Number = value;
-                    ReportPropertyChanged("WP_Number");
-                }
-            }
-        }
+        public long? WP_Number { get => _WP_Number; set => SetValue(ref _WP_Number, value, "WP_Number"); }
         private long? _WP_Number;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public string WP_Description
-        {
-            get { return _WP_Description; }
-            set
-            {
-                if (_WP_Description != value)
-                {
-                    ReportPropertyChanging("WP_Description");
-                    _WP_Description = value;
-                    ReportPropertyChanged("WP_Description");
-                }
-            }
-        }
+        public string WP_Description { get => _WP_Description; set => SetValue(ref _WP_Description, value, "WP_Description"); }
         private string _WP_Description;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public Guid? WP_Template_REF
-        {
-            get { return _WP_Template_REF; }
-            set
-            {
-                if (_WP_Template_REF != value)
-                {
-                    ReportPropertyChanging("WP_Template_REF");
-                    _WP_Template_REF = value;
-                    ReportPropertyChanged("WP_Template_REF");
-                }
-            }
-        }
+        public Guid? WP_Template_REF { get => _WP_Template_REF; set => SetValue(ref _WP_Template_REF, value, "WP_Template_REF"); }
         private Guid? _WP_Template_REF;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public int? WP_SortOrder
-        {
-            get { return _WP_SortOrder; }
-            set
-            {
-                if (_WP_SortOrder != value)
-                {
-                    ReportPropertyChanging("WP_SortOrder");
-                    _WP_SortOrder = value;
-                    ReportPropertyChanged("WP_SortOrder");
-                }
-            }
-        }
+        public int? WP_SortOrder { get => _WP_SortOrder; set => SetValue(ref _WP_SortOrder, value, "WP_SortOrder"); }
         private int? _WP_SortOrder;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public decimal? WP_SysData
-        {
-            get { return _WP_SysData; }
-            set
-            {
-                if (_WP_SysData != value)
-                {
-                    ReportPropertyChanging("WP_SysData");
-                    _WP_SysData = value;
-                    ReportPropertyChanged("WP_SysData");
-                }
-            }
-        }
+        public decimal? WP_SysData { get => _WP_SysData; set => SetValue(ref _WP_SysData, value, "WP_SysData"); }
         private decimal? _WP_SysData;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public DateTime? WP_Deleted
-        {
-            get { return _WP_Deleted; }
-            set
-            {
-                if (_WP_Deleted != value)
-                {
-                    ReportPropertyChanging("WP_Deleted");
-                    _WP_Deleted = value;
-                    ReportPropertyChanged("WP_Deleted");
-                }
-            }
-        }
+        public DateTime? WP_Deleted { get => _WP_Deleted; set => SetValue(ref _WP_Deleted, value, "WP_Deleted"); }
         private DateTime? _WP_Deleted;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public DateTime? WP_TimeStamp
-        {
-            get { return _WP_TimeStamp; }
-            set
-            {
-                if (_WP_TimeStamp != value)
-                {
-                    ReportPropertyChanging("WP_TimeStamp");
-                    _WP_TimeStamp = value;
-                    ReportPropertyChanged("WP_TimeStamp");
-                }
-            }
-        }
+        public DateTime? WP_TimeStamp { get => _WP_TimeStamp; set => SetValue(ref _WP_TimeStamp, value, "WP_TimeStamp"); }
         private DateTime? _WP_TimeStamp;
 
         [EdmScalarProperty(EntityKeyProperty = false, IsNullable = true)]
-        public int? WP_Color
-        {
-            get { return _WP_Color; }
-            set
-            {
-                if (_WP_Color != value)
-                {
-                    ReportPropertyChanging("WP_Color");
-                    _WP_Color = value;
-                    ReportPropertyChanged("WP_Color");
-                }
-            }
-        }
+        public int? WP_Color { get => _WP_Color; set => SetValue(ref _WP_Color, value, "WP_Color"); }
         private int? _WP_Color;
     }
 }

@@ -71,7 +71,7 @@ internal static class SampleProject
             SpiralloApplication = new { ProjectPrimaryKey = ProjectId, PipePrimaryKey = PipeId, ProjectPath = projectPath, Unit = "m", MhStartName = "MH1", MhEndName = "MH2" },
             Contractor = new { },
             Printing = new { },
-            VxConnectionPort = 0
+            VxConnectionPort = 47001
         }));
     }
 }

@@ -36,6 +36,7 @@ public class StartupTests
     /// </summary>
     private static List<string> RunOnUiThread(Action body)
     {
+        // The captions gathered so far are part of a failure's message.
         var captions = new List<string>();
         Exception? failure = null;
         var thread = new Thread(() =>
@@ -50,7 +51,7 @@ public class StartupTests
                 {
                     if (form.GetType().Name.Contains("MessageBox"))
                     {
-                        captions.Add(form.Text);
+                        captions.Add(form.Text + ": " + string.Join(" ", form.Controls.Cast<Control>().Select(c => c.Text)));
                         form.Close();
                     }
                 }
@@ -62,7 +63,7 @@ public class StartupTests
         thread.SetApartmentState(ApartmentState.STA);
         thread.Start();
         Assert.True(thread.Join(TimeSpan.FromMinutes(2)), "The UI thread did not finish.");
-        if (failure != null) throw new Exception("UI thread failed", failure);
+        if (failure != null) throw new Exception("UI thread failed; message boxes: " + string.Join(" | ", captions), failure);
         return captions;
     }
 
@@ -114,7 +115,7 @@ public class StartupTests
         List<string>? listed = null;
         bool visible = false;
 
-        RunOnUiThread(() =>
+        var captions = RunOnUiThread(() =>
         {
             Assert.True(ConfigureServices());
             Services.GetRequiredService<IValvaRiaLicenseProvider>().Initialize("ValvaRia Spirallo2 - test");
@@ -127,6 +128,7 @@ public class StartupTests
             view.Close();
         });
 
+        Assert.Empty(captions);
         Assert.True(visible);
         Assert.Equal(SampleProject.MeasurementNames, listed);
     }

@@ -30,7 +30,7 @@ namespace TORLATIX.App.ValvaRia.VX.Tests
             using (var process = Process.Start(start))
             {
                 process.OutputDataReceived += (s, e) => { };
-                process.ErrorDataReceived += (s, e) => { if (e.Data != null) File.AppendAllText("/tmp/vx032-test.err", e.Data + "\n"); };
+                process.ErrorDataReceived += (s, e) => { };
                 process.BeginOutputReadLine();
                 process.BeginErrorReadLine();
                 var end = DateTime.UtcNow + timeout;

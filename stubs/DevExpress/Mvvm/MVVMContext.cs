@@ -14,8 +14,11 @@ using DevExpress.Mvvm.POCO;
 namespace DevExpress.Utils.MVVM
 {
 	/// <summary>Holds the view model of a view and hands out the fluent API that binds the view to it.</summary>
-	public class MVVMContext : Component
+	public class MVVMContext : Component, ISupportInitialize
 	{
+		public void BeginInit() { }
+		public void EndInit() { }
+
 		private object _viewModel;
 
 		public MVVMContext() { }

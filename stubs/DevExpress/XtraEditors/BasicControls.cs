@@ -256,8 +256,11 @@ namespace DevExpress.XtraEditors
 		}
 	}
 
-	public class SeparatorControl : Control
+	public class SeparatorControl : Control, ISupportInitialize
 	{
+		public void BeginInit() { }
+		public void EndInit() { }
+
 		public SeparatorControl() { SetStyle(ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true); }
 		public Color LineColor { get; set; } = Color.Empty;
 		public Orientation LineOrientation { get; set; } = Orientation.Horizontal;

@@ -223,6 +223,9 @@ namespace LorlaRel.RTL
       else _s = _s.PadRight( _len ) ;
     }
 
+    /// <summary>Case-sensitive ordinal comparison.</summary>
+    public static int CompareStr( this string _a, string _b ) { return String.CompareOrdinal( _a, _b ) ; }
+
     public static int CompareText( string _a, string _b )
     {
       return string.Compare( _a ?? "", _b ?? "", StringComparison.OrdinalIgnoreCase ) ;
@@ -262,14 +265,15 @@ namespace LorlaRel.RTL
       return Encoding.Default.GetString( _bytes, 0, len < 0 ? _bytes.Length : len ) ;
     }
 
-    public static string IntToStr( long _val ) { return _val.ToString( CultureInfo.InvariantCulture ) ; }
+    public static string IntToStr( this long _val ) { return _val.ToString( CultureInfo.InvariantCulture ) ; }
+    public static string IntToStr( this int _val ) { return IntToStr( (long)_val ) ; }
 
     public static string IntToHex( long _val, int _digits )
     {
       return _val.ToString( "X" + _digits.ToString( CultureInfo.InvariantCulture ) ) ;
     }
 
-    public static string BoolToStr( bool _val, bool _useBoolStrs )
+    public static string BoolToStr( this bool _val, bool _useBoolStrs = false )
     {
       if ( _useBoolStrs ) return _val ? "True" : "False" ;
       return _val ? "-1" : "0" ;
@@ -333,7 +337,7 @@ namespace LorlaRel.RTL
     }
 
     /// <summary>Number as text with a dot separator.</summary>
-    public static string DotFloatToStr( double _val )
+    public static string DotFloatToStr( this double _val )
     {
       return _val.ToString( "G15", CultureInfo.InvariantCulture ) ;
     }
@@ -477,7 +481,7 @@ namespace LorlaRel.RTL
 
     public static bool VarIsEmpty( object _v ) { return _v == null ; }
     public static bool VarIsNull ( object _v ) { return _v is DBNull ; }
-    public static bool IsVariantString( object _v ) { return _v is string || _v is char ; }
+    public static bool IsVariantString( this object _v ) { return _v is string || _v is char ; }
 
     public static int VarType( object _v )
     {
@@ -523,7 +527,7 @@ namespace LorlaRel.RTL
       }
     }
 
-    public static string VarToString( object _v )
+    public static string VarToString( this object _v )
     {
       if ( _v == null || _v is DBNull ) return "" ;
       if ( _v is byte[] b ) return Encoding.UTF8.GetString( b ) ;
@@ -538,7 +542,7 @@ namespace LorlaRel.RTL
       return Convert.ToDouble( _v, CultureInfo.InvariantCulture ) ;
     }
 
-    public static int VarToInt32( object _v )
+    public static int VarToInt32( this object _v )
     {
       if ( _v == null || _v is DBNull ) return 0 ;
       if ( _v is string s ) return StrToInt( s ) ;
