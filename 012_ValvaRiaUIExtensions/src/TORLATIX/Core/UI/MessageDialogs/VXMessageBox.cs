@@ -3,7 +3,6 @@ using System.Windows.Forms;
 namespace TORLATIX.Core.UI.MessageDialogs
 {
 	/// <summary>
-	/// Copy of 032's VXMessageBox (src/TORLATIX/Core/UI/MessageDialogs) with the owner + default-button overload the converter calls.
 	/// The program's message box: every text shown is also written to the UI log. With no owner
 	/// given it is owned by the active form, so it stays in front of the program's windows.
 	/// </summary>
