@@ -9,7 +9,7 @@ namespace TORLATIX.ValvaRia.Template
     /// the standards it supports and its views with their columns.
     /// </summary>
     [XmlRoot("Template")]
-    public class WCTemplate
+    public partial class WCTemplate
     {
         [XmlAttribute]
         public Guid Id { get; set; }
@@ -48,7 +48,7 @@ namespace TORLATIX.ValvaRia.Template
     /// <summary>
     /// A column of a view: the table property it edits and the unit of its values.
     /// </summary>
-    public class TemplateColumn
+    public partial class TemplateColumn
     {
         public TemplateBoundProperty BoundProperty { get; set; } = new TemplateBoundProperty();
 

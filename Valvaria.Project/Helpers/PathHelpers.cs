@@ -31,4 +31,17 @@ public static class PathHelpers
         using var connection = project.UserDatabase.CreateConnection();
         return connection.QueryFirstOrDefault<string>("SELECT PRJ_Path FROM PROJECT");
     }
+
+    /// <summary>
+    /// The project's name: for a database file, the file name without its extension (a project's
+    /// database is named after it, ProjectName\DB\ProjectName.db3); otherwise the database's short
+    /// name, e.g. the server database name.
+    /// </summary>
+    public static string GetProjectName(IValvariaProject project)
+    {
+        var address = project.UserDatabase.Address;
+        return address is LocalDatabaseAddress local
+            ? Path.GetFileNameWithoutExtension(local.DatabasePath)
+            : address.ShortName;
+    }
 }

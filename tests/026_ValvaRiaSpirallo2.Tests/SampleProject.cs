@@ -42,7 +42,7 @@ internal static class SampleProject
             MES_PK = Guid.NewGuid(), MES_Name = name, MES_Type = "SPIR", MES_Inspection_FK = inspection,
             MES_Date = new DateTime(2025, 4, 9 + i)
         }).ToArray(), DataContextCategory.Project);
-        provider._wcProjectContextLazy.Value.SaveChanges();
+        provider.SaveChangesLegacyAsync(DataContextCategory.Project).GetAwaiter().GetResult();
         provider._wcProjectContextLazy.Value.Dispose();
         provider._wcProjectMetaContextLazy.Value.Dispose();
 

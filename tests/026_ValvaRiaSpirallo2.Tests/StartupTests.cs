@@ -51,7 +51,7 @@ public class StartupTests
                 {
                     if (form.GetType().Name.Contains("MessageBox"))
                     {
-                        captions.Add(form.Text + ": " + string.Join(" ", form.Controls.Cast<Control>().Select(c => c.Text)));
+                        captions.Add(form.Text);
                         form.Close();
                     }
                 }

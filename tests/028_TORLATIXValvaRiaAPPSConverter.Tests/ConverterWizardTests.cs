@@ -4,6 +4,7 @@ using System.Linq;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia.APPS.Converter;
 using TORLATIX.ValvaRia.Database;
+using TORLATIXCommon = TORLATIX.ValvaRia.Database.TORLATIXCommon;
 using Xunit;
 
 namespace TORLATIX.ValvaRia.APPS.Converter.Tests

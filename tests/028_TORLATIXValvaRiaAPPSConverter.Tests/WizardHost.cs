@@ -8,6 +8,7 @@ using Mono.Data.Sqlite;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia.APPS.Converter;
 using TORLATIX.ValvaRia.Database;
+using TORLATIXCommon = TORLATIX.ValvaRia.Database.TORLATIXCommon;
 using TORLATIX.ValvaRia.Template;
 
 namespace TORLATIX.ValvaRia.APPS.Converter.Tests

@@ -22,9 +22,10 @@ public class ProjectTemplateValidator : IValidator
     public bool AllowResolve { get; set; }
 
     /// <summary>
-    /// The user declared the projects' templates and catalogs equivalent: a mismatch is only a warning.
+    /// Source template or catalog ids the user declared equivalent to a target one: a source set
+    /// matches when it equals a target set after this mapping (TemplateUpdater applies it).
     /// </summary>
-    public bool EquivalentTemplatesAndCatalogs { get; set; }
+    public Dictionary<Guid, Guid> EquivalentTemplatesAndCatalogs { get; set; } = [];
 
     public IEnumerable<ValidationTableModel> ValidationTableModel { get; } =
         [new ValidationTableModel("JOB", TemplateColumns.Select(c => new ValidationColumnModel(c, false)))];
@@ -36,7 +37,7 @@ public class ProjectTemplateValidator : IValidator
         var entities = new List<ValidationEntity>();
         foreach (var source in sourceProjects)
         {
-            foreach (var set in (await ReadTemplateSetsAsync(source, token)).Where(s => targetSets.Count > 0 && !targetSets.Contains(s)))
+            foreach (var set in (await ReadTemplateSetsAsync(source, token)).Where(s => targetSets.Count > 0 && !targetSets.Contains(MapEquivalents(s))))
             {
                 entities.Add(new ValidationEntity(source.Project, "JOB", set));
             }
@@ -44,13 +45,22 @@ public class ProjectTemplateValidator : IValidator
 
         if (entities.Count > 0)
         {
-            result.Result = EquivalentTemplatesAndCatalogs ? ValidationResult.Warning : ValidationResult.Error;
+            result.Result = ValidationResult.Error;
             result.Message = $"{entities.Count} template and catalog set(s) of the sources are not used in the target project";
             result.ValidationEntities = entities;
         }
 
         return result;
     }
+
+    /// <summary>
+    /// The set with each id that has a declared equivalent replaced by it.
+    /// </summary>
+    private string MapEquivalents(string set) =>
+        string.Join("|", set.Split('|').Select(id =>
+            Guid.TryParse(id, out var guid) && EquivalentTemplatesAndCatalogs.TryGetValue(guid, out var target)
+                ? target.ToString().ToLowerInvariant()
+                : id));
 
     /// <summary>
     /// The distinct template and catalog sets of the project's jobs, each written as one text.

@@ -104,7 +104,16 @@ public static class ValvaRiaMergerTranslations
     /// <summary>{0}: winner id, {1}: table.</summary>
     public static string ValidationConflictMergeStrategyConflictResolveFailedLog = "Could not resolve the conflict won by {0} in table {1}";
 
+    /// <summary>{0}: strategy, {1}: table.</summary>
+    public static string CustomMergeStrategyLog = "Running {0} on table {1}";
+    /// <summary>{0}: strategy, {1}: table, {2}: columns.</summary>
+    public static string CustomMergeStrategyDetailsLog = "{0}: table {1}, columns {2}";
+    /// <summary>{0}: table, {1}: rows.</summary>
+    public static string RemovingRowsLog = "Removing {1} row(s) of table {0}";
+
     // Post-merge
+    /// <summary>{0}: action, {1}: rows.</summary>
+    public static string PostMergeUpdatedRowsLog = "{0}: {1} row(s) updated";
     public static string DatabaseIntegrityLostMessage = "Database integrity lost: ";
     public static string TargetPathNotCorrectLog = "The target project path is not correct; media files are not copied";
     /// <summary>{0}: path, {1}: project.</summary>

@@ -495,6 +495,52 @@ namespace DevExpress.XtraEditors
 		}
 
 		public new event ListBoxDrawItemEventHandler DrawItem;
+
+		private object _source;
+
+		/// <summary>The items; a source that reports changes (INotifyCollectionChanged) is shown anew after each change.</summary>
+		public new object DataSource
+		{
+			get => _source;
+			set
+			{
+				if (_source is System.Collections.Specialized.INotifyCollectionChanged oldSource) oldSource.CollectionChanged -= OnSourceCollectionChanged;
+				_source = value;
+				base.DataSource = value;
+				if (value is System.Collections.Specialized.INotifyCollectionChanged newSource) newSource.CollectionChanged += OnSourceCollectionChanged;
+			}
+		}
+
+		private void OnSourceCollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
+		{
+			if (IsDisposed) return;
+			if (InvokeRequired) BeginInvoke((Action)Rebind); else Rebind();
+		}
+
+		private void Rebind()
+		{
+			var selected = SelectedItem;
+			var displayMember = DisplayMember;
+			BeginUpdate();
+			try
+			{
+				base.DataSource = null;
+				if (_source is System.Collections.IList list && list.Count > 0)
+				{
+					base.DataSource = _source;
+					DisplayMember = displayMember;
+					if (selected != null && list.Contains(selected)) SelectedItem = selected;
+				}
+				else
+				{
+					DisplayMember = displayMember;
+				}
+			}
+			finally
+			{
+				EndUpdate();
+			}
+		}
 		public AppearanceObject Appearance { get; } = new AppearanceObject();
 		public IStyleController StyleController { get; set; }
 

@@ -5,7 +5,7 @@ namespace LorlaRel.NDK
 	/// <summary>
 	///   A coordinate system: its EPSG code (0 when it has none) and its well known text.
 	/// </summary>
-	public class DRAROVEL_CSCoordinateSystem
+	public partial class DRAROVEL_CSCoordinateSystem
 	{
 		public DRAROVEL_CSCoordinateSystem( int _epsg, string _name, string _wkt )
 		{
@@ -14,11 +14,11 @@ namespace LorlaRel.NDK
 			WKT = _wkt ?? "";
 		}
 
-		public int EPSG { get; }
+		public int EPSG { get; private set; }
 
-		public string Name { get; }
+		public string Name { get; private set; }
 
-		public string WKT { get; }
+		public string WKT { get; private set; }
 
 		/// <summary>
 		///   Same system: equal EPSG codes when both have one, else equal well known text

@@ -13,7 +13,6 @@ using System.Windows.Forms.Design;
 using System.Drawing.Design;
 using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
-using ADOX;
 using LorlaRel.RTL;
 
 #pragma warning disable 1591

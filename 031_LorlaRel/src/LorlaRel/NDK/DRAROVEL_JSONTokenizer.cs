@@ -13,6 +13,12 @@ namespace LorlaRel.NDK
         private int FPos;
 
         /// <summary>
+        /// Called after each array element with the text position and length; setting abort stops
+        /// the parse with an exception.
+        /// </summary>
+        public DRAROVEL_JSONProgressEvent ProgressEvent;
+
+        /// <summary>
         /// Parses _data; throws EGIS_Exception on malformed text.
         /// </summary>
         public DRAROVEL_JSONObject Parse( String _data )
@@ -83,6 +89,12 @@ namespace LorlaRel.NDK
                 do
                 {
                     arr.AsArray.Add( readValue() );
+                    if ( ProgressEvent != null )
+                    {
+                        bool abort = false;
+                        ProgressEvent( this, FPos, FText.Length, ref abort );
+                        if ( abort ) fail();
+                    }
                     c = peek();
                     FPos++;
                 } while ( c == ',' );

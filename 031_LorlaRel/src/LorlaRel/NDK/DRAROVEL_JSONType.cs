@@ -12,7 +12,8 @@ namespace LorlaRel.NDK
         String,
         Object,
         Array,
-        Real,
-        Empty
+        Empty,
+        /// <summary>Name the layer readers use for a real number node (same as Double).</summary>
+        Real = Double
     }
 }

@@ -59,6 +59,11 @@ namespace LorlaRel.NDK
       return _ext.XMin > _ext.XMax || _ext.YMin > _ext.YMax ;
     }
 
+    public static bool GisIsNoWorld3D( DRAROVEL_Extent3D _ext )
+    {
+      return _ext.XMin > _ext.XMax || _ext.YMin > _ext.YMax || _ext.ZMin > _ext.ZMax ;
+    }
+
     public static bool GisIsWholeWorld( DRAROVEL_Extent _ext )
     {
       return _ext.XMin <= -double.MaxValue && _ext.YMin <= -double.MaxValue &&

@@ -178,7 +178,7 @@ class MergeConfiguratorViewModel : ObservableObject
             mergerOptions.PreMergeActions.Add(new BackupDatabaseAction());
             mergerOptions.PreValidationActions.Add(new DeleteBrokenForeignKeysDatabaseAction());
 
-            mergerOptions.CustomMergeStrategies.AddRange(CustomMergeStrategyFactory.GetCustomStrategies(Options.UseAddOnlyMergingForJobs, Options.UseDifferentialMerging, mainProject.GetTemplateId()));
+            mergerOptions.CustomMergeStrategies = CustomMergeStrategyFactory.GetCustomStrategies(Options.UseAddOnlyMergingForJobs, Options.UseDifferentialMerging, mainProject.GetTemplateId());
             mergerOptions.UseAddOnlyMerging = Options.UseAddOnlyMerging;
             mergerOptions.CommandTimeout = Options.CommandTimeout;
 

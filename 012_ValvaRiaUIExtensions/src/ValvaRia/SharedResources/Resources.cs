@@ -1,0 +1,41 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+
+namespace ValvaRia.SharedResources
+{
+	/// <summary>
+	/// Images shared by the programs, read from the Resources folder beside the program
+	/// (Resources/Ribbon/16x16/NAME.png, Resources/Ribbon/32x32/NAME.png, Resources/Buttons/32x32/NAME.png).
+	/// </summary>
+	public static class Resources
+	{
+		private static readonly Dictionary<string, Image> Cache = new Dictionary<string, Image>();
+
+		/// <summary>
+		/// A ribbon image; one that is not there gives null, and the tool shows its caption only.
+		/// </summary>
+		public static Image VXRibbonIcon16x16(string name) => Load(Path.Combine("Ribbon", "16x16", name + ".png"));
+
+		public static Image VXRibbonIcon32x32(string name) => Load(Path.Combine("Ribbon", "32x32", name + ".png"));
+
+		/// <summary>
+		/// A button image; one that is not there is a blank 32x32 placeholder.
+		/// </summary>
+		public static Image ButtonIcon32x32(string name) => Load(Path.Combine("Buttons", "32x32", name + ".png")) ?? new Bitmap(32, 32);
+
+		private static Image Load(string relativePath)
+		{
+			lock (Cache)
+			{
+				if (!Cache.TryGetValue(relativePath, out var image))
+				{
+					var file = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Resources", relativePath);
+					image = File.Exists(file) ? Image.FromFile(file) : null;
+					Cache[relativePath] = image;
+				}
+				return image;
+			}
+		}
+	}
+}

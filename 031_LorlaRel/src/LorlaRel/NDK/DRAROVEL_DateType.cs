@@ -1,0 +1,12 @@
+namespace LorlaRel.NDK
+{
+    /// <summary>
+    ///   Which parts of a date-time value are written.
+    /// </summary>
+    public enum DRAROVEL_DateType
+    {
+        Date,
+        Time,
+        DateTime
+    }
+}

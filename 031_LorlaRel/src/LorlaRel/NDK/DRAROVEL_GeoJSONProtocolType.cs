@@ -1,0 +1,13 @@
+namespace LorlaRel.NDK
+{
+    /// <summary>
+    ///   Web protocol of a JSON service path.
+    /// </summary>
+    public enum DRAROVEL_GeoJSONProtocolType
+    {
+        Unknown,
+        HTTP,
+        HTTPS,
+        FTP
+    }
+}

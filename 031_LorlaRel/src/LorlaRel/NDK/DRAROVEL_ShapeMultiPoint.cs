@@ -1,0 +1,15 @@
+namespace LorlaRel.NDK
+{
+    /// <summary>
+    ///   A shape of type MultiPoint.
+    /// </summary>
+    public class DRAROVEL_ShapeMultiPoint : DRAROVEL_Shape
+    {
+        public DRAROVEL_ShapeMultiPoint( DRAROVEL_Shape _source, DRAROVEL_Bytes _ptr, bool _mapped, long _uid,
+                                  DRAROVEL_LayerVector _layer, DRAROVEL_DimensionType _dim )
+            : base( _source, _ptr, _mapped, _uid, _layer, _dim )
+        {
+            FShapeType = DRAROVEL_ShapeType.MultiPoint;
+        }
+    }
+}

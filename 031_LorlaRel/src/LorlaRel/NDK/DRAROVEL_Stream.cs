@@ -1,0 +1,33 @@
+using System.IO;
+
+namespace LorlaRel.NDK
+{
+    /// <summary>
+    ///   Stream with text writing in the stream's code page (UTF-8 unless set).
+    /// </summary>
+    public class DRAROVEL_Stream : LorlaRel.RTL.DRAROVEL_BaseStream
+    {
+        public DRAROVEL_Stream()
+        {
+        }
+
+        public DRAROVEL_Stream( Stream _stream ) : base( _stream )
+        {
+        }
+
+        /// <summary>
+        ///   Code page used by WriteString; 0 means UTF-8.
+        /// </summary>
+        public int CodePage { get; set; }
+
+        /// <summary>
+        ///   Writes _text encoded in CodePage, without a length prefix or terminator.
+        /// </summary>
+        public void WriteString( string _text )
+        {
+            var enc = CodePage == 0 ? new System.Text.UTF8Encoding( false ) : System.Text.Encoding.GetEncoding( CodePage );
+            byte[] b = enc.GetBytes( _text ?? "" );
+            Write( b, 0, b.Length );
+        }
+    }
+}
