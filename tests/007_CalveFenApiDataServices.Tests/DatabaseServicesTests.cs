@@ -52,7 +52,8 @@ public class DatabaseServicesTests : IDisposable
             new DatabaseExportToXmlRequest { Connection = _db.ProjectMeta, XmlFilePath = xmlFile });
 
         Assert.True(response.ApiCall.IsSuccess, response.ApiCall.Message);
-        Assert.Equal(3, response.RowsExported);
+        // the three equipment rows plus the version row that the create job writes
+        Assert.Equal(4, response.RowsExported);
         Assert.Equal(3, XDocument.Load(xmlFile).Root!.Elements("EQUIPMENT").Count());
         Assert.True(response.TablesExported > 30);
     }
@@ -93,7 +94,7 @@ public class DatabaseServicesTests : IDisposable
             new DatabaseSchemaRequest { Connection = _db.ProjectMeta });
 
         Assert.True(response.ApiCall.IsSuccess);
-        Assert.Equal(["EQ_PK", "EQ_Equipment_REF"], response.Tables["EQUIPMENT"].Take(2));
+        Assert.Equal(["EQ_PK", "EQ_Brand"], response.Tables["EQUIPMENT"].Take(2));
         Assert.Contains("WORKGROUP", response.Tables.Keys);
         Assert.DoesNotContain(response.Tables.Keys, t => t.StartsWith("sqlite_"));
     }

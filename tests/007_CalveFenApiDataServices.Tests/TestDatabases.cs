@@ -1,4 +1,6 @@
+using CalveFen.Api.FeatureInterfaces.Services;
 using CalveFen.Api.FeatureInterfaces.Types;
+using CalveFen.Api.LegacyServices;
 using CalveFen.Data.DataProvider.Legacy;
 using CalveFen.Data.DataProvider.Legacy.Model;
 using CalveFen.Data.Interfaces;
@@ -6,13 +8,13 @@ using CalveFen.Data.Model.Interfaces;
 using Microsoft.Data.Sqlite;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging.Abstractions;
+using Legacy = CalveFen.Api.LegacyServices.Tests;
 
 namespace CalveFen.Api.DataServices.Tests;
 
 /// <summary>
-/// A fresh project (WCUSER) and project meta (WCMETA) SQLite database in a temp folder, plus the
-/// services as AddDataApiServices joins them. The databases are created with EnsureCreated from
-/// 010's EF model; the DatabaseService create job (011) is to take this over once it builds.
+/// A fresh project (WCUSER) and project meta (WCMETA) SQLite database in a temp folder, created through
+/// the DatabaseService create job (011) from the shipped schemas, plus the services as the server joins them.
 /// </summary>
 public sealed class TestDatabases : IDisposable
 {
@@ -20,38 +22,19 @@ public sealed class TestDatabases : IDisposable
 
     public ServiceProvider Services { get; }
 
-    public DataConnectionInfo Project => Sqlite("project.db");
+    public DataConnectionInfo Project { get; }
 
-    public DataConnectionInfo ProjectMeta => Sqlite("meta.db");
+    public DataConnectionInfo ProjectMeta { get; }
 
     public TestDatabases()
     {
-        Services = new ServiceCollection().AddLogging().AddDataApiServices().BuildServiceProvider();
-
-        foreach (var file in new[] { "project.db", "meta.db" })
-        {
-            File.Copy(Path.Combine(Template.Value, file), Path.Combine(Folder, file));
-        }
+        Services = new ServiceCollection().AddLogging().AddValvaRiaLegacyApiServices().AddDataApiServices().BuildServiceProvider();
+        var create = Get<IApiDatabaseService>();
+        Project = Legacy.TestDatabases.CreateAsync(create, Folder, "project.db", Legacy.TestDatabases.ProjectSchema).GetAwaiter().GetResult();
+        ProjectMeta = Legacy.TestDatabases.CreateAsync(create, Folder, "meta.db", Legacy.TestDatabases.MetaSchema).GetAwaiter().GetResult();
     }
 
-    /// <summary>
-    /// The empty databases are created once and copied for each test.
-    /// </summary>
-    private static readonly Lazy<string> Template = new(() =>
-    {
-        var folder = Directory.CreateTempSubdirectory("dataservices-template-").FullName;
-        var provider = NewProvider(folder);
-        provider._wcProjectContextLazy.Value.Database.EnsureCreated();
-        provider._wcProjectMetaContextLazy.Value.Database.EnsureCreated();
-        SqliteConnection.ClearAllPools();
-        AppDomain.CurrentDomain.ProcessExit += (_, _) => Directory.Delete(folder, true);
-        return folder;
-    });
-
     public T Get<T>() where T : notnull => Services.GetRequiredService<T>();
-
-    public DataConnectionInfo Sqlite(string fileName) =>
-        new() { DatabaseType = DatabaseType.SQLite, Datasource = Folder, DatabaseName = fileName };
 
     /// <summary>
     /// Adds legacy rows to one of the databases and saves them.

@@ -17,7 +17,7 @@ namespace ValvaRia.Spirallo2.Tests;
 /// </summary>
 public class StartupTests
 {
-    private static readonly string DocumentsRoot = Path.Combine(Path.GetTempPath(), "spirallo2-tests-" + Guid.NewGuid().ToString("N"));
+    internal static readonly string DocumentsRoot = Path.Combine(Path.GetTempPath(), "spirallo2-tests-" + Guid.NewGuid().ToString("N"));
     private static readonly Type ProgramType = typeof(MainView).Assembly.GetType("ValvaRia.Spirallo2.Program", true)!;
 
     static StartupTests()
@@ -25,16 +25,16 @@ public class StartupTests
         VXRootPathsProvider.DocumentsRootPath = DocumentsRoot;
     }
 
-    private static bool ConfigureServices() =>
+    internal static bool ConfigureServices() =>
         (bool)ProgramType.GetMethod("ConfigureServices", BindingFlags.NonPublic | BindingFlags.Static)!.Invoke(null, null)!;
 
-    private static IServiceProvider Services => (IServiceProvider)ProgramType.GetProperty("ServiceProvider", BindingFlags.Public | BindingFlags.Static)!.GetValue(null)!;
+    internal static IServiceProvider Services => (IServiceProvider)ProgramType.GetProperty("ServiceProvider", BindingFlags.Public | BindingFlags.Static)!.GetValue(null)!;
 
     /// <summary>
     /// Runs the body on a new thread with a WinForms synchronization context, as the program's UI
     /// thread; message boxes that open meanwhile are recorded by caption and closed.
     /// </summary>
-    private static List<string> RunOnUiThread(Action body)
+    internal static List<string> RunOnUiThread(Action body)
     {
         // The captions gathered so far are part of a failure's message.
         var captions = new List<string>();
@@ -67,7 +67,7 @@ public class StartupTests
         return captions;
     }
 
-    private static void PumpUntil(Func<bool> done, TimeSpan timeout)
+    internal static void PumpUntil(Func<bool> done, TimeSpan timeout)
     {
         var end = DateTime.UtcNow + timeout;
         while (!done() && DateTime.UtcNow < end)

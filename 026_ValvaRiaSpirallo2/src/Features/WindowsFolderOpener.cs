@@ -48,7 +48,7 @@ namespace ValvaRia.Spirallo2.Features
                     // ArgumentList, so spaces in it need no manual quoting.
                     var startInfo = new ProcessStartInfo
                     {
-                        FileName = "explorer.exe",
+                        FileName = Environment.OSVersion.Platform == PlatformID.Unix ? "xdg-open" : "explorer.exe",
                         UseShellExecute = false
                     };
                     startInfo.ArgumentList.Add(folderPath);

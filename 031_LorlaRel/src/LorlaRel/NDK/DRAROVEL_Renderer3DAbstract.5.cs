@@ -10,10 +10,10 @@ namespace LorlaRel.NDK
 
 
     using SharpDX;
-    using SharpDX.Direct3D9;
-    using SharpDX.Windows;
-    using SharpDX.D3DCompiler;
-    using SharpDX.DXGI;
+    using global::SharpDX.Direct3D9;
+    using global::SharpDX.Windows;
+    using global::SharpDX.D3DCompiler;
+    using global::SharpDX.DXGI;
     using System.Security;
     using LorlaRel.NDK;
 

@@ -6,8 +6,8 @@ namespace LorlaRel.NDK
 	using System.Threading;
 	
 	using SharpDX;
-	using SharpDX.Direct3D9;
-	using SharpDX.Mathematics.Interop;
+	using global::SharpDX.Direct3D9;
+	using global::SharpDX.Mathematics.Interop;
 	
 	/// <summary>
 	/// 3D renderer using Direct3D v9.0
@@ -245,19 +245,19 @@ namespace Internal
 		/// These two values are the only formats the switches handle. With any other format no
 		/// vertex array is allocated, VertexCount returns 0 and DrawSubset sets no stream source.
 		/// </summary>
-		private const uint TEXTURE_VERTEX_FORMAT = (uint)(SharpDX.Direct3D9.VertexFormat.Position | SharpDX.Direct3D9.VertexFormat.Normal | SharpDX.Direct3D9.VertexFormat.Diffuse | SharpDX.Direct3D9.VertexFormat.Texture1);
-		private const uint COLOR_VERTEX_FORMAT = (uint)(SharpDX.Direct3D9.VertexFormat.Position | SharpDX.Direct3D9.VertexFormat.Normal | SharpDX.Direct3D9.VertexFormat.Diffuse);
+		private const uint TEXTURE_VERTEX_FORMAT = (uint)(global::SharpDX.Direct3D9.VertexFormat.Position | global::SharpDX.Direct3D9.VertexFormat.Normal | global::SharpDX.Direct3D9.VertexFormat.Diffuse | global::SharpDX.Direct3D9.VertexFormat.Texture1);
+		private const uint COLOR_VERTEX_FORMAT = (uint)(global::SharpDX.Direct3D9.VertexFormat.Position | global::SharpDX.Direct3D9.VertexFormat.Normal | global::SharpDX.Direct3D9.VertexFormat.Diffuse);
 
-		internal SharpDX.Direct3D9.Device device;
+		internal global::SharpDX.Direct3D9.Device device;
 		internal uint vertexFormat;
 		internal int[] faceSubsets;
 		internal DRAROVEL_Renderer3DTextureVertex[] textureVertices;
 		internal DRAROVEL_Renderer3DColorVertex[] colorVertices;
 		internal ushort[] indices;
 		internal uint[] subsetFaceCounts;
-		internal SharpDX.Direct3D9.VertexBuffer textureVertexBuffer;
-		internal SharpDX.Direct3D9.VertexBuffer colorVertexBuffer;
-		internal SharpDX.Direct3D9.IndexBuffer indexBuffer;
+		internal global::SharpDX.Direct3D9.VertexBuffer textureVertexBuffer;
+		internal global::SharpDX.Direct3D9.VertexBuffer colorVertexBuffer;
+		internal global::SharpDX.Direct3D9.IndexBuffer indexBuffer;
 		/// <summary>
 		/// Shrinks the arrays to empty rather than nulling them, so FaceCount and VertexCount
 		/// return 0 after destruction. The device buffers are not released here.
@@ -275,25 +275,25 @@ namespace Internal
 		/// Returns 0 on success and -1 if the lock throws; on failure the stream is left as it was.
 		/// Offset and size 0 lock the whole buffer.
 		/// </summary>
-		protected internal int lockTextureVertexBuffer(ref SharpDX.DataStream _stream)
+		protected internal int lockTextureVertexBuffer(ref global::SharpDX.DataStream _stream)
 		{
-			try { IDirect3DVertexBuffer9Extender.Lock(textureVertexBuffer, 0, 0, out _stream, SharpDX.Direct3D9.LockFlags.None); return (0); } catch (Exception) { return (-1); }
+			try { IDirect3DVertexBuffer9Extender.Lock(textureVertexBuffer, 0, 0, out _stream, global::SharpDX.Direct3D9.LockFlags.None); return (0); } catch (Exception) { return (-1); }
 		}
-		protected internal int lockColorVertexBuffer(ref SharpDX.DataStream _stream)
+		protected internal int lockColorVertexBuffer(ref global::SharpDX.DataStream _stream)
 		{
-			try { IDirect3DVertexBuffer9Extender.Lock(colorVertexBuffer, 0, 0, out _stream, SharpDX.Direct3D9.LockFlags.None); return (0); } catch (Exception) { return (-1); }
+			try { IDirect3DVertexBuffer9Extender.Lock(colorVertexBuffer, 0, 0, out _stream, global::SharpDX.Direct3D9.LockFlags.None); return (0); } catch (Exception) { return (-1); }
 		}
 		/// <summary>
 		/// Writes _data only if it is non-empty, so callers that have already written the stream
 		/// pass null or an empty array.
 		/// </summary>
-		protected internal int unlockTextureVertexBuffer(ref SharpDX.DataStream _stream, ref DRAROVEL_Renderer3DTextureVertex[] _data)
+		protected internal int unlockTextureVertexBuffer(ref global::SharpDX.DataStream _stream, ref DRAROVEL_Renderer3DTextureVertex[] _data)
 		{
 			if ((((_data != null)) ? (_data.Length) : (0)) > 0)
 				_stream.WriteRange(_data);
 			try { textureVertexBuffer.Unlock(); return (0); } catch (Exception) { return (-1); }
 		}
-		protected internal int unlockColorVertexBuffer(ref SharpDX.DataStream _stream, ref DRAROVEL_Renderer3DColorVertex[] _data)
+		protected internal int unlockColorVertexBuffer(ref global::SharpDX.DataStream _stream, ref DRAROVEL_Renderer3DColorVertex[] _data)
 		{
 			if ((((_data != null)) ? (_data.Length) : (0)) > 0)
 				_stream.WriteRange(_data);
@@ -304,7 +304,7 @@ namespace Internal
 		/// here: 3 * _faceCount 16-bit indices and _vertexCount vertices of the matching size.
 		/// Because indices are ushort, vertex numbers above 65535 cannot be addressed.
 		/// </summary>
-		public MeshBuffer(uint _faceCount, uint _vertexCount, SharpDX.Direct3D9.VertexFormat _format, SharpDX.Direct3D9.Device _device, SharpDX.Direct3D9.VertexBuffer _textureVertexBuffer, SharpDX.Direct3D9.VertexBuffer _colorVertexBuffer, SharpDX.Direct3D9.IndexBuffer _indexBuffer)
+		public MeshBuffer(uint _faceCount, uint _vertexCount, global::SharpDX.Direct3D9.VertexFormat _format, global::SharpDX.Direct3D9.Device _device, global::SharpDX.Direct3D9.VertexBuffer _textureVertexBuffer, global::SharpDX.Direct3D9.VertexBuffer _colorVertexBuffer, global::SharpDX.Direct3D9.IndexBuffer _indexBuffer)
 		{
 			device = _device;
 			textureVertexBuffer = _textureVertexBuffer;
@@ -411,15 +411,15 @@ namespace Internal
 			MeshBuffer mesh = this;
 			DRAROVEL_Renderer3DTextureVertex[] noTextureData = null;
 			DRAROVEL_Renderer3DColorVertex[] noColorData = null;
-			SharpDX.DataStream indexStream;
-			SharpDX.DataStream colorStream = null, textureStream = null;
+			global::SharpDX.DataStream indexStream;
+			global::SharpDX.DataStream colorStream = null, textureStream = null;
 			int result = 0;
 			switch ((vertexFormat)) {
 				case TEXTURE_VERTEX_FORMAT:
 					// The stride must equal the size of the vertex struct and match the FVF set
 					// next. If they do not agree, the device reads the vertices wrongly.
 					device.SetStreamSource(0, textureVertexBuffer, 0, ((int)(sizeof(DRAROVEL_Renderer3DTextureVertex))));
-					IDirect3DDevice9Extender.SetFVF(device, (SharpDX.Direct3D9.VertexFormat.Position | SharpDX.Direct3D9.VertexFormat.Normal | SharpDX.Direct3D9.VertexFormat.Diffuse | SharpDX.Direct3D9.VertexFormat.Texture1));
+					IDirect3DDevice9Extender.SetFVF(device, (global::SharpDX.Direct3D9.VertexFormat.Position | global::SharpDX.Direct3D9.VertexFormat.Normal | global::SharpDX.Direct3D9.VertexFormat.Diffuse | global::SharpDX.Direct3D9.VertexFormat.Texture1));
 					mesh.lockTextureVertexBuffer(ref textureStream);
 					textureStream.WriteRange(textureVertices);
 					// A null array is passed because the stream was already filled above. Passing
@@ -429,13 +429,13 @@ namespace Internal
 					break;
 				case COLOR_VERTEX_FORMAT:
 					device.SetStreamSource(0, colorVertexBuffer, 0, ((int)(sizeof(DRAROVEL_Renderer3DColorVertex))));
-					IDirect3DDevice9Extender.SetFVF(device, (SharpDX.Direct3D9.VertexFormat.Position | SharpDX.Direct3D9.VertexFormat.Normal | SharpDX.Direct3D9.VertexFormat.Diffuse));
+					IDirect3DDevice9Extender.SetFVF(device, (global::SharpDX.Direct3D9.VertexFormat.Position | global::SharpDX.Direct3D9.VertexFormat.Normal | global::SharpDX.Direct3D9.VertexFormat.Diffuse));
 					mesh.lockColorVertexBuffer(ref colorStream);
 					colorStream.WriteRange(colorVertices);
 					mesh.unlockColorVertexBuffer(ref colorStream, ref (noColorData));
 					break;
 			}
-			if (IDirect3DIndexBuffer9Extender.Lock(indexBuffer, 0, 0, out indexStream, SharpDX.Direct3D9.LockFlags.None) != (0))
+			if (IDirect3DIndexBuffer9Extender.Lock(indexBuffer, 0, 0, out indexStream, global::SharpDX.Direct3D9.LockFlags.None) != (0))
 				return (result);
 			indexStream.WriteRange(indices);
 			indexBuffer.Unlock();
@@ -443,9 +443,9 @@ namespace Internal
 			// With no subset counts, meaning SortBySubset was never run or there was a single
 			// subset, the argument is ignored and every face is drawn.
 			if (((((subsetFaceCounts != null)) ? (subsetFaceCounts.Length) : (0))) == (0))
-				device.DrawIndexedPrimitive(SharpDX.Direct3D9.PrimitiveType.TriangleList, 0, 0, ((int)(mesh.VertexCount())), 0, ((int)(mesh.FaceCount())));
+				device.DrawIndexedPrimitive(global::SharpDX.Direct3D9.PrimitiveType.TriangleList, 0, 0, ((int)(mesh.VertexCount())), 0, ((int)(mesh.FaceCount())));
 			else
-				device.DrawIndexedPrimitive(SharpDX.Direct3D9.PrimitiveType.TriangleList, 0, 0, ((int)(mesh.VertexCount())), ((int)(subsetStartIndex(_subset))), ((int)(subsetFaceCounts[(int)_subset])));
+				device.DrawIndexedPrimitive(global::SharpDX.Direct3D9.PrimitiveType.TriangleList, 0, 0, ((int)(mesh.VertexCount())), ((int)(subsetStartIndex(_subset))), ((int)(subsetFaceCounts[(int)_subset])));
 			result = (0);
 			return (result);
 		}
@@ -519,9 +519,9 @@ namespace Internal
 			textures = new LorlaRel.RTL.TStringList();
 			textures.Sorted = true;
 		}
-		public string AddTexture(SharpDX.Direct3D9.Device _device, DRAROVEL_Bitmap _bitmap)
+		public string AddTexture(global::SharpDX.Direct3D9.Device _device, DRAROVEL_Bitmap _bitmap)
 		{
-			DRAROVEL_Bitmap bmp; string key; int idx = 0; TextureHolder holder; SharpDX.Direct3D9.Texture texture; string result = "";
+			DRAROVEL_Bitmap bmp; string key; int idx = 0; TextureHolder holder; global::SharpDX.Direct3D9.Texture texture; string result = "";
 			if ((_bitmap) == (null))
 				return (result);
 			bmp = _bitmap;
@@ -548,9 +548,9 @@ namespace Internal
 		/// <summary>
 		/// Returns null for an unknown key and for an entry whose texture could not be created.
 		/// </summary>
-		public SharpDX.Direct3D9.Texture GetTexture(string _key)
+		public global::SharpDX.Direct3D9.Texture GetTexture(string _key)
 		{
-			int idx = 0; TextureHolder holder; SharpDX.Direct3D9.Texture texture = null;
+			int idx = 0; TextureHolder holder; global::SharpDX.Direct3D9.Texture texture = null;
 			if (textures.Find(_key, ref (idx))) {
 				holder = textures.get_Objects(idx) as TextureHolder;
 				texture = holder.texture;
@@ -577,7 +577,7 @@ namespace Internal
 
 	internal class TextureHolder : LorlaRel.NDK.DRAROVEL_BaseObjectDisposable
 	{
-		internal SharpDX.Direct3D9.Texture texture;
+		internal global::SharpDX.Direct3D9.Texture texture;
 		/// <summary>
 		/// Releases the device texture it owns, so a texture taken from GetTexture must not be used
 		/// after ClearTextures or after the cache is destroyed.
@@ -586,7 +586,7 @@ namespace Internal
 		{
 			object obj = texture;
 			LorlaRel.RTL.__Global.ReleaseInterface(ref obj);
-			texture = (SharpDX.Direct3D9.Texture)(obj);
+			texture = (global::SharpDX.Direct3D9.Texture)(obj);
 			base.doDestroy();
 		}
 		public TextureHolder()

@@ -186,6 +186,7 @@ namespace LorlaRel.RTL
     public static string Trim      ( string _s ) { return ( _s ?? "" ).Trim() ; }
     public static char   UpCase ( char _c ) { return char.ToUpperInvariant( _c ) ; }
     public static char   LowCase( char _c ) { return char.ToLowerInvariant( _c ) ; }
+    public static bool   CharInSet( char _c, RemObjects.Elements.System.Set<char> _set ) { return _set.Contains( _c ) ; }
 
     public static int Pos( string _sub, string _s )
     {

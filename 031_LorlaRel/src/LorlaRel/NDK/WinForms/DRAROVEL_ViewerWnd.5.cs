@@ -451,16 +451,16 @@ namespace LorlaRel.NDK.WinForms
 				_context.wnd.V6N4    = _context.wnd.G6ZR ;
 		}
 
-		internal SharpDX.Direct2D1.Bitmap convertBitmap(
-			SharpDX.Direct2D1.Bitmap bmp
+		internal global::SharpDX.Direct2D1.Bitmap convertBitmap(
+			global::SharpDX.Direct2D1.Bitmap bmp
 		)
 		{
 			// The copy uses premultiplied BGRA, the layout Direct2D render targets draw with.
-			var properties = new BitmapProperties( new SharpDX.Direct2D1.PixelFormat( Format.B8G8R8A8_UNorm, SharpDX.Direct2D1.AlphaMode.Premultiplied ) ) ;
+			var properties = new BitmapProperties( new global::SharpDX.Direct2D1.PixelFormat( Format.B8G8R8A8_UNorm, global::SharpDX.Direct2D1.AlphaMode.Premultiplied ) ) ;
 
 			// Direct2D sizes are float, so width and height are rounded to whole pixels for the
 			// new bitmap.
-			var _bmp = new SharpDX.Direct2D1.Bitmap( T6Nf, new Size2( Convert.ToInt32( bmp.Size.Width ), Convert.ToInt32( bmp.Size.Height ) ), properties ) ;
+			var _bmp = new global::SharpDX.Direct2D1.Bitmap( T6Nf, new Size2( Convert.ToInt32( bmp.Size.Width ), Convert.ToInt32( bmp.Size.Height ) ), properties ) ;
 			_bmp.CopyFromBitmap( bmp ) ;
 
 			return _bmp ;

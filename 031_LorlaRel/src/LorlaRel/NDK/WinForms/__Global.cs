@@ -712,12 +712,12 @@ namespace LorlaRel.NDK.WinForms
 		/// premultiplied 32-bit, so the bytes need no conversion.
 		/// </summary>
 		internal static System.Drawing.Bitmap CreateWinFormsBitmap(
-					SharpDX.Direct2D1.Factory _factory,
-					SharpDX.Direct2D1.Bitmap _bmp,
-					SharpDX.Direct2D1.RenderTargetProperties _properties
+					global::SharpDX.Direct2D1.Factory _factory,
+					global::SharpDX.Direct2D1.Bitmap _bmp,
+					global::SharpDX.Direct2D1.RenderTargetProperties _properties
 			) {
-			SharpDX.WIC.ImagingFactory wicFactory = new SharpDX.WIC.ImagingFactory() ;
-			SharpDX.WIC.Bitmap wicBitmap = null ;
+			global::SharpDX.WIC.ImagingFactory wicFactory = new global::SharpDX.WIC.ImagingFactory() ;
+			global::SharpDX.WIC.Bitmap wicBitmap = null ;
 			// The Direct2D size is fractional, so it is rounded once here; the buffer, the strides
 			// and the result bitmap all rely on these same two numbers.
 			System.Int32 width = (System.Int32)GisUtils.RoundS( _bmp.Size.Width ) ;
@@ -725,18 +725,18 @@ namespace LorlaRel.NDK.WinForms
 			System.Byte[] pixels = null ;
 
 			try {
-				wicBitmap = new SharpDX.WIC.Bitmap(
+				wicBitmap = new global::SharpDX.WIC.Bitmap(
 					wicFactory, width, height,
-					SharpDX.WIC.PixelFormat.Format32bppPBGRA,
-					SharpDX.WIC.BitmapCreateCacheOption.CacheOnLoad
+					global::SharpDX.WIC.PixelFormat.Format32bppPBGRA,
+					global::SharpDX.WIC.BitmapCreateCacheOption.CacheOnLoad
 				) ;
-				SharpDX.Direct2D1.WicRenderTarget target =
-					new SharpDX.Direct2D1.WicRenderTarget( _factory, wicBitmap, _properties ) ;
+				global::SharpDX.Direct2D1.WicRenderTarget target =
+					new global::SharpDX.Direct2D1.WicRenderTarget( _factory, wicBitmap, _properties ) ;
 				target.BeginDraw() ;
 				try {
 					// Nearest-neighbour drawing at full opacity keeps the copied pixels exact,
 					// with no filtering.
-					target.DrawBitmap( _bmp, 1f, SharpDX.Direct2D1.BitmapInterpolationMode.NearestNeighbor ) ;
+					target.DrawBitmap( _bmp, 1f, global::SharpDX.Direct2D1.BitmapInterpolationMode.NearestNeighbor ) ;
 				}
 				finally {
 					// The draw must be ended before CopyPixels can read the finished image.

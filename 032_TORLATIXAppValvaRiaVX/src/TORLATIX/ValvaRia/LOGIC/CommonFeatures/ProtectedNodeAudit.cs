@@ -1,12 +1,11 @@
 using System;
 using System.Linq;
+using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Data.Interfaces;
-using TORLATIX.ValvaRia.Helpers;
-using TORLATIX.ValvaRia.LOGIC.WriteTemplate;
+using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Monitoring;
 using TORLATIX.ValvaRia.Template;
 using TORLATIX.ValvaRia.WebIntegration.Interfaces.Models;
-using ValvaRia.Core.Models.Conditions;
 
 namespace TORLATIX.ValvaRia.LOGIC.CommonFeatures
 {
@@ -65,6 +64,72 @@ namespace TORLATIX.ValvaRia.LOGIC.CommonFeatures
             });
 
             return snap;
+        }
+
+        /// <summary>
+        /// Captures the protected columns, type and shape of a node as it is now, before it is
+        /// edited in the caller's context.
+        /// </summary>
+        public static Snapshot Capture(NODE node)
+        {
+            var snap = new Snapshot
+            {
+                NodeIds = node == null ? new Guid[0] : new[] { node.OBJ_PK },
+                CapturedAt = DateTime.UtcNow,
+                RefValueListName = ResolveRefValueListName(),
+            };
+            if (node == null)
+                return snap;
+
+            snap.ObjType = node.OBJ_Type;
+            snap.ShapeWkt = node.OBJ_Shape_WKT;
+            snap.Sections.Add(new SnapshotSection(node.OBJ_PK, node, snap.RefValueListName));
+            return snap;
+        }
+
+        /// <summary>
+        /// Compares the edited node with its snapshot and adds one audit entry per changed column
+        /// to the context, so the entries are saved with the node change.
+        /// </summary>
+        public static void AddEntryIfProtectedChange(WCUSEREntities context, NODE node, Snapshot before, string source)
+        {
+            if (node == null || before == null) return;
+
+            foreach (SnapshotSection snapshot in before.Sections.Where(s => s.SectionGuid == node.OBJ_PK))
+            {
+                var changes = new System.Collections.Generic.List<ObjectChange>();
+                foreach (var column in ProtectedLevelColumns)
+                {
+                    AddIfChanged(changes, column + "." + snapshot.SectionGuid,
+                                 snapshot.LevelValues.TryGetValue(column, out var b) ? b : null,
+                                 Convert.ToString(node.GetAnyPropertyValue(ObjectBaseProperty.Create(column))));
+                }
+
+                if (!Equals(snapshot.RefColumn, node.GetAnyPropertyValue(ObjectBaseProperty.Create(TemplateRefColumn))))
+                {
+                    changes.Add(new ObjectChange
+                    {
+                        Column = $"{TemplateRefColumn}.{snapshot.SectionGuid}",
+                        OldValue = snapshot.RefCsvValue,
+                        NewValue = ResolveCsvValueFromRef(before.RefValueListName, node)
+                    });
+                }
+
+                foreach (var c in changes)
+                {
+                    context.USRLOG.AddObject(AuditTrailLogger.CreateEntry(
+                        "NODE_LEVEL_CHANGE",
+                        $"Protected node attribute changed: {c.Column}: {c.OldValue} -> {c.NewValue}",
+                        c.OldValue, c.NewValue, snapshot.SectionGuid.ToString(), source));
+                }
+            }
+        }
+
+        /// <summary>True when the node's shape differs from the one captured.</summary>
+        public static bool HasGeometryChanged(NODE node, Snapshot before)
+        {
+            if (node == null || before == null) return false;
+            return !string.Equals(node.OBJ_Shape_WKT, before.ShapeWkt, StringComparison.Ordinal);
         }
 
         /// <summary>
@@ -186,6 +251,9 @@ namespace TORLATIX.ValvaRia.LOGIC.CommonFeatures
             public Guid[] NodeIds;
             public DateTime CapturedAt;
             public string RefValueListName;
+            /// <summary>Type and shape of a node captured by Capture(NODE); null otherwise.</summary>
+            public string ObjType;
+            public string ShapeWkt;
             public System.Collections.Generic.List<SnapshotSection> Sections = new System.Collections.Generic.List<SnapshotSection>();
         }
 
