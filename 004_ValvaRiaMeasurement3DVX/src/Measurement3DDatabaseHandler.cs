@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor;
 using TORLATIX.Core;
 using TORLATIX.Core.Logs;
-using TORLATIX.Core.Wpf;
-using TORLATIX.Data.Entities;
 using TORLATIX.Data.Enums;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Data.EF;
@@ -15,15 +13,12 @@ using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Helpers;
 using TORLATIX.ValvaRia.LOGIC;
 using TORLATIX.ValvaRia.LOGIC.CommonFeatures;
-using TORLATIX.ValvaRia.Models;
-using TORLATIX.ValvaRia.Models.Entities;
 using ValvaRia.Measurement3D.Interfaces;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Shapes;
 using ValvaRia.Backup;
 using ValvaRia.Measurement3D.Models;
-using ValvaRia.Measurement3D.Queries;
 using ValvaRia.Measurement3D.VX;
 
 namespace ValvaRia.Measurement3D.VX
@@ -795,7 +790,7 @@ namespace ValvaRia.Measurement3D.VX
                                                });
         }
 
-        public (string Upper, string Lower) GetUpdatedLateralNodes(Guid lateralPk, Guid nodePk, string type, string connectionType = null)
+        public (string, string) GetUpdatedLateralNodes(Guid lateralPk, Guid nodePk, string type, string connectionType = null)
         {
             // This runs in its own context before the one below. The first observation is the one
             // from the most recently started inspection.

@@ -29,15 +29,15 @@ public class MeasurementListTests
 		{
 			Assert.True(StartupTests.ConfigureServices());
 			var vm = StartupTests.Services.GetRequiredService<MainViewModel>();
-			vm.OnCreate().GetAwaiter().GetResult();
+			StartupTests.Await(vm.OnCreate());
 			loaded = vm.FilteredMeasurements.Count;
 
-			added = vm.AddNewMeasurement().GetAwaiter().GetResult();
+			added = StartupTests.Await(vm.AddNewMeasurement());
 			afterAdd = vm.FilteredMeasurements.Count;
 			int index = vm.Measurements.IndexOf(added!);
-			Assert.True(vm.DeleteMeasurementAsync(added!).GetAwaiter().GetResult());
+			Assert.True(StartupTests.Await(vm.DeleteMeasurementAsync(added!)));
 			afterDelete = vm.FilteredMeasurements.Count;
-			vm.UndoDeleteMeasurementAsync(added!, index).GetAwaiter().GetResult();
+			StartupTests.Await(vm.UndoDeleteMeasurementAsync(added!, index));
 			afterUndo = vm.FilteredMeasurements.Count;
 
 			vm.FilterText = "no such date";
@@ -48,7 +48,7 @@ public class MeasurementListTests
 			vm.CurrentMode = MeasurementMode.Laser;
 			laserAgain = vm.FilteredMeasurements.Count;
 
-			vm.OpenMeasurementFolderAsync(added!).GetAwaiter().GetResult();
+			StartupTests.Await(vm.OpenMeasurementFolderAsync(added!));
 		});
 
 		Assert.Equal(2, loaded);

@@ -67,6 +67,15 @@ public class StartupTests
         return captions;
     }
 
+    /// <summary>Waits for a task on the UI thread while pumping, as the message loop would.</summary>
+    internal static T Await<T>(Task<T> task)
+    {
+        PumpUntil(() => task.IsCompleted, TimeSpan.FromSeconds(60));
+        return task.GetAwaiter().GetResult();
+    }
+
+    internal static void Await(Task task) => Await(task.ContinueWith(t => { t.GetAwaiter().GetResult(); return true; }, TaskScheduler.Default));
+
     internal static void PumpUntil(Func<bool> done, TimeSpan timeout)
     {
         var end = DateTime.UtcNow + timeout;

@@ -1,0 +1,16 @@
+namespace TORLATIX.Core;
+
+/// <summary>
+/// The program-wide messages spread through Messaging.
+/// </summary>
+public enum Messages
+{
+	/// <summary>An entity was added and saved; args[0] is the entity.</summary>
+	NewBusinessObject,
+
+	/// <summary>A saved entity changed; args[0] is the entity.</summary>
+	BusinessObjectChanged,
+
+	/// <summary>A node's position, shape or type changed; args[0] is the node.</summary>
+	NodeCoordinatesChanged,
+}
