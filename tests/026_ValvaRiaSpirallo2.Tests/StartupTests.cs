@@ -70,7 +70,8 @@ public class StartupTests
     /// <summary>Waits for a task on the UI thread while pumping, as the message loop would.</summary>
     internal static T Await<T>(Task<T> task)
     {
-        PumpUntil(() => task.IsCompleted, TimeSpan.FromSeconds(60));
+        PumpUntil(() => task.IsCompleted, TimeSpan.FromSeconds(30));
+        if (!task.IsCompleted) throw new TimeoutException("The task did not finish: " + new System.Diagnostics.StackTrace(1, false));
         return task.GetAwaiter().GetResult();
     }
 
