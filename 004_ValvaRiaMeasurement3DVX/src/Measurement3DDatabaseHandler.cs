@@ -909,7 +909,7 @@ namespace ValvaRia.Measurement3D.VX
             return UserDatabase.ExecuteFunc(dbcontext =>
             {
                 SECTION sec = dbcontext.SECTION.FirstOrDefault(x => x.OBJ_PK == pK && x.OBJ_Deleted == null);
-                if (sec == null)
+                if (string.IsNullOrWhiteSpace(sec?.OBJ_Shape_WKT))
                 {
                     return null;
                 }

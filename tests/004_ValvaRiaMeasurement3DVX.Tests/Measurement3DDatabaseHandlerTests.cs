@@ -2,16 +2,23 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
+using TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor;
 using TORLATIX.Core;
+using TORLATIX.Core.Logs;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
 using TORLATIX.ValvaRia.Template;
+using TORLATIX.ValvaRiaCOMM_V4;
 using ValvaRia.Measurement3D.Models;
+using ValvaRia.Measurement3D.Tests;
+using ValvaRia.Measurement3D.ViewModel;
 using ValvaRia.Measurement3D.VX;
 using Xunit;
 using Measurement3D = TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor.Measurement3D;
+using Step = ValvaRia.Measurement3D.ViewModel.MeasurementWizardViewModel.WizardStep;
 
 namespace Measurement3DVX.Tests
 {
@@ -62,6 +69,83 @@ namespace Measurement3DVX.Tests
 
             handler.DeleteMeasurement(pk);
             Assert.Empty(handler.GetMeasurements(sectionPk));
+        }
+
+        [Fact]
+        public void WizardRunsWithTheSimulatedSensorFromCalibrationToSaveIntoTheProject()
+        {
+            // The program's joining: 030's wizard and poller over this handler, the simulated sensor as the device.
+            var osd = new OsdDevice();
+            var sensor = new SimulatedGeoSensor();
+            var messages = new RecordingMessageHandler();
+            var gis = new StraightSectionGis { UpstreamPk = fromNode, DownstreamPk = toNode };
+            DeviceInterfaceFactory.SelectedDevice = ValvaRiaCOMM.Devices.Simulator;
+            DeviceInterfaceFactory.SimulatedSensor = sensor;
+            var wrapper = GeoSensorWrapper.Reinitialize(Logger.Get<Measurement3DDatabaseHandlerTests>(), new ValvaRiaCOMM(osd), messages, handler, gis);
+            try
+            {
+                var vm = MeasurementWizardViewModel.Reinitialize(handler, messages, wrapper, gis, new NoValidation(), new IdentityTemplate(), new Settings());
+                vm.Section = handler.GetSectionById(sectionPk);
+                var calibration = new CalibrationViewModel(messages, wrapper);
+                calibration.StartCalibration();
+                messages.EndCalibration(0);
+                Assert.False(calibration.IsCalibrationInProgress);
+
+                var insertion = vm.GetInsertionViewModel();
+                insertion.IsInsertedAtDownstreamNode = false;
+                insertion.IsForward = true;
+                foreach (var step in new[] { Step.Validation, Step.OffsetAndPreset, Step.DirectionClock, Step.Measurement })
+                {
+                    if (step == Step.DirectionClock) vm.StartOffsetAndCameraPresetModel.Offset = 0.5;
+                    vm.nextStepCommand.Execute(null);
+                    Assert.Equal(step, vm.CurrentStep);
+                }
+                vm.GetDirectionClockViewModel();
+                vm.startMeasurementCommand.Execute(null);
+                Guid pk = vm.MeasurementPK.Value;
+                Func<int> storedPoints = () => ShapeWKT.Parse(project.UserDatabase.ExecuteFunc(c => c.SECMES.Single(m => m.MES_PK == pk)).MES_TxtValues ?? "POINT Z (0 0 0)").Points.Count;
+                MoveTo(osd, 4, () => storedPoints() == 2);
+                sensor.Heading = 90;
+                MoveTo(osd, 6, () => storedPoints() == 3);
+                vm.stopMeasurementCommand.Execute(null);
+                vm.GetNodeTypeSelectionModel(new Settings()).SelectedNodeType = "NOD";
+                vm.nextStepCommand.Execute(null);
+                vm.EndOffsetAndCameraPresetModel.Offset = 0.4;
+                vm.nextStepCommand.Execute(null);
+                // Node A's stored cover (100) is off the one the run implies (pipe at 100 plus the default node height): asked next.
+                Assert.Equal(Step.UpdateZLevelOfEndNodeQuestion, vm.CurrentStep);
+
+                SECMES stored = project.UserDatabase.ExecuteFunc(c => c.SECMES.Single(m => m.MES_PK == pk));
+                Assert.Equal(inspectionPk, stored.MES_Inspection_FK);
+                Assert.NotNull(stored.MES_TimeEnd);
+                Assert.Equal(0.4m, project.UserDatabase.ExecuteFunc(c => c.SECTION.Single(x => x.OBJ_PK == sectionPk)).OBJ_ToHorizontalOffset);
+                Measurement3D readBack = handler.GetMeasurements(sectionPk).Single();
+                Assert.True(readBack.IsForward);
+                Assert.Equal(fromNode, readBack.StartNodePK);
+                Assert.Equal(0.5, readBack.StartOffset, 6);
+                Assert.Equal(0.4, readBack.EndOffset, 6);
+                var points = readBack.GetCurrentMeasurementPoints().Values.ToList();
+                // 0.5 in from the upstream node, 4 north, then 2 east after the sensor turned.
+                Assert.Equal(new Point3D(0, 0.5, 100), points[0]);
+                Assert.Equal(new Point3D(0, 4.5, 100), points[1]);
+                Assert.Equal(2, points[2].X, 6);
+                Assert.Equal(4.5, points[2].Y, 6);
+            }
+            finally
+            {
+                GeoSensorWrapper.DisposeInstance();
+            }
+        }
+
+        /// <summary>Moves the camera; the wrapper's 200 ms poll reads counter and sensor and saves.</summary>
+        private static void MoveTo(OsdDevice osd, double distance, Func<bool> saved)
+        {
+            osd.Distance = distance;
+            for (int waited = 0; !saved(); waited += 20)
+            {
+                Assert.True(waited < 5000, "the 200 ms poll did not deliver");
+                Thread.Sleep(20);
+            }
         }
 
         [Fact]

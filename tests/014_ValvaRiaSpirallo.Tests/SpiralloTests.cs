@@ -125,6 +125,9 @@ namespace ValvaRia.Spirallo.Tests
 
             Assert.Same(exited.Task, finished);
             Assert.Equal(0, await exited.Task);
+            // Redirected output may still be arriving when the exit is reported.
+            for (int i = 0; i < 100 && !lines.Contains("progress 100%"); i++)
+                await Task.Delay(100);
             lock (lines)
             {
                 Assert.Contains("mode video camera " + SpiralloApiWrapper.DefaultCameraName, lines);

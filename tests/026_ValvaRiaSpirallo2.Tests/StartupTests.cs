@@ -31,19 +31,42 @@ public class StartupTests
     internal static IServiceProvider Services => (IServiceProvider)ProgramType.GetProperty("ServiceProvider", BindingFlags.Public | BindingFlags.Static)!.GetValue(null)!;
 
     /// <summary>
-    /// Runs the body on a new thread with a WinForms synchronization context, as the program's UI
-    /// thread; message boxes that open meanwhile are recorded by caption and closed.
+    /// One thread with a WinForms synchronization context and a message loop stands for the
+    /// program's UI thread in all tests: Mono's WindowsFormsSynchronizationContext posts to the
+    /// thread that first created one, so a thread per test would leave later posts unrun.
+    /// </summary>
+    private static readonly Lazy<Control> UiThread = new(() =>
+    {
+        Control? invoker = null;
+        using var ready = new ManualResetEventSlim();
+        var thread = new Thread(() =>
+        {
+            var context = new WindowsFormsSynchronizationContext();
+            SynchronizationContext.SetSynchronizationContext(context);
+            ProgramType.GetField("_mainThreadContext", BindingFlags.NonPublic | BindingFlags.Static)!.SetValue(null, context);
+            invoker = new Control();
+            invoker.CreateControl();
+            ready.Set();
+            Application.Run();
+        }) { IsBackground = true };
+        thread.SetApartmentState(ApartmentState.STA);
+        thread.Start();
+        ready.Wait();
+        return invoker!;
+    });
+
+    /// <summary>
+    /// Runs the body on the UI thread; message boxes that open meanwhile are recorded by caption
+    /// and closed.
     /// </summary>
     internal static List<string> RunOnUiThread(Action body)
     {
         // The captions gathered so far are part of a failure's message.
         var captions = new List<string>();
         Exception? failure = null;
-        var thread = new Thread(() =>
+        using var done = new ManualResetEventSlim();
+        UiThread.Value.BeginInvoke(new Action(() =>
         {
-            var context = new WindowsFormsSynchronizationContext();
-            SynchronizationContext.SetSynchronizationContext(context);
-            ProgramType.GetField("_mainThreadContext", BindingFlags.NonPublic | BindingFlags.Static)!.SetValue(null, context);
             using var closer = new System.Windows.Forms.Timer { Interval = 200 };
             closer.Tick += (_, _) =>
             {
@@ -59,10 +82,9 @@ public class StartupTests
             closer.Start();
             try { body(); }
             catch (Exception ex) { failure = ex; }
-        });
-        thread.SetApartmentState(ApartmentState.STA);
-        thread.Start();
-        Assert.True(thread.Join(TimeSpan.FromMinutes(2)), "The UI thread did not finish.");
+            finally { done.Set(); }
+        }));
+        Assert.True(done.Wait(TimeSpan.FromMinutes(2)), "The UI thread did not finish.");
         if (failure != null) throw new Exception("UI thread failed; message boxes: " + string.Join(" | ", captions), failure);
         return captions;
     }
@@ -71,7 +93,7 @@ public class StartupTests
     internal static T Await<T>(Task<T> task)
     {
         PumpUntil(() => task.IsCompleted, TimeSpan.FromSeconds(30));
-        if (!task.IsCompleted) throw new TimeoutException("The task did not finish: " + new System.Diagnostics.StackTrace(1, false));
+        if (!task.IsCompleted) { ThreadPool.GetAvailableThreads(out var w, out var io); throw new TimeoutException($"The task did not finish ({task.Status}, pool free {w}/{io}): " + new System.Diagnostics.StackTrace(1, false)); }
         return task.GetAwaiter().GetResult();
     }
 
