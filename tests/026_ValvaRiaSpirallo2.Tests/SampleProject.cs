@@ -40,7 +40,9 @@ internal static class SampleProject
         provider.AddLegacyEntities(MeasurementNames.Select((name, i) => new SECMES
         {
             MES_PK = Guid.NewGuid(), MES_Name = name, MES_Type = "SPIR", MES_Inspection_FK = inspection,
-            MES_Date = new DateTime(2025, 4, 9 + i)
+            MES_Date = new DateTime(2025, 4, 9 + i),
+            // The first one is processed (Executed), the second only recorded (Initialized).
+            MES_Control = i == 0 ? 2 : 1
         }).ToArray(), DataContextCategory.Project);
         provider.SaveChangesLegacyAsync(DataContextCategory.Project).GetAwaiter().GetResult();
         provider._wcProjectContextLazy.Value.Dispose();

@@ -85,7 +85,7 @@ public class StartupTests
             finally { done.Set(); }
         }));
         Assert.True(done.Wait(TimeSpan.FromMinutes(2)), "The UI thread did not finish.");
-        if (failure != null) throw new Exception("UI thread failed; message boxes: " + string.Join(" | ", captions), failure);
+        if (failure != null) throw new Exception("UI thread failed; message boxes: " + string.Join(" | ", captions) + "\n" + failure, failure);
         return captions;
     }
 
