@@ -18,21 +18,8 @@ namespace TORLATIX.App.ValvaRia.VX.Tests
         /// </summary>
         public static int? Run(string workingFolder, string home, string boxTitle, TimeSpan timeout, params string[] args)
         {
-            var start = new ProcessStartInfo("mono", "\"" + ExePath + "\" " + string.Join(" ", args))
+            using (var process = Start(workingFolder, home, args))
             {
-                WorkingDirectory = workingFolder,
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-                RedirectStandardError = true,
-            };
-            start.EnvironmentVariables["HOME"] = home;
-            start.EnvironmentVariables["MONO_IOMAP"] = "all";
-            using (var process = Process.Start(start))
-            {
-                process.OutputDataReceived += (s, e) => { };
-                process.ErrorDataReceived += (s, e) => { };
-                process.BeginOutputReadLine();
-                process.BeginErrorReadLine();
                 var end = DateTime.UtcNow + timeout;
                 while (!process.WaitForExit(1000))
                 {
@@ -48,12 +35,41 @@ namespace TORLATIX.App.ValvaRia.VX.Tests
             }
         }
 
-        private static void PressReturnOn(string title)
+        /// <summary>
+        /// Starts the program with its data root below home and its per-user data (the RPC URL file)
+        /// in home/data.
+        /// </summary>
+        public static Process Start(string workingFolder, string home, params string[] args)
+        {
+            var start = new ProcessStartInfo("mono", "\"" + ExePath + "\" " + string.Join(" ", args))
+            {
+                WorkingDirectory = workingFolder,
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+            };
+            start.EnvironmentVariables["HOME"] = home;
+            start.EnvironmentVariables["XDG_DATA_HOME"] = Path.Combine(home, "data");
+            start.EnvironmentVariables["MONO_IOMAP"] = "all";
+            var process = Process.Start(start);
+            process.OutputDataReceived += (s, e) => { };
+            process.ErrorDataReceived += (s, e) => { };
+            process.BeginOutputReadLine();
+            process.BeginErrorReadLine();
+            return process;
+        }
+
+        public static string[] FindWindows(string title)
         {
             var search = Process.Start(new ProcessStartInfo("xdotool", "search --name \"^" + title + "$\"") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
             var windows = search.StandardOutput.ReadToEnd().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
             search.WaitForExit();
-            foreach (var window in windows)
+            return windows;
+        }
+
+        private static void PressReturnOn(string title)
+        {
+            foreach (var window in FindWindows(title))
             {
                 var key = Process.Start(new ProcessStartInfo("xdotool", "windowfocus " + window.Trim() + " key Return") { UseShellExecute = false, RedirectStandardError = true });
                 key.WaitForExit();

@@ -1,5 +1,8 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Threading;
 using TORLATIX.ValvaRia;
 using Xunit;
 using TORLATIXCommon = TORLATIX.ValvaRia.Database.TORLATIXCommon;
@@ -19,6 +22,42 @@ namespace TORLATIX.App.ValvaRia.VX.Tests
             var exitCode = ProgramRun.Run(folder, "rel", "Invalid root folder", TimeSpan.FromSeconds(60));
 
             Assert.Equal(1, exitCode);
+        }
+
+        [Fact]
+        public void Start_GoodRootFolder_OpensMainFormWithRibbonAndPanesAndStartsRpcServer()
+        {
+            var home = ProgramRun.NewFolder();
+            Directory.CreateDirectory(Path.Combine(home, "TORLATIX"));
+            var urlFile = Path.Combine(home, "data", "ValvaRiaVX_Api_Url");
+            var program = ProgramRun.Start(home, home);
+            var servers = new Process[0];
+            try
+            {
+                // A ribbon tool ("MAIN_EXIT"), a docked pane and the URL the started RPC server publishes.
+                var until = DateTime.UtcNow.AddSeconds(120);
+                while (!(ProgramRun.FindWindows("Main exit").Length > 0 && ProgramRun.FindWindows("Sections").Length > 0 && File.Exists(urlFile)) && DateTime.UtcNow < until && !program.HasExited)
+                    Thread.Sleep(1000);
+                // The servers this run started are those that inherited its XDG_DATA_HOME (others may end meanwhile).
+                string Environ(Process p) { try { return "\0" + File.ReadAllText("/proc/" + p.Id + "/environ"); } catch (IOException) { return ""; } }
+                servers = Process.GetProcessesByName("CalveFen.Rpc.Server")
+                    .Where(p => Environ(p).Contains("\0XDG_DATA_HOME=" + Path.Combine(home, "data") + "\0")).ToArray();
+
+                Assert.False(program.HasExited);
+                Assert.NotEmpty(ProgramRun.FindWindows("Main exit"));
+                Assert.NotEmpty(ProgramRun.FindWindows("Sections"));
+                Assert.StartsWith("http://127.0.0.1:", File.ReadAllText(urlFile));
+                Assert.Single(servers);
+            }
+            finally
+            {
+                if (!program.HasExited)
+                    program.Kill();
+                foreach (var server in servers)
+                    server.Kill();
+            }
+            // Mono cannot wait for a process it did not start: the server is gone once /proc holds no live entry for it.
+            Assert.All(servers, server => Assert.True(SpinWait.SpinUntil(() => !File.Exists("/proc/" + server.Id + "/stat") || File.ReadAllText("/proc/" + server.Id + "/stat").Contains(") Z "), 10000)));
         }
 
         [Fact]
