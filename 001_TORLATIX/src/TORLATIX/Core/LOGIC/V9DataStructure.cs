@@ -22,4 +22,26 @@ public class V9DataStructure
 	/// The data root; a program that falls back to another root sets it before the first use.
 	/// </summary>
 	public static string RootFolder { get; set; }
+
+	/// <summary>
+	/// The data root is usable: a full path to a folder that exists and that the program may
+	/// write in (its configuration lives there).
+	/// </summary>
+	public static bool IsRootFolderValid()
+	{
+		var root = RootFolder;
+		if (string.IsNullOrWhiteSpace(root) || !Path.IsPathRooted(root) || !Directory.Exists(root))
+			return false;
+		try
+		{
+			var probe = Path.Combine(root, ".vx-write-check-" + Guid.NewGuid().ToString("N"));
+			File.WriteAllText(probe, string.Empty);
+			File.Delete(probe);
+			return true;
+		}
+		catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+		{
+			return false;
+		}
+	}
 }
