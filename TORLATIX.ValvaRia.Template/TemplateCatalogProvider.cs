@@ -11,7 +11,7 @@ namespace TORLATIX.ValvaRia.Template
     /// The template catalog: the templates kept as XML files in a folder, by default
     /// TORLATIX\Common\Templates under the shared documents. Each folder is read once.
     /// </summary>
-    public class TemplateCatalogProvider
+    public partial class TemplateCatalogProvider
     {
         private static readonly ConcurrentDictionary<string, TemplateCatalogProvider> Catalogs =
             new ConcurrentDictionary<string, TemplateCatalogProvider>(StringComparer.OrdinalIgnoreCase);
