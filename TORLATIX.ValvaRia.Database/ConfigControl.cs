@@ -4,6 +4,10 @@ namespace TORLATIX.ValvaRia.Database
 	public enum ConfigControl
 	{
 		Scalar,
-		Write
+		Write,
+		/// <summary>The state of a check box: one value, like Scalar.</summary>
+		CheckBox,
+		/// <summary>A choice the user made (for example "do not ask again"): one value, like Scalar.</summary>
+		User
 	}
 }

@@ -10,7 +10,7 @@ namespace TORLATIX.ValvaRia.Database
 	/// The program's settings in an INI file. Sections are named "[Name]"; a setting holds one value
 	/// or a list of values (kept as "v1|v2|…"). Changes are collected and written by Save.
 	/// </summary>
-	public class ProgramConfig
+	public class ProgramConfig : BaseConfig
 	{
 		private const char SEPARATOR = '|';
 		private readonly clsConfiguration m_file;
@@ -28,7 +28,7 @@ namespace TORLATIX.ValvaRia.Database
 		/// it), or no values for a null default. splitValues gives a list setting's values one by one.
 		/// With wildcard, key "%" gives every setting of the section as "key=value".
 		/// </summary>
-		public object[] Get(string section, string key, object defaultValue, bool writeDefault, bool splitValues, bool wildcard = false, bool reserved = false)
+		public override object[] Get(string section, string key, object defaultValue, bool writeDefault, bool splitValues, bool wildcard = false, bool reserved = false)
 		{
 			section = SectionName(section);
 			if (wildcard && key == "%")
@@ -56,7 +56,7 @@ namespace TORLATIX.ValvaRia.Database
 		}
 
 		/// <summary>Sets a setting: its first value (Scalar) or all values as a list (Write).</summary>
-		public void Set(string section, string key, ConfigControl control, params object[] values)
+		public override void Set(string section, string key, ConfigControl control, params object[] values)
 		{
 			values = values ?? new object[] { null };
 			IEnumerable<object> written = control == ConfigControl.Scalar ? values.Take(1) : values;

@@ -2,7 +2,6 @@ using System;
 using TORLATIX.Core;
 using TORLATIX.Core.Logs;
 using ValvaRia.API.Shared;
-using ValvaRia.API.Shared.Integration;
 using ValvaRia.VideoInterfaces;
 using CalveFen.Api.FeatureInterfaces.Services;
 

@@ -56,6 +56,7 @@ using TORLATIX.ValvaRia.DataExchange.UI.Controls.DroneImport;
 using TORLATIX.ValvaRia.DataExchange.UI.Controls.ShapesImport;
 using TORLATIX.ValvaRia.DataExchange.UI.Forms;
 using TORLATIX.ValvaRia.DataValidator;
+using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Database.TORLATIXCommon;
 using TORLATIX.ValvaRia.Database.TORLATIXCommon.CleverScanner;
 using TORLATIX.ValvaRia.DatabaseUpdater;

@@ -36,9 +36,13 @@ namespace TORLATIX.ValvaRia.Data.EF
             return ManifestToken;
         }
 
+        /// <summary>
+        /// Guid constants in the SQL (a Contains over a list of keys) are written as binary
+        /// literals, like the keys Mono.Data.Sqlite stores; as text they would match no row.
+        /// </summary>
         protected override DbProviderManifest GetDbProviderManifest(string manifestToken)
         {
-            return _sqlGenerator.GetProviderManifest(manifestToken);
+            return _sqlGenerator.GetProviderManifest("DateTimeFormat=" + manifestToken + ";BinaryGUID=True");
         }
 
         protected override DbCommandDefinition CreateDbCommandDefinition(DbProviderManifest providerManifest, DbCommandTree commandTree)

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using TORLATIX.ValvaRia.Data.EF;
+using TORLATIX.ValvaRia.Database;
+using TORLATIX.ValvaRia.LOGIC.AutoCreateLateral;
 
 namespace TORLATIX.ValvaRia.LOGIC
 {
@@ -34,6 +36,12 @@ namespace TORLATIX.ValvaRia.LOGIC
             {
                 upperNode.OBJ_Key = FreeName(Fill(UpperNodeNamePattern, sectionKey, insertPosition), forbiddenNames);
             }
+        }
+
+        /// <summary>Runs the extender of an entered connection observation on the database's context.</summary>
+        public static void ExecuteObservationEntryExtender(PROJECT project, UserDatabase userDatabase, AutoCreateConnectionsObservationEntryExtender extender)
+        {
+            userDatabase.ExecuteAction(context => extender.Execute(project, context));
         }
 
         private static string Fill(string pattern, string sectionKey, int position) =>

@@ -42,7 +42,8 @@ namespace LibVLCSharp.WinForms
 
 		private void Detach()
 		{
-			if (_mediaPlayer == null) return;
+			// A player already disposed (its native reference released) has no window to clear.
+			if (_mediaPlayer == null || _mediaPlayer.NativeReference == IntPtr.Zero) return;
 			if (Environment.OSVersion.Platform == PlatformID.Unix)
 				_mediaPlayer.XWindow = 0;
 			else

@@ -10,6 +10,9 @@ namespace ValvaRia.Validation.DataEntry.Tests
         public string OBS_CD_Code1 { get; set; }
         public string OBS_CD_Code2 { get; set; }
         public DateTime? OBS_Deleted { get; set; }
+        public DateTime? OBS_TimeStamp { get; set; }
+        public long? OBS_CodeTypeFlags { get; set; }
+        public bool V_IsDummyObservation { get; set; }
         public decimal? V_OBS_Distance { get; set; }
 
         public static Observation Of(string code, decimal distance, string cdCode1 = null, string cdCode2 = null)
@@ -20,7 +23,10 @@ namespace ValvaRia.Validation.DataEntry.Tests
 
     internal class Inspection : IObjectInspection
     {
+        public Guid INS_PK { get; } = Guid.NewGuid();
         public Guid? INS_Catalog_REF { get; set; }
+        public DateTime? INS_StartDate { get; set; }
+        public DateTime? INS_StartTime { get; set; }
         public string INS_State { get; set; }
         public string INS_ProcessingState { get; set; }
         public string INS_Purpose { get; set; }
@@ -29,5 +35,7 @@ namespace ValvaRia.Validation.DataEntry.Tests
     internal class Pipe : IMainSewerObject
     {
         public string OBJ_Usage { get; set; }
+        public Guid OBJ_PK { get; } = Guid.NewGuid();
+        public int? OBJ_ActivityType { get; set; }
     }
 }

@@ -179,7 +179,8 @@ public class ObservationRepositoryService : IApiObservationRepositoryService
         // drops observations without any matching media.
         return await provider
             .GetLegacyEntitySet<SECOBSMM>(DataContextCategory.Project)
-                .Where(om => _videoMediaTypes.Contains(om.OMM_Type) && om.OMM_Deleted == null).Join(
+                // Enumerable.Contains written out: newer C# binds array.Contains to the span overload, which EF Core 3.1 (net48) cannot evaluate.
+                .Where(om => Enumerable.Contains(_videoMediaTypes, om.OMM_Type) && om.OMM_Deleted == null).Join(
             observations,
             om => om.OMM_Observation_FK,
             o => o.OBS_PK,

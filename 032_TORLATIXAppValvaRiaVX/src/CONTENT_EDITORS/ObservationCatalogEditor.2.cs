@@ -7,21 +7,13 @@ using TORLATIX.App.ValvaRia.VX.Helpers;
 using TORLATIX.App.ValvaRia.VX.UI;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model;
-using TORLATIX.App.ValvaRia.VX.UI.ObservationCatalogEditor;
-using TORLATIX.App.ValvaRia.VX.UI.ObservationCatalogEditor.ObservationCatalogRowModel;
 using TORLATIX.App.ValvaRia.VX.LOGIC;
-using TORLATIX.App.ValvaRia.VX.LOGIC.ObservationCategory;
 
-using TORLATIX.Core.IO;
 
-using TORLATIX.ValvaRia.IO;
 using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.Data.EF.Mapping;
 using TORLATIX.ValvaRia.Template;
 using TORLATIX.ValvaRia.UI;
-using TORLATIX.ValvaRia.Unfolding.Documents;
-using TORLATIX.ValvaRia.Exchange.Import;
 using System.Data.Entity.Core.Objects;
 
 namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS

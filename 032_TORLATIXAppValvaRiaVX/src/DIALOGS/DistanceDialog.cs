@@ -1,5 +1,6 @@
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.Database;
+using TORLATIXCommon = TORLATIX.ValvaRia.Database.TORLATIXCommon;
 using System;
 using System.Drawing;
 using System.Globalization;

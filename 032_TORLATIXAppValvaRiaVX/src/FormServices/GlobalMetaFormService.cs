@@ -4,8 +4,6 @@ using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.DataExchange;
 using TORLATIX.ValvaRia.LOGIC;
-using TORLATIX.ValvaRia.Reporting;
-using TORLATIX.ValvaRia.UI;
 using System;
 using System.Linq;
 

@@ -1,4 +1,3 @@
-using TORLATIX.ValvaRia.Business.Inspection;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Template;
 using System;
@@ -24,7 +23,7 @@ namespace TORLATIX.App.ValvaRia.VX.FormServices
         {
             NODINSP? result = null;
 
-            TORLATIX.ValvaRia.WCProject.CurrentProject.UserDatabase.ExecuteAction((context) =>
+            TORLATIX.ValvaRia.Database.WCProject.CurrentProject.UserDatabase.ExecuteAction((context) =>
             {
                 // Deleted inspections are ignored. Null is returned when no inspection is left for
                 // the node.

@@ -1,10 +1,8 @@
 using TORLATIX.App.ValvaRia.VX.LOGIC;
 using TORLATIX.Core;
-using TORLATIX.Core.Portal;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Database.Filter;
-using TORLATIX.ValvaRia.Database.Filter.Provider;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Windows.Forms;
 
-using TORLATIX.App.ValvaRia.VX.BASE;
 using TORLATIX.App.ValvaRia.VX.LOGIC;
 using TORLATIX.App.ValvaRia.VX.LOGIC.ObservationCreator;
 using TORLATIX.App.ValvaRia.VX.OBS_CONTROLS;
@@ -19,12 +18,12 @@ using TORLATIX.ValvaRia.Data.Descriptor;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Data.Interfaces;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Extensibility;
 using TORLATIX.ValvaRia.LOGIC;
 using TORLATIX.ValvaRia.LOGIC.AutoCreateLateral;
 using TORLATIX.ValvaRia.Plugin;
 
 using static TORLATIX.ValvaRia.ObjectContextChangeHandlingExtensions;
+using Standards = TORLATIX.ValvaRia.Standards;
 
 namespace TORLATIX.App.ValvaRia.VX.FormServices
 {
@@ -602,7 +601,7 @@ namespace TORLATIX.App.ValvaRia.VX.FormServices
                     SystemDatabase = WCProject.CurrentProject.SystemDatabase,
                     CurrentSectionId = obs.OBS_LateralSection_REF.Value,
                     CurrentTemplateKey = WCProject.CurrentProject.CurrentTemplateSection.Name,
-                    CurrentTemplateId = WCProject.CurrentProject.CurrentTemplateSection.Id(),
+                    CurrentTemplateId = WCProject.CurrentProject.CurrentTemplateSection.Id,
                 }, PluginExecutionType.Multi));
             }
         }

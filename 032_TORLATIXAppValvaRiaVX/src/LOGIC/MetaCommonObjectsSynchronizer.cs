@@ -12,7 +12,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
 {
     public class MetaCommonObjectsSynchronizer
     {
-        private readonly TORLATIX.ValvaRia.WCProject m_localWCProject;
+        private readonly WCProject m_localWCProject;
         private readonly UserDatabase m_localUser;
         private readonly MetaDatabase m_localMeta;
         private readonly MetaDatabase m_globalMeta;
@@ -99,7 +99,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
             return tableFields;
         }
 
-        public MetaCommonObjectsSynchronizer(TORLATIX.ValvaRia.WCProject localWcProject, MetaDatabase globalMeta)
+        public MetaCommonObjectsSynchronizer(WCProject localWcProject, MetaDatabase globalMeta)
         {
             m_localWCProject = localWcProject;
             m_localUser = m_localWCProject.UserDatabase;

@@ -51,7 +51,7 @@ namespace TORLATIX.App.ValvaRia.VX.SpecialModules
                 case Messages.BusinessObjectsBatchReceived:
                     HandleBusinessObjectsBatchReceived(args);
                     break;
-                case Messages.CoordinatesChanged:
+                case Messages.NodeCoordinatesChanged:
                     HandleCoordinatesChanged(args);
                     break;
             }

@@ -9,6 +9,7 @@ using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Data.EF.Code;
 using TORLATIX.ValvaRia.LOGIC;
 using TORLATIX.ValvaRia.Standards;
+using WCProject = TORLATIX.ValvaRia.Database.WCProject;
 
 namespace TORLATIX.App.ValvaRia.VX.SpecialModules
 {

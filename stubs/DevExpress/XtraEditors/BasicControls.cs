@@ -79,6 +79,18 @@ namespace DevExpress.XtraEditors
 	{
 		private BorderStyles _borderStyle;
 
+		protected override void OnHandleCreated(EventArgs e)
+		{
+			base.OnHandleCreated(e);
+			ControlHelper.RecreateWhenParentCreated(this, RecreateHandle);
+		}
+
+		protected override void OnParentChanged(EventArgs e)
+		{
+			base.OnParentChanged(e);
+			ControlHelper.RecreateWhenParentCreated(this, RecreateHandle);
+		}
+
 		public PanelControl()
 		{
 			Appearance.Changed += (s, e) => Appearance.ApplyTo(this);
@@ -115,6 +127,18 @@ namespace DevExpress.XtraEditors
 	public class LabelControl : Label
 	{
 		private LabelAutoSizeMode _autoSizeMode;
+
+		protected override void OnHandleCreated(EventArgs e)
+		{
+			base.OnHandleCreated(e);
+			ControlHelper.RecreateWhenParentCreated(this, RecreateHandle);
+		}
+
+		protected override void OnParentChanged(EventArgs e)
+		{
+			base.OnParentChanged(e);
+			ControlHelper.RecreateWhenParentCreated(this, RecreateHandle);
+		}
 		private bool _allowHtmlString;
 
 		public LabelControl()
@@ -167,6 +191,18 @@ namespace DevExpress.XtraEditors
 	public class SimpleButton : Button
 	{
 		private bool _allowFocus = true;
+
+		protected override void OnHandleCreated(EventArgs e)
+		{
+			base.OnHandleCreated(e);
+			ControlHelper.RecreateWhenParentCreated(this, RecreateHandle);
+		}
+
+		protected override void OnParentChanged(EventArgs e)
+		{
+			base.OnParentChanged(e);
+			ControlHelper.RecreateWhenParentCreated(this, RecreateHandle);
+		}
 		private string _toolTip;
 
 		public SimpleButton()

@@ -66,9 +66,53 @@ namespace DevExpress.XtraEditors
 	{
 		private static ToolTip _toolTip;
 
+		/// <summary>
+		/// Mono leaves a tab page whose window is made before the tab control's (its accessibility
+		/// object makes one early) in a hidden holder window, so the missing parent windows are made
+		/// first, top down.
+		/// </summary>
+		internal static void CreateParentHandles(Control control)
+		{
+			var chain = new System.Collections.Generic.Stack<Control>();
+			for (var p = control.Parent; p != null && !p.IsHandleCreated; p = p.Parent) chain.Push(p);
+			while (chain.Count > 0)
+			{
+				var c = chain.Pop();
+				if (!c.IsHandleCreated) _ = c.Handle;
+			}
+		}
+
+		/// <summary>
+		/// Mono does not move a hidden control's window, made before its parent's (its accessibility
+		/// object makes one early), into the parent's window when that is made: the control then never
+		/// shows. Its window is made again once the parent's is there.
+		/// </summary>
+		internal static void RecreateWhenParentCreated(Control control, Action recreate)
+		{
+			var parent = control.Parent;
+			if (parent == null || parent.IsHandleCreated || !control.IsHandleCreated) return;
+			EventHandler created = null;
+			created = (s, e) =>
+			{
+				parent.HandleCreated -= created;
+				if (control.Parent == parent && control.IsHandleCreated && !control.IsDisposed) recreate();
+			};
+			parent.HandleCreated += created;
+		}
+
 		internal static void SetToolTip(Control control, string text)
 		{
 			_toolTip ??= new ToolTip();
+			// Mono's ToolTip makes the parent's window at once; a hidden parent whose window is made
+			// before its own parent's then never shows, so the tip waits for the parent's window.
+			var parent = control.Parent;
+			if (parent != null && !parent.IsHandleCreated)
+			{
+				EventHandler created = null;
+				created = (s, e) => { parent.HandleCreated -= created; _toolTip.SetToolTip(control, text); };
+				parent.HandleCreated += created;
+				return;
+			}
 			_toolTip.SetToolTip(control, text);
 		}
 

@@ -36,6 +36,12 @@ namespace DevExpress.XtraTab
 
 		public bool PageVisible { get; set; } = true;
 		public PageAppearance Appearance { get; } = new PageAppearance();
+
+		protected override void CreateHandle()
+		{
+			DevExpress.XtraEditors.ControlHelper.CreateParentHandles(this);
+			if (!IsHandleCreated) base.CreateHandle();
+		}
 	}
 
 	/// <summary>Tabs whose disabled pages cannot be selected; SelectedPageChanged gives the previous page too.</summary>

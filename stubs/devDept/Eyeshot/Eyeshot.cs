@@ -56,20 +56,16 @@ namespace devDept.Eyeshot.Entities
         public Point3D[] Vertices { get; set; } = Array.Empty<Point3D>();
         public IndexTriangle[] Triangles { get; set; } = Array.Empty<IndexTriangle>();
 
-        /// <summary>The edges drawn with EdgeStyle Free: each triangle side once.</summary>
+        /// <summary>The edges drawn with EdgeStyle Free: the free edges, those of one triangle only (the open ends and seams).</summary>
         public (int A, int B)[] Edges { get; private set; } = Array.Empty<(int, int)>();
 
         public void ComputeEdges()
         {
             if (EdgeStyle == edgeStyleType.None) { Edges = Array.Empty<(int, int)>(); return; }
-            var set = new HashSet<(int, int)>();
-            foreach (var t in Triangles)
-            {
-                set.Add((Math.Min(t.V1, t.V2), Math.Max(t.V1, t.V2)));
-                set.Add((Math.Min(t.V2, t.V3), Math.Max(t.V2, t.V3)));
-                set.Add((Math.Min(t.V3, t.V1), Math.Max(t.V3, t.V1)));
-            }
-            Edges = set.ToArray();
+            var uses = new Dictionary<(int, int), int>();
+            void Count(int a, int b) { var key = (Math.Min(a, b), Math.Max(a, b)); uses[key] = uses.TryGetValue(key, out var n) ? n + 1 : 1; }
+            foreach (var t in Triangles) { Count(t.V1, t.V2); Count(t.V2, t.V3); Count(t.V3, t.V1); }
+            Edges = uses.Where(u => u.Value == 1).Select(u => u.Key).ToArray();
         }
     }
 }

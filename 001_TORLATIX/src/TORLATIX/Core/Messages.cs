@@ -13,4 +13,7 @@ public enum Messages
 
 	/// <summary>A node's position, shape or type changed; args[0] is the node.</summary>
 	NodeCoordinatesChanged,
+
+	/// <summary>A batch of entities was received; args[2] holds the received entities.</summary>
+	BusinessObjectsBatchReceived,
 }

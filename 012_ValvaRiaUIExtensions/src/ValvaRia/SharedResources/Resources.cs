@@ -24,6 +24,22 @@ namespace ValvaRia.SharedResources
 		/// </summary>
 		public static Image ButtonIcon32x32(string name) => Load(Path.Combine("Buttons", "32x32", name + ".png")) ?? new Bitmap(32, 32);
 
+		/// <summary>
+		/// A window icon image (Resources/Icons/16x16/NAME.png); one that is not there gives null.
+		/// </summary>
+		public static Image Icon16x16(string name) => Load(Path.Combine("Icons", "16x16", name + ".png"));
+
+		/// <summary>
+		/// The image as a window icon; no image gives no icon (the window keeps its default one).
+		/// </summary>
+		public static Icon ConvertImageToIcon(Image image)
+		{
+			if (image == null)
+				return null;
+			using (var bitmap = new Bitmap(image))
+				return Icon.FromHandle(bitmap.GetHicon());
+		}
+
 		private static Image Load(string relativePath)
 		{
 			lock (Cache)

@@ -46,6 +46,9 @@ public class SpiralloReportDocument : ISpiralloReportDocument
     {
         if (options == null) throw new ArgumentNullException(nameof(options));
         _scanData = options.ScanData ?? Array.Empty<ReportDataPoint>();
+        // The engine's graphs need at least one point; without scan data there is no report to draw
+        // (HasEmptyScanData tells the view so).
+        if (_scanData.Length == 0) return;
 
         var engine = new LaserScanReportEngine(frontScan!, _logger, sideScan);
         bool hasImages = frontScan != null && (options.ShowImgOvality || options.ShowImgDiameter || options.ShowImgCapacity);

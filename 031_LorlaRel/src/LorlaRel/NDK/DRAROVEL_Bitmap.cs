@@ -119,7 +119,7 @@ namespace LorlaRel.NDK
 			if ( _v != 0.0f )
 			{ // SINC function is Sin(PI*x)/PI*x
 				_v = (float)(System.Math.PI * _v);
-				return RTL.__Global.Sin(_v) / _v;
+				return (float)( RTL.__Global.Sin(_v) / _v );
 			}
 			else
 			  return 1.0f;

@@ -41,15 +41,15 @@ namespace LorlaRel.NDK
 				case 2180: return Projected( _epsg, "ETRF2000-PL / CS92", UNITS_METRE );
 				case 2229: return Projected( _epsg, "NAD83 / California zone 5 (ftUS)", UNITS_US_FOOT );
 				case 2263: return Projected( _epsg, "NAD83 / New York Long Island (ftUS)", UNITS_US_FOOT );
-				case 4326: return new DRAROVEL_CSCoordinateSystem( _epsg, "WGS 84", "" );
-				case 4258: return new DRAROVEL_CSCoordinateSystem( _epsg, "ETRS89", "" );
+				case 4326: return Geographic( _epsg, "WGS 84" );
+				case 4258: return Geographic( _epsg, "ETRS89" );
 				default: return null;
 			}
 		}
 
 		/// <summary>
 		///   The system described by the text. A top level authority code names it; a projected
-		///   system takes its units from its top level unit. Throws FormatException on text that is
+		///   or geographic system takes its units from its top level unit. Throws FormatException on text that is
 		///   not WKT.
 		/// </summary>
 		public static DRAROVEL_CSCoordinateSystem ByWKT( string _wkt )
@@ -63,9 +63,10 @@ namespace LorlaRel.NDK
 				case "PROJCS":
 				case "PROJCRS":
 				case "PROJECTEDCRS":
-					return new DRAROVEL_CSProjectedCoordinateSystem( epsg, name, _wkt, ReadUnits( root.Child( "UNIT", "LENGTHUNIT" ) ) );
+					return new DRAROVEL_CSProjectedCoordinateSystem( epsg, name, _wkt, ReadUnits( root.Child( "UNIT", "LENGTHUNIT" ), DRAROVEL_CSUnitsType.Linear ) );
 				case "GEOGCS":
 				case "GEOGCRS":
+					return new DRAROVEL_CSGeographicCoordinateSystem( epsg, name, _wkt, ReadUnits( root.Child( "UNIT", "ANGLEUNIT" ), DRAROVEL_CSUnitsType.Angular ) );
 				case "GEODCRS":
 					return new DRAROVEL_CSCoordinateSystem( epsg, name, _wkt );
 				default:
@@ -76,7 +77,10 @@ namespace LorlaRel.NDK
 		private static DRAROVEL_CSProjectedCoordinateSystem Projected( int _epsg, string _name, int _units ) =>
 			new DRAROVEL_CSProjectedCoordinateSystem( _epsg, _name, "", DRAROVEL_Utils.CSUnitsList.ByEPSG( _units ) );
 
-		private static DRAROVEL_CSUnits ReadUnits( WktNode _unit )
+		private static DRAROVEL_CSGeographicCoordinateSystem Geographic( int _epsg, string _name ) =>
+			new DRAROVEL_CSGeographicCoordinateSystem( _epsg, _name, "", DRAROVEL_Utils.CSUnitsList.ByEPSG( UNITS_DEGREE ) );
+
+		private static DRAROVEL_CSUnits ReadUnits( WktNode _unit, DRAROVEL_CSUnitsType _unitsType )
 		{
 			if ( _unit == null )
 				return null;
@@ -89,8 +93,8 @@ namespace LorlaRel.NDK
 
 			var factor = _unit.Values.OfType<double>().FirstOrDefault();
 			var name = _unit.Values.OfType<string>().FirstOrDefault() ?? "";
-			return list.ByFactor( DRAROVEL_CSUnitsType.Linear, factor )
-			       ?? new DRAROVEL_CSUnits( 0, name, DRAROVEL_CSUnitsType.Linear, factor );
+			return list.ByFactor( _unitsType, factor )
+			       ?? new DRAROVEL_CSUnits( 0, name, _unitsType, factor );
 		}
 
 		/// <summary>

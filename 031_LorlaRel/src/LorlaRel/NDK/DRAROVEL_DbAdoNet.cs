@@ -843,7 +843,7 @@ namespace LorlaRel.NDK
                                                       )
         {
           Byte[] wkbNets = sqlQueryGetField( _field, _cursor ) as Byte[] ;
-          DRAROVEL_Bytes wkb = new DRAROVEL_Bytes( wkbNets, 0 ) ;
+          DRAROVEL_Bytes wkb = new DRAROVEL_Bytes( wkbNets, 0, wkbNets == null ? 0 : wkbNets.Length ) ;
           _size = wkbNets == null ? 0 : wkbNets.Length;
           return wkb ;
         }

@@ -9,7 +9,7 @@ namespace LorlaRel.NDK
     ///   shape type. File formats derive from it, read their file into Items in setUp and write
     ///   it back through ImportLayerEx.
     /// </summary>
-    public class DRAROVEL_LayerVector : DRAROVEL_Layer
+    public partial class DRAROVEL_LayerVector : DRAROVEL_Layer
     {
         protected internal DRAROVEL_ShapeList FItems = new DRAROVEL_ShapeList( true );
         protected internal List<DRAROVEL_FieldInfo> FFields = new List<DRAROVEL_FieldInfo>();

@@ -9,7 +9,7 @@ namespace LorlaRel.NDK
     ///   A shape of a vector layer: its parts of 3D points (with measure), its unique id within the
     ///   layer and its attribute values, one per layer field.
     /// </summary>
-    public class DRAROVEL_Shape : IDisposable
+    public partial class DRAROVEL_Shape : IDisposable
     {
         internal readonly List<List<DRAROVEL_Point3D>> FParts = new List<List<DRAROVEL_Point3D>>();
         internal readonly List<object> FValues = new List<object>();

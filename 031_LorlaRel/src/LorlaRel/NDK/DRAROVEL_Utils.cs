@@ -3,7 +3,7 @@ namespace LorlaRel.NDK
 	/// <summary>
 	///   Shared catalogues.
 	/// </summary>
-	public static class DRAROVEL_Utils
+	public static partial class DRAROVEL_Utils
 	{
 		/// <summary>
 		///   The coordinate system units.

@@ -25,5 +25,8 @@ namespace LorlaRel.NDK
         void BusyRelease( object _sender );
 
         void BusyShake( object _sender, long _pos, long _end, ref bool _abort );
+
+        /// <summary>Size in twips (negative: already in pixels) as pixels at the viewer's PPI.</summary>
+        int TwipsToPixels( int _size );
     }
 }

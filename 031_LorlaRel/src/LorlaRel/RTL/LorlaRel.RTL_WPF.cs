@@ -9,7 +9,7 @@ namespace LorlaRel.RTL
     /// <summary>
     /// Generic bitmap
     /// </summary>
-    public class DRAROVEL_BitmapCLR : DRAROVEL_BitmapAbstract
+    public partial class DRAROVEL_BitmapCLR : DRAROVEL_BitmapAbstract
     {
         internal Bitmap m_bitmap;
         internal BitmapData m_data;

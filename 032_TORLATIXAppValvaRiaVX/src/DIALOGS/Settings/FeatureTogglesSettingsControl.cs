@@ -2,6 +2,7 @@ using System.Windows.Forms;
 using TORLATIX.Core;
 using TORLATIX.Core.UI.Interfaces;
 using TORLATIX.ValvaRia.Database;
+using TORLATIXCommon = TORLATIX.ValvaRia.Database.TORLATIXCommon;
 
 namespace TORLATIX.App.ValvaRia.VX.DIALOGS.Settings
 {

@@ -1,5 +1,4 @@
 using TORLATIX.App.ValvaRia.VX.UI.RehabQueryBulderItems;
-using System.Windows.Controls;
 
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.RehabCatalog
 {

@@ -2,9 +2,6 @@ using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Data.Interfaces;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView;
-using TORLATIX.ValvaRia.Core.Models;
-using TORLATIX.ValvaRia.Core.Models.Project;
-using TORLATIX.ValvaRia.Core.Models.Observation;
 using TORLATIX.App.ValvaRia.VX.Models;
 
 namespace TORLATIX.App.ValvaRia.VX.UI.Documents

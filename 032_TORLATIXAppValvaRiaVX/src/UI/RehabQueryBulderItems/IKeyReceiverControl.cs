@@ -1,4 +1,3 @@
-using System.Windows.Controls;
 
 namespace TORLATIX.App.ValvaRia.VX.UI.RehabQueryBulderItems
 {

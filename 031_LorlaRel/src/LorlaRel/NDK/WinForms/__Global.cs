@@ -804,17 +804,17 @@ namespace LorlaRel.NDK.WinForms
 
 			System.Double twips ;
 			switch ( _src ) {
-				case DRAROVEL_SpinEditUnits.Pixels :
+				case DRAROVEL_SpinEditUnits.PX :
 					twips = _val * 1440.0 / ppi ;
 					break ;
-				case DRAROVEL_SpinEditUnits.Millimeters :
+				case DRAROVEL_SpinEditUnits.MM :
 					// One inch is 1440 twips and 25.4 mm, so 1 mm is about 56.69 twips.
 					twips = _val * 1440.0 / 2.54 / 10.0 ;
 					break ;
-				case DRAROVEL_SpinEditUnits.Meters :
+				case DRAROVEL_SpinEditUnits.MScales :
 					twips = _val * 1440.0 / 2.54 / 10.0 * 1000.0 ;
 					break ;
-				case DRAROVEL_SpinEditUnits.Points :
+				case DRAROVEL_SpinEditUnits.PT :
 					twips = _val * 1440.0 / 72.0 ;
 					break ;
 				// Any unit not listed is taken as twips already and passes through unchanged.
@@ -824,13 +824,13 @@ namespace LorlaRel.NDK.WinForms
 			}
 
 			switch ( _dst ) {
-				case DRAROVEL_SpinEditUnits.Pixels :
+				case DRAROVEL_SpinEditUnits.PX :
 					return twips / 1440.0 * ppi ;
-				case DRAROVEL_SpinEditUnits.Millimeters :
+				case DRAROVEL_SpinEditUnits.MM :
 					return twips / 1440.0 * 2.54 * 10.0 ;
-				case DRAROVEL_SpinEditUnits.Meters :
+				case DRAROVEL_SpinEditUnits.MScales :
 					return twips / 1440.0 * 2.54 * 10.0 / 1000.0 ;
-				case DRAROVEL_SpinEditUnits.Points :
+				case DRAROVEL_SpinEditUnits.PT :
 					return twips / 1440.0 * 72.0 ;
 				default :
 					return twips ;

@@ -1,10 +1,9 @@
 using TORLATIX.App.ValvaRia.VX.SpecialModules;
-using TORLATIX.App.ValvaRia.VX.SpecialModules.WrcAndDmsFeatures;
+using static TORLATIX.App.ValvaRia.VX.SpecialModules.WrcAndDmsFeatures;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Node;
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.Data.Interfaces;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.DataExchange.Base.LifecycleHandler;
 using TORLATIX.ValvaRia.LOGIC;
 using System.Collections.Generic;
 

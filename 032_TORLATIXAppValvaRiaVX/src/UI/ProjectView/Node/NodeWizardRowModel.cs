@@ -5,8 +5,6 @@ using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Validation;
 using TORLATIX.Core;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.ElectroScan.UI;
-using TORLATIX.ValvaRia.Resources;
 using System;
 using System.ComponentModel;
 using System.Data.Entity.Core.Objects;

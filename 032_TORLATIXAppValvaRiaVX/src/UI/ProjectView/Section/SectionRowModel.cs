@@ -1,9 +1,6 @@
 using TORLATIX.App.ValvaRia.VX.DIALOGS;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model.Interfaces;
-using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section.Inspections;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Validation;
-using TORLATIX.ValvaRia.Data.DataQuery.Extensions;
-using TORLATIX.ValvaRia.Data.DataQuery.GlobalFunctions;
 using TORLATIX.ValvaRia.Data.Helpers;
 using TORLATIX.ValvaRia.Data.Interfaces;
 using TORLATIX.ValvaRia.Database;
@@ -11,8 +8,6 @@ using TORLATIX.ValvaRia.Helpers;
 using TORLATIX.ValvaRia.LOGIC.ObjectAutoNaming;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
-using TORLATIX.ValvaRia.WebIntegration.Models.Reporting.Charts.MapGroupTypeChanged;
-using Infragistics.Shared;
 using Infragistics.Win;
 using System;
 using System.Collections.Generic;
@@ -23,30 +18,22 @@ using System.Data.Entity.Core.Objects;
 using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
-using TORLATIX.App.ValvaRia.VX.UI.DataModel;
 using TORLATIX.Core;
-using static TORLATIX.Core.AutoNaming;
-using TORLATIX.Core.Codeparts.Component;
 using TORLATIX.Core.Logs;
 using TORLATIX.Core.UI.Infrastructure;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.WCProject;
-using TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment;
-using TORLATIX.ValvaRia.ValvaRiaCommon.DatabaseConnection;
+using WCProject = TORLATIX.ValvaRia.Database.WCProject;
+using static TORLATIX.ValvaRia.ValvaRiaCommon.Application.Environment;
+using System.Data.Entity.Core.Objects.DataClasses;
+using TORLATIXCommon = TORLATIX.ValvaRia.Database.TORLATIXCommon;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.TranslationsCompatibility;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model;
 using TORLATIX.App.ValvaRia.VX.LOGIC;
-using TORLATIX.ValvaRia.TORLATIXCompatibilityBridge;
 using TORLATIX.Net.Enums;
-using TORLATIX.Core.Autonaming;
-using TORLATIX.ValvaRia.WebIntegration.Base.Reporting.HtmlExport;
-using TORLATIX.ValvaRia.WebIntegration.Reporting.Data;
-using TORLATIX.ValvaRia.WebIntegration.UI.Models;
 using System.Drawing.Drawing2D;
 using System.Runtime.Remoting.Contexts;
-using TORLATIX.ValvaRia.WebIntegration.Properties;
 
 namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section
 {
@@ -898,8 +885,8 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section
                 _mainLineSection = _dataProvider.GetSection(referenceId);
                 // If the main line has not been loaded, GetSection returning null makes this line
                 // throw.
-                _mainLineFromNodeKey = _mainLineSection.OBJ_FromNode_REF.HasValue ? ((NODE)(_dataProvider.GetNode(_mainLineSection.OBJ_FromNode_REF.Value))?.GetKey()) : null;
-                _mainLineToNodeKey = _mainLineSection.OBJ_ToNode_REF.HasValue ? ((NODE)(_dataProvider.GetNode(_mainLineSection.OBJ_ToNode_REF.Value))?.GetKey()) : null;
+                _mainLineFromNodeKey = _mainLineSection.OBJ_FromNode_REF.HasValue ? (((NODE)_dataProvider.GetNode(_mainLineSection.OBJ_FromNode_REF.Value))?.GetKey()) : null;
+                _mainLineToNodeKey = _mainLineSection.OBJ_ToNode_REF.HasValue ? (((NODE)_dataProvider.GetNode(_mainLineSection.OBJ_ToNode_REF.Value))?.GetKey()) : null;
             }
         }        
 

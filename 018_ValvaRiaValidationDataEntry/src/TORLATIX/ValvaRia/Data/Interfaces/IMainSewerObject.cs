@@ -1,3 +1,5 @@
+using System;
+
 namespace TORLATIX.ValvaRia.Data.Interfaces
 {
     /// <summary>
@@ -9,5 +11,12 @@ namespace TORLATIX.ValvaRia.Data.Interfaces
         /// Usage code of the object, e.g. "SS" sanitary or "FM" force main.
         /// </summary>
         string OBJ_Usage { get; }
+
+        Guid OBJ_PK { get; }
+
+        /// <summary>
+        /// What was last done to the object, as int of DataExchange.Standards.Common.Types.ActivityType.
+        /// </summary>
+        int? OBJ_ActivityType { get; set; }
     }
 }

@@ -7,6 +7,8 @@ namespace TORLATIX.ValvaRia.Data.Interfaces
     /// </summary>
     public interface IObjectInspection
     {
+        Guid INS_PK { get; }
+
         Guid? INS_Catalog_REF { get; }
 
         string INS_State { get; }
@@ -14,5 +16,9 @@ namespace TORLATIX.ValvaRia.Data.Interfaces
         string INS_ProcessingState { get; }
 
         string INS_Purpose { get; }
+
+        DateTime? INS_StartDate { get; set; }
+
+        DateTime? INS_StartTime { get; set; }
     }
 }

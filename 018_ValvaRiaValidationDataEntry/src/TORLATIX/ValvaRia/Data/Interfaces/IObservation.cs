@@ -16,7 +16,20 @@ namespace TORLATIX.ValvaRia.Data.Interfaces
 
         string OBS_CD_Code2 { get; }
 
-        DateTime? OBS_Deleted { get; }
+        DateTime? OBS_Deleted { get; set; }
+
+        DateTime? OBS_TimeStamp { get; }
+
+        /// <summary>
+        /// Bits of the catalog code's type (start, completed, abandoned…), see Standards.CodeTypeFlag.
+        /// </summary>
+        long? OBS_CodeTypeFlags { get; }
+
+        /// <summary>
+        /// A placeholder observation without a catalog code that only carries media until a real
+        /// observation takes its place.
+        /// </summary>
+        bool V_IsDummyObservation { get; set; }
 
         /// <summary>
         /// Distance along the pipe, or depth in a manhole, in project units.

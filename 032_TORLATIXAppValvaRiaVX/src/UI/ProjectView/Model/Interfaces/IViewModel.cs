@@ -168,13 +168,4 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model.Interfaces
         IList<HistoryRowModel> GetHistoryData();
         IEnumerable<GridColumnInfo> GetHistoryColumnsInfo();
     }
-
-    /// <summary>
-    /// Counts shown for a main object row.
-    /// </summary>
-    public interface IMainObjectRowModel
-    {
-        int GetInspectionsCount();
-        int GetDocumentsCount();
-    }
 }

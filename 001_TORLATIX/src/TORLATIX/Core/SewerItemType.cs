@@ -1,0 +1,19 @@
+namespace TORLATIX.Core;
+
+/// <summary>
+/// The kinds of sewer objects the program lists and filters. The upper-case names are the ones
+/// filter definitions are stored with; the others are what the views and grids name.
+/// </summary>
+public enum SewerItemType
+{
+	NONE = 0,
+	SECTION,
+	LATERALS,
+	NODE,
+	Main,
+	Section,
+	Lateral,
+	Node,
+	Manhole,
+	ProjectBase
+}

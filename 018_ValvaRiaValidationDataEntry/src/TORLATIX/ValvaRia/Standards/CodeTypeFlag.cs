@@ -1,0 +1,17 @@
+using System;
+
+namespace TORLATIX.ValvaRia.Standards
+{
+    /// <summary>
+    /// Bits of a catalog code's type as an observation's OBS_CodeTypeFlags stores them: the same
+    /// bits 1, 2 and 4 (abandoned, starting, completed) that the validators test.
+    /// </summary>
+    [Flags]
+    public enum CodeTypeFlag : long
+    {
+        IsAbandoned = 1,
+        IsStart = 2,
+        /// <summary>The bits a code must all carry to complete an inspection.</summary>
+        IsCompletedMask = 4,
+    }
+}

@@ -1,0 +1,9 @@
+namespace TORLATIX.ValvaRia.LOGIC
+{
+	/// <summary>Which way MetaSynchronizer copies meta rows.</summary>
+	public enum SynchronizeDirection
+	{
+		GlobalToLocal,
+		LocalToGlobal,
+	}
+}
