@@ -65,8 +65,13 @@ namespace TORLATIX.App.ValvaRia.VX.Tests
         {
             var home = ProgramRun.NewFolder();
             Directory.CreateDirectory(Path.Combine(home, "TORLATIX"));
-            // This test run holds the lock the program takes for a start without data.
-            Assert.True(ValvaRiaCommon.CreateMutex("TORLATIX$App$ValvaRia VX$"));
+            // This test run holds the lock the program takes for a start without data (once the
+            // processes of earlier runs, which may still hold it, have ended).
+            var end = DateTime.UtcNow.AddSeconds(20);
+            bool held;
+            while (!(held = ValvaRiaCommon.CreateMutex("TORLATIX$App$ValvaRia VX$")) && DateTime.UtcNow < end)
+                Thread.Sleep(250);
+            Assert.True(held);
             try
             {
                 // Refused: the program says it is already running and ends (exit code 0) once the

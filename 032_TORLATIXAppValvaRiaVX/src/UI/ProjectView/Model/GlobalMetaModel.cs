@@ -10,9 +10,7 @@ using System.Linq;
 using System.Reflection;
 using CalveFen.Data.Model.Abstracts;
 using CalveFen.Data.Model.Global;
-using ValvaRia.EntityModel.EFAdapters;
 using CalveFen.Data.Model.Legacy;
-using CalveFen.Data.Model.Legacy.DbObjectExtensions;
 
 namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model
 {

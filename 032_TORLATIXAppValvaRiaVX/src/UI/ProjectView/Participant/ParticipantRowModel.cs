@@ -3,7 +3,6 @@ using TORLATIX.App.ValvaRia.VX.LOGIC;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model;
 using CalveFen.Data.Model;
 using CalveFen.Data.Model.Abstracts;
-using CalveFen.Data.Model.Enums;
 using CalveFen.Data.Model.Global;
 using CalveFen.Data.Model.Interfaces;
 

@@ -1,10 +1,8 @@
 namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.WorkProcess
 {
-    using Infragistics.Win.UltraWinGrid;
     using System;
     using System.Data.Entity.Core.Objects;
     using LOGIC;
-    using Extensions;
     using Model;
     using TORLATIX.ValvaRia.Data.EF;
     using CalveFen.Data.Model.Interfaces;

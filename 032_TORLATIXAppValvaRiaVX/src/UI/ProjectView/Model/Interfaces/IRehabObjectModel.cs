@@ -1,4 +1,3 @@
-using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Rehab;
 using TORLATIX.ValvaRia.Data.EF;
 using System;
 

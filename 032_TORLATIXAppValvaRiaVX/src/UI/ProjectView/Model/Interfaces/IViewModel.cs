@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.Entity.Core.Objects.DataClasses;
 using Infragistics.Win;
-using Infragistics.Win.UltraWinGrid;
 using TORLATIX.Core;
 using TORLATIX.Core.UI.Infrastructure;
 using TORLATIX.ValvaRia.Business;
@@ -10,19 +9,12 @@ using TORLATIX.ValvaRia.Data.Interfaces;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.UI;
 using TORLATIX.ValvaRia.Template;
-using TORLATIX.ValvaRia.Report;
-using TORLATIX.ValvaRia.Report.Parameter;
-using TORLATIX.ValvaRia.Business.EF;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model;
-using TORLATIX.ValvaRia.Report.Text;
-using TORLATIX.ValvaRia.Core.Models.Interfaces;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Rehabilitation;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Equipment;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.History;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Job;
-using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Jobposition;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.NodeEntry;
-using TORLATIX.ValvaRia.Inspection;
 using TORLATIX.ValvaRia.Data.EF;
 
 namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model.Interfaces
