@@ -1,4 +1,4 @@
-using TORLATIX.Core.UI.Infrastructure;
+using TORLATIX.Core.UI;
 using System;
 
 namespace TORLATIX.App.ValvaRia.VX

@@ -1,0 +1,120 @@
+using System;
+using System.Windows.Forms;
+using TORLATIX.Core;
+using TORLATIX.Core.UI;
+using TORLATIX.Core.UI.MessageDialogs;
+using TORLATIX.Core.UI.Model;
+using TORLATIX.ValvaRia.Template;
+
+namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView
+{
+    /// <summary>
+    /// A list grid (objectList) and an edit grid (editControl) in one place: the list's add, edit and
+    /// delete actions and the edit panel's save and cancel call the On*Click handlers the derived
+    /// controls override; ShowEdit swaps the list for the edit grid and HideEdit swaps it back.
+    /// </summary>
+    public class ListEditBaseControl<T> : UserControl where T : IBaseGridRowModel
+    {
+        private const string CLASS_NAME = "TORLATIX.App.ValvaRia.VX.GridContainer";
+
+        protected readonly GridContainer objectList;
+        protected readonly ObjectEditControl<T> editControl;
+        private readonly ToolStrip _editPanel;
+
+        public ListEditBaseControl()
+        {
+            objectList = new GridContainer { Dock = DockStyle.Fill };
+            editControl = new ObjectEditControl<T> { Dock = DockStyle.Fill, Visible = false };
+            _editPanel = new ToolStrip { Dock = DockStyle.Top, Visible = false };
+            Controls.Add(objectList);
+            Controls.Add(editControl);
+            Controls.Add(_editPanel);
+        }
+
+        /// <summary>The project template whose views the grids show.</summary>
+        public WCTemplate Template { get; set; }
+
+        public bool IsInEditMode => editControl.Visible;
+
+        protected void ShowEdit()
+        {
+            objectList.Visible = false;
+            editControl.Visible = true;
+            _editPanel.Visible = true;
+        }
+
+        protected void HideEdit()
+        {
+            editControl.Visible = false;
+            _editPanel.Visible = false;
+            objectList.Visible = true;
+        }
+
+        /// <summary>Adds the list actions and the edit panel's save and cancel buttons.</summary>
+        protected virtual void InitializeCommands()
+        {
+            objectList.ActionPanel.Add(new ActionItem("ACTION_ADD", Translation.Txt(CLASS_NAME, "TxtAdd", "Add"), OnCreateClick));
+            objectList.ActionPanel.Add(new ActionItem("ACTION_EDIT", Translation.Txt(CLASS_NAME, "TxtEdit", "Edit"), OnEditClick));
+            objectList.ActionPanel.Add(new ActionItem("ACTION_DEL", Translation.Txt(CLASS_NAME, "TxtDelete", "Delete"), OnDeleteClick));
+            objectList.ActionPanel.Add(new ActionItem("ACTION_MULTIPLE", Translation.Txt(CLASS_NAME, "TxtMultiple", "Multiple selection"), OnMultipleClick, true));
+            _editPanel.Items.Add(Translation.Txt(CLASS_NAME, "TxtSave", "Save"), null, (sender, e) => OnEditSave());
+            _editPanel.Items.Add(Translation.Txt(CLASS_NAME, "TxtCancel", "Cancel"), null, (sender, e) => OnEditCancel());
+        }
+
+        /// <summary>A double click on a list row edits it.</summary>
+        protected virtual void AttachEventHandlers()
+        {
+            objectList.Grid.CellDoubleClick += (sender, e) =>
+            {
+                if (e.RowIndex >= 0)
+                {
+                    OnEditClick();
+                }
+            };
+        }
+
+        private void OnMultipleClick()
+        {
+            objectList.Grid.MultiSelect = objectList.ActionPanel["ACTION_MULTIPLE"].Checked;
+        }
+
+        protected bool ConfirmDeletion(int count)
+        {
+            return VXMessageBox.Show(Translation.Msg(CLASS_NAME, "ConfirmDeletion", "Do you really want to delete {0} selected item(s)?", count), Translation.Txt(CLASS_NAME, "TxtDelete", "Delete"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+        }
+
+        protected virtual void OnCreateClick()
+        {
+            throw new NotSupportedException(GetType().Name + " does not create rows.");
+        }
+
+        protected virtual void OnDeleteClick()
+        {
+            throw new NotSupportedException(GetType().Name + " does not delete rows.");
+        }
+
+        /// <summary>Edits the first selected list row.</summary>
+        protected virtual void OnEditClick()
+        {
+            var rows = objectList.Grid.Selected.Rows;
+            if (rows.Count > 0)
+            {
+                editControl.Edit((T)rows[0].ListObject);
+                ShowEdit();
+            }
+        }
+
+        /// <summary>The edit grid writes into the row itself, so saving here only closes the edit.</summary>
+        protected virtual void OnEditSave()
+        {
+            editControl.GetObject();
+            HideEdit();
+        }
+
+        protected virtual void OnEditCancel()
+        {
+            editControl.Grid.CancelEdit();
+            HideEdit();
+        }
+    }
+}
