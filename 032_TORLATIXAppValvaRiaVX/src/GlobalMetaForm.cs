@@ -35,7 +35,7 @@ using GridContainer = TORLATIX.Core.UI.GridContainer;
 
 namespace TORLATIX.App.ValvaRia.VX
 {
-    public class GlobalMetaForm : FormBase
+    public partial class GlobalMetaForm : FormBase
     {
         private const string CLASS_NAME = "TORLATIX.App.ValvaRia.VX.GlobalMetaForm";
         private static readonly ILogger _logger = Logger.Get("GlobalMetaForm", VXComponent.ValvaRiaMain);
@@ -110,8 +110,6 @@ namespace TORLATIX.App.ValvaRia.VX
         private WindowDockingArea windowDockingArea12;
         private DockAreaPane dockAreaPane4;
         private DockAreaPane dockAreaPane2;
-
-        public delegate void GlobalMetaEntityObjectSavedEventHandler(object sender, object entityObject);
 
         public GlobalMetaForm(UI.ProjectView.Model.Interfaces.IBaseObjectModel projectModel, MetaDatabase globalMetaDb, WCProject localProject, Nullable<Guid> participantIdToEdit = null) : base()
         {

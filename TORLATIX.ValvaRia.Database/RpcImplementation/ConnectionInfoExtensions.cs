@@ -1,3 +1,4 @@
+using Mono.Data.Sqlite;
 using TORLATIX.Data;
 using ApiDatabaseType = CalveFen.Api.FeatureInterfaces.Types.DatabaseType;
 using DataConnectionInfo = CalveFen.Api.FeatureInterfaces.Types.DataConnectionInfo;
@@ -14,7 +15,10 @@ namespace TORLATIX.ValvaRia.Database.RpcImplementation
 			return new DataConnectionInfo
 			{
 				DatabaseType = ToApiDatabaseType(info.DatabaseType),
-				Datasource = info.DataSource,
+				// a SQLite connector made from a connection string holds its file only there
+				Datasource = info.DatabaseType == DatabaseType.SQLite && string.IsNullOrEmpty(info.DataSource)
+					? new SqliteConnectionStringBuilder { ConnectionString = info.ConnectionString }.DataSource
+					: info.DataSource,
 				DatabaseName = info.DatabaseName,
 				UseIntegratedSecurity = info.IntegratedSecurity,
 				UserName = info.UserName,

@@ -14,6 +14,7 @@ namespace TORLATIX.ValvaRia.Data.Descriptor
     public class DataDescriptor
     {
         private static readonly Lazy<DataDescriptor> _schemaWCUSER = new Lazy<DataDescriptor>(() => new DataDescriptor("WCUSERModel"));
+        private static readonly Lazy<DataDescriptor> _instance = new Lazy<DataDescriptor>(() => new DataDescriptor(null));
 
         private readonly Dictionary<string, SchemaObject> _objects;
 
@@ -21,12 +22,30 @@ namespace TORLATIX.ValvaRia.Data.Descriptor
         {
             _objects = typeof(WCUSEREntities).Assembly.GetTypes()
                 .Select(t => new { Type = t, Attribute = t.GetCustomAttribute<EdmEntityTypeAttribute>() })
-                .Where(t => t.Attribute != null && t.Attribute.NamespaceName == modelNamespace)
+                .Where(t => t.Attribute != null && (modelNamespace == null || t.Attribute.NamespaceName == modelNamespace))
                 .ToDictionary(t => t.Attribute.Name, t => new SchemaObject(t.Attribute.Name, t.Type), StringComparer.OrdinalIgnoreCase);
         }
 
         /// <summary>The user (project) database.</summary>
         public static DataDescriptor SchemaWCUSER => _schemaWCUSER.Value;
+
+        /// <summary>The tables of all project databases (user and meta).</summary>
+        public static DataDescriptor Instance => _instance.Value;
+
+        /// <summary>
+        /// The prefix the columns of that table share, from its key column (EQ_PK gives "EQ_"); null
+        /// when the model has no such table.
+        /// </summary>
+        public string GetPropertyNamePrefix(string tableName)
+        {
+            PropertyInfo key = GetSchemaObject(tableName)?.EntityType.GetProperties()
+                .FirstOrDefault(p => p.GetCustomAttribute<EdmScalarPropertyAttribute>()?.EntityKeyProperty == true);
+            if (key == null)
+            {
+                return null;
+            }
+            return key.Name.EndsWith("PK", StringComparison.Ordinal) ? key.Name.Substring(0, key.Name.Length - 2) : key.Name + "_";
+        }
 
         /// <summary>The table of that name; null when the model has none.</summary>
         public SchemaObject GetSchemaObject(string name)

@@ -56,8 +56,26 @@ namespace CalveFen.Rpc.ClientNet48.Tests
 
         public string PublishedUrl => File.Exists(StateFile) ? File.ReadAllText(StateFile).Trim() : "";
 
+        // Only servers with this HOME (other test runs may start servers of their own meanwhile).
         public Process[] StartedServers() =>
-            Process.GetProcessesByName(ServerProcessName).Where(p => !_serversBefore.Contains(p.Id)).ToArray();
+            Process.GetProcessesByName(ServerProcessName).Where(p => !_serversBefore.Contains(p.Id) && HasHome(p)).ToArray();
+
+        private bool HasHome(Process process)
+        {
+            string environ = "/proc/" + process.Id + "/environ";
+            try
+            {
+                return !File.Exists(environ) || File.ReadAllText(environ).Split('\0').Contains("HOME=" + Home);
+            }
+            catch (IOException)
+            {
+                return false;
+            }
+            catch (UnauthorizedAccessException)
+            {
+                return false;
+            }
+        }
 
         public static bool WaitFor(Func<bool> condition, int seconds)
         {

@@ -11,6 +11,7 @@ using Infragistics.Win.UltraWinGrid;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using TORLATIXCommon = TORLATIX.ValvaRia.Database.TORLATIXCommon;
 
 namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Equipment
 {
@@ -97,7 +98,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Equipment
             Grid.UpdateGridLayout(_baseObjectModel.GridListFont, System.Drawing.Color.LightSteelBlue);
             GridConfig gridConfig = new GridConfig
             {
-                Columns = ((ModelBindingListBase<EquipmentRowModel>)_model.Equipments).Columns,
+                Columns = ((GridModelBindingList<EquipmentRowModel>)_model.Equipments).Columns,
                 ApplicationConfig = TORLATIXCommon.Application.Configuration,
                 UserPermissions = TORLATIXCommon.Application.CurrentUser.UserLevel
             };

@@ -2,6 +2,7 @@ using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model.Interfaces;
 using TORLATIX.Core.UI.Infrastructure;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Data.EF;
+using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Data.Extensions;
 using TORLATIX.ValvaRia.Template;
 using System.Collections.Generic;
@@ -11,6 +12,7 @@ using System.Reflection;
 using CalveFen.Data.Model.Abstracts;
 using CalveFen.Data.Model.Global;
 using CalveFen.Data.Model.Legacy;
+using WCMETA = CalveFen.Data.Model.Legacy.WCMETA;
 
 namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model
 {

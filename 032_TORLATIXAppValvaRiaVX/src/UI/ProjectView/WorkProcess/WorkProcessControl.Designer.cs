@@ -1,6 +1,5 @@
 namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.WorkProcess
 {
-    using TORLATIX.ValvaRia.UI.Properties;
     using System.ComponentModel;
 
     partial class WorkProcessControl

@@ -1,14 +1,11 @@
 namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.WorkProcess
 {
-    using Base;
     using TORLATIX.Core;
     using TORLATIX.Core.UI.Infrastructure;
     using TORLATIX.ValvaRia;
-    using TORLATIX.ValvaRia.Business.Exception;
     using TORLATIX.ValvaRia.Business.Permissions;
     using TORLATIX.ValvaRia.Data.EF;
     using TORLATIX.ValvaRia.Database;
-    using TORLATIX.ValvaRia.Reporting.Extentions;
     using TORLATIX.ValvaRia.UI;
     using Infragistics.Win;
     using Model;
@@ -19,6 +16,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.WorkProcess
     using System.Drawing;
     using System.Linq;
     using System.Windows.Forms;
+    using TORLATIXCommon = TORLATIX.ValvaRia.Database.TORLATIXCommon;
     using UI;
 
     public partial class WorkProcessControl : WorkProcessObjectEditDesignerControl, IGlobalMetaGridControl, IGridLayout
