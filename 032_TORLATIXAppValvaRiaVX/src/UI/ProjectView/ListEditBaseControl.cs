@@ -4,6 +4,7 @@ using TORLATIX.Core;
 using TORLATIX.Core.UI;
 using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.Core.UI.Model;
+using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Template;
 
 namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView
@@ -64,18 +65,48 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView
         /// <summary>A double click on a list row edits it.</summary>
         protected virtual void AttachEventHandlers()
         {
-            objectList.Grid.CellDoubleClick += (sender, e) =>
+            objectList.Grid.CellDoubleClick += Grid_CellDoubleClick;
+        }
+
+        /// <summary>Undoes AttachEventHandlers; runs when the control is disposed.</summary>
+        protected virtual void DetachEventHandlers()
+        {
+            objectList.Grid.CellDoubleClick -= Grid_CellDoubleClick;
+        }
+
+        private void Grid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex >= 0)
             {
-                if (e.RowIndex >= 0)
-                {
-                    OnEditClick();
-                }
-            };
+                OnEditClick();
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                DetachEventHandlers();
+            }
+            base.Dispose(disposing);
         }
 
         private void OnMultipleClick()
         {
             objectList.Grid.MultiSelect = objectList.ActionPanel["ACTION_MULTIPLE"].Checked;
+        }
+
+        /// <summary>
+        /// Enables the add, edit and delete actions only under a licence that lets projects be edited;
+        /// the permission each action needs is checked by the derived control when it runs.
+        /// </summary>
+        protected void CheckLicenseAndPermissions()
+        {
+            bool licenseValid = WCProject.CurrentProject?.IsLicenseValid == true;
+            foreach (string key in new[] { "ACTION_ADD", "ACTION_EDIT", "ACTION_DEL" })
+            {
+                objectList.ActionPanel[key].Enabled = licenseValid;
+            }
         }
 
         protected bool ConfirmDeletion(int count)

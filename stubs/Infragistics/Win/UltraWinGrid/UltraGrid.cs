@@ -1,4 +1,5 @@
 // Stand-in for Infragistics WinForms: the data grid, over a WinForms DataGridView.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
@@ -14,6 +15,33 @@ namespace Infragistics.Win.UltraWinGrid
 			AllowUserToDeleteRows = false;
 			SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 			Selected = new SelectedRowsHolder(this);
+			ActiveRowScrollRegion = new RowScrollRegion(this);
+		}
+
+		/// <summary>Raised when a button cell of the grid is clicked.</summary>
+		public event CellEventHandler ClickCellButton;
+
+		/// <summary>Raised after the set of selected rows changed.</summary>
+		public event AfterSelectChangeEventHandler AfterSelectChange;
+
+		/// <summary>The row holding the current cell; null when there is none.</summary>
+		public UltraGridRow ActiveRow => CurrentRow == null || CurrentRow.IsNewRow ? null : new UltraGridRow(this, CurrentRow);
+
+		public RowScrollRegion ActiveRowScrollRegion { get; }
+
+		protected override void OnCellContentClick(DataGridViewCellEventArgs e)
+		{
+			base.OnCellContentClick(e);
+			if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && Columns[e.ColumnIndex] is DataGridViewButtonColumn)
+			{
+				ClickCellButton?.Invoke(this, new CellEventArgs(new UltraGridCell(base.Rows[e.RowIndex].Cells[e.ColumnIndex])));
+			}
+		}
+
+		protected override void OnSelectionChanged(EventArgs e)
+		{
+			base.OnSelectionChanged(e);
+			AfterSelectChange?.Invoke(this, new AfterSelectChangeEventArgs(typeof(UltraGridRow)));
 		}
 
 		/// <summary>The grid's rows in display order.</summary>
@@ -75,6 +103,86 @@ namespace Infragistics.Win.UltraWinGrid
 				{
 					_grid.CurrentCell = cell;
 				}
+			}
+		}
+	}
+
+	public delegate void CellEventHandler(object sender, CellEventArgs e);
+
+	public delegate void AfterSelectChangeEventHandler(object sender, AfterSelectChangeEventArgs e);
+
+	public class CellEventArgs : EventArgs
+	{
+		public CellEventArgs(UltraGridCell cell)
+		{
+			Cell = cell;
+		}
+
+		public UltraGridCell Cell { get; }
+	}
+
+	public class AfterSelectChangeEventArgs : EventArgs
+	{
+		public AfterSelectChangeEventArgs(Type type)
+		{
+			Type = type;
+		}
+
+		/// <summary>The kind of grid element whose selection changed.</summary>
+		public Type Type { get; }
+	}
+
+	/// <summary>One grid cell; its value is written through to the bound row.</summary>
+	public class UltraGridCell
+	{
+		private readonly DataGridViewCell _cell;
+
+		internal UltraGridCell(DataGridViewCell cell)
+		{
+			_cell = cell;
+			Column = new UltraGridColumn(cell.OwningColumn);
+		}
+
+		public UltraGridColumn Column { get; }
+
+		public object Value
+		{
+			get => _cell.Value;
+			set => _cell.Value = value;
+		}
+	}
+
+	/// <summary>A grid column; Key is the bound property name.</summary>
+	public class UltraGridColumn
+	{
+		private readonly DataGridViewColumn _column;
+
+		internal UltraGridColumn(DataGridViewColumn column)
+		{
+			_column = column;
+		}
+
+		public string Key => string.IsNullOrEmpty(_column.DataPropertyName) ? _column.Name : _column.DataPropertyName;
+	}
+
+	/// <summary>The grid's scrolling area for rows.</summary>
+	public class RowScrollRegion
+	{
+		private readonly UltraGrid _grid;
+
+		internal RowScrollRegion(UltraGrid grid)
+		{
+			_grid = grid;
+		}
+
+		/// <summary>Scrolls only when the row is outside the displayed rows.</summary>
+		public void ScrollRowIntoView(UltraGridRow row)
+		{
+			int first = _grid.FirstDisplayedScrollingRowIndex;
+			int shown = _grid.DisplayedRowCount(false);
+			if (row.Index >= 0 && (row.Index < first || row.Index >= first + shown))
+			{
+				_grid.FirstDisplayedScrollingRowIndex = row.Index;
 			}
 		}
 	}

@@ -51,7 +51,7 @@ namespace TORLATIX.Core.UI
     }
 
     /// <summary>One button of an action panel; a checkable item toggles on each click.</summary>
-    public class ActionItem
+    public partial class ActionItem
     {
         private readonly Action _execute;
 

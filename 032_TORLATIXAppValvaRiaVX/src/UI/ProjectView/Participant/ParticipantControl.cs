@@ -14,10 +14,10 @@ using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Business.Permissions;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Database.Permissions;
 using TORLATIX.ValvaRia.UI;
 using Infragistics.Win.UltraWinGrid;
 using CalveFen.Data.Model.Global;
+using TORLATIXCommon = TORLATIX.ValvaRia.Database.TORLATIXCommon;
 
 namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Participant
 {
