@@ -91,13 +91,18 @@ namespace DevExpress.XtraEditors
 		{
 			var parent = control.Parent;
 			if (parent == null || parent.IsHandleCreated || !control.IsHandleCreated) return;
-			EventHandler created = null;
-			created = (s, e) =>
+			OnceHandleCreated(parent, () =>
 			{
-				parent.HandleCreated -= created;
 				if (control.Parent == parent && control.IsHandleCreated && !control.IsDisposed) recreate();
-			};
-			parent.HandleCreated += created;
+			});
+		}
+
+		/// <summary>Runs the action once, when the control's window is next made.</summary>
+		private static void OnceHandleCreated(Control control, Action action)
+		{
+			EventHandler created = null;
+			created = (s, e) => { control.HandleCreated -= created; action(); };
+			control.HandleCreated += created;
 		}
 
 		internal static void SetToolTip(Control control, string text)
@@ -108,9 +113,7 @@ namespace DevExpress.XtraEditors
 			var parent = control.Parent;
 			if (parent != null && !parent.IsHandleCreated)
 			{
-				EventHandler created = null;
-				created = (s, e) => { parent.HandleCreated -= created; _toolTip.SetToolTip(control, text); };
-				parent.HandleCreated += created;
+				OnceHandleCreated(parent, () => _toolTip.SetToolTip(control, text));
 				return;
 			}
 			_toolTip.SetToolTip(control, text);
