@@ -99,6 +99,7 @@ public class TemplateTests : MergeTestBase
 
         Assert.Equal(("VxSqLite", "9.2", "2", "1", "0", "5"), (info.ProjectType, info.SchemaVersion, info.SectionsCount, info.LateralsCount, info.NodesCount, info.TotalRecordsCount));
         Assert.Equal(3, info.UserDatabaseRecordCounts.Single(c => c.TableName == "SECTION").RecordCount);
-        Assert.EndsWith("KB", info.DatabaseSize);
+        // SQLite in WAL mode grows the file only when the last pooled connection checkpoints, so the unit varies.
+        Assert.Matches(@"^\d+(\.\d)? (KB|MB)$", info.DatabaseSize);
     }
 }
