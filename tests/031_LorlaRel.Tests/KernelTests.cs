@@ -3,6 +3,9 @@ using Xunit;
 using Rtl = LorlaRel.RTL.__Global;
 using Ndk = LorlaRel.NDK.__Global;
 
+// Mono 6.8 now and then crashes (SIGSEGV) when test classes load this large assembly's types side by side.
+[assembly: CollectionBehavior( DisableTestParallelization = true )]
+
 namespace LorlaRel.Tests
 {
   public class KernelTests
