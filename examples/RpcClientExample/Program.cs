@@ -40,15 +40,25 @@ namespace RpcClientExample
                 }
                 Console.WriteLine("Connected to " + ValvaRiaRpcClient.PublishedServerUrl);
 
-                string folder = Path.Combine(home, "db");
+                // A folder of its own per run: a server left running from an earlier run still holds that run's files open.
+                string folder = Path.Combine(home, "db", DateTime.Now.ToString("yyyyMMdd-HHmmss-fff"));
                 Directory.CreateDirectory(folder);
                 DataConnectionInfo project = await CreateSqliteAsync(client, folder, "project.db3", "ProjectDatabase.csdl");
-                DataConnectionInfo meta = await CreateSqliteAsync(client, folder, "meta.db3", "MetaDatabase.csdl");
-                await client.GetServiceClient<IApiDatabaseWriterService>().WriteAsync(new DatabaseWriteRequest
+                DataConnectionInfo meta = project == null ? null : await CreateSqliteAsync(client, folder, "meta.db3", "MetaDatabase.csdl");
+                if (meta == null)
+                {
+                    return 1;
+                }
+                DatabaseWriteResponse written = await client.GetServiceClient<IApiDatabaseWriterService>().WriteAsync(new DatabaseWriteRequest
                 {
                     Connection = meta,
                     Statements = { "INSERT INTO EQUIPMENT (EQ_PK, EQ_Key, EQ_Type, EQ_Brand) VALUES ('" + Guid.NewGuid().ToString("D") + "', 'CAM-1', 'CAM', 'Example')" }
                 });
+                Console.WriteLine("Wrote the equipment row to " + Path.Combine(folder, "meta.db3") + ": " + (written.ApiCall.IsSuccess ? "ok" : written.ApiCall.Message));
+                if (!written.ApiCall.IsSuccess)
+                {
+                    return 1;
+                }
 
                 IApiProjectService projects = client.GetProjectService();
                 await projects.RegisterProjectOpenAsync(new ProjectRegisterOpenRequest
@@ -96,7 +106,6 @@ namespace RpcClientExample
 
         private static async Task<DataConnectionInfo> CreateSqliteAsync(ValvaRiaRpcClient client, string folder, string fileName, string schema)
         {
-            File.Delete(Path.Combine(folder, fileName));
             var info = new DataConnectionInfo { DatabaseType = DatabaseType.SQLite, Datasource = folder, DatabaseName = fileName };
             DatabaseCreateResponse response = await client.GetDatabaseService().CreateAsync(new DatabaseCreateRequest
             {
@@ -109,7 +118,7 @@ namespace RpcClientExample
                 }
             });
             Console.WriteLine("Created " + fileName + ": " + (response.ApiCall.IsSuccess ? "ok" : response.ApiCall.Message));
-            return info;
+            return response.ApiCall.IsSuccess ? info : null;
         }
     }
 }
