@@ -268,6 +268,7 @@ namespace TORLATIX.ValvaRia.APPS.Converter
         case "panSource":
           panSource.Visible = true;
           panSource.Enabled = true;
+          ButtonHandler();
           break;
         case "panOptions":
           panOptions.Visible = true;
@@ -277,6 +278,7 @@ namespace TORLATIX.ValvaRia.APPS.Converter
           SetFinalTarget(1);
           panTarget.Visible = true;
           panTarget.Enabled = true;
+          ButtonHandler();
           break;
 
         case "panSummary":
@@ -1491,9 +1493,9 @@ namespace TORLATIX.ValvaRia.APPS.Converter
       #region Derive target path from connection
       if (m_targetInfo.DatabaseType == DatabaseType.SqlCe40 || m_targetInfo.DatabaseType == DatabaseType.SqlLite)
       {
-        // The "\DB" leaf that SetFinalTarget appends is stripped, so the project root and not its
-        // DB subfolder becomes the VX file structure root.
-        if (m_targetInfo.DataSource.EndsWith("\\DB")) //Derived from ValvaRia "Create New Account" Page
+        // The "DB" leaf that SetFinalTarget appends (with either separator) is stripped, so the project
+        // root and not its DB subfolder becomes the VX file structure root.
+        if (m_targetInfo.DataSource.EndsWith("\\DB") || m_targetInfo.DataSource.EndsWith("/DB")) //Derived from ValvaRia "Create New Account" Page
           databasePath = Path.GetDirectoryName(m_targetInfo.DataSource);
         else  //Manual settings
           databasePath = m_targetInfo.DataSource;

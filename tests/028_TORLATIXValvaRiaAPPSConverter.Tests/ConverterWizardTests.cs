@@ -40,14 +40,14 @@ namespace TORLATIX.ValvaRia.APPS.Converter.Tests
       Assert.Equal(new[] { "panSource", "panOptions", "panTarget", "panSummary" }, pages);
       Assert.Contains(host.Messages, m => m.Contains("successfully converted"));
 
-      // <ProjectRoot>\DEMO\DB holds the databases; the wizard strips a trailing "\DB" only with a
-      // backslash, so on Linux the VX folders (Pictures…) are made inside that DB folder.
+      // <ProjectRoot>/DEMO/DB holds the databases; the VX folders (Pictures…) are made beside it.
       string projectFolder = Path.Combine(TORLATIXCommon.Application.Environment.ProjectRoot, "DEMO");
       string databaseFolder = Path.Combine(projectFolder, "DB");
       string userFile = Path.Combine(databaseFolder, "DEMO.db3");
       Assert.True(File.Exists(Path.Combine(databaseFolder, "DEMO_Meta.db3")));
       Assert.True(File.Exists(Path.Combine(projectFolder, "project.vx")));
-      Assert.True(File.Exists(Path.Combine(databaseFolder, "Pictures", "S1.jpg")));
+      Assert.True(File.Exists(Path.Combine(projectFolder, "Pictures", "S1.jpg")));
+      Assert.False(Directory.Exists(Path.Combine(databaseFolder, "DB")));
       using (var user = new UserDatabase(new DataConnector(DataConnector.ForSqliteFile(userFile), "WCUSER", true), false))
       {
         user.ExecuteAction(context =>
@@ -71,6 +71,23 @@ namespace TORLATIX.ValvaRia.APPS.Converter.Tests
       Assert.Equal(host.MappingFile, BaseConfig.Scalar<string>(settings.Get("[ConverterCreateJob]", "MappingFile", null, false, true), 0));
       object[] target = settings.Get("[ConverterCreateJob]", "TargetConnection", null, false, true);
       Assert.Equal(("SQLite", "_Meta"), (BaseConfig.Scalar<string>(target, 0), BaseConfig.Scalar<string>(target, 5)));
+    }
+
+    [Fact]
+    public void EmptySourceIsRefusedAtTheSourcePage()
+    {
+      var host = new WizardHost();
+      string page = null;
+      bool nextEnabled = true;
+
+      host.Run(wizard =>
+      {
+        WizardHost.Next(wizard);
+        page = wizard.CurrentPanel;
+        nextEnabled = WizardHost.Button(wizard, "btnNext").Enabled;
+      });
+
+      Assert.Equal(("panSource", false), (page, nextEnabled));
     }
 
     [Fact]
