@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Linq;
 using System.Threading;
+using System.Windows.Forms;
 using TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor;
 using TORLATIX.Core.Logs;
 using TORLATIX.Net;
@@ -11,6 +12,7 @@ using TORLATIX.ValvaRiaCOMM_V4;
 using ValvaRia.Measurement3D.Commands;
 using ValvaRia.Measurement3D.Interfaces;
 using ValvaRia.Measurement3D.Models;
+using ValvaRia.Measurement3D.UI;
 using ValvaRia.Measurement3D.ViewModel;
 using Xunit;
 using Step = ValvaRia.Measurement3D.ViewModel.MeasurementWizardViewModel.WizardStep;
@@ -144,6 +146,42 @@ namespace ValvaRia.Measurement3D.Tests
             Assert.Contains("SetNodeSize MH2 0.8", db.Calls);
             Assert.Contains("SelectShape " + pk, messages.Calls);
             Assert.Equal(Step.MakeBackwardsMeasurementQuestion, vm.CurrentStep);
+        }
+
+        [Fact]
+        public void Window_ShowsTheStepAndItsButtonsDriveTheWizard()
+        {
+            using (var form = new MeasurementWizardForm(vm, new Settings(), new LicensingLibraryProvider()))
+            {
+                form.Show();
+                Button Button(string name) => (Button)form.Controls.Find(name, true).Single();
+                Assert.Contains("direction it measures", form.stepLabel.Text);
+                Assert.False(Button("nextButton").Enabled);
+                // Combining is licence-gated: the licensing library refuses it.
+                Assert.False(Button("combineButton").Enabled);
+
+                form.upstreamRadioButton.Checked = true;
+                form.forwardRadioButton.Checked = true;
+                Button("nextButton").PerformClick();
+                Assert.Equal(Step.Validation, vm.CurrentStep);
+                Assert.Contains("The inspection is valid.", form.textLabel.Text);
+                Button("backButton").PerformClick();
+                Assert.Equal(Step.InsertionPreview, vm.CurrentStep);
+                foreach (var step in new[] { Step.Validation, Step.OffsetAndPreset, Step.DirectionClock, Step.Measurement })
+                {
+                    Button("nextButton").PerformClick();
+                    Assert.Equal(step, vm.CurrentStep);
+                }
+                Assert.Contains("move the device through the pipe", form.stepLabel.Text);
+
+                Button("startButton").PerformClick();
+                var pk = vm.MeasurementPK.Value;
+                Assert.True(vm.IsMeasurementInProgress);
+                Assert.True(Button("cancelButton").Enabled);
+                Button("cancelButton").PerformClick();
+                Assert.Equal(Step.InsertionPreview, vm.CurrentStep);
+                Assert.False(db.Points.ContainsKey(pk));
+            }
         }
 
         [Fact]

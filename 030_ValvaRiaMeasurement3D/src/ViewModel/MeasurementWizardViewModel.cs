@@ -804,6 +804,14 @@ namespace ValvaRia.Measurement3D.ViewModel
             return model;
         }
 
+        /// <summary>
+        /// Combining the section's stored measurements; the host's licence decides whether it may run.
+        /// </summary>
+        internal CombineMeasurementsCommand GetCombineMeasurementsCommand(ILicenseProvider licenseProvider)
+        {
+            return new CombineMeasurementsCommand(this.Section, this.dbHandler.GetMeasurements(this.Section.PK).ToList(), this.dbHandler, licenseProvider, this.gisDataProvider);
+        }
+
         private void InsertionViewModel_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             switch (e.PropertyName)

@@ -1,0 +1,223 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using TORLATIX.Net.Enums;
+using TORLATIX.ValvaRia;
+using TORLATIX.ValvaRia.Data.EF;
+using TORLATIX.ValvaRia.Database;
+using TORLATIX.ValvaRia.SDK.GIS.Infrastructure;
+using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
+using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Shapes;
+using ValvaRia.Measurement3D;
+using ValvaRia.Measurement3D.Interfaces;
+using ValvaRia.Measurement3D.Models;
+using ValvaRia.Measurement3D.ViewModel;
+using ValvaRia.Measurement3D.VX;
+
+namespace Measurement3DExample
+{
+    /// <summary>
+    /// The host's side of the wizard: the map and the program it would be part of. Sections are
+    /// chosen here, the measurement taken as section shape is written into the project, and a 3D
+    /// measurement started by the wizard starts the simulated run.
+    /// </summary>
+    internal class HostMessageHandler : IVxMessageHandler
+    {
+        private readonly Measurement3DDatabaseHandler database;
+        private readonly ProjectGisDataProvider gis;
+        private readonly SimulatedRun run;
+
+        public HostMessageHandler(Measurement3DDatabaseHandler database, ProjectGisDataProvider gis, SimulatedRun run)
+        {
+            this.database = database;
+            this.gis = gis;
+            this.run = run;
+        }
+
+        public event SectionChangedEventHandler SectionChanged;
+        public event InspectionChangedEventHandler InspectionChanged;
+        public event MeasurementStoppedEventHandler MeasurementStopped;
+        public event CalibrationEndEventHandler CalibrationEnd;
+        public event DistanceChangedEventHandler DistanceChanged;
+        public event ObservationChangedEventHandler ObservationChanged;
+        public event NodeChangedEventHandler NodeChanged;
+        public event MeasurementChangedEventHandler MeasurementAdded;
+        public event MeasurementChangedEventHandler MeasurementDeleted;
+
+        public MeasurementWizardViewModel Wizard { get; set; }
+
+        /// <summary>The measurement last taken as the section's shape.</summary>
+        public Guid? SavedMeasurement { get; private set; }
+
+        /// <summary>What the map does when the user selects a section.</summary>
+        public void SelectSection(Guid sectionPk) => SectionChanged?.Invoke(database.GetSectionById(sectionPk));
+
+        public void SelectMeasurementAsSectionShape(Guid measurementPk, SelectMeasurementAsSectionShapeArgs args = null)
+        {
+            Guid sectionPk = Wizard.Section.PK;
+            var measurement = database.GetMeasurements(sectionPk).FirstOrDefault(m => m.PK == measurementPk);
+            string shape = measurement == null ? null : LineStringShape.Create(measurement.GetCurrentMeasurementPoints().Values)?.ToWKTString();
+            if (shape == null)
+            {
+                Console.WriteLine("Measurement " + measurementPk + " has no path to take as the section's shape.");
+                return;
+            }
+            database.UserDatabase.ExecuteAction(context =>
+            {
+                context.SECTION.First(s => s.OBJ_PK == sectionPk).OBJ_Shape_WKT = shape;
+                context.SaveAndSendMessages();
+            });
+            SavedMeasurement = measurementPk;
+            Console.WriteLine("Section " + Wizard.Section.Key + " takes measurement " + measurementPk + " as its shape.");
+        }
+
+        /// <summary>The simulated sensor reports true headings: its calibration ends at the heading it reads.</summary>
+        public void StartCalibration() => CalibrationEnd?.Invoke(run.Sensor.Heading);
+
+        public void CancelCalibration() { }
+
+        public void SelectDirection(double angle, Guid nodePk, string position = null) =>
+            Console.WriteLine($"Map: start direction {angle:0}° at node {database.GetNode(nodePk)?.Key}");
+
+        public void StopSelectingDirection() { }
+
+        public void PromptUserToDrawNodeInMap(Guid endNode) => Console.WriteLine($"Map: draw node {database.GetNode(endNode)?.Key}");
+
+        public void PromptUserToShiftNodeInMap(Guid endNode) => Console.WriteLine($"Map: shift node {database.GetNode(endNode)?.Key}");
+
+        /// <summary>
+        /// The device is pushed from the node it went in at along the pipe (forward runs count
+        /// up to the section's length), or pulled back to it (backward runs count down to 0).
+        /// </summary>
+        public void Start3DMeasurement()
+        {
+            Section section = Wizard.Section;
+            Guid insertionNode = (Wizard.IsInsertedAtDownstreamNode == true ? section.DownstreamNodeFK : section.UpstreamNodeFK).Value;
+            Vector3D direction = gis.GetSectionDirectionAtNode(section.PK, insertionNode);
+            run.Start(direction.GetAngleXY(), direction.GetAngleZ(), Wizard.IsForward == false ? 0 : gis.GetSectionLength(section.PK));
+        }
+
+        public void Stop3DMeasurement() => run.Stop();
+    }
+
+    /// <summary>The map's geometry of the project: node positions and section directions from the stored shapes.</summary>
+    internal class ProjectGisDataProvider : IGisDataProvider
+    {
+        private readonly Measurement3DDatabaseHandler database;
+
+        public ProjectGisDataProvider(Measurement3DDatabaseHandler database)
+        {
+            this.database = database;
+        }
+
+        /// <summary>Where the pipe meets the node: the lowest point of the node's shape.</summary>
+        private Point3D NodePoint(Guid? nodePk)
+        {
+            string shape = nodePk == null ? null : database.GetNodeEntity(nodePk.Value)?.OBJ_Shape_WKT;
+            return string.IsNullOrWhiteSpace(shape) ? new Point3D(0, 0, 0) : ShapeWKT.Parse(shape).Points.OrderBy(p => p.Z).First();
+        }
+
+        private Vector3D Direction(SECTION section) => NodePoint(section.OBJ_ToNode_REF) - NodePoint(section.OBJ_FromNode_REF);
+
+        public double GetSectionLength(Guid sectionPk) => Direction(database.GetSectionEntity(sectionPk)).Length;
+
+        /// <summary>Connection observations carry no offsets on this map.</summary>
+        public bool TryGetLateralOffset(Guid sectionPk, Guid nodePk, out double lateralOffset)
+        {
+            lateralOffset = 0;
+            return false;
+        }
+
+        public Vector3D GetParentSectionDirectionAtConnectorNode(Guid lateralPK)
+        {
+            Guid? parent = database.GetSectionEntity(lateralPK)?.OBJ_Section_REF;
+            return parent == null ? new Vector3D(0, 0, 0) : GetSectionDirectionAtNode(parent.Value, null);
+        }
+
+        /// <summary>The parent's direction, turned round when its inspection runs against the flow.</summary>
+        public Vector3D GetParentInspectionDirectionAtConnectorNode(Guid lateralPK)
+        {
+            Guid? parent = database.GetSectionEntity(lateralPK)?.OBJ_Section_REF;
+            Vector3D direction = GetParentSectionDirectionAtConnectorNode(lateralPK);
+            return parent != null && database.GetDefaultInspection(parent.Value)?.InspectionDirection == 2 ? -direction : direction;
+        }
+
+        /// <summary>From the node into the pipe; from the upstream node when no node is given.</summary>
+        public Vector3D GetSectionDirectionAtNode(Guid sectionPk, Guid? nodePk)
+        {
+            SECTION section = database.GetSectionEntity(sectionPk);
+            Vector3D direction = Direction(section);
+            direction.Normalize();
+            return nodePk != null && nodePk == section.OBJ_ToNode_REF ? -direction : direction;
+        }
+
+        public bool IsLateralOnLateral(Guid lateralPk)
+        {
+            Guid? parent = database.GetSectionEntity(lateralPk)?.OBJ_Section_REF;
+            return parent != null && database.GetSectionEntity(parent.Value)?.OBJ_Type == "LAT";
+        }
+
+        public bool TryGetLateralDirectionFromConnectionObservation(Guid lateralPk, out Vector3D lateralDirection)
+        {
+            lateralDirection = new Vector3D(0, 0, 0);
+            return false;
+        }
+
+        /// <summary>The node's pipe point; the wrapper itself moves a forward start by the counter's distance.</summary>
+        public bool TryGetSectionStartingPoint(Guid sectionPk, Guid nodePk, bool measurementForward, double distance, out Point3D sectionStartingPoint)
+        {
+            sectionStartingPoint = NodePoint(nodePk);
+            return database.GetNodeEntity(nodePk)?.OBJ_Shape_WKT != null;
+        }
+
+        /// <summary>No observations bend the path on this map: a straight line over the section's length.</summary>
+        public ILineShape GetInspectionShapeBasedOnObervations(Guid sectionPk, Point3D startingPoint, Vector3D startingDirection) =>
+            LineStringShape.Create(new[] { startingPoint, startingPoint + startingDirection * GetSectionLength(sectionPk) });
+    }
+
+    /// <summary>The inspection checked before a measurement: it must exist and belong to the section.</summary>
+    internal class ProjectValidationHandler : IValidationHandler
+    {
+        private readonly Measurement3DDatabaseHandler database;
+
+        public ProjectValidationHandler(Measurement3DDatabaseHandler database)
+        {
+            this.database = database;
+        }
+
+        public bool CanValidationBePerformed(out string reason)
+        {
+            reason = WCProject.CurrentProject == null ? "No project is open." : null;
+            return reason == null;
+        }
+
+        public bool Validate(Guid sectionPk, Guid inspPk, out bool hasErrors, out bool hasWarnings)
+        {
+            SECINSP inspection = database.GetInspection(inspPk);
+            hasErrors = inspection == null || inspection.INS_Section_FK != sectionPk;
+            hasWarnings = inspection?.INS_StartDate == null;
+            return !hasErrors;
+        }
+
+        public void ShowValidationResult(Guid inspPk) => Console.WriteLine("Validation: inspection " + inspPk + " has errors or warnings.");
+    }
+
+    internal class HostSettings : ISettingsProvider
+    {
+        public bool ShowLateralNearbyPopup => false;
+
+        public bool UpdateEndNodeAfterMeasurement { get; set; }
+    }
+
+    /// <summary>The program's licence, as the licensing client finds it.</summary>
+    internal class HostLicenseProvider : ILicenseProvider
+    {
+        public bool HasLicenseFor(int featureNumber)
+        {
+            using (var license = new TORLATIXLicense(Application.ProductVersion))
+            {
+                return license.CheckFeature(featureNumber).Value == LicResult.OK;
+            }
+        }
+    }
+}
