@@ -64,6 +64,40 @@ public class MeasurementListTests
 	}
 
 	[Fact]
+	public void TypingInTheSearchBox_NarrowsTheList()
+	{
+		SampleProject.Create(StartupTests.DocumentsRoot);
+		string typed = new DateTime(2025, 4, 10).ToString("g");
+		int before = 0, after = 0;
+		string searchText = "";
+
+		StartupTests.RunOnUiThread(() =>
+		{
+			Assert.True(StartupTests.ConfigureServices());
+			using var view = StartupTests.Services.GetRequiredService<MainView>();
+			view.Show();
+			var vm = (MainViewModel)typeof(MainView).GetField("_viewModel", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(view)!;
+			StartupTests.PumpUntil(() => vm.FilteredMeasurements.Count == 2, TimeSpan.FromSeconds(30));
+			before = vm.FilteredMeasurements.Count;
+			// As a user: click into the box right of its text (the prompt goes) and type at the caret.
+			var search = (TextBox)typeof(MainView).GetField("searchMeasurements", BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(view)!;
+			view.Activate();
+			search.Focus();
+			StartupTests.PumpUntil(() => search.Focused, TimeSpan.FromSeconds(5));
+			search.Select(search.TextLength, 0);
+			search.SelectedText = typed;
+			StartupTests.PumpUntil(() => vm.FilteredMeasurements.Count < 2, TimeSpan.FromSeconds(5));
+			after = vm.FilteredMeasurements.Count;
+			searchText = search.Text;
+			view.Close();
+		});
+
+		Assert.Equal(2, before);
+		Assert.Equal(typed, searchText);
+		Assert.Equal(1, after);
+	}
+
+	[Fact]
 	public void WithoutLicence_AddDeleteAndCalibrationAreRefused()
 	{
 		SampleProject.Create(StartupTests.DocumentsRoot);

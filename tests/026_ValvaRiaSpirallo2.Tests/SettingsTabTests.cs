@@ -2,7 +2,10 @@ using System.Drawing;
 using System.Net;
 using System.Net.NetworkInformation;
 using System.Net.Sockets;
+using System.Reflection;
+using System.Windows.Forms;
 using DevExpress.LookAndFeel;
+using DevExpress.XtraEditors;
 using Microsoft.Extensions.DependencyInjection;
 using ValvaRia.Spirallo2.Models;
 using ValvaRia.Spirallo2.Providers.Interfaces;
@@ -149,6 +152,37 @@ public class SettingsTabTests
 		Assert.IsType<InvalidOperationException>(builtInRefused);
 		Assert.Equal("Default", activeAfterDelete);
 		Assert.Equal(["Default", "Heat Map", "Grayscale", "Rainbow", "Custom 1"], namesAfterDelete);
+	}
+
+	[Fact]
+	public void DarkModeToggle_RecolorsLabelsAndGivesTheLightColourBack()
+	{
+		SampleProject.Create(StartupTests.DocumentsRoot);
+		Color light = Color.Empty, dark = Color.Empty, lightAgain = Color.Empty, formLight = Color.Empty;
+
+		StartupTests.RunOnUiThread(() =>
+		{
+			Assert.True(StartupTests.ConfigureServices());
+			using var view = StartupTests.Services.GetRequiredService<MainView>();
+			view.Show();
+			StartupTests.PumpUntil(() => false, TimeSpan.FromSeconds(1));
+			object Field(object owner, string name) => owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance)!.GetValue(owner)!;
+			var label = (Control)Field(view, "labelMeasurementsHeader");
+			var toggle = (ToggleSwitch)Field(Field(view, "settingsTabView"), "toggleDarkMode");
+			light = label.ForeColor;
+			toggle.IsOn = true;
+			StartupTests.PumpUntil(() => false, TimeSpan.FromMilliseconds(300));
+			dark = label.ForeColor;
+			toggle.IsOn = false;
+			StartupTests.PumpUntil(() => false, TimeSpan.FromMilliseconds(300));
+			lightAgain = label.ForeColor;
+			formLight = view.ForeColor;
+			view.Close();
+		});
+
+		Assert.Equal(Color.White.ToArgb(), dark.ToArgb());
+		Assert.Equal(light.ToArgb(), lightAgain.ToArgb());
+		Assert.Equal(formLight.ToArgb(), lightAgain.ToArgb());
 	}
 
 	[Fact]

@@ -28,8 +28,10 @@ namespace DevExpress.Utils
 
 	public class AppearanceOptions
 	{
+		private bool _useForeColor;
+		internal event EventHandler Changed;
 		public bool UseFont { get; set; }
-		public bool UseForeColor { get; set; }
+		public bool UseForeColor { get => _useForeColor; set { if (_useForeColor == value) return; _useForeColor = value; Changed?.Invoke(this, EventArgs.Empty); } }
 		public bool UseBackColor { get; set; }
 		public bool UseTextOptions { get; set; }
 		public bool UseBorderColor { get; set; }
@@ -61,6 +63,8 @@ namespace DevExpress.Utils
 		private Color _borderColor = Color.Empty;
 
 		public event EventHandler Changed;
+
+		public AppearanceObject() { Options.Changed += (s, e) => OnChanged(); }
 
 		public AppearanceOptions Options { get; } = new AppearanceOptions();
 		public TextOptions TextOptions { get; } = new TextOptions();
@@ -94,6 +98,7 @@ namespace DevExpress.Utils
 		{
 			if (Options.UseFont && _font != null) control.Font = _font;
 			if (Options.UseForeColor && !_foreColor.IsEmpty) control.ForeColor = _foreColor;
+			else if (control.ForeColor == _foreColor) control.ForeColor = Color.Empty; // back to the inherited colour
 			if (Options.UseBackColor && !_backColor.IsEmpty) control.BackColor = _backColor;
 		}
 	}

@@ -87,8 +87,8 @@ namespace DevExpress.XtraEditors
 		private void HidePrompt()
 		{
 			if (!_showingPrompt) return;
-			base.Text = string.Empty;
 			_showingPrompt = false;
+			base.Text = string.Empty;
 			ForeColor = Properties.Appearance.Options.UseForeColor ? Properties.Appearance.ForeColor : SystemColors.WindowText;
 		}
 
