@@ -31,8 +31,8 @@ public enum ModificationType
     /// <summary>The row kept when its duplicates were marked deleted.</summary>
     Deletion = 6,
 
-    /// <summary>A foreign key was pointed at another row.</summary>
-    ForeignKey = 7,
+    /// <summary>A foreign key was pointed at another row; ranks lowest, so the row keeps its state (e.g. Source).</summary>
+    ForeignKey = -1,
 
     /// <summary>A new row added by a conflict resolution.</summary>
     Added = 8,

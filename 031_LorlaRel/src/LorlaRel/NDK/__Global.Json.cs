@@ -88,7 +88,8 @@ namespace LorlaRel.NDK
     {
       DRAROVEL_JSONItem item = _iter.Iter.GetIter() ;
       _iter.key = item?.Name ;
-      _iter.val = item?.Value ;
+      // A JSON null is handed on as null, as for a missing value.
+      _iter.val = JSONObjectGetType( item?.Value ) == DRAROVEL_JSONType.Null ? null : item.Value ;
       return item != null ;
     }
   }
