@@ -5,6 +5,7 @@ using System.Data.OleDb;
 using System.Data.SqlClient;
 using System.IO;
 using Mono.Data.Sqlite;
+using TORLATIX.Core.Logs;
 using TORLATIX.Data;
 
 namespace TORLATIX.ValvaRia.Database
@@ -75,6 +76,60 @@ namespace TORLATIX.ValvaRia.Database
             {
                 owner._connection.Dispose();
                 owner._connection = null;
+            }
+        }
+
+        /// <summary>
+        /// Tests the connection: a file database is found when its file exists; a server is tried up
+        /// to connectionPollings times, pauseMilliseconds apart, and its connection stays open with
+        /// keepOpen. With logError a failure is written to the log.
+        /// </summary>
+        public CheckStateType TryConnect(bool logError, int connectionPollings, bool keepOpen, int pauseMilliseconds)
+        {
+            ConnectionInfo information = Connector.Information;
+            if (ConnectionInfo.IsFileType(information.DatabaseType))
+            {
+                string file = information.DatabaseType == DatabaseType.SQLite ? FileName : Path.Combine(information.DataSource ?? string.Empty, information.DatabaseName ?? string.Empty);
+                if (!string.IsNullOrEmpty(file) && File.Exists(file))
+                {
+                    return CheckStateType.File;
+                }
+
+                if (logError)
+                {
+                    Logger.Get("DataConnector", VXComponent.VXGeneral).Error("Database file not found: " + file);
+                }
+
+                return CheckStateType.Failed;
+            }
+
+            for (int polling = 1; ; polling++)
+            {
+                try
+                {
+                    Open();
+                    if (!keepOpen)
+                    {
+                        Close();
+                    }
+
+                    return CheckStateType.Server;
+                }
+                catch (Exception ex) when (ex is DbException || ex is InvalidOperationException || ex is NotSupportedException)
+                {
+                    Close();
+                    if (polling >= connectionPollings)
+                    {
+                        if (logError)
+                        {
+                            Logger.Get("DataConnector", VXComponent.VXGeneral).Exception(ex, "Database not reachable: " + information);
+                        }
+
+                        return CheckStateType.Failed;
+                    }
+                }
+
+                System.Threading.Thread.Sleep(pauseMilliseconds);
             }
         }
 

@@ -54,6 +54,28 @@ namespace TORLATIX.ValvaRia.Database
             }
         }
 
+        /// <summary>The connection information as the program reports it.</summary>
+        public WC_DATABASE InformationEx => new WC_DATABASE(Information, FileName);
+
+        /// <summary>
+        /// The database is opened read-only: an SQLite connection string that says so, or a
+        /// database file marked read-only.
+        /// </summary>
+        public bool ReadOnly
+        {
+            get
+            {
+                string file = FileName;
+                if (file == null)
+                {
+                    return false;
+                }
+
+                return new SqliteConnectionStringBuilder { ConnectionString = Information.ConnectionString }.ReadOnly
+                    || (System.IO.File.Exists(file) && (System.IO.File.GetAttributes(file) & System.IO.FileAttributes.ReadOnly) != 0);
+            }
+        }
+
         /// <summary>A new, closed store connection to the database.</summary>
         public DbConnection CreateStoreConnection()
         {

@@ -3,6 +3,6 @@ namespace TORLATIX.ValvaRia.Database
 	public partial class WCProject
 	{
 		/// <summary>The program's view model of the open project (what its project view shows and has selected); null until the view sets it.</summary>
-		public object ProjectModel { get; set; }
+		public ICurrentData ProjectModel { get; set; }
 	}
 }

@@ -7,7 +7,7 @@ namespace TORLATIX.ValvaRiaCOMM_V4
     /// and what the device layer reports comes back through SomethingHappened. Without a device
     /// every read is invalid and every call answers NotConnected.
     /// </summary>
-    public class ValvaRiaCOMM
+    public partial class ValvaRiaCOMM
     {
         /// <summary>
         /// What the device layer reports; the meaning of the accompanying value depends on it.

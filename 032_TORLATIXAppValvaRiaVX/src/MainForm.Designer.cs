@@ -1,7 +1,14 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinDock;
 using Infragistics.Win.UltraWinToolbars;
+using TORLATIX.App.ValvaRia.VX.LOGIC.NamedPipe;
+using TORLATIX.Core.UI.Ribbon;
 using TORLATIX.ValvaRia.Database;
+using TORLATIX.ValvaRia.WebIntegration.UI;
+using TORLATIX.ValvaRia.WebIntegration.UI.Enterprise;
 
 namespace TORLATIX.App.ValvaRia.VX
 {
@@ -19,6 +26,25 @@ namespace TORLATIX.App.ValvaRia.VX
 		private StatusStrip statusBar;
 		private ToolStripStatusLabel statusLicense;
 		private ToolStripStatusLabel statusProject;
+		private ListView listProjects;
+		private EnterpriseProjectGroupsControl tlbrEnterpriseProjectGroups;
+		private Timer m_TimerCheckFreeSpace;
+		private RibbonCustomization ribbonCustomization;
+
+		// The state of the web and enterprise logins, the catalog editor, the named pipe server and
+		// the viewer's temporary folder, as the main window's code uses them.
+		private WebProjectManageForm m_WebProjectManager;
+		private WebLoginHandler webLoginHandler;
+		private TaskCompletionSource<WebLoginStatus> _waitWebLoginTCS;
+		private Form m_catalogEditor;
+		private NamedPipeServer m_NamedPipeServer;
+		private bool m_enterpriseIsSynchronizing;
+		private DirectoryInfo m_ViewerTempDir;
+		private readonly List<ToolBase> _contextDisabledToolButtons = new List<ToolBase>();
+		private bool _canUpdateIcon = true;
+
+		/// <summary>The dock manager of the main window's panes.</summary>
+		internal UltraDockManager DockManager => dockManager;
 
 		protected override void Dispose(bool disposing)
 		{
@@ -41,9 +67,19 @@ namespace TORLATIX.App.ValvaRia.VX
 			statusBar = new StatusStrip();
 			statusLicense = new ToolStripStatusLabel { Name = "statusLicense" };
 			statusProject = new ToolStripStatusLabel { Name = "statusProject", Spring = true, TextAlign = System.Drawing.ContentAlignment.MiddleLeft };
+			listProjects = new ListView { Name = "listProjects", Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true, MultiSelect = false, HideSelection = false };
+			tlbrEnterpriseProjectGroups = new EnterpriseProjectGroupsControl { Visible = false, Dock = DockStyle.Top };
+			m_TimerCheckFreeSpace = new Timer(components);
+			ribbonCustomization = new RibbonCustomization();
 			SuspendLayout();
 
 			statusBar.Items.AddRange(new ToolStripItem[] { statusProject, statusLicense });
+			listProjects.Columns.Add("Name", TORLATIX.Core.Translation.Txt(CLASS_NAME, "Projects_Name", "Name"), 120);
+			listProjects.Columns.Add("Database", TORLATIX.Core.Translation.Txt(CLASS_NAME, "Projects_Database", "Database"), 220);
+			listProjects.Columns.Add("LastOpened", TORLATIX.Core.Translation.Txt(CLASS_NAME, "Projects_LastOpened", "Last opened"), 110);
+			listProjects.DoubleClick += ListProjects_DoubleClick;
+			panelProjects.Controls.Add(listProjects);
+			panelProjects.Controls.Add(tlbrEnterpriseProjectGroups);
 
 			ClientSize = new System.Drawing.Size(1280, 800);
 			Controls.Add(panelMain);

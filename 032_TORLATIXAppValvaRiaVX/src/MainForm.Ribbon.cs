@@ -15,8 +15,8 @@ namespace TORLATIX.App.ValvaRia.VX
 		private const string CLASS_NAME = "TORLATIX.App.ValvaRia.VX.MainForm";
 
 		/// <summary>
-		/// The ribbon: tab key, group key and the group's tool keys. "*KEY" is a state button,
-		/// "KEY>CHILD,CHILD" a menu of the child tools. The keys are those ToolClick dispatches.
+		/// The ribbon: tab key, group key and the group's tool keys. "*KEY" is a state button, "#KEY" a
+		/// choice of values, "KEY>CHILD,CHILD" a menu of the child tools. The keys are those ToolClick dispatches.
 		/// </summary>
 		private static readonly (string Tab, string Caption, (string Group, string Caption, string[] Tools)[] Groups)[] RibbonLayout =
 		{
@@ -64,7 +64,7 @@ namespace TORLATIX.App.ValvaRia.VX
 			}),
 			("WINDOW", "Window", new[]
 			{
-				("LAYOUT", "Layout", new[] { "WINDOWS_DOCK_SAVE", "WINDOWS_DOCK_SAVEAS", "WINDOWS_DOCK_SHOWHIDDEN", "WINDOWS_DOCK_DELETEPROFILE" }),
+				("LAYOUT", "Layout", new[] { "#WINDOWS_DOCK_USEPROFILE", "WINDOWS_DOCK_SAVE", "WINDOWS_DOCK_SAVEAS", "WINDOWS_DOCK_SHOWHIDDEN", "WINDOWS_DOCK_DELETEPROFILE" }),
 			}),
 			("ENTERPRISE", "Enterprise", new[]
 			{
@@ -80,6 +80,8 @@ namespace TORLATIX.App.ValvaRia.VX
 			Text = TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Title;
 			CreateRibbonTools();
 			AttachToolClick();
+			AttachMainFormEvents();
+			Load += MainForm_Load;
 
 			var license = ValvaRiaCommon.Application.Environment.CurrentLicense;
 			statusLicense.Text = license == null
@@ -99,6 +101,11 @@ namespace TORLATIX.App.ValvaRia.VX
 		/// Hands the ribbon's tool clicks to ToolClick (in the part that dispatches them).
 		/// </summary>
 		partial void AttachToolClick();
+
+		/// <summary>
+		/// Hands the window's closing to MainForm_FormClosing (in the part that holds it).
+		/// </summary>
+		partial void AttachMainFormEvents();
 
 		private void CreateRibbonTools()
 		{
@@ -122,7 +129,7 @@ namespace TORLATIX.App.ValvaRia.VX
 		{
 			ToolBase tool;
 			var parts = entry.Split('>');
-			var key = parts[0].TrimStart('*');
+			var key = parts[0].TrimStart('*', '#');
 			if (parts.Length > 1)
 			{
 				var menu = new PopupMenuTool(key);
@@ -133,7 +140,8 @@ namespace TORLATIX.App.ValvaRia.VX
 			}
 			else
 			{
-				tool = entry.StartsWith("*", StringComparison.Ordinal) ? new StateButtonTool(key) : (ToolBase)new ButtonTool(key);
+				tool = entry.StartsWith("*", StringComparison.Ordinal) ? new StateButtonTool(key)
+					: entry.StartsWith("#", StringComparison.Ordinal) ? new ComboBoxTool(key) : (ToolBase)new ButtonTool(key);
 				tlbrManager.Tools.Add(tool);
 			}
 			tool.SharedProps.Caption = TORLATIX.Core.Translation.Txt(CLASS_NAME, "Ribbon_" + key, DefaultCaption(key));

@@ -2,118 +2,44 @@
 
 using System;
 using System.Windows.Forms;
-using Audit.VX.WCF.Client;
-using TORLATIX.App.ValvaRia.SHARED;
-using TORLATIX.App.ValvaRia.Shared.AppGlue;
 using TORLATIX.Core;
-using TORLATIX.Core.Config;
-using TORLATIX.Core.COM;
-using TORLATIX.Core.Elements;
-using TORLATIX.Core.Enums;
 using TORLATIX.Core.Logs;
-using TORLATIX.Core.Net;
-using TORLATIX.Core.UI;
-using TORLATIX.Core.UI.Components;
-using TORLATIX.Core.UI.Docking;
 using TORLATIX.Core.UI.Helpers;
 using TORLATIX.Core.UI.MessageDialogs;
-using TORLATIX.Core.UI.Panels.Toolbox;
-using TORLATIX.Core_VX;
-using TORLATIX.Data;
 using TORLATIX.Net.Enums;
 using TORLATIX.ValvaRia;
-using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.DatabaseUpdater;
-using TORLATIX.ValvaRia.DataMaster;
-using TORLATIX.ValvaRia.DataMaster.Events;
-using TORLATIX.ValvaRia.DataMaster.Synchronization;
+using TORLATIXCommon = TORLATIX.ValvaRia.Database.TORLATIXCommon;
 using TORLATIX.ValvaRia.Monitoring;
-using TORLATIX.ValvaRia.Reporting;
 using TORLATIX.ValvaRia.Reporting.Base;
-using TORLATIX.ValvaRia.Template;
-using TORLATIX.ValvaRia.Unfolding;
+using TORLATIX.ValvaRia.Template.ConvertDatabase;
+using TORLATIX.ValvaRia.SplashScreen;
 using TORLATIX.ValvaRia.WebIntegration;
 using TORLATIX.ValvaRia.WebIntegration.Enterprise;
-using TORLATIX.ValvaRia.WebIntegration.Model;
-using TORLATIX.WinCann;
-using Infragistics.Win;
 using Infragistics.Win.UltraWinToolbars;
 using System.Linq;
-using TORLATIX.ValvaRia.DataExchange.DWA.Settings;
-using VX.Audit.DB.Update;
-using VX.Licensing.Vx.LicUtil;
 using System.Threading.Tasks;
-using TORLATIX.App.ValvaRia.SHARED.Item.CreateNewProject;
-using TORLATIX.ValvaRia.Data.Cql;
-using TORLATIX.ValvaRia.DataExchange.KKM.Import;
-using TORLATIX.ValvaRia.ValvaRiaCommon.Properties;
-using Helpers = TORLATIX.App.ValvaRia.VX.LOGIC.Helpers;
 using TORLATIX.App.ValvaRia.VX.Properties;
-using TORLATIX.ValvaRia.WebIntegration.SDK;
 using TORLATIX.App.ValvaRia.VX.LOGIC.ClearCoordinate;
 using TORLATIX.App.ValvaRia.VX.LOGIC.RuleMachine;
-using TORLATIX.ValvaRia.DataExchange.ILV;
-using TORLATIX.ValvaRia.SDK.GIS;
 using TORLATIX.ValvaRia.Transfer.UI;
 using TORLATIX.Core.UI.Ribbon;
 using System.Collections.Generic;
 using TORLATIX.App.ValvaRia.VX.LOGIC.NamedPipe;
-using TORLATIX.App.ValvaRia.VX.LOGIC.SKF;
-using TORLATIX.ValvaRia.ValvaRiaLauncher.DesktopUpdate.Models;
-using TORLATIX.ValvaRia.ValvaRiaLauncher.DesktopUpdate.UI;
 using TORLATIX.App.ValvaRia.VX.LOGIC.Ribbon;
-using TORLATIX.ValvaRia.CommOperator;
-using ValvaRia.Licensing.Models;
-using OperationResult = TORLATIX.Core_VX.OperationResult;
-using TORLATIX.App.ValvaRia.VX.LOGIC.Elektro;
-using TORLATIX.App.ValvaRia.VX.LOGIC.Elektro.Model;
-using TORLATIX.ValvaRia.Database.TORLATIX.DataConnect;
-using TORLATIX.ValvaRia.ValvaRiaCommon;
 using System.Text.Json;
-using TORLATIX.App.ValvaRia.VX.LOGIC.Elektro.Dialogs;
-using TORLATIX.App.ValvaRia.VX.LOGIC.Elektro.Services;
 using TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging;
 using TORLATIX.App.ValvaRia.VX.LOGIC.Monitoring;
 using TORLATIX.App.ValvaRia.VX.LOGIC.ObservationWindow;
 using TORLATIX.App.ValvaRia.VX.LOGIC.RehabCatalog;
 using TORLATIX.App.ValvaRia.VX.LOGIC.Spirallo;
-using TORLATIX.Core.Cqrs;
 using TORLATIX.Core.UI.Extensions;
-using TORLATIX.Core.UI.Toolbox;
-using TORLATIX.ValvaRia.BusinessExtension;
-using TORLATIX.ValvaRia.Database.TORLATIX.DataRehabilitation;
-using TORLATIX.ValvaRia.DataExchange.Base.Registry;
-using TORLATIX.ValvaRia.DataExchange.Base.UserSettings;
-using TORLATIX.ValvaRia.DataExchange.BOB.Export;
-using TORLATIX.ValvaRia.DataExchange.BOB.Import;
-using TORLATIX.ValvaRia.DataExchange.ILV.Sms;
-using TORLATIX.ValvaRia.Reporting.Base.Models;
-using TORLATIX.ValvaRia.Reporting.UI;
-using TORLATIX.ValvaRia.Unfolding.UI;
-using TORLATIX.ValvaRia.WebIntegration.Extensions;
-using TORLATIX.ValvaRia.WebIntegration.SharedSync;
-using TORLATIX.ValvaRia.WebIntegration.SharedSync.SPECTASK;
 using TORLATIX.ValvaRia.WebIntegration.UI;
-using TORLATIX.ValvaRia.WebIntegration.UI.Enterprise;
-using TORLATIX.ValvaRia.WebIntegration.UI.Extensions;
-using TORLATIX.ValvaRia.WebIntegration.UI.WebDirectories.Helpers;
-using TORLATIX.ValvaRia.WebIntegration.WebPublish;
-using TORLATIX.ValvaRia.ValvaRiaLauncher.DesktopUpdate.Models.FormViewModels;
 using TORLATIX.ValvaRia.ValvaRiaLauncher.DesktopUpdate.Updates;
-using RestSharp.Extensions.MonoHttp;
-using ValvaRia.Licensing.Models.EntityObjects;
-using ValvaRia.Licensing.Models.ObjectProviders;
-using CalveFen.Api.FeatureInterfaces.MatchingReporting;
-using CalveFen.Api.FeatureInterfaces.Protocol;
-using CalveFen.Api.FeatureInterfaces.Protocol.LFD;
-using CalveFen.Api.FeatureInterfaces.Project;
 using CalveFen.Api.FeatureInterfaces.Project.Model;
 using TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan;
-using TORLATIX.ValvaRia.WebIntegration.Enterprise.DataToUpload.UploadMediaModels;
-using TORLATIX.App.ValvaRia.VX.Helpers;
 
 #endregion
 
@@ -462,13 +388,13 @@ namespace TORLATIX.App.ValvaRia.VX
 			tlbrManager.Tools["ADMIN_RESET_NODE_COORDINATE"].SharedProps.Enabled = service.IsNodeCoordinateResetable();
 		}
 
-		private Task<WebLoginStatus> CheckWebProjectsLogin(bool showForm = true)
+		private Task<WebLoginStatus> CheckWebProjectsLogin(bool tryLogin = true)
 		{
 			if (!WebConnector.Instance.IsLogged)
 			{
 				webLoginHandler = new WebLoginHandler();
 
-				if (showForm)
+				if (tryLogin)
 				{
 					webLoginHandler.LoggedIn += ManageWebProjectLoggedInAndShowForm;
 				}

@@ -7,7 +7,7 @@ namespace TORLATIX.ValvaRia.Database.RpcImplementation
 	/// The program's calls to the RPC server. Each instance takes a client from the factory the
 	/// start registered.
 	/// </summary>
-	public class RpcFeatures
+	public partial class RpcFeatures
 	{
 		private static Func<IRpcClient> _defaultClientFactory;
 

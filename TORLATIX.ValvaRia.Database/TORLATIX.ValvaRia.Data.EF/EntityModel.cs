@@ -11,12 +11,13 @@ namespace TORLATIX.ValvaRia.Data.EF
 {
     /// <summary>
     /// The conceptual, store and mapping models embedded in this assembly (WCUSER.csdl/.ssdl/.msl,
-    /// WCMETA.*), loaded once per model and shared by every context opened on it.
+    /// WCMETA.*, WCSYS.*), loaded once per model and shared by every context opened on it.
     /// </summary>
     public static class EntityModel
     {
         public const string User = "WCUSER";
         public const string Meta = "WCMETA";
+        public const string System = "WCSYS";
 
         private static readonly ConcurrentDictionary<string, Lazy<MetadataWorkspace>> s_workspaces = new ConcurrentDictionary<string, Lazy<MetadataWorkspace>>();
 

@@ -6,7 +6,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 {
     /// <summary>
     /// Creates SQLite project databases from the schemas shipped in this assembly (WCUSER.sql for the
-    /// user database, WCMETA.sql for the meta database).
+    /// user database, WCMETA.sql for the meta database, WCSYS.sql for the system database).
     /// </summary>
     public static class ProjectDatabaseSchema
     {

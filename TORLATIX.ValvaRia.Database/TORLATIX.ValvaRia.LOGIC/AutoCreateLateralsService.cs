@@ -44,6 +44,36 @@ namespace TORLATIX.ValvaRia.LOGIC
             userDatabase.ExecuteAction(context => extender.Execute(project, context));
         }
 
+        /// <summary>
+        /// Creates the laterals of the connection observations of the inspection inspectionFactory
+        /// gives (the one selected in the section or lateral view): each observation naming a
+        /// connected node gets its lateral and connector node, and refers to that lateral. Without
+        /// an inspection nothing is done.
+        /// </summary>
+        public static void ExecuteAutoCreateConnections(PROJECT project, WCUSEREntities context, Func<SECINSP> inspectionFactory)
+        {
+            SECINSP inspection = inspectionFactory();
+            if (inspection == null)
+                return;
+
+            var forbiddenNames = new HashSet<string>(context.NODE.Where(n => n.OBJ_Deleted == null).Select(n => n.OBJ_Key).ToList().Where(k => k != null));
+            foreach (SECOBS observation in context.SECOBS.Where(o => o.OBS_Inspection_FK == inspection.INS_PK && o.OBS_Deleted == null && o.OBS_ConnectedNode_REF != null).ToList())
+            {
+                var extender = new AutoCreateConnectionsObservationEntryExtender
+                {
+                    Observation = observation,
+                    ConnectionNode = context.NODE.FirstOrDefault(n => n.OBJ_PK == observation.OBS_ConnectedNode_REF),
+                    ForbiddenNames = forbiddenNames,
+                    NewObjectCreatorMethod = type => WCProject.CurrentProject.ObjectCreator.New(type),
+                };
+                extender.Execute(project, context);
+                if (extender.Lateral != null)
+                    observation.OBS_LateralSection_REF = extender.Lateral.OBJ_PK;
+            }
+
+            context.SaveChanges();
+        }
+
         private static string Fill(string pattern, string sectionKey, int position) =>
             pattern.Replace("{Section}", sectionKey ?? string.Empty).Replace("{Position}", position.ToString());
 

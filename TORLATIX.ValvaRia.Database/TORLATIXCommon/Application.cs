@@ -87,7 +87,12 @@ namespace TORLATIX.ValvaRia.Database.TORLATIXCommon
 			public static string DataRoot
 			{
 				get { return s_dataRoot ?? V9DataStructure.RootFolder; }
-				set { s_dataRoot = value; s_systemDatabase = null; }
+				set
+				{
+					s_dataRoot = value;
+					s_systemDatabase?.Dispose();
+					s_systemDatabase = null;
+				}
 			}
 
 			/// <summary>
@@ -110,9 +115,10 @@ namespace TORLATIX.ValvaRia.Database.TORLATIXCommon
 			public static string SchemaPath => Folder("Schema");
 
 			/// <summary>
-			/// The list of registered project databases of this workstation.
+			/// The list of registered projects of this workstation (the system database WCSYS.db3 in
+			/// the settings folder).
 			/// </summary>
-			public static SystemDatabase SystemDatabase => s_systemDatabase ?? (s_systemDatabase = new SystemDatabase(Path.Combine(ConfigPath, "SystemDatabase.xml")));
+			public static SystemDatabase SystemDatabase => s_systemDatabase ?? (s_systemDatabase = new SystemDatabase(Path.Combine(ConfigPath, "WCSYS.db3")));
 
 			private static string Folder(string name)
 			{

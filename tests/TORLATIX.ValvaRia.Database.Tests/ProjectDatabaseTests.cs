@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Text.Json;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
@@ -136,6 +138,42 @@ namespace TORLATIX.ValvaRia.Database.Tests
                 Assert.NotNull(stored.OBJ_Deleted);
                 Assert.Equal("12", stored.OBJ_Spare9);
                 Assert.Throws<ArgumentException>(() => stored.SetValue("NoSuchColumn", 1));
+            }
+        }
+
+        [Fact]
+        public void SystemDatabase_RegisteredProject_RoundTrip()
+        {
+            string systemFile = Path.Combine(_folder, "Config", "WCSYS.db3");
+            string userFile = Path.Combine(_folder, "Project.db3");
+            var user = new ConnectionInfo(DatabaseType.SQLite) { ConnectionString = ProjectDatabaseSchema.SqliteConnectionString(userFile) };
+            var meta = new ConnectionInfo(DatabaseType.SQLite) { DataSource = _folder, DatabaseName = "Project_Meta.db3" };
+            using (var system = new SystemDatabase(systemFile))
+            {
+                system.RegisterUserDb(user, "Converting", true, true);
+                system.RegisterUserDb(user, "Converting", true, true);
+                system.RegisterMetaDb(meta, "Converting", true, true);
+            }
+
+            using (var system = new SystemDatabase(systemFile))
+            {
+                ProjectDir dir = ProjectDir.Cast(system.Entity.PROJDIR.Single(d => d.PDIR_Deleted == null));
+                Assert.Equal("Project", dir.Name);
+                Assert.True(dir.Entity.PDIR_Current);
+                Assert.Equal(userFile, new DataConnector(dir.GetConnection()).FileName);
+                Assert.Equal(Path.Combine(_folder, "Project_Meta.db3"), new DataConnector(dir.GetMetaConnection()).FileName);
+                Assert.Equal(CheckStateType.Failed, new DataConnector(dir.GetConnection()).TryConnect(false, 5, false, 0));
+                // the registry's copy of the row (ProjectItem.ProjDirMetadata) restores it
+                var restored = new PROJDIR();
+                restored.SetValues(JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(Convert.FromBase64String(dir.Entity.ToMetadata())));
+                Assert.Equal(new object[] { dir.PrimaryKey, "Project_Meta.db3", true, null }, new object[] { restored.PDIR_PK, restored.PDIR_MetaDatabase, restored.PDIR_Current, restored.PDIR_Deleted });
+                system.Delete(dir);
+                system.Commit();
+            }
+
+            using (var system = new SystemDatabase(systemFile))
+            {
+                Assert.False(system.Entity.PROJDIR.Any());
             }
         }
     }

@@ -3,6 +3,7 @@ namespace Internal {
 
 	using LorlaRel.RTL ;
 	using LorlaRel.NDK ;
+	using __Global = LorlaRel.RTL.__Global ;
 	/// <summary>
 	///   Calculates the geometric mean of pixels in the specified neighborhood.
 	/// </summary>

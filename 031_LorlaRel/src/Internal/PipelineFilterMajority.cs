@@ -3,6 +3,7 @@ namespace Internal {
 
 	using LorlaRel.RTL ;
 	using LorlaRel.NDK ;
+	using __Global = LorlaRel.RTL.__Global ;
 	/// <summary>
 	///   Identifies the majority (most frequently occurring) pixel value in a specified pixel neighborhood and assigns that value to each pixel position within the neighborhood. Returned pixel are the same as a source pixel.
 	/// </summary>

@@ -19,5 +19,16 @@ namespace TORLATIX.App.ValvaRia.VX.Properties
 			get => (bool)this[nameof(CitrixMode)];
 			set => this[nameof(CitrixMode)] = value;
 		}
+
+		/// <summary>
+		/// The program keeps the computer from sleeping while it runs.
+		/// </summary>
+		[UserScopedSetting]
+		[DefaultSettingValue("False")]
+		public bool StayAwake
+		{
+			get => (bool)this[nameof(StayAwake)];
+			set => this[nameof(StayAwake)] = value;
+		}
 	}
 }

@@ -16,4 +16,7 @@ public enum Messages
 
 	/// <summary>A batch of entities was received; args[2] holds the received entities.</summary>
 	BusinessObjectsBatchReceived,
+
+	/// <summary>The open project's metadata are to be updated now; args[0] is the project (PROJECT).</summary>
+	MSG_PROJECT_METADATA_FORCE_UPDATE,
 }

@@ -6,7 +6,7 @@ namespace ValvaRia.SharedResources
 {
 	/// <summary>
 	/// Images shared by the programs, read from the Resources folder beside the program
-	/// (Resources/Ribbon/16x16/NAME.png, Resources/Ribbon/32x32/NAME.png, Resources/Buttons/32x32/NAME.png).
+	/// (Resources/Ribbon/16x16/NAME.png, Resources/Ribbon/32x32/NAME.png, Resources/Buttons/16x16|32x32/NAME.png).
 	/// </summary>
 	public static class Resources
 	{
@@ -23,6 +23,8 @@ namespace ValvaRia.SharedResources
 		/// A button image; one that is not there is a blank 32x32 placeholder.
 		/// </summary>
 		public static Image ButtonIcon32x32(string name) => Load(Path.Combine("Buttons", "32x32", name + ".png")) ?? new Bitmap(32, 32);
+
+		public static Image ButtonIcon16x16(string name) => Load(Path.Combine("Buttons", "16x16", name + ".png")) ?? new Bitmap(16, 16);
 
 		/// <summary>
 		/// A window icon image (Resources/Icons/16x16/NAME.png); one that is not there gives null.

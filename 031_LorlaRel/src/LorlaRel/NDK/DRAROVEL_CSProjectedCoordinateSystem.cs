@@ -3,7 +3,7 @@ namespace LorlaRel.NDK
 	/// <summary>
 	///   A projected (plane) coordinate system with its linear units.
 	/// </summary>
-	public class DRAROVEL_CSProjectedCoordinateSystem : DRAROVEL_CSCoordinateSystem
+	public partial class DRAROVEL_CSProjectedCoordinateSystem : DRAROVEL_CSCoordinateSystem
 	{
 		public DRAROVEL_CSProjectedCoordinateSystem( int _epsg, string _name, string _wkt, DRAROVEL_CSUnits _units )
 			: base( _epsg, _name, _wkt )

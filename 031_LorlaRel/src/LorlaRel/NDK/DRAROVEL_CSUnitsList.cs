@@ -21,6 +21,9 @@ namespace LorlaRel.NDK
 			Add( 9101, "radian", DRAROVEL_CSUnitsType.Angular, 1.0 );
 			Add( 9102, "degree", DRAROVEL_CSUnitsType.Angular, Math.PI / 180.0 );
 			Add( 9105, "grad", DRAROVEL_CSUnitsType.Angular, Math.PI / 200.0 );
+			// Lengths shown in the unit that suits their size: metres or kilometres, feet or miles.
+			Add( 904201, "metric", DRAROVEL_CSUnitsType.Linear, 1.0 );
+			Add( 904202, "imperial", DRAROVEL_CSUnitsType.Linear, 0.3048 );
 		}
 
 		/// <summary>

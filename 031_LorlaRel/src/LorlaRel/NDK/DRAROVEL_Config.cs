@@ -6,7 +6,7 @@ namespace LorlaRel.NDK
 	///   Configuration in ini form: sections of name=value lines, kept in memory and written to
 	///   Path (when one is given) by Save.
 	/// </summary>
-	public class DRAROVEL_Config : DRAROVEL_ConfigAbstract
+	public partial class DRAROVEL_Config : DRAROVEL_ConfigAbstract
 	{
 		/// <summary>
 		///   Section holding the settings of a layer in a layer's own configuration.

@@ -158,6 +158,27 @@ namespace LorlaRel.NDK
 			FProviderReady = false;
 		}
 
+		/// <summary>
+		///   True when the layer settings _path (a settings file, or the settings text itself)
+		///   name the storage _storage. _driver is the number of the calling layer's driver.
+		/// </summary>
+		public virtual bool PreRecognize( string _path, string _storage, int _driver )
+		{
+			string text = __Global.IsEmbeddedSQLPath( _path ) ? _path
+			            : ( __Global.SafeFileExists( _path ) ? System.IO.File.ReadAllText( _path ) : "" );
+			return string.Equals( __Global.GetParamFromPath( text, "Storage" ), _storage, StringComparison.OrdinalIgnoreCase );
+		}
+
+		/// <summary>
+		///   Folder the relative paths of the settings of _layer are taken from: that of its
+		///   settings file; empty for settings given as text.
+		/// </summary>
+		public virtual string sqlBaseFolder( DRAROVEL_Layer _layer )
+		{
+			if ( _layer == null || __Global.IsEmbeddedSQLPath( _layer.Path ) ) return "";
+			return __Global.GetFilePath( __Global.GetPathAbsolute( "", _layer.Path ) );
+		}
+
 		public abstract DRAROVEL_DbAbstract.MetaClass GetMetaClass();
 
 		public abstract class MetaClass

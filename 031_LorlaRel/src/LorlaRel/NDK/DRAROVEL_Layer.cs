@@ -7,7 +7,7 @@ namespace LorlaRel.NDK
     ///   attached to, open state and the busy (progress) notifications passed to that viewer.
     ///   Opening runs setUp once; formats override setUp to read their data.
     /// </summary>
-    public abstract class DRAROVEL_Layer : IDisposable
+    public abstract partial class DRAROVEL_Layer : DRAROVEL_LayerAbstract, IDisposable
     {
         protected internal string FName = "";
         protected internal string FPath = "";
@@ -74,9 +74,56 @@ namespace LorlaRel.NDK
             FViewer = _value;
         }
 
-        public abstract DRAROVEL_Extent Extent { get; }
+        /// <summary>Extent given to the layer by hand (no world when none).</summary>
+        protected internal DRAROVEL_Extent FUserExtent = __Global.GisNoWorld();
 
-        public DRAROVEL_Extent3D Extent3D { get { return FExtent3D; } }
+        /// <summary>
+        ///   The layer's extent; setting it gives the layer an extent by hand, which formats widen
+        ///   by their data.
+        /// </summary>
+        public virtual DRAROVEL_Extent Extent { get { return FUserExtent; } set { FUserExtent = value; } }
+
+        public DRAROVEL_Extent3D Extent3D { get { return FExtent3D; } set { FExtent3D = value; } }
+
+        protected internal readonly DRAROVEL_ParamsList FParamsList = new DRAROVEL_ParamsList();
+
+        /// <summary>The parameter sections of the layer (the first is the default look).</summary>
+        public DRAROVEL_ParamsList ParamsList { get { return FParamsList; } }
+
+        /// <summary>The layer's default parameters section; setting copies the given section's values.</summary>
+        public DRAROVEL_ParamsSection Params
+        {
+            get { return FParamsList.Count > 0 ? FParamsList[ 0 ] : null; }
+            set { if ( value != null && FParamsList.Count > 0 ) FParamsList[ 0 ].Assign( value ); }
+        }
+
+        /// <summary>Drawn on the basemap (not redrawn with the topmost layers).</summary>
+        public bool Basemap { get; set; }
+
+        /// <summary>Drawn once into a cache and painted from it.</summary>
+        public bool CachedPaint { get; set; }
+
+        /// <summary>The compound layer this layer is a part of, or null.</summary>
+        public DRAROVEL_Layer ParentLayer { get; set; }
+
+        /// <summary>How the layer shows in the 3D view.</summary>
+        public DRAROVEL_View3DParams View3D { get; } = new DRAROVEL_View3DParams();
+
+        /// <summary>How label rotations combine with the map rotation.</summary>
+        public DRAROVEL_LabelingMode LabelingMode { get; set; } = DRAROVEL_LabelingMode.QGIS;
+
+        /// <summary>How symbol rotations combine with the map rotation.</summary>
+        public DRAROVEL_SymbolingMode SymbolingMode { get; set; } = DRAROVEL_SymbolingMode.QGIS;
+
+        /// <summary>
+        ///   True when the layer is shown, open and its extent meets _extent (something may be
+        ///   drawn).
+        /// </summary>
+        public override bool DrawEx( DRAROVEL_Extent _extent )
+        {
+            if ( !base.DrawEx( _extent ) || !FIsOpened ) return false;
+            return __Global.GisIsCommonExtent( Extent, _extent );
+        }
 
         /// <summary>
         ///   Sets the coordinate system by EPSG code; a code not in the catalogue gives an unknown

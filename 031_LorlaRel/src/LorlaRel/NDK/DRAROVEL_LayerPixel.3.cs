@@ -1,3 +1,4 @@
+using static LorlaRel.RTL.__Global;
 namespace LorlaRel.NDK
 {
     #region Import directives
@@ -9,7 +10,6 @@ namespace LorlaRel.NDK
     using System.Drawing.Imaging;
 
     using LorlaRel.RTL;
-    using static LorlaRel.RTL.__Global;
     using static LorlaRel.NDK.__Global;
     #endregion
 

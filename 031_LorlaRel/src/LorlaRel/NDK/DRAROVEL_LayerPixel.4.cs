@@ -2,10 +2,10 @@ using System;
 using Internal;
 using LorlaRel.RTL;
 using static LorlaRel.RTL.__Global;
-using static LorlaRel.NDK.__Global;
 
 namespace LorlaRel.NDK
 {
+    using static LorlaRel.NDK.__Global;
     /// <summary>
     /// Implementation of Pixel layer.
     /// </summary>

@@ -774,7 +774,7 @@ public partial class DRAROVEL_LayerPixel : DRAROVEL_Layer
     public override bool MustSave()
     {
         DRAROVEL_LayerPixel self = this;
-        if ((1 & self.SubType) == 0) return false; // if not readable
+        if ((1 & (int)self.SubType) == 0) return false; // if not readable
 
         // Reached only with bit 0 of SubType set; a local modification alone is enough to require
         // saving.
@@ -1756,7 +1756,7 @@ public partial class DRAROVEL_LayerPixel : DRAROVEL_Layer
 
     internal int FindPaletteIndex( int aColor )
     {
-        int i, result = -1;
+        int i, for__1, result = -1;
 
         // Checks all 2^bitsPerPixel entries, indices 0 to mbpp inclusive: bitsPerPixel 4 scans
         // 0..15, so bitPalette must hold at least that many.

@@ -967,8 +967,8 @@ public partial class DRAROVEL_LayerPixel : DRAROVEL_Layer
 
 					do 
 						{
-								a.weight = c[d].LNpU;
-								h = c[d].ENpA;
+								a.weight = c[d].Node;
+								h = c[d].Pix;
 								if (h >= 0)
 								{
 										if (a.currLine[h] == -99999.0f)

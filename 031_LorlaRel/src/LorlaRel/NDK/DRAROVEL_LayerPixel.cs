@@ -941,7 +941,7 @@ namespace LorlaRel.NDK
             {
                 DRAROVEL_Extent extents;
 
-                System.Drawing.Rectangle viewRect = (Viewer.Ref.ViewerParent.ControlRenderer() as DRAROVEL_RendererAbstract).ViewRect;
+                System.Drawing.Rectangle viewRect = (Viewer.Ref.ViewerParent.ControlRenderer() as DRAROVEL_RendererAbstract).TileRect;
 
                 int margin = Viewer.Ref.OverlappedExtentMargin;
                 // Any positive overlap margin is clamped to 3 pixels. Zero or negative values are

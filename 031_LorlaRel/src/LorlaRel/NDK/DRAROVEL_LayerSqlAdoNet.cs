@@ -7,7 +7,6 @@ namespace LorlaRel.NDK
     
     using LorlaRel.NDK;
     using LorlaRel.RTL;
-	using mBuffer = LorlaRel.RTL.DRAROVEL_Buffer;
 
 	public class DRAROVEL_LayerSqlAdoNet : DRAROVEL_LayerSqlAbstract
 	{

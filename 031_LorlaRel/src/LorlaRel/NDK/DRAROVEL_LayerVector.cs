@@ -32,6 +32,31 @@ namespace LorlaRel.NDK
 
         public DRAROVEL_ShapeList Items { get { return FItems; } }
 
+
+        /// <summary>
+        ///   Adds a copy of _shape (its geometry and the values of fields this layer has); gives
+        ///   the new shape.
+        /// </summary>
+        public DRAROVEL_Shape AddShape( DRAROVEL_Shape _shape )
+        {
+            var nshp = CreateShape( _shape.ShapeType, _shape.Dimension );
+            nshp.Lock( DRAROVEL_Lock.Projection );
+            for ( int p = 0; p < _shape.GetNumParts(); p++ )
+            {
+                nshp.AddPart();
+                for ( int i = 0; i < _shape.GetPartSize( p ); i++ ) nshp.AddPoint3D( _shape.GetPoint3D( p, i ) );
+            }
+            nshp.Unlock();
+            if ( _shape.Layer != null )
+                foreach ( var f in _shape.Layer.FFields )
+                {
+                    if ( f.Deleted || FindField( f.NewName ) < 0 ) continue;
+                    object v = _shape.GetFieldEx( f.NewName );
+                    if ( v != null && !( v is DBNull ) ) nshp.SetField( f.NewName, v );
+                }
+            return nshp;
+        }
+
         public List<DRAROVEL_FieldInfo> Fields { get { return FFields; } }
 
         public DRAROVEL_ShapeType DefaultShapeType { get; set; } = DRAROVEL_ShapeType.Unknown;
@@ -44,18 +69,41 @@ namespace LorlaRel.NDK
         public string Scope { get; set; } = "";
 
         /// <summary>
-        ///   Union of the extents of the shapes not deleted.
+        ///   Union of the extents of the shapes not deleted and of the extent set by hand.
         /// </summary>
         public override DRAROVEL_Extent Extent
         {
             get
             {
-                DRAROVEL_Extent ext = __Global.GisNoWorld();
+                DRAROVEL_Extent ext = FUserExtent;
                 foreach ( DRAROVEL_Shape shp in FItems )
                     if ( !shp.IsDeleted && shp.GetNumPoints() > 0 )
                         ext = __Global.GisMaxExtent( ext, shp.Extent );
                 return ext;
             }
+        }
+
+        /// <summary>
+        ///   Draws, in their order, the shapes not deleted whose extent meets _extent; true when
+        ///   the layer was drawn.
+        /// </summary>
+        public override bool DrawEx( DRAROVEL_Extent _extent )
+        {
+            if ( !base.DrawEx( _extent ) ) return false;
+            foreach ( DRAROVEL_Shape shp in FItems.ToArray() )
+            {
+                if ( shp.IsDeleted || shp.GetNumPoints() == 0 ) continue;
+                if ( !__Global.GisIsCommonExtent( shp.Extent, _extent ) ) continue;
+                shp.Draw();
+            }
+            return true;
+        }
+
+        /// <summary>True when params section _index (its cache) shows _shp: the section is visible.</summary>
+        internal bool checkParamsCache( DRAROVEL_Shape _shp, int _index )
+        {
+            if ( paramsCache.Count == 0 ) prepareParamsCache( "" );
+            return _index >= 0 && _index < paramsCache.Count && paramsCache[ _index ].Visible;
         }
 
         public long GetLastUid() { return FLastUid; }

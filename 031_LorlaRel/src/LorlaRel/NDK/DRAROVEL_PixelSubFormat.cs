@@ -7,6 +7,8 @@ namespace LorlaRel.NDK
   {
     None,
     PNG,
-    GRID
+    GRID,
+    BITMAP,
+    JPEG
   }
 }

@@ -9,7 +9,9 @@ namespace LorlaRel.NDK
     /// </summary>
     public partial class DRAROVEL_Shape
     {
-        public bool IsEmpty { get { return GetNumPoints() == 0; } }
+        public bool IsEmpty { get { return checkIsEmpty(); } }
+
+        protected internal virtual bool checkIsEmpty() { return GetNumPoints() == 0; }
 
         public byte[] Parts
         {
@@ -17,7 +19,7 @@ namespace LorlaRel.NDK
             {
                 var buf = new byte[ PartsSize ];
                 int start = 0;
-                for ( int i = 0; i < FParts.Count; i++ )
+                for ( int i = 0; i < PartsSize / 4; i++ )
                 {
                     Buffer.BlockCopy( BitConverter.GetBytes( start ), 0, buf, i * 4, 4 );
                     start += FParts[ i ].Count;
@@ -26,7 +28,8 @@ namespace LorlaRel.NDK
             }
         }
 
-        public int PartsSize { get { return FParts.Count * 4; } }
+        /// <summary>Bytes of the part starts; a point has no part block.</summary>
+        public int PartsSize { get { return ShapeType == DRAROVEL_ShapeType.Point ? 0 : FParts.Count * 4; } }
 
         public byte[] Points { get { return pointBytes( p => new[] { p.X, p.Y } ); } }
 

@@ -9,14 +9,14 @@ namespace LorlaRel.NDK
     ///   A shape of a vector layer: its parts of 3D points (with measure), its unique id within the
     ///   layer and its attribute values, one per layer field.
     /// </summary>
-    public partial class DRAROVEL_Shape : IDisposable
+    public partial class DRAROVEL_Shape : DRAROVEL_ShapeAbstract, IDisposable
     {
         internal readonly List<List<DRAROVEL_Point3D>> FParts = new List<List<DRAROVEL_Point3D>>();
         internal readonly List<object> FValues = new List<object>();
         internal DRAROVEL_ShapeType FShapeType;
         internal DRAROVEL_DimensionType FDimension;
         internal DRAROVEL_LayerVector FLayer;
-        internal DRAROVEL_Lock FLockLevel = DRAROVEL_Lock.None;
+        internal DRAROVEL_Lock FLock = DRAROVEL_Lock.None;
         internal DRAROVEL_Extent FExtent = __Global.GisNoWorld();
         internal long FUid;
         internal bool FIsDeleted;
@@ -50,6 +50,7 @@ namespace LorlaRel.NDK
             FUid = _uid;
             FLayer = _layer;
             FDimension = _dim;
+            FIsMapped = _mapped;
             if ( _source != null )
             {
                 foreach ( var part in _source.FParts )
@@ -72,17 +73,106 @@ namespace LorlaRel.NDK
 
         public long Uid { get { return FUid; } }
 
-        public DRAROVEL_LayerVector Layer { get { return FLayer; } set { FLayer = value; } }
+        public DRAROVEL_LayerVector Layer { get { return FLayer; } set { fset_Layer( value ); } }
+
+        protected internal virtual void fset_Layer( DRAROVEL_LayerVector _layer ) { FLayer = _layer; }
 
         public bool IsDeleted { get { return FIsDeleted; } set { FIsDeleted = value; markModified(); } }
 
         public bool IsModified { get { return FIsModified; } }
 
-        public bool IsSelected { get { return FIsSelected; } set { FIsSelected = value; } }
+        public bool IsSelected { get { return FIsSelected; } set { fset_IsSelected( value ); } }
 
-        public DRAROVEL_Lock LockLevel { get { return FLockLevel; } }
+        protected internal virtual void fset_IsSelected( bool _value ) { FIsSelected = _value; }
 
-        public virtual DRAROVEL_Extent Extent { get { return FExtent; } }
+        public DRAROVEL_Lock LockLevel { get { return FLock; } }
+
+        public virtual DRAROVEL_Extent Extent { get { return fget_Extent(); } }
+
+        protected internal virtual DRAROVEL_Extent fget_Extent() { return FExtent; }
+
+
+        /// <summary>Draws the shape through its layer's renderer (during the layer's paint).</summary>
+        public virtual void Draw()
+        {
+            var renderer = FLayer?.Renderer as DRAROVEL_RendererAbstract;
+            if ( renderer != null ) renderer.RenderShape( this );
+        }
+
+        /// <summary>
+        ///   Point _index of part _part in the layer's drawing coordinates (the projected
+        ///   position; the viewer shares the layer's system, so the stored point).
+        /// </summary>
+        public void GetPointEx( int _part, int _index, ref double _x, ref double _y )
+        {
+            DRAROVEL_Point3D p = FParts[ _part ][ _index ];
+            _x = p.X;
+            _y = p.Y;
+        }
+
+        /// <summary>Extent in the drawing coordinates (see GetPointEx).</summary>
+        public virtual DRAROVEL_Extent ProjectedExtent { get { return fget_ProjectedExtent(); } }
+
+        protected internal virtual DRAROVEL_Extent fget_ProjectedExtent() { return Extent; }
+
+        /// <summary>
+        ///   Centre of the shape: the area centroid of a polygon (holes count negative), else the
+        ///   mean of its points.
+        /// </summary>
+        public virtual DRAROVEL_Point Centroid()
+        {
+            double a = 0, cx = 0, cy = 0, sx = 0, sy = 0;
+            int n = 0;
+            foreach ( var part in FParts )
+            {
+                for ( int i = 0; i < part.Count; i++ )
+                {
+                    DRAROVEL_Point3D p = part[ i ], q = part[ ( i + 1 ) % part.Count ];
+                    double c = p.X * q.Y - q.X * p.Y;
+                    a += c;
+                    cx += ( p.X + q.X ) * c;
+                    cy += ( p.Y + q.Y ) * c;
+                    sx += p.X;
+                    sy += p.Y;
+                    n++;
+                }
+            }
+            if ( n == 0 ) return new DRAROVEL_Point( 0, 0 );
+            if ( ShapeType == DRAROVEL_ShapeType.Polygon && Math.Abs( a ) > 1e-12 )
+                return new DRAROVEL_Point( cx / ( 3 * a ), cy / ( 3 * a ) );
+            return new DRAROVEL_Point( sx / n, sy / n );
+        }
+
+        /// <summary>
+        ///   Where a label is anchored: the first point of a point shape, the middle (by length)
+        ///   of an arc's first part, the centroid of a polygon.
+        /// </summary>
+        public virtual DRAROVEL_Point PointOnShape()
+        {
+            if ( GetNumPoints() == 0 ) return new DRAROVEL_Point( 0, 0 );
+            if ( ShapeType == DRAROVEL_ShapeType.Arc )
+            {
+                var part = FParts[ 0 ];
+                double len = 0;
+                for ( int i = 1; i < part.Count; i++ )
+                    len += Math.Sqrt( Math.Pow( part[ i ].X - part[ i - 1 ].X, 2 ) + Math.Pow( part[ i ].Y - part[ i - 1 ].Y, 2 ) );
+                double half = len / 2;
+                for ( int i = 1; i < part.Count; i++ )
+                {
+                    double d = Math.Sqrt( Math.Pow( part[ i ].X - part[ i - 1 ].X, 2 ) + Math.Pow( part[ i ].Y - part[ i - 1 ].Y, 2 ) );
+                    if ( d >= half && d > 0 )
+                    {
+                        double t = half / d;
+                        return new DRAROVEL_Point( part[ i - 1 ].X + ( part[ i ].X - part[ i - 1 ].X ) * t,
+                                                   part[ i - 1 ].Y + ( part[ i ].Y - part[ i - 1 ].Y ) * t );
+                    }
+                    half -= d;
+                }
+                return GetPoint( 0, 0 );
+            }
+            if ( ShapeType == DRAROVEL_ShapeType.Polygon ) return Centroid();
+            return GetPoint( 0, 0 );
+        }
 
         public int GetNumParts() { return FParts.Count; }
 
@@ -106,14 +196,14 @@ namespace LorlaRel.NDK
         /// <summary>
         ///   Begins building; until Unlock the extent is not updated point by point.
         /// </summary>
-        public void Lock( DRAROVEL_Lock _level ) { FLockLevel = _level; }
+        public void Lock( DRAROVEL_Lock _level ) { FLock = _level; }
 
         /// <summary>
         ///   Ends building and recomputes the extent from all points.
         /// </summary>
-        public void Unlock()
+        public virtual void Unlock()
         {
-            FLockLevel = DRAROVEL_Lock.None;
+            FLock = DRAROVEL_Lock.None;
             FExtent = computeExtent();
         }
 
@@ -139,7 +229,7 @@ namespace LorlaRel.NDK
             if ( FParts.Count == 0 ) AddPart();
             FParts[ FParts.Count - 1 ].Add( _ptg );
             markModified();
-            if ( FLockLevel == DRAROVEL_Lock.None )
+            if ( FLock == DRAROVEL_Lock.None )
                 FExtent = __Global.GisMaxExtent( FExtent, new DRAROVEL_Extent( _ptg.X, _ptg.Y, _ptg.X, _ptg.Y ) );
         }
 

@@ -3,7 +3,7 @@ namespace LorlaRel.NDK
     /// <summary>
     ///   A shape of type MultiPatch.
     /// </summary>
-    public class DRAROVEL_ShapeMultiPatch : DRAROVEL_Shape
+    public class DRAROVEL_ShapeMultiPatch : DRAROVEL_ShapePolygon
     {
         public DRAROVEL_ShapeMultiPatch( DRAROVEL_Shape _source, DRAROVEL_Bytes _ptr, bool _mapped, long _uid,
                                   DRAROVEL_LayerVector _layer, DRAROVEL_DimensionType _dim )

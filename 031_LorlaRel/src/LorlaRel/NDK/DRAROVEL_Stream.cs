@@ -29,5 +29,24 @@ namespace LorlaRel.NDK
             byte[] b = enc.GetBytes( _text ?? "" );
             Write( b, 0, b.Length );
         }
+
+        /// <summary>
+        ///   Reads the text up to the next line end (LF or CR LF) in CodePage; null at the end of
+        ///   the stream.
+        /// </summary>
+        public string ReadLine()
+        {
+            var bytes = new System.Collections.Generic.List<byte>();
+            int b;
+            while ( ( b = ReadByte() ) >= 0 )
+            {
+                if ( b == '\n' ) break;
+                bytes.Add( (byte)b );
+            }
+            if ( b < 0 && bytes.Count == 0 ) return null;
+            if ( bytes.Count > 0 && bytes[ bytes.Count - 1 ] == '\r' ) bytes.RemoveAt( bytes.Count - 1 );
+            var enc = CodePage == 0 ? new System.Text.UTF8Encoding( false ) : System.Text.Encoding.GetEncoding( CodePage );
+            return enc.GetString( bytes.ToArray() );
+        }
     }
 }

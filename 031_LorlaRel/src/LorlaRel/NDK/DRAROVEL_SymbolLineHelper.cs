@@ -3,7 +3,7 @@ namespace LorlaRel.NDK
     using System;
     using System.Drawing;
     using LorlaRel.RTL;
-    using static LorlaRel.RTL.__Global;
+
     using static LorlaRel.NDK.__Global;
  
     /// <summary>

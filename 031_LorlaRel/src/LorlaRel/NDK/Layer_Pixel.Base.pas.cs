@@ -358,7 +358,7 @@ public partial class DRAROVEL_LayerPixel : DRAROVEL_Layer
 		}
 		if (FIsGridImage)
 		{
-			GridImage = true;
+			IsGridImage = true;
 			if (LorlaRel.RTL.__Global.IsStringEmpty(FFileInfo))
 				FFileInfo = LorlaRel.RTL.__Global.Format(
 									"Generic Pixel-Grid Layer\r\n%d x %d",
@@ -383,7 +383,7 @@ public partial class DRAROVEL_LayerPixel : DRAROVEL_Layer
 		DRAROVEL_LayerPixel me = this;
 		if (me.IsGridImage)
 		{
-			View3DMode = DRAROVEL_3DLayerType.Dem;
+			View3D.Mode = DRAROVEL_3DLayerType.Dem;
 		}
 	}
 
@@ -472,7 +472,7 @@ public partial class DRAROVEL_LayerPixel : DRAROVEL_Layer
 				f.stream = new DRAROVEL_BufferedFileStream(wname, DRAROVEL_StreamMode.Read);
 				try
 				{
-					db = me.ReadDouble(ref f);
+					db = ReadDouble(ref f);
 					scaleX = db;
 					// A negative X scale is stored as positive with scaleXFactor -1, so later code
 					// can rely on scaleX > 0 and scaleY < 0.
@@ -482,11 +482,11 @@ public partial class DRAROVEL_LayerPixel : DRAROVEL_Layer
 						scaleXFactor = -1;
 						baseRotation = true;
 					}
-					db = me.ReadDouble(ref f);
+					db = ReadDouble(ref f);
 					dddx = db;
-					db = me.ReadDouble(ref f);
+					db = ReadDouble(ref f);
 					dddy = db;
-					db = me.ReadDouble(ref f);
+					db = ReadDouble(ref f);
 					scaleY = db;
 					if (scaleY > 0)
 					{
@@ -494,9 +494,9 @@ public partial class DRAROVEL_LayerPixel : DRAROVEL_Layer
 						scaleYFactor = -1;
 						baseRotation = true;
 					}
-					db = me.ReadDouble(ref f);
+					db = ReadDouble(ref f);
 					wext.XMin = db; wext.XMax = db;
-					db = me.ReadDouble(ref f);
+					db = ReadDouble(ref f);
 					wext.YMin = db; wext.YMax = db;
 					// Rotation is kept only when both scale corrections are non-zero; a flipped
 					// axis with no rotation terms still enters this block.

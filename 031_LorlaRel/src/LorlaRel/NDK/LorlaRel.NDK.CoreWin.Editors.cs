@@ -92,7 +92,7 @@ namespace LorlaRel.NDK
 			// Each constructor runs both initializers first, so module state is ready before any
 			// field is touched.
 			ModuleInitializer.Initialize();
-			LorlaRel.NDK.Internal.CoreInitializer.Initialize();
+			global::Internal.CoreInitializer.Initialize();
 		}// constructor()
 	}
 
@@ -117,7 +117,7 @@ namespace LorlaRel.NDK
 											  LorlaRel.NDK.DRAROVEL_Point3D _proj ,
 											  double _dist ) {
 			ModuleInitializer.Initialize();
-			LorlaRel.NDK.Internal.CoreInitializer.Initialize();
+			global::Internal.CoreInitializer.Initialize();
 			operatedSnap = _ptg ;
 			this.osnapPrecision = _prec ;
 			this.oprojectedSnap = _proj ;
@@ -188,7 +188,7 @@ namespace LorlaRel.NDK
 												LorlaRel.NDK.DRAROVEL_EditorOperation _operation ,
 												LorlaRel.NDK.DRAROVEL_Point3D _proj ) {
 			ModuleInitializer.Initialize();
-			LorlaRel.NDK.Internal.CoreInitializer.Initialize();
+			global::Internal.CoreInitializer.Initialize();
 			ppoint = _ptg ;
 			this.operation = _operation ;
 			this.oprojectedPoint = _proj ;
@@ -240,7 +240,7 @@ namespace LorlaRel.NDK
 		public DRAROVEL_EditorPointMoveEventArgs( LorlaRel.NDK.DRAROVEL_Point3D _ptg ,
 											  System.Drawing.Point _pt ) {
 			ModuleInitializer.Initialize();
-			LorlaRel.NDK.Internal.CoreInitializer.Initialize();
+			global::Internal.CoreInitializer.Initialize();
 			operatedPt = _ptg ;
 			operatedPoint = _pt ;
 		}// constructor()
@@ -346,7 +346,7 @@ namespace LorlaRel.NDK
 		/// </summary>
 		public DRAROVEL_EditorStyle() {
 			ModuleInitializer.Initialize();
-			LorlaRel.NDK.Internal.CoreInitializer.Initialize();
+			global::Internal.CoreInitializer.Initialize();
 		}// constructor()
 	}
 
@@ -378,7 +378,7 @@ namespace LorlaRel.NDK
 		/// </summary>
 		public DRAROVEL_EditorEditingPointsStyle() {
 			ModuleInitializer.Initialize();
-			LorlaRel.NDK.Internal.CoreInitializer.Initialize();
+			global::Internal.CoreInitializer.Initialize();
 			oactivePoints = new LorlaRel.NDK.DRAROVEL_EditorStyle();
 			oinactivePoints = new LorlaRel.NDK.DRAROVEL_EditorStyle();
 			oselectedPoints = new LorlaRel.NDK.DRAROVEL_EditorStyle();
@@ -505,7 +505,7 @@ namespace LorlaRel.NDK
 		/// </summary>
 		public DRAROVEL_EditorEdgeLengthsStyle() {
 			ModuleInitializer.Initialize();
-			LorlaRel.NDK.Internal.CoreInitializer.Initialize();
+			global::Internal.CoreInitializer.Initialize();
 			ofont = new LorlaRel.NDK.DRAROVEL_Font();
 			ofont.Name = "Arial";
 			ofont.Size = 6;
@@ -599,7 +599,7 @@ namespace LorlaRel.NDK
 		/// </summary>
 		public DRAROVEL_EnvironmentInfo() {
 			ModuleInitializer.Initialize();
-			LorlaRel.NDK.Internal.CoreInitializer.Initialize();
+			global::Internal.CoreInitializer.Initialize();
 			fpArch();
 		}// constructor()
 
@@ -778,7 +778,7 @@ namespace LorlaRel.NDK
 		/// </summary>
 		public DRAROVEL_ProxySettings() {
 			ModuleInitializer.Initialize();
-			LorlaRel.NDK.Internal.CoreInitializer.Initialize();
+			global::Internal.CoreInitializer.Initialize();
 			enoProxyFilter = new LorlaRel.RTL.TStringList();
 			// Clear needs the filter list, so the list must be created before this call.
 			Clear();

@@ -68,6 +68,7 @@ namespace LorlaRel.NDK
 				// These two terms act as determinants of the rotation. If either is zero the
 				// inverse mapping cannot be used, so rotation is switched off rather than dividing
 				// by zero later.
+				double scxF_yRotDivScxRotDivSMcsyF, scyF_yRotDivScxRotDivSMcsxF;
 				scxF_yRotDivScxRotDivSMcsyF = scaleXFactor - yRotDivSc * xRotDivSc * scaleYFactor;
 				scyF_yRotDivScxRotDivSMcsxF = scaleYFactor - yRotDivSc * xRotDivSc * scaleXFactor;
 				if (scxF_yRotDivScxRotDivSMcsyF != 0 && scyF_yRotDivScxRotDivSMcsxF != 0)
@@ -392,7 +393,7 @@ namespace LorlaRel.NDK
 			long tick;
 			bool r;
 			bool Result;
-			Internal.DRAROVEL_PixelGridTransform filter;
+			Internal.ExtentReprojector filter;
 			bool baseForV;
 			DRAROVEL_Extent iext;
 			int ipage = CurrentPage;
@@ -423,19 +424,19 @@ namespace LorlaRel.NDK
 
 			if (r)
 			{
-				filter = new Internal.DRAROVEL_PixelGridTransform(this);
+				filter = new Internal.ExtentReprojector(this);
 				try
 				{
 					// The fetch is repeated until it returns true or 30 000 ticks of GetTickCount
 					// have passed since the start. It then returns false.
 					while(!Result && (LorlaRel.RTL.__Global.GetTickCount() - tick < 30000))
-						Result = filter.Transform(_grid, _extent, ref w, ref h);
+						Result = filter.ReprojectGrid(_grid, _extent, ref w, ref h);
 				}
 				finally
 				{
 					object obj = filter;
 					// The transform helper is released even if Transform throws.
-					LorlaRel.RTL.__Global.FreeObject(ref obj); filter = (Internal.DRAROVEL_PixelGridTransform)obj;
+					LorlaRel.RTL.__Global.FreeObject(ref obj); filter = (Internal.ExtentReprojector)obj;
 				}
 			}
 			else
@@ -602,8 +603,8 @@ namespace LorlaRel.NDK
 		public virtual void ImportLayer(DRAROVEL_LayerPixel _layer, DRAROVEL_Extent _extent, DRAROVEL_CSCoordinateSystem _cs, uint _width, uint _height, DRAROVEL_LayerPixelSubFormat _subformat)
 		{
 			// __vcl carries this layer, the source layer and _cs to the helper routines,
-			// updateImportParams and importDirect.
-			DRAROVEL_LayerPixel.Vcl __vcl = new DRAROVEL_LayerPixel.Vcl() { owner = this, _layer = _layer, _cs = _cs };
+			// CopyLayerSettings and CopyLayerData.
+			DRAROVEL_LayerPixel.LayerWriteContext __vcl = new DRAROVEL_LayerPixel.LayerWriteContext() { TargetLayer = this, _layer = _layer, _cs = _cs };
 
 		#region _layer capture
 
@@ -763,7 +764,7 @@ namespace LorlaRel.NDK
 							width = (uint)LorlaRel.RTL.__Global.RoundS((extent.XMax - extent.XMin) / FPixelSize.X);
 							height = (uint)LorlaRel.RTL.__Global.RoundS((extent.YMax - extent.YMin) / FPixelSize.Y);
 
-							importDirect(ref __vcl);
+							CopyLayerData(ref __vcl);
 						}
 						else
 						{
@@ -853,7 +854,7 @@ namespace LorlaRel.NDK
 						src.GetBitmap(workExtent, bmp, (int)width, (int)height);
 					}
 					else
-						importDirect(ref __vcl);
+						CopyLayerData(ref __vcl);
 					src.importMode = false;
 
 					FBandsCount = 4;
@@ -978,8 +979,8 @@ namespace LorlaRel.NDK
 				}
 				else
 				{
-					FMinZ = LorlaRel.RTL.__Global.Min(FMinZ, src.FMinZ);
-					FMaxZ = LorlaRel.RTL.__Global.Max(FMaxZ, src.FMaxZ);
+					FMinZ = (float)LorlaRel.RTL.__Global.Min(FMinZ, src.FMinZ);
+					FMaxZ = (float)LorlaRel.RTL.__Global.Max(FMaxZ, src.FMaxZ);
 				}
 				FMinThresholdZ = src.FMinThresholdZ;
 				FMaxThresholdZ = src.FMaxThresholdZ;
@@ -995,7 +996,7 @@ namespace LorlaRel.NDK
 			makeSomeCorrection = src.makeSomeCorrection;
 			isFromNet = src.isFromNet;
 
-			updateImportParams(ref __vcl);
+			CopyLayerSettings(ref __vcl);
 
 			// The source reads in _cs during the import, and its own outCS is put back afterwards.
 			outCSSrc = src.outCS;
@@ -1060,7 +1061,7 @@ namespace LorlaRel.NDK
 		{
 			// Writes _grid into this layer over _extent. It returns false for an unbuilt layer, an
 			// empty or non-overlapping extent, or an empty grid.
-			DRAROVEL_LayerPixel.PutGridContext __vcl = new DRAROVEL_LayerPixel.PutGridContext() { _grid = _grid, owner = this, _extent = _extent };
+			DRAROVEL_LayerPixel.GridCopyContext __vcl = new DRAROVEL_LayerPixel.GridCopyContext() { _grid = _grid, PixelLayer = this, _extent = _extent };
 
 			int w;
 			int h;
@@ -1094,10 +1095,10 @@ namespace LorlaRel.NDK
 				// cells over the same extent. For example, width 100 with scaleX 2 gives ow = 50.
 				// YMin - YMax and scaleY are both negative, so oh comes out positive.
 				fromLayer.scaleX = (__vcl._extent.XMax - __vcl._extent.XMin) / w;
-				__vcl.ow = (int)LorlaRel.RTL.__Global.RoundS((__vcl._extent.XMax - __vcl._extent.XMin) / scaleX);
+				__vcl.outWidth = (int)LorlaRel.RTL.__Global.RoundS((__vcl._extent.XMax - __vcl._extent.XMin) / scaleX);
 
 				fromLayer.scaleY = (__vcl._extent.YMin - __vcl._extent.YMax) / h;
-				__vcl.oh = (int)LorlaRel.RTL.__Global.RoundS((__vcl._extent.YMin - __vcl._extent.YMax) / scaleY);
+				__vcl.outHeight = (int)LorlaRel.RTL.__Global.RoundS((__vcl._extent.YMin - __vcl._extent.YMax) / scaleY);
 
 				fromLayer.oGrid = __vcl._grid;
 				fromLayer.FIsGridImage = true;
@@ -1127,14 +1128,14 @@ namespace LorlaRel.NDK
 				{
 					// When the sizes differ, _grid is resampled to ow x oh before storing.
 					// Otherwise it is stored as given.
-					if ((__vcl.ow != w) || (__vcl.oh != h))
+					if ((__vcl.outWidth != w) || (__vcl.outHeight != h))
 					{
-						__vcl.wgrid = __Global.InitializeGrid(__vcl.oh, __vcl.ow);
+						__vcl.wgrid = __Global.InitializeGrid(__vcl.outHeight, __vcl.outWidth);
 						fromLayer.GetGrid(__vcl._extent, __vcl.wgrid);
 					}
 					else
 						__vcl.wgrid = __vcl._grid;
-					storeGrid(ref __vcl);
+					WriteGridToTempFile(ref __vcl);
 
 					// The resampled copy is dropped after storing, but _grid itself is never
 					// released here.
@@ -1149,7 +1150,7 @@ namespace LorlaRel.NDK
 				LorlaRel.RTL.__Global.FreeObject(ref obj); fromLayer = (DRAROVEL_LayerPixel)obj;
 			}
 
-			refreshAfterPutGrid(ref __vcl);
+			UpdateGridMinMax(ref __vcl);
 			Result = true;
 			return Result;
 		}

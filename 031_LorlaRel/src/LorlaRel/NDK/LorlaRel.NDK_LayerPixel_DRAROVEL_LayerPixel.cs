@@ -117,11 +117,11 @@ namespace LorlaRel.NDK
 					fillWeight = linear;
 				for ( i = c._lstart; i < c._lstart + c.dstWidth; i++ )
 				{
-					xArr[i - c._lstart].nearest = 0;
+					xArr[i - c._lstart].NumPoints = 0;
 					// The three extra slots leave room for the additional entries that
 					// FloorS/CeilS at both ends can add to the 2*ex+1 range.
 					j = weightSize + 3;
-					System.Array.Resize<PixelContribution>( ref xArr[i - c._lstart].arr, j );
+					System.Array.Resize<PixelContribution>( ref xArr[i - c._lstart].Points, j );
 
 					// The source position uses the absolute column i, so _lstart shifts sampling
 					// into a window of the source. Storage is relative, at i - _lstart, starting
@@ -155,12 +155,12 @@ namespace LorlaRel.NDK
 							else
 								idx = j;
 
-							// nearest counts the contributions actually stored. Taps with zero
+							// NumPoints counts the contributions actually stored. Taps with zero
 							// weight are skipped, so it can be lower than the slot count.
-							l = xArr[i - c._lstart].nearest;
-							xArr[i - c._lstart].nearest += 1;
-							xArr[i - c._lstart].arr[l].n1 = idx;
-							xArr[i - c._lstart].arr[l].weight = c.weight;
+							l = xArr[i - c._lstart].NumPoints;
+							xArr[i - c._lstart].NumPoints += 1;
+							xArr[i - c._lstart].Points[l].Pix = idx;
+							xArr[i - c._lstart].Points[l].Node = c.weight;
 						}
 					}
 				}
@@ -182,8 +182,8 @@ namespace LorlaRel.NDK
 					for ( m = 0; m <= l; m++ )
 					{
 						x = WeightedAverage( ref c,
-										 xArr[m].nearest,
-										 xArr[m].arr );
+										 xArr[m].NumPoints,
+										 xArr[m].Points );
 
 						cacheX[j + m] = (float)x;
 					}
@@ -193,9 +193,9 @@ namespace LorlaRel.NDK
 				{
 					// The contribution table is rebuilt here for destination rows, which
 					// overwrites the column entries used above.
-					xArr[i - c._tstart].nearest = 0;
+					xArr[i - c._tstart].NumPoints = 0;
 					j = weightSize + 3;
-					System.Array.Resize<PixelContribution>( ref xArr[i - c._tstart].arr, j );
+					System.Array.Resize<PixelContribution>( ref xArr[i - c._tstart].Points, j );
 
 					x = (float)((double)i / c.scaley1);
 
@@ -223,11 +223,11 @@ namespace LorlaRel.NDK
 							else
 								idx = j;
 
-							l = xArr[i - c._tstart].nearest;
-							xArr[i - c._tstart].nearest += 1;
+							l = xArr[i - c._tstart].NumPoints;
+							xArr[i - c._tstart].NumPoints += 1;
 
-							xArr[i - c._tstart].arr[l].n1 = idx;
-							xArr[i - c._tstart].arr[l].weight = c.weight;
+							xArr[i - c._tstart].Points[l].Pix = idx;
+							xArr[i - c._tstart].Points[l].Node = c.weight;
 						}
 					}
 				}
@@ -248,8 +248,8 @@ namespace LorlaRel.NDK
 					for ( j = 0; j <= l; j++ )
 					{
 						x = WeightedAverage( ref c,
-										 xArr[j].nearest,
-										 xArr[j].arr );
+										 xArr[j].NumPoints,
+										 xArr[j].Points );
 
 						if ( x != -99999 )
 						{
@@ -262,7 +262,7 @@ namespace LorlaRel.NDK
 				// Contribution arrays are shrunk only on normal completion. The finally block
 				// releases just cacheX and currLine.
 				for ( i = xArr.Length - 1; i >= 0; i-- )
-					System.Array.Resize<PixelContribution>( ref xArr[i].arr, 0 );
+					System.Array.Resize<PixelContribution>( ref xArr[i].Points, 0 );
 
 				System.Array.Resize<PixelContributions>( ref xArr, 0 );
 			}

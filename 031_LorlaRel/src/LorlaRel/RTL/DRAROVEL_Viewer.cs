@@ -30,7 +30,10 @@ namespace LorlaRel.NDK
 {
   public partial class DRAROVEL_Viewer : DRAROVEL_Viewer_Abstract
   {
-
+    /// <summary>The engine of the viewer control _parent.</summary>
+    public DRAROVEL_Viewer( IGIS_ViewerParent _parent ) : base( _parent )
+    {
+    }
   }
 }
 #pragma warning restore 1591

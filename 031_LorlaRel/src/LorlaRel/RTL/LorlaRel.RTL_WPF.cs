@@ -148,12 +148,12 @@ namespace LorlaRel.RTL
         {
             switch (_subformat)
             {
-                case DRAROVEL_PixelSubFormat._BITMAP:
+                case DRAROVEL_PixelSubFormat.BITMAP:
                     {
                         m_bitmap.Save(_stream as System.IO.Stream, ImageFormat.Bmp);
                         break;
                     }
-                case DRAROVEL_PixelSubFormat._JPEG:
+                case DRAROVEL_PixelSubFormat.JPEG:
                     {
                         var codec = GetEncoderInfo("image/jpeg");
                         var parameters = new EncoderParameters(1);
@@ -164,7 +164,7 @@ namespace LorlaRel.RTL
                         break;
                     }
                 // Sub-formats other than BMP, JPEG and PNG write nothing to the stream.
-                case DRAROVEL_PixelSubFormat._PNG:
+                case DRAROVEL_PixelSubFormat.PNG:
                     {
                         m_bitmap.Save(_stream as System.IO.Stream, ImageFormat.Png);
                         break;

@@ -150,6 +150,12 @@ namespace LorlaRel.RTL
     public static double Ln    ( double _val ) { return Math.Log( _val ) ; }
     public static double LogN  ( double _base, double _val ) { return Math.Log( _val ) / Math.Log( _base ) ; }
 
+    public static void SinCos( float _val, ref float _sin, ref float _cos )
+    {
+      _sin = (float)Math.Sin( _val ) ;
+      _cos = (float)Math.Cos( _val ) ;
+    }
+
     public static void SinCos( double _val, ref double _sin, ref double _cos )
     {
       _sin = Math.Sin( _val ) ;
@@ -515,8 +521,9 @@ namespace LorlaRel.RTL
       int len = _bounds[1] - _bounds[0] + 1 ;
       switch ( _varType )
       {
-        case varByte     : return new byte[len] ;
-        case varDouble   : return new double[len] ;
+        // The geometry exporters pass 5 (varDouble) for the byte arrays they fill.
+        case varByte     :
+        case varDouble   : return new byte[len] ;
         case varSingle   : return new float[len] ;
         case varInteger  : return new int[len] ;
         case varSmallint : return new short[len] ;

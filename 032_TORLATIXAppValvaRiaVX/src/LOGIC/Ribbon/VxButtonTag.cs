@@ -20,5 +20,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Ribbon
 		public int[] Slots { get; }
 
 		public bool EnableOnlyWithProject { get; }
+
+		/// <summary>What the tool does among the tools of its kind (a renaming action, a coordinate clearing type).</summary>
+		public object TagValue { get; set; }
 	}
 }

@@ -60,7 +60,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		Large,
 	}
 
-	public abstract class ToolBase
+	public abstract class ToolBase : Infragistics.Shared.SubObjectBase
 	{
 		private Image _customizedImage;
 		private AccessibleObject _accessibilityObject;
@@ -75,9 +75,10 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		public SharedProps SharedProps { get; } = new SharedProps();
 
-		public InstanceProps InstanceProps { get; } = new InstanceProps();
+		/// <summary>The caption the tool shows.</summary>
+		public string CaptionResolved => SharedProps.Caption;
 
-		public object Tag { get; set; }
+		public InstanceProps InstanceProps { get; } = new InstanceProps();
 
 		public Image CustomizedImage
 		{

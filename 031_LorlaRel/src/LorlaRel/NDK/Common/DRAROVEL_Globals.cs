@@ -23,7 +23,7 @@ namespace LorlaRel.NDK.GdiPlus
   /// <summary>
   ///   GDI+ renderer constants.
   /// </summary>
-  public static class __Global
+  public static partial class __Global
   {
     /// <summary>
     /// Cap on the number of points handled in one drawing call.
@@ -37,7 +37,7 @@ namespace LorlaRel.NDK.SkiaSharp
   /// <summary>
   ///   SkiaSharp renderer constants.
   /// </summary>
-  public static class __Global
+  public static partial class __Global
   {
     public const int GDI_MAXPOINT_COUNT = 20000000 ;
     /// <summary>

@@ -1386,6 +1386,13 @@ namespace LorlaRel.NDK.Common
 		}
 
 		/// <summary>
+		/// Builds viewer instance drawing into _bitmap with the default renderer.
+		/// </summary>
+		public DRAROVEL_ViewerBmp( System.Drawing.Bitmap _bitmap ) : this( _bitmap, null )
+		{
+		}
+
+		/// <summary>
 		/// Builds viewer instance.
 		/// </summary>
 		/// <param name="_bitmap">

@@ -467,43 +467,43 @@ namespace LorlaRel.NDK.GdiPlus
           
             // The pen object is created once per canvas and reused after that.
             if ( _cnv.v96b == null)
-                _cnv.v96b = new Internal.Rpo () ;
+                _cnv.v96b = new Internal.DRAROVEL_XPen () ;
 
             // A width of zero gives the Clear style, so zero-width outlines draw nothing.
             if ( _width == 0)
-                (_cnv.v96b as Internal.Rpo).Style = DRAROVEL_PenStyle.Clear ;
+                (_cnv.v96b as Internal.DRAROVEL_XPen).Style = DRAROVEL_PenStyle.Clear ;
             else
-                (_cnv.v96b as Internal.Rpo).Style = _style ;
+                (_cnv.v96b as Internal.DRAROVEL_XPen).Style = _style ;
 
             // A non-empty bitmap overrides the hatch pattern. Otherwise the bitmap is cleared so
             // that an earlier bitmap does not persist.
             if ( !DRAROVEL_Bitmap.IsNilOrEmpty ( _bitmap) )
             {
               
-                (_cnv.v96b as Internal.Rpo).Bitmap = _bitmap ;
+                (_cnv.v96b as Internal.DRAROVEL_XPen).Bitmap = _bitmap ;
             }
             else
             {
               
-                (_cnv.v96b as Internal.Rpo).Bitmap = null ;
-                (_cnv.v96b as Internal.Rpo).u9tv ( _pattern) ;
+                (_cnv.v96b as Internal.DRAROVEL_XPen).Bitmap = null ;
+                (_cnv.v96b as Internal.DRAROVEL_XPen).BrushStyle = _pattern ;
             }
-            (_cnv.v96b as Internal.Rpo).Width = _width ;
+            (_cnv.v96b as Internal.DRAROVEL_XPen).Width = _width ;
             // RenderColor is a marker value rather than a real colour, so it becomes None instead
             // of being drawn literally.
             if (_color.ARGB == DRAROVEL_Color.RenderColor.ARGB)
             {
               
-                (_cnv.v96b as Internal.Rpo).Color = DRAROVEL_Color.None ;
+                (_cnv.v96b as Internal.DRAROVEL_XPen).Color = DRAROVEL_Color.None ;
             }
             else{
               
-                (_cnv.v96b as Internal.Rpo).Color = _color ;
+                (_cnv.v96b as Internal.DRAROVEL_XPen).Color = _color ;
             }
-            (_cnv.v96b as Internal.Rpo).g9tR ( _line_cap) ;
-            (_cnv.v96b as Internal.Rpo).o9tn ( _line_join) ;
-            (_cnv.v96b as Internal.Rpo).q9ts ( getSourceOrigin() ) ;
-            (_cnv.v96b as Internal.Rpo).PPI = PPI ;
+            (_cnv.v96b as Internal.DRAROVEL_XPen).LineCap = _line_cap ;
+            (_cnv.v96b as Internal.DRAROVEL_XPen).LineJoin = _line_join ;
+            (_cnv.v96b as Internal.DRAROVEL_XPen).Offset = getSourceOrigin() ;
+            (_cnv.v96b as Internal.DRAROVEL_XPen).PPI = PPI ;
         }
 
         /// <summary>
@@ -521,27 +521,27 @@ namespace LorlaRel.NDK.GdiPlus
             if ( !DRAROVEL_Bitmap.IsNilOrEmpty ( _bitmap) )
             {
               
-                (_cnv.T961 as Internal.Tpr).Bitmap = _bitmap ;
-                (_cnv.T961 as Internal.Tpr).Style = DRAROVEL_BrushStyle.Solid ;
+                (_cnv.T961 as Internal.DRAROVEL_XBrush).Bitmap = _bitmap ;
+                (_cnv.T961 as Internal.DRAROVEL_XBrush).Style = DRAROVEL_BrushStyle.Solid ;
             }
             else
             {
               
-                (_cnv.T961 as Internal.Tpr).Bitmap = null ;
-                (_cnv.T961 as Internal.Tpr).Style = _pattern ;
+                (_cnv.T961 as Internal.DRAROVEL_XBrush).Bitmap = null ;
+                (_cnv.T961 as Internal.DRAROVEL_XBrush).Style = _pattern ;
             }
             // RenderColor is mapped to None, as in setupPen.
             if (_color.ARGB == DRAROVEL_Color.RenderColor.ARGB)
             {
               
-                (_cnv.T961 as Internal.Tpr).Color = DRAROVEL_Color.None ;
+                (_cnv.T961 as Internal.DRAROVEL_XBrush).Color = DRAROVEL_Color.None ;
             }
             else{
               
-                (_cnv.T961 as Internal.Tpr).Color = _color ;
+                (_cnv.T961 as Internal.DRAROVEL_XBrush).Color = _color ;
             }
-            (_cnv.T961 as Internal.Tpr).X9PL( getSourceOrigin()) ;
-            (_cnv.T961 as Internal.Tpr).PPI = PPI ;
+            (_cnv.T961 as Internal.DRAROVEL_XBrush).Offset = getSourceOrigin() ;
+            (_cnv.T961 as Internal.DRAROVEL_XBrush).PPI = PPI ;
         }
 
         /// <summary>
@@ -568,12 +568,12 @@ namespace LorlaRel.NDK.GdiPlus
 
             // The font object is created once per canvas and then updated in place.
             if ( _cnv.c96I == null)
-                _cnv.c96I = new Internal.jpA () ;
+                _cnv.c96I = new Internal.DRAROVEL_XFont () ;
 
-            (_cnv.c96I as Internal.jpA ).Name = _fontName ;
-            (_cnv.c96I as Internal.jpA ).Size = (int)Math.Max( 1, __Global.RoundS( ((_fontSize * PPI) / (double)_cnv.c967.DpiX) * FontScale / 100.0 )) ;
-            (_cnv.c96I as Internal.jpA).Style = style ;
-            (_cnv.c96I as Internal.jpA ).Color = _fontColor;
+            (_cnv.c96I as Internal.DRAROVEL_XFont ).Name = _fontName ;
+            (_cnv.c96I as Internal.DRAROVEL_XFont ).Size = (int)Math.Max( 1, __Global.RoundS( ((_fontSize * PPI) / (double)_cnv.c967.DpiX) * FontScale / 100.0 )) ;
+            (_cnv.c96I as Internal.DRAROVEL_XFont).Style = style ;
+            (_cnv.c96I as Internal.DRAROVEL_XFont ).Color = _fontColor;
         }
 
         /// <summary>
@@ -593,7 +593,7 @@ namespace LorlaRel.NDK.GdiPlus
             // The fill is drawn before the outline, so the outline stays on top.
             if ( _cnv.z96C ) {
               
-                Brush brush = (_cnv.T961 as Internal.Tpr).N9tE((drawingCache as Internal.QpO)) ;
+                Brush brush = (_cnv.T961 as Internal.DRAROVEL_XBrush).GetNativeBrush((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
                 if ( brush != null)
                 {
                     _cnv.c967.FillRectangle( brush, new Rectangle( _x1, _y1, lenX, lenY)) ;
@@ -601,7 +601,7 @@ namespace LorlaRel.NDK.GdiPlus
             }
             if ( _cnv.i96H ) {
               
-                System.Drawing.Pen pen = (_cnv.v96b as Internal.Rpo).E9tb((drawingCache as Internal.QpO)) ;
+                System.Drawing.Pen pen = (_cnv.v96b as Internal.DRAROVEL_XPen).GetNativePen((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
                 // Zero-size rectangles still show. A 0 by 0 rectangle draws a 1 by 1 box, and a
                 // flat one draws a line, because a degenerate DrawRectangle would show nothing.
                 if ( pen != null)
@@ -626,7 +626,7 @@ namespace LorlaRel.NDK.GdiPlus
             if ( _cnv.z96C )
             {
               
-                Brush brush = (_cnv.T961 as Internal.Tpr).N9tE((drawingCache as Internal.QpO)) ;
+                Brush brush = (_cnv.T961 as Internal.DRAROVEL_XBrush).GetNativeBrush((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
                 if ( brush!= null)
                 {
                   
@@ -638,7 +638,7 @@ namespace LorlaRel.NDK.GdiPlus
             if ( _cnv.i96H )
             {
               
-                System.Drawing.Pen pen = (_cnv.v96b as Internal.Rpo).E9tb((drawingCache as Internal.QpO)) ;
+                System.Drawing.Pen pen = (_cnv.v96b as Internal.DRAROVEL_XPen).GetNativePen((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
                 if ( pen!= null)
                     _cnv.c967.DrawEllipse( pen, _x1 , _y1 , _x2-_x1+1, _y2-_y1+1 );
             }
@@ -662,7 +662,7 @@ namespace LorlaRel.NDK.GdiPlus
 
             if ( currentCanvas.z96C ) {
               
-                Brush brush = (currentCanvas.T961 as Internal.Tpr).N9tE((drawingCache as Internal.QpO)) ;
+                Brush brush = (currentCanvas.T961 as Internal.DRAROVEL_XBrush).GetNativeBrush((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
                 if ( brush!= null)
                 {
                   
@@ -672,7 +672,7 @@ namespace LorlaRel.NDK.GdiPlus
             if ( currentCanvas.i96H )
             {
               
-                System.Drawing.Pen pen = (currentCanvas.v96b as Internal.Rpo).E9tb((drawingCache as Internal.QpO)) ;
+                System.Drawing.Pen pen = (currentCanvas.v96b as Internal.DRAROVEL_XPen).GetNativePen((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
                 if ( pen!= null)
                 {
                   
@@ -701,7 +701,7 @@ namespace LorlaRel.NDK.GdiPlus
             if ( currentCanvas.z96C )
             {
               
-                Brush brush = (currentCanvas.T961 as Internal.Tpr).N9tE((drawingCache as Internal.QpO)) ;
+                Brush brush = (currentCanvas.T961 as Internal.DRAROVEL_XBrush).GetNativeBrush((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
                 if ( brush!= null)
                 {
                   
@@ -711,7 +711,7 @@ namespace LorlaRel.NDK.GdiPlus
             if ( currentCanvas.i96H )
             {
               
-                System.Drawing.Pen pen = (currentCanvas.v96b as Internal.Rpo).E9tb((drawingCache as Internal.QpO)) ;
+                System.Drawing.Pen pen = (currentCanvas.v96b as Internal.DRAROVEL_XPen).GetNativePen((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
                 if ( pen!= null)
                 {
                   
@@ -735,7 +735,7 @@ namespace LorlaRel.NDK.GdiPlus
             if ( _cnv.z96C )
             {
               
-                Brush brush = (_cnv.T961 as Internal.Tpr).N9tE((drawingCache as Internal.QpO)) ;
+                Brush brush = (_cnv.T961 as Internal.DRAROVEL_XBrush).GetNativeBrush((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
                 if ( brush!= null)
                 {
                   
@@ -745,7 +745,7 @@ namespace LorlaRel.NDK.GdiPlus
             if ( _cnv.i96H )
             {
               
-                System.Drawing.Pen pen = (_cnv.v96b as Internal.Rpo).E9tb((drawingCache as Internal.QpO)) ;
+                System.Drawing.Pen pen = (_cnv.v96b as Internal.DRAROVEL_XPen).GetNativePen((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
                 if ( pen!= null)
                 {
                   
@@ -781,7 +781,7 @@ namespace LorlaRel.NDK.GdiPlus
             if ( _cnv.z96C )
             {
 
-                Brush brush = (_cnv.T961 as Internal.Tpr).N9tE((drawingCache as Internal.QpO)) ;
+                Brush brush = (_cnv.T961 as Internal.DRAROVEL_XBrush).GetNativeBrush((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
                 if ( brush!= null)
                 {
                   
@@ -791,7 +791,7 @@ namespace LorlaRel.NDK.GdiPlus
             if ( _cnv.i96H )
             {
               
-                System.Drawing.Pen pen = (_cnv.v96b as Internal.Rpo).E9tb((drawingCache as Internal.QpO)) ;
+                System.Drawing.Pen pen = (_cnv.v96b as Internal.DRAROVEL_XPen).GetNativePen((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
                 if ( pen!= null)
                 {
                   
@@ -827,13 +827,13 @@ namespace LorlaRel.NDK.GdiPlus
        
             // The pen width is saved and set to zero for the fill pass, so the fill does not draw
             // a stroke. The finally block restores it before the outlines are drawn.
-            width = (_cnv.v96b as Internal.Rpo).Width ;
+            width = (_cnv.v96b as Internal.DRAROVEL_XPen).Width ;
             try {
                 // Nothing is filled when the brush is Clear. The outlines are still drawn in
                 // finally.
-                if ( (_cnv.T961 as Internal.Tpr).Style != DRAROVEL_BrushStyle.Clear)
+                if ( (_cnv.T961 as Internal.DRAROVEL_XBrush).Style != DRAROVEL_BrushStyle.Clear)
                 {
-                    (_cnv.v96b as Internal.Rpo).Width = 0 ;
+                    (_cnv.v96b as Internal.DRAROVEL_XPen).Width = 0 ;
                     len = 0 ;
                     for ( int i = 0; i <  _num_parts ; i ++) 
                         len += _parts[i] ;
@@ -875,7 +875,7 @@ namespace LorlaRel.NDK.GdiPlus
 
                 }
             } finally {
-                (_cnv.v96b as Internal.Rpo).Width = width ;
+                (_cnv.v96b as Internal.DRAROVEL_XPen).Width = width ;
                 // The outlines are drawn even when the fill throws, and they use the restored pen
                 // width.
                 drawPolyPolyline ( _points, _parts, _num_parts,_cnv) ;
@@ -894,11 +894,11 @@ namespace LorlaRel.NDK.GdiPlus
             int len = default(int);
             int width ;
        
-            width = (_cnv.v96b as Internal.Rpo).Width ;
+            width = (_cnv.v96b as Internal.DRAROVEL_XPen).Width ;
             try {
-                if ( (_cnv.T961 as Internal.Tpr).Style != DRAROVEL_BrushStyle.Clear)
+                if ( (_cnv.T961 as Internal.DRAROVEL_XBrush).Style != DRAROVEL_BrushStyle.Clear)
                 {
-                    (_cnv.v96b as Internal.Rpo).Width = 0 ;
+                    (_cnv.v96b as Internal.DRAROVEL_XPen).Width = 0 ;
                     len = 0 ;
                     for ( int i = 0; i <  _num_parts ; i ++) 
                         len += _parts[i] ;
@@ -936,7 +936,7 @@ namespace LorlaRel.NDK.GdiPlus
 
                 }
             } finally {
-                (_cnv.v96b as Internal.Rpo).Width = width ;
+                (_cnv.v96b as Internal.DRAROVEL_XPen).Width = width ;
                 drawPolyPolyline ( _points, _parts, _num_parts,_cnv) ;
             }
         }
@@ -947,7 +947,7 @@ namespace LorlaRel.NDK.GdiPlus
         /// </summary>
         internal void drawLine( int _x1 , int _y1 ,  int _x2 , int _y2, DRAROVEL_CanvasInternal _cnv) {
             PointF[] line = null;
-            System.Drawing.Pen pen = (_cnv.v96b as Internal.Rpo).E9tb((drawingCache as Internal.QpO)) ;
+            System.Drawing.Pen pen = (_cnv.v96b as Internal.DRAROVEL_XPen).GetNativePen((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
             if ( pen!= null)
             {
               
@@ -988,10 +988,10 @@ namespace LorlaRel.NDK.GdiPlus
             // brush again before filling.
             if (_num_points == 2 && _points[0].X == _points[1].X && _points[0].Y == _points[1].Y)
             {
-                (_cnv.T961 as Internal.Tpr).Bitmap = null;
-                (_cnv.T961 as Internal.Tpr).Color = (_cnv.v96b as Internal.Rpo).Color;
-                (_cnv.T961 as Internal.Tpr).Style = DRAROVEL_BrushStyle.Solid;
-                System.Drawing.Brush brush = (_cnv.T961 as Internal.Tpr).N9tE((drawingCache as Internal.QpO));
+                (_cnv.T961 as Internal.DRAROVEL_XBrush).Bitmap = null;
+                (_cnv.T961 as Internal.DRAROVEL_XBrush).Color = (_cnv.v96b as Internal.DRAROVEL_XPen).Color;
+                (_cnv.T961 as Internal.DRAROVEL_XBrush).Style = DRAROVEL_BrushStyle.Solid;
+                System.Drawing.Brush brush = (_cnv.T961 as Internal.DRAROVEL_XBrush).GetNativeBrush((drawingCache as Internal.DRAROVEL_HashBrushList));
                 if (brush != null)
                     _cnv.c967.FillRectangle( brush, _points[0].X, _points[0].Y, 1, 1 );
             }
@@ -1031,7 +1031,7 @@ namespace LorlaRel.NDK.GdiPlus
                 return;
             if (!_cnv.i96H)
                 return;
-            pen = (_cnv.v96b as Internal.Rpo).E9tb((drawingCache as Internal.QpO)) ;
+            pen = (_cnv.v96b as Internal.DRAROVEL_XPen).GetNativePen((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
             if ( pen != null)
             {
 
@@ -1080,7 +1080,7 @@ namespace LorlaRel.NDK.GdiPlus
                 return;
             if (!_cnv.i96H)
                 return;
-            pen = (_cnv.v96b as Internal.Rpo).E9tb((drawingCache as Internal.QpO)) ;
+            pen = (_cnv.v96b as Internal.DRAROVEL_XPen).GetNativePen((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
             if ( pen != null)
             {
 
@@ -1115,8 +1115,8 @@ namespace LorlaRel.NDK.GdiPlus
                                 DRAROVEL_CanvasInternal _cnv
                             ) {
           
-            System.Drawing.Font  font = (_cnv.c96I as Internal.jpA).f9PC(1.0f) ;
-            System.Drawing.Brush brush = (_cnv.T961 as Internal.Tpr).N9tE((drawingCache as Internal.QpO)) ;
+            System.Drawing.Font  font = (_cnv.c96I as Internal.DRAROVEL_XFont).GetNativeFont(1.0f) ;
+            System.Drawing.Brush brush = (_cnv.T961 as Internal.DRAROVEL_XBrush).GetNativeBrush((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
             StringFormat _genericTypo = StringFormat.GenericTypographic;
             _cnv.c967.DrawString( _text, font, brush, _x, _y, _genericTypo );
         }
@@ -1983,7 +1983,7 @@ namespace LorlaRel.NDK.GdiPlus
                     drawEditorPoint(i - size + 1, j - size + 1, i + size - 1, j + size - 1);
                     // Numbers use a wider spacing based on font height, so handles can appear
                     // without labels.
-                    if (__Global.Abs(prevpt2_x - i) + __Global.Abs(j - prevpt2_y) < 2 * Math.Abs((editorCanvas.c96I as Internal.jpA).Height))
+                    if (__Global.Abs(prevpt2_x - i) + __Global.Abs(j - prevpt2_y) < 2 * Math.Abs((editorCanvas.c96I as Internal.DRAROVEL_XFont).Height))
                         continue;
 
                     prevpt2_x = i;
@@ -2154,7 +2154,7 @@ namespace LorlaRel.NDK.GdiPlus
             // The renderers are registered before first use. The drawing cache lives as long as
             // the instance.
             LorlaRel.NDK.__Global.SelfRegisterRenderers();
-            drawingCache        = new Internal.QpO ();
+            drawingCache        = new Internal.DRAROVEL_HashBrushList ();
             flashing = false ;
             paintingExtra = false ;
         }
@@ -2654,8 +2654,8 @@ namespace LorlaRel.NDK.GdiPlus
             Image nativeBitmap = t.NativeBitmap as Image;
  			DRAROVEL_RendererAbstractCache result =
                 new DRAROVEL_RendererGdiPlusCache(_extent,_size,_serial );
-			(result as DRAROVEL_RendererGdiPlusCache ).e9tN = t;
-			(result as DRAROVEL_RendererGdiPlusCache ).n9tJ = nativeBitmap;
+			(result as DRAROVEL_RendererGdiPlusCache ).Bit = t;
+			(result as DRAROVEL_RendererGdiPlusCache ).Img = nativeBitmap;
 
             return result;
         }
@@ -2683,7 +2683,7 @@ namespace LorlaRel.NDK.GdiPlus
             _cnv.c967.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
             try
             {
-                _cnv.c967.DrawImage((_cache as DRAROVEL_RendererGdiPlusCache).n9tJ, _dst);
+                _cnv.c967.DrawImage((_cache as DRAROVEL_RendererGdiPlusCache).Img, _dst);
             }
             finally
             {
@@ -2806,7 +2806,7 @@ namespace LorlaRel.NDK.GdiPlus
 				strFormat.FormatFlags = strFormat.FormatFlags | StringFormatFlags.MeasureTrailingSpaces ;
 				strFormat.LineAlignment = StringAlignment.Near ;
 				strFormat.Alignment = StringAlignment.Near ;
-				font = (currentCanvas.c96I as Internal.jpA ).f9PC(1.0f) ;
+				font = (currentCanvas.c96I as Internal.DRAROVEL_XFont ).GetNativeFont(1.0f) ;
 			    // The format is freed even if measuring fails.
 			    try {
 				  size =
@@ -2944,8 +2944,8 @@ namespace LorlaRel.NDK.GdiPlus
             deg_0   = (int)__Global.RoundS(((_angle_0 * 180) / Math.PI) - 90); // shift rad to deg and - 90 to swap with top zero
             deg_rng = (int)__Global.RoundS(((_angle_1 - _angle_0) * 180) / Math.PI); // shift rad to deg;
 		 
-            pen   = (currentCanvas.v96b  as Internal.Rpo ).E9tb((drawingCache as Internal.QpO)) ;
-            brush = (currentCanvas.T961 as Internal.Tpr ).N9tE((drawingCache as Internal.QpO)) ;
+            pen   = (currentCanvas.v96b  as Internal.DRAROVEL_XPen ).GetNativePen((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
+            brush = (currentCanvas.T961 as Internal.DRAROVEL_XBrush ).GetNativeBrush((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
 
             if ( brush!= null)
                 currentCanvas.c967.FillPie( brush, ul.X, lr.Y, lr.X-ul.X , ul.Y-lr.Y, deg_0, deg_rng);
@@ -2982,7 +2982,7 @@ namespace LorlaRel.NDK.GdiPlus
             sDeg = (float)__Global.RadToDeg(fAng);
             rng   = (float)__Global.RadToDeg(fRng);
           
-            pen   = (currentCanvas.v96b  as Internal.Rpo ).E9tb((drawingCache as Internal.QpO)) ;
+            pen   = (currentCanvas.v96b  as Internal.DRAROVEL_XPen ).GetNativePen((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
 
             if ( pen!= null)
                 currentCanvas.c967.DrawArc(pen, _x,_y,_width,_height, sDeg, rng);
@@ -3002,7 +3002,7 @@ namespace LorlaRel.NDK.GdiPlus
             setupPen(currentCanvas, currentCanvas.w96k.Color, currentCanvas.w96k.Style, null,
                                            DRAROVEL_BrushStyle.Solid,  DRAROVEL_LineCap.Round, DRAROVEL_LineJoin.Round, currentCanvas.w96k.Width ) ;
 
-            System.Drawing.Pen pen = (currentCanvas.v96b  as Internal.Rpo ).E9tb((drawingCache as Internal.QpO)) ;
+            System.Drawing.Pen pen = (currentCanvas.v96b  as Internal.DRAROVEL_XPen ).GetNativePen((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
 
             if ( pen!= null)
                 currentCanvas.c967.DrawArc(pen, _x - _radius, _y-_radius,2*_radius,2*_radius, _startAngle, -(_sweepAngle));
@@ -4048,7 +4048,7 @@ namespace LorlaRel.NDK.GdiPlus
             else
                 color = DRAROVEL_Color.Red ;
             // Only the colour changes. The current brush style is kept.
-            setupBrush( editorCanvas, color, null, ( editorCanvas.T961 as Internal.Tpr ).Style ) ;
+            setupBrush( editorCanvas, color, null, ( editorCanvas.T961 as Internal.DRAROVEL_XBrush ).Style ) ;
         }
 
         internal void drawEditorPoint( int _x1, int _y1, int _x2, int _y2 )

@@ -11,6 +11,7 @@ using LorlaRel.NDK;
 using LorlaRel.RTL ;
 
 using Color = System.Drawing.Color ;
+using __Global = LorlaRel.RTL.__Global ;
 
 namespace LorlaRel.NDK.GdiPlus
 {
@@ -1138,3 +1139,74 @@ namespace Internal
     }
 
 } // namespace Internal
+
+namespace Internal
+{
+    /// <summary>
+    /// Font of the GDI+ renderer: name, size (pixels), style and colour, and the native font
+    /// built from them, rebuilt when a setting changes.
+    /// </summary>
+    internal class DRAROVEL_XFont : LorlaRel.RTL.DRAROVEL_ObjectDisposable
+    {
+        private System.Drawing.Font m_Font ;
+        private float m_FontScale ;
+        private string m_Name = "Arial" ;
+        private int m_Size = 8 ;
+        private LorlaRel.NDK.DRAROVEL_FontStyle m_Style ;
+
+        public string Name
+        {
+            get { return m_Name ; }
+            set { if ( value != m_Name ) { m_Name = value ; freeFont() ; } }
+        }
+
+        /// <summary>Size in points at the canvas resolution.</summary>
+        public int Size
+        {
+            get { return m_Size ; }
+            set { if ( value != m_Size ) { m_Size = value ; freeFont() ; } }
+        }
+
+        public LorlaRel.NDK.DRAROVEL_FontStyle Style
+        {
+            get { return m_Style ; }
+            set { if ( value != m_Style ) { m_Style = value ; freeFont() ; } }
+        }
+
+        public LorlaRel.NDK.DRAROVEL_Color Color { get ; set ; }
+
+        /// <summary>Line height of the native font in pixels.</summary>
+        public int Height
+        {
+            get { return (int)System.Math.Ceiling( GetNativeFont( 1.0f ).GetHeight( 96f ) ) ; }
+        }
+
+        private void freeFont()
+        {
+            object tmp = m_Font ; LorlaRel.RTL.__Global.FreeObject( ref tmp ) ; m_Font = null ;
+        }
+
+        /// <summary>The native font at _scale times the size; made again when a setting changed.</summary>
+        public System.Drawing.Font GetNativeFont( float _scale )
+        {
+            if ( m_Font == null || m_FontScale != _scale )
+            {
+                freeFont() ;
+                System.Drawing.FontStyle fs = System.Drawing.FontStyle.Regular ;
+                if ( ( (int)m_Style & 1 ) != 0 ) fs |= System.Drawing.FontStyle.Bold ;
+                if ( ( (int)m_Style & 2 ) != 0 ) fs |= System.Drawing.FontStyle.Italic ;
+                if ( ( (int)m_Style & 4 ) != 0 ) fs |= System.Drawing.FontStyle.Underline ;
+                if ( ( (int)m_Style & 8 ) != 0 ) fs |= System.Drawing.FontStyle.Strikeout ;
+                m_Font = new System.Drawing.Font( m_Name, System.Math.Max( 1f, m_Size * _scale ), fs, System.Drawing.GraphicsUnit.Point ) ;
+                m_FontScale = _scale ;
+            }
+            return m_Font ;
+        }
+
+        protected internal override void doDestroy()
+        {
+            freeFont() ;
+            base.doDestroy() ;
+        }
+    }
+}

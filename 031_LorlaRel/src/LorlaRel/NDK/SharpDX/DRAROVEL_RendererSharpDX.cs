@@ -937,19 +937,19 @@ namespace LorlaRel.NDK.SharpDX
 					{ // if symbol
 						angle = params_marker.SymbolRotate;
 						// The symbol angle picks up the viewer rotation according to the layer
-						// mode: in Automatic only when indirect, in PolygonOutline when indirect
-						// or already rotated, and in Cartographic always.
+						// mode: in QGIS only when indirect, in GeoMedia when indirect
+						// or already rotated, and in ArcMap always.
 						switch (_shp.Layer.SymbolingMode)
 						{
-							case DRAROVEL_RenderingMode.Automatic:
+							case DRAROVEL_SymbolingMode.QGIS:
 								if (params_marker.SymbolRotateIndirect)
 									angle += Viewer.RotationAngle;
 								break;
-							case DRAROVEL_RenderingMode.PolygonOutline:
+							case DRAROVEL_SymbolingMode.GeoMedia:
 								if ( params_marker.SymbolRotateIndirect || ( angle != 0) )
 									angle += Viewer.RotationAngle;
 								break;
-							case DRAROVEL_RenderingMode.Cartographic:
+							case DRAROVEL_SymbolingMode.ArcMap:
 								angle += Viewer.RotationAngle;
 								break;
 						}
@@ -1096,15 +1096,15 @@ namespace LorlaRel.NDK.SharpDX
 
 						switch (_shp.Layer.SymbolingMode)
 						{
-							case DRAROVEL_RenderingMode.Automatic:
+							case DRAROVEL_SymbolingMode.QGIS:
 								if (params_marker.SymbolRotateIndirect)
 									angle += Viewer.RotationAngle;
 								break;
-							case DRAROVEL_RenderingMode.PolygonOutline:
+							case DRAROVEL_SymbolingMode.GeoMedia:
 								if ( params_marker.SymbolRotateIndirect || ( angle != 0) )
 									angle += Viewer.RotationAngle;
 								break;
-							case DRAROVEL_RenderingMode.Cartographic:
+							case DRAROVEL_SymbolingMode.ArcMap:
 								angle += Viewer.RotationAngle;
 								break;
 						}
@@ -2025,15 +2025,15 @@ namespace LorlaRel.NDK.SharpDX
 			angle = params_label.Rotate;
 			switch (_shp.Layer.LabelingMode)
 			{
-				case DRAROVEL_RenderingMode.Automatic:
+				case DRAROVEL_LabelingMode.QGIS:
 					if (params_label.RotateIndirect)
 						angle = params_label.Rotate + Viewer.RotationAngle;
 					break;
-				case DRAROVEL_RenderingMode.PolygonOutline:
+				case DRAROVEL_LabelingMode.GeoMedia:
 					if ( params_label.RotateIndirect || ( angle != 0)  )
 						angle = params_label.Rotate + Viewer.RotationAngle;
 					break;
-				case DRAROVEL_RenderingMode.Cartographic:
+				case DRAROVEL_LabelingMode.ArcMap:
 					angle = params_label.Rotate + Viewer.RotationAngle;
 					break;
 			}

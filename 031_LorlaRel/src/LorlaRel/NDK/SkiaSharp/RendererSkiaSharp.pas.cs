@@ -82,7 +82,7 @@ namespace LorlaRel.NDK.SkiaSharp
 				if (!_direct && Context.SelectionOnDemand) {
 					Context.AssignSelection(new SKBitmap(Width, Height,
 						false), true);
-					Internal.hX8.p9OA(Context.Selection as SKBitmap);
+					Internal.SkiaHelper.Clear(Context.Selection as SKBitmap);
 				}
 				if (!_direct && Context.Selection != null) {
 					selectionCanvas = new T_CanvasEncapsulation(
@@ -116,7 +116,7 @@ namespace LorlaRel.NDK.SkiaSharp
 				if (Context.ChartsOnDemand) {
 					Context.AssignCharts(new SKBitmap(Width, Height,
 						SKColorType.Bgra8888, SKAlphaType.Unpremul), true);
-					Internal.hX8.p9OA(Context.Charts as SKBitmap);
+					Internal.SkiaHelper.Clear(Context.Charts as SKBitmap);
 				}
 				if (Context.Charts != null)
 					chartsCanvas = new T_CanvasEncapsulation(
@@ -141,7 +141,7 @@ namespace LorlaRel.NDK.SkiaSharp
 				if (Context.LabelsOnDemand) {
 					Context.AssignLabels(new SKBitmap(Width, Height,
 						SKColorType.Bgra8888, SKAlphaType.Unpremul), true);
-					Internal.hX8.p9OA(Context.Labels as SKBitmap);
+					Internal.SkiaHelper.Clear(Context.Labels as SKBitmap);
 				}
 				if (Context.Labels != null)
 					labelsCanvas = new T_CanvasEncapsulation(
@@ -365,53 +365,52 @@ namespace LorlaRel.NDK.SkiaSharp
 		{
 			// A zero width turns the pen off through a clear style rather than drawing a hairline.
 			if (_width == 0)
-				(_canvas.SkiaPen as Internal.FXD)
+				(_canvas.SkiaPen as Internal.SkiaPen)
 					.Style = DRAROVEL_PenStyle.Clear;
 			else
-				(_canvas.SkiaPen as Internal.FXD).Style = _style;
+				(_canvas.SkiaPen as Internal.SkiaPen).Style = _style;
 			if (_bitmap != null) {
-				(_canvas.SkiaPen as Internal.FXD).Bitmap = _bitmap;
-				(_canvas.SkiaPen as Internal.FXD).u93j(
-					DRAROVEL_BrushStyle.Solid);
+				(_canvas.SkiaPen as Internal.SkiaPen).Bitmap = _bitmap;
+				(_canvas.SkiaPen as Internal.SkiaPen).Pattern = DRAROVEL_BrushStyle.Solid;
 			} else {
-				(_canvas.SkiaPen as Internal.FXD).Bitmap = null;
-				(_canvas.SkiaPen as Internal.FXD).u93j(_pattern);
+				(_canvas.SkiaPen as Internal.SkiaPen).Bitmap = null;
+				(_canvas.SkiaPen as Internal.SkiaPen).Pattern = _pattern;
 			}
-			(_canvas.SkiaPen as Internal.FXD).Width = _width;
-			(_canvas.SkiaPen as Internal.FXD).Color = _color;
-			(_canvas.SkiaPen as Internal.FXD).I93k(_cap);
-			(_canvas.SkiaPen as Internal.FXD).T93b(_join);
-			(_canvas.SkiaPen as Internal.FXD).Q93p(_origin);
+			(_canvas.SkiaPen as Internal.SkiaPen).Width = _width;
+			(_canvas.SkiaPen as Internal.SkiaPen).Color = _color;
+			(_canvas.SkiaPen as Internal.SkiaPen).LineCap = _cap;
+			(_canvas.SkiaPen as Internal.SkiaPen).LineJoin = _join;
+			(_canvas.SkiaPen as Internal.SkiaPen).Origin = _origin;
 		}
 
 		internal void setupBrush(T_CanvasEncapsulation _canvas,
 			DRAROVEL_Color _color, DRAROVEL_Bitmap _bitmap, DRAROVEL_BrushStyle _pattern, Point _origin)
 		{
 			if (!DRAROVEL_Bitmap.IsNilOrEmpty(_bitmap)) {
-				(_canvas.SkiaBrush as Internal.AXJ).Bitmap = _bitmap;
-				(_canvas.SkiaBrush as Internal.AXJ).Style = DRAROVEL_BrushStyle.Solid;
+				(_canvas.SkiaBrush as Internal.SkiaBrush).Bitmap = _bitmap;
+				(_canvas.SkiaBrush as Internal.SkiaBrush).Style = DRAROVEL_BrushStyle.Solid;
 			} else {
-				(_canvas.SkiaBrush as Internal.AXJ).Bitmap = null;
-				(_canvas.SkiaBrush as Internal.AXJ).Style = _pattern;
+				(_canvas.SkiaBrush as Internal.SkiaBrush).Bitmap = null;
+				(_canvas.SkiaBrush as Internal.SkiaBrush).Style = _pattern;
 			}
 			// The special RenderColor value is mapped to None for the brush. The same mapping is
 			// applied to label font colours.
 			if (_color.ARGB == DRAROVEL_Color.RenderColor.ARGB)
-				(_canvas.SkiaBrush as Internal.AXJ).Color = DRAROVEL_Color
+				(_canvas.SkiaBrush as Internal.SkiaBrush).Color = DRAROVEL_Color
 					.None;
 			else
-				(_canvas.SkiaBrush as Internal.AXJ).Color = _color;
-			(_canvas.SkiaBrush as Internal.AXJ).s93V(_origin);
+				(_canvas.SkiaBrush as Internal.SkiaBrush).Color = _color;
+			(_canvas.SkiaBrush as Internal.SkiaBrush).Origin = _origin;
 		}
 
 		internal void setupFont(T_CanvasEncapsulation _canvas, String _name,
 			int _size, DRAROVEL_FontStyle _style, DRAROVEL_Color _color)
 		{
-			(_canvas.SkiaFont as Internal.AXk).j97o(_name);
-			(_canvas.SkiaFont as Internal.AXk).Size = (int)LorlaRel.RTL.__Global.RoundS(System.Math.Max(1,
+			(_canvas.SkiaFont as Internal.SkiaFont).Name = _name;
+			(_canvas.SkiaFont as Internal.SkiaFont).Size = (int)LorlaRel.RTL.__Global.RoundS(System.Math.Max(1,
 				_size * (this.PPI / 72.0) * (this.FontScale / 100.0)));
-			(_canvas.SkiaFont as Internal.AXk).Style = _style;
-			(_canvas.SkiaFont as Internal.AXk).Color = _color;
+			(_canvas.SkiaFont as Internal.SkiaFont).Style = _style;
+			(_canvas.SkiaFont as Internal.SkiaFont).Color = _color;
 		}
 
 		internal void drawEllipse(int _left, int _top, int _right, int _bottom,
@@ -425,7 +424,7 @@ namespace LorlaRel.NDK.SkiaSharp
 		internal void strokePath(SKPath _path, DRAROVEL_Shape _shp)
 		{
 			if (currentCanvas.usePen) {
-				(currentCanvas.SkiaPen as Internal.FXD).i93c(
+				(currentCanvas.SkiaPen as Internal.SkiaPen).Prepare(
 					this, currentCanvas, _shp);
 				if (_path.PointCount == 2)
 					currentCanvas.DrawLine(_path[0], _path[1]);
@@ -437,12 +436,12 @@ namespace LorlaRel.NDK.SkiaSharp
 		internal void fillAndStrokePath(SKPath _path, DRAROVEL_Shape _shp)
 		{
 			if (currentCanvas.useBrush) {
-				(currentCanvas.SkiaBrush as Internal.AXJ)
-					.X93S(this, currentCanvas, _shp);
+				(currentCanvas.SkiaBrush as Internal.SkiaBrush)
+					.Prepare(this, currentCanvas, _shp);
 				currentCanvas.FillPath(_path);
 			}
 			if (currentCanvas.usePen) {
-				(currentCanvas.SkiaPen as Internal.FXD).i93c(
+				(currentCanvas.SkiaPen as Internal.SkiaPen).Prepare(
 					this, currentCanvas, _shp);
 				currentCanvas.DrawPath(_path);
 			}
@@ -470,12 +469,12 @@ namespace LorlaRel.NDK.SkiaSharp
 						params_._pt.X + params_.isize / 2,
 						params_._pt.Y + params_.isize / 2), SKPathDirection.Clockwise);
 				if (currentCanvas.useBrush) {
-					(currentCanvas.SkiaBrush as Internal.AXJ)
-						.X93S(this, currentCanvas, _shp);
+					(currentCanvas.SkiaBrush as Internal.SkiaBrush)
+						.Prepare(this, currentCanvas, _shp);
 					currentCanvas.FillPath(params_.path);
 				}
 				if (currentCanvas.usePen) {
-					(currentCanvas.SkiaPen as Internal.FXD).i93c(
+					(currentCanvas.SkiaPen as Internal.SkiaPen).Prepare(
 						this, currentCanvas, _shp);
 					currentCanvas.DrawPath(params_.path);
 				}
@@ -648,18 +647,18 @@ namespace LorlaRel.NDK.SkiaSharp
 			if (this.CanvasFont.Size < 1)
 				return;
 			params_.angle = params_.params_label.Rotate;
-			// In Scale mode the viewer rotation is added only when RotateIndirect is set. Angle
-			// mode also adds it for any non-zero label angle. ScaleAngle always adds it.
+			// In QGIS mode the viewer rotation is added only when RotateIndirect is set. GeoMedia
+			// mode also adds it for any non-zero label angle. ArcMap always adds it.
 			switch ((params_._shp.Layer.LabelingMode)) {
-			case DRAROVEL_LabelingMode.Scale:
+			case DRAROVEL_LabelingMode.QGIS:
 				if (params_.params_label.RotateIndirect)
 					params_.angle = params_.params_label.Rotate + Viewer.RotationAngle;
 				break;
-			case DRAROVEL_LabelingMode.Angle:
+			case DRAROVEL_LabelingMode.GeoMedia:
 				if (params_.params_label.RotateIndirect || (params_.angle != 0))
 					params_.angle = params_.params_label.Rotate + Viewer.RotationAngle;
 				break;
-			case DRAROVEL_LabelingMode.ScaleAngle:
+			case DRAROVEL_LabelingMode.ArcMap:
 				params_.angle = params_.params_label.Rotate + Viewer.RotationAngle;
 				break;
 			}
@@ -1123,7 +1122,7 @@ namespace LorlaRel.NDK.SkiaSharp
 					// On-demand base maps are created at the renderer size, and the context owns
 					// them.
 					Context.AssignBaseMap(new SKBitmap(Width, Height, false), true);
-					Internal.hX8.p9OA(Context.BaseMap as SKBitmap);
+					Internal.SkiaHelper.Clear(Context.BaseMap as SKBitmap);
 				}
 				if (Context.BaseMap is System.Drawing.Bitmap)
 					baseCanvas = new T_CanvasEncapsulation(Context.BaseMap as System.Drawing.Bitmap, bitmapFlag);
@@ -1182,7 +1181,7 @@ namespace LorlaRel.NDK.SkiaSharp
 			if (Context.Charts != null && chartsCanvas != null) {
 				chartsCanvas.Flush(bitmapFlag);
 				if (Context.Charts is System.Drawing.Bitmap)
-					Internal.hX8.Y9OY(chartsCanvas.Bitmap, Context.Charts as System.Drawing.Bitmap);
+					Internal.SkiaHelper.CopySKBitmapToGDIImage(chartsCanvas.Bitmap, Context.Charts as System.Drawing.Bitmap);
 				obj = chartsCanvas;
 				LorlaRel.RTL.__Global.FreeObject(ref obj);
 				chartsCanvas = obj as T_CanvasEncapsulation;
@@ -1192,7 +1191,7 @@ namespace LorlaRel.NDK.SkiaSharp
 			if (Context.Labels != null && labelsCanvas != null) {
 				labelsCanvas.Flush(bitmapFlag);
 				if (Context.Labels is System.Drawing.Bitmap)
-					Internal.hX8.Y9OY(labelsCanvas.Bitmap, Context.Labels as System.Drawing.Bitmap);
+					Internal.SkiaHelper.CopySKBitmapToGDIImage(labelsCanvas.Bitmap, Context.Labels as System.Drawing.Bitmap);
 				obj = labelsCanvas;
 				LorlaRel.RTL.__Global.FreeObject(ref obj);
 				labelsCanvas = obj as T_CanvasEncapsulation;
@@ -1202,7 +1201,7 @@ namespace LorlaRel.NDK.SkiaSharp
 			if (Context.Selection != null && selectionCanvas != null) {
 				selectionCanvas.Flush(bitmapFlag);
 				if (Context.Selection is System.Drawing.Bitmap)
-					Internal.hX8.Y9OY(selectionCanvas.Bitmap, Context.Selection as System.Drawing.Bitmap);
+					Internal.SkiaHelper.CopySKBitmapToGDIImage(selectionCanvas.Bitmap, Context.Selection as System.Drawing.Bitmap);
 				obj = selectionCanvas;
 				LorlaRel.RTL.__Global.FreeObject(ref obj);
 				selectionCanvas = obj as T_CanvasEncapsulation;
@@ -1214,7 +1213,7 @@ namespace LorlaRel.NDK.SkiaSharp
 			if (Context.NativeDrawContext == null) {
 				baseCanvas.Flush(bitmapFlag);
 				if (Context.BaseMap != null && Context.BaseMap is System.Drawing.Bitmap)
-					Internal.hX8.Y9OY(baseCanvas.Bitmap, Context.BaseMap as System.Drawing.Bitmap);
+					Internal.SkiaHelper.CopySKBitmapToGDIImage(baseCanvas.Bitmap, Context.BaseMap as System.Drawing.Bitmap);
 			}
 		}
 
@@ -1621,19 +1620,19 @@ namespace LorlaRel.NDK.SkiaSharp
 		/// <inheritdoc/>
 		public override Object OnPaintBitmapToFrameworkBitmap(Object _bitmap)
 		{
-			return Internal.hX8.J9Ov(_bitmap as System.Drawing.Bitmap);
+			return Internal.SkiaHelper.GDIImageToSKBitmap(_bitmap as System.Drawing.Bitmap);
 		}
 
 		/// <inheritdoc/>
 		public override Object OnPaintFrameworkBitmapToBitmap(Object _bitmap)
 		{
-			return Internal.hX8.f9OX(_bitmap as SKBitmap);
+			return Internal.SkiaHelper.SKBitmapToGDIImage(_bitmap as SKBitmap);
 		}
 
 		/// <inheritdoc/>
 		public override void OnPaintFrameworkBitmapToBitmap(Object _srcBitmap, Object _dstBitmap)
 		{
-			Internal.hX8.Y9OY(_srcBitmap as SKBitmap, _dstBitmap as System.Drawing.Bitmap);
+			Internal.SkiaHelper.CopySKBitmapToGDIImage(_srcBitmap as SKBitmap, _dstBitmap as System.Drawing.Bitmap);
 		}
 
 		/// <inheritdoc/>
@@ -1802,10 +1801,10 @@ namespace LorlaRel.NDK.SkiaSharp
 
 			setupFont(currentCanvas, currentCanvas.Font.Name, currentCanvas.Font.Size,
 				currentCanvas.Font.Style, currentCanvas.Font.Color);
-			(currentCanvas.SkiaFont as Internal.AXk).g97P(this, currentCanvas, _text[0]);
+			(currentCanvas.SkiaFont as Internal.SkiaFont).Prepare(this, currentCanvas, _text[0]);
 			bounds = SKRect.Empty;
 			result.X = (int)LorlaRel.RTL.__Global.RoundS(currentCanvas.MeasureText(_text, ref bounds));
-			metrics = (currentCanvas.SkiaFont as Internal.AXk).p97F.FontMetrics;
+			metrics = (currentCanvas.SkiaFont as Internal.SkiaFont).paint.FontMetrics;
 			result.Y = (int)LorlaRel.RTL.__Global.RoundS(Math.Abs((double)metrics.Ascent) + metrics.Descent);
 			return result;
 		}
@@ -1819,8 +1818,8 @@ namespace LorlaRel.NDK.SkiaSharp
 				return;
 			setupFont(currentCanvas, currentCanvas.Font.Name, currentCanvas.Font.Size,
 				currentCanvas.Font.Style, currentCanvas.Font.Color);
-			(currentCanvas.SkiaFont as Internal.AXk).g97P(this, currentCanvas, _text[0]);
-			SKFontMetrics metrics = (currentCanvas.SkiaFont as Internal.AXk).p97F.FontMetrics;
+			(currentCanvas.SkiaFont as Internal.SkiaFont).Prepare(this, currentCanvas, _text[0]);
+			SKFontMetrics metrics = (currentCanvas.SkiaFont as Internal.SkiaFont).paint.FontMetrics;
 			int y;
 			// The baseline is anchored to whichever metric has the larger fractional part. Either
 			// the top edge minus the ascent or the bottom edge minus the descent is used, which
@@ -1838,7 +1837,7 @@ namespace LorlaRel.NDK.SkiaSharp
 			setupPen(currentCanvas, currentCanvas.Pen.Color, currentCanvas.Pen.Style, null,
 				DRAROVEL_BrushStyle.Solid, new Point(0, 0), currentCanvas.Pen.LineCap,
 				currentCanvas.Pen.LineJoin, currentCanvas.Pen.Width);
-			(currentCanvas.SkiaPen as Internal.FXD).i93c(this, currentCanvas, null);
+			(currentCanvas.SkiaPen as Internal.SkiaPen).Prepare(this, currentCanvas, null);
 			double shift;
 			// Odd stroke widths are shifted by half a pixel so the stroke is centred on a pixel
 			// row instead of straddling two. Even widths already cover whole pixels.
@@ -1888,7 +1887,7 @@ namespace LorlaRel.NDK.SkiaSharp
 			setupPen(currentCanvas, currentCanvas.Pen.Color, currentCanvas.Pen.Style, null,
 				DRAROVEL_BrushStyle.Solid, new Point(0, 0), currentCanvas.Pen.LineCap,
 				currentCanvas.Pen.LineJoin, currentCanvas.Pen.Width);
-			(currentCanvas.SkiaPen as Internal.FXD).i93c(this, currentCanvas, null);
+			(currentCanvas.SkiaPen as Internal.SkiaPen).Prepare(this, currentCanvas, null);
 			double shift;
 			if (currentCanvas.Pen.Width % 2 == 0)
 				shift = 0;
@@ -1919,7 +1918,7 @@ namespace LorlaRel.NDK.SkiaSharp
 			setupPen(currentCanvas, currentCanvas.Pen.Color, currentCanvas.Pen.Style, null,
 				DRAROVEL_BrushStyle.Solid, new Point(0, 0), currentCanvas.Pen.LineCap,
 				currentCanvas.Pen.LineJoin, currentCanvas.Pen.Width);
-			(currentCanvas.SkiaPen as Internal.FXD).i93c(this, currentCanvas, null);
+			(currentCanvas.SkiaPen as Internal.SkiaPen).Prepare(this, currentCanvas, null);
 			SKPath path = new SKPath();
 			try {
 				int offset = 0;
@@ -1945,7 +1944,7 @@ namespace LorlaRel.NDK.SkiaSharp
 			setupPen(currentCanvas, currentCanvas.Pen.Color, currentCanvas.Pen.Style, null,
 				DRAROVEL_BrushStyle.Solid, new Point(0, 0), DRAROVEL_LineCap.Square,
 				DRAROVEL_LineJoin.Miter, currentCanvas.Pen.Width);
-			(currentCanvas.SkiaPen as Internal.FXD).i93c(this, currentCanvas, null);
+			(currentCanvas.SkiaPen as Internal.SkiaPen).Prepare(this, currentCanvas, null);
 			CanvasDrawPolygon(new Point[] {
 				new Point(_rect.Left, _rect.Top),
 				new Point(_rect.Right, _rect.Top),
@@ -1960,11 +1959,11 @@ namespace LorlaRel.NDK.SkiaSharp
 		{
 			setupBrush(currentCanvas, currentCanvas.Brush.Color, null, currentCanvas.Brush.Style,
 				new Point(0, 0));
-			(currentCanvas.SkiaBrush as Internal.AXJ).X93S(this, currentCanvas, null);
+			(currentCanvas.SkiaBrush as Internal.SkiaBrush).Prepare(this, currentCanvas, null);
 			setupPen(currentCanvas, currentCanvas.Pen.Color, currentCanvas.Pen.Style, null,
 				DRAROVEL_BrushStyle.Solid, new Point(0, 0), DRAROVEL_LineCap.Round,
 				DRAROVEL_LineJoin.Round, currentCanvas.Pen.Width);
-			(currentCanvas.SkiaPen as Internal.FXD).i93c(this, currentCanvas, null);
+			(currentCanvas.SkiaPen as Internal.SkiaPen).Prepare(this, currentCanvas, null);
 			drawEllipse(_x, _y, _x + _width, _y + _height, currentCanvas);
 		}
 
@@ -2001,7 +2000,7 @@ namespace LorlaRel.NDK.SkiaSharp
 			setupPen(currentCanvas, currentCanvas.Pen.Color, currentCanvas.Pen.Style, null,
 				DRAROVEL_BrushStyle.Solid, new Point(0, 0), DRAROVEL_LineCap.Round,
 				DRAROVEL_LineJoin.Round, currentCanvas.Pen.Width);
-			(currentCanvas.SkiaPen as Internal.FXD).i93c(this, currentCanvas, null);
+			(currentCanvas.SkiaPen as Internal.SkiaPen).Prepare(this, currentCanvas, null);
 			// Start and end angles are measured from the ellipse centre to the given points. The
 			// sweep is negated because Skia measures angles in the other direction.
 			PointF center = new PointF((float)(_x + _width / 2.0), (float)(_y + _height / 2.0));
@@ -2022,7 +2021,7 @@ namespace LorlaRel.NDK.SkiaSharp
 			setupPen(currentCanvas, currentCanvas.Pen.Color, currentCanvas.Pen.Style, null,
 				DRAROVEL_BrushStyle.Solid, new Point(0, 0), DRAROVEL_LineCap.Round,
 				DRAROVEL_LineJoin.Round, currentCanvas.Pen.Width);
-			(currentCanvas.SkiaPen as Internal.FXD).i93c(this, currentCanvas, null);
+			(currentCanvas.SkiaPen as Internal.SkiaPen).Prepare(this, currentCanvas, null);
 			currentCanvas.DrawArc(new SKRect(_x, _y, _x + _radius, _y + _radius),
 				_startAngle, -_sweepAngle, false);
 		}
@@ -2064,7 +2063,7 @@ namespace LorlaRel.NDK.SkiaSharp
 		{
 			setupBrush(currentCanvas, currentCanvas.Brush.Color, null, currentCanvas.Brush.Style,
 				new Point(0, 0));
-			(currentCanvas.SkiaBrush as Internal.AXJ).X93S(this, currentCanvas, null);
+			(currentCanvas.SkiaBrush as Internal.SkiaBrush).Prepare(this, currentCanvas, null);
 			double shift;
 			if (currentCanvas.Pen.Width % 2 == 0)
 				shift = 0;
@@ -2089,7 +2088,7 @@ namespace LorlaRel.NDK.SkiaSharp
 					setupPen(currentCanvas, currentCanvas.Pen.Color, currentCanvas.Pen.Style, null,
 						DRAROVEL_BrushStyle.Solid, new Point(0, 0), DRAROVEL_LineCap.Round,
 						currentCanvas.Pen.LineJoin, currentCanvas.Pen.Width);
-					(currentCanvas.SkiaPen as Internal.FXD).i93c(this, currentCanvas, null);
+					(currentCanvas.SkiaPen as Internal.SkiaPen).Prepare(this, currentCanvas, null);
 					currentCanvas.DrawPath(path);
 				}
 			} finally {
@@ -2104,7 +2103,7 @@ namespace LorlaRel.NDK.SkiaSharp
 		{
 			setupBrush(currentCanvas, currentCanvas.Brush.Color, null, currentCanvas.Brush.Style,
 				new Point(0, 0));
-			(currentCanvas.SkiaBrush as Internal.AXJ).X93S(this, currentCanvas, null);
+			(currentCanvas.SkiaBrush as Internal.SkiaBrush).Prepare(this, currentCanvas, null);
 			SKPath path = new SKPath();
 			try {
 				int offset = 0;
@@ -2122,7 +2121,7 @@ namespace LorlaRel.NDK.SkiaSharp
 					setupPen(currentCanvas, currentCanvas.Pen.Color, currentCanvas.Pen.Style, null,
 						DRAROVEL_BrushStyle.Solid, new Point(0, 0), DRAROVEL_LineCap.Round,
 						currentCanvas.Pen.LineJoin, currentCanvas.Pen.Width);
-					(currentCanvas.SkiaPen as Internal.FXD).i93c(this, currentCanvas, null);
+					(currentCanvas.SkiaPen as Internal.SkiaPen).Prepare(this, currentCanvas, null);
 					currentCanvas.DrawPath(path);
 				}
 			} finally {
@@ -2349,16 +2348,16 @@ namespace LorlaRel.NDK.SkiaSharp
 				if (a.params_marker.Symbol != null) {// a Symbol is set
 					a.angle = a.params_marker.SymbolRotate;
 					switch (a._shp.Layer.SymbolingMode) {
-					case DRAROVEL_LayerAbstract.DRAROVEL_LayerAbstractSymbolingMode.Scale:
+					case DRAROVEL_SymbolingMode.QGIS:
 						if (a.params_marker.SymbolRotateIndirect)
 							a.angle = a.angle + a.renderer.Viewer.RotationAngle;
 						break;
-					case DRAROVEL_LayerAbstract.DRAROVEL_LayerAbstractSymbolingMode.Angle:
+					case DRAROVEL_SymbolingMode.GeoMedia:
 						if (a.params_marker.SymbolRotateIndirect ||
 							(a.angle != 0))
 							a.angle = a.angle + a.renderer.Viewer.RotationAngle;
 						break;
-					case DRAROVEL_LayerAbstract.DRAROVEL_LayerAbstractSymbolingMode.ScaleAngle:
+					case DRAROVEL_SymbolingMode.ArcMap:
 						a.angle = a.angle + a.renderer.Viewer.RotationAngle;
 						break;
 					}
@@ -2394,13 +2393,13 @@ namespace LorlaRel.NDK.SkiaSharp
 					a.renderer.setupBrush(a.renderer.selectionCanvas, a.renderer.selectionColor, null, DRAROVEL_BrushStyle.Clear, new Point(0, 0));
 				else
 					a.renderer.setupBrush(a.renderer.selectionCanvas, a.renderer.selectionColor, null, DRAROVEL_BrushStyle.Solid, new Point(0, 0));
-				(a.renderer.selectionCanvas.SkiaBrush as Internal.AXJ).X93S(a.renderer,
+				(a.renderer.selectionCanvas.SkiaBrush as Internal.SkiaBrush).Prepare(a.renderer,
 					a.renderer.selectionCanvas, a._shp);
 
 				a.renderer.setupPen(a.renderer.selectionCanvas, a.renderer.selectionColor, DRAROVEL_PenStyle.Solid, null,
 					DRAROVEL_BrushStyle.Solid, new Point(0, 0), DRAROVEL_LineCap.Round,
 					DRAROVEL_LineJoin.Miter, a.renderer.TwipsToPixels(a.renderer.Viewer.SelectionWidth));
-				(a.renderer.selectionCanvas.SkiaPen as Internal.FXD).i93c(a.renderer,
+				(a.renderer.selectionCanvas.SkiaPen as Internal.SkiaPen).Prepare(a.renderer,
 					a.renderer.selectionCanvas, a._shp);
 			}
 		}
@@ -2437,16 +2436,16 @@ namespace LorlaRel.NDK.SkiaSharp
 				if (a.params_marker.Symbol!=null) {// a Symbol is set
 					a.angle = a.params_marker.SymbolRotate;
 					switch (a._shp.Layer.SymbolingMode) {
-					case DRAROVEL_LayerAbstract.DRAROVEL_LayerAbstractSymbolingMode.Scale:
+					case DRAROVEL_SymbolingMode.QGIS:
 						if (a.params_marker.SymbolRotateIndirect)
 							a.angle = a.angle  + a.renderer.Viewer.RotationAngle;
 						break;
-					case DRAROVEL_LayerAbstract.DRAROVEL_LayerAbstractSymbolingMode.Angle:
+					case DRAROVEL_SymbolingMode.GeoMedia:
 						if (a.params_marker.SymbolRotateIndirect ||
 							(a.angle != 0))
 							a.angle = a.angle  + a.renderer.Viewer.RotationAngle;
 						break;
-					case DRAROVEL_LayerAbstract.DRAROVEL_LayerAbstractSymbolingMode.ScaleAngle:
+					case DRAROVEL_SymbolingMode.ArcMap:
 						a.angle = a.angle  + a.renderer.Viewer.RotationAngle;
 						break;
 					}
@@ -2486,7 +2485,7 @@ namespace LorlaRel.NDK.SkiaSharp
 						a.renderer.inPaintExtra, a.renderer.inPaintExtra);
 
 					// The shared path is emptied before the selection squares are collected.
-					Internal.hX8.q9On(ref path);
+					Internal.SkiaHelper.ResetPath(ref path);
 
 					for (int a_point = 0, tmp_3 = a._shp.GetNumPoints() - 1; a_point <= tmp_3; a_point++) {
 						computeMultiPointPosition(ref a, ref position, a_point);
@@ -2497,7 +2496,7 @@ namespace LorlaRel.NDK.SkiaSharp
 						a.renderer.setupBrush(a.renderer.selectionCanvas, a.renderer.selectionColor, null, DRAROVEL_BrushStyle.Clear, new Point(0, 0));
 					else
 						a.renderer.setupBrush(a.renderer.selectionCanvas, a.renderer.selectionColor, null, DRAROVEL_BrushStyle.Solid, new Point(0, 0));
-					(a.renderer.selectionCanvas.SkiaBrush as Internal.AXJ).X93S(a.renderer,
+					(a.renderer.selectionCanvas.SkiaBrush as Internal.SkiaBrush).Prepare(a.renderer,
 						a.renderer.selectionCanvas, a._shp);
 
 					a.renderer.selectionCanvas.FillPath(path);
@@ -2505,7 +2504,7 @@ namespace LorlaRel.NDK.SkiaSharp
 					a.renderer.setupPen(a.renderer.selectionCanvas, a.renderer.selectionColor, DRAROVEL_PenStyle.Solid, null,
 						DRAROVEL_BrushStyle.Solid, new Point(0, 0), DRAROVEL_LineCap.Round,
 						DRAROVEL_LineJoin.Round, a.renderer.TwipsToPixels(a.renderer.Viewer.SelectionWidth));
-					(a.renderer.selectionCanvas.SkiaPen as Internal.FXD).i93c(a.renderer,
+					(a.renderer.selectionCanvas.SkiaPen as Internal.SkiaPen).Prepare(a.renderer,
 						a.renderer.selectionCanvas, a._shp);
 
 					a.renderer.selectionCanvas.DrawPath(path);
@@ -2604,18 +2603,18 @@ namespace LorlaRel.NDK.SkiaSharp
 							selection_width = selection_width + a.renderer.TwipsToPixels(a.params_line.Width) +
 								2 * a.renderer.TwipsToPixels(a.params_line.OutlineWidth);
 
-						Internal.hX8.q9On(ref b.mypath);
+						Internal.SkiaHelper.ResetPath(ref b.mypath);
 						if (buildArcPath(ref a, ref b, tolerance, part) < 1)
 							break;
 
 						// The selection pen is set directly, with no dash effect and round ends,
 						// so the highlight is continuous whatever the line style.
-						Internal.FXD pen = a.renderer.selectionCanvas.SkiaPen as Internal.FXD;
-						pen.s93U.PathEffect = null;
-						pen.s93U.Color = Internal.hX8.l9OU(a.renderer.selectionColor);
-						pen.s93U.StrokeWidth = selection_width;
-						pen.s93U.StrokeJoin = SKStrokeJoin.Round;
-						pen.s93U.StrokeCap = SKStrokeCap.Round;
+						Internal.SkiaPen pen = a.renderer.selectionCanvas.SkiaPen as Internal.SkiaPen;
+						pen.paint.PathEffect = null;
+						pen.paint.Color = Internal.SkiaHelper.ToSKColor(a.renderer.selectionColor);
+						pen.paint.StrokeWidth = selection_width;
+						pen.paint.StrokeJoin = SKStrokeJoin.Round;
+						pen.paint.StrokeCap = SKStrokeCap.Round;
 						a.renderer.selectionCanvas.skipStroke = false;
 						// A two-point path is drawn as a single line segment.
 						if (b.mypath.PointCount == 2)
@@ -2653,7 +2652,7 @@ namespace LorlaRel.NDK.SkiaSharp
 			// are thinned until they fit.
 			do {
 				pts = 0;
-				Internal.hX8.q9On(ref b.mypath);
+				Internal.SkiaHelper.ResetPath(ref b.mypath);
 				for (int i = 0; i < num_points; i++) {
 					a._shp.GetPointEx(_part, i, ref x, ref y);
 					// convert to screen coordinates
@@ -2760,7 +2759,7 @@ namespace LorlaRel.NDK.SkiaSharp
 							DRAROVEL_PenStyle.Solid, null, DRAROVEL_BrushStyle.Solid, new Point(0, 0),
 							DRAROVEL_LineCap.Round, DRAROVEL_LineJoin.Round,
 							a.renderer.TwipsToPixels(a.params_area.OutlineWidth));
-						(a.renderer.currentCanvas.SkiaPen as Internal.FXD).i93c(a.renderer,
+						(a.renderer.currentCanvas.SkiaPen as Internal.SkiaPen).Prepare(a.renderer,
 							a.renderer.currentCanvas, a._shp);
 						a.renderer.currentCanvas.DrawPath(b.mypath);
 					}
@@ -2773,7 +2772,7 @@ namespace LorlaRel.NDK.SkiaSharp
 							a.params_area.OutlineStyle, a.params_area.OutlineBitmap,
 							a.params_area.OutlinePattern, b.origin, DRAROVEL_LineCap.Round,
 							DRAROVEL_LineJoin.Round, a.renderer.TwipsToPixels(a.params_area.OutlineWidth));
-						(a.renderer.currentCanvas.SkiaPen as Internal.FXD).i93c(a.renderer,
+						(a.renderer.currentCanvas.SkiaPen as Internal.SkiaPen).Prepare(a.renderer,
 							a.renderer.currentCanvas, a._shp);
 						a.renderer.currentCanvas.DrawPath(b.mypath);
 					} else {
@@ -2818,7 +2817,7 @@ namespace LorlaRel.NDK.SkiaSharp
 					} else
 						tolerance = a.renderer.pointTolerance;
 
-					Internal.hX8.q9On(ref b.mypath);
+					Internal.SkiaHelper.ResetPath(ref b.mypath);
 					if (buildPolygonPath(ref a, ref b, a.renderer.pointTolerance) < 1)
 						return;
 
@@ -2827,20 +2826,20 @@ namespace LorlaRel.NDK.SkiaSharp
 					if (a.params_area.OutlineWidth != -0x0FFFFFFF)
 						selection_width += a.renderer.TwipsToPixels(a.params_area.OutlineWidth);
 
-					Internal.AXJ brush = a.renderer.selectionCanvas.SkiaBrush as Internal.AXJ;
-					brush.A93G.PathEffect = null;
-					brush.A93G.Color = Internal.hX8.l9OU(a.renderer.selectionColor);
+					Internal.SkiaBrush brush = a.renderer.selectionCanvas.SkiaBrush as Internal.SkiaBrush;
+					brush.paint.PathEffect = null;
+					brush.paint.Color = Internal.SkiaHelper.ToSKColor(a.renderer.selectionColor);
 					// Skip flags are cleared so the selection fill and stroke are always drawn on
 					// the selection canvas.
 					a.renderer.selectionCanvas.skipFill = false;
 					a.renderer.selectionCanvas.FillPath(b.mypath);
 
-					Internal.FXD pen = a.renderer.selectionCanvas.SkiaPen as Internal.FXD;
-					pen.s93U.PathEffect = null;
-					pen.s93U.Color = Internal.hX8.l9OU(a.renderer.selectionColor);
-					pen.s93U.StrokeWidth = selection_width;
-					pen.s93U.StrokeJoin = SKStrokeJoin.Round;
-					pen.s93U.StrokeCap = SKStrokeCap.Round;
+					Internal.SkiaPen pen = a.renderer.selectionCanvas.SkiaPen as Internal.SkiaPen;
+					pen.paint.PathEffect = null;
+					pen.paint.Color = Internal.SkiaHelper.ToSKColor(a.renderer.selectionColor);
+					pen.paint.StrokeWidth = selection_width;
+					pen.paint.StrokeJoin = SKStrokeJoin.Round;
+					pen.paint.StrokeCap = SKStrokeCap.Round;
 					a.renderer.selectionCanvas.skipStroke = false;
 					a.renderer.selectionCanvas.DrawPath(b.mypath);
 				}
@@ -2870,7 +2869,7 @@ namespace LorlaRel.NDK.SkiaSharp
 			do {
 				parts = 0;
 				pts = 0;
-				Internal.hX8.q9On(ref b.mypath);
+				Internal.SkiaHelper.ResetPath(ref b.mypath);
 				for (int part = 0, tmp = a._shp.GetNumParts() - 1; part <= tmp; part++) {
 					num_points = a._shp.GetPartSize(part);
 					part_pts = 0;
@@ -2986,7 +2985,7 @@ namespace LorlaRel.NDK.SkiaSharp
 						LorlaRel.RTL.__Global.FreeObject(ref obj);
 						canvas = obj as SKCanvas;
 					}
-					(a.renderer.currentCanvas.SkiaBrush as Internal.AXJ).K93W(
+					(a.renderer.currentCanvas.SkiaBrush as Internal.SkiaBrush).PrepareBitmap(
 						a.renderer.currentCanvas, bmp, b.origin);
 					a.renderer.currentCanvas.FillPath(b.mypath);
 				} finally {
@@ -3093,7 +3092,7 @@ namespace LorlaRel.NDK.SkiaSharp
 				return 0;
 
 			pts = 0;
-			Internal.hX8.q9On(ref a.mypath);
+			Internal.SkiaHelper.ResetPath(ref a.mypath);
 			for (int i = 0; i < num_points; i++) {
 				a._shp.GetPointEx(_part, i, ref x, ref y);
 				// convert to screen coordinates
@@ -3140,7 +3139,7 @@ namespace LorlaRel.NDK.SkiaSharp
 				.BrushColor, null, a.renderer.Viewer.Editor.EditingLinesStyle.
 				BrushStyle, new Point(0, 0));
 
-			(a.renderer.editorCanvas.SkiaBrush as Internal.AXJ).X93S(a.renderer,
+			(a.renderer.editorCanvas.SkiaBrush as Internal.SkiaBrush).Prepare(a.renderer,
 				a.renderer.editorCanvas, null);
 
 			if (a.renderer.Viewer.Editor.EditingLinesStyle
@@ -3151,7 +3150,7 @@ namespace LorlaRel.NDK.SkiaSharp
 					null, DRAROVEL_BrushStyle.Solid, new Point(0, 0),
 					DRAROVEL_LineCap.Round, DRAROVEL_LineJoin.Round, a.renderer.Viewer
 					.Editor.EditingLinesStyle.PenWidth);
-				(a.renderer.editorCanvas.SkiaPen as Internal.FXD).i93c(a.renderer,
+				(a.renderer.editorCanvas.SkiaPen as Internal.SkiaPen).Prepare(a.renderer,
 					a.renderer.editorCanvas, null);
 				if (a.mypath.PointCount == 2)
 					a.renderer.editorCanvas.DrawLine(a.mypath[0], a.mypath[1]);
@@ -3164,7 +3163,7 @@ namespace LorlaRel.NDK.SkiaSharp
 					null, DRAROVEL_BrushStyle.Solid, new Point(0, 0), DRAROVEL_LineCap.Round,
 					DRAROVEL_LineJoin.Round, a.renderer.Viewer.Editor.EditingLinesStyle.
 					PenWidth);
-				(a.renderer.editorCanvas.SkiaPen as Internal.FXD).i93c(a.renderer,
+				(a.renderer.editorCanvas.SkiaPen as Internal.SkiaPen).Prepare(a.renderer,
 					a.renderer.editorCanvas, null);
 				if (a.mypath.PointCount == 2)
 					a.renderer.editorCanvas.DrawLine(a.mypath[0], a.mypath[1]);
@@ -3176,7 +3175,7 @@ namespace LorlaRel.NDK.SkiaSharp
 					null, DRAROVEL_BrushStyle.Solid, new Point(0, 0), DRAROVEL_LineCap.Round,
 					DRAROVEL_LineJoin.Round, a.renderer.Viewer.Editor.EditingLinesStyle.
 					PenWidth);
-				(a.renderer.editorCanvas.SkiaPen as Internal.FXD).i93c(a.renderer,
+				(a.renderer.editorCanvas.SkiaPen as Internal.SkiaPen).Prepare(a.renderer,
 					a.renderer.editorCanvas, null);
 				if (a.mypath.PointCount == 2)
 					a.renderer.editorCanvas.DrawLine(a.mypath[0], a.mypath[1]);
@@ -3292,7 +3291,7 @@ namespace LorlaRel.NDK.SkiaSharp
 				.Font.Name, a.renderer.Viewer.Editor.EditingEdgeLengthsStyle.Font
 				.Size, a.renderer.Viewer.Editor.EditingEdgeLengthsStyle.Font.Style,
 				a.renderer.Viewer.Editor.EditingEdgeLengthsStyle.Font.Color);
-			(a.renderer.editorCanvas.SkiaFont as Internal.AXk).r97t(a.renderer,
+			(a.renderer.editorCanvas.SkiaFont as Internal.SkiaFont).Prepare(a.renderer,
 				a.renderer.editorCanvas);
 
 			// draw background
@@ -3301,7 +3300,7 @@ namespace LorlaRel.NDK.SkiaSharp
 				.EditingEdgeLengthsStyle.Background.BrushStyle, new
 				Point(0, 0));
 
-			(a.renderer.editorCanvas.SkiaBrush as Internal.AXJ).X93S(a.renderer,
+			(a.renderer.editorCanvas.SkiaBrush as Internal.SkiaBrush).Prepare(a.renderer,
 				a.renderer.editorCanvas, null);
 
 			// draw text
@@ -3311,7 +3310,7 @@ namespace LorlaRel.NDK.SkiaSharp
 				PenStyle, null, DRAROVEL_BrushStyle.Solid, new Point(0, 0), DRAROVEL_LineCap
 				.Round, DRAROVEL_LineJoin.Round, a.renderer.Viewer.Editor
 				.EditingEdgeLengthsStyle.Background.PenWidth);
-			(a.renderer.editorCanvas.SkiaPen as Internal.FXD).i93c(a.renderer,
+			(a.renderer.editorCanvas.SkiaPen as Internal.SkiaPen).Prepare(a.renderer,
 				a.renderer.editorCanvas, null);
 		}
 
@@ -3352,7 +3351,7 @@ namespace LorlaRel.NDK.SkiaSharp
 			a.renderer.setupFont(a.renderer.editorCanvas, a.renderer.editorCanvas.Font.Name, a.renderer.editorCanvas.Font.Size,
 				a.renderer.editorCanvas.Font.Style, a.renderer.editorCanvas.Font.Color);
 
-			(a.renderer.editorCanvas.SkiaFont as Internal.AXk).r97t(a.renderer,
+			(a.renderer.editorCanvas.SkiaFont as Internal.SkiaFont).Prepare(a.renderer,
 				a.renderer.editorCanvas);
 			a.renderer.editorCanvas.DrawText(_text, _x, _y);
 		}
@@ -3512,7 +3511,7 @@ namespace LorlaRel.NDK.SkiaSharp
 			// The Graphics object is released before conversion, so all drawing is complete in the
 			// bitmap.
 			a.gr.Dispose();
-			a.bmpsk = Internal.hX8.J9Ov(a.bmp);
+			a.bmpsk = Internal.SkiaHelper.GDIImageToSKBitmap(a.bmp);
 
 			try {
 				(a._context as SKCanvas).DrawBitmap(a.bmpsk, 0, 0, null);

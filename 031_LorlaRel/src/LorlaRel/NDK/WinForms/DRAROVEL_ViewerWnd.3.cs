@@ -6,12 +6,9 @@ using System.Drawing.Printing ;
 using System.Resources ;
 using System.Runtime.Serialization.Formatters.Binary ;
 using System.Windows.Forms ;
-using System.Windows.Threading ;
 
 using LorlaRel.NDK ;
 using LorlaRel.RTL ;
-using LorlaRel.RTL.FMX ;
-using LorlaRel.ThirdParty ;
 
 #pragma warning disable 1591
 
@@ -22,7 +19,7 @@ namespace LorlaRel.NDK.WinForms
 		#region mouse handling
 
 		// Process the "MouseDown" event of this MapViewer
-		protected internal override void OnMouseDown( MouseEventArgs _e )
+		protected override void OnMouseDown( MouseEventArgs _e )
 		{
 			int x      = _e.X ;
 			int y      = _e.Y ;
@@ -137,7 +134,7 @@ namespace LorlaRel.NDK.WinForms
 		}
 
 		// Process the "MouseMove" event of this MapViewer
-		protected internal override void OnMouseMove ( MouseEventArgs _e )
+		protected override void OnMouseMove ( MouseEventArgs _e )
 		{
 			int     x         = _e.X ;
 			int     y         = _e.Y ;
@@ -307,7 +304,7 @@ namespace LorlaRel.NDK.WinForms
 		}
 
 		// Process the 'MouseUp' event of this MapViewer
-		protected internal override void OnMouseUp( MouseEventArgs _e )
+		protected override void OnMouseUp( MouseEventArgs _e )
 		{
 			try{
 				if( IsEmpty )
@@ -424,7 +421,7 @@ namespace LorlaRel.NDK.WinForms
 		#endregion mouse handling
 
 		/// <inheritdoc/>
-		protected internal override void OnPaintBackground(PaintEventArgs _e)
+		protected override void OnPaintBackground(PaintEventArgs _e)
 		{
 			// The background is painted only in the designer or when both flags are false.
 			if( DesignMode || ( !x6N9 && !S6NL ) )

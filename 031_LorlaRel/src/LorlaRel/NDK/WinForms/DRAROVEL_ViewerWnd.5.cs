@@ -6,8 +6,6 @@ using System.Drawing.Imaging;
 using System.Reflection;
 using System.Resources;
 using System.Windows;
-using System.Windows.Media;
-using System.Windows.Media.Media3D;
 using System.Windows.Forms;
 
 using LorlaRel.RTL;

@@ -733,7 +733,7 @@ namespace LorlaRel.NDK.WinForms
             }
         }
 
-        protected internal DRAROVEL_Color Color
+        public DRAROVEL_Color Color
         {
             get
             {

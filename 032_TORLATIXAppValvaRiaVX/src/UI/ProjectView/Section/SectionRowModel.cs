@@ -167,7 +167,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section
             
             Guid? selectedInspectionId = null;
             var sectionModel = WCProject.CurrentProject.ProjectModel as ProjectModel;
-            if (sectionModel?.SectionModel?.SectionId == Id)
+            if (sectionModel?.SectionModel?.SectionId == Id && sectionModel.SectionModel.InspectionId != Guid.Empty)
             {
                 selectedInspectionId = sectionModel.SectionModel?.InspectionId;
             }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
 using System.IO;
@@ -40,6 +41,47 @@ namespace TORLATIX.App.ValvaRia.SHARED
 		public static ValvaRiaCOMM ValvaRiaCOMM { get; private set; }
 
 		public static ValvaRiaCOMM ValvaRiaCOMMInstance => ValvaRiaCOMM;
+
+		/// <summary>
+		/// The settings were restored from a backup; the main window then drops the projects whose
+		/// databases cannot be reached and clears the flag.
+		/// </summary>
+		public static bool IsRestored { get; set; }
+
+		/// <summary>
+		/// Files the program made for this run that go when it ends (the main window deletes them on closing).
+		/// </summary>
+		public static List<string> TemporaryFilesToDeleteOnExit { get; } = new List<string>();
+
+		/// <summary>
+		/// The name of the layout profile of the main window's panes the user saved or chose last.
+		/// </summary>
+		public static string CurrentProfile
+		{
+			get => LayoutProfile.CurrentName;
+			set => LayoutProfile.CurrentName = value;
+		}
+
+		/// <summary>
+		/// Saves the main window's pane layout as the profile profileName and makes it the current one.
+		/// </summary>
+		public static void SaveDockmanagerSettings(string profileName)
+		{
+			var profile = LayoutProfile.GetByName(profileName) ?? new LayoutProfile(profileName, null);
+			profile.Save(TheMainForm.DockManager);
+			CurrentProfile = profile.Name;
+			Log.Info("Layout profile {0} saved.", profile.Name);
+		}
+
+		/// <summary>
+		/// Shows again the main window's panes the user closed (the project forms have no panes of their
+		/// own, so activeChild adds none); caption is the command's text.
+		/// </summary>
+		public static void DockmanagerShowHiddenWindows(System.Windows.Forms.Form activeChild, string caption)
+		{
+			TheMainForm.DockManager.ShowAll();
+			Log.Info("{0}: hidden panes shown.", caption);
+		}
 
 		/// <summary>
 		/// Starts the device front for the recorder's grabber (null: no recorder, so no front). A

@@ -1,0 +1,11 @@
+namespace LorlaRel.NDK
+{
+  /// <summary>
+  ///   Compression of pixel data in a sub-format.
+  /// </summary>
+  public enum DRAROVEL_CompressionType
+  {
+    None,
+    PNG
+  }
+}
