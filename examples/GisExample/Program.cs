@@ -5,10 +5,16 @@ using System.Globalization;
 using System.IO;
 using LorlaRel.NDK;
 using LorlaRel.NDK.Common;
+using LorlaRel.NDK.WinForms;
+using DRAROVEL_ViewerBmp = LorlaRel.NDK.Common.DRAROVEL_ViewerBmp;
+using System.Windows.Forms;
 
 // Draws a GeoJSON file as a map: reads it into a vector layer, shows it in the bitmap viewer
-// at its full extent and saves the drawing as a PNG.
-//   GisExample [file.geojson [out.png]]
+// at its full extent and saves the drawing as a PNG; with "window" as second argument shows it in
+// the WinForms viewer window with its legend instead (closed after the given seconds, saving a
+// screenshot of the window next to the file); with "print" prints the map through the print
+// manager onto a page saved as PNG (the print manager's default page: title, map).
+//   GisExample [file.geojson [out.png | window [seconds] | print [page.png]]]
 // Without a file a small one is written and drawn.
 internal static class Program
 {
@@ -43,6 +49,12 @@ internal static class Program
     layer.Params.Marker.Color = DRAROVEL_Color.Blue;
     layer.Params.Marker.Size = -12;
 
+    if ( png == "print" )
+      return PrintPage( layer, _args.Length > 2 ? _args[ 2 ] : Path.ChangeExtension( path, ".page.png" ) );
+    if ( png == "window" )
+      return ShowWindow( layer, Path.ChangeExtension( path, ".window.png" ),
+                         _args.Length > 2 ? int.Parse( _args[ 2 ], CultureInfo.InvariantCulture ) : 0 );
+
     using ( var viewer = new DRAROVEL_ViewerBmp( 800, 600 ) )
     {
       viewer.Color = DRAROVEL_Color.White;
@@ -61,5 +73,75 @@ internal static class Program
       Console.WriteLine( "Map: " + png );
     }
     return 0;
+  }
+
+  // The layer in the viewer window with the legend beside it; after _seconds (0: when the user
+  // closes it) the window is saved to _png and closed.
+  private static int ShowWindow( DRAROVEL_Layer _layer, string _png, int _seconds )
+  {
+    var form = new Form { Text = "GisExample - " + _layer.Name, ClientSize = new Size( 800, 600 ) };
+    var wnd = new DRAROVEL_ViewerWnd { Dock = DockStyle.Fill };
+    var legend = new DRAROVEL_ControlLegend { Dock = DockStyle.Left, Width = 160 };
+    form.Controls.Add( wnd );
+    form.Controls.Add( legend );
+    wnd.Color = DRAROVEL_Color.White;
+    wnd.Mode = DRAROVEL_ViewerMode.Drag;
+    wnd.Add( _layer );
+    legend.GIS_Viewer = wnd;
+    if ( _seconds > 0 )
+    {
+      var timer = new Timer { Interval = _seconds * 1000 };
+      timer.Tick += ( s, e ) =>
+      {
+        timer.Stop();
+        using ( var bmp = new Bitmap( form.ClientSize.Width, form.ClientSize.Height ) )
+        {
+          using ( Graphics g = Graphics.FromImage( bmp ) )
+            foreach ( Control c in form.Controls )
+              snap( c, g, c.Location );
+          bmp.Save( _png, ImageFormat.Png );
+        }
+        Console.WriteLine( "Window: " + _png );
+        form.Close();
+      };
+      timer.Start();
+    }
+    Application.Run( form );
+    return 0;
+  }
+
+  // The layer printed by the print manager onto an A4 page (printable area) saved as _png.
+  private static int PrintPage( DRAROVEL_Layer _layer, string _png )
+  {
+    var form = new Form { ClientSize = new Size( 800, 600 ) };
+    var wnd = new DRAROVEL_ViewerWnd { Dock = DockStyle.Fill };
+    form.Controls.Add( wnd );
+    wnd.Color = DRAROVEL_Color.White;
+    wnd.Add( _layer );
+    using ( var doc = new System.Drawing.Printing.PrintDocument() )
+    using ( var printer = new DRAROVEL_PrinterPreview( doc ) )
+    using ( var pm = new DRAROVEL_PrintManager { Title = _layer.Name, Footer = Path.GetFileName( _layer.Path ) } )
+    {
+      double scale = 0;
+      pm.Print( wnd, printer, ref scale );
+      printer.Bitmap.Save( _png, ImageFormat.Png );
+      Console.WriteLine( "Page: " + _png + " (" + printer.Bitmap.Width + " x " + printer.Bitmap.Height + " px)" );
+    }
+    form.Dispose();
+    return 0;
+  }
+
+  // Draws control _c and its children onto _g at _at.
+  private static void snap( Control _c, Graphics _g, Point _at )
+  {
+    if ( _c.Width < 1 || _c.Height < 1 )
+      return;
+    using ( var b = new Bitmap( _c.Width, _c.Height ) )
+    {
+      _c.DrawToBitmap( b, new Rectangle( Point.Empty, b.Size ) );
+      _g.DrawImage( b, _at );
+    }
+    foreach ( Control ch in _c.Controls )
+      snap( ch, _g, new Point( _at.X + ch.Left, _at.Y + ch.Top ) );
   }
 }

@@ -3,7 +3,7 @@ namespace LorlaRel.NDK
 	/// <summary>
 	///   A unit of a coordinate system, identified by its EPSG code.
 	/// </summary>
-	public class DRAROVEL_CSUnits
+	public partial class DRAROVEL_CSUnits
 	{
 		public DRAROVEL_CSUnits( int _epsg, string _name, DRAROVEL_CSUnitsType _unitsType, double _factor )
 		{

@@ -27,5 +27,42 @@ namespace LorlaRel.NDK
         public DRAROVEL_EditorStyle EditingLinesStyle { get; } = new DRAROVEL_EditorStyle();
 
         public DRAROVEL_EditorEdgeLengthsStyle EditingEdgeLengthsStyle { get; } = new DRAROVEL_EditorEdgeLengthsStyle();
+
+        public bool ViewerEnabled { get; set; }
+
+        public object SnapLayer { get; set; }
+
+        public bool ShowTracking { get; set; }
+
+        public bool ShowDraggingTrack { get; set; }
+
+        public DRAROVEL_PointerMode PointerMode { get; set; }
+
+        /// <summary>True between MouseBegin and MouseEnd.</summary>
+        public bool Dragging { get; private set; }
+
+        /// <summary>Screen points where the edit drag started and where it is now.</summary>
+        public System.Drawing.Point DragStart { get; private set; }
+        public System.Drawing.Point DragPoint { get; private set; }
+
+        public void MouseBegin( System.Drawing.Point _pt, bool _newShape )
+        {
+            if ( !ViewerEnabled ) return;
+            Dragging = true;
+            DragStart = _pt;
+            DragPoint = _pt;
+        }
+
+        public void MouseMove( System.Drawing.Point _pt )
+        {
+            if ( Dragging ) DragPoint = _pt;
+        }
+
+        public void MouseEnd( System.Drawing.Point _pt )
+        {
+            if ( !Dragging ) return;
+            DragPoint = _pt;
+            Dragging = false;
+        }
     }
 }

@@ -85,10 +85,12 @@ namespace LorlaRel.NDK
             return fget_Extent();
         }
 
-        /// <summary>Last step of opening, after the format has read its data.</summary>
+        /// <summary>
+        ///   Last step of opening, after the format has read its data: formats set up their 3D
+        ///   view here; a plain layer keeps the 3D settings it has.
+        /// </summary>
         protected internal virtual void setUp3()
         {
-            RecalcProjectedExtent();
         }
 
         /// <summary>Closes and opens the layer again.</summary>
@@ -108,9 +110,9 @@ namespace LorlaRel.NDK
         public virtual void RecalcProjectedExtent()
         {
             if ( FViewer != null && FViewer.Ref != null && FViewer.Ref.CS != null && FCS != null && FViewer.Ref.CS.EPSG != FCS.EPSG )
-                FProjectedExtent = FCS.ExtentToCS( FViewer.Ref.CS, fget_Extent() );
+                FProjectedExtent = FCS.ExtentToCS( FViewer.Ref.CS, Extent );
             else
-                FProjectedExtent = fget_Extent();
+                FProjectedExtent = Extent;
         }
 
         public virtual bool IsPixel()

@@ -166,13 +166,16 @@ namespace LorlaRel.NDK
         }
 
         /// <summary>
-        ///   Opens the layer: reads it by setUp once.
+        ///   Opens the layer: reads it by setUp once, then lets it set up its 3D view (setUp3)
+        ///   and projects its extent to the viewer.
         /// </summary>
         public void Open()
         {
             if ( FIsOpened ) return;
             setUp();
             FIsOpened = true;
+            setUp3();
+            RecalcProjectedExtent();
         }
 
         /// <summary>

@@ -189,7 +189,10 @@ namespace LorlaRel.NDK
         }
         realBitCount = 24 ;
         intLineWidth = 3 * FBitWidth ;
-        readGeoTiff( tif ) ;
+        // Without GeoTIFF tags the extent gets the mark the world file reading (setUp of the
+        // pixel layer) takes for none: then a world file, else one unit per pixel.
+        if ( !readGeoTiff( tif ) )
+          FExtent = __Global.GisExtent( 1, 1, -1, -1 ) ;
       }
       finally
       {

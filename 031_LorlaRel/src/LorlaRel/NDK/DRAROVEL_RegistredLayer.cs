@@ -34,6 +34,12 @@ namespace LorlaRel.NDK
   {
     static readonly List<DRAROVEL_RegistredLayer> registeredLayers = new List<DRAROVEL_RegistredLayer>() ;
 
+    /// <summary>Registers the layer formats of the library (run once at start-up).</summary>
+    internal static void registerLayerFormats()
+    {
+      Unit_GisLayerTIFF.SelfRegisterLayer() ;
+    }
+
     /// <summary>The registered layer formats, by creation priority then subpriority.</summary>
     public static IList<DRAROVEL_RegistredLayer> GisRegisteredLayers()
     {

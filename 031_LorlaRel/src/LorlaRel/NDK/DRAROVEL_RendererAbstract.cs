@@ -366,9 +366,10 @@ namespace LorlaRel.NDK
             return ( _bitmap as Bitmap ).Clone();
         }
 
+        /// <summary>True for a renderer that paints the window itself (SkiaSharp); GDI+ does not.</summary>
         public virtual bool OnPaintIsActive( IntPtr _handle )
         {
-            return true;
+            return false;
         }
 
         public virtual bool OnPaintValidBitmap( object _bitmap )

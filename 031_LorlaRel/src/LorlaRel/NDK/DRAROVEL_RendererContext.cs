@@ -8,7 +8,7 @@ namespace LorlaRel.NDK
     ///   first needs it; a target assigned with _onDemand set belongs to the context and is freed
     ///   with it.
     /// </summary>
-    public class DRAROVEL_RendererContext : IDisposable
+    public partial class DRAROVEL_RendererContext : IDisposable
     {
         private object FBaseMap, FSelection, FCharts, FLabels;
         private bool FBaseMapOwned, FSelectionOwned, FChartsOwned, FLabelsOwned;

@@ -20,5 +20,20 @@ namespace LorlaRel.NDK
       DRAROVEL_SymbolAbstract s ;
       return FItems.TryGetValue( _name ?? "", out s ) ? s : null ;
     }
+
+    /// <summary>
+    ///   The symbol of _name, read from _stream when it is not known yet. Only symbols registered
+    ///   by name are known here (no SVG or picture reader is built), so an unknown one gives null.
+    /// </summary>
+    public DRAROVEL_SymbolAbstract Prepare( string _name, System.IO.Stream _stream )
+    {
+      return Prepare( _name ) ;
+    }
+
+    /// <summary>Forgets the symbol of _name.</summary>
+    public void InternalDelete( string _name )
+    {
+      FItems.Remove( _name ?? "" ) ;
+    }
   }
 }

@@ -6,7 +6,6 @@ namespace LorlaRel.NDK
     using System.Drawing.Text;
     using LorlaRel.RTL;
     using LorlaRel.NDK;
-    using static LorlaRel.RTL.__Global;
     using static LorlaRel.NDK.__Global;
 
     /// <summary>

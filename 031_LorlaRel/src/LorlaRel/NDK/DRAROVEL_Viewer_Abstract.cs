@@ -14,7 +14,7 @@ namespace LorlaRel.NDK
     ///   The viewport is the map point at the top-left pixel: x = (X - Viewport.X) * Zoom,
     ///   y = (Viewport.Y - Y) * Zoom.
     /// </summary>
-    public abstract class DRAROVEL_Viewer_Abstract : DRAROVEL_ObjectDisposable, IGIS_Viewer
+    public abstract partial class DRAROVEL_Viewer_Abstract : DRAROVEL_ObjectDisposable, IGIS_Viewer
     {
         /// <summary>Earth radius (WGS 84 semi-major axis) giving metres per radian of a geographic system.</summary>
         internal const double EARTH_RADIUS = 6378137.0;
@@ -517,6 +517,12 @@ namespace LorlaRel.NDK
         /// <summary>True when the exception was handled (reported) and painting may go on.</summary>
         public bool NotifyPaintException( string _message, Exception _exception )
         {
+            if ( PaintExceptionEvent != null )
+            {
+                var pe = new DRAROVEL_PaintExceptionEventArgs( _message, _exception );
+                PaintExceptionEvent( this, pe );
+                return pe.Handled;
+            }
             if ( BusyEvent == null && HelpEvent == null ) return false;
             var e = new DRAROVEL_BusyEventArgs( -1, -1 );
             RaiseBusyEvent( this, e );
@@ -751,6 +757,7 @@ namespace LorlaRel.NDK
             bool wasEmpty = IsEmpty;
             FItems.Add( _layer );
             FModified = true;
+            if ( l != null ) LayerAddEvent?.Invoke( this, new DRAROVEL_LayerEventArgs( l ) );
             RecalcExtent();
             if ( wasEmpty )
                 FullExtent();
@@ -775,6 +782,7 @@ namespace LorlaRel.NDK
         {
             DRAROVEL_LayerAbstract la = Get( _name );
             if ( la == null ) return;
+            if ( la is DRAROVEL_Layer dl ) LayerDeleteEvent?.Invoke( this, new DRAROVEL_LayerEventArgs( dl ) );
             FItems.Remove( la );
             ( la as IDisposable )?.Dispose();
             FModified = true;
@@ -828,6 +836,7 @@ namespace LorlaRel.NDK
             l.Path = _path;
             FProjectName = _path;
             Add( l );
+            ProjectOpenEvent?.Invoke( this, EventArgs.Empty );
         }
 
         /// <summary>Removes and frees all layers and forgets the project.</summary>
@@ -852,6 +861,7 @@ namespace LorlaRel.NDK
             }
             raiseExtentChange();
             InvalidateWholeMap();
+            ProjectCloseEvent?.Invoke( this, EventArgs.Empty );
         }
 
         public void ReadConfig()

@@ -29,5 +29,17 @@ namespace LorlaRel.NDK
         DRAROVEL_EditorStyle EditingLinesStyle { get; }
 
         DRAROVEL_EditorEdgeLengthsStyle EditingEdgeLengthsStyle { get; }
+        /// <summary>Whether the viewer is in edit mode and hands its mouse to the editor.</summary>
+        bool ViewerEnabled { get; set; }
+        /// <summary>Layer whose points the edited points snap to, or null.</summary>
+        object SnapLayer { get; set; }
+        bool ShowTracking { get; set; }
+        bool ShowDraggingTrack { get; set; }
+        /// <summary>What the pointer of the current edit is (mouse, touch, pen).</summary>
+        DRAROVEL_PointerMode PointerMode { get; set; }
+        /// <summary>A press at _pt starts an edit drag; _newShape: a click may start a new shape.</summary>
+        void MouseBegin( System.Drawing.Point _pt, bool _newShape );
+        void MouseMove( System.Drawing.Point _pt );
+        void MouseEnd( System.Drawing.Point _pt );
     }
 }

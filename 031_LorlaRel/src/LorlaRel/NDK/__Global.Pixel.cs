@@ -4,6 +4,14 @@ using System.Globalization;
 
 namespace LorlaRel.NDK
 {
+  /// <summary>Position of an altitude zone against another (btf).</summary>
+  internal enum Circumposition
+  {
+    Below = -1,
+    Middle = 0,
+    Above = 1
+  }
+
   /// <summary>
   ///   Helpers of the pixel layers: grids, colour interpolation, file names, the metadata
   ///   settings that tune layers, and value comparisons with a tolerance.
@@ -151,32 +159,46 @@ namespace LorlaRel.NDK
       return Math.Abs( _a - _b ) <= 1e-10 * Math.Max( 1, Math.Max( Math.Abs( _a ), Math.Abs( _b ) ) ) ;
     }
 
-    // qtP, vtc and btf stand also in __GlobalCode.cs, which is left out of the build (it needs
-    // the hidden-string functions); these are the built copies.
+    // qtP, vtc, fto and btf moved here from __GlobalCode.cs, which is left out of the build.
 
-    /// <summary>Cell index of the distance _dx in cells of _dy: rounded.</summary>
-    internal static int qtP( double _dx, double _dy )
+    internal static int qtP(double dx, double dy)
     {
-      return RoundS( _dx / _dy ) ;
+      // Divides and rounds to the nearest integer. For example, 7 / 2 = 3.5, which RoundS rounds.
+      int retValue = (int)RoundS(dx / dy);
+      return retValue;
     }
 
-    /// <summary>Cell index of the distance _dx in cells of _dy: floor, taking values within 1e-12 of the next whole number as that number.</summary>
-    internal static int vtc( double _dx, double _dy )
+    internal static int vtc(double dx, double dy)
     {
-      double val = _dx / _dy ;
-      int tr = (int)Math.Floor( val ) ;
-      return GisIsSameValue( val, tr + 1, 1e-12 ) ? tr + 1 : tr ;
+      // Floor with a 1e-12 tolerance. For example, 2.9999999999999996 floors to 2, but it lies
+      // within 1e-12 of 3, so the result is 3. Without the check, divisions that should be exact
+      // could lose a whole step.
+      double val = dx / dy; int Tr = LorlaRel.RTL.__Global.FloorS(val);
+      int retValue; if (GisIsSameValue(val, Tr + 1, 1e-12)) retValue = Tr + 1; else retValue = Tr;
+     return retValue;
+    }
+
+    internal static int fto(double dx, double dy)
+    {
+      // Ceiling with the same tolerance. For example, 3.0000000000001 ceils to 4, but it lies
+      // within 1e-12 of 3, so the result is 3.
+      double val = dx / dy; int Tr = LorlaRel.RTL.__Global.CeilS(val);
+      int retValue; if (GisIsSameValue(val, Tr - 1, 1e-12)) retValue = Tr - 1; else retValue = Tr;
+      return retValue;
     }
 
     /// <summary>
-    ///   Order of altitude zones: 0 for the same bounds, else -1 when _src lies below _p
-    ///   (ends at or before its start, or starts lower) and 1 when above.
+    /// Returns 0 when both bounds match within 1e-15. Otherwise it returns Below when src ends at
+    /// or before p's start, or starts lower than p, and Above in all other cases.
     /// </summary>
-    internal static int btf( DRAROVEL_AltitudeZone _src, DRAROVEL_AltitudeZone _p )
+    internal static int btf(DRAROVEL_AltitudeZone src, DRAROVEL_AltitudeZone p)
     {
-      if ( GisIsSameValue( _src.MinVal, _p.MinVal, 1e-15 ) && GisIsSameValue( _src.MaxVal, _p.MaxVal, 1e-15 ) ) return 0 ;
-      if ( _src.MaxVal <= _p.MinVal ) return -1 ;
-      return _src.MinVal < _p.MinVal ? -1 : 1 ;
+      int retValue; if (GisIsSameValue(src.MinVal, p.MinVal, 1e-15) && GisIsSameValue(src.MaxVal, p.MaxVal,
+          1e-15)) retValue = 0;
+      else if (src.MaxVal <= p.MinVal) retValue = (int)Circumposition.Below;
+      else if (src.MaxVal > p.MinVal) {if (src.MinVal < p.MinVal) retValue = (int) Circumposition.Below; else retValue = (int)Circumposition.Above; }
+      else retValue = (int) Circumposition.Middle;
+      return retValue;
     }
   }
 }

@@ -22,12 +22,13 @@ namespace LorlaRel.NDK
     public static bool IsInitialized { get { return Volatile.Read( ref initDone ) != 0 ; } }
 
     /// <summary>
-    ///   Runs the library start-up once, before the first root object (_obj) takes its serial;
-    ///   later calls return at once.
+    ///   Runs the library start-up once, before the first root object (_obj) takes its serial:
+    ///   registers the layer formats; later calls return at once.
     /// </summary>
     public static void _requreInit( object _obj )
     {
-      Interlocked.CompareExchange( ref initDone, 1, 0 ) ;
+      if ( Interlocked.CompareExchange( ref initDone, 1, 0 ) == 0 )
+        registerLayerFormats() ;
     }
 
     /// <summary>

@@ -169,46 +169,6 @@ namespace LorlaRel.NDK
       return chInt ;
     }
 
-    internal static int qtP(double dx, double dy)
-    {
-      // Divides and rounds to the nearest integer. For example, 7 / 2 = 3.5, which RoundS rounds.
-      int retValue = (int)RoundS(dx / dy);
-      return retValue;
-    }
-
-    internal static int vtc(double dx, double dy)
-    {
-      // Floor with a 1e-12 tolerance. For example, 2.9999999999999996 floors to 2, but it lies
-      // within 1e-12 of 3, so the result is 3. Without the check, divisions that should be exact
-      // could lose a whole step.
-      double val = dx / dy; int Tr = FloorS(val);
-      int retValue; if (GisIsSameValue(val, Tr + 1, 1e-12)) retValue = Tr + 1; else retValue = Tr;
-     return retValue;
-    }
-
-    internal static int fto(double dx, double dy)
-    {
-      // Ceiling with the same tolerance. For example, 3.0000000000001 ceils to 4, but it lies
-      // within 1e-12 of 3, so the result is 3.
-      double val = dx / dy; int Tr = CeilS(val);
-      int retValue; if (GisIsSameValue(val, Tr - 1, 1e-12)) retValue = Tr - 1; else retValue = Tr;
-      return retValue;
-    }
-
-    /// <summary>
-    /// Returns 0 when both bounds match within 1e-15. Otherwise it returns Below when src ends at
-    /// or before p's start, or starts lower than p, and Above in all other cases.
-    /// </summary>
-    internal static int btf(DRAROVEL_AltitudeZone src, DRAROVEL_AltitudeZone p)
-    {
-      int retValue; if (GisIsSameValue(src.MinVal, p.MinVal, 1e-15) && GisIsSameValue(src.MaxVal, p.MaxVal,
-          1e-15)) retValue = 0;
-      else if (src.MaxVal <= p.MinVal) retValue = (int)Circumposition.Below;
-      else if (src.MaxVal > p.MinVal) {if (src.MinVal < p.MinVal) retValue = (int) Circumposition.Below; else retValue = (int)Circumposition.Above; }
-      else retValue = (int) Circumposition.Middle;
-      return retValue;
-    }
-
     /// <summary>
     /// Draws slice _cnt of a pie chart and moves the angle forward. Slices must be drawn in index
     /// order, because each one starts where the previous one ended, at angle_last.

@@ -18,7 +18,7 @@ namespace LorlaRel.RTL
   ///   Runtime helpers the translated code calls in place of the Pascal system units.
   ///   Strings are indexed from 0 (Pos gives -1 when nothing is found).
   /// </summary>
-  public static class __Global
+  public static partial class __Global
   {
     public const int WM_SETREDRAW = 0x000B ;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using LorlaRel.NDKOnly;
 using LorlaRel.RTL ;
 using static LorlaRel.NDK.__Global;
 
@@ -223,7 +222,7 @@ namespace LorlaRel.NDK.WinForms
         }
 
         /// <inheritdoc />
-        protected internal override void Dispose( bool _disposing )
+        protected override void Dispose( bool _disposing )
         {
             // uponDestroy guards against Dispose running more than once, so the helpers are freed
             // only once.

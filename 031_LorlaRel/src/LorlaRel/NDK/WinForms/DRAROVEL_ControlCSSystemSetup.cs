@@ -2023,7 +2023,7 @@ namespace LorlaRel.NDK.WinForms
 		/// Method called on disposing.
 		/// </summary>
 		/// <param name="_disposing">if true is disposing</param>
-		protected internal override void Dispose(
+		protected override void Dispose(
 			 bool _disposing
 		)
 		{

@@ -971,7 +971,7 @@ namespace LorlaRel.NDK.WinForms
         /// </summary>
         internal System.Drawing.Color     fget_SelectionColor(  )
         {
-            System.Drawing.Color color = Color.FromArgb( (int)l6JE.SelectionGisColor.ARGB ) ;
+            System.Drawing.Color color = System.Drawing.Color.FromArgb( (int)l6JE.SelectionGisColor.ARGB ) ;
             return color ;
         }
 

@@ -239,7 +239,7 @@ namespace LorlaRel.NDK.WinForms
 						}
 
 						rnd = new Random();
-						t6ZA = Color.FromArgb(rnd.Next( 0x00FFFFFF )) ;
+						t6ZA = System.Drawing.Color.FromArgb(rnd.Next( 0x00FFFFFF )) ;
 
 						DrawFrame( x, y,
 						           p6Zd.X - x, p6Zd.Y - y ) ;
@@ -284,7 +284,7 @@ namespace LorlaRel.NDK.WinForms
 							}
 
 							rnd = new Random();
-							t6ZA = Color.FromArgb(rnd.Next( 0x00FFFFFF )) ;
+							t6ZA = System.Drawing.Color.FromArgb(rnd.Next( 0x00FFFFFF )) ;
 
 							dragLine( x, y, p6Zd.X, p6Zd.Y ) ;
 						}

@@ -193,7 +193,7 @@ namespace LorlaRel.NDK.WinForms
 		  bFirstPaint = true ;
 		  bFullRepaint = true ;
 
-		  d2dFactory = new global::SharpDX.Direct2D1.Factory() ;
+		  d2dFactory = createD2DFactory() ;
 		  // A software render target with GDI-compatible usage is requested only when SharpDX
 		  // painting is active and the software flag is set; otherwise default target properties
 		  // are used.
@@ -225,9 +225,9 @@ namespace LorlaRel.NDK.WinForms
 
 		  helper = new DRAROVEL_ViewerWndHelper(
 					 oVwr,
-					 new DRAROVEL_ViewerWndHelperRunEvent( doHelperRun ),
-					 new DRAROVEL_ViewerWndHelperSynchronizeEvent( doHelperSynchronize ),
-					 new DRAROVEL_ViewerWndHelperSimpleEvent( doHelperUpdate )
+					 new DRAROVEL_ViewerWndHelperRunEvent( doHelperUpdate ),
+					 new DRAROVEL_ViewerWndHelperSynchronizeEvent( doHelperNotifySync ),
+					 new DRAROVEL_ViewerWndHelperSimpleEvent( doTap )
 				   ) ;
 
 		  basemapHelper = new DRAROVEL_BasemapHelper( this as IGIS_Viewer, new DRAROVEL_ViewerBmp() ) ;

@@ -190,86 +190,86 @@ namespace LorlaRel.NDK.WinForms
 		#region Events
 		public event DRAROVEL_BusyEvent BusyEvent
 		{
-			add { fadd_BusyEvent( value ) ; }
-			remove { fremove_BusyEvent( value ) ; }
+			add { AddBusyEvent( value ) ; }
+			remove { RemoveBusyEvent( value ) ; }
 		}
 
 		public event DRAROVEL_HelpEvent HelpEvent
 		{
-			add { fadd_HelpEvent( value ) ; }
-			remove { fremove_HelpEvent( value ) ; }
+			add { AddHelpEvent( value ) ; }
+			remove { RemoveHelpEvent( value ) ; }
 		}
 
 		public event DRAROVEL_EditorSnapPointEvent EditorSnapPointEvent
 		{
-			add { fadd_EditorSnapPointEvent( value ) ; }
-			remove { fremove_EditorSnapPointEvent( value ) ; }
+			add { AddEditorSnapPointEvent( value ) ; }
+			remove { RemoveEditorSnapPointEvent( value ) ; }
 		}
 
 		public event DRAROVEL_EditorPointChangeEvent EditorPointChangeEvent
 		{
-			add { fadd_EditorPointChangeEvent( value ) ; }
-			remove { fremove_EditorPointChangeEvent( value ) ; }
+			add { AddEditorPointChangeEvent( value ) ; }
+			remove { RemoveEditorPointChangeEvent( value ) ; }
 		}
 
 		public event DRAROVEL_EditorPointMoveEvent EditorPointMoveEvent
 		{
-			add { fadd_EditorPointMoveEvent( value ) ; }
-			remove { fremove_EditorPointMoveEvent( value ) ; }
+			add { AddEditorPointMoveEvent( value ) ; }
+			remove { RemoveEditorPointMoveEvent( value ) ; }
 		}
 
 		public event EventHandler ExtentChangeEvent
 		{
-			add { fadd_ExtentChangeEvent( value ) ; }
-			remove { fremove_ExtentChangeEvent( value ) ; }
+			add { AddExtentChangeEvent( value ) ; }
+			remove { RemoveExtentChangeEvent( value ) ; }
 		}
 
 		public event DRAROVEL_LayerEvent LayerAddEvent
 		{
-			add { fadd_LayerAddEvent( value ) ; }
-			remove { fremove_LayerAddEvent( value ) ; }
+			add { AddLayerAddEvent( value ) ; }
+			remove { RemoveLayerAddEvent( value ) ; }
 		}
 
 		public event DRAROVEL_LayerEvent LayerDeleteEvent
 		{
-			add { fadd_LayerDeleteEvent( value ) ; }
-			remove { fremove_LayerDeleteEvent( value ) ; }
+			add { AddLayerDeleteEvent( value ) ; }
+			remove { RemoveLayerDeleteEvent( value ) ; }
 		}
 
 		public event DRAROVEL_PaintExceptionEvent PaintExceptionEvent
 		{
-			add { fadd_PaintExceptionEvent( value ) ; }
-			remove { fremove_PaintExceptionEvent( value ) ; }
+			add { AddPaintExceptionEvent( value ) ; }
+			remove { RemovePaintExceptionEvent( value ) ; }
 		}
 
 		public event DRAROVEL_TemplateProducerEvent PasswordEvent
 		{
-			add { fadd_PasswordEvent( value ) ; }
-			remove { fremove_PasswordEvent( value ) ; }
+			add { AddPasswordEvent( value ) ; }
+			remove { RemovePasswordEvent( value ) ; }
 		}
 
 		public event EventHandler ProjectCloseEvent
 		{
-			add { fadd_ProjectCloseEvent( value ) ; }
-			remove { fremove_ProjectCloseEvent( value ) ; }
+			add { AddProjectCloseEvent( value ) ; }
+			remove { RemoveProjectCloseEvent( value ) ; }
 		}
 
 		public event EventHandler ProjectOpenEvent
 		{
-			add { fadd_ProjectOpenEvent( value ) ; }
-			remove { fremove_ProjectOpenEvent( value ) ; }
+			add { AddProjectOpenEvent( value ) ; }
+			remove { RemoveProjectOpenEvent( value ) ; }
 		}
 
 		public event EventHandler VisibleExtentChangeEvent
 		{
-			add { fadd_VisibleExtentChangeEvent( value ) ; }
-			remove { fremove_VisibleExtentChangeEvent( value ) ; }
+			add { AddVisibleExtentChangeEvent( value ) ; }
+			remove { RemoveVisibleExtentChangeEvent( value ) ; }
 		}
 
 		public event EventHandler ZoomChangeEvent
 		{
-			add { fadd_ZoomChangeEvent( value ) ; }
-			remove { fremove_ZoomChangeEvent( value ) ; }
+			add { AddZoomChangeEvent( value ) ; }
+			remove { RemoveZoomChangeEvent( value ) ; }
 		}
 
 		public event EventHandler ModeChangeEvent

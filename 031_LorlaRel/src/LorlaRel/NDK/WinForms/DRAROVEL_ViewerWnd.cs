@@ -21,19 +21,19 @@ namespace LorlaRel.NDK.WinForms
 	{
 		internal    int                 marginLeft;
 		internal    int                 marginTop;
-		internal    DRAROVEL_Viewer         oViewer;
+		internal    DRAROVEL_Viewer         oVwr;
 		internal    DRAROVEL_RendererAbstract oRenderer;
-		internal    DRAROVEL_ViewerWndHelper wndHelper;
+		internal    DRAROVEL_ViewerWndHelper helper;
 		internal    DRAROVEL_BasemapHelper  basemapHelper;
 		internal    DRAROVEL_GraticuleHelper graticuleHelper;
-		internal    DRAROVEL_Graticule      graticule;
+		internal    DRAROVEL_Graticule      oGraticule;
 		internal    bool                stateFlag1;
 		internal    bool                useDirectX;
 		internal    bool                stateFlag2;
 		internal    bool                useSkia;
 		internal    bool                stateFlag3;
 
-		internal    Factory             dxFactory;
+		internal    Factory             d2dFactory;
 		internal    HwndRenderTargetProperties   dxHwndProperties;
 		internal    RenderTargetProperties            dxTargetProperties;
 		internal    WindowRenderTarget  dxTarget;
@@ -44,10 +44,10 @@ namespace LorlaRel.NDK.WinForms
 		internal    object              paintBitmap;
 		internal    bool                paintBitmapReady;
 		internal    object              progressiveBitmap;
-		internal    DRAROVEL_RendererContext           drawContext;
-		internal    DRAROVEL_RendererContext           drawContext2;
+		internal    DRAROVEL_RendererContext           renderContextMain;
+		internal    DRAROVEL_RendererContext           renderContextProgressive;
 		internal    int                 contextValue;
-		internal    DRAROVEL_RendererContext           drawContext3;
+		internal    DRAROVEL_RendererContext           renderContextFinal;
 		internal    object              objectValue1;
 		internal    global::SharpDX.Direct2D1.Bitmap dxBitmap1;
 		internal    object              objectValue2;
@@ -74,7 +74,7 @@ namespace LorlaRel.NDK.WinForms
 			   stdCursor11,	stdCursor12,	stdCursor13;
 		internal    bool                stateFlag8;
 		internal    System.Drawing.Color            drawingColor1;
-		internal    IGIS_Viewer3D             viewer3DRef;
+		internal    IGIS_Viewer3D             oViewer3D;
 
 		internal    bool                stateFlag9,	stateFlag10,	stateFlag11;
 		internal    int                 intValue2;
@@ -288,7 +288,7 @@ namespace LorlaRel.NDK.WinForms
 
 			// Updates from a helper only apply while this control is still the viewer's parent; a
 			// viewer moved to another parent is left alone.
-			if ( ( (object)this.oViewer.Parent != (object)this ) )
+			if ( ( (object)this.oVwr.ViewerParent != (object)this ) )
 				return ;
 
 			// Windows under 5 pixels on a side are skipped, which also covers the later check for
@@ -307,7 +307,7 @@ namespace LorlaRel.NDK.WinForms
 				return ;
 
 			// Guards against re-entry: the progressive helper can pump messages during drawing,
-			// and a nested update would rebuild the shared drawContext mid-draw.
+			// and a nested update would rebuild the shared renderContextMain mid-draw.
 			if ( this.inUpdate )
 				return ;
 			// Cleared in the outer finally, so every early return below (missing DirectX target,
@@ -316,16 +316,16 @@ namespace LorlaRel.NDK.WinForms
 
 			try
 			{
-				this.wndHelper.SetVisibleExtent() ;
+				this.helper.SetVisibleExtent() ;
 				this.HourglassPrepare() ;
-				drawContext.Clear();
+				renderContextMain.Clear();
 
 				if ( this.useDirectX ) {
 					// With DirectX on but no render target yet (handle not created, or destroyed),
 					// there is nothing to draw into, so the update is dropped.
 					if ( this.dxTarget == null )
 						return ;
-					drawContext.AssignDrawContext(this.dxFactory, null, this.dxTarget);
+					renderContextMain.AssignDrawContext(this.d2dFactory, null, this.dxTarget);
 				}
 
 				// The progressive bitmap is reset before and after drawing so that a paint in
@@ -333,16 +333,16 @@ namespace LorlaRel.NDK.WinForms
 				progressiveBitmap = null;
 				try {
 					_hlp.Prepare( this.Width, this.Height, this.VisibleExtent ) ;
-					drawContext.ProgressiveHelper = _hlp   ;
+					renderContextMain.ProgressiveHelper = _hlp   ;
 					// An empty viewer still runs the finally blocks, so the helper is synchronised
 					// with whatever the context holds and subscribers are notified.
-					if ( this.oViewer.IsEmpty == true )
+					if ( this.oVwr.IsEmpty == true )
 						return ;
 
-					drawContext.AssignBaseMap  ( null, true ) ;
-					drawContext.AssignSelection( null, true ) ;
-					drawContext.AssignCharts  ( null, true ) ;
-					drawContext.AssignLabels  ( null, true ) ;
+					renderContextMain.AssignBaseMap  ( null, true ) ;
+					renderContextMain.AssignSelection( null, true ) ;
+					renderContextMain.AssignCharts  ( null, true ) ;
+					renderContextMain.AssignLabels  ( null, true ) ;
 
 					// The previous renderer context must be released before a new one is created
 					// for the current size, PPI and font scale.
@@ -351,8 +351,8 @@ namespace LorlaRel.NDK.WinForms
 					if ( this.useDirectX )
 						( this.oRenderer as LorlaRel.NDK.SharpDX.DRAROVEL_RendererSharpDX ).CreateContextEx(
 																					this as IGIS_ViewerParent,
-																					this.oViewer    as IGIS_Viewer,
-																					drawContext,
+																					this.oVwr    as IGIS_Viewer,
+																					renderContextMain,
 																					LorlaRel.RTL.__Global.Point(0,0),
 																					this.Width ,
 																					this.Height ,
@@ -364,8 +364,8 @@ namespace LorlaRel.NDK.WinForms
 					if ( this.useSkia )
 						this.oRenderer.CreateContext(
 													this              as IGIS_ViewerParent,
-													this.oViewer as IGIS_Viewer,
-													drawContext,
+													this.oVwr as IGIS_Viewer,
+													renderContextMain,
 													LorlaRel.RTL.__Global.Point( 0,0 ),
 													this.Width ,
 													this.Height ,
@@ -375,8 +375,8 @@ namespace LorlaRel.NDK.WinForms
 					else
 
 						this.oRenderer.CreateContext( this as IGIS_ViewerParent,
-												this.oViewer as IGIS_Viewer,
-												drawContext,
+												this.oVwr as IGIS_Viewer,
+												renderContextMain,
 												LorlaRel.RTL.__Global.Point(0,0),
 												this.Width ,
 												this.Height ,
@@ -387,9 +387,9 @@ namespace LorlaRel.NDK.WinForms
 					try {
 						// Labels are reset first so collision checks start fresh for this pass
 						// rather than blocking on positions from the last one.
-						this.oViewer.LabelsReg.Reset() ;
+						this.oVwr.LabelsReg.Reset() ;
 						this.oRenderer.BeforeDraw() ;
-						this.oViewer.BeginPaintInternal()  ;
+						this.oVwr.BeginPaintInternal()  ;
 
 						// Before- and after-update events wrap either the user's FOnUpdate or the
 						// built-in Draw; when FOnUpdate is set, Draw is not called at all.
@@ -412,23 +412,23 @@ namespace LorlaRel.NDK.WinForms
 							this.FOnAfterUpdate( this,
 								   new DRAROVEL_RendererEventArgs( this.oRenderer, DRAROVEL_DrawMode.AllExceptTop)
 										);
-						this.oViewer.EndPaintInternal();
+						this.oVwr.EndPaintInternal();
 						this.oRenderer.AfterDraw() ;
 					}
 				}
 				finally {
-					drawContext.ProgressiveHelper =  null    ;
+					renderContextMain.ProgressiveHelper =  null    ;
 					progressiveBitmap = null                ;
 					// A broken run does not hand its partial base map to the helper; only a
 					// completed one is synchronised for display.
 					if ( !_hlp.MustBreak() ) {
-						_hlp.Bitmap = (object)drawContext.BaseMap ;
+						_hlp.Bitmap = (object)renderContextMain.BaseMap ;
 						_hlp.DoSynchronize(true) ;
 					}
 
 					// The context is cleared last, after the base map has been passed to the
 					// helper, so the bitmap is read before its owner lets it go.
-					drawContext.ClearDrawContext() ;
+					renderContextMain.ClearDrawContext() ;
 				}
 			}
 			finally
@@ -470,7 +470,7 @@ namespace LorlaRel.NDK.WinForms
 
 				// The helper is reset only after its bitmap was copied, since the copy reads from
 				// it.
-				this.wndHelper.Reset( _hlp );
+				this.helper.Reset( _hlp );
 
 				this.paintBitmapReady = true ;
 				this.ControlRepaint();
@@ -478,7 +478,7 @@ namespace LorlaRel.NDK.WinForms
 			else {
 				this.oRenderer.Flush();
 
-				this.progressiveBitmap = this.drawContext.BaseMap ;
+				this.progressiveBitmap = this.renderContextMain.BaseMap ;
 				this.ControlRepaint();
 				this.ControlProcessMessages() ;
 			}
@@ -529,7 +529,7 @@ namespace LorlaRel.NDK.WinForms
 			Keys         keys     = Keys.None;
 			// Left, then right, then middle are checked in turn, so when several are set the last
 			// one wins: middle over right over left.
-			switch (wndHelper.GestureState.Left)
+			switch (helper.GestureState.Left)
 			{
 
 				case( true) :
@@ -544,7 +544,7 @@ namespace LorlaRel.NDK.WinForms
 				}
 			}
 
-			switch (wndHelper.GestureState.Right)
+			switch (helper.GestureState.Right)
 			{
 
 				case( true) :
@@ -559,7 +559,7 @@ namespace LorlaRel.NDK.WinForms
 				}
 			}
 
-			switch (wndHelper.GestureState.Middle)
+			switch (helper.GestureState.Middle)
 			{
 
 				case( true) :
@@ -574,23 +574,23 @@ namespace LorlaRel.NDK.WinForms
 				}
 			}
 
-			if (wndHelper.GestureState.Shift)
+			if (helper.GestureState.Shift)
 				keys |= Keys.Shift;
 
-			if (wndHelper.GestureState.Alt)
+			if (helper.GestureState.Alt)
 				keys |= Keys.Alt;
 
-			if (wndHelper.GestureState.Ctrl)
+			if (helper.GestureState.Ctrl)
 				keys |= Keys.Control;
 
 			// Tap coordinates are rounded from the gesture's fractional down position to whole
 			// pixels.
 			var e = new DRAROVEL_TapEventArgs(but, keys, LorlaRel.RTL.__Global.RoundS
-					(wndHelper.GestureState.DownX), LorlaRel.RTL.__Global.RoundS(wndHelper.GestureState.DownY));
+					(helper.GestureState.DownX), LorlaRel.RTL.__Global.RoundS(helper.GestureState.DownY));
 
 			// Down count 1 raises a single tap, 2 a double tap and 3 a long tap; any other count
 			// raises no event.
-			switch (wndHelper.GestureState.DownCount)
+			switch (helper.GestureState.DownCount)
 			{
 
 				case( 1) :
@@ -630,7 +630,7 @@ namespace LorlaRel.NDK.WinForms
 				DRAROVEL_RendererEventArgs _e
 			)
 		{
-			this.graticuleHelper.Draw( _e.Renderer, this.Width, this.Height, this.wndHelper.OriginalRect, this.wndHelper.ScaledRect(1), this.wndHelper.ActualExtent() ) ;
+			this.graticuleHelper.Draw( _e.Renderer, this.Width, this.Height, this.helper.OriginalRect, this.helper.ScaledRect(1), this.helper.ActualExtent() ) ;
 			return ;
 		}
 
@@ -650,7 +650,7 @@ namespace LorlaRel.NDK.WinForms
 			try {
 				// The bitmap is filled with the viewer colour first, so areas without data show
 				// the map background rather than old pixels.
-				gr.Clear( System.Drawing.Color.FromArgb( (int)this.oViewer.Color.ARGB ) ) ;
+				gr.Clear( System.Drawing.Color.FromArgb( (int)this.oVwr.Color.ARGB ) ) ;
 			}
 			finally {
 				gr.Dispose() ;
@@ -808,13 +808,13 @@ namespace LorlaRel.NDK.WinForms
 			// under way is ended before declining the message.
 			if ( ( ( this.View3D ) && ( !this.isPanGesture3DEnabled() ) ) && ( !this.isZoomGesture3DEnabled() ) )
 			{
-				this.wndHelper.GestureEnd(true);
+				this.helper.GestureEnd(true);
 				return false;
 			}
 
 			if ( ( ( !this.View3D ) && ( !this.isPanGestureEnabled() ) ) && ( !this.isZoomGestureEnabled() ) )
 			{
-				this.wndHelper.GestureEnd(true);
+				this.helper.GestureEnd(true);
 				return false;
 			}
 
@@ -888,7 +888,7 @@ namespace LorlaRel.NDK.WinForms
 			this.dxHwndProperties.PresentOptions = global::SharpDX.Direct2D1.PresentOptions.Immediately ;
 			// The target is built for the current control size; after a resize it must go through
 			// resizeRenderTargets.
-			this.dxTarget = new WindowRenderTarget(this.dxFactory, this.dxTargetProperties, this.dxHwndProperties) ;
+			this.dxTarget = new WindowRenderTarget(this.d2dFactory, this.dxTargetProperties, this.dxHwndProperties) ;
 
 			// dpi awareness
 			this.dxTarget.DotsPerInch = new global::SharpDX.Size2F(96, 96);
@@ -1055,7 +1055,7 @@ namespace LorlaRel.NDK.WinForms
 		internal
 			DRAROVEL_Extent fget_BigExtent()
 		{
-			DRAROVEL_Extent RESULT = this.oViewer.BigExtent ;
+			DRAROVEL_Extent RESULT = this.oVwr.BigExtent ;
 			return RESULT ;
 		}
 
@@ -1066,7 +1066,7 @@ namespace LorlaRel.NDK.WinForms
 		internal
 			int fget_BigExtentMargin()
 		{
-			int RESULT = this.oViewer.BigExtentMargin ;
+			int RESULT = this.oVwr.BigExtentMargin ;
 			return RESULT ;
 		}
 
@@ -1079,7 +1079,7 @@ namespace LorlaRel.NDK.WinForms
 				int _value
 			)
 		{
-			this.oViewer.BigExtentMargin = _value ;
+			this.oVwr.BigExtentMargin = _value ;
 		}
 		void IGIS_Viewer.fset_BigExtentMargin( int _value )
 		{
@@ -1089,7 +1089,7 @@ namespace LorlaRel.NDK.WinForms
 		internal
 			bool fget_KeepScale()
 		{
-			bool RESULT = this.oViewer.KeepScale ;
+			bool RESULT = this.oVwr.KeepScale ;
 			return RESULT ;
 		}
 
@@ -1102,7 +1102,7 @@ namespace LorlaRel.NDK.WinForms
 				bool _value
 			)
 		{
-			this.oViewer.KeepScale = _value ;
+			this.oVwr.KeepScale = _value ;
 		}
 		void IGIS_Viewer.fset_KeepScale( bool _value )
 		{
@@ -1113,7 +1113,7 @@ namespace LorlaRel.NDK.WinForms
 		internal
 			int fget_BusyLevel()
 		{
-			int RESULT = this.oViewer.BusyLevel ;
+			int RESULT = this.oVwr.BusyLevel ;
 			return RESULT ;
 		}
 
@@ -1124,7 +1124,7 @@ namespace LorlaRel.NDK.WinForms
 		internal
 			string fget_BusyText()
 		{
-			string RESULT = this.oViewer.BusyText ;
+			string RESULT = this.oVwr.BusyText ;
 			return RESULT ;
 		}
 
@@ -1135,7 +1135,7 @@ namespace LorlaRel.NDK.WinForms
 		internal
 			DRAROVEL_Point fget_Center()
 		{
-			DRAROVEL_Point RESULT = this.oViewer.Center ;
+			DRAROVEL_Point RESULT = this.oVwr.Center ;
 			return RESULT ;
 		}
 
@@ -1150,8 +1150,8 @@ namespace LorlaRel.NDK.WinForms
 		{
 			// A pending progressive update is cancelled before the centre moves, so a run for the
 			// old view cannot finish and show the wrong area.
-			this.wndHelper.UpdateCancel() ;
-			this.oViewer.Center = _value ;
+			this.helper.UpdateCancel() ;
+			this.oVwr.Center = _value ;
 		}
 		void IGIS_Viewer.fset_Center( DRAROVEL_Point _value )
 		{
@@ -1161,7 +1161,7 @@ namespace LorlaRel.NDK.WinForms
 		internal
 			DRAROVEL_Point fget_CenterPtg()
 		{
-			DRAROVEL_Point RESULT = this.oViewer.CenterPtg ;
+			DRAROVEL_Point RESULT = this.oVwr.CenterPtg ;
 			return RESULT ;
 		}
 
@@ -1174,7 +1174,7 @@ namespace LorlaRel.NDK.WinForms
 				DRAROVEL_Point _value
 			)
 		{
-			this.oViewer.CenterPtg = _value ;
+			this.oVwr.CenterPtg = _value ;
 		}
 		void IGIS_Viewer.fset_CenterPtg( DRAROVEL_Point _value )
 		{
@@ -1184,7 +1184,7 @@ namespace LorlaRel.NDK.WinForms
 		internal
 			DRAROVEL_Color fget_Color()
 		{
-			DRAROVEL_Color RESULT = this.oViewer.Color ;
+			DRAROVEL_Color RESULT = this.oVwr.Color ;
 			return RESULT ;
 		}
 
@@ -1197,7 +1197,7 @@ namespace LorlaRel.NDK.WinForms
 				DRAROVEL_Color _value
 			)
 		{
-			this.oViewer.Color = _value ;
+			this.oVwr.Color = _value ;
 		}
 		void IGIS_Viewer.fset_Color( DRAROVEL_Color _value )
 		{
@@ -1207,7 +1207,7 @@ namespace LorlaRel.NDK.WinForms
 		internal
 			string fget_Copyright()
 		{
-			string RESULT = this.oViewer.Copyright ;
+			string RESULT = this.oVwr.Copyright ;
 			return RESULT ;
 		}
 

@@ -871,9 +871,9 @@ namespace LorlaRel.NDK.WinForms
 					// a closed rectangle k px wide and wys px high.
 					for ( int c0 = 1, d = FDividers; c0 <= d; c0++ ) {
 						if ( ( ( c0 % 2 ) == 1 ) )
-							renderer.CanvasBrush.Color.ARGB = color_one.ARGB;
+							renderer.CanvasBrush.Color = color_one;
 						else
-							renderer.CanvasBrush.Color.ARGB = color_two.ARGB;
+							renderer.CanvasBrush.Color = color_two;
 						points = new Point[] { LorlaRel.RTL.__Global.Point(i, a_top),
 											 LorlaRel.RTL.__Global.Point(i + k, a_top),
 											 LorlaRel.RTL.__Global.Point(i + k, a_top + wys),

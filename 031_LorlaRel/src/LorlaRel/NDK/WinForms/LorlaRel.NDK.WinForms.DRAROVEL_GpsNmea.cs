@@ -15,12 +15,12 @@ namespace LorlaRel.NDK.WinForms {
     using global::System.Text.RegularExpressions;
     using global::System.Windows.Forms;
     using global::LorlaRel.RTL;
-    using global::LorlaRel.OFL;
+    using DRAROVEL_Object = global::LorlaRel.RTL.DRAROVEL_Object;
     using global::LorlaRel.NDK;
     using global::LorlaRel.NDK.WinForms;
     using global::System.Device.Location;
-    using global::LorlaRel.RTL.Internal;
-    using dz=LorlaRel.RTL.Internal.DAZZLE;
+
+    using dz=global::Internal.DAZZLE;
 
    /// <summary>
    ///   GPS NMEA device support.

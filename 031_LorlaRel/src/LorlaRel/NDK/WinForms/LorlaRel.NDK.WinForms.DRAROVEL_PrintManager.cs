@@ -3,11 +3,15 @@ using System.Drawing ;
 using System.Drawing.Imaging ;
 using System.Drawing.Drawing2D ;
 using System.Drawing.Printing ;
+#if LORLAREL_WPF
 using MediaColor = System.Windows.Media.Color ;
+#endif
 using LorlaRel.NDK;
 using LorlaRel.RTL;
 using LorlaRel.NDK.WinForms;
+#if LORLAREL_WPF
 using LorlaRel.NDK.WPF;
+#endif
 #pragma warning disable 1591
 
 namespace LorlaRel.NDK.WinForms
@@ -671,10 +675,12 @@ namespace LorlaRel.NDK.WinForms
             // without a viewer, is skipped.
             if ( ! ( ( _control is DRAROVEL_ControlScale )           ||
                      ( _control is DRAROVEL_ControlNorthArrow )      ||
-                     ( _control is DRAROVEL_ControlLegend )          ||
-                     ( _control is LorlaRel.NDK.WPF.DRAROVEL_ControlScale )         ||
-                     ( _control is LorlaRel.NDK.WPF.DRAROVEL_ControlNorthArrow )    ||
-                     ( _control is LorlaRel.NDK.WPF.DRAROVEL_ControlLegend )
+                     ( _control is DRAROVEL_ControlLegend )
+#if LORLAREL_WPF
+                     || ( _control is LorlaRel.NDK.WPF.DRAROVEL_ControlScale )
+                     || ( _control is LorlaRel.NDK.WPF.DRAROVEL_ControlNorthArrow )
+                     || ( _control is LorlaRel.NDK.WPF.DRAROVEL_ControlLegend )
+#endif
             )      )
                 return ;
 
@@ -696,6 +702,7 @@ namespace LorlaRel.NDK.WinForms
                 }
             }
 
+#if LORLAREL_WPF
             if (_control is LorlaRel.NDK.WPF.DRAROVEL_ControlScale)
             {
                 if (((LorlaRel.NDK.WPF.DRAROVEL_ControlScale)_control).GIS_Viewer == null)
@@ -710,6 +717,7 @@ namespace LorlaRel.NDK.WinForms
                     ((LorlaRel.NDK.WPF.DRAROVEL_ControlScale)_control).Glow = false;
                 }
             }
+#endif
 
             if ( _control is DRAROVEL_ControlNorthArrow )
             {
@@ -726,6 +734,7 @@ namespace LorlaRel.NDK.WinForms
                 }
             }
 
+#if LORLAREL_WPF
             if (_control is LorlaRel.NDK.WPF.DRAROVEL_ControlNorthArrow)
             {
                 if (((LorlaRel.NDK.WPF.DRAROVEL_ControlNorthArrow)_control).GIS_Viewer == null)
@@ -740,6 +749,7 @@ namespace LorlaRel.NDK.WinForms
                     ((LorlaRel.NDK.WPF.DRAROVEL_ControlNorthArrow)_control).Glow = false;
                 }
             }
+#endif
 
             if ( _control is DRAROVEL_ControlLegend )
             {
@@ -750,6 +760,7 @@ namespace LorlaRel.NDK.WinForms
                 ((DRAROVEL_ControlLegend)_control).GIS_Viewer.TemporaryScaleInternal= _scale;
             }
 
+#if LORLAREL_WPF
             if (_control is LorlaRel.NDK.WPF.DRAROVEL_ControlLegend )
             {
                 if (((LorlaRel.NDK.WPF.DRAROVEL_ControlLegend)_control).GIS_Viewer == null)
@@ -758,6 +769,7 @@ namespace LorlaRel.NDK.WinForms
                 vpar = ((LorlaRel.NDK.WPF.DRAROVEL_ControlLegend)_control).GIS_Viewer.ReParent(this as IGIS_ViewerParent);
                 ((LorlaRel.NDK.WPF.DRAROVEL_ControlLegend)_control).GIS_Viewer.TemporaryScaleInternal = _scale;
             }
+#endif
 
             try
             {
@@ -774,6 +786,7 @@ namespace LorlaRel.NDK.WinForms
                     ((DRAROVEL_ControlScale)_control).GIS_Viewer.ReParent(vpar);
                 }
                 
+#if LORLAREL_WPF
                 if (_control is LorlaRel.NDK.WPF.DRAROVEL_ControlScale)
                 {
                     if (metPrintDisableGlow)
@@ -782,6 +795,7 @@ namespace LorlaRel.NDK.WinForms
                     ((LorlaRel.NDK.WPF.DRAROVEL_ControlScale)_control).GIS_Viewer.TemporaryScaleInternal = 0;
                     ((LorlaRel.NDK.WPF.DRAROVEL_ControlScale)_control).GIS_Viewer.ReParent(vpar);
                 }
+#endif
 
                 if ( _control is DRAROVEL_ControlNorthArrow )
                 {
@@ -792,6 +806,7 @@ namespace LorlaRel.NDK.WinForms
                     ((DRAROVEL_ControlNorthArrow)_control).GIS_Viewer.ReParent(vpar);
                 }
 
+#if LORLAREL_WPF
                 if (_control is LorlaRel.NDK.WPF.DRAROVEL_ControlNorthArrow)
                 {
                     if (metPrintDisableGlow)
@@ -800,6 +815,7 @@ namespace LorlaRel.NDK.WinForms
                     ((LorlaRel.NDK.WPF.DRAROVEL_ControlNorthArrow)_control).GIS_Viewer.TemporaryScaleInternal = 0;
                     ((LorlaRel.NDK.WPF.DRAROVEL_ControlNorthArrow)_control).GIS_Viewer.ReParent(vpar);
                 }
+#endif
 
                 if ( _control is DRAROVEL_ControlLegend )
                 {
@@ -807,11 +823,13 @@ namespace LorlaRel.NDK.WinForms
                     ((DRAROVEL_ControlLegend)_control).GIS_Viewer.ReParent(vpar);
                 }
 
+#if LORLAREL_WPF
                 if (_control is LorlaRel.NDK.WPF.DRAROVEL_ControlLegend)
                 {
                     ((LorlaRel.NDK.WPF.DRAROVEL_ControlLegend)_control).GIS_Viewer.TemporaryScaleInternal = 0;
                     ((LorlaRel.NDK.WPF.DRAROVEL_ControlLegend)_control).GIS_Viewer.ReParent(vpar);
                 }
+#endif
 
             }
         }
@@ -831,13 +849,17 @@ namespace LorlaRel.NDK.WinForms
             if ( _control==null )
                 return ;
 
-            if ( ! ( ( _control is DRAROVEL_ControlLegend ) ||
-                     ( _control is LorlaRel.NDK.WPF.DRAROVEL_ControlLegend )
+            if ( ! ( ( _control is DRAROVEL_ControlLegend )
+#if LORLAREL_WPF
+                     || ( _control is LorlaRel.NDK.WPF.DRAROVEL_ControlLegend )
+#endif
             )      )
                 return ;
 
             DRAROVEL_ControlLegend cll = null;
+#if LORLAREL_WPF
             LorlaRel.NDK.WPF.DRAROVEL_ControlLegend clw = null;
+#endif
 
             bool compactView, reverseOrder;
             string font;
@@ -854,6 +876,7 @@ namespace LorlaRel.NDK.WinForms
                 fontcolor    = cll.ForeColor;
 
             }
+#if LORLAREL_WPF
             else
             {
                 clw = (LorlaRel.NDK.WPF.DRAROVEL_ControlLegend)_control;
@@ -863,6 +886,9 @@ namespace LorlaRel.NDK.WinForms
                 fontsize     = clw.API.Font.Size;
                 fontcolor    = clw.API.ForeColor;
             }
+#else
+            else return ;
+#endif
 
             try
             {
@@ -876,6 +902,7 @@ namespace LorlaRel.NDK.WinForms
                     cll.Font         = new Font(__Global.ParamString( _font, cll.Font.Name ), (float)(__Global.ParamFloat( _fontSize, cll.Font.Size ))) ;
                     cll.ForeColor    = __Global.WinFormsColor(__Global.ParamColor( _fontColor, __Global.GISColor( cll.ForeColor ) ) );
                 }
+#if LORLAREL_WPF
                 else
                 {
                     clw.CompactView  = __Global.ParamBoolean( _compactView, clw.CompactView ) ;
@@ -883,6 +910,7 @@ namespace LorlaRel.NDK.WinForms
                     clw.API.Font         = new Font(__Global.ParamString( _font, clw.API.Font.Name ), (float)(__Global.ParamFloat( _fontSize, clw.API.Font.Size ))) ;
                     clw.API.ForeColor    = __Global.WinFormsColor(__Global.ParamColor( _fontColor, __Global.GISColor( clw.API.ForeColor ) ) );
                 }
+#endif
 
                 IGIS_ViewerParent vpar;
 
@@ -891,11 +919,15 @@ namespace LorlaRel.NDK.WinForms
                     vpar = ((DRAROVEL_ControlLegend)_control).GIS_Viewer.ReParent(this as IGIS_ViewerParent);
                     ((DRAROVEL_ControlLegend)_control).GIS_Viewer.TemporaryScaleInternal = _scale;
                 }
+#if LORLAREL_WPF
                 else
                 {
                     vpar = ((LorlaRel.NDK.WPF.DRAROVEL_ControlLegend)_control).GIS_Viewer.ReParent(this as IGIS_ViewerParent);
                     ((LorlaRel.NDK.WPF.DRAROVEL_ControlLegend)_control).GIS_Viewer.TemporaryScaleInternal = _scale;
                 }
+#else
+            else return ;
+#endif
 
                 try
                 {
@@ -908,11 +940,13 @@ namespace LorlaRel.NDK.WinForms
                         ((DRAROVEL_ControlLegend)_control).GIS_Viewer.TemporaryScaleInternal = 0;
                         ((DRAROVEL_ControlLegend)_control).GIS_Viewer.ReParent(vpar);
                     }
+#if LORLAREL_WPF
                     else
                     {
                         ((LorlaRel.NDK.WPF.DRAROVEL_ControlLegend)_control).GIS_Viewer.TemporaryScaleInternal = 0;
                         ((LorlaRel.NDK.WPF.DRAROVEL_ControlLegend)_control).GIS_Viewer.ReParent(vpar);
                     }
+#endif
                 }
             }
             finally
@@ -924,6 +958,7 @@ namespace LorlaRel.NDK.WinForms
                     cll.Font         = new Font(font, fontsize) ;
                     cll.ForeColor    = fontcolor ;
                 }
+#if LORLAREL_WPF
                 else
                 {
                     clw.CompactView  = compactView ;
@@ -931,6 +966,7 @@ namespace LorlaRel.NDK.WinForms
                     clw.API.Font     = new Font(font, fontsize) ;
                     clw.API.ForeColor= fontcolor ;
                 }
+#endif
             }
         }
 
@@ -950,17 +986,23 @@ namespace LorlaRel.NDK.WinForms
             if ( _control==null )
                 return ;
 
-            if ( ! ( ( _control is DRAROVEL_ControlScale ) ||
-                     ( _control is LorlaRel.NDK.WPF.DRAROVEL_ControlScale )
+            if ( ! ( ( _control is DRAROVEL_ControlScale )
+#if LORLAREL_WPF
+                     || ( _control is LorlaRel.NDK.WPF.DRAROVEL_ControlScale )
+#endif
             )      )
                 return ;
 
             DRAROVEL_ControlScale cscale = null;
+#if LORLAREL_WPF
             LorlaRel.NDK.WPF.DRAROVEL_ControlScale ctrlScaleLegacy = null;
+#endif
 
             int dividers;
             Color dividercolor1 = new Color(), dividercolor2 = new Color();
+#if LORLAREL_WPF
             MediaColor dividercolor1Media = new MediaColor(), dividercolor2Media = new MediaColor();
+#endif
             string font = null;
             float fontsize = 0;
             Color fontcolor = new Color();
@@ -977,6 +1019,7 @@ namespace LorlaRel.NDK.WinForms
                 fontcolor      = cscale.ForeColor;
                 oldGlowScale = false;
             }
+#if LORLAREL_WPF
             else
             {
                 ctrlScaleLegacy = (LorlaRel.NDK.WPF.DRAROVEL_ControlScale)_control;
@@ -985,6 +1028,9 @@ namespace LorlaRel.NDK.WinForms
                 dividercolor2Media   = ctrlScaleLegacy.DividerColor2.Color;
                 oldGlowScale = false;
             }
+#else
+            else return ;
+#endif
 
             try
             {
@@ -998,12 +1044,14 @@ namespace LorlaRel.NDK.WinForms
                     cscale.Font = new Font(__Global.ParamString( _font, cscale.Font.Name ), (float)(__Global.ParamFloat( _fontSize, cscale.Font.Size ))) ;
                     cscale.ForeColor = __Global.WinFormsColor(__Global.ParamColor(_fontColor, __Global.GISColor(cscale.ForeColor)));
                 }
+#if LORLAREL_WPF
                 else
                 {
                     ctrlScaleLegacy.Dividers = __Global.ParamInteger( _dividers, ctrlScaleLegacy.Dividers );
                     ctrlScaleLegacy.DividerColor1 = new System.Windows.Media.SolidColorBrush( __Global.WPFColor( __Global.ParamColor(_dividerColor1, __Global.GISColor(ctrlScaleLegacy.DividerColor1.Color) ) ) );
                     ctrlScaleLegacy.DividerColor2 = new System.Windows.Media.SolidColorBrush( __Global.WPFColor( __Global.ParamColor(_dividerColor2, __Global.GISColor(ctrlScaleLegacy.DividerColor2.Color) ) ) );
                 }
+#endif
 
                 IGIS_ViewerParent vpar;
 
@@ -1012,11 +1060,15 @@ namespace LorlaRel.NDK.WinForms
                     vpar  = ((DRAROVEL_ControlScale)_control).GIS_Viewer.ReParent(this as IGIS_ViewerParent);
                     ((DRAROVEL_ControlScale)_control).GIS_Viewer.TemporaryScaleInternal = _scale;
                 }
+#if LORLAREL_WPF
                 else
                 {
                     vpar  = ((LorlaRel.NDK.WPF.DRAROVEL_ControlScale)_control).GIS_Viewer.ReParent(this as IGIS_ViewerParent);
                     ((LorlaRel.NDK.WPF.DRAROVEL_ControlScale)_control).GIS_Viewer.TemporaryScaleInternal = _scale;
                 }
+#else
+            else return ;
+#endif
 
                 if ( metPrintDisableGlow )
                 {
@@ -1025,11 +1077,13 @@ namespace LorlaRel.NDK.WinForms
                         oldGlowScale = ((DRAROVEL_ControlScale)_control).Glow;
                         ((DRAROVEL_ControlScale)_control).Glow = false;
                     }
+#if LORLAREL_WPF
                     else
                     {
                         oldGlowScale = ((LorlaRel.NDK.WPF.DRAROVEL_ControlScale)_control).Glow;
                         ((LorlaRel.NDK.WPF.DRAROVEL_ControlScale)_control).Glow = false;
                     }
+#endif
                 }
 
                 try
@@ -1042,8 +1096,10 @@ namespace LorlaRel.NDK.WinForms
                     {
                         if ( _control is DRAROVEL_ControlScale )
                             ((DRAROVEL_ControlScale)_control).Glow = oldGlowScale;
+#if LORLAREL_WPF
                         else
                             ((LorlaRel.NDK.WPF.DRAROVEL_ControlScale)_control).Glow = oldGlowScale;
+#endif
                     }
 
                     if ( _control is DRAROVEL_ControlScale )
@@ -1051,11 +1107,13 @@ namespace LorlaRel.NDK.WinForms
                         ((DRAROVEL_ControlScale)_control).GIS_Viewer.TemporaryScaleInternal = 0;
                         ((DRAROVEL_ControlScale)_control).GIS_Viewer.ReParent(vpar);
                     }
+#if LORLAREL_WPF
                     else
                     {
                         ((LorlaRel.NDK.WPF.DRAROVEL_ControlScale)_control).GIS_Viewer.TemporaryScaleInternal = 0;
                         ((LorlaRel.NDK.WPF.DRAROVEL_ControlScale)_control).GIS_Viewer.ReParent(vpar);
                     }
+#endif
                 }
             }
             finally
@@ -1068,6 +1126,7 @@ namespace LorlaRel.NDK.WinForms
                     cscale.Font = new Font(font, fontsize) ;
                     cscale.ForeColor = fontcolor;
                 }
+#if LORLAREL_WPF
                 else
                 {
                     ctrlScaleLegacy.Dividers = dividers;
@@ -1078,6 +1137,7 @@ namespace LorlaRel.NDK.WinForms
             
                     ctrlScaleLegacy.DividerColor2 = new System.Windows.Media.SolidColorBrush( m2);
                 }
+#endif
 
             }
         }
@@ -1096,17 +1156,23 @@ namespace LorlaRel.NDK.WinForms
             if ( _control==null )
                 return ;
 
-            if ( ! ( ( _control is DRAROVEL_ControlNorthArrow ) ||
-                     ( _control is LorlaRel.NDK.WPF.DRAROVEL_ControlNorthArrow )
+            if ( ! ( ( _control is DRAROVEL_ControlNorthArrow )
+#if LORLAREL_WPF
+                     || ( _control is LorlaRel.NDK.WPF.DRAROVEL_ControlNorthArrow )
+#endif
             )      )
                 return ;
 
             DRAROVEL_ControlNorthArrow  cn  = null;
+#if LORLAREL_WPF
             LorlaRel.NDK.WPF.DRAROVEL_ControlNorthArrow  cnW = null;
+#endif
 
             DRAROVEL_ControlNorthArrowStyle style;
             Color color1 = new Color(), color2 = new Color();
+#if LORLAREL_WPF
             MediaColor wncolor1 = new MediaColor(), wncolor2 = new MediaColor();
+#endif
             string path;
             bool oldGlowScale = false;
 
@@ -1119,6 +1185,7 @@ namespace LorlaRel.NDK.WinForms
                 path   = cn.Path;
                 oldGlowScale = false;
             }
+#if LORLAREL_WPF
             else
             {
                 cnW = (LorlaRel.NDK.WPF.DRAROVEL_ControlNorthArrow)_control;
@@ -1128,6 +1195,9 @@ namespace LorlaRel.NDK.WinForms
                 path   = cnW.Path;
                 oldGlowScale = false;
             }
+#else
+            else return ;
+#endif
 
             try
             {
@@ -1140,6 +1210,7 @@ namespace LorlaRel.NDK.WinForms
                     cn.Color2 = __Global.WinFormsColor(__Global.ParamColor(_color2, __Global.GISColor(cn.Color2)));
                     cn.Path  =  __Global.ParamString( _path, cn.Path   )  ;
                 }
+#if LORLAREL_WPF
                 else
                 {
                     cnW.SymbolStyle = __Global.ParamNorthArrowStyle(_style , cnW.SymbolStyle );
@@ -1147,6 +1218,7 @@ namespace LorlaRel.NDK.WinForms
                     cnW.Color2 = new System.Windows.Media.SolidColorBrush( __Global.WPFColor( __Global.ParamColor (_color2, __Global.GISColor(cnW.Color2.Color )) ));
                     cnW.Path = __Global.ParamString( _path,   cnW.Path   )  ;
                 }
+#endif
 
                 IGIS_ViewerParent vpar;
 
@@ -1155,11 +1227,15 @@ namespace LorlaRel.NDK.WinForms
                     vpar  = ((DRAROVEL_ControlNorthArrow)_control).GIS_Viewer.ReParent(this as IGIS_ViewerParent);
                     ((DRAROVEL_ControlNorthArrow)_control).GIS_Viewer.TemporaryScaleInternal = _scale;
                 }
+#if LORLAREL_WPF
                 else
                 {
                     vpar  = ((LorlaRel.NDK.WPF.DRAROVEL_ControlNorthArrow)_control).GIS_Viewer.ReParent(this as IGIS_ViewerParent);
                     ((LorlaRel.NDK.WPF.DRAROVEL_ControlNorthArrow)_control).GIS_Viewer.TemporaryScaleInternal = _scale;
                 }
+#else
+            else return ;
+#endif
 
                 if ( metPrintDisableGlow )
                 {
@@ -1168,11 +1244,13 @@ namespace LorlaRel.NDK.WinForms
                         oldGlowScale = ((DRAROVEL_ControlNorthArrow)_control).Glow;
                         ((DRAROVEL_ControlNorthArrow)_control).Glow = false;
                     }
+#if LORLAREL_WPF
                     else
                     {
                         oldGlowScale = ((LorlaRel.NDK.WPF.DRAROVEL_ControlNorthArrow)_control).Glow;
                         ((LorlaRel.NDK.WPF.DRAROVEL_ControlNorthArrow)_control).Glow = false;
                     }
+#endif
                 }
 
                 try
@@ -1185,8 +1263,10 @@ namespace LorlaRel.NDK.WinForms
                     {
                         if ( _control is DRAROVEL_ControlNorthArrow )
                             ((DRAROVEL_ControlNorthArrow)_control).Glow = oldGlowScale;
+#if LORLAREL_WPF
                         else
                             ((LorlaRel.NDK.WPF.DRAROVEL_ControlNorthArrow)_control).Glow = oldGlowScale;
+#endif
                     }
 
                     if ( _control is DRAROVEL_ControlNorthArrow )
@@ -1194,11 +1274,13 @@ namespace LorlaRel.NDK.WinForms
                         ((DRAROVEL_ControlNorthArrow)_control).GIS_Viewer.TemporaryScaleInternal = 0;
                         ((DRAROVEL_ControlNorthArrow)_control).GIS_Viewer.ReParent(vpar);
                     }
+#if LORLAREL_WPF
                     else
                     {
                         ((LorlaRel.NDK.WPF.DRAROVEL_ControlNorthArrow)_control).GIS_Viewer.TemporaryScaleInternal = 0;
                         ((LorlaRel.NDK.WPF.DRAROVEL_ControlNorthArrow)_control).GIS_Viewer.ReParent(vpar);
                     }
+#endif
                 }
             }
             finally
@@ -1210,6 +1292,7 @@ namespace LorlaRel.NDK.WinForms
                     cn.Color2 = color2;
                     cn.Path   = path;
                 }
+#if LORLAREL_WPF
                 else
                 {
                     cnW.SymbolStyle = style;
@@ -1219,6 +1302,7 @@ namespace LorlaRel.NDK.WinForms
                     cnW.Color2 = new System.Windows.Media.SolidColorBrush( w2 );
                     cnW.Path = path;
                 }
+#endif
             }
         }
 

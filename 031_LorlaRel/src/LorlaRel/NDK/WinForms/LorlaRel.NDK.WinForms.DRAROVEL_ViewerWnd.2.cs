@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using LorlaRel.NDK;
 using LorlaRel.RTL;
-using static LorlaRel.RTL.__Global;
 using static LorlaRel.NDK.__Global;
 
 namespace LorlaRel.NDK.WinForms

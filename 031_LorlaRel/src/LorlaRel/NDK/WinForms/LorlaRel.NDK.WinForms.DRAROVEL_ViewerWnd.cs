@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using PaintAdapter = LorlaRel.NDK.WinForms.DRAROVEL_ViewerWnd.vmv;
 
 namespace LorlaRel.NDK.WinForms
 {
@@ -25,14 +26,14 @@ namespace LorlaRel.NDK.WinForms
             System.Drawing.Imaging.BitmapData data;
             object tmp;
 
-            adp.self = this;
+            adp.ue = this;
             image_graphics = null;
 
             color = default(global::SharpDX.Color4 );
             data = null;
 
             // prevent depending controls from painting
-            if( rct.Parent != this )
+            if( rct.ViewerParent != this )
                 return;
 
             try

@@ -92,7 +92,7 @@ using LorlaRel.NDK;
 
 namespace LorlaRel.NDK.WinForms
 {
-	public static class __Global
+	public static partial class __Global
 	{
 		internal static LorlaRel.NDK.WinForms.DRAROVEL_PersistentForm oPersistentForm = default(LorlaRel.NDK.WinForms.DRAROVEL_PersistentForm);
 		/// <summary>

@@ -1,0 +1,375 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+using LorlaRel.RTL;
+
+namespace LorlaRel.NDK.WinForms
+{
+	/// <summary>
+	///   The state of the window shared by its partial files, which name the same field in
+	///   different ways: each other name refers to the one field (ref properties), and the
+	///   helpers that one file calls under another name than the one another file wrote.
+	/// </summary>
+	public partial class DRAROVEL_ViewerWnd
+	{
+		#region fields not declared elsewhere
+
+		internal    DRAROVEL_RendererContext renderContextTopmost = new DRAROVEL_RendererContext() ;
+		internal    DRAROVEL_RendererContext renderContextEditor  = new DRAROVEL_RendererContext() ;
+		internal    int                 editorTransparency = 100 ;
+		internal    object              oBackBuffer ;
+		internal    object              oSharedBitmap ;
+		internal    object              oPendingObject ;
+		internal    object              oDeviceContext ;
+		internal    object              oD2DTarget ;
+		internal    object              oD2DBitmap ;
+		internal    object              oGdiInterop ;
+		internal    object              oBitmapFull ;
+		internal    object              oBitmapPartial ;
+		internal    object              oBitmapTopmost ;
+		internal    object              oFlashRenderState1 ;
+		internal    object              oFlashRenderState2 ;
+		internal    object              oRendererState ;
+		internal    bool                bSharpDXFull ;
+		internal    bool                bSharpDXSoftware ;
+		internal    bool                bSharpDXFullActive ;
+		internal    bool                bPaintPending ;
+		internal    bool                bFirstPaint ;
+		internal    bool                bFullRepaint ;
+		internal    bool                bDisposed ;
+		internal    bool                bAutoCenter ;
+		internal    bool                bFlagMouseDown ;
+		internal    bool                bFlagDragging ;
+		internal    bool                bFlagZooming ;
+		internal    bool                bFlagWheel ;
+		internal    bool                bFlagKeyDown ;
+		internal    bool                bInOwnPaint ;
+		internal    bool                bFlashing ;
+		internal    bool                bTopmostLabels ;
+		internal    bool                bTopmostOnTarget ;
+		internal    bool                bTopmostOnCanvas ;
+		internal    int                 flashTransparency ;
+		internal    int                 minZoomSize = 0x8C ;
+		internal    int                 canvasWidth ;
+		internal    int                 canvasHeight ;
+		internal    int                 updateCounter ;
+		internal    int                 delayTime ;
+		internal    int                 gestureDistance ;
+		internal    double              dZoomFactor ;
+		internal    MouseButtons        modeMouseButton ;
+		internal    DRAROVEL_PointerMode    pointerMode ;
+		internal    Cursor              hourglassCursor ;
+		internal    System.Drawing.Color backColorSaved ;
+
+		// cursors of the modes (CursorFor… properties) and the built-in ones they default to
+		internal    Cursor cursorForSelect, cursorForDrag, cursorForZoom, cursorForZoomEx, cursorForEdit,
+		                   cursorForUserDefined, cursorForCameraPosition, cursorForCameraRotation,
+		                   cursorForCameraXYZ, cursorForCameraXY, cursorForCameraZoom,
+		                   cursorForSunPosition, cursorFor3DSelect ;
+		internal    Cursor customCursorForSelect, customCursorForDrag, customCursorForZoom,
+		                   customCursorForZoomEx, customCursorForEdit, customCursorForUserDefined,
+		                   customCursorForCameraPosition, customCursorForCameraRotation,
+		                   customCursorForCameraXYZ, customCursorForCameraXY, customCursorForCameraZoom,
+		                   customCursorForSunPosition, customCursorFor3DSelect ;
+
+		// paint state of OnPaint
+		internal    object              bmp1 ;
+		internal    object              cachedBitmap ;
+		internal    global::SharpDX.Direct2D1.Bitmap cachedSXBitmap ;
+		internal    System.Drawing.Bitmap lastBitmap ;
+		internal    global::SharpDX.Direct2D1.Bitmap lastSXBitmap ;
+		internal    object              lastCachedBitmap ;
+		internal    object              feedbackBitmap ;
+		internal    global::SharpDX.Direct2D1.Bitmap feedbackSXBitmap ;
+		internal    long                full_cache_hash = -1 ;
+		internal    bool                full_navigate_feedback ;
+		internal    int                 progressive_step ;
+		internal    bool                use_full_progressive ;
+		internal    bool                use_labels_on_top ;
+		internal    bool                g_topmost_labels_on_top ;
+		internal    bool                m_forceValidLast ;
+
+		#endregion
+
+		#region other names of the same fields
+
+		internal ref DRAROVEL_Viewer              l6JE         => ref oVwr ;
+		internal ref DRAROVEL_Viewer              rct          => ref oVwr ;
+		internal ref DRAROVEL_Viewer              m_background => ref oVwr ;
+		internal ref DRAROVEL_Viewer              m_display    => ref oVwr ;
+		internal ref DRAROVEL_RendererAbstract    n6Jz         => ref oRenderer ;
+		internal ref DRAROVEL_RendererAbstract    _renderer    => ref oRenderer ;
+		internal ref DRAROVEL_ViewerWndHelper     U6NJ         => ref helper ;
+		internal ref DRAROVEL_ViewerWndHelper     m_extent     => ref helper ;
+		internal ref DRAROVEL_BasemapHelper       a6NN         => ref basemapHelper ;
+		internal ref DRAROVEL_BasemapHelper       __locker     => ref basemapHelper ;
+		internal ref DRAROVEL_Graticule           E6Nu         => ref oGraticule ;
+		internal ref IGIS_Viewer3D                T6NV         => ref oViewer3D ;
+		internal ref IGIS_Viewer3D                m_viewer3D   => ref oViewer3D ;
+		internal ref DRAROVEL_RendererContext     Q6NF         => ref renderContextTopmost ;
+		internal ref DRAROVEL_RendererContext     _baseTopmost => ref renderContextTopmost ;
+		internal ref DRAROVEL_RendererContext     _base        => ref renderContextMain ;
+		internal ref DRAROVEL_RendererContext     V6Nb         => ref renderContextFinal ;
+		internal ref DRAROVEL_RendererContext     n6Nk         => ref renderContextProgressive ;
+		internal ref DRAROVEL_RendererContext     m_transientEditor => ref renderContextEditor ;
+		internal ref int                          m_transientEditorTransparency => ref editorTransparency ;
+		internal ref object                       m_backbuffer => ref paintBitmap ;
+		internal ref object                       imgProgress  => ref progressiveBitmap ;
+		internal ref bool                         x6N9         => ref useDirectX ;
+		internal ref bool                         use_directX  => ref useDirectX ;
+		internal ref bool                         bSharpDX     => ref useDirectX ;
+		internal ref bool                         S6NL         => ref useSkia ;
+		internal ref bool                         use_opengl   => ref useSkia ;
+		internal ref bool                         bPrimaryRenderer => ref useSkia ;
+		internal ref bool                         t6ND         => ref bSharpDXFull ;
+		internal ref bool                         K6N6         => ref bTopmostOnTarget ;
+		internal ref bool                         k6Nt         => ref bTopmostOnCanvas ;
+		internal ref bool                         C6ZZ         => ref bTopmostLabels ;
+		internal ref global::SharpDX.Direct2D1.Factory q6NP    => ref d2dFactory ;
+		internal ref global::SharpDX.Direct2D1.WindowRenderTarget T6Nf => ref dxTarget ;
+		internal ref global::SharpDX.Direct2D1.WindowRenderTarget camera => ref dxTarget ;
+		internal ref object                       GDICanvas    => ref skiaCanvas ;
+		internal ref DRAROVEL_ViewerMode          u6NY         => ref viewerMode ;
+		internal ref DRAROVEL_ViewerMode          N6Zy         => ref viewerModeSaved ;
+		internal ref DRAROVEL_Viewer3DMode        v6Nv         => ref viewer3DMode ;
+		internal ref MouseButtons                 j6Nx         => ref modeMouseButton ;
+		internal ref bool                         c6NK         => ref bAutoCenter ;
+		internal ref int                          C6NX         => ref minZoomSize ;
+		internal ref bool                         l6NB         => ref bFlagZooming ;
+		internal ref bool                         P6NM         => ref bFlagDragging ;
+		internal ref bool                         E6Nw         => ref bFlagMouseDown ;
+		internal ref bool                         M6NA         => ref bInOwnPaint ;
+		internal ref bool                         B6Nn         => ref bFlashing ;
+		internal ref int                          U6Nm         => ref flashTransparency ;
+		internal ref object                       w6NO         => ref oFlashRenderState1 ;
+		internal ref object                       W6N1         => ref oFlashRenderState2 ;
+		internal ref object                       o6N7         => ref oRendererState ;
+		internal ref Guid                         H6N2         => ref contextGuid ;
+		internal ref System.Drawing.Color         b6Ng         => ref backColorSaved ;
+		internal ref System.Drawing.Color         t6ZA         => ref drawingColor1 ;
+		internal ref Cursor                       r6ZU         => ref hourglassCursor ;
+		internal ref int                          n6JQ         => ref canvasWidth ;
+		internal ref int                          n6JG         => ref canvasHeight ;
+		internal ref int                          e6Z3         => ref gestureDistance ;
+		internal ref System.Drawing.Point         p6Zd         => ref mousePosition ;
+		internal ref System.Drawing.Point         L6ZO         => ref lastMousePosition ;
+		internal ref System.Drawing.Point         startMousePoint => ref mousePosition ;
+		internal ref System.Drawing.Point         lastMousePoint  => ref lastMousePosition ;
+
+		internal ref Cursor C6Ns => ref cursorForSelect ;
+		internal ref Cursor z6N8 => ref cursorForDrag ;
+		internal ref Cursor g6Ne => ref cursorForZoom ;
+		internal ref Cursor Q6Na => ref cursorForZoomEx ;
+		internal ref Cursor X6NT => ref cursorForEdit ;
+		internal ref Cursor j6NS => ref cursorForUserDefined ;
+		internal ref Cursor B6NW => ref cursorForCameraPosition ;
+		internal ref Cursor a6Nq => ref cursorForCameraRotation ;
+		internal ref Cursor y6Nl => ref cursorForCameraXYZ ;
+		internal ref Cursor D6N5 => ref cursorForCameraXY ;
+		internal ref Cursor I6Nh => ref cursorForCameraZoom ;
+		internal ref Cursor K6N0 => ref cursorForSunPosition ;
+		internal ref Cursor V6N4 => ref cursorFor3DSelect ;
+		internal ref Cursor l6ZF => ref customCursorForSelect ;
+		internal ref Cursor x6Zk => ref customCursorForDrag ;
+		internal ref Cursor G6Zm => ref customCursorForZoom ;
+		internal ref Cursor M6Zb => ref customCursorForZoomEx ;
+		internal ref Cursor l6Z1 => ref customCursorForEdit ;
+		internal ref Cursor N6ZI => ref customCursorForUserDefined ;
+		internal ref Cursor p6Zj => ref customCursorForCameraPosition ;
+		internal ref Cursor q6Z2 => ref customCursorForCameraRotation ;
+		internal ref Cursor J6Zi => ref customCursorForCameraXYZ ;
+		internal ref Cursor h6ZH => ref customCursorForCameraXY ;
+		internal ref Cursor R6ZC => ref customCursorForCameraZoom ;
+		internal ref Cursor U6Zp => ref customCursorForSunPosition ;
+		internal ref Cursor G6ZR => ref customCursorFor3DSelect ;
+
+		/// <summary>The GDI+ bitmap last painted (WinForms renderer).</summary>
+		internal System.Drawing.Bitmap N6NR => paintBitmap as System.Drawing.Bitmap ;
+
+		/// <summary>The SkiaSharp bitmap last painted.</summary>
+		internal object e6Np => useSkia ? paintBitmap : null ;
+
+		/// <summary>The Direct2D bitmap last painted.</summary>
+		internal global::SharpDX.Direct2D1.Bitmap v6NH => paintBitmap as global::SharpDX.Direct2D1.Bitmap ;
+
+		internal ref global::SharpDX.Direct2D1.RenderTargetProperties K6No => ref dxTargetProperties ;
+		internal ref global::SharpDX.Direct2D1.RenderTargetProperties d2dRenderTargetProperties => ref dxTargetProperties ;
+		internal ref BorderStyle n6ZX => ref borderStyle ;
+
+		#endregion
+
+		#region other names of the same methods
+
+		internal MouseButtons fget_ModeMouseButton() { return fget_MouseButtons() ; }
+		internal void fset_ModeMouseButton( MouseButtons _value ) { fset_MouseButtons( _value ) ; }
+		internal bool fget_AutoCenter() { return fget_StateFlag() ; }
+		internal void fset_AutoCenter( bool _value ) { fset_StateFlag( _value ) ; }
+		internal int fget_MinZoomSize() { return fget_StateValue() ; }
+		internal void fset_MinZoomSize( int _value ) { fset_StateValue( _value ) ; }
+
+		/// <summary>The map drawn into _bitmap (PrintBmp): _extent at scale _scale (0: as shown), which returns the scale used.</summary>
+		public void PrintBmp( System.Drawing.Bitmap _bitmap, DRAROVEL_Extent _extent, ref double _scale, bool _full )
+		{
+			drawToBitmap( _bitmap, _extent, ref _scale, _full ) ;
+		}
+
+		internal void FControl_Set3DMode( DRAROVEL_Viewer3DMode _mode ) { fset_View3DMode( _mode ) ; }
+
+		// after a mode change: gestures and cursor follow the mode
+		internal void E9zC() { tryConfigureGestures( false ) ; }
+		internal void m9zs() { updateCursor() ; }
+		// after a 3D mode change
+		internal void U9zp() { tryConfigureGestures( true ) ; }
+		internal void x9z8() { updateCursor() ; }
+		// after a renderer change: the render targets are made anew for it
+		internal void V9z5() { destroyRenderTargets() ; }
+		internal void y9zq() { if ( IsHandleCreated ) createRenderTargets() ; }
+		internal void freeRenderTargets() { destroyRenderTargets() ; }
+		internal void updateRects() { resizeRenderTargets() ; }
+		internal void gestureNotify() { tryConfigureGestures( false ) ; }
+		internal void gestureNotify3D() { tryConfigureGestures( true ) ; }
+		internal bool doGesture( ref Message _m ) { return processGesture( ref _m ) ; }
+
+		/// <summary>Sets which touch gestures the window receives; without the Windows touch API there are none.</summary>
+		internal void tryConfigureGestures( bool _3d )
+		{
+			if ( DesignMode || !IsHandleCreated )
+				return ;
+			try
+			{
+				if ( _3d ) configureGestures3D() ; else configureGestures() ;
+			}
+			catch ( Exception e ) when ( e is DllNotFoundException || e is EntryPointNotFoundException )
+			{
+			}
+		}
+
+		internal void setMouseStart( int _x, int _y ) { setMousePosition( _x, _y ) ; }
+		internal void trackGestureStart( int _x, int _y ) { setMousePosition( _x, _y ) ; }
+
+		internal void DrawFrame( int _x, int _y, int _width, int _height ) { F6JW( _x, _y, _width, _height ) ; }
+		internal void dragLine( int _x1, int _y1, int _x2, int _y2 ) { j6Jq( _x1, _y1, _x2, _y2 ) ; }
+
+		/// <summary>Reads what the current pointer message came from (mouse where that cannot be told).</summary>
+		internal void ensurePointerMode()
+		{
+			try
+			{
+				pointerMode = getPointerMode() ;
+			}
+			catch ( Exception e ) when ( e is DllNotFoundException || e is EntryPointNotFoundException )
+			{
+				pointerMode = DRAROVEL_PointerMode.Mouse ;
+			}
+		}
+
+		internal DRAROVEL_PointerMode currentPointerMode() { return pointerMode ; }
+
+		/// <summary>The Direct2D factory, or null where there is no Direct2D (not Windows).</summary>
+		internal static global::SharpDX.Direct2D1.Factory createD2DFactory()
+		{
+			try
+			{
+				return new global::SharpDX.Direct2D1.Factory() ;
+			}
+			catch ( Exception e ) when ( e is DllNotFoundException || e is EntryPointNotFoundException )
+			{
+				return null ;
+			}
+		}
+
+		internal DRAROVEL_RendererAbstract createPrimaryRenderer() { return q6Jg() ; }
+		internal DRAROVEL_RendererAbstract createSharpDXRenderer() { return M6JV() ; }
+
+		internal global::SharpDX.Direct2D1.Bitmap copyBitmapSharpDX( global::SharpDX.Direct2D1.Bitmap _bmp ) { return convertBitmap( _bmp ) ; }
+
+		internal System.Drawing.Imaging.BitmapData get_backbuffer() { return lockSkiaBitmap() ; }
+		internal void GDIOGLEnd( Graphics _gr, System.Drawing.Imaging.BitmapData _data ) { unlockSkiaBitmap( _gr, _data ) ; }
+
+		internal void _paintGraticule( object _sender, DRAROVEL_RendererEventArgs _e ) { doGraticuleDraw( _sender, _e ) ; }
+
+		internal static bool fullMap( ref vmv _paint, DRAROVEL_Bitmap _bitmap ) { return G6Jh( ref _paint, _bitmap ) ; }
+		internal static bool fullTopmostMap( ref vmv _paint ) { return D6J4( ref _paint ) ; }
+		internal static bool validateBitmap( ref vmv _paint, System.Drawing.Bitmap _bitmap ) { return L6J5( ref _paint, _bitmap ) ; }
+		internal static bool validateBitmap( ref vmv _paint, global::SharpDX.Direct2D1.Bitmap _bitmap ) { return j6Jl( ref _paint, _bitmap ) ; }
+		internal static global::SharpDX.Direct2D1.Bitmap native_createBitmapFromImage( ref vmv _paint, global::SharpDX.Direct2D1.RenderTarget _target, System.Drawing.Bitmap _bitmap )
+		{
+			return E6J0( ref _paint, _target, _bitmap ) ;
+		}
+
+		/// <summary>Loads the built-in cursors of the modes (kept as they are where the cursor images are not embedded).</summary>
+		internal void prepareCursors()
+		{
+			var ctx = new cursorsData { wnd = this } ;
+			try
+			{
+				loadHardwareCursors( ref ctx ) ;
+			}
+			catch ( System.Resources.MissingManifestResourceException )
+			{
+			}
+		}
+
+		internal void paintTo( System.Drawing.Bitmap _bitmap, bool _full )
+		{
+			var ctx = new paintWndData { wnd = this, bmp = _bitmap, full = _full } ;
+			paintWnd( ref ctx ) ;
+		}
+
+		internal void gestureBegin( ref GESTUREINFO _gi )
+		{
+			var ctx = new gestureData { wnd = this, gi = _gi } ;
+			gestureBegin( ref ctx ) ;
+		}
+
+		internal void gestureZoom( ref GESTUREINFO _gi )
+		{
+			var ctx = new Fm7 { ud = this, gi = _gi } ;
+			K6Ja( ref ctx ) ;
+		}
+
+		internal void gesturePan( ref GESTUREINFO _gi )
+		{
+			var ctx = new Fm7 { ud = this, gi = _gi } ;
+			M6JT( ref ctx ) ;
+		}
+
+		internal void gestureEnd( ref GESTUREINFO _gi )
+		{
+			var ctx = new Fm7 { ud = this, gi = _gi } ;
+			d6JS( ref ctx ) ;
+		}
+
+		#endregion
+
+		#region context records of the nested routines
+
+		internal struct paintWndData
+		{
+			public DRAROVEL_ViewerWnd wnd ;
+			public System.Drawing.Bitmap bmp ;
+			public bool full ;
+			public System.Drawing.Graphics grph ;
+		}
+
+		internal struct tempStore
+		{
+			public bool[] basemap_store ;
+		}
+
+		internal struct cursorsData
+		{
+			public System.Resources.ResourceManager resource_man ;
+			public DRAROVEL_ViewerWnd wnd ;
+		}
+
+		internal struct gestureData
+		{
+			public DRAROVEL_ViewerWnd wnd ;
+			public GESTUREINFO gi ;
+		}
+
+		#endregion
+	}
+}
