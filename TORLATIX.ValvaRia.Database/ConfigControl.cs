@@ -8,6 +8,8 @@ namespace TORLATIX.ValvaRia.Database
 		/// <summary>The state of a check box: one value, like Scalar.</summary>
 		CheckBox,
 		/// <summary>A choice the user made (for example "do not ask again"): one value, like Scalar.</summary>
-		User
+		User,
+		/// <summary>A choice made for the local project's work (the validator's rule file): one value, like Scalar.</summary>
+		LOCALPROJECT
 	}
 }

@@ -55,6 +55,9 @@ namespace TORLATIX.ValvaRia.Database
 			return splitValues ? text.Split(SEPARATOR).Cast<object>().ToArray() : new object[] { text };
 		}
 
+		/// <summary>The values of a setting as stored (one value, a list unsplit); none when it is missing.</summary>
+		public object[] Get(string section, string key) => Get(section, key, null, false, false);
+
 		/// <summary>Sets a setting: its first value (Scalar) or all values as a list (Write).</summary>
 		public override void Set(string section, string key, ConfigControl control, params object[] values)
 		{

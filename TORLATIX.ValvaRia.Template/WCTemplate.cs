@@ -56,7 +56,7 @@ namespace TORLATIX.ValvaRia.Template
         public TemplateUnits Unit { get; set; }
     }
 
-    public class TemplateBoundProperty
+    public partial class TemplateBoundProperty
     {
         [XmlAttribute]
         public string PropertyName { get; set; }

@@ -281,6 +281,7 @@ namespace ValvaRia.VideoInterfaces
 
         // Names used by callers for the same members; same values.
         Stopped = None,
+        Connected = Initialized,
         stRecord = Recording,
         Paused = RecordingPaused
     }

@@ -4,6 +4,14 @@ using ValvaRia.VideoInterfaces;
 namespace TORLATIX.ValvaRiaCOMM_V4
 {
     /// <summary>
+    /// What ValvaRiaCOMM.QueryFeature is asked about a feature function (its second argument).
+    /// </summary>
+    public enum Features
+    {
+        featSupported = 0,
+    }
+
+    /// <summary>
     /// What the video pane, the OSD panel and the measurement modules ask of the device front:
     /// overlay objects moved with the mouse, feature queries, panel functions and the measurements
     /// the device reports back.

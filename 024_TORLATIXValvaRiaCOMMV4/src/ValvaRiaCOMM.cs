@@ -16,6 +16,14 @@ namespace TORLATIX.ValvaRiaCOMM_V4
         {
             none = 0,
             EVENT_FUNCTIONSTARTED,
+            // the camera's pan features changed (value unused)
+            wsvnCamCtrl_PanFeature_ValuesChanged,
+            // the device selected another OSD object for the mouse (value: OSDObjects)
+            OSD_MouseObjectChanged,
+            // the distance counter was set, reset or changed (value unused)
+            fctFootCnt_SetPos,
+            fctFootCnt_Reset,
+            CounterValueChanged,
         }
 
         /// <summary>
@@ -49,6 +57,25 @@ namespace TORLATIX.ValvaRiaCOMM_V4
             }
 
             return _device.GetValue(valueID, out isValid);
+        }
+
+        /// <summary>
+        /// A device is attached (the front was started for a recorder whose grabber is the device).
+        /// </summary>
+        public bool IsInitialized => _device != null;
+
+        public ReturnCodes CheckValue(Values valueID)
+        {
+            return _device?.CheckValue(valueID) ?? ReturnCodes.NotConnected;
+        }
+
+        /// <summary>
+        /// The five values of an IST measuring device; the OSD devices have none, so the values stay
+        /// as they are.
+        /// </summary>
+        public ReturnCodes ISTGetValues(ref double value1, ref double value2, ref double value3, ref double value4, ref double value5)
+        {
+            return _device == null ? ReturnCodes.NotConnected : ReturnCodes.FunctionNotSupported;
         }
 
         public ReturnCodes SetValue(Values valueID, double value)

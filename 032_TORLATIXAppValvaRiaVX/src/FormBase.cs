@@ -21,7 +21,7 @@ namespace TORLATIX.App.ValvaRia.VX
 	/// in its pane, not a window of its own: Mono shows a form inside another window only through its
 	/// internal window manager, which maps such a form again each time it is shown.
 	/// </summary>
-	public abstract class FormBase : UserControl, IProjectObjectForm
+	public abstract partial class FormBase : UserControl, IProjectObjectForm
 	{
 		private const string CLASS_NAME = "TORLATIX.App.ValvaRia.VX.FormBase";
 
@@ -88,8 +88,8 @@ namespace TORLATIX.App.ValvaRia.VX
 			Project.ActiveForm = this;
 		}
 
-		/// <summary>Observations are entered in the observation entry dialog, which this build does not hold yet.</summary>
-		public void AddObservation() => VXMessageBox.Show(Translation.Txt(CLASS_NAME, "ObservationEntryMissing", "The observation entry is not part of this program yet."), Text);
+		/// <summary>Enters a new observation of the current inspection in the observation entry dialog.</summary>
+		public void AddObservation() => LOGIC.ObservationWindow.ObservationWindowService.Instance.NewObservation(this.CurrentInspection);
 
 		public void ToggleSimpleGrouping(bool on) => ToggleGrouping(on);
 

@@ -13,7 +13,6 @@ using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.CommonBase.Extensions;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Database.Permissions;
 using TORLATIX.ValvaRia.Monitoring;
 using TORLATIX.ValvaRia.SplashScreen;
 using TORLATIX.ValvaRia.Template;
@@ -29,13 +28,12 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using ValvaRia.SharedResources;
-using ValvaRia.Core.Models.Conditions;
-using ValvaRia.Core.Models.Enums;
 using GridContainer = TORLATIX.Core.UI.GridContainer;
+using TORLATIXCommon = TORLATIX.ValvaRia.Database.TORLATIXCommon;
 
 namespace TORLATIX.App.ValvaRia.VX
 {
-    public partial class GlobalMetaForm : FormBase
+    public partial class GlobalMetaForm : Form
     {
         private const string CLASS_NAME = "TORLATIX.App.ValvaRia.VX.GlobalMetaForm";
         private static readonly ILogger _logger = Logger.Get("GlobalMetaForm", VXComponent.ValvaRiaMain);
@@ -417,7 +415,7 @@ namespace TORLATIX.App.ValvaRia.VX
                     f.Grid.Tag = f.Name;
                     return f.Grid;
                 }).ToList(),
-                _model.Template.Id());
+                _model.Template.Id);
         }
 
         private void ParticipantControl_EditModeExited(UI.ProjectView.Participant.ParticipantControl participantControl)

@@ -9,6 +9,7 @@ using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.CommonBase.Extensions;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Data.Interfaces;
+using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Reporting.Base;
 using System;
 using System.Data.Entity.Core.Objects.DataClasses;
@@ -172,7 +173,7 @@ namespace TORLATIX.App.ValvaRia.VX
             clsConfiguration cfg = clsConfiguration.GetWritableConfiguration("LaserScan", "LaserScan");
             cfg.AppNameGlobal = "LaserScan";
             string unit = "m";
-            string temPropUnity = CommonTemplateExtensions.Unit(FormBase.ActiveForm.CurrentTemplate);
+            string temPropUnity = TemplateExtensions.Unit(FormBase.ActiveForm.CurrentTemplate);
             // Any template unit other than "m", "M" or null switches both output and input units
             // to feet.
             if ((temPropUnity != "m") && (temPropUnity != "M") && (temPropUnity != null))

@@ -80,6 +80,7 @@ namespace TORLATIX.App.ValvaRia.VX
 			listProjects.DoubleClick += ListProjects_DoubleClick;
 			panelProjects.Controls.Add(listProjects);
 			panelProjects.Controls.Add(tlbrEnterpriseProjectGroups);
+			Super.CreateMainVideoContainer(panelVideo);
 
 			ClientSize = new System.Drawing.Size(1280, 800);
 			Controls.Add(panelMain);

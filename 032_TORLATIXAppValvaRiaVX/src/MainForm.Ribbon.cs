@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinToolbars;
+using TORLATIX.App.ValvaRia.VX.LOGIC.ClearCoordinate;
 using TORLATIX.App.ValvaRia.VX.LOGIC.Ribbon;
 using TORLATIX.Core.Logs;
 using TORLATIX.ValvaRia;
@@ -70,6 +72,20 @@ namespace TORLATIX.App.ValvaRia.VX
 			{
 				("ENTERPRISE", "Enterprise", new[] { "*ENTERPRISE_VIEW", "ENTERPRISE_SYNC", "ENTERPRISE_UPLOADMEDIA", "ENTERPRISE_OVERVIEW" }),
 			}),
+		};
+
+		/// <summary>
+		/// What each coordinate tool clears (ToolClick reads it from the tool's tag); they and their menu need an open project.
+		/// </summary>
+		private static readonly Dictionary<string, ClearCoordinateType> ClearCoordinateTools = new Dictionary<string, ClearCoordinateType>
+		{
+			["ADMIN_CLEAR_ALL_COORDINATE"] = ClearCoordinateType.Section | ClearCoordinateType.Lateral | ClearCoordinateType.Node | ClearCoordinateType.Observations,
+			["ADMIN_CLEAR_SECTION_COORDINATE"] = ClearCoordinateType.Section,
+			["ADMIN_CLEAR_LATERAL_COORDINATE"] = ClearCoordinateType.Lateral,
+			["ADMIN_CLEAR_NODE_COORDINATE"] = ClearCoordinateType.Node,
+			["ADMIN_RESET_NODE_COORDINATE"] = ClearCoordinateType.Node | ClearCoordinateType.ResetToOriginal,
+			["ADMIN_CLEAR_SECTIONS_LATERAL_COORDINATE"] = ClearCoordinateType.Section | ClearCoordinateType.Lateral,
+			["ADMIN_CLEAR_OBSERVATIONS_COORDINATE"] = ClearCoordinateType.Observations,
 		};
 
 		private readonly ILogger _logger = Logger.Get<MainForm>(VXComponent.ValvaRiaMain);
@@ -144,6 +160,8 @@ namespace TORLATIX.App.ValvaRia.VX
 					: entry.StartsWith("#", StringComparison.Ordinal) ? new ComboBoxTool(key) : (ToolBase)new ButtonTool(key);
 				tlbrManager.Tools.Add(tool);
 			}
+			if (key == "ADMIN_COORDINATE_HANDLING" || ClearCoordinateTools.ContainsKey(key))
+				tool.Tag = new VxButtonTag(new int[0], enableOnlyWithProject: true) { TagValue = ClearCoordinateTools.TryGetValue(key, out ClearCoordinateType type) ? type : (object)null };
 			tool.SharedProps.Caption = TORLATIX.Core.Translation.Txt(CLASS_NAME, "Ribbon_" + key, DefaultCaption(key));
 			return tool.WithTextRanorex(tool.SharedProps.Caption, CLASS_NAME, "Ribbon_" + key);
 		}

@@ -224,21 +224,21 @@ namespace TORLATIX.App.ValvaRia.VX
 
 		#region Parts whose main window files are not in this build yet
 
-		private void RunFunction_Spirallo() => NotInThisBuild("Spirallo");
+		private void RunFunction_Spirallo() => LOGIC.Spirallo.SpiralloInteraction.StartInterface();
 
-		private void RunFunction_ExtSpirallo() => NotInThisBuild("Spirallo");
+		private void RunFunction_ExtSpirallo() => LOGIC.Spirallo.SpiralloInteraction.StartInterface();
 
-		private void RunFunction_LaserScan() => NotInThisBuild("Laser scan");
+		private void RunFunction_LaserScan() => LaserScanInteraction.StartInterface();
 
 		private void RunFunction_CleverScan() => NotInThisBuild("CleverScan");
 
-		private void RunFunction_GlobalMetaEditor() => NotInThisBuild("Global metadata");
+		private void RunFunction_GlobalMetaEditor() => OpenGlobalMetaEditor();
 
 		private void RunFunction_CatalogEditor() => NotInThisBuild("Catalog editor");
 
 		private void RunFunction_MergeProjects() => NotInThisBuild("Merger");
 
-		private void RunFunction_Validation() => NotInThisBuild("Validation");
+		private void RunFunction_Validation() => ValidateOpenProject();
 
 		private void RunFunction_Draw(bool checkCurrectProjectForStartArticle) => NotInThisBuild("ValvaRia Draw");
 
@@ -262,7 +262,7 @@ namespace TORLATIX.App.ValvaRia.VX
 		/// <summary>The program's settings pages in one dialog; OK saves each page.</summary>
 		private void OpenMainSettingsDialog()
 		{
-			var pages = new ISettingsControl[] { new FeatureTogglesSettingsControl() };
+			var pages = new ISettingsControl[] { new GeneralSettingsControl(), new FeatureTogglesSettingsControl() };
 			using (var dialog = new Form { Text = TORLATIX.Core.Translation.Txt(CLASS_NAME, "Settings_Title", "Settings"), StartPosition = FormStartPosition.CenterParent, ClientSize = new System.Drawing.Size(520, 400) })
 			{
 				var tabs = new TabControl { Dock = DockStyle.Fill };
@@ -307,7 +307,24 @@ namespace TORLATIX.App.ValvaRia.VX
 
 		private void ShowProjectDocumentBrowserDialog() => NotInThisBuild("Document browser");
 
-		private void HandleClearCoordinate(ClearCoordinateType clearCoordinateType) => NotInThisBuild("Clear coordinates");
+		/// <summary>
+		/// Clears (or, for node coordinates, resets to the imported ones) the coordinates the type names
+		/// in the open project; the loaded objects read the changed rows again and the forms follow.
+		/// </summary>
+		private void HandleClearCoordinate(ClearCoordinateType clearCoordinateType)
+		{
+			if (OpenProject == null)
+				return;
+			ClearCoordinateService service = ClearCoordinateService.Create(OpenProject.UserDatabase);
+			if (clearCoordinateType.HasFlag(ClearCoordinateType.ResetToOriginal))
+				service.ResetCoordinates(clearCoordinateType);
+			else
+				service.Execute(clearCoordinateType);
+			OpenProject.UserDatabase.ExecuteAction(context => context.Refresh(System.Data.Entity.Core.Objects.RefreshMode.StoreWins,
+				context.ObjectStateManager.GetObjectStateEntries(System.Data.Entity.EntityState.Unchanged | System.Data.Entity.EntityState.Modified)
+					.Where(entry => entry.Entity != null).Select(entry => entry.Entity).ToList()));
+			RunFunction_ProjectRefresh();
+		}
 
 		private void OpenCustomGroupingForm() => NotInThisBuild("Custom grouping");
 

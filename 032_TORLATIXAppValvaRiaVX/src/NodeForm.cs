@@ -15,7 +15,7 @@ namespace TORLATIX.App.ValvaRia.VX
 	/// <summary>
 	/// The nodes of the open project, one NodeRowModel a row.
 	/// </summary>
-	public class NodeForm : FormBase
+	public partial class NodeForm : FormBase
 	{
 		private const string CLASS_NAME = "TORLATIX.App.ValvaRia.VX.NodeForm";
 
@@ -62,7 +62,10 @@ namespace TORLATIX.App.ValvaRia.VX
 			if (row == null)
 				return null;
 			NODINSP inspection = DataProvider.GetLatestNodInsp(row.Id);
-			return new NodeModel { NodeId = row.Id, InspectionId = inspection?.INS_PK ?? Guid.Empty };
+			var model = new NodeModel { NodeId = row.Id, InspectionId = inspection?.INS_PK ?? Guid.Empty };
+			if (Project.ProjectModel is ProjectModel projectModel)
+				projectModel.NodeModel = model;
+			return model;
 		}
 	}
 }

@@ -11,19 +11,16 @@ using TORLATIX.App.ValvaRia.VX.UI.ProjectView;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model.Interfaces;
 using TORLATIX.Core;
 using TORLATIX.Core.Logs;
-using TORLATIX.Core.Messaging;
 using TORLATIX.Core.UI;
 using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Data.Interfaces;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Database.Extensions;
 using TORLATIX.ValvaRia.Standards;
 using TORLATIX.ValvaRia.Standards.CodeCat;
 using TORLATIX.ValvaRia.Standards.ObsParams;
 using TORLATIX.ValvaRia.Unfolding;
-using TORLATIX.ValvaRia.Unfolding.Winforms;
 using Infragistics.Win.UltraWinDock;
 using System;
 using System.Collections.Generic;
@@ -36,9 +33,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using ValvaRia.API.Shared;
 using ValvaRia.VideoInterfaces;
-using static TORLATIX.App.ValvaRia.VX.UI.ObservationEntry.ObsDatagridInitialization;
 using TORLATIX.App.ValvaRia.VX.UI.StaticEvents;
-using ObservationEditor = TORLATIX.App.ValvaRia.VX.UI.ObservationEntry.ObservationEditor;
 using TORLATIX.ValvaRia.Data.Helpers;
 
 namespace TORLATIX.App.ValvaRia.VX
@@ -991,6 +986,7 @@ namespace TORLATIX.App.ValvaRia.VX
             var dividerColumn = new DataGridViewDividerColumn();
             // This is a fixed 3 px spacer column. Its background matches the grid background, so
             // it reads as a gap.
+            dividerColumn.MinimumWidth = 3;
             dividerColumn.Width = 3;
             dataGrid.Columns.Add(dividerColumn);
             var dividerCellStyle = new DataGridViewCellStyle();
@@ -1218,7 +1214,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 _userDatabase.ExecuteAction(context =>
                 {
                     var updateResult = ObservationWindowHelpers.UpdateInspectionStatusIfModified(newObservation, 0, context);
-                    if (updateResult != ObservationWindowHelpers.UpdateInspectionResult.None)
+                    if (updateResult != ObservationWindowHelpers.UpdateInspectionResult.NoOperation)
                     {
                         context.SaveAndSendMessages();
                         switch (updateResult)
@@ -1813,7 +1809,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
             if (!isvalidationOK)
             {
-                ProgressNotification.ProgressSimple(this, 1, Translation.Msg(CLASS_NAME, "ObservationValidationFailed", "Observation validation result: Failed"));
+                TORLATIX.Core.ProgressNotification.ProgressSimple(this, 1, Translation.Msg(CLASS_NAME, "ObservationValidationFailed", "Observation validation result: Failed"));
 
                 // A new observation is taken out of the context, so the failed entry is never
                 // saved. An edited one stays attached with its changed values.

@@ -71,7 +71,7 @@ namespace TORLATIX.App.ValvaRia.VX
 			if (row == null)
 				return null;
 			SECINSP inspection = DataProvider.GetLatestSecInsp(row.Id);
-			var model = new SectionModel { SectionId = row.Id, InspectionId = inspection?.INS_PK ?? Guid.Empty };
+			var model = new SectionObjectModel(Project, DataProvider, Sections) { SectionId = row.Id, InspectionId = inspection?.INS_PK ?? Guid.Empty };
 			if (Project.ProjectModel is ProjectModel projectModel)
 				projectModel.SectionModel = model;
 			return model;

@@ -6,6 +6,7 @@ using TORLATIX.Core.UI;
 using System.Windows.Forms;
 using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.ValvaRia.Data.EF;
+using TORLATIXCommon = TORLATIX.ValvaRia.Database.TORLATIXCommon;
 
 namespace TORLATIX.App.ValvaRia.VX
 {

@@ -1,21 +1,13 @@
 using System;
 using TORLATIX.App.ValvaRia.VX.FormServices;
-using TORLATIX.App.ValvaRia.VX.Objects;
-using TORLATIX.App.ValvaRia.VX.WCReporting;
 using TORLATIX.Core;
 using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Business;
 using TORLATIX.ValvaRia.Data;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.Monitoring.ValvariaMonitoringTab.Business;
-using TORLATIX.ValvaRia.Data.Transfer;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Reporting.WCReports;
 using TORLATIX.ValvaRia.SDK.GIS;
-using TORLATIX.ValvaRia.Unfolding.Unfolding;
-using TORLATIX.ValvaRia.WebIntegration.Business;
-using TORLATIX.ValvaRia.WebIntegration.Business.Models.DTO;
 using Infragistics.Win;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.UltraWinToolbars;
@@ -25,13 +17,12 @@ using System.Data.Entity;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using ValvaRia.Core.Models.FormServices.WorkOrderMassplanningFormService;
-using ValvaRia.SettingsProvider;
 using ValvaRia.SharedResources;
-using DateType = TORLATIX.ValvaRia.Reporting.Models.DateType;
-using IRegisterTransferCoordinates = TORLATIX.ValvaRia.Reporting.Models.IRegisterTransferCoordinates;
-using CatChoice = TORLATIX.App.ValvaRia.VX.Objects.CatChoice;
 using TORLATIX.Core.UI;
+using EF = TORLATIX.ValvaRia.Data.EF;
+using MessageDialogs = TORLATIX.Core.UI.MessageDialogs;
+using ColumnStyle = Infragistics.Win.UltraWinGrid.ColumnStyle;
+using TORLATIXCommon = TORLATIX.ValvaRia.Database.TORLATIXCommon;
 
 namespace TORLATIX.App.ValvaRia.VX
 {

@@ -6,13 +6,13 @@ namespace TORLATIX.ValvaRia.Data.EF
     public partial class WCUSEREntities
     {
         /// <summary>
-        /// Saves the pending changes. With updateTriggers the changes are accepted and the program
-        /// is told what was added and changed (its change messages); without, the save is silent
-        /// and the changes stay tracked, as ObjectContext.SaveChanges(false) leaves them.
+        /// Saves and accepts the pending changes (a context is saved several times, e.g. while an
+        /// observation is entered). With updateTriggers the program is also told what was added and
+        /// changed (its change messages); without, the save is silent.
         /// </summary>
         public int SaveChanges(bool updateTriggers)
         {
-            return updateTriggers ? this.SaveAndSendMessages() : SaveChanges(SaveOptions.DetectChangesBeforeSave);
+            return updateTriggers ? this.SaveAndSendMessages() : SaveChanges(SaveOptions.DetectChangesBeforeSave | SaveOptions.AcceptAllChangesAfterSave);
         }
     }
 }

@@ -19,7 +19,7 @@ namespace TORLATIX.ValvaRia.Database.Filter
     /// filters the rows of its table (SECTION, NODE); a query over another entity (an inspection)
     /// keeps the rows whose parent passes.
     /// </summary>
-    public class VxFilter : IVxFilter
+    public partial class VxFilter : IVxFilter
     {
         private static readonly Regex Identifier = new Regex("^[A-Za-z_][A-Za-z0-9_]*$");
 
@@ -52,12 +52,29 @@ namespace TORLATIX.ValvaRia.Database.Filter
                 var condition = conditions[i];
                 CheckIdentifier(condition.Column);
                 string op = (condition.Operator ?? "=").Trim().ToUpperInvariant();
-                if (!Operators.Contains(op))
+                string column = condition.Column;
+                if (op == "IS EMPTY" || op == "IS NOT EMPTY")
                 {
-                    throw new ArgumentException("Unknown filter operator: " + condition.Operator);
+                    // The filter dialog's empty checks: no value, or an empty text.
+                    sql.Append(op == "IS EMPTY" ? "(" + column + " IS NULL OR " + column + " = '')" : "(" + column + " IS NOT NULL AND " + column + " <> '')");
                 }
-                sql.Append(condition.Column).Append(' ').Append(op).Append(" {").Append(parameters.Count).Append('}');
-                parameters.Add(condition.Value);
+                else if (op == "IN" || op == "NOT IN")
+                {
+                    // The dialog's in / not in take the values separated by commas.
+                    var values = (condition.Value ?? string.Empty).Split(',').Select(v => v.Trim()).ToList();
+                    sql.Append(column).Append(' ').Append(op).Append(" (")
+                        .Append(string.Join(", ", values.Select((v, k) => "{" + (parameters.Count + k) + "}"))).Append(')');
+                    parameters.AddRange(values);
+                }
+                else
+                {
+                    if (!Operators.Contains(op))
+                    {
+                        throw new ArgumentException("Unknown filter operator: " + condition.Operator);
+                    }
+                    sql.Append(column).Append(' ').Append(op).Append(" {").Append(parameters.Count).Append('}');
+                    parameters.Add(condition.Value);
+                }
                 if (i < conditions.Count - 1)
                 {
                     sql.Append(string.Equals(condition.LogicOperator, "OR", StringComparison.OrdinalIgnoreCase) ? " OR " : " AND ");

@@ -88,5 +88,25 @@ namespace TORLATIX.ValvaRia.LOGIC
             forbiddenNames.Add(candidate);
             return candidate;
         }
+
+        /// <summary>
+        /// Keeps the laterals of connection observations at their observations' places: each lateral
+        /// takes its observation's distance along the main pipe as its distance (saved at once in the
+        /// current project's user database).
+        /// </summary>
+        public static void MaintainObservationLateralConnection(IEnumerable<SECOBS> observations)
+        {
+            var distances = observations.Where(o => o.OBS_Deleted == null && o.OBS_LateralSection_REF != null)
+                .ToDictionary(o => o.OBS_LateralSection_REF.Value, o => o.OBS_Distance);
+            if (distances.Count == 0 || WCProject.CurrentProject == null)
+                return;
+            WCProject.CurrentProject.UserDatabase.ExecuteAction(context =>
+            {
+                List<Guid> keys = distances.Keys.ToList();
+                foreach (SECTION lateral in context.SECTION.Where(s => keys.Contains(s.OBJ_PK)).ToList())
+                    lateral.OBJ_Distance = distances[lateral.OBJ_PK];
+                context.SaveChanges();
+            });
+        }
     }
 }

@@ -3,7 +3,7 @@ using System;
 namespace TORLATIX.ValvaRia.LOGIC
 {
     /// <summary>Which data standard a template follows, told by its name.</summary>
-    public static class StandardSpecificLogic
+    public static partial class StandardSpecificLogic
     {
         /// <summary>The template follows GDMS, whose projects key their nodes by group ("Strang").</summary>
         public static bool IsGdms(string templateName) => Names(templateName, "GDMS");

@@ -12,7 +12,7 @@ namespace TORLATIX.ValvaRia.Database.TORLATIXCommon
 	/// Facts about the running program: its name and version (from the program's assembly), its run
 	/// mode, its settings, the workstation and the user, and its folders.
 	/// </summary>
-	public static class Application
+	public static partial class Application
 	{
 		private static ProgramConfig s_configuration;
 
@@ -71,7 +71,7 @@ namespace TORLATIX.ValvaRia.Database.TORLATIXCommon
 				? language
 				: CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
 
-		public static class Environment
+		public static partial class Environment
 		{
 			private static string s_dataRoot;
 			private static SystemDatabase s_systemDatabase;

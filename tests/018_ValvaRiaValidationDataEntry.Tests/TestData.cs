@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using TORLATIX.ValvaRia.Data.Interfaces;
 
 namespace ValvaRia.Validation.DataEntry.Tests
@@ -14,6 +15,19 @@ namespace ValvaRia.Validation.DataEntry.Tests
         public long? OBS_CodeTypeFlags { get; set; }
         public bool V_IsDummyObservation { get; set; }
         public decimal? V_OBS_Distance { get; set; }
+        public decimal? V_OBS_DistanceToGo { get; set; }
+        public Guid OBS_Inspection_FK { get; set; }
+        public Guid? OBS_Code_REF { get; set; }
+        public decimal? OBS_Distance => V_OBS_Distance;
+        public int? OBS_ClockPos1 { get; set; }
+        public int? OBS_ClockPos2 { get; set; }
+        public string OBS_TimeCtr { get; set; }
+        public int? OBS_SortOrder { get; set; }
+        public bool V_OBS_Clip { get; set; }
+        public bool V_OBS_CleverScan { get; set; }
+        public ObjectType Type => ObjectType.Visit;
+        public IObjectInspection ParentInspection { get; set; }
+        public IEnumerable<IObservationMedia> AssociatedMedia { get; } = new List<IObservationMedia>();
 
         public static Observation Of(string code, decimal distance, string cdCode1 = null, string cdCode2 = null)
         {
@@ -30,6 +44,11 @@ namespace ValvaRia.Validation.DataEntry.Tests
         public string INS_State { get; set; }
         public string INS_ProcessingState { get; set; }
         public string INS_Purpose { get; set; }
+        public decimal? INS_InspectedLength { get; set; }
+        public ObjectType Type => ObjectType.Section;
+        public bool V_INS_Old { get; set; }
+        public IEnumerable<IObservation> Observations { get; set; } = new List<IObservation>();
+        public object ParentMainObject { get; set; }
     }
 
     internal class Pipe : IMainSewerObject

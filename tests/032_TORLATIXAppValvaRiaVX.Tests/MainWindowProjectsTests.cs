@@ -10,6 +10,7 @@ using CalveFen.Api.FeatureInterfaces;
 using CalveFen.Api.FeatureInterfaces.Project;
 using CalveFen.Api.FeatureInterfaces.Services;
 using TORLATIX.App.ValvaRia.VX.DIALOGS;
+using TORLATIX.Core.UI;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
@@ -22,18 +23,24 @@ using TORLATIXCommon = TORLATIX.ValvaRia.Database.TORLATIXCommon;
 namespace TORLATIX.App.ValvaRia.VX.Tests
 {
     /// <summary>
-    /// The main window's project jobs on a data root of their own: the PROJECTS pane, a new project,
-    /// opening a project file, the project list, refresh and close, login, about, layout profiles and
-    /// a module's stand-in.
+    /// The main window's project jobs on a data root of their own, each from its ribbon tool (ToolClick):
+    /// the PROJECTS pane, a new project, opening a project file, the project list, refresh and close,
+    /// login, about, layout profiles, exit, a module's stand-in and a licence-guarded command; then the
+    /// rules of the restore offer, the clean-up after restored settings and the project registration.
     /// </summary>
     public class MainWindowProjectsTests : IDisposable
     {
         private readonly string _root = ProgramRun.NewFolder();
         private readonly MainForm _form;
+        private readonly TORLATIXLicense _previousLicense = ValvaRiaCommon.Application.Environment.CurrentLicense;
 
         public MainWindowProjectsTests()
         {
             TORLATIXCommon.Application.Environment.DataRoot = _root;
+            // The licence the program connects at its start (Shared.Init): the stand-in's, which refuses.
+            var license = new TORLATIXLicense(TORLATIXCommon.Application.Version);
+            license.Connect(TORLATIX.Net.Net.VXKeyId);
+            ValvaRiaCommon.Application.Environment.CurrentLicense = license;
             _form = new MainForm();
             WCProject.MainForm = _form;
         }
@@ -42,7 +49,9 @@ namespace TORLATIX.App.ValvaRia.VX.Tests
         {
             Call("RunFunction_ProjectClose", false);
             _form.Dispose();
+            WCProject.MainForm = null;
             TORLATIXCommon.Application.Environment.DataRoot = null;
+            ValvaRiaCommon.Application.Environment.CurrentLicense = _previousLicense;
         }
 
         private object Call(string method, params object[] args) =>
@@ -107,16 +116,42 @@ namespace TORLATIX.App.ValvaRia.VX.Tests
             Assert.Equal(new[] { "A1", "B2" }, ListedProjects.OrderBy(n => n));
         }
 
-        [Fact]
-        public void ANewProjectIsCreatedListedAndOpensWithItsGrids()
+        /// <summary>Clicks the ribbon button of the tool key, on its tab, as the user does.</summary>
+        private void Click(string key)
         {
-            ShowAndAnswer(() => { });
-            using (var wizard = new NewProjectWizard { ProjectKey = "NEW1", ProjectFolder = Path.Combine(_root, "NEW1") })
+            var button = (Button)_form.Controls.Find(key, true).Single(c => c is Button);
+            for (Control c = button; c != null; c = c.Parent)
+                if (c is TabPage page)
+                    ((TabControl)page.Parent).SelectedTab = page;
+            Application.DoEvents();
+            button.PerformClick();
+        }
+
+        private static IEnumerable<Control> AllControls(Control control) =>
+            control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
+
+        /// <summary>Answers an open-file dialog with file.</summary>
+        private static bool ChooseFile(Form dialog, string file)
+        {
+            if (dialog.Text != "Open")
+                return false;
+            AllControls(dialog).OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+            AllControls(dialog).OfType<Button>().Single(b => b.Text == "Open").PerformClick();
+            return true;
+        }
+
+        [Fact]
+        public void ProjectNew_CreatesAProjectThatIsListedAndOpensWithItsGrids()
+        {
+            ShowAndAnswer(() => Click("PROJECT_NEW"), dialog =>
             {
+                if (!(dialog is NewProjectWizard wizard))
+                    return false;
+                wizard.ProjectKey = "NEW1";
+                wizard.ProjectFolder = Path.Combine(_root, "NEW1");
                 wizard.Finish();
-                Assert.Equal(DialogResult.OK, wizard.DialogResult);
-                _form.ValvaRia_OpenProject(wizard.NewProjectDir.PrimaryKey, zoomInSection: true);
-            }
+                return true;
+            });
 
             Assert.NotNull(_form.OpenProject);
             Assert.Equal("NEW1", WCProject.CurrentProject.ThisProject.PRJ_Key);
@@ -127,56 +162,56 @@ namespace TORLATIX.App.ValvaRia.VX.Tests
         }
 
         [Fact]
-        public void AProjectFileOpensOnceListedWithItsNodesAndRefreshAndCloseFollowTheDatabase()
+        public void ProjectOpen_OpensTheFileWithItsNodes_RefreshAndCloseFollowTheDatabase()
         {
             string file = MakeProject("F1", "N1", "N2");
-            ShowAndAnswer(() => Call("RunFunction_OpenDatabaseFile", file));
+            ShowAndAnswer(() => Click("PROJECT_OPEN"), dialog => ChooseFile(dialog, file));
             var nodes = (NodeForm)WCProject.CurrentProject.NodeForm;
             Assert.Equal(new[] { "N1", "N2" }, nodes.Nodes.Select(n => n.GetValue(nodes.Nodes.Columns[0])).Cast<string>().OrderBy(k => k));
 
             // PROJECT_REFRESH: a node added meanwhile is listed; opening the file again keeps one registration.
             WCProject.CurrentProject.UserDatabase.ExecuteAction(c => c.NODE.AddObject(new NODE { OBJ_PK = Guid.NewGuid(), OBJ_Project_FK = WCProject.CurrentProject.ThisProject.PRJ_PK, OBJ_Key = "N3" }));
             WCProject.CurrentProject.UserDatabase.Commit();
-            _form.RunFunction_ProjectRefresh();
+            ShowAndAnswer(() => Click("PROJECT_REFRESH"));
             Assert.Equal(3, ((NodeForm)WCProject.CurrentProject.NodeForm).Nodes.Count);
-            Call("RunFunction_OpenDatabaseFile", file);
+            ShowAndAnswer(() => Click("PROJECT_OPEN"), dialog => ChooseFile(dialog, file));
             Assert.Single(ListedProjects, "F1");
 
-            // PROJECT_CLOSE
-            Call("RunFunction_ProjectClose", true);
+            ShowAndAnswer(() => Click("PROJECT_CLOSE"));
             Assert.Null(WCProject.CurrentProject);
             Assert.Empty(Field<Panel>("panelNodes").Controls);
         }
 
         [Fact]
-        public void TheProjectListOpensTheChosenProjectAndRemovesAndRestoresOne()
+        public void ProjectList_RemovesAndRestoresOneAndOpensTheChosenProject()
         {
             Guid p1 = MainForm.RegisterProject(MakeProject("L1"));
             MainForm.RegisterProject(MakeProject("L2"));
-            using (var manager = new ProjectManager())
+            bool changed = false, undeleted = false;
+            ShowAndAnswer(() => Click("PROJECT_LIST"), dialog =>
             {
-                manager.Show();
+                if (!(dialog is ProjectManager manager))
+                    return false;
                 var list = (ListView)manager.Controls.Find("ListProjects", true).Single();
                 list.Items[p1.ToString()].Selected = true;
                 ((Button)manager.Controls.Find("ButtonRemove", true).Single()).PerformClick();
-                Assert.True(manager.HasChanges);
-                Assert.DoesNotContain(p1.ToString(), list.Items.Cast<ListViewItem>().Select(i => i.Name));
-
+                changed = manager.HasChanges && !list.Items.ContainsKey(p1.ToString());
                 ((CheckBox)manager.Controls.Find("ShowRemoved", true).Single()).Checked = true;
                 list.Items[p1.ToString()].Selected = true;
                 ((Button)manager.Controls.Find("ButtonRestore", true).Single()).PerformClick();
-                Assert.True(manager.ObjectsUndeleted);
-
+                undeleted = manager.ObjectsUndeleted;
                 list.Items[p1.ToString()].Selected = true;
                 ((Button)manager.Controls.Find("ButtonOpen", true).Single()).PerformClick();
-                Assert.Equal(DialogResult.OK, manager.DialogResult);
-                Assert.Equal(p1, manager.CurrentProjectGuid);
-            }
+                return true;
+            });
+
+            Assert.True(changed);
+            Assert.True(undeleted);
+            Assert.Equal("L1", WCProject.CurrentProject.ThisProject.PRJ_Key);
 
             // REFRESH_PROJECT_LIST after the list changed behind the window's back.
-            ShowAndAnswer(() => { });
             MainForm.RegisterProject(MakeProject("L3"));
-            _form.RefreshProjectsList();
+            ShowAndAnswer(() => Click("REFRESH_PROJECT_LIST"));
             Assert.Equal(new[] { "L1", "L2", "L3" }, ListedProjects.OrderBy(n => n));
         }
 
@@ -196,9 +231,9 @@ namespace TORLATIX.App.ValvaRia.VX.Tests
         }
 
         [Fact]
-        public void LoginTakesTheUserTheDialogGives()
+        public void MainLogin_TakesTheUserTheDialogGives()
         {
-            ShowAndAnswer(() => Call("Login"), dialog =>
+            ShowAndAnswer(() => Click("MAIN_LOGIN"), dialog =>
             {
                 if (!(dialog is DIALOGS.Login.LoginDialog login))
                     return false;
@@ -212,38 +247,135 @@ namespace TORLATIX.App.ValvaRia.VX.Tests
         }
 
         [Fact]
-        public void AboutTellsTheProgramsVersionAndLicence()
+        public void MainAbout_TellsTheProgramsVersionAndLicence()
         {
-            var shown = ShowAndAnswer(() => Call("OpenAboutDialog"));
+            var shown = ShowAndAnswer(() => Click("MAIN_ABOUT"));
 
             Assert.Contains(shown, s => s.Contains("Version " + TORLATIXCommon.Application.Version) && s.Contains("Licence: "));
         }
 
         [Fact]
-        public void ALayoutSavedAsAProfileComesBackAndADeletedOneGoes()
+        public void WindowsDock_ALayoutSavedAsAProfileComesBackSavedAgainAndDeleted()
         {
+            Func<Form, bool> answer = dialog =>
+            {
+                if (dialog is BaseInputBox input)
+                    input.Input = "Mine";
+                dialog.DialogResult = dialog is BaseInputBox ? DialogResult.OK : DialogResult.Yes;
+                return true;
+            };
             ShowAndAnswer(() => { });
             var dock = _form.DockManager;
             dock["NODES"].Close();
-            Super.SaveDockmanagerSettings("Mine");
+            ShowAndAnswer(() => Click("WINDOWS_DOCK_SAVEAS"), answer);
             dock["NODES"].Show();
-
             LayoutProfile.GetByName("Mine").Apply(dock);
-            Call("UpdateProfileList");
-
             Assert.True(dock["NODES"].Closed);
             Assert.Equal("Mine", Super.CurrentProfile);
-            LayoutProfile.Current.Delete();
+
+            dock["NODES"].Show();
+            ShowAndAnswer(() => Click("WINDOWS_DOCK_SAVE"), answer);
+            dock["NODES"].Close();
+            LayoutProfile.GetByName("Mine").Apply(dock);
+            Assert.False(dock["NODES"].Closed);
+
+            ShowAndAnswer(() => Click("WINDOWS_DOCK_DELETEPROFILE"), answer);
             Assert.Null(LayoutProfile.GetByName("Mine"));
             Assert.Equal(LayoutProfile.DefaultName, Super.CurrentProfile);
         }
 
         [Fact]
+        public void MainExit_ClosesTheOpenProjectAndTheWindow()
+        {
+            Guid p1 = MainForm.RegisterProject(MakeProject("X1"));
+            ShowAndAnswer(() => _form.ValvaRia_OpenProject(p1));
+
+            ShowAndAnswer(() => Click("MAIN_EXIT"));
+
+            Assert.Null(WCProject.CurrentProject);
+            Assert.True(_form.IsDisposed);
+        }
+
+        [Fact]
         public void AModuleOfTheLargerProgramSaysItIsNotPartOfThisProgram()
         {
-            var shown = ShowAndAnswer(() => Call("RunFunction_Inclination"));
+            var shown = ShowAndAnswer(() => Click("MISC_PHOTORESIZE"));
 
             Assert.Contains(shown, s => s.Contains("not part of this program"));
+        }
+
+        [Fact]
+        public void ACommandTheLicenceGuardsIsRefused()
+        {
+            var shown = ShowAndAnswer(() => Click("STATISTICS_REPORTS"));
+
+            Assert.Contains(shown, s => s.Contains("Your licence does not include this function"));
+        }
+
+        [Fact]
+        public void AdminClearSectionCoordinate_ClearsTheOpenProjectsSectionShapes()
+        {
+            string file = MakeProject("C1");
+            WCProject project = WCProject.Open(file);
+            Guid section = Guid.NewGuid();
+            project.UserDatabase.ExecuteAction(c => c.SECTION.AddObject(new SECTION { OBJ_PK = section, OBJ_Project_FK = project.ThisProject.PRJ_PK, OBJ_Key = "S1", OBJ_Type = "SEC", OBJ_Shape_WKT = "LINESTRING (0 0, 1 1)" }));
+            project.UserDatabase.Commit();
+            project.UserDatabase.Dispose();
+            ShowAndAnswer(() => _form.ValvaRia_OpenProject(MainForm.RegisterProject(file)));
+
+            // A menu's tool: the ribbon hands it to ToolClick like a button's.
+            var tools = Field<Infragistics.Win.UltraWinToolbars.UltraToolbarsManager>("tlbrManager").Tools;
+            ShowAndAnswer(() => Call("ToolClick", tools["ADMIN_CLEAR_SECTION_COORDINATE"]));
+
+            Assert.Null(WCProject.CurrentProject.UserDatabase.ExecuteFunc(c => c.SECTION.Single(s => s.OBJ_PK == section).OBJ_Shape_WKT));
+        }
+
+        private static string Metadata(string name, string folder) =>
+            new PROJDIR { PDIR_PK = Guid.NewGuid(), PDIR_Name = name, PDIR_DbServerOrPath = folder, PDIR_Database = name + ".db3", PDIR_Added = DateTime.Now }.ToMetadata();
+
+        /// <summary>
+        /// After a login, a project list that is empty while the registry holds projects is offered
+        /// back; in viewer mode, without a user or with rows present nothing is offered.
+        /// </summary>
+        [Theory]
+        [InlineData(false, "Inspector", false, true)]
+        [InlineData(true, "Inspector", false, false)]
+        [InlineData(false, "", false, false)]
+        [InlineData(false, "Inspector", true, false)]
+        public void RestoreProjectListIfPossible_OffersTheRegistrysProjectsOnlyToAUserOfAnEmptyList(bool viewerMode, string user, bool rowsPresent, bool offered)
+        {
+            RpcFeatures.SetDefaultRpcClient(() => new FakeProjectRegistry(new CalveFen.Api.FeatureInterfaces.Project.Model.ProjectItem { ProjectName = "LOST", ProjDirMetadata = Metadata("LOST", _root) }));
+            if (rowsPresent)
+                MainForm.RegisterProject(MakeProject("HERE"));
+            typeof(MainForm).GetProperty(nameof(MainForm.LoggedUserName)).SetValue(_form, user);
+            PropertyInfo viewer = typeof(Super).GetProperty(nameof(Super.ViewerMode));
+            viewer.SetValue(null, viewerMode);
+            try
+            {
+                var shown = ShowAndAnswer(() => Call("RestoreProjectListIfPossible"), dialog => { dialog.DialogResult = DialogResult.Yes; return true; });
+
+                Assert.Equal(offered, shown.Any(s => s.Contains("Restore Projects?")));
+                Assert.Equal(offered, ListedProjects.Contains("LOST"));
+            }
+            finally
+            {
+                viewer.SetValue(null, false);
+            }
+        }
+
+        [Fact]
+        public void AfterSettingsRestored_TheProjectsWhoseDatabaseCannotBeReachedLeaveTheList()
+        {
+            MainForm.RegisterProject(MakeProject("KEEP"));
+            string gone = MakeProject("GONE");
+            MainForm.RegisterProject(gone);
+            Directory.Delete(Path.GetDirectoryName(gone), true);
+
+            var shown = ShowAndAnswer(() => Call("AfterSettingsRestored"));
+
+            Assert.Equal(new[] { "KEEP" }, ListedProjects);
+            Assert.Contains(shown, s => s.Contains("VX settings restored"));
+            Assert.Equal(1, TORLATIXCommon.Application.Environment.SystemDatabase.Entity.PROJDIR.Count(d => d.PDIR_Deleted == null));
         }
 
         /// <summary>
@@ -255,7 +387,7 @@ namespace TORLATIX.App.ValvaRia.VX.Tests
         [InlineData(true, new[] { "R1" })]
         public void OpeningAProjectRegistersIt_AnEmptyRegistryFirstGetsTheReachableProjects(bool registryHoldsProjects, string[] registered)
         {
-            var registry = new FakeProjectRegistry(registryHoldsProjects);
+            var registry = registryHoldsProjects ? new FakeProjectRegistry(new CalveFen.Api.FeatureInterfaces.Project.Model.ProjectItem { ProjectName = "OTHER" }) : new FakeProjectRegistry();
             RpcFeatures.SetDefaultRpcClient(() => registry);
             Guid r1 = MainForm.RegisterProject(MakeProject("R1"));
             string missing = MakeProject("GONE");
@@ -271,16 +403,16 @@ namespace TORLATIX.App.ValvaRia.VX.Tests
 
         private sealed class FakeProjectRegistry : IRpcClient, IApiProjectService
         {
-            private readonly bool _holdsProjects;
+            private readonly CalveFen.Api.FeatureInterfaces.Project.Model.ProjectItem[] _items;
 
-            public FakeProjectRegistry(bool holdsProjects) => _holdsProjects = holdsProjects;
+            public FakeProjectRegistry(params CalveFen.Api.FeatureInterfaces.Project.Model.ProjectItem[] items) => _items = items;
 
             public List<string> Registered { get; } = new List<string>();
 
             public Task<ProjectGetListResponse> GetProjectItemsAsync(ProjectGetListRequest request) => Task.FromResult(new ProjectGetListResponse
             {
                 ApiCall = new ApiResponse { IsSuccess = true },
-                ProjectItems = _holdsProjects ? new List<CalveFen.Api.FeatureInterfaces.Project.Model.ProjectItem> { new CalveFen.Api.FeatureInterfaces.Project.Model.ProjectItem { ProjectName = "OTHER" } } : new List<CalveFen.Api.FeatureInterfaces.Project.Model.ProjectItem>(),
+                ProjectItems = _items.ToList(),
             });
 
             public Task<ProjectRegisterOpenResponse> RegisterProjectOpenAsync(ProjectRegisterOpenRequest request)

@@ -1,14 +1,13 @@
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Node;
 using TORLATIX.Core;
-using TORLATIX.ValvaRia;
+using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Template;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using ValvaRia.Core.Models;
 
 namespace TORLATIX.App.ValvaRia.VX.FormServices {
     static class NodeWizardService {

@@ -11,7 +11,6 @@ using TORLATIX.ValvaRia.Data.Descriptor;
 using TORLATIX.ValvaRia.CommonBase.Helpers;
 using System;
 using System.IO;
-using TORLATIX.ValvaRia.CommonBase.Services;
 using TORLATIX.ValvaRia.Database.Filter;
 
 namespace TORLATIX.App.ValvaRia.VX.FormServices

@@ -16,6 +16,8 @@ using global::ValvaRia.ExcelExtensions;
 using Infragistics.Documents.Excel;
 using DataTable = System.Data.DataTable;
 using Workbook = Infragistics.Documents.Excel.Workbook;
+using TORLATIX.Core.Extensions;
+using TORLATIXCommon = TORLATIX.ValvaRia.Database.TORLATIXCommon;
 
 namespace TORLATIX.App.ValvaRia.VX.FormServices
 {
@@ -82,11 +84,11 @@ namespace TORLATIX.App.ValvaRia.VX.FormServices
             switch (baseObjectType)
             {
                 case SewerItemType.kSEWERITEM_SECTION:
-                    return $"{catalogKey}|{WCProject.CurrentProject.CurrentTemplateSection.Id()}";
+                    return $"{catalogKey}|{WCProject.CurrentProject.CurrentTemplateSection.Id}";
                 case SewerItemType.kSEWERITEM_LATERAL:
-                    return $"{catalogKey}|{WCProject.CurrentProject.CurrentTemplateLateral.Id()}";
+                    return $"{catalogKey}|{WCProject.CurrentProject.CurrentTemplateLateral.Id}";
                 case SewerItemType.kSEWERITEM_NODE:
-                    return $"{catalogKey}|{WCProject.CurrentProject.CurrentTemplateNode.Id()}";
+                    return $"{catalogKey}|{WCProject.CurrentProject.CurrentTemplateNode.Id}";
             }
             return string.Empty;
         }

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.Data.EF;
+using TORLATIX.ValvaRia.Database;
 using System.Data;
 
 namespace TORLATIX.App.ValvaRia.VX.FormServices

@@ -1,7 +1,7 @@
 using System.Data.Entity.Core.Objects.DataClasses;
 using System.Linq;
 using TORLATIX.App.ValvaRia.VX.LOGIC;
-using TORLATIX.ValvaRia;
+using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Data.EF;
 
 namespace TORLATIX.App.ValvaRia.VX.FormServices

@@ -7,6 +7,7 @@ using Models;
 using LOGIC;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Data.EF;
+using TORLATIX.ValvaRia.Database;
 using Infragistics.Win;
 
 internal class SearchAndReplaceService
@@ -162,7 +163,7 @@ internal class SearchAndReplaceService
             {
                 TORLATIX.Core.Messaging.SpreadMessage(
                     sender,
-                    TORLATIX.Core.Messages.DatabaseUpdate,
+                    TORLATIX.Core.Messages.BusinessObjectsBatchReceived,
                     Guid.Empty,
                     new List<Type> { type },
                     sectionsChanged);

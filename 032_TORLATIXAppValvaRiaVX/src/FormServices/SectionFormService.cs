@@ -1,12 +1,11 @@
-using TORLATIX.ValvaRia.Business.Inspection;
 using TORLATIX.ValvaRia.Business.Permissions;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Database.Permissions;
 using TORLATIX.ValvaRia.LOGIC.AutoCreateLateral;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using TORLATIXCommon = TORLATIX.ValvaRia.Database.TORLATIXCommon;
 
 namespace TORLATIX.App.ValvaRia.VX.FormServices
 {
@@ -89,7 +88,7 @@ namespace TORLATIX.App.ValvaRia.VX.FormServices
 
             // The query runs inside the project database action, so the context is valid only
             // within this lambda. The result is copied out through the captured variable.
-            TORLATIX.ValvaRia.WCProject.CurrentProject.UserDatabase.ExecuteAction((context) =>
+            WCProject.CurrentProject.UserDatabase.ExecuteAction((context) =>
             {
                 result = context.SECINSP
                     .Where(insp => insp.INS_Deleted == null && insp.INS_Section_FK == sectionPk)
@@ -116,7 +115,7 @@ namespace TORLATIX.App.ValvaRia.VX.FormServices
             // All three conditions must hold. A missing or empty pattern name disables
             // auto-creation even for users with edit permission.
             return !dontAutoCreate
-                && TORLATIXCommon.Application.CurrentUser.HasRequiredPermission(PermissionType.EDIT)
+                && TORLATIXCommon.Application.CurrentUser.HasRequiredPermission(PermissionType.Edit)
                 && !string.IsNullOrEmpty(patternName);
         }
 

@@ -4,6 +4,7 @@ using TORLATIX.Core;
 using TORLATIX.Core.LOGIC;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Data.EF;
+using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Database.Filter;
 using System;
 using System.Collections.Generic;

@@ -4,6 +4,7 @@ using System.Data;
 using System.Linq;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Data.EF;
+using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Standards;
 
 namespace TORLATIX.App.ValvaRia.VX.FormServices
@@ -136,7 +137,7 @@ namespace TORLATIX.App.ValvaRia.VX.FormServices
 
                 if (name == "Damages") {
                     foreach (var item in rulesGroup) {
-                        var codes = item.Select(t => t.Field<string>("OpCode")).ToArray();
+                        var codes = item.Select(t => t.Field<string>("OpCode")).ToList();
                         obsDatas = _scope == "NOD" ? GetNodObsFromInspection(singleInspectionIds, query => query.Where(nodObs => codes.Contains(nodObs.OBS_OpCode))) : GetSecObsFromInspection(singleInspectionIds, query => query.Where(secObs => codes.Contains(secObs.OBS_OpCode)));
                         // The key is a new list instance each time, so entries are never merged by
                         // Add; a duplicate method key cannot throw here because the group key is
@@ -148,7 +149,7 @@ namespace TORLATIX.App.ValvaRia.VX.FormServices
                         var basecodes = item.Select(t => t.Field<Guid>("BaseCodeId")).ToArray();
                         // A damage group matches through its base code: every damage row sharing
                         // that base code contributes its OpCode.
-                        var codes = damageDS.Tables["Damages"].AsEnumerable().Where(t => basecodes.Contains(t.Field<Guid>("BaseCodeId"))).Select(t => t.Field<string>("OpCode")).ToArray();
+                        var codes = damageDS.Tables["Damages"].AsEnumerable().Where(t => basecodes.Contains(t.Field<Guid>("BaseCodeId"))).Select(t => t.Field<string>("OpCode")).ToList();
                         obsDatas = _scope == "NOD" ? GetNodObsFromInspection(singleInspectionIds, query => query.Where(nodObs => codes.Contains(nodObs.OBS_OpCode))) : GetSecObsFromInspection(singleInspectionIds, query => query.Where(secObs => codes.Contains(secObs.OBS_OpCode)));
                         toReturn.Add(GetSingleMethods(item.Key), obsDatas);
                     }
@@ -156,7 +157,7 @@ namespace TORLATIX.App.ValvaRia.VX.FormServices
                     foreach (var item in rulesGroup) {
                         // In grade tables OpCode holds the grade as text, for example "3" becomes
                         // 3m. A non-numeric value makes Convert.ToDecimal throw.
-                        var grades = item.Select(t => Convert.ToDecimal(t.Field<string>("OpCode"))).ToArray();
+                        var grades = item.Select(t => Convert.ToDecimal(t.Field<string>("OpCode"))).ToList();
                         // Observations without a structural grade are excluded before the cast, so
                         // the nullable-to-decimal conversion in the query never meets null.
                         obsDatas = _scope == "NOD" ? GetNodObsFromInspection(singleInspectionIds, query => query.Where(nodObs => nodObs.OBS_GradeS != null && grades.Contains((decimal)nodObs.OBS_GradeS))) : GetSecObsFromInspection(singleInspectionIds, query => query.Where(secObs => secObs.OBS_GradeS != null && grades.Contains((decimal)secObs.OBS_GradeS)));
@@ -164,7 +165,7 @@ namespace TORLATIX.App.ValvaRia.VX.FormServices
                     }
                 } else if (name == "ByServiceGrades") {
                     foreach (var item in rulesGroup) {
-                        var grades = item.Select(t => Convert.ToDecimal(t.Field<string>("OpCode"))).ToArray();
+                        var grades = item.Select(t => Convert.ToDecimal(t.Field<string>("OpCode"))).ToList();
                         obsDatas = _scope == "NOD" ? GetNodObsFromInspection(singleInspectionIds, query => query.Where(nodObs => (nodObs.OBS_GradeO != null && grades.Contains((decimal)nodObs.OBS_GradeO)))) : GetSecObsFromInspection(singleInspectionIds, query => query.Where(secObs => (secObs.OBS_GradeO != null && grades.Contains((decimal)secObs.OBS_GradeO))));
                         toReturn.Add(GetSingleMethods(item.Key), obsDatas);
                     }
@@ -174,6 +175,84 @@ namespace TORLATIX.App.ValvaRia.VX.FormServices
             return toReturn;
         }
 
+
+        /// <summary>
+        /// The grid's damage tables from the observations of the selected objects' latest
+        /// inspections: Damages (one row per code), DamageGroups (one row per base code, the root of
+        /// the code in the observation catalog), ByStructuralGrades and ByServiceGrades (one row per
+        /// grade) and SectionGeneral (the section-wide methods, one free row to start). A row is
+        /// already planned when one of its observations has a position in the given job variant.
+        /// </summary>
+        public DataSet BuildDamageDataSet(Guid currentJobVarPK)
+        {
+            var damageDS = new DataSet();
+            foreach (var name in new[] { "DamageGroups", "Damages", "ByStructuralGrades", "ByServiceGrades", "SectionGeneral" }) {
+                var table = damageDS.Tables.Add(name);
+                table.Columns.Add("OpCode", typeof(string));
+                table.Columns.Add("Text", typeof(string));
+                table.Columns.Add("AmountObs", typeof(int));
+                table.Columns.Add("SingleMethodId", typeof(Guid));
+                table.Columns.Add("BaseCodeId", typeof(Guid));
+                table.Columns.Add("CharExtId", typeof(Guid));
+                for (int i = 1; i <= 5; i++) {
+                    table.Columns.Add("SecondaryMethodId" + i, typeof(Guid));
+                }
+                table.Columns.Add("IsAlreadyPlanned", typeof(bool));
+            }
+
+            var inspectionIds = GetLatestInspectionsFromMainObjects(_scope == "NOD");
+            var observations = _scope == "NOD"
+                ? _wcProject.UserDatabase.Entity.NODOBS.Where(o => o.OBS_Deleted == null && inspectionIds.Contains(o.OBS_Inspection_FK))
+                    .Select(o => new { o.OBS_PK, o.OBS_OpCode, o.OBS_Observation, o.OBS_Code_REF, o.OBS_GradeS, o.OBS_GradeO }).ToList()
+                : _wcProject.UserDatabase.Entity.SECOBS.Where(o => o.OBS_Deleted == null && inspectionIds.Contains(o.OBS_Inspection_FK))
+                    .Select(o => new { o.OBS_PK, o.OBS_OpCode, o.OBS_Observation, o.OBS_Code_REF, o.OBS_GradeS, o.OBS_GradeO }).ToList();
+            var planned = new HashSet<Guid>(_wcProject.UserDatabase.Entity.JOBPOS
+                .Where(p => p.POS_Deleted == null && p.POS_JobVariant_FK == currentJobVarPK && p.POS_Defect_REF != null)
+                .Select(p => p.POS_Defect_REF.Value).ToList());
+            var codes = CatalogHelper.LoadedCatalogs.Values.SelectMany(h => h.OpCodes).GroupBy(c => c.Key).ToDictionary(g => g.Key, g => g.First());
+
+            Guid BaseCodeOf(Guid codeId)
+            {
+                var key = codeId;
+                while (codes.TryGetValue(key, out var code) && code.ParentKey.HasValue && codes.ContainsKey(code.ParentKey.Value)) {
+                    key = code.ParentKey.Value;
+                }
+                return key;
+            }
+
+            void AddRow(string table, string opCode, string text, Guid? baseCode, Guid? charExt, IEnumerable<Guid> obsIds)
+            {
+                var row = damageDS.Tables[table].NewRow();
+                row["OpCode"] = opCode;
+                row["Text"] = text;
+                row["AmountObs"] = obsIds.Count();
+                row["BaseCodeId"] = (object)baseCode ?? DBNull.Value;
+                row["CharExtId"] = (object)charExt ?? DBNull.Value;
+                row["IsAlreadyPlanned"] = obsIds.Any(planned.Contains);
+                damageDS.Tables[table].Rows.Add(row);
+            }
+
+            foreach (var code in observations.Where(o => !string.IsNullOrEmpty(o.OBS_OpCode)).GroupBy(o => o.OBS_OpCode).OrderBy(g => g.Key)) {
+                var charExt = code.Select(o => o.OBS_Code_REF).FirstOrDefault(r => r != null);
+                AddRow("Damages", code.Key, code.Select(o => o.OBS_Observation).FirstOrDefault(t => !string.IsNullOrEmpty(t)), charExt.HasValue ? BaseCodeOf(charExt.Value) : (Guid?)null, charExt, code.Select(o => o.OBS_PK));
+            }
+            foreach (var group in damageDS.Tables["Damages"].AsEnumerable().Where(r => r["BaseCodeId"] != DBNull.Value).GroupBy(r => r.Field<Guid>("BaseCodeId"))) {
+                var groupCodes = group.Select(r => r.Field<string>("OpCode")).ToList();
+                var baseCode = codes.TryGetValue(group.Key, out var found) ? found : null;
+                AddRow("DamageGroups", baseCode?.Code ?? groupCodes.First(), baseCode?.Text ?? group.First().Field<string>("Text"), group.Key, null,
+                    observations.Where(o => groupCodes.Contains(o.OBS_OpCode)).Select(o => o.OBS_PK));
+            }
+            foreach (var grade in observations.Where(o => o.OBS_GradeS != null).GroupBy(o => o.OBS_GradeS.Value).OrderBy(g => g.Key)) {
+                AddRow("ByStructuralGrades", grade.Key.ToString(System.Globalization.CultureInfo.InvariantCulture), null, null, null, grade.Select(o => o.OBS_PK));
+            }
+            foreach (var grade in observations.Where(o => o.OBS_GradeO != null).GroupBy(o => o.OBS_GradeO.Value).OrderBy(g => g.Key)) {
+                AddRow("ByServiceGrades", grade.Key.ToString(System.Globalization.CultureInfo.InvariantCulture), null, null, null, grade.Select(o => o.OBS_PK));
+            }
+            var free = damageDS.Tables["SectionGeneral"].NewRow();
+            free["IsAlreadyPlanned"] = false;
+            damageDS.Tables["SectionGeneral"].Rows.Add(free);
+            return damageDS;
+        }
 
         public DataTable BuildMethodsTable()
         {

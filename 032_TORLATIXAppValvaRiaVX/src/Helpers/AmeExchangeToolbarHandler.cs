@@ -7,6 +7,7 @@ using TORLATIX.ValvaRia.DataExchange.AME.UI.Tyler;
 using TORLATIX.ValvaRia.DataExchange.Lucity.UI;
 using TORLATIX.ValvaRia.Monitoring.Model.VXStatistics;
 using System.Windows.Forms;
+using TORLATIXCommon = TORLATIX.ValvaRia.Database.TORLATIXCommon;
 
 namespace TORLATIX.App.ValvaRia.VX.Helpers
 {

@@ -1,4 +1,3 @@
-using System.Linq;
 using TORLATIX.Core;
 using TORLATIX.ValvaRia.Database.Filter;
 
@@ -16,33 +15,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
 		/// </summary>
 		public static VXFilterQueryDefinition GetActiveFilterOrNull(SewerItemType type)
 		{
-			if (!(VxFilterProvider.VxFilter is VxFilter filter))
-			{
-				return null;
-			}
-			SewerItemType filterType = ToFilterType(type);
-			return filter.Queries.FirstOrDefault(query =>
-				ToFilterType(query.FilterType) == filterType
-				&& query.Conditions != null
-				&& query.Conditions.Any(condition => !string.IsNullOrEmpty(condition.Column)));
-		}
-
-		/// <summary>The name a filter definition stores the kind of objects under.</summary>
-		private static SewerItemType ToFilterType(SewerItemType type)
-		{
-			switch (type)
-			{
-				case SewerItemType.Main:
-				case SewerItemType.Section:
-					return SewerItemType.SECTION;
-				case SewerItemType.Lateral:
-					return SewerItemType.LATERALS;
-				case SewerItemType.Node:
-				case SewerItemType.Manhole:
-					return SewerItemType.NODE;
-				default:
-					return type;
-			}
+			return (VxFilterProvider.VxFilter as VxFilter)?.GetActiveFilter(type);
 		}
 	}
 }

@@ -17,7 +17,7 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS
             t_int,
         }
 
-        private readonly object _value;
+        private object _value;
 
         public StoredField(string catalogColumnID, FieldType type, object value)
         {
@@ -31,6 +31,22 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS
         public FieldType Type { get; }
 
         public object GetValue() => _value;
+
+        /// <summary>The catalog's description of the value (its ObsParam); null for the distance.</summary>
+        public object CatalogParam { get; set; }
+
+        /// <summary>The observation column the value is stored in (e.g. "OBS_Q1_Value"); null where none is known.</summary>
+        public string DatabaseColumnID { get; set; }
+
+        /// <summary>Raised when SetValue gives the field a new value, so its control shows it.</summary>
+        public event EventHandler ValueChanged;
+
+        /// <summary>Gives the field a value from outside the entry (e.g. a measuring device); valueKind "TXT" keeps it as text.</summary>
+        public void SetValue(object value, string valueKind)
+        {
+            _value = valueKind == "TXT" && value != null ? Convert.ToString(value, CultureInfo.CurrentCulture) : value;
+            ValueChanged?.Invoke(this, EventArgs.Empty);
+        }
 
         /// <summary>The value as text; null when no value was entered.</summary>
         public string GetValueString => _value == null ? null : Convert.ToString(_value, CultureInfo.CurrentCulture);

@@ -5,11 +5,11 @@ using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.LaserScan;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Database;
+using TORLATIXCommon = TORLATIX.ValvaRia.Database.TORLATIXCommon;
 using TORLATIX.ValvaRiaCOMM_V4;
 using TORLATIX.ValvaRiaCOMM_V4.UI;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ValvaRia.API;
 using ValvaRia.VideoInterfaces;
 
 namespace TORLATIX.App.ValvaRia.VX.SpecialModules
@@ -78,7 +78,7 @@ namespace TORLATIX.App.ValvaRia.VX.SpecialModules
       catch (Exception ex)
       {
         _logger.Exception(ex, "Error while trying to start 2 point laser measurement");
-        ProgressNotification.ProgressException(null, ex.ToTORLATIXGeneralException("Error while trying to start 2 point laser"));
+        TORLATIX.Core.ProgressNotification.ProgressException(null, ex.ToTORLATIXGeneralException("Error while trying to start 2 point laser"));
       }
 
       return false;
@@ -124,13 +124,13 @@ namespace TORLATIX.App.ValvaRia.VX.SpecialModules
       if (result.MeasurementSuccessful)
       {
         VXMessageBox.Show(Translation.Msg(CLASS_NAME, "TwoPointLaserResultOK", "Diameter = ")
-               + result.CalculatedDiameter + "mm", TORLATIXCommon.Application.Title, MessageBoxButtons.OK, MessageBoxIcon.Information, null);
+               + result.CalculatedDiameter + "mm", TORLATIXCommon.Application.Title, MessageBoxButtons.OK, MessageBoxIcon.Information);
         currentVideoContainer.InvokeIf(() => currentVideoContainer.PhotoFromLiveVideo(false, result.ScanImage));
       }
       else
       {
         VXMessageBox.Show($"{Translation.Msg(CLASS_NAME, "TwoPointLaserResultFailure", "2 point laser measurement was unsuccessful")}",
-          TORLATIXCommon.Application.Title, MessageBoxButtons.OK, MessageBoxIcon.Information, null);
+          TORLATIXCommon.Application.Title, MessageBoxButtons.OK, MessageBoxIcon.Information);
       }
 
       // Resumes any paused recording while the setting is on, even one that was not paused by this

@@ -21,15 +21,16 @@ namespace Infragistics.Win
 	}
 
 	/// <summary>What a control looks like; the owning control repaints when a value changes.</summary>
-	public class Appearance
+	public partial class Appearance
 	{
-		private Image _image;
+		private object _image;
 		private Color _backColor = Color.Empty;
 		private Color _foreColor = Color.Empty;
 
 		public event EventHandler Changed;
 
-		public Image Image
+		/// <summary>The image shown: an Image (other values show none).</summary>
+		public object Image
 		{
 			get => _image;
 			set { _image = value; Changed?.Invoke(this, EventArgs.Empty); }
@@ -40,6 +41,9 @@ namespace Infragistics.Win
 			get => _backColor;
 			set { _backColor = value; Changed?.Invoke(this, EventArgs.Empty); }
 		}
+
+		/// <summary>Where the image stands across the element.</summary>
+		public HAlign ImageHAlign { get; set; }
 
 		public Color ForeColor
 		{

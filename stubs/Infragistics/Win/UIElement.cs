@@ -18,5 +18,8 @@ namespace Infragistics.Win
 		/// The element's own accessibility object; the stand-in has no other to resolve to.
 		/// </summary>
 		public AccessibleObject AccessibilityInstanceResolved => _accessibility;
+
+		/// <summary>The object the element shows (a tree node, a cell); null for plain elements.</summary>
+		public virtual object GetContext() => null;
 	}
 }

@@ -19,4 +19,54 @@ public enum Messages
 
 	/// <summary>The open project's metadata are to be updated now; args[0] is the project (PROJECT).</summary>
 	MSG_PROJECT_METADATA_FORCE_UPDATE,
+
+	/// <summary>A project was opened.</summary>
+	MessageProjectOpened,
+
+	/// <summary>The open project was closed.</summary>
+	MessageProjectClosed,
+
+	/// <summary>A pipe (section) became the active object; args[0] is the section.</summary>
+	MessagePipeDataActivated,
+
+	/// <summary>The observation list is to show the current observation again.</summary>
+	ResetObservationView,
+
+	/// <summary>The observation window finished with the observation grid (as after a double click on a row).</summary>
+	DblClick,
+
+	/// <summary>An ending observation was entered while recording; args[0]: abandoned (bool), args[1]: the context.</summary>
+	ObservationFinishedBetweenDefects,
+
+	/// <summary>Video recording started.</summary>
+	VideoRecordingPressed,
+
+	/// <summary>Video recording stopped.</summary>
+	VideoRecordStopped,
+
+	/// <summary>The observation entry window closed.</summary>
+	MESSAGE___FORM_OBSERVATION_CLOSED,
+
+	/// <summary>A saved observation starts the inspection; args[0] is the observation window.</summary>
+	MESSAGE___OBSERVATION_WINDOW_ASK_TO_START_NEW_INSPECTION,
+
+	/// <summary>A saved observation completes the inspection; args: the window, the observation.</summary>
+	MESSAGE___OBSERVATION_WINDOW_ASK_TO_FINISH_NEW_INSPECTION,
+
+	/// <summary>A saved observation abandons the inspection; args: the window, the observation.</summary>
+	MESSAGE___OBSERVATION_WINDOW_ASK_TO_ABANDON_NEW_INSPECTION,
+
+	/// <summary>The length entered with an ending observation was written to its object; args[0] is the section or node.</summary>
+	MESSAGE___OBSERVATION_LENGTH_CONFIRMED,
+
+	/// <summary>The selected job position changed.</summary>
+	JobPosChanged,
+
+	/// <summary>A job position cost row was inserted, updated or deleted; args[0] is the JOBPOSCOST.</summary>
+	RowInserted_JOBPOSCOST,
+	RowUpdated_JOBPOSCOST,
+	RowDeleted_JOBPOSCOST,
+
+	/// <summary>An entity is being added; args[0] is its type.</summary>
+	ENTITY_ADDED,
 }

@@ -15,5 +15,9 @@ public enum SewerItemType
 	Lateral,
 	Node,
 	Manhole,
-	ProjectBase
+	ProjectBase,
+	/// <summary>The names the data validation's rule files are chosen by.</summary>
+	kSEWERITEM_SECTION,
+	kSEWERITEM_LATERAL,
+	kSEWERITEM_NODE
 }

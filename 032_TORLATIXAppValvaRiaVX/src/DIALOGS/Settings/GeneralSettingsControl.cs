@@ -9,6 +9,7 @@ using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Database;
 using Infragistics.Win.UltraWinToolTip;
 using TORLATIX.App.ValvaRia.VX.SpecialModules;
+using TORLATIXCommon = TORLATIX.ValvaRia.Database.TORLATIXCommon;
 
 namespace TORLATIX.App.ValvaRia.VX.DIALOGS.Settings
 {

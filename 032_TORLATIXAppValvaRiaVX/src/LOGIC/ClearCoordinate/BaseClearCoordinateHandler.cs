@@ -1,4 +1,3 @@
-using TORLATIX.App.ValvaRia.VX.LOGIC.Filter;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
@@ -6,6 +5,7 @@ using TORLATIX.ValvaRia.Database.Filter;
 using System;
 using System.Collections.Generic;
 using System.Data.Entity;
+using System.Data.Entity.Core.Objects.DataClasses;
 using System.Linq;
 using System.Text;
 
@@ -25,6 +25,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.ClearCoordinate
         protected List<Guid> _ids;
         protected string _tableName;
         protected List<string> _conditions = new List<string>();
+        // The ids of the conditions are passed as parameters: the project database keeps keys as
+        // binary values, which text literals never match.
+        protected List<object> _parameters = new List<object>();
         protected FormBase _form;
         protected VxFilter VxFilter => VxFilterProvider.VxFilter as VxFilter;
 
@@ -40,12 +43,12 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.ClearCoordinate
         {
             PrepareConditions();
             string sql = AddConditionsToStatemnet(BaseSql);
-            _database.Entity.ExecuteStoreCommand(sql);
+            _database.Entity.ExecuteStoreCommand(sql, _parameters.ToArray());
         }
 
         public virtual bool IsClearable()
         {
-            int result = _database.Entity.ExecuteStoreQuery<int>(IsClearableSql).FirstOrDefault();
+            int result = _database.ExecuteFunc(context => context.ExecuteStoreQuery<int>(IsClearableSql).FirstOrDefault());
             return result > 0;
         }
 
@@ -97,7 +100,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.ClearCoordinate
                     builder.Append(", ");
                 }
 
-                builder.Append($"'{ids[i].ToString()}'");
+                builder.Append("{" + _parameters.Count + "}");
+                _parameters.Add(ids[i]);
             }
 
             builder.Append(" )");
@@ -109,7 +113,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.ClearCoordinate
         /// The multi-selection in the form takes precedence over the active filter. Null means no
         /// restriction.
         /// </summary>
-        protected List<Guid> GetObjectsIdsToClear<T>()
+        protected List<Guid> GetObjectsIdsToClear<T>() where T : EntityObject
         {
             List<Guid> ids = GetSelectedObjectIds();
 
@@ -121,7 +125,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.ClearCoordinate
             return GetObjectsIdsToClearFromFilter<T>();
         }
 
-        protected virtual List<Guid> GetObjectsIdsToClearFromFilter<T>()
+        protected virtual List<Guid> GetObjectsIdsToClearFromFilter<T>() where T : EntityObject
         {
             var vxFilter = VxFilterProvider.VxFilter as VxFilter;
 

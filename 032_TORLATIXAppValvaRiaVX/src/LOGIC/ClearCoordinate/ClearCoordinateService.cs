@@ -1,12 +1,10 @@
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Database.VX;
-using TORLATIX.ValvaRia.Transactions;
 using System.Collections.Generic;
 
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.ClearCoordinate
 {
     using TORLATIX.App.ValvaRia.VX.LOGIC.CoordinatesHandling.ClearCoordinatesHandlers;
-    using TORLATIX.App.ValvaRia.VX.LOGIC.Filter;
+    using TORLATIX.ValvaRia.Database.Filter;
     using System.Data.Entity;
     using System.Data.Entity.Validation;
 

@@ -1,6 +1,6 @@
-using TORLATIX.App.ValvaRia.VX.LOGIC.Filter;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Data.EF;
+using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Database.Filter;
 
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.ClearCoordinate

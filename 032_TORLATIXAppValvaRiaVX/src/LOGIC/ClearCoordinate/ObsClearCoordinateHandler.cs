@@ -1,4 +1,3 @@
-using TORLATIX.App.ValvaRia.VX.LOGIC.Filter;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;

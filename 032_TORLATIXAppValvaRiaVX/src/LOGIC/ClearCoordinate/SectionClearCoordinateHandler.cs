@@ -1,6 +1,6 @@
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Data.EF;
-using TORLATIX.ValvaRia.Transactions.Interfaces;
+using TORLATIX.ValvaRia.Database;
 
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.ClearCoordinate
 {

@@ -4,7 +4,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
     /// What a CleverScan scan tells about the observation it is entered for: the depth (in the
     /// project's unit), the clock range, the video time and the scan exchange it belongs to.
     /// </summary>
-    internal class CleverScanObservationInfo
+    public class CleverScanObservationInfo
     {
         public decimal? DepthInProjectUnit { get; set; }
 
@@ -14,6 +14,6 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
 
         public string ObservationTime { get; set; }
 
-        public CleverScanContext Context { get; set; }
+        internal CleverScanContext Context { get; set; }
     }
 }

@@ -3,57 +3,21 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using TORLATIX.App.ValvaRia.VX.LOGIC.ComponentExplorerFunctions;
-using TORLATIX.App.ValvaRia.VX.LOGIC.Filter;
-using TORLATIX.App.ValvaRia.VX.LOGIC.Settings;
-using TORLATIX.App.ValvaRia.VX.LOGIC.Sorting;
-using TORLATIX.App.ValvaRia.VX.UI.Utils.Extensions;
-using TORLATIX.App.ValvaRia.VX.UI.Utils.Theme;
-using TORLATIX.App.ValvaRia.VX.UI.Utils.Theme.Generic;
 using TORLATIX.Core;
 using TORLATIX.Core.Logs;
 using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.Data;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Database.Environment;
-using TORLATIX.ValvaRia.Database.Grid;
-using TORLATIX.ValvaRia.Database.MainProgress;
-using TORLATIX.ValvaRia.Database.Projects;
-using TORLATIX.ValvaRia.Database.VX;
-using TORLATIX.ValvaRia.Database.WorkingObjects;
 using TORLATIX.ValvaRia.SplashScreen;
-using Infragistics.Documents.Report.Graphics;
-using Infragistics.Win.UltraWinExplorerBar;
-using Infragistics.Win.Misc;
-using WCResources = TORLATIX.ValvaRia.Database.TORLATIXCommon.Resources;
 using WCEnvironment = TORLATIX.ValvaRia.Database.TORLATIXCommon.Application.Environment;
-using TORLATIX.ValvaRia.Environment;
-using Infragistics.Documents.Excel;
 using Infragistics.Win.UltraWinGrid;
-using TORLATIX.ValvaRia.Transactions;
 using TORLATIX.Net;
 using System.IO.Compression;
 using Infragistics.Win;
-using TORLATIX.ValvaRia.WebIntegration.Export;
-using TORLATIX.App.ValvaRia.VX.UI.UserControls.QuickStart;
-using TORLATIX.ValvaRia.WebIntegration.Messages.ProjectSharing;
 using TORLATIX.ValvaRia.WebIntegration;
-using TORLATIX.App.ValvaRia.VX.LOGIC.ExportImport.ImportWizard;
-using TORLATIX.App.ValvaRia.VX.LOGIC.ExportImport.ImportWizard.Steps;
 using System.Security.Cryptography;
-using TORLATIX.ValvaRia.MQ;
-using TORLATIX.ValvaRia.MQ.Messages;
 using TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging;
-using TORLATIX.App.ValvaRia.VX.LOGIC.ExportImport.ImportWizard.Base;
-using TORLATIX.App.ValvaRia.VX.LOGIC.ExportImport.ExportWizard.ReportExport;
-using TORLATIX.ValvaRia.MQ.Constans;
-using TORLATIX.ValvaRia.MQ.Abstraction;
-using TORLATIX.ValvaRia.MQ.Constants;
-using TORLATIX.ValvaRia.Database.VXValvaRia;
-using TORLATIX.ValvaRia.Interfaces;
-using TORLATIX.ValvaRia.Database.TableNames;
-using TORLATIX.ValvaRia.Database.SchemaNames;
 
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.Integration
 {
@@ -174,7 +138,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Integration
             {
                 var path = parameters[1];
                 info.DatabaseType = DatabaseType.SQLite;
-                info.ServerOrPath = Path.GetDirectoryName(path);
+                info.DataSource = Path.GetDirectoryName(path);
 
                 if (isMetaDb)
                 {
@@ -187,8 +151,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Integration
             }
             else if (database == "SQLSERVER")
             {
-                info.DatabaseType = DatabaseType.SQLSERVER;
-                info.ServerOrPath = parameters[1];
+                info.DatabaseType = DatabaseType.MSSQLServer;
+                info.DataSource = parameters[1];
                 info.DatabaseName = parameters[2] + (isMetaDb ? "_Meta" : string.Empty);
 
                 string username = parameters[3];
@@ -198,11 +162,11 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Integration
                 // blank.
                 if (string.IsNullOrWhiteSpace(username) && string.IsNullOrWhiteSpace(password))
                 {
-                    info.Authentication = AuthenticationType.ValvaRia;
+                    info.Authentication = AuthenticationType.WindowsAuthentication;
                 }
                 else
                 {
-                    info.Authentication = AuthenticationType.UserAndPassword;
+                    info.Authentication = AuthenticationType.UseLoginID;
                     info.UserName = username;
                     info.Password = password;
                     info.IntegratedSecurity = false;

@@ -1,10 +1,7 @@
 using System;
 using TORLATIX.ValvaRia.MQ;
-using TORLATIX.ValvaRia.MQ.Abstraction;
-using TORLATIX.ValvaRia.MQ.Extensions;
 using TORLATIX.ValvaRia.MQ.Factories;
 using TORLATIX.ValvaRia.MQ.Serialization;
-using TORLATIX.ValvaRia.MQ.Transport;
 
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
 {

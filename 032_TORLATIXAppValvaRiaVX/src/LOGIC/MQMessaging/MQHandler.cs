@@ -1,4 +1,5 @@
 using System;
+using TORLATIX.ValvaRia.MQ.Abstraction;
 
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
 {
@@ -15,6 +16,16 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.MQMessaging
 		}
 
 		public static MQHandler GetInstance() => s_instance ?? (s_instance = new MQHandler());
+
+		/// <summary>
+		/// The port of the queue the companion programs are told to connect to; 0, as this program opens none.
+		/// </summary>
+		public static int MQPort { get; private set; }
+
+		/// <summary>
+		/// Whether the companion program answers on the queue for the project; with no queue connection none does.
+		/// </summary>
+		public bool IsApplicationAlive(Guid projectPk, ApplicationEnum application) => false;
 
 		public void Dispose()
 		{

@@ -12,7 +12,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Monitoring
 	/// data root; TearDown adds the run's counts, one "date&lt;TAB&gt;module&lt;TAB&gt;count" line
 	/// each, to ValvaRiaVX/Statistics/ModuleUsage.txt there.
 	/// </summary>
-	public static class VXMonitoringGateway
+	public static partial class VXMonitoringGateway
 	{
 		private static readonly object Sync = new object();
 		private static readonly Dictionary<string, int> Usage = new Dictionary<string, int>();

@@ -8,9 +8,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.ObservationWindow
     /// An observation edited in the observation window, with the window's result and the CleverScan
     /// exchange it was edited for (null for an ordinary edit).
     /// </summary>
-    internal class ObservationEditedArgs : EventArgs
+    public class ObservationEditedArgs : EventArgs
     {
-        public ObservationEditedArgs(IObservation observation, ObservationDialogResult result, CleverScanContext context)
+        internal ObservationEditedArgs(IObservation observation, ObservationDialogResult result, CleverScanContext context)
         {
             Observation = observation;
             Result = result;
@@ -21,6 +21,6 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.ObservationWindow
 
         public ObservationDialogResult Result { get; }
 
-        public CleverScanContext Context { get; }
+        internal CleverScanContext Context { get; }
     }
 }

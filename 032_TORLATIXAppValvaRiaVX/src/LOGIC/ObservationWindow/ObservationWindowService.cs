@@ -1,8 +1,6 @@
 using TORLATIX.Core;
 using TORLATIX.Core.Logs;
-using TORLATIX.Core.Messaging;
 using TORLATIX.Core.UI.MessageDialogs;
-using TORLATIX.Core.UI.Observation;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Data.Interfaces;
@@ -11,6 +9,7 @@ using TORLATIX.ValvaRia.Reporting;
 using TORLATIX.ValvaRia.Standards;
 using TORLATIX.ValvaRia.Template;
 using TORLATIX.App.ValvaRia.VX.FormServices;
+using TORLATIX.App.ValvaRia.VX.OBS_CONTROLS;
 using TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan;
 using TORLATIX.App.ValvaRia.VX.LOGIC.Synchronization;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model.Interfaces;
@@ -18,6 +17,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using TORLATIXCommon = TORLATIX.ValvaRia.Database.TORLATIXCommon;
 
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.ObservationWindow
 {
@@ -122,7 +122,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.ObservationWindow
             return ObservationDialogResult.Cancelled;
          }
 
-         var catalog = CatalogHelper.GetCatalogHelper(inspection.INS_Catalog_REF ?? Guid.Empty);
+         var catalog = ObservationCatalogs.EnsureLoaded(inspection.INS_Catalog_REF);
          if (catalog == null)
          {
             _logger.Debug("Exit (catalog is null)");

@@ -15,6 +15,7 @@ using System.Collections.Generic;
 using System.Data.Entity.Core.Objects.DataClasses;
 using System.Linq;
 using System.Windows.Forms;
+using TORLATIXCommon = TORLATIX.ValvaRia.Database.TORLATIXCommon;
 using ValvaRia.Validation.DataEntry.BRAREZA;
 
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.Observations

@@ -1,5 +1,3 @@
-using TORLATIX.App.ValvaRia.VX.LOGIC.LaserScanDataExchange;
-using TORLATIX.App.ValvaRia.VX.LOGIC.Watermarks;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model.Interfaces;
 using TORLATIX.App.ValvaRia.VX.UI.VideoRecording.Recorder;
 using TORLATIX.LaserScan.DataExchange.Models.ZmqClientCommunication;
@@ -10,19 +8,11 @@ using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.VX.ZMQData.Client;
 using TORLATIX.ValvaRia.CommonBase.Extensions;
-using TORLATIX.ValvaRia.Data.Converter;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Data.Interfaces;
-using TORLATIX.ValvaRia.Data.Model;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.LaserScanDataExchange;
-using TORLATIX.ValvaRia.Reporting.Model;
 using TORLATIX.ValvaRia.Unfolding;
-using TORLATIX.ValvaRiaAPI.Common.FormBase;
 using System;
-using TORLATIX.ValvaRiaAPI.Common.Communication.Data;
-using TORLATIX.ValvaRiaAPI.Common.Communication.ProjectModels;
-using TORLATIX.ValvaRiaAPI.Common.FileSystem.Streams;
 using TORLATIX.ValvaRiaAPI.Common.VisionCapture.RIBSDeviceSharedTypes;
 using System.Diagnostics;
 using System.IO;
@@ -31,6 +21,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text.Json;
 using System.Windows.Forms;
+using TORLATIXCommon = TORLATIX.ValvaRia.Database.TORLATIXCommon;
 
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.Spirallo
 {

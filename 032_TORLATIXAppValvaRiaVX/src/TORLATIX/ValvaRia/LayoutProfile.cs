@@ -13,7 +13,7 @@ namespace TORLATIX.ValvaRia
 	/// area is. Each profile is one XML file in the configuration's LayoutProfiles folder; the current
 	/// profile is the one last saved or chosen (Default while none is).
 	/// </summary>
-	public class LayoutProfile
+	public partial class LayoutProfile
 	{
 		public const string DefaultName = "Default";
 

@@ -1,3 +1,4 @@
+using Infragistics.Win.UltraWinGrid;
 using TORLATIX.ValvaRia;
 
 namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView
@@ -24,6 +25,11 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView
         /// Indicates whether there is an edit going on
         /// </summary>                   
         bool IsInEditMode { get; }
+
+        /// <summary>
+        /// The grid listing the control's rows
+        /// </summary>
+        UltraGrid Grid { get; }
 
         /// <summary>
         /// Cancels edit

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using TORLATIX.Core;
 using TORLATIX.Core.UI;
@@ -37,11 +38,26 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView
 
         public bool IsInEditMode => editControl.Visible;
 
-        protected void ShowEdit()
+        protected virtual void ShowEdit()
         {
             objectList.Visible = false;
             editControl.Visible = true;
             _editPanel.Visible = true;
+        }
+
+        /// <summary>Selects the list row of the object with this id (none for an id no row holds).</summary>
+        protected void SelectObjectOnGrid(Guid id)
+        {
+            objectList.Grid.ClearSelection();
+            foreach (DataGridViewRow row in ((DataGridView)objectList.Grid).Rows)
+            {
+                if (row.DataBoundItem is T item && item.Id == id)
+                {
+                    row.Selected = true;
+                    objectList.Grid.CurrentCell = row.Cells.Cast<DataGridViewCell>().FirstOrDefault(c => c.Visible);
+                    return;
+                }
+            }
         }
 
         protected void HideEdit()

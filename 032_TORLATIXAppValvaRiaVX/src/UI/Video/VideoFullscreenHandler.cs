@@ -60,6 +60,15 @@ namespace TORLATIX.App.ValvaRia.VX.UI.Video
         private void UnregisterFromEvents()
         {
             _fullscreenButton.MouseClick -= FullscreenButtonClick;
+            // The WPF-backed form's type is touched only while it is open: where WPF is missing (Mono) it cannot load.
+            if (_isFullscreenMode)
+            {
+                UnregisterFromFullscreenForm();
+            }
+        }
+
+        private void UnregisterFromFullscreenForm()
+        {
             if (_fullscreenVideoForm != null)
             {
                 _fullscreenVideoForm.OnTransferRequestedBack -= FullscreenVideoForm_OnTransferRequestedBack;

@@ -28,9 +28,10 @@ namespace Infragistics.Win.UltraWinDock
 	/// <summary>
 	/// One window of the dock manager: a control with a caption.
 	/// </summary>
-	public class DockableControlPane
+	public partial class DockableControlPane
 	{
 		private bool _closed;
+		private string _text;
 
 		public DockableControlPane(string key, string text, Control control)
 		{
@@ -39,11 +40,21 @@ namespace Infragistics.Win.UltraWinDock
 			Control = control;
 		}
 
-		public string Key { get; }
+		public string Key { get; set; }
 
-		public string Text { get; set; }
+		/// <summary>The pane's caption; a shown pane's tab or box takes a new one at once.</summary>
+		public string Text
+		{
+			get => _text;
+			set
+			{
+				_text = value;
+				if (Control?.Parent is TabPage || Control?.Parent is GroupBox)
+					Control.Parent.Text = value;
+			}
+		}
 
-		public Control Control { get; }
+		public Control Control { get; set; }
 
 		internal DockAreaPane Area { get; set; }
 
@@ -72,7 +83,7 @@ namespace Infragistics.Win.UltraWinDock
 	/// <summary>
 	/// The panes docked together at one edge; they are shown as tabs or split side by side.
 	/// </summary>
-	public class DockAreaPane
+	public partial class DockAreaPane
 	{
 		public DockAreaPane(DockedLocation location, string key = null)
 		{
@@ -104,7 +115,7 @@ namespace Infragistics.Win.UltraWinDock
 		}
 	}
 
-	public class DockAreasCollection : IEnumerable<DockAreaPane>
+	public partial class DockAreasCollection : IEnumerable<DockAreaPane>
 	{
 		private readonly UltraDockManager _manager;
 		private readonly List<DockAreaPane> _areas = new List<DockAreaPane>();
@@ -135,7 +146,7 @@ namespace Infragistics.Win.UltraWinDock
 	/// Docks panes at the edges of HostControl, each area with a splitter to resize it; the host's
 	/// remaining space stays for its own filled control.
 	/// </summary>
-	public class UltraDockManager : Component
+	public partial class UltraDockManager : Component
 	{
 		private Control _hostControl;
 		private readonly List<Control> _shown = new List<Control>();

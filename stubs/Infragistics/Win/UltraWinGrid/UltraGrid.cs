@@ -7,7 +7,7 @@ using System.Windows.Forms;
 namespace Infragistics.Win.UltraWinGrid
 {
 	/// <summary>A grid bound to a list; its rows carry the bound row objects.</summary>
-	public class UltraGrid : DataGridView
+	public partial class UltraGrid : DataGridView
 	{
 		public UltraGrid()
 		{
@@ -71,7 +71,7 @@ namespace Infragistics.Win.UltraWinGrid
 	}
 
 	/// <summary>One grid row; ListObject is the row object of the bound list.</summary>
-	public class UltraGridRow
+	public partial class UltraGridRow
 	{
 		private readonly UltraGrid _grid;
 		private readonly DataGridViewRow _row;
@@ -133,7 +133,7 @@ namespace Infragistics.Win.UltraWinGrid
 	}
 
 	/// <summary>One grid cell; its value is written through to the bound row.</summary>
-	public class UltraGridCell
+	public partial class UltraGridCell
 	{
 		private readonly DataGridViewCell _cell;
 
@@ -145,15 +145,16 @@ namespace Infragistics.Win.UltraWinGrid
 
 		public UltraGridColumn Column { get; }
 
+		/// <summary>The cell's value; a check box cell (bool column) not set yet reads unchecked.</summary>
 		public object Value
 		{
-			get => _cell.Value;
+			get => _cell.Value ?? (_cell.ValueType == typeof(bool) || _cell.OwningColumn?.ValueType == typeof(bool) ? (object)false : null);
 			set => _cell.Value = value;
 		}
 	}
 
 	/// <summary>A grid column; Key is the bound property name.</summary>
-	public class UltraGridColumn
+	public partial class UltraGridColumn
 	{
 		private readonly DataGridViewColumn _column;
 

@@ -5,5 +5,7 @@ namespace Infragistics.Win.UltraWinProgressBar
 {
 	public class UltraProgressBar : ProgressBar
 	{
+		/// <summary>Moves the bar on by the amount, never past Maximum.</summary>
+		public void IncrementValue(int amount) => Value = System.Math.Min(Maximum, Value + amount);
 	}
 }

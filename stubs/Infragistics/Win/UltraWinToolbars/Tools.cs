@@ -60,7 +60,7 @@ namespace Infragistics.Win.UltraWinToolbars
 		Large,
 	}
 
-	public abstract class ToolBase : Infragistics.Shared.SubObjectBase
+	public abstract partial class ToolBase : Infragistics.Shared.SubObjectBase
 	{
 		private Image _customizedImage;
 		private AccessibleObject _accessibilityObject;

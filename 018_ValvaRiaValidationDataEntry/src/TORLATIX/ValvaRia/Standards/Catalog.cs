@@ -12,5 +12,13 @@ namespace TORLATIX.ValvaRia.Standards
         public string Country { get; set; }
 
         public string Language { get; set; }
+
+        public string Description { get; set; }
+
+        /// <summary>The catalog's id (the key inspections name it by); null when it has none.</summary>
+        public System.Guid? Key { get; set; }
+
+        /// <summary>The kind of objects the catalog describes (its rule files are named with it).</summary>
+        public string ObjectType { get; set; }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using TORLATIX.ValvaRia.Standards.CodeCat;
 
 namespace TORLATIX.ValvaRia.Standards
 {
@@ -17,6 +18,15 @@ namespace TORLATIX.ValvaRia.Standards
         }
 
         public Catalog Catalog { get; }
+
+        /// <summary>A helper is made from a catalog that is already read, so it is ready at once.</summary>
+        public bool IsReady => Catalog != null;
+
+        /// <summary>The catalog's code classes, in the order the catalog lists them.</summary>
+        public List<CodeClass> CodeClasses { get; } = new List<CodeClass>();
+
+        /// <summary>The steps of the catalog's code tree (base codes and their extensions).</summary>
+        public List<OpCode> OpCodes { get; } = new List<OpCode>();
 
         /// <summary>
         /// Returns null when no catalog with this key has been loaded.

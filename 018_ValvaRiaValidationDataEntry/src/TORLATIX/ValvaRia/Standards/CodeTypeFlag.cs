@@ -13,5 +13,14 @@ namespace TORLATIX.ValvaRia.Standards
         IsStart = 2,
         /// <summary>The bits a code must all carry to complete an inspection.</summary>
         IsCompletedMask = 4,
+        NoFlags = 0,
+        Abandoned = IsAbandoned,
+        Abandon = IsAbandoned,
+        Starting = IsStart,
+        Completed = IsCompletedMask,
+        BranchConnection = 8,
+        SaddleConnection = 16,
+        /// <summary>The code enters a node (its observation keeps the node entry of the section in step).</summary>
+        NodeEntry = 32,
     }
 }

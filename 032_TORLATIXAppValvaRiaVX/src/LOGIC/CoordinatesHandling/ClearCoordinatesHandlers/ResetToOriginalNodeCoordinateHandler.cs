@@ -9,6 +9,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.CoordinatesHandling.ClearCoordinatesHan
     using TORLATIX.ValvaRia;
     using TORLATIX.ValvaRia.Data.EF;
     using TORLATIX.ValvaRia.Data.EF.DataV2;
+    using TORLATIX.ValvaRia.Database;
     using TORLATIX.ValvaRia.Database.Filter;
     using System.Data.Entity;
     using CalveFen.Data.Model.MetaData.Geometry;
@@ -44,15 +45,17 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.CoordinatesHandling.ClearCoordinatesHan
             /* no condition */
         }
 
-        private string GetResetCommand(string pk, string importedShapeWKT)
+        private string GetResetCommand(Guid pk, string importedShapeWKT, List<object> parameters)
         {
             // Single quotes are doubled because the geometry text is embedded in an SQL literal.
             importedShapeWKT = importedShapeWKT?.Replace("'", "''");
+            // The key is a parameter: the project database keeps keys as binary values.
+            parameters.Add(pk);
 
             return
                 $"UPDATE NODE SET OBJ_Shape_WKT = '{importedShapeWKT}'" + 
                 $"{(this._isISYBAUStandard ? ", OBJ_ActivityType = 4" : "")} " +
-                $"WHERE {FilteringColumn} = '{pk}' AND " +
+                $"WHERE {FilteringColumn} = {{{parameters.Count - 1}}} AND " +
                 $"(OBJ_Shape_WKT is null OR OBJ_Shape_WKT <> '{importedShapeWKT}');";
         }
         internal int ResetCoordinates()
@@ -66,6 +69,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.CoordinatesHandling.ClearCoordinatesHan
                 var affectedRows = 0;
                 int count = 500;
                 StringBuilder finalText = new StringBuilder();
+                var parameters = new List<object>();
                 // Nodes with no imported geometry are excluded and keep their current shape.
                 List<AssetGeometry> originalShapeWKTByNodePk = _database.Entity.GetNodesImportedGeometryData(ids)
                     .Where(t => !string.IsNullOrEmpty(t.ShapeWkt))
@@ -75,7 +79,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.CoordinatesHandling.ClearCoordinatesHan
                 {
                     // multiple pk -> original shape wkt
                     var currentPk = originalShapeWKTByNodePk[i].Id;
-                    string resetQuery = GetResetCommand(currentPk.ToString(), originalShapeWKTByNodePk[i].ShapeWkt);
+                    string resetQuery = GetResetCommand(currentPk, originalShapeWKTByNodePk[i].ShapeWkt, parameters);
 
                     finalText.AppendLine(resetQuery);
 
@@ -86,8 +90,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.CoordinatesHandling.ClearCoordinatesHan
                     {
                         if (i % count == 0 || i == originalShapeWKTByNodePk.Count - 1)
                         {
-                            affectedRows += _database.Entity.ExecuteStoreCommand(finalText.ToString());
+                            affectedRows += _database.Entity.ExecuteStoreCommand(finalText.ToString(), parameters.ToArray());
                             finalText.Clear();
+                            parameters.Clear();
                         }
                     }
                 }
@@ -113,9 +118,10 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.CoordinatesHandling.ClearCoordinatesHan
                         }
 
                         var currentPk = currentShapeWtk.Id;
-                        string resetQuery = GetResetCommand(currentPk.ToString(), currentShapeWtk.ShapeWkt);
+                        var parameters = new List<object>();
+                        string resetQuery = GetResetCommand(currentPk, currentShapeWtk.ShapeWkt, parameters);
 
-                        return _database.Entity.ExecuteStoreCommand(resetQuery);
+                        return _database.Entity.ExecuteStoreCommand(resetQuery, parameters.ToArray());
                     }
                 }
             }

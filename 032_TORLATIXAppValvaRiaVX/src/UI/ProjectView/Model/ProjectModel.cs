@@ -6,13 +6,30 @@ using TORLATIX.ValvaRia.Database;
 namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model
 {
     /// <summary>The project view's model of the open project (WCProject.ProjectModel): what it has selected.</summary>
-    public class ProjectModel : ICurrentData
+    public partial class ProjectModel : ICurrentData
     {
+        private SectionModel _sectionModel;
+        private SectionModel _lateralModel;
+
+        /// <summary>Another section or lateral (and so inspection) was selected.</summary>
+        public event EventHandler InspectionChanged;
+
         /// <summary>The selected section and its selected inspection; null while none is selected.</summary>
-        public SectionModel SectionModel { get; set; }
+        public SectionModel SectionModel
+        {
+            get => _sectionModel;
+            set { _sectionModel = value; InspectionChanged?.Invoke(this, EventArgs.Empty); }
+        }
 
         /// <summary>The selected lateral and its selected inspection; null while none is selected.</summary>
-        public SectionModel LateralModel { get; set; }
+        public SectionModel LateralModel
+        {
+            get => _lateralModel;
+            set { _lateralModel = value; InspectionChanged?.Invoke(this, EventArgs.Empty); }
+        }
+
+        /// <summary>The selected node and its selected inspection; null while none is selected.</summary>
+        public NodeModel NodeModel { get; set; }
 
         public SECINSP GetSectionInspection() => Inspection(SectionModel);
 

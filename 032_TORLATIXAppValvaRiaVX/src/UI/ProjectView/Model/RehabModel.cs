@@ -10,6 +10,7 @@ using TORLATIX.ValvaRia.Template;
 using Infragistics.Win;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Rehabilitation;
 using TORLATIX.ValvaRia.Data.Interfaces;
+using TORLATIX.ValvaRia.Database;
 
 namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model
 {

@@ -158,7 +158,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.NodeEntry
             {
                 Columns = _model.NodeEntries.Columns,
                 ApplicationConfig = TORLATIXCommon.Application.Configuration,
-                UserPermissions = (UserPermissions)TORLATIXCommon.Application.CurrentUser.UserLevel
+                UserPermissions = TORLATIXCommon.Application.CurrentUser.UserLevel
             };
             objectList.Grid.UpdateColumns(gridConfig);
 

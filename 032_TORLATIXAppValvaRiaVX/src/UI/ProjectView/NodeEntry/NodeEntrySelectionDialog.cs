@@ -15,6 +15,7 @@ using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.UI;
 using Infragistics.Win.UltraWinGrid;
 using Infragistics.Win.Misc;
+using TORLATIXCommon = TORLATIX.ValvaRia.Database.TORLATIXCommon;
 
 namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.NodeEntry
 {
@@ -163,7 +164,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.NodeEntry
             {
                 Columns = _nodeEntries.Columns,
                 ApplicationConfig = TORLATIXCommon.Application.Configuration,
-                UserPermissions = (UserPermissions)TORLATIXCommon.Application.CurrentUser.UserLevel
+                UserPermissions = TORLATIXCommon.Application.CurrentUser.UserLevel
             };
             NodeEntryGrid.UpdateColumns(gridConfig);
         }

@@ -6,10 +6,11 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Rehabilitation
     using TORLATIX.ValvaRia.Business.Permissions;
     using TORLATIX.ValvaRia.Data.EF;
     using TORLATIX.ValvaRia.Database;
+    using TORLATIXCommon = TORLATIX.ValvaRia.Database.TORLATIXCommon;
     using TORLATIX.ValvaRia.UI;
-    using Extensions;
     using Infragistics.Win;
     using Model;
+    using Model.Interfaces;
     using System;
     using System.Drawing;
     using System.Windows.Forms;

@@ -532,7 +532,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.Video.Player
             }
             catch (Exception ex)
             {
-                ProgressNotification.ProgressException(this, new TORLATIXGeneralException(Translation.Msg(CLASS_NAME, "PhotoFromPlaybackVideo_ErrGrab", "Taking photo from video playback failed"), ex));
+                TORLATIX.Core.ProgressNotification.ProgressException(this, new TORLATIXGeneralException(Translation.Msg(CLASS_NAME, "PhotoFromPlaybackVideo_ErrGrab", "Taking photo from video playback failed"), ex));
                 return false;
             }
         }

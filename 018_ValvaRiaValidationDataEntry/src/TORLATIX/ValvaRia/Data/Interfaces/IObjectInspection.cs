@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace TORLATIX.ValvaRia.Data.Interfaces
 {
@@ -20,5 +21,18 @@ namespace TORLATIX.ValvaRia.Data.Interfaces
         DateTime? INS_StartDate { get; set; }
 
         DateTime? INS_StartTime { get; set; }
+
+        decimal? INS_InspectedLength { get; set; }
+
+        /// <summary>Section or Node.</summary>
+        ObjectType Type { get; }
+
+        /// <summary>An inspection kept for the record only; no observations are entered in it.</summary>
+        bool V_INS_Old { get; }
+
+        IEnumerable<IObservation> Observations { get; }
+
+        /// <summary>The section or node the inspection is of.</summary>
+        object ParentMainObject { get; }
     }
 }

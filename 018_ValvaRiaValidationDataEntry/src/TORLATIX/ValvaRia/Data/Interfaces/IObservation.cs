@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace TORLATIX.ValvaRia.Data.Interfaces
 {
@@ -35,5 +36,33 @@ namespace TORLATIX.ValvaRia.Data.Interfaces
         /// Distance along the pipe, or depth in a manhole, in project units.
         /// </summary>
         decimal? V_OBS_Distance { get; set; }
+
+        decimal? V_OBS_DistanceToGo { get; set; }
+
+        Guid OBS_Inspection_FK { get; }
+
+        Guid? OBS_Code_REF { get; }
+
+        decimal? OBS_Distance { get; }
+
+        int? OBS_ClockPos1 { get; set; }
+
+        int? OBS_ClockPos2 { get; set; }
+
+        string OBS_TimeCtr { get; set; }
+
+        int? OBS_SortOrder { get; }
+
+        /// <summary>The observation has a video clip / a CleverScan scan among its media.</summary>
+        bool V_OBS_Clip { get; set; }
+
+        bool V_OBS_CleverScan { get; set; }
+
+        /// <summary>Visit for a pipe observation, Node for a manhole observation.</summary>
+        ObjectType Type { get; }
+
+        IObjectInspection ParentInspection { get; }
+
+        IEnumerable<IObservationMedia> AssociatedMedia { get; }
     }
 }

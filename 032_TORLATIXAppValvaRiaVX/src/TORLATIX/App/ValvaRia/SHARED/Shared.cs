@@ -18,7 +18,7 @@ namespace TORLATIX.App.ValvaRia.SHARED
 	/// The modules all of the program shares: the licence, the run mode and this run's temporary
 	/// folder. Init, Maintenance and Start run once at start in that order; Exit at the end.
 	/// </summary>
-	public static class Shared
+	public static partial class Shared
 	{
 		private static readonly ILogger Log = Logger.Get("Shared", VXComponent.ValvaRiaVXLib);
 
@@ -93,7 +93,8 @@ namespace TORLATIX.App.ValvaRia.SHARED
 			StopValvaRiaCOMM();
 			if (vcr == null)
 				return;
-			ValvaRiaCOMM = new ValvaRiaCOMM(vcr as IDevice);
+			ValvaRiaCOMM = new ValvaRiaCOMM(vcr as IDevice) { vcr = vcr };
+			_ = CurrentOSDPanel;
 			Log.Info("Device front started for {0}.", vcr.DeviceName);
 		}
 

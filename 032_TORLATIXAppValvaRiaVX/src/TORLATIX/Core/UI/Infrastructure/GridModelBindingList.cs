@@ -10,7 +10,7 @@ namespace TORLATIX.Core.UI.Infrastructure
     /// The data source of a project grid: its rows, and one bound property per column that reads and
     /// writes the cell through the row model, so a grid bound to it shows the template's columns.
     /// </summary>
-    public class GridModelBindingList<T> : BindingList<T>, ITypedList where T : IBaseGridRowModel
+    public partial class GridModelBindingList<T> : BindingList<T>, ITypedList where T : IBaseGridRowModel
     {
         private readonly PropertyDescriptorCollection _properties;
 

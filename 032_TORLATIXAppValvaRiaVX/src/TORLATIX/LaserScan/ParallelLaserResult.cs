@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 
-namespace TORLATIX.ValvaRiaCOMM_V4.UI
+namespace TORLATIX.LaserScan
 {
 	/// <summary>
 	/// The result of a two-point (parallel) laser measurement: diameters in mm, ovality and area loss
