@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using LorlaRel.NDK;
 using LorlaRel.NDK.Common;
 using LorlaRel.NDK.WinForms;
@@ -13,8 +14,11 @@ using System.Windows.Forms;
 // at its full extent and saves the drawing as a PNG; with "window" as second argument shows it in
 // the WinForms viewer window with its legend instead (closed after the given seconds, saving a
 // screenshot of the window next to the file); with "print" prints the map through the print
-// manager onto a page saved as PNG (the print manager's default page: title, map).
-//   GisExample [file.geojson [out.png | window [seconds] | print [page.png]]]
+// manager onto a page saved as PNG (the print manager's default page: title, map); with "printer"
+// prints the same page on a printer of the system (through CUPS under Mono; Debian's cups-pdf
+// printer "PDF" writes it as a PDF file into its output folder, ~/PDF by default; there Mono's
+// printing graphics leaves out the title and footer texts, the map is printed).
+//   GisExample [file.geojson [out.png | window [seconds] | print [page.png] | printer [name]]]
 // Without a file a small one is written and drawn.
 internal static class Program
 {
@@ -51,6 +55,8 @@ internal static class Program
 
     if ( png == "print" )
       return PrintPage( layer, _args.Length > 2 ? _args[ 2 ] : Path.ChangeExtension( path, ".page.png" ) );
+    if ( png == "printer" )
+      return PrintOnPrinter( layer, _args.Length > 2 ? _args[ 2 ] : "PDF" );
     if ( png == "window" )
       return ShowWindow( layer, Path.ChangeExtension( path, ".window.png" ),
                          _args.Length > 2 ? int.Parse( _args[ 2 ], CultureInfo.InvariantCulture ) : 0 );
@@ -126,6 +132,36 @@ internal static class Program
       pm.Print( wnd, printer, ref scale );
       printer.Bitmap.Save( _png, ImageFormat.Png );
       Console.WriteLine( "Page: " + _png + " (" + printer.Bitmap.Width + " x " + printer.Bitmap.Height + " px)" );
+    }
+    form.Dispose();
+    return 0;
+  }
+
+  // The layer printed by the print manager on the system printer _name.
+  private static int PrintOnPrinter( DRAROVEL_Layer _layer, string _name )
+  {
+    var form = new Form { ClientSize = new Size( 800, 600 ) };
+    var wnd = new DRAROVEL_ViewerWnd { Dock = DockStyle.Fill };
+    form.Controls.Add( wnd );
+    wnd.Color = DRAROVEL_Color.White;
+    wnd.Add( _layer );
+    using ( var doc = new System.Drawing.Printing.PrintDocument() )
+    {
+      // Mono fails on an unknown printer name, so the name is looked up first
+      if ( !System.Drawing.Printing.PrinterSettings.InstalledPrinters.Cast<string>().Contains( _name ) )
+      {
+        Console.Error.WriteLine( "No such printer: " + _name );
+        form.Dispose();
+        return 1;
+      }
+      doc.PrinterSettings.PrinterName = _name;
+      using ( var printer = new DRAROVEL_Printer( doc ) )
+      using ( var pm = new DRAROVEL_PrintManager { Title = _layer.Name, Footer = Path.GetFileName( _layer.Path ) } )
+      {
+        double scale = 0;
+        pm.Print( wnd, printer, ref scale );
+        Console.WriteLine( "Printed on " + _name + " (" + doc.DefaultPageSettings.PaperSize.PaperName + ")" );
+      }
     }
     form.Dispose();
     return 0;

@@ -66,7 +66,7 @@ namespace Internal
         }
 
         /// <inheritdoc/>
-        override protected internal void OnShown(
+        override protected void OnShown(
           EventArgs a
         ) {
           if (
@@ -82,7 +82,7 @@ namespace Internal
         }
 
         /// <inheritdoc/>
-        override protected internal void OnFormClosed(
+        override protected void OnFormClosed(
           FormClosedEventArgs a
         ) {
           if (
@@ -463,7 +463,7 @@ namespace LorlaRel.NDK.PVL
       )
       {
         bool result ;
-        result = (oForm as Internal.ModalFormWindow).RightToLeft == RightToLeft.Yes;
+        result = (oForm as Internal.ModalFormWindow).RightToLeft == System.Windows.Forms.RightToLeft.Yes;
         return result;
       }
 
@@ -652,6 +652,28 @@ namespace LorlaRel.NDK.PVL
            }
 
            (__self.GenericFormInstance as DRAROVEL_PvlModalForm).DoShowForm();
+         }
+
+       /// <summary>
+       ///   Shows the window as a modal dialog and waits until it closes; the result goes to
+       ///   oLastModalResult (here and on the PVL form) and to _proc; with _free the PVL form is
+       ///   freed afterwards.
+       /// </summary>
+       override public DRAROVEL_PvlModalResult ShowModal (
+         Action<DRAROVEL_PvlModalResult> _proc,
+         bool _free
+       )
+         {
+           var frm = oForm as Internal.ModalFormWindow ;
+           var res = DRAROVEL_Form.modalResult( frm.ShowDialog( frm.H6uh ) ) ;
+           oLastModalResult = res ;
+           if ( ModalInstance != null )
+             ModalInstance.oLastModalResult = res ;
+           if ( _proc != null )
+             _proc( res ) ;
+           if ( _free && ( MasterInstance != null ) )
+             LorlaRel.RTL.__Global.FreeObject( MasterInstance ) ;
+           return res ;
          }
 
        /// <inheritdoc/>

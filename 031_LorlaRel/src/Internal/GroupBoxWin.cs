@@ -20,19 +20,19 @@ namespace Internal
 		/// </summary>
 		protected internal override void doCreate(LorlaRel.NDK.PVL.DRAROVEL_PvlContext _context)
 		{
-			k6DL = new  GroupBox();
-			(k6DL as Control).Parent = _context.NativeParent as System.Windows.Forms.Control;
+			nativeObject = new  GroupBox();
+			(nativeObject as Control).Parent = _context.NativeParent as System.Windows.Forms.Control;
 		}
 		protected internal string fget_Caption ()
 		{
-			string result = (k6DL as GroupBox).Text;
+			string result = (nativeObject as GroupBox).Text;
 			return result;
 		}
 		string LorlaRel.NDK.PVL.IGIS_PvlGroupBox. fget_Caption() {
 			 return this.fget_Caption( ); }
 		protected internal void fset_Caption (string value)
 		{
-			(k6DL as GroupBox).Text = value;
+			(nativeObject as GroupBox).Text = value;
 		}
 		void LorlaRel.NDK.PVL.IGIS_PvlGroupBox. fset_Caption (string value){
             this.fset_Caption( value);}
@@ -42,19 +42,19 @@ namespace Internal
 		}
 		public GroupBoxWin( LorlaRel.NDK.PVL.DRAROVEL_PvlContext _context) : base( _context){
 			global::dz.M7xdy9o0nyDgeRAAAy();
-			global::gSk.t6mT();
+			global::Internal.gSk.t6mT();
 		}
 		new public class MetaClass : w4Z.MetaClass{
 			public static readonly GroupBoxWin.MetaClass Instance;
 			protected internal MetaClass()
 			{
 				global::dz.M7xdy9o0nyDgeRAAAy();
-				global::gSk.t6mT();
+				global::Internal.gSk.t6mT();
 			}
 			static MetaClass()
 			{
 				global::dz.M7xdy9o0nyDgeRAAAy();
-				global::gSk.t6mT();
+				global::Internal.gSk.t6mT();
 				global::Internal.GroupBoxWin.MetaClass.Instance = new MetaClass();
 			}
 			public override  System.Type ActualType() {

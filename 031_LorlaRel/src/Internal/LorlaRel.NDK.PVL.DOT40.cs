@@ -1,22 +1,21 @@
 using System ;
 using System.Windows.Forms ;
 
-using R4T  ;
 using LorlaRel.RTL ;
 using LorlaRel.NDK ;
 using LorlaRel.NDK.PVL ;
 
 namespace Internal {
 /// <summary>
-/// Plain string list backed by a WinForms ListBox held in oObject. Every accessor casts oObject, so
+/// Plain string list backed by a WinForms ListBox held in nativeObject. Every accessor casts nativeObject, so
 /// doCreate must run before any of them.
 /// </summary>
-class DRAROVEL_PvlListBox : LorlaRel.NDK.PVL.DRAROVEL_PvlControl, LorlaRel.NDK.PVL.IGIS_PvlListBox {
+class DRAROVEL_PvlListBox : w4Z, LorlaRel.NDK.PVL.IGIS_PvlListBox {
 
   #region private attributes
 
   /// <summary>
-  /// Portable click handler; it is called with oMaster, not with the native control.
+  /// Portable click handler; it is called with master, not with the native control.
   /// </summary>
   private LorlaRel.NDK.PVL.DRAROVEL_PvlEvent oOnClick_ ;
   #endregion //-- private attributes
@@ -33,17 +32,17 @@ class DRAROVEL_PvlListBox : LorlaRel.NDK.PVL.DRAROVEL_PvlControl, LorlaRel.NDK.P
   {
     // The Click hookup is made once here, so doOnClick fires for each native click for the life of
     // the control.
-    oObject = new ListBox() ;
-    (oObject as ListBox).Click+=new System.EventHandler(this.doOnClick) ;
-    (oObject as ListBox).BorderStyle  = System.Windows.Forms.BorderStyle.None ;
-    (oObject as ListBox).IntegralHeight = false ;
+    nativeObject = new ListBox() ;
+    (nativeObject as ListBox).Click+=new System.EventHandler(this.doOnClick) ;
+    (nativeObject as ListBox).BorderStyle  = System.Windows.Forms.BorderStyle.None ;
+    (nativeObject as ListBox).IntegralHeight = false ;
     // Margin is a struct, so it is copied, changed and assigned back. Setting All to 0 clears all
     // four sides.
-    Control _c = (Control)oObject;
+    Control _c = (Control)nativeObject;
     Padding _p = _c.Margin;
     _p.All = 0;
     _c.Margin = _p;
-    (oObject as Control).Parent = _context.NativeParent as Control ;
+    (nativeObject as Control).Parent = _context.NativeParent as Control ;
   }
 }
 
@@ -58,7 +57,7 @@ class DRAROVEL_PvlListBox : LorlaRel.NDK.PVL.DRAROVEL_PvlControl, LorlaRel.NDK.P
   {
     // With no handler set, clicks are ignored.
     if( oOnClick_ != null )
-       oOnClick_( oMaster )    ;
+       oOnClick_( master )    ;
   }
   #endregion // private events
 
@@ -69,8 +68,8 @@ class DRAROVEL_PvlListBox : LorlaRel.NDK.PVL.DRAROVEL_PvlControl, LorlaRel.NDK.P
     System.EventArgs e 
   )
   {
-    // The native sender is dropped and oMaster is passed instead.
-    this.OnClick(oMaster) ;
+    // The native sender is dropped and master is passed instead.
+    this.OnClick(master) ;
   }
   #endregion // private events
 
@@ -86,11 +85,11 @@ class DRAROVEL_PvlListBox : LorlaRel.NDK.PVL.DRAROVEL_PvlControl, LorlaRel.NDK.P
     LorlaRel.RTL.TList<string> result = new LorlaRel.RTL.TList<string> ();
     {
       int _idx ;
-      int _stop = (oObject as ListBox).Items.Count - 1 ;
+      int _stop = (nativeObject as ListBox).Items.Count - 1 ;
       _idx = 0;
       if (_idx <= _stop )
       do {
-        result.Add( (oObject as ListBox).Items[_idx].ToString() );
+        result.Add( (nativeObject as ListBox).Items[_idx].ToString() );
         ++_idx ;
       } while ( (_idx) != (_stop + 1) );
     }
@@ -100,7 +99,7 @@ class DRAROVEL_PvlListBox : LorlaRel.NDK.PVL.DRAROVEL_PvlControl, LorlaRel.NDK.P
   internal int fget_ItemsCount(
   )
   {
-    int result = (oObject as ListBox).Items.Count ;
+    int result = (nativeObject as ListBox).Items.Count ;
     return result ;
   }
 
@@ -114,7 +113,7 @@ class DRAROVEL_PvlListBox : LorlaRel.NDK.PVL.DRAROVEL_PvlControl, LorlaRel.NDK.P
   {
     String result = default(String) ;
     if ( _idx >= 0 ) {
-      result = (oObject as ListBox).Items[_idx].ToString() ;
+      result = (nativeObject as ListBox).Items[_idx].ToString() ;
     }
     return result ;
   }
@@ -123,7 +122,7 @@ class DRAROVEL_PvlListBox : LorlaRel.NDK.PVL.DRAROVEL_PvlControl, LorlaRel.NDK.P
   )
   {
     // Gives -1 when nothing is selected.
-    int result = (oObject as ListBox).SelectedIndex ;
+    int result = (nativeObject as ListBox).SelectedIndex ;
     return result ;
   }
 
@@ -132,7 +131,7 @@ class DRAROVEL_PvlListBox : LorlaRel.NDK.PVL.DRAROVEL_PvlControl, LorlaRel.NDK.P
   )
   {
     {
-      (oObject as ListBox).SelectedIndex = _value ;
+      (nativeObject as ListBox).SelectedIndex = _value ;
     }
   }
 
@@ -145,11 +144,11 @@ class DRAROVEL_PvlListBox : LorlaRel.NDK.PVL.DRAROVEL_PvlControl, LorlaRel.NDK.P
     LorlaRel.RTL.TList<string> result = new LorlaRel.RTL.TList<string> ();
     {
       int _idx ;
-      int _stop = (oObject as ListBox).SelectedItems.Count - 1 ;
+      int _stop = (nativeObject as ListBox).SelectedItems.Count - 1 ;
       _idx = 0;
       if (_idx <= _stop )
       do {
-        result.Add( (oObject as ListBox).SelectedItems[_idx].ToString() );
+        result.Add( (nativeObject as ListBox).SelectedItems[_idx].ToString() );
         ++_idx ;
       } while ( (_idx) != (_stop + 1) );
     }
@@ -161,7 +160,7 @@ class DRAROVEL_PvlListBox : LorlaRel.NDK.PVL.DRAROVEL_PvlControl, LorlaRel.NDK.P
   {
     // Only MultiSimple counts as multiselect, so a control set to MultiExtended elsewhere would
     // report false.
-    bool result = (oObject as ListBox).SelectionMode == SelectionMode.MultiSimple ;
+    bool result = (nativeObject as ListBox).SelectionMode == SelectionMode.MultiSimple ;
     return result ;
   }
 
@@ -171,10 +170,10 @@ class DRAROVEL_PvlListBox : LorlaRel.NDK.PVL.DRAROVEL_PvlControl, LorlaRel.NDK.P
   {
     // true selects MultiSimple, where a click toggles an item; false allows a single selection.
     if ( _value == true ) {
-      (oObject as ListBox).SelectionMode = SelectionMode.MultiSimple ;
+      (nativeObject as ListBox).SelectionMode = SelectionMode.MultiSimple ;
     }
     else {
-      (oObject as ListBox).SelectionMode = SelectionMode.One ;
+      (nativeObject as ListBox).SelectionMode = SelectionMode.One ;
     }
   }
 
@@ -182,7 +181,7 @@ class DRAROVEL_PvlListBox : LorlaRel.NDK.PVL.DRAROVEL_PvlControl, LorlaRel.NDK.P
     int _idx
   )
   {
-    bool result = (oObject as ListBox).GetSelected(_idx) ;
+    bool result = (nativeObject as ListBox).GetSelected(_idx) ;
     return result ;
   }
 
@@ -192,7 +191,7 @@ class DRAROVEL_PvlListBox : LorlaRel.NDK.PVL.DRAROVEL_PvlControl, LorlaRel.NDK.P
   )
   {
     {
-      (oObject as ListBox).SetSelected(_idx, _value);
+      (nativeObject as ListBox).SetSelected(_idx, _value);
     }
   }
 
@@ -301,17 +300,17 @@ class DRAROVEL_PvlListBox : LorlaRel.NDK.PVL.DRAROVEL_PvlControl, LorlaRel.NDK.P
   /// </summary>
   public void BeginUpdate(
   )
-  { (oObject as ListBox).BeginUpdate();}
+  { (nativeObject as ListBox).BeginUpdate();}
   
 
   public void EndUpdate(
   )
-  { (oObject as ListBox).EndUpdate();}
+  { (nativeObject as ListBox).EndUpdate();}
   
 
   public void ItemsClear(
   )
-  { (oObject as ListBox).Items.Clear();}
+  { (nativeObject as ListBox).Items.Clear();}
   
 
   /// <summary>
@@ -320,7 +319,7 @@ class DRAROVEL_PvlListBox : LorlaRel.NDK.PVL.DRAROVEL_PvlControl, LorlaRel.NDK.P
   public void ItemsAdd(
     String _item
   )
-  { (oObject as ListBox).Items.Add(_item);}
+  { (nativeObject as ListBox).Items.Add(_item);}
   
 
   #endregion // public methods
@@ -328,7 +327,7 @@ class DRAROVEL_PvlListBox : LorlaRel.NDK.PVL.DRAROVEL_PvlControl, LorlaRel.NDK.P
   #region public methods
   public override void SetFocus(
   )
-  { (oObject as ListBox).Focus();}
+  { (nativeObject as ListBox).Focus();}
 
   public override R4T.MetaClass GetMetaClass(
   )
@@ -342,7 +341,7 @@ class DRAROVEL_PvlListBox : LorlaRel.NDK.PVL.DRAROVEL_PvlControl, LorlaRel.NDK.P
 	/// <summary>
 	/// Factory that creates DRAROVEL_PvlListBox from a context; a single instance is shared.
 	/// </summary>
-	public new class MetaClass : DRAROVEL_PvlControl.MetaClass
+	public new class MetaClass : w4Z.MetaClass
 	{
 	  public static readonly new MetaClass Instance ;
 

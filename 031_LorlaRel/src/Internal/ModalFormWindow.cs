@@ -65,7 +65,7 @@ namespace Internal
         }
 
         /// <inheritdoc/>
-        override protected internal void OnKeyDown(
+        override protected void OnKeyDown(
           KeyEventArgs a
         ) {
           base.OnKeyDown(a);
@@ -109,7 +109,7 @@ namespace Internal
         }
 
         /// <inheritdoc/>
-        override protected internal void OnShown(
+        override protected void OnShown(
           EventArgs a
         ) {
           base.OnShown(a);

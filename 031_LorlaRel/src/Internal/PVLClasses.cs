@@ -22,14 +22,14 @@ internal class PvlCheckBoxWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlCheckBox
 
       // The native control is created and then parented to the context's native parent, so it is
       // shown inside that container.
-      this.k6DL = new System.Windows.Forms.CheckBox();
+      this.nativeObject = new System.Windows.Forms.CheckBox();
       // The caption is set before the size is taken, so PreferredSize fits this text. Changing the
       // caption later does not resize the control.
-      Control _c = (( System.Windows.Forms.CheckBox )this.k6DL as System.Windows.Forms.CheckBox);
+      Control _c = (( System.Windows.Forms.CheckBox )this.nativeObject as System.Windows.Forms.CheckBox);
       (_c as System.Windows.Forms.CheckBox).Text = "for height calculations";
       (_c as System.Windows.Forms.Control).Size = (_c as System.Windows.Forms.CheckBox).PreferredSize;
       (_c as System.Windows.Forms.CheckBox).Click += this.doNativeClick;
-      (this.k6DL as System.Windows.Forms.Control).Parent = _context.NativeParent as System.Windows.Forms.Control;
+      (this.nativeObject as System.Windows.Forms.Control).Parent = _context.NativeParent as System.Windows.Forms.Control;
    }
 
    internal void doNativeClick( object _sender, EventArgs _e )
@@ -37,14 +37,14 @@ internal class PvlCheckBoxWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlCheckBox
       PvlCheckBoxWinForms _self = this;
       // Native clicks are forwarded to the toolkit event, and the toolkit object is passed as the
       // sender.
-      _self.raiseClick( this.u6D9 );
+      _self.raiseClick( this.master );
    }
 
    internal void raiseClick( object _param )
    {
       // When no handler is assigned, clicks are ignored.
       if ( this.onClick != null )
-         this.onClick( this.u6D9 );
+         this.onClick( this.master );
    }
 
    #region IGIS_PvlCheckBox Members
@@ -52,7 +52,7 @@ internal class PvlCheckBoxWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlCheckBox
    /// <summary>   Checked state property.   </summary>
    protected internal bool fget_Checked()
    {
-      bool _result = (( System.Windows.Forms.CheckBox )this.k6DL as System.Windows.Forms.CheckBox).Checked;
+      bool _result = (( System.Windows.Forms.CheckBox )this.nativeObject as System.Windows.Forms.CheckBox).Checked;
       return _result;
    }
    /// <inheritdoc cref="LorlaRel.NDK.PVL.IGIS_PvlCheckBox"/>
@@ -65,7 +65,7 @@ internal class PvlCheckBoxWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlCheckBox
    ///  </summary>
    protected internal void fset_Checked( bool _value )
    {
-      (( System.Windows.Forms.CheckBox )this.k6DL as System.Windows.Forms.CheckBox).Checked = _value;
+      (( System.Windows.Forms.CheckBox )this.nativeObject as System.Windows.Forms.CheckBox).Checked = _value;
    }
    /// <inheritdoc cref="LorlaRel.NDK.PVL.IGIS_PvlCheckBox"/>
    void LorlaRel.NDK.PVL.IGIS_PvlCheckBox.fset_Checked(bool _value)
@@ -75,7 +75,7 @@ internal class PvlCheckBoxWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlCheckBox
    /// <summary>   Label text property.   </summary>
    protected internal string fget_Caption()
    {
-      string _result = (( System.Windows.Forms.CheckBox )this.k6DL as System.Windows.Forms.CheckBox).Text;
+      string _result = (( System.Windows.Forms.CheckBox )this.nativeObject as System.Windows.Forms.CheckBox).Text;
       return _result;
    }
    /// <inheritdoc cref="LorlaRel.NDK.PVL.IGIS_PvlCheckBox"/>
@@ -88,7 +88,7 @@ internal class PvlCheckBoxWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlCheckBox
    ///  </summary>
    protected internal void fset_Caption( string _value )
    {
-      (( System.Windows.Forms.CheckBox )this.k6DL as System.Windows.Forms.CheckBox).Text = _value;
+      (( System.Windows.Forms.CheckBox )this.nativeObject as System.Windows.Forms.CheckBox).Text = _value;
    }
    /// <inheritdoc cref="LorlaRel.NDK.PVL.IGIS_PvlCheckBox"/>
    void LorlaRel.NDK.PVL.IGIS_PvlCheckBox.fset_Caption(string _value)
@@ -100,7 +100,7 @@ internal class PvlCheckBoxWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlCheckBox
    {
       // The size in points is a float and is rounded to a whole number. A font of 8.25 points
       // therefore reads back as 8, and writing that value back changes the font.
-      int _result = (int)LorlaRel.RTL.__Global.RoundS( (( System.Windows.Forms.CheckBox )this.k6DL as System.Windows.Forms.CheckBox).Font.Size );
+      int _result = (int)LorlaRel.RTL.__Global.RoundS( (( System.Windows.Forms.CheckBox )this.nativeObject as System.Windows.Forms.CheckBox).Font.Size );
       return _result;
    }
    /// <inheritdoc cref="LorlaRel.NDK.PVL.IGIS_PvlCheckBox"/>
@@ -113,9 +113,9 @@ internal class PvlCheckBoxWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlCheckBox
    ///  </summary>
    protected internal void fset_FontSize( int _value )
    {
-      (( System.Windows.Forms.CheckBox )this.k6DL as System.Windows.Forms.CheckBox).Font = new System.Drawing.Font( (( System.Windows.Forms.CheckBox )this.k6DL as System.Windows.Forms.CheckBox).Font.Name, 
+      (( System.Windows.Forms.CheckBox )this.nativeObject as System.Windows.Forms.CheckBox).Font = new System.Drawing.Font( (( System.Windows.Forms.CheckBox )this.nativeObject as System.Windows.Forms.CheckBox).Font.Name, 
                               (float)_value, 
-                              (( System.Windows.Forms.CheckBox )this.k6DL as System.Windows.Forms.CheckBox).Font.Style);
+                              (( System.Windows.Forms.CheckBox )this.nativeObject as System.Windows.Forms.CheckBox).Font.Style);
    }
    /// <inheritdoc cref="LorlaRel.NDK.PVL.IGIS_PvlCheckBox"/>
    void LorlaRel.NDK.PVL.IGIS_PvlCheckBox.fset_FontSize(int _value)
@@ -132,23 +132,23 @@ internal class PvlCheckBoxWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlCheckBox
       LorlaRel.NDK.DRAROVEL_FontStyle _result = (LorlaRel.NDK.DRAROVEL_FontStyle)0;
       LorlaRel.NDK.DRAROVEL_FontStyle _fnt = (LorlaRel.NDK.DRAROVEL_FontStyle)0;
 
-      if ( ((int)(( System.Windows.Forms.CheckBox )this.k6DL as System.Windows.Forms.CheckBox).Font.Style & 1) !=0 )
+      if ( ((int)(( System.Windows.Forms.CheckBox )this.nativeObject as System.Windows.Forms.CheckBox).Font.Style & 1) !=0 )
       {
          _fnt = LorlaRel.NDK.DRAROVEL_FontStyle.Bold;
          _result = _result | _fnt;
       }
-      if ( ((int)(( System.Windows.Forms.CheckBox )this.k6DL as System.Windows.Forms.CheckBox).Font.Style & 2) !=0 )
+      if ( ((int)(( System.Windows.Forms.CheckBox )this.nativeObject as System.Windows.Forms.CheckBox).Font.Style & 2) !=0 )
       {
          _fnt = LorlaRel.NDK.DRAROVEL_FontStyle.Italic;
          _result = _result | _fnt;
       }
 
-      if ( ((int)(( System.Windows.Forms.CheckBox )this.k6DL as System.Windows.Forms.CheckBox).Font.Style & 4) !=0 )
+      if ( ((int)(( System.Windows.Forms.CheckBox )this.nativeObject as System.Windows.Forms.CheckBox).Font.Style & 4) !=0 )
       {
          _fnt = LorlaRel.NDK.DRAROVEL_FontStyle.Underline;
          _result = _result | _fnt;
       }
-      if ( ((int)(( System.Windows.Forms.CheckBox )this.k6DL as System.Windows.Forms.CheckBox).Font.Style & 8) !=0 )
+      if ( ((int)(( System.Windows.Forms.CheckBox )this.nativeObject as System.Windows.Forms.CheckBox).Font.Style & 8) !=0 )
       {
          _fnt = LorlaRel.NDK.DRAROVEL_FontStyle.StrikeOut;
          _result = _result | _fnt;
@@ -187,9 +187,9 @@ internal class PvlCheckBoxWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlCheckBox
       {
          _fnt = _fnt + 8;
       }
-      (( System.Windows.Forms.CheckBox )this.k6DL as System.Windows.Forms.CheckBox).Font = new System.Drawing.Font(
-                              (( System.Windows.Forms.CheckBox )this.k6DL as System.Windows.Forms.CheckBox).Font.Name,
-                              (( System.Windows.Forms.CheckBox )this.k6DL as System.Windows.Forms.CheckBox).Font.Size, _fnt);
+      (( System.Windows.Forms.CheckBox )this.nativeObject as System.Windows.Forms.CheckBox).Font = new System.Drawing.Font(
+                              (( System.Windows.Forms.CheckBox )this.nativeObject as System.Windows.Forms.CheckBox).Font.Name,
+                              (( System.Windows.Forms.CheckBox )this.nativeObject as System.Windows.Forms.CheckBox).Font.Size, _fnt);
    }
    /// <inheritdoc cref="LorlaRel.NDK.PVL.IGIS_PvlCheckBox"/>
    void LorlaRel.NDK.PVL.IGIS_PvlCheckBox.fset_FontStyle(LorlaRel.NDK.DRAROVEL_FontStyle _value)
@@ -199,7 +199,7 @@ internal class PvlCheckBoxWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlCheckBox
    /// <summary>   Font Family property.   </summary>
    protected internal string fget_FontFamily()
    {
-      string _result = (( System.Windows.Forms.CheckBox )this.k6DL as System.Windows.Forms.CheckBox).Font.Name;
+      string _result = (( System.Windows.Forms.CheckBox )this.nativeObject as System.Windows.Forms.CheckBox).Font.Name;
       return _result;
    }
    /// <inheritdoc cref="LorlaRel.NDK.PVL.IGIS_PvlCheckBox"/>
@@ -212,9 +212,9 @@ internal class PvlCheckBoxWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlCheckBox
    ///  </summary>
    protected internal void fset_FontFamily( string _value )
    {
-      (( System.Windows.Forms.CheckBox )this.k6DL as System.Windows.Forms.CheckBox).Font = new System.Drawing.Font(_value, 
-                                 (( System.Windows.Forms.CheckBox )this.k6DL as System.Windows.Forms.CheckBox).Font.Size, 
-                                 (( System.Windows.Forms.CheckBox )this.k6DL as System.Windows.Forms.CheckBox).Font.Style);
+      (( System.Windows.Forms.CheckBox )this.nativeObject as System.Windows.Forms.CheckBox).Font = new System.Drawing.Font(_value, 
+                                 (( System.Windows.Forms.CheckBox )this.nativeObject as System.Windows.Forms.CheckBox).Font.Size, 
+                                 (( System.Windows.Forms.CheckBox )this.nativeObject as System.Windows.Forms.CheckBox).Font.Style);
    }
    /// <inheritdoc cref="LorlaRel.NDK.PVL.IGIS_PvlCheckBox"/>
    void LorlaRel.NDK.PVL.IGIS_PvlCheckBox.fset_FontFamily(string _value)
@@ -249,7 +249,7 @@ internal class PvlCheckBoxWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlCheckBox
    /// <summary>   Sets this control as a focus point.   </summary>
    public override void SetFocus()
    {
-      (( System.Windows.Forms.CheckBox )this.k6DL as System.Windows.Forms.CheckBox).Focus();
+      (( System.Windows.Forms.CheckBox )this.nativeObject as System.Windows.Forms.CheckBox).Focus();
    }
 
    /// <summary>
@@ -305,11 +305,11 @@ internal class PvlRadioButtonWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlRadioButto
    {
       // The native control is created and then parented to the context's native parent, so it is
       // shown inside that container.
-      this.k6DL = new System.Windows.Forms.RadioButton();
-      (this.k6DL as System.Windows.Forms.Control).Parent = _context.NativeParent as System.Windows.Forms.Control;
+      this.nativeObject = new System.Windows.Forms.RadioButton();
+      (this.nativeObject as System.Windows.Forms.Control).Parent = _context.NativeParent as System.Windows.Forms.Control;
       // The caption is set before the size is taken, so PreferredSize fits this text. Changing the
       // caption later does not resize the control.
-      Control _c = (( System.Windows.Forms.RadioButton )this.k6DL as System.Windows.Forms.RadioButton);
+      Control _c = (( System.Windows.Forms.RadioButton )this.nativeObject as System.Windows.Forms.RadioButton);
       (_c as System.Windows.Forms.ButtonBase).Text = "for height calculations";
       (_c as System.Windows.Forms.Control).Size = (_c as System.Windows.Forms.RadioButton).PreferredSize;
       // The handler is stored before it is subscribed, so raiseClick can later detach exactly this
@@ -328,15 +328,15 @@ internal class PvlRadioButtonWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlRadioButto
    {
       try
       {
-         (( System.Windows.Forms.RadioButton )this.k6DL as System.Windows.Forms.RadioButton).Click -= this.clickHandler;
-         (( object )this.u6D9 as LorlaRel.NDK.PVL.DRAROVEL_PvlRadioButton).UncheckGroup( (( object )this.u6D9 as LorlaRel.NDK.PVL.DRAROVEL_PvlRadioButton) );
+         (( System.Windows.Forms.RadioButton )this.nativeObject as System.Windows.Forms.RadioButton).Click -= this.clickHandler;
+         (( object )this.master as LorlaRel.NDK.PVL.DRAROVEL_PvlRadioButton).UncheckGroup( (( object )this.master as LorlaRel.NDK.PVL.DRAROVEL_PvlRadioButton) );
          // With no handler assigned, a click still unchecks the group and then does nothing more.
          if ( this.onClick != null )
-            this.onClick( this.u6D9 );
+            this.onClick( this.master );
       }
       finally
       {
-         (( System.Windows.Forms.RadioButton )this.k6DL as System.Windows.Forms.RadioButton).Click += this.clickHandler;
+         (( System.Windows.Forms.RadioButton )this.nativeObject as System.Windows.Forms.RadioButton).Click += this.clickHandler;
       }
    }
 
@@ -345,7 +345,7 @@ internal class PvlRadioButtonWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlRadioButto
       PvlRadioButtonWinForms _self = this;
       // Native clicks are forwarded to the toolkit event, and the toolkit object is passed as the
       // sender.
-      _self.raiseClick( this.u6D9 );
+      _self.raiseClick( this.master );
    }
 
    #region IGIS_PvlCheckBox Members
@@ -353,7 +353,7 @@ internal class PvlRadioButtonWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlRadioButto
    /// <summary>   Checked state property.   </summary>
    protected internal bool fget_Checked()
    {
-      bool _result = (( System.Windows.Forms.RadioButton )this.k6DL as System.Windows.Forms.RadioButton).Checked;
+      bool _result = (( System.Windows.Forms.RadioButton )this.nativeObject as System.Windows.Forms.RadioButton).Checked;
       return _result;
    }
    /// <inheritdoc cref="LorlaRel.NDK.PVL.IGIS_PvlCheckBox"/>
@@ -366,7 +366,7 @@ internal class PvlRadioButtonWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlRadioButto
    ///  </summary>
    protected internal void fset_Checked( bool _value )
    {
-      (( System.Windows.Forms.RadioButton )this.k6DL as System.Windows.Forms.RadioButton).Checked = _value;
+      (( System.Windows.Forms.RadioButton )this.nativeObject as System.Windows.Forms.RadioButton).Checked = _value;
    }
    /// <inheritdoc cref="LorlaRel.NDK.PVL.IGIS_PvlCheckBox"/>
    void LorlaRel.NDK.PVL.IGIS_PvlCheckBox.fset_Checked(bool _value)
@@ -411,7 +411,7 @@ internal class PvlRadioButtonWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlRadioButto
    /// <summary>   Label text property.   </summary>
    protected internal string fget_Caption()
    {
-      string _result = (( System.Windows.Forms.RadioButton )this.k6DL as System.Windows.Forms.RadioButton).Text;
+      string _result = (( System.Windows.Forms.RadioButton )this.nativeObject as System.Windows.Forms.RadioButton).Text;
       return _result;
    }
    /// <inheritdoc cref="LorlaRel.NDK.PVL.IGIS_PvlCheckBox"/>
@@ -424,7 +424,7 @@ internal class PvlRadioButtonWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlRadioButto
    ///  </summary>
    protected internal void fset_Caption( string _value )
    {
-      (( System.Windows.Forms.RadioButton )this.k6DL as System.Windows.Forms.RadioButton).Text = _value;
+      (( System.Windows.Forms.RadioButton )this.nativeObject as System.Windows.Forms.RadioButton).Text = _value;
    }
    /// <inheritdoc cref="LorlaRel.NDK.PVL.IGIS_PvlCheckBox"/>
    void LorlaRel.NDK.PVL.IGIS_PvlCheckBox.fset_Caption(string _value)
@@ -436,7 +436,7 @@ internal class PvlRadioButtonWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlRadioButto
    {
       // The size in points is a float and is rounded to a whole number. A font of 8.25 points
       // therefore reads back as 8, and writing that value back changes the font.
-      int _result = (int)LorlaRel.RTL.__Global.RoundS( (( System.Windows.Forms.RadioButton )this.k6DL as System.Windows.Forms.RadioButton).Font.Size );
+      int _result = (int)LorlaRel.RTL.__Global.RoundS( (( System.Windows.Forms.RadioButton )this.nativeObject as System.Windows.Forms.RadioButton).Font.Size );
       return _result;
    }
    /// <inheritdoc cref="LorlaRel.NDK.PVL.IGIS_PvlCheckBox"/>
@@ -449,9 +449,9 @@ internal class PvlRadioButtonWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlRadioButto
    ///  </summary>
    protected internal void fset_FontSize( int _value )
    {
-      (( System.Windows.Forms.RadioButton )this.k6DL as System.Windows.Forms.RadioButton).Font = new System.Drawing.Font( (( System.Windows.Forms.RadioButton )this.k6DL as System.Windows.Forms.RadioButton).Font.Name, 
+      (( System.Windows.Forms.RadioButton )this.nativeObject as System.Windows.Forms.RadioButton).Font = new System.Drawing.Font( (( System.Windows.Forms.RadioButton )this.nativeObject as System.Windows.Forms.RadioButton).Font.Name, 
                               (float)_value, 
-                              (( System.Windows.Forms.RadioButton )this.k6DL as System.Windows.Forms.RadioButton).Font.Style);
+                              (( System.Windows.Forms.RadioButton )this.nativeObject as System.Windows.Forms.RadioButton).Font.Style);
    }
    /// <inheritdoc cref="LorlaRel.NDK.PVL.IGIS_PvlCheckBox"/>
    void LorlaRel.NDK.PVL.IGIS_PvlCheckBox.fset_FontSize(int _value)
@@ -468,23 +468,23 @@ internal class PvlRadioButtonWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlRadioButto
       LorlaRel.NDK.DRAROVEL_FontStyle _result = (LorlaRel.NDK.DRAROVEL_FontStyle)0;
       LorlaRel.NDK.DRAROVEL_FontStyle _fnt = (LorlaRel.NDK.DRAROVEL_FontStyle)0;
 
-      if ( ((int)(( System.Windows.Forms.RadioButton )this.k6DL as System.Windows.Forms.RadioButton).Font.Style & 1) !=0 )
+      if ( ((int)(( System.Windows.Forms.RadioButton )this.nativeObject as System.Windows.Forms.RadioButton).Font.Style & 1) !=0 )
       {
          _fnt = LorlaRel.NDK.DRAROVEL_FontStyle.Bold;
          _result = _result | _fnt;
       }
-      if ( ((int)(( System.Windows.Forms.RadioButton )this.k6DL as System.Windows.Forms.RadioButton).Font.Style & 2) !=0 )
+      if ( ((int)(( System.Windows.Forms.RadioButton )this.nativeObject as System.Windows.Forms.RadioButton).Font.Style & 2) !=0 )
       {
          _fnt = LorlaRel.NDK.DRAROVEL_FontStyle.Italic;
          _result = _result | _fnt;
       }
 
-      if ( ((int)(( System.Windows.Forms.RadioButton )this.k6DL as System.Windows.Forms.RadioButton).Font.Style & 4) !=0 )
+      if ( ((int)(( System.Windows.Forms.RadioButton )this.nativeObject as System.Windows.Forms.RadioButton).Font.Style & 4) !=0 )
       {
          _fnt = LorlaRel.NDK.DRAROVEL_FontStyle.Underline;
          _result = _result | _fnt;
       }
-      if ( ((int)(( System.Windows.Forms.RadioButton )this.k6DL as System.Windows.Forms.RadioButton).Font.Style & 8) !=0 )
+      if ( ((int)(( System.Windows.Forms.RadioButton )this.nativeObject as System.Windows.Forms.RadioButton).Font.Style & 8) !=0 )
       {
          _fnt = LorlaRel.NDK.DRAROVEL_FontStyle.StrikeOut;
          _result = _result | _fnt;
@@ -523,9 +523,9 @@ internal class PvlRadioButtonWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlRadioButto
       {
          _fnt = _fnt + 8;
       }
-      (( System.Windows.Forms.RadioButton )this.k6DL as System.Windows.Forms.RadioButton).Font = new System.Drawing.Font(
-                              (( System.Windows.Forms.RadioButton )this.k6DL as System.Windows.Forms.RadioButton).Font.Name,
-                              (( System.Windows.Forms.RadioButton )this.k6DL as System.Windows.Forms.RadioButton).Font.Size, _fnt);
+      (( System.Windows.Forms.RadioButton )this.nativeObject as System.Windows.Forms.RadioButton).Font = new System.Drawing.Font(
+                              (( System.Windows.Forms.RadioButton )this.nativeObject as System.Windows.Forms.RadioButton).Font.Name,
+                              (( System.Windows.Forms.RadioButton )this.nativeObject as System.Windows.Forms.RadioButton).Font.Size, _fnt);
    }
    /// <inheritdoc cref="LorlaRel.NDK.PVL.IGIS_PvlCheckBox"/>
    void LorlaRel.NDK.PVL.IGIS_PvlCheckBox.fset_FontStyle(LorlaRel.NDK.DRAROVEL_FontStyle _value)
@@ -535,7 +535,7 @@ internal class PvlRadioButtonWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlRadioButto
    /// <summary>   Font Family property.   </summary>
    protected internal string fget_FontFamily()
    {
-      string _result = (( System.Windows.Forms.RadioButton )this.k6DL as System.Windows.Forms.RadioButton).Font.Name;
+      string _result = (( System.Windows.Forms.RadioButton )this.nativeObject as System.Windows.Forms.RadioButton).Font.Name;
       return _result;
    }
    /// <inheritdoc cref="LorlaRel.NDK.PVL.IGIS_PvlCheckBox"/>
@@ -548,9 +548,9 @@ internal class PvlRadioButtonWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlRadioButto
    ///  </summary>
    protected internal void fset_FontFamily( string _value )
    {
-      (( System.Windows.Forms.RadioButton )this.k6DL as System.Windows.Forms.RadioButton).Font = new System.Drawing.Font(_value, 
-                                 (( System.Windows.Forms.RadioButton )this.k6DL as System.Windows.Forms.RadioButton).Font.Size, 
-                                 (( System.Windows.Forms.RadioButton )this.k6DL as System.Windows.Forms.RadioButton).Font.Style);
+      (( System.Windows.Forms.RadioButton )this.nativeObject as System.Windows.Forms.RadioButton).Font = new System.Drawing.Font(_value, 
+                                 (( System.Windows.Forms.RadioButton )this.nativeObject as System.Windows.Forms.RadioButton).Font.Size, 
+                                 (( System.Windows.Forms.RadioButton )this.nativeObject as System.Windows.Forms.RadioButton).Font.Style);
    }
    /// <inheritdoc cref="LorlaRel.NDK.PVL.IGIS_PvlCheckBox"/>
    void LorlaRel.NDK.PVL.IGIS_PvlCheckBox.fset_FontFamily(string _value)
@@ -585,7 +585,7 @@ internal class PvlRadioButtonWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlRadioButto
    /// <summary>   Sets this control as a focus point.   </summary>
    public override void SetFocus()
    {
-      (( System.Windows.Forms.RadioButton )this.k6DL as System.Windows.Forms.RadioButton).Focus();
+      (( System.Windows.Forms.RadioButton )this.nativeObject as System.Windows.Forms.RadioButton).Focus();
    }
    /// <summary>
    /// This body does nothing.
@@ -645,9 +645,9 @@ internal class PvlPanelWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlPanel
    protected internal override void doCreate( LorlaRel.NDK.PVL.DRAROVEL_PvlContext _context )
    {
       // The panel starts with no border, so Border reads false until it is set.
-      this.k6DL = new System.Windows.Forms.Panel();
-      (this.k6DL as System.Windows.Forms.Panel).BorderStyle = System.Windows.Forms.BorderStyle.None;
-      (this.k6DL as System.Windows.Forms.Control).Parent = _context.NativeParent as System.Windows.Forms.Control;
+      this.nativeObject = new System.Windows.Forms.Panel();
+      (this.nativeObject as System.Windows.Forms.Panel).BorderStyle = System.Windows.Forms.BorderStyle.None;
+      (this.nativeObject as System.Windows.Forms.Control).Parent = _context.NativeParent as System.Windows.Forms.Control;
       // Every new panel begins with an empty id map.
       this.controlsById = new RTL.TDictionary<string, LorlaRel.NDK.PVL.DRAROVEL_PvlControl>();
    }
@@ -671,7 +671,7 @@ internal class PvlPanelWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlPanel
    /// <summary>   Scrollable property.   </summary>
    protected internal bool fget_Scrollable()
    {
-      bool _result = (( System.Windows.Forms.Panel )this.k6DL as System.Windows.Forms.Panel).AutoScroll;
+      bool _result = (( System.Windows.Forms.Panel )this.nativeObject as System.Windows.Forms.Panel).AutoScroll;
       return _result;
    }
    /// <inheritdoc cref="LorlaRel.NDK.PVL.IGIS_PvlPanel"/>
@@ -684,7 +684,7 @@ internal class PvlPanelWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlPanel
    ///  </summary>
    protected internal void fset_Scrollable( bool _value )
    {
-      (( System.Windows.Forms.Panel )this.k6DL as System.Windows.Forms.Panel).AutoScroll = _value;
+      (( System.Windows.Forms.Panel )this.nativeObject as System.Windows.Forms.Panel).AutoScroll = _value;
    }
    /// <inheritdoc cref="LorlaRel.NDK.PVL.IGIS_PvlPanel"/>
    void LorlaRel.NDK.PVL.IGIS_PvlPanel.fset_Scrollable(bool _value)
@@ -695,7 +695,7 @@ internal class PvlPanelWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlPanel
    protected internal bool fget_Border()
    {
       // Only FixedSingle counts as a border. Any other style, including Fixed3D, reads as false.
-      bool _result = (( System.Windows.Forms.Panel )this.k6DL as System.Windows.Forms.Panel).BorderStyle == System.Windows.Forms.BorderStyle.FixedSingle;
+      bool _result = (( System.Windows.Forms.Panel )this.nativeObject as System.Windows.Forms.Panel).BorderStyle == System.Windows.Forms.BorderStyle.FixedSingle;
       return _result;
    }
    /// <inheritdoc cref="LorlaRel.NDK.PVL.IGIS_PvlPanel"/>
@@ -710,9 +710,9 @@ internal class PvlPanelWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlPanel
    {
       // True maps to FixedSingle and false maps to None, which matches what fget_Border reports.
       if ( _value )
-         (( System.Windows.Forms.Panel )this.k6DL as System.Windows.Forms.Panel).BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+         (( System.Windows.Forms.Panel )this.nativeObject as System.Windows.Forms.Panel).BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
       else
-         (( System.Windows.Forms.Panel )this.k6DL as System.Windows.Forms.Panel).BorderStyle = System.Windows.Forms.BorderStyle.None;
+         (( System.Windows.Forms.Panel )this.nativeObject as System.Windows.Forms.Panel).BorderStyle = System.Windows.Forms.BorderStyle.None;
    }
    /// <inheritdoc cref="LorlaRel.NDK.PVL.IGIS_PvlPanel"/>
    void LorlaRel.NDK.PVL.IGIS_PvlPanel.fset_Border(bool _value)
@@ -728,13 +728,13 @@ internal class PvlPanelWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlPanel
    public void AddComponent( LorlaRel.NDK.PVL.DRAROVEL_PvlControl _control )
    {
       
-      (_control.NativeControl as System.Windows.Forms.Control).Parent = (( System.Windows.Forms.Panel )this.k6DL as System.Windows.Forms.Panel);
+      (_control.NativeControl as System.Windows.Forms.Control).Parent = (( System.Windows.Forms.Panel )this.nativeObject as System.Windows.Forms.Panel);
       // List views and list boxes are sized to the panel once, when they are added. Their size
       // does not follow later changes to the panel's size.
       if( _control.NativeControl is System.Windows.Forms.ListView  || _control.NativeControl is System.Windows.Forms.ListBox )
       {
-         (_control.NativeControl as System.Windows.Forms.Control).Width = (( System.Windows.Forms.Panel )this.k6DL as System.Windows.Forms.Panel).Width;
-         (_control.NativeControl as System.Windows.Forms.Control).Height = (( System.Windows.Forms.Panel )this.k6DL as System.Windows.Forms.Panel).Height;
+         (_control.NativeControl as System.Windows.Forms.Control).Width = (( System.Windows.Forms.Panel )this.nativeObject as System.Windows.Forms.Panel).Width;
+         (_control.NativeControl as System.Windows.Forms.Control).Height = (( System.Windows.Forms.Panel )this.nativeObject as System.Windows.Forms.Panel).Height;
       }
    }
 
@@ -762,7 +762,7 @@ internal class PvlPanelWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlPanel
    /// <inheritdoc cref="LorlaRel.NDK.PVL.IGIS_PvlPanel"/>
    public void RemoveAllComponents(  )
    {
-      (( System.Windows.Forms.Panel )this.k6DL as System.Windows.Forms.Panel).Controls.Clear();
+      (( System.Windows.Forms.Panel )this.nativeObject as System.Windows.Forms.Panel).Controls.Clear();
       // Both the native children and the id map are cleared, so the same ids can be registered
       // again afterwards.
       this.controlsById.Clear();

@@ -28,17 +28,17 @@ namespace Internal
 		protected internal override void doCreate(LorlaRel.NDK.PVL.DRAROVEL_PvlContext _context)
 		{
 			PreviewPanelWin self=this;
-			k6DL = new  Panel();
+			nativeObject = new  Panel();
 			captionLabel = new  System.Windows.Forms.Label();
-			captionLabel.Parent = k6DL as Panel;
+			captionLabel.Parent = nativeObject as Panel;
 			captionLabel.Visible = false;
 			captionLabel.AutoSize = false;
 			captionLabel.TextAlign = ContentAlignment.MiddleCenter;
 			pictureBox = new  System.Windows.Forms.PictureBox();
-			pictureBox.Parent = k6DL as Panel;
+			pictureBox.Parent = nativeObject as Panel;
 			pictureBox.SizeMode = PictureBoxSizeMode.StretchImage;
 			pictureBox.Visible = false;
-			(k6DL as Control).Parent = _context.NativeParent as System.Windows.Forms.Control;
+			(nativeObject as Control).Parent = _context.NativeParent as System.Windows.Forms.Control;
 			captionLabel.Width = self.fget_Width();
 			captionLabel.Height = self.fget_Height();
 			pictureBox.Width = self.fget_Width();
@@ -54,7 +54,7 @@ namespace Internal
 		{
 			// Reread on every redraw so the styled area follows the current system window text
 			// colour.
-			styledAreaColor= __Global.GISColor(System.Drawing.SystemColors.WindowText);
+			styledAreaColor= LorlaRel.RTL.__Global.GISColor(System.Drawing.SystemColors.WindowText);
 		}
 
 		protected internal override bool fget_IsStyled ()
@@ -88,7 +88,7 @@ namespace Internal
 		{
 			// Font sizes are floats in Windows Forms; this rounds, so a 10.5 point font reads back
 			// as 10 or 11 depending on RoundS, and a later set stores the integer.
-			int result = (int) __Global.RoundS(captionLabel.Font.Size);
+			int result = (int) LorlaRel.RTL.__Global.RoundS(captionLabel.Font.Size);
 			return result;
 		}
 		int LorlaRel.NDK.PVL.IGIS_PvlPreviewPanel. fget_FontSize() {
@@ -172,7 +172,7 @@ namespace Internal
 
 		protected internal bool fget_Border ()
 		{
-			bool result = (k6DL as Panel).BorderStyle==BorderStyle.FixedSingle;
+			bool result = (nativeObject as Panel).BorderStyle==BorderStyle.FixedSingle;
 			return result;
 		}
 		bool LorlaRel.NDK.PVL.IGIS_PvlPreviewPanel. fget_Border() {
@@ -180,9 +180,9 @@ namespace Internal
 		protected internal void fset_Border (bool value)
 		{
 			if (value)
-				(k6DL as Panel).BorderStyle = BorderStyle.FixedSingle;
+				(nativeObject as Panel).BorderStyle = BorderStyle.FixedSingle;
 			else
-				(k6DL as Panel).BorderStyle = BorderStyle.None;
+				(nativeObject as Panel).BorderStyle = BorderStyle.None;
 		}
 		void LorlaRel.NDK.PVL.IGIS_PvlPreviewPanel. fset_Border (bool value){
             this.fset_Border( value);}
@@ -222,14 +222,14 @@ namespace Internal
 
 		protected internal LorlaRel.NDK.DRAROVEL_Color fget_Color ()
 		{
-			LorlaRel.NDK.DRAROVEL_Color result = __Global.GISColor((k6DL as Panel).BackColor);
+			LorlaRel.NDK.DRAROVEL_Color result = LorlaRel.RTL.__Global.GISColor((nativeObject as Panel).BackColor);
 			return result;
 		}
 		LorlaRel.NDK.DRAROVEL_Color LorlaRel.NDK.PVL.IGIS_PvlPreviewPanel. fget_Color() {
 			 return this.fget_Color( ); }
 		protected internal void fset_Color (LorlaRel.NDK.DRAROVEL_Color value)
 		{
-			 (k6DL as Panel).BackColor = __Global.WinFormsColor(value);
+			 (nativeObject as Panel).BackColor = LorlaRel.RTL.__Global.WinFormsColor(value);
 		}
 		void LorlaRel.NDK.PVL.IGIS_PvlPreviewPanel. fset_Color (LorlaRel.NDK.DRAROVEL_Color value){
             this.fset_Color( value);}
@@ -248,14 +248,14 @@ namespace Internal
 		public  void Invalidate()
 		{
 		  if (hasBitmap) {
-			pictureBox.Width = (k6DL as Panel).Width;
-			pictureBox.Height = (k6DL as Panel).Height;
+			pictureBox.Width = (nativeObject as Panel).Width;
+			pictureBox.Height = (nativeObject as Panel).Height;
 			captionLabel.Visible = false;
 			pictureBox.Visible = true;
 		  }
 		  else {
-			captionLabel.Width = (k6DL as Panel).Width;
-			captionLabel.Height = (k6DL as Panel).Height;
+			captionLabel.Width = (nativeObject as Panel).Width;
+			captionLabel.Height = (nativeObject as Panel).Height;
 			captionLabel.Visible = true;
 			pictureBox.Visible = false;
 		  }
@@ -272,7 +272,7 @@ namespace Internal
 		}
 		public override  void SetFocus( )
 		{
-			(k6DL as Panel).Focus();
+			(nativeObject as Panel).Focus();
 		}
 		public override R4T.MetaClass GetMetaClass(){
 			return PreviewPanelWin.MetaClass.Instance;
@@ -281,14 +281,14 @@ namespace Internal
 			// Both calls run in every constructor, including the metaclass ones, before any other
 			// work.
 			global::dz.M7xdy9o0nyDgeRAAAy();
-			global::gSk.t6mT();
+			global::Internal.gSk.t6mT();
 		}
 		new public class MetaClass : w4Z.MetaClass{
 			public static readonly PreviewPanelWin.MetaClass Instance;
 			protected internal MetaClass()
 			{
 				global::dz.M7xdy9o0nyDgeRAAAy();
-				global::gSk.t6mT();
+				global::Internal.gSk.t6mT();
 			}
 			/// <summary>
 			/// The single Instance is created when the type is first used and returned by
@@ -297,7 +297,7 @@ namespace Internal
 			static MetaClass()
 			{
 				global::dz.M7xdy9o0nyDgeRAAAy();
-				global::gSk.t6mT();
+				global::Internal.gSk.t6mT();
 				global::Internal.PreviewPanelWin.MetaClass.Instance = new MetaClass();
 			}
 			public override  System.Type ActualType() {

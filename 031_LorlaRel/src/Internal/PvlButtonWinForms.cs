@@ -4,7 +4,6 @@ using System.Windows;
 
 using LorlaRel.NDK;
 using LorlaRel.NDK.WinForms;
-using LorlaRel.NDK.WPF;
 using LorlaRel.NDK.PVL;
 using LorlaRel.RTL;
 
@@ -24,10 +23,10 @@ namespace Internal
         {
             // The default height is scaled by PPIFix, as for the other buttons, before the button
             // is attached to the native parent.
-            nativeControl = new System.Windows.Forms.Button() ;
-            ((System.Windows.Forms.Control)((System.Windows.Forms.Button)nativeControl)).Height = (int)(__Global.RoundS(((System.Windows.Forms.Control)((System.Windows.Forms.Button)nativeControl)).Height * _context.PPIFix));
-            ((System.Windows.Forms.Control)nativeControl).Parent = _context.NativeParent as System.Windows.Forms.Control;
-            ((System.Windows.Forms.Control)((System.Windows.Forms.Button)nativeControl)).Click += new System.EventHandler(doNativeClick);
+            nativeObject = new System.Windows.Forms.Button() ;
+            ((System.Windows.Forms.Control)((System.Windows.Forms.Button)nativeObject)).Height = (int)(LorlaRel.RTL.__Global.RoundS(((System.Windows.Forms.Control)((System.Windows.Forms.Button)nativeObject)).Height * _context.PPIFix));
+            ((System.Windows.Forms.Control)nativeObject).Parent = _context.NativeParent as System.Windows.Forms.Control;
+            ((System.Windows.Forms.Control)((System.Windows.Forms.Button)nativeObject)).Click += new System.EventHandler(doNativeClick);
         }
 
         /// <summary>
@@ -37,7 +36,7 @@ namespace Internal
         internal  void    doClick ( object _sender )
         {
             if ( onClick != null )
-                onClick( (DRAROVEL_PvlControl)((LorlaRel.NDK.PVL.DRAROVEL_PvlButton)_base) ) ;
+                onClick( (DRAROVEL_PvlControl)((LorlaRel.NDK.PVL.DRAROVEL_PvlButton)master) ) ;
         }
 
         /// <summary>
@@ -46,7 +45,7 @@ namespace Internal
         internal  void    doNativeClick ( object sender, System.EventArgs e )
         {
             var __self = this ;
-            __self.doClick( (DRAROVEL_PvlControl)((LorlaRel.NDK.PVL.DRAROVEL_PvlButton)_base) ) ;
+            __self.doClick( (DRAROVEL_PvlControl)((LorlaRel.NDK.PVL.DRAROVEL_PvlButton)master) ) ;
         }
 
         /// <summary>
@@ -54,7 +53,7 @@ namespace Internal
         /// </summary>
         internal  string     fget_Caption (  )
         {
-            return ((System.Windows.Forms.ButtonBase)((System.Windows.Forms.Button)nativeControl)).Text        ;
+            return ((System.Windows.Forms.ButtonBase)((System.Windows.Forms.Button)nativeObject)).Text        ;
         }
 
         string     LorlaRel.NDK.PVL.IGIS_PvlButton.fget_Caption (  )
@@ -64,7 +63,7 @@ namespace Internal
 
         internal  void    fset_Caption (  string _value )
         {
-            ((System.Windows.Forms.ButtonBase)((System.Windows.Forms.Button)nativeControl)).Text = _value     ;
+            ((System.Windows.Forms.ButtonBase)((System.Windows.Forms.Button)nativeObject)).Text = _value     ;
         }
 
         void    LorlaRel.NDK.PVL.IGIS_PvlButton.fset_Caption (  string _value )
@@ -121,7 +120,7 @@ namespace Internal
         /// </summary>
         public override void SetFocus (  )
         {
-            ((System.Windows.Forms.Control)((System.Windows.Forms.Button)nativeControl)).Focus();
+            ((System.Windows.Forms.Control)((System.Windows.Forms.Button)nativeObject)).Focus();
         }
 
         public override R4T.MetaClass GetMetaClass (  )

@@ -5,7 +5,6 @@ using System.Windows;
 
 using LorlaRel.NDK;
 using LorlaRel.NDK.WinForms;
-using LorlaRel.NDK.WPF;
 using LorlaRel.NDK.PVL;
 using LorlaRel.RTL;
 
@@ -24,13 +23,13 @@ namespace Internal
         private LorlaRel.NDK.PVL.DRAROVEL_PvlEvent                    onClick              ;
         protected internal override void doCreate(DRAROVEL_PvlContext _context )
         {
-            nativeControl = new System.Windows.Forms.CheckBox() {
+            nativeObject = new System.Windows.Forms.CheckBox() {
                 Text = "for height calculations",
                 Appearance = System.Windows.Forms.Appearance.Button
             };
-            ((System.Windows.Forms.Control)((System.Windows.Forms.CheckBox)nativeControl)).Height = (int)(__Global.RoundS(((System.Windows.Forms.Control)((System.Windows.Forms.CheckBox)nativeControl)).Height * _context.PPIFix));
-            ((System.Windows.Forms.Control)nativeControl).Parent = _context.NativeParent as System.Windows.Forms.Control;
-            ((System.Windows.Forms.Control)((System.Windows.Forms.CheckBox)nativeControl)).Click += new System.EventHandler(doNativeClick);
+            ((System.Windows.Forms.Control)((System.Windows.Forms.CheckBox)nativeObject)).Height = (int)(LorlaRel.RTL.__Global.RoundS(((System.Windows.Forms.Control)((System.Windows.Forms.CheckBox)nativeObject)).Height * _context.PPIFix));
+            ((System.Windows.Forms.Control)nativeObject).Parent = _context.NativeParent as System.Windows.Forms.Control;
+            ((System.Windows.Forms.Control)((System.Windows.Forms.CheckBox)nativeObject)).Click += new System.EventHandler(doNativeClick);
         }
 
         /// <summary>
@@ -40,27 +39,27 @@ namespace Internal
         /// </summary>
         public override void DoRedraw (  )
         {
-            if ( ((LorlaRel.NDK.PVL.DRAROVEL_PvlIconButton)_base).IconsList == null )
+            if ( ((LorlaRel.NDK.PVL.DRAROVEL_PvlIconButton)master).IconsList == null )
                 return ;
             LorlaRel.NDK.DRAROVEL_SymbolAbstract  _symbol                            ;
-            _symbol                    = ((LorlaRel.NDK.PVL.DRAROVEL_PvlIconButton)_base).IconsList[ ((LorlaRel.NDK.PVL.DRAROVEL_PvlIconButton)_base).IconIndex]  ;
+            _symbol                    = ((LorlaRel.NDK.PVL.DRAROVEL_PvlIconButton)master).IconsList[ ((LorlaRel.NDK.PVL.DRAROVEL_PvlIconButton)master).IconIndex]  ;
             if ( _symbol == null )
                 return                                                           ;
 
             LorlaRel.NDK.DRAROVEL_Bitmap _bmp                                        ;
-            _bmp                       = new LorlaRel.NDK.DRAROVEL_Bitmap( (int)(__Global.RoundS( ((LorlaRel.NDK.PVL.DRAROVEL_PvlIconButton)_base).IconSize * context.CanvasScale )), (int)(__Global.RoundS( ((LorlaRel.NDK.PVL.DRAROVEL_PvlIconButton)_base).IconSize * context.CanvasScale )) ) ;
+            _bmp                       = new LorlaRel.NDK.DRAROVEL_Bitmap( (int)(LorlaRel.RTL.__Global.RoundS( ((LorlaRel.NDK.PVL.DRAROVEL_PvlIconButton)master).IconSize * context.CanvasScale )), (int)(LorlaRel.RTL.__Global.RoundS( ((LorlaRel.NDK.PVL.DRAROVEL_PvlIconButton)master).IconSize * context.CanvasScale )) ) ;
             LorlaRel.NDK.DRAROVEL_Color _clr                                         ;
             // A disabled button draws its glyph in the gray-text system colour.
-            if ( ((LorlaRel.NDK.PVL.DRAROVEL_PvlIconButton)_base).Enabled )
-                _clr                       = __Global.GISColor( System.Drawing.SystemColors.ControlText ) ;
+            if ( ((LorlaRel.NDK.PVL.DRAROVEL_PvlIconButton)master).Enabled )
+                _clr                       = LorlaRel.RTL.__Global.GISColor( System.Drawing.SystemColors.ControlText ) ;
             else
-                _clr                       = __Global.GISColor( System.Drawing.SystemColors.GrayText )    ;
+                _clr                       = LorlaRel.RTL.__Global.GISColor( System.Drawing.SystemColors.GrayText )    ;
 
             // The glyph is drawn at the context PPI. The bitmap is cloned before assignment so
             // that the button's Image does not share _bmp's native bitmap.
-            _bmp.DrawGlyph ( _symbol, context.PPI, _clr, ((LorlaRel.NDK.PVL.DRAROVEL_PvlIconButton)_base).Enabled ) ;
+            _bmp.DrawGlyph ( _symbol, context.PPI, _clr, ((LorlaRel.NDK.PVL.DRAROVEL_PvlIconButton)master).Enabled ) ;
 
-            ((System.Windows.Forms.ButtonBase)((System.Windows.Forms.CheckBox)nativeControl)).Image = (System.Drawing.Image)( ((System.Drawing.Image)(((System.Drawing.Bitmap)(_bmp.NativeBitmap)))).Clone() as System.Drawing.Bitmap ) ;
+            ((System.Windows.Forms.ButtonBase)((System.Windows.Forms.CheckBox)nativeObject)).Image = (System.Drawing.Image)( ((System.Drawing.Image)(((System.Drawing.Bitmap)(_bmp.NativeBitmap)))).Clone() as System.Drawing.Bitmap ) ;
         } 
 
         /// <summary>
@@ -70,10 +69,10 @@ namespace Internal
         /// </summary>
         internal  void    doClick ( object _sender )
         {
-            if ( !((LorlaRel.NDK.PVL.DRAROVEL_PvlIconButton)((LorlaRel.NDK.PVL.DRAROVEL_PvlIconButton)((LorlaRel.NDK.PVL.DRAROVEL_PvlControl)_base)) ).StayPressed )
-                ((System.Windows.Forms.CheckBox)nativeControl).Checked               = false                                                ;
+            if ( !((LorlaRel.NDK.PVL.DRAROVEL_PvlIconButton)((LorlaRel.NDK.PVL.DRAROVEL_PvlIconButton)((LorlaRel.NDK.PVL.DRAROVEL_PvlControl)master)) ).StayPressed )
+                ((System.Windows.Forms.CheckBox)nativeObject).Checked               = false                                                ;
             if ( onClick != null )
-                onClick( (DRAROVEL_PvlControl)((LorlaRel.NDK.PVL.DRAROVEL_PvlIconButton)_base) ) ;
+                onClick( (DRAROVEL_PvlControl)((LorlaRel.NDK.PVL.DRAROVEL_PvlIconButton)master) ) ;
         }
 
         /// <summary>
@@ -82,12 +81,12 @@ namespace Internal
         internal  void    doNativeClick ( object sender, System.EventArgs e )
         {
             var __self = this ;
-            __self.doClick( (DRAROVEL_PvlControl)((LorlaRel.NDK.PVL.DRAROVEL_PvlIconButton)_base) ) ;
+            __self.doClick( (DRAROVEL_PvlControl)((LorlaRel.NDK.PVL.DRAROVEL_PvlIconButton)master) ) ;
         }
 
         internal  bool     fget_Pushed (  )
         {
-            return ((System.Windows.Forms.CheckBox)nativeControl).Checked        ;
+            return ((System.Windows.Forms.CheckBox)nativeObject).Checked        ;
         }
 
         bool     LorlaRel.NDK.PVL.IGIS_PvlIconButton.fget_Pushed (  )
@@ -100,7 +99,7 @@ namespace Internal
         /// </summary>
         internal  void    fset_Pushed (  bool _value )
         {
-            ((System.Windows.Forms.CheckBox)nativeControl).Checked               = _value                                               ;
+            ((System.Windows.Forms.CheckBox)nativeObject).Checked               = _value                                               ;
         }
 
         void    LorlaRel.NDK.PVL.IGIS_PvlIconButton.fset_Pushed (  bool _value )

@@ -5,7 +5,6 @@ using System.Windows;
 
 using LorlaRel.NDK;
 using LorlaRel.NDK.WinForms;
-using LorlaRel.NDK.WPF;
 using LorlaRel.NDK.PVL;
 using LorlaRel.RTL;
 
@@ -16,7 +15,7 @@ using LorlaRel.RTL;
 namespace Internal
 {
     /// <summary>
-    /// Windows Forms label behind the toolkit label. Every member casts nativeControl to Label, so
+    /// Windows Forms label behind the toolkit label. Every member casts nativeObject to Label, so
     /// doCreate must have run before any property is read or set.
     /// </summary>
     internal class PvlLabelWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlLabel
@@ -29,13 +28,13 @@ namespace Internal
         /// </summary>
         protected internal override void doCreate(DRAROVEL_PvlContext _context )
         {
-            nativeControl = new System.Windows.Forms.Label()
+            nativeObject = new System.Windows.Forms.Label()
             {
                 Parent = _context.NativeParent as System.Windows.Forms.Control
             };
-            ((System.Windows.Forms.Label)nativeControl).Padding = new System.Windows.Forms.Padding(0, ((System.Windows.Forms.Label)nativeControl).Padding.Top, ((System.Windows.Forms.Label)nativeControl).Padding.Right, ((System.Windows.Forms.Label)nativeControl).Padding.Bottom);
-            ((System.Windows.Forms.Label)nativeControl).Margin = new System.Windows.Forms.Padding(0, ((System.Windows.Forms.Label)nativeControl).Margin.Top, ((System.Windows.Forms.Label)nativeControl).Margin.Right, ((System.Windows.Forms.Label)nativeControl).Margin.Bottom);
-            ((System.Windows.Forms.Label)nativeControl).TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            ((System.Windows.Forms.Label)nativeObject).Padding = new System.Windows.Forms.Padding(0, ((System.Windows.Forms.Label)nativeObject).Padding.Top, ((System.Windows.Forms.Label)nativeObject).Padding.Right, ((System.Windows.Forms.Label)nativeObject).Padding.Bottom);
+            ((System.Windows.Forms.Label)nativeObject).Margin = new System.Windows.Forms.Padding(0, ((System.Windows.Forms.Label)nativeObject).Margin.Top, ((System.Windows.Forms.Label)nativeObject).Margin.Right, ((System.Windows.Forms.Label)nativeObject).Margin.Bottom);
+            ((System.Windows.Forms.Label)nativeObject).TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // A new label has no focus target until FocusControl is assigned.
             focusControl                = null                                       ;
 
@@ -43,7 +42,7 @@ namespace Internal
 
         internal  string     fget_Caption (  )
         {
-            return ( ((System.Windows.Forms.Label)nativeControl).Text )           ;
+            return ( ((System.Windows.Forms.Label)nativeObject).Text )           ;
         }
 
         string     LorlaRel.NDK.PVL.IGIS_PvlLabel.fget_Caption (  )
@@ -53,7 +52,7 @@ namespace Internal
 
         internal  void    fset_Caption (  string _value )
         {
-            ((System.Windows.Forms.Label)nativeControl).Text                      = _value                                     ;
+            ((System.Windows.Forms.Label)nativeObject).Text                      = _value                                     ;
         }
 
         void    LorlaRel.NDK.PVL.IGIS_PvlLabel.fset_Caption (  string _value )
@@ -96,7 +95,7 @@ namespace Internal
         {
             // Font.Size is a float, so it is rounded here; for example, a 10.5 size is reported as
             // a whole number.
-            return (int)(LorlaRel.RTL.__Global.RoundS(((System.Windows.Forms.Control)((System.Windows.Forms.Label)nativeControl)).Font.Size))        ;
+            return (int)(LorlaRel.RTL.__Global.RoundS(((System.Windows.Forms.Control)((System.Windows.Forms.Label)nativeObject)).Font.Size))        ;
         }
 
         int    LorlaRel.NDK.PVL.IGIS_PvlLabel.fget_FontSize (  )
@@ -110,7 +109,7 @@ namespace Internal
         /// </summary>
         internal void    fset_FontSize (  int _value )
         { 
-            ((System.Windows.Forms.Control)((System.Windows.Forms.Label)nativeControl)).Font                    = new System.Drawing.Font(((System.Windows.Forms.Control)((System.Windows.Forms.Label)nativeControl)).Font.Name, (float)_value, ((System.Windows.Forms.Control)((System.Windows.Forms.Label)nativeControl)).Font.Style) ;
+            ((System.Windows.Forms.Control)((System.Windows.Forms.Label)nativeObject)).Font                    = new System.Drawing.Font(((System.Windows.Forms.Control)((System.Windows.Forms.Label)nativeObject)).Font.Name, (float)_value, ((System.Windows.Forms.Control)((System.Windows.Forms.Label)nativeObject)).Font.Style) ;
         }
 
         void    LorlaRel.NDK.PVL.IGIS_PvlLabel.fset_FontSize (  int _value )
@@ -130,25 +129,25 @@ namespace Internal
             DRAROVEL_FontStyle tmp = (DRAROVEL_FontStyle)0                               ;
 
             result                     = tmp                                     ;
-            if ( ( 1 & (int)(((System.Windows.Forms.Control)((System.Windows.Forms.Label)nativeControl)).Font.Style) ) != 0 )
+            if ( ( 1 & (int)(((System.Windows.Forms.Control)((System.Windows.Forms.Label)nativeObject)).Font.Style) ) != 0 )
             {
                 tmp                    = DRAROVEL_FontStyle.Bold                     ;
                 result = result | tmp                                            ;
             }
 
-            if ( ( 2 & (int)(((System.Windows.Forms.Control)((System.Windows.Forms.Label)nativeControl)).Font.Style) ) != 0 )
+            if ( ( 2 & (int)(((System.Windows.Forms.Control)((System.Windows.Forms.Label)nativeObject)).Font.Style) ) != 0 )
             {
                 tmp                    = DRAROVEL_FontStyle.Italic                   ;
                 result = result | tmp                                            ;
             }
 
-            if ( ( 4 & (int)(((System.Windows.Forms.Control)((System.Windows.Forms.Label)nativeControl)).Font.Style) ) != 0 )
+            if ( ( 4 & (int)(((System.Windows.Forms.Control)((System.Windows.Forms.Label)nativeObject)).Font.Style) ) != 0 )
             {
                 tmp                    = DRAROVEL_FontStyle.Underline                ;
                 result = result | tmp                                            ;
             }
 
-            if ( ( 8 & (int)(((System.Windows.Forms.Control)((System.Windows.Forms.Label)nativeControl)).Font.Style) ) != 0 )
+            if ( ( 8 & (int)(((System.Windows.Forms.Control)((System.Windows.Forms.Label)nativeObject)).Font.Style) ) != 0 )
             {
                 tmp                    = DRAROVEL_FontStyle.StrikeOut                ;
                 result = result | tmp                                            ;
@@ -179,7 +178,7 @@ namespace Internal
             if ( ( 8 & (int)_value ) != 0 )
                 i                      = i + (int)System.Drawing.FontStyle.Strikeout ;
 
-            ((System.Windows.Forms.Control)((System.Windows.Forms.Label)nativeControl)).Font                    = new System.Drawing.Font(((System.Windows.Forms.Control)((System.Windows.Forms.Label)nativeControl)).Font.Name, ((System.Windows.Forms.Control)((System.Windows.Forms.Label)nativeControl)).Font.Size, i) ;
+            ((System.Windows.Forms.Control)((System.Windows.Forms.Label)nativeObject)).Font                    = new System.Drawing.Font(((System.Windows.Forms.Control)((System.Windows.Forms.Label)nativeObject)).Font.Name, ((System.Windows.Forms.Control)((System.Windows.Forms.Label)nativeObject)).Font.Size, i) ;
         }
 
         void    LorlaRel.NDK.PVL.IGIS_PvlLabel.fset_FontStyle (  DRAROVEL_FontStyle _value )
@@ -189,7 +188,7 @@ namespace Internal
 
         internal  string fget_FontFamily (  )
         {
-            return ((System.Windows.Forms.Control)((System.Windows.Forms.Label)nativeControl)).Font.Name                        ;
+            return ((System.Windows.Forms.Control)((System.Windows.Forms.Label)nativeObject)).Font.Name                        ;
         }
 
         string    LorlaRel.NDK.PVL.IGIS_PvlLabel.fget_FontFamily (  )
@@ -202,7 +201,7 @@ namespace Internal
         /// </summary>
         internal  void    fset_FontFamily (  string _value )
         {
-            ((System.Windows.Forms.Control)((System.Windows.Forms.Label)nativeControl)).Font                    = new System.Drawing.Font(_value, ((System.Windows.Forms.Control)((System.Windows.Forms.Label)nativeControl)).Font.Size, ((System.Windows.Forms.Control)((System.Windows.Forms.Label)nativeControl)).Font.Style) ;
+            ((System.Windows.Forms.Control)((System.Windows.Forms.Label)nativeObject)).Font                    = new System.Drawing.Font(_value, ((System.Windows.Forms.Control)((System.Windows.Forms.Label)nativeObject)).Font.Size, ((System.Windows.Forms.Control)((System.Windows.Forms.Label)nativeObject)).Font.Style) ;
         }
 
         void    LorlaRel.NDK.PVL.IGIS_PvlLabel.fset_FontFamily (  string _value )
@@ -218,13 +217,13 @@ namespace Internal
         {
             LorlaRel.NDK.PVL.DRAROVEL_PvlLabelTextAlignment _result  = default( DRAROVEL_PvlLabelTextAlignment )      ;
 
-            if ( ((System.Windows.Forms.Label)nativeControl).TextAlign == ContentAlignment.MiddleCenter )
+            if ( ((System.Windows.Forms.Label)nativeObject).TextAlign == ContentAlignment.MiddleCenter )
                 _result                = DRAROVEL_PvlLabelTextAlignment.Center       ;
             else
-                if ( ((System.Windows.Forms.Label)nativeControl).TextAlign == ContentAlignment.MiddleLeft )
+                if ( ((System.Windows.Forms.Label)nativeObject).TextAlign == ContentAlignment.MiddleLeft )
                     _result            = DRAROVEL_PvlLabelTextAlignment.Left         ;
                 else
-                    if ( ((System.Windows.Forms.Label)nativeControl).TextAlign == ContentAlignment.MiddleRight )
+                    if ( ((System.Windows.Forms.Label)nativeObject).TextAlign == ContentAlignment.MiddleRight )
                         _result        = DRAROVEL_PvlLabelTextAlignment.Right        ;
 
             return _result                                                       ;
@@ -241,13 +240,13 @@ namespace Internal
         internal  void    fset_Alignment (  DRAROVEL_PvlLabelTextAlignment _value )
         {
             if ( _value == DRAROVEL_PvlLabelTextAlignment.Center )
-                    ((System.Windows.Forms.Label)nativeControl).TextAlign        = ContentAlignment.MiddleCenter           ;
+                    ((System.Windows.Forms.Label)nativeObject).TextAlign        = ContentAlignment.MiddleCenter           ;
                 else
                     if ( _value == DRAROVEL_PvlLabelTextAlignment.Right )
-                        ((System.Windows.Forms.Label)nativeControl).TextAlign    = ContentAlignment.MiddleRight            ;
+                        ((System.Windows.Forms.Label)nativeObject).TextAlign    = ContentAlignment.MiddleRight            ;
                     else
                         if ( _value == DRAROVEL_PvlLabelTextAlignment.Left )
-                            ((System.Windows.Forms.Label)nativeControl).TextAlign = ContentAlignment.MiddleLeft            ;
+                            ((System.Windows.Forms.Label)nativeObject).TextAlign = ContentAlignment.MiddleLeft            ;
 
         }
 

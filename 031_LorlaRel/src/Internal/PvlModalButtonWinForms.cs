@@ -4,7 +4,6 @@ using System.Windows;
 
 using LorlaRel.NDK;
 using LorlaRel.NDK.WinForms;
-using LorlaRel.NDK.WPF;
 using LorlaRel.NDK.PVL;
 using LorlaRel.RTL;
 
@@ -23,26 +22,25 @@ namespace Internal
         private LorlaRel.NDK.PVL.DRAROVEL_PvlEvent onClick                     ;
         protected internal override void doCreate(DRAROVEL_PvlContext _context )
         {
-            nativeControl = new System.Windows.Forms.Button() ;
-            ((System.Windows.Forms.Control)((System.Windows.Forms.Button)nativeControl)).Height = (int)(__Global.RoundS(((System.Windows.Forms.Control)((System.Windows.Forms.Button)nativeControl)).Height * _context.PPIFix));
-            ((System.Windows.Forms.Control)nativeControl).Parent = _context.NativeParent as System.Windows.Forms.Control;
-            ((System.Windows.Forms.Control)((System.Windows.Forms.Button)nativeControl)).Click += new System.EventHandler(doNativeClick);
+            nativeObject = new System.Windows.Forms.Button() ;
+            ((System.Windows.Forms.Control)((System.Windows.Forms.Button)nativeObject)).Height = (int)(LorlaRel.RTL.__Global.RoundS(((System.Windows.Forms.Control)((System.Windows.Forms.Button)nativeObject)).Height * _context.PPIFix));
+            ((System.Windows.Forms.Control)nativeObject).Parent = _context.NativeParent as System.Windows.Forms.Control;
+            ((System.Windows.Forms.Control)((System.Windows.Forms.Button)nativeObject)).Click += new System.EventHandler(doNativeClick);
         }
 
         /// <summary>
-        /// _base is cast to DRAROVEL_PvlButton, so the toolkit control behind this button must be one,
-        /// or the cast throws when clicked.
+        /// The callback receives the toolkit modal button (master).
         /// </summary>
         internal  void    doClick ( object _sender )
         {
             if ( onClick != null )
-                onClick( (DRAROVEL_PvlControl)((LorlaRel.NDK.PVL.DRAROVEL_PvlButton)_base) ) ;
+                onClick( (DRAROVEL_PvlControl)((LorlaRel.NDK.PVL.DRAROVEL_PvlModalButton)master) ) ;
         }
 
         internal  void    doNativeClick ( object sender, System.EventArgs e )
         {
             var __self = this ;
-            __self.doClick( (DRAROVEL_PvlControl)((LorlaRel.NDK.PVL.DRAROVEL_PvlButton)_base) ) ;
+            __self.doClick( (DRAROVEL_PvlControl)((LorlaRel.NDK.PVL.DRAROVEL_PvlModalButton)master) ) ;
         }
 
         /// <summary>
@@ -50,7 +48,7 @@ namespace Internal
         /// </summary>
         protected internal string     fget_Caption (  )
         {
-            return ((System.Windows.Forms.ButtonBase)((System.Windows.Forms.Button)nativeControl)).Text        ;
+            return ((System.Windows.Forms.ButtonBase)((System.Windows.Forms.Button)nativeObject)).Text        ;
         }
 
         string     LorlaRel.NDK.PVL.IGIS_PvlButton.fget_Caption (  )
@@ -60,7 +58,7 @@ namespace Internal
 
         protected internal void    fset_Caption (  string _value )
         {
-            ((System.Windows.Forms.ButtonBase)((System.Windows.Forms.Button)nativeControl)).Text = _value     ;
+            ((System.Windows.Forms.ButtonBase)((System.Windows.Forms.Button)nativeObject)).Text = _value     ;
         }
 
         void    LorlaRel.NDK.PVL.IGIS_PvlButton.fset_Caption (  string _value )
@@ -116,7 +114,7 @@ namespace Internal
         /// </summary>
         protected internal object GetNativeParent() 
         {
-            return ((System.Windows.Forms.Control)((System.Windows.Forms.Button)nativeControl)).Parent ;
+            return ((System.Windows.Forms.Control)((System.Windows.Forms.Button)nativeObject)).Parent ;
         }
 
         /// <summary>
@@ -125,7 +123,7 @@ namespace Internal
         /// </summary>
         protected internal void SetNativeParent( object _p ) 
         {
-            ((System.Windows.Forms.Control)((System.Windows.Forms.Button)nativeControl)).Parent = _p as System.Windows.Forms.Control ;
+            ((System.Windows.Forms.Control)((System.Windows.Forms.Button)nativeObject)).Parent = _p as System.Windows.Forms.Control ;
         }
 
         /// <summary>
@@ -133,7 +131,7 @@ namespace Internal
         /// </summary>
         public override void SetFocus (  )
         {
-            ((System.Windows.Forms.Control)((System.Windows.Forms.Button)nativeControl)).Focus();
+            ((System.Windows.Forms.Control)((System.Windows.Forms.Button)nativeObject)).Focus();
         }
 
         public override R4T.MetaClass GetMetaClass (  )

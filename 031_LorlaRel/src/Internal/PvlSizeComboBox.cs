@@ -23,14 +23,14 @@ namespace Internal
             // DropDownList stops free typing, so every value passes through the encoded items.
             // OwnerDrawFixed routes painting to DoDrawItem, which shows the readable part instead
             // of the raw item string.
-            k6DL = new ComboBox();
-            (k6DL as ComboBox).IntegralHeight = false;
-            (k6DL as ComboBox).DropDownStyle = ComboBoxStyle.DropDownList;
-            (k6DL as ComboBox).DrawMode = DrawMode.OwnerDrawFixed;
-            (k6DL as ComboBox).MaxDropDownItems = 5;
-            (k6DL as ComboBox).DrawItem += new DrawItemEventHandler(DoDrawItem);
-            (k6DL as ComboBox).SelectedValueChanged += new EventHandler(DoValueChanged);
-            (k6DL as System.Windows.Forms.Control).Parent = _context.NativeParent as System.Windows.Forms.Control;
+            nativeObject = new ComboBox();
+            (nativeObject as ComboBox).IntegralHeight = false;
+            (nativeObject as ComboBox).DropDownStyle = ComboBoxStyle.DropDownList;
+            (nativeObject as ComboBox).DrawMode = DrawMode.OwnerDrawFixed;
+            (nativeObject as ComboBox).MaxDropDownItems = 5;
+            (nativeObject as ComboBox).DrawItem += new DrawItemEventHandler(DoDrawItem);
+            (nativeObject as ComboBox).SelectedValueChanged += new EventHandler(DoValueChanged);
+            (nativeObject as System.Windows.Forms.Control).Parent = _context.NativeParent as System.Windows.Forms.Control;
         }
 
         /// <inheritdoc/>
@@ -43,7 +43,7 @@ namespace Internal
 
             if (fget_Value() == "FIELD")
             {
-                LorlaRel.NDK.PVL.DRAROVEL_ControlFieldFactor frmf = new LorlaRel.NDK.PVL.DRAROVEL_ControlFieldFactor(this.B6D6.NativeParent);
+                LorlaRel.NDK.PVL.DRAROVEL_ControlFieldFactor frmf = new LorlaRel.NDK.PVL.DRAROVEL_ControlFieldFactor(this.context.NativeParent);
 
                 // The field factor dialog needs at least one field to list, so a null or empty
                 // T69M is reported as an error instead of opening the dialog.
@@ -65,7 +65,7 @@ namespace Internal
             else
             if (fget_Value() == "CUSTOM")
             {
-                LorlaRel.NDK.PVL.DRAROVEL_ControlSizeForm frms = new LorlaRel.NDK.PVL.DRAROVEL_ControlSizeForm(this.B6D6.NativeParent);
+                LorlaRel.NDK.PVL.DRAROVEL_ControlSizeForm frms = new LorlaRel.NDK.PVL.DRAROVEL_ControlSizeForm(this.context.NativeParent);
                 frms.FillUnits(false);
                 frms.Execute((LorlaRel.NDK.PVL.DRAROVEL_PvlModalResult _modal_result) =>
                 {
@@ -92,8 +92,8 @@ namespace Internal
 
             if (!LorlaRel.RTL.__Global.IsStringEmpty(res))
             {
-                (k6DL as ComboBox).Items.Insert((k6DL as ComboBox).Items.Count - a69x, res);
-                (k6DL as ComboBox).SelectedIndex = (k6DL as ComboBox).Items.Count - 1 - a69x;
+                (nativeObject as ComboBox).Items.Insert((nativeObject as ComboBox).Items.Count - a69x, res);
+                (nativeObject as ComboBox).SelectedIndex = (nativeObject as ComboBox).Items.Count - 1 - a69x;
             }
 
             base.okLD(_sender);
@@ -106,7 +106,7 @@ namespace Internal
         {
             // Every selection change runs okLD, so picking the custom or field entry opens its
             // dialog immediately.
-            okLD(u6D9);
+            okLD(master);
         }
 
         /// <summary>
@@ -129,7 +129,7 @@ namespace Internal
 
             // Item strings are '|'-separated with at least three parts. Fewer parts would throw
             // here.
-            spl = (k6DL as ComboBox).Items[_e.Index].ToString().Split('|');
+            spl = (nativeObject as ComboBox).Items[_e.Index].ToString().Split('|');
             // The first character of the first part is skipped, and the remainder is the type
             // letter that PrepareComboBoxItem was given ('s', 'r', 'f' or 'C').
             t = spl[0].Substring(1);
@@ -139,7 +139,7 @@ namespace Internal
             format = new StringFormat();
             // Right-to-left layouts align the text to the far edge so it follows the reading
             // direction.
-            if ((k6DL as ComboBox).RightToLeft == RightToLeft.Yes)
+            if ((nativeObject as ComboBox).RightToLeft == RightToLeft.Yes)
                 format.Alignment = StringAlignment.Far;
             else
                 format.Alignment = StringAlignment.Near;
@@ -209,8 +209,8 @@ namespace Internal
 
             if (!LorlaRel.RTL.__Global.IsStringEmpty(sItem))
             {
-                (k6DL as ComboBox).Items.Insert((k6DL as ComboBox).Items.Count - a69x, sItem);
-                (k6DL as ComboBox).SelectedIndex = (k6DL as ComboBox).Items.Count - 1 - a69x;
+                (nativeObject as ComboBox).Items.Insert((nativeObject as ComboBox).Items.Count - a69x, sItem);
+                (nativeObject as ComboBox).SelectedIndex = (nativeObject as ComboBox).Items.Count - 1 - a69x;
             }
         }
 
@@ -225,7 +225,7 @@ namespace Internal
             base.fset_Height(_value);
 
             if (_value <= 0) return;
-            (k6DL as ComboBox).ItemHeight = _value;
+            (nativeObject as ComboBox).ItemHeight = _value;
         }
 
         /// <summary>
@@ -233,72 +233,72 @@ namespace Internal
         /// </summary>
         public void Fill(bool showPixels, bool showTenth, bool byField, bool byRenderer)
         {
-            (k6DL as ComboBox).Items.Clear();
-            (k6DL as ComboBox).BeginUpdate();
+            (nativeObject as ComboBox).Items.Clear();
+            (nativeObject as ComboBox).BeginUpdate();
             // showPixels takes priority over showTenth. When neither is set, the list starts at 0
             // pt.
             if (showPixels)
             {
-                (k6DL as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
+                (nativeObject as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
                     "8 pt", LorlaRel.NDK.__Global.ConstructParamAsText("SIZE", "8pt", "")));
-                (k6DL as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
+                (nativeObject as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
                     "10 pt", LorlaRel.NDK.__Global.ConstructParamAsText("SIZE", "10pt", "")));
-                (k6DL as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
+                (nativeObject as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
                     "12 pt", LorlaRel.NDK.__Global.ConstructParamAsText("SIZE", "12pt", "")));
-                (k6DL as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
+                (nativeObject as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
                     "16 pt", LorlaRel.NDK.__Global.ConstructParamAsText("SIZE", "16pt", "")));
-                (k6DL as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
+                (nativeObject as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
                     "24 pt", LorlaRel.NDK.__Global.ConstructParamAsText("SIZE", "24pt", "")));
-                (k6DL as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
+                (nativeObject as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
                     "32 pt", LorlaRel.NDK.__Global.ConstructParamAsText("SIZE", "32pt", "")));
             }
             else if (showTenth)
             {
-                (k6DL as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
+                (nativeObject as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
                     "HAIR", LorlaRel.NDK.__Global.ConstructParamAsText("SIZE", "HAIR", "")));
-                (k6DL as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
+                (nativeObject as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
                     "1 pt", LorlaRel.NDK.__Global.ConstructParamAsText("SIZE", "1pt", "")));
-                (k6DL as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
+                (nativeObject as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
                     "2 pt", LorlaRel.NDK.__Global.ConstructParamAsText("SIZE", "2pt", "")));
-                (k6DL as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
+                (nativeObject as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
                     "4 pt", LorlaRel.NDK.__Global.ConstructParamAsText("SIZE", "4pt", "")));
-                (k6DL as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
+                (nativeObject as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
                     "6 pt", LorlaRel.NDK.__Global.ConstructParamAsText("SIZE", "6pt", "")));
-                (k6DL as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
+                (nativeObject as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
                     "10 pt", LorlaRel.NDK.__Global.ConstructParamAsText("SIZE", "10pt", "")));
 
             }
             else
             {
-                (k6DL as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
+                (nativeObject as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
                     "0 pt", LorlaRel.NDK.__Global.ConstructParamAsText("SIZE", "0pt", "")));
 
                 // Items were cleared and one entry added just before, so this block adds the 1 to
                 // 5 pt entries.
-                if ((k6DL as ComboBox).Items.Count == 1)
+                if ((nativeObject as ComboBox).Items.Count == 1)
                 {
-                    (k6DL as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
+                    (nativeObject as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
                         "1 pt", LorlaRel.NDK.__Global.ConstructParamAsText("SIZE", "1pt", "")));
-                    (k6DL as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
+                    (nativeObject as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
                         "2 pt", LorlaRel.NDK.__Global.ConstructParamAsText("SIZE", "2pt", "")));
-                    (k6DL as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
+                    (nativeObject as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
                         "3 pt", LorlaRel.NDK.__Global.ConstructParamAsText("SIZE", "3pt", "")));
-                    (k6DL as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
+                    (nativeObject as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
                         "4 pt", LorlaRel.NDK.__Global.ConstructParamAsText("SIZE", "4pt", "")));
-                    (k6DL as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
+                    (nativeObject as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
                         "5 pt", LorlaRel.NDK.__Global.ConstructParamAsText("SIZE", "5pt", "")));
                 }
             }
 
             if (byRenderer)
             {
-                (k6DL as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 'r', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Bottom,
+                (nativeObject as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 'r', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Bottom,
                     LorlaRel.NDK.__Global.GIS_RS_GENERAL_BYRENDERER, "RENDERER"));
                 // Each trailing command entry raises a69x so that inserts land above it.
                 a69x++;
             }
 
-            (k6DL as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(true, 'C', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Bottom,
+            (nativeObject as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(true, 'C', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Bottom,
                 LorlaRel.NDK.__Global.GIS_RS_GENERAL_CUSTOM + "...", "CUSTOM"));
             // The custom entry is always added and always counted as trailing.
             a69x++;
@@ -307,13 +307,13 @@ namespace Internal
             // when it is present.
             if (byField)
             {
-                (k6DL as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(true, 'C', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Bottom,
+                (nativeObject as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(true, 'C', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Bottom,
                     LorlaRel.NDK.__Global.GIS_RS_GENERAL_BYFIELD + "...", "FIELD"));
                 a69x++;
             }
 
-            (k6DL as ComboBox).SelectedIndex = 0;
-            (k6DL as ComboBox).EndUpdate();
+            (nativeObject as ComboBox).SelectedIndex = 0;
+            (nativeObject as ComboBox).EndUpdate();
         }
 
         /// <summary>
@@ -322,23 +322,23 @@ namespace Internal
         public void FillAggregation()
         {
 
-            (k6DL as ComboBox).Items.Clear();
-            (k6DL as ComboBox).BeginUpdate();
-            (k6DL as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
+            (nativeObject as ComboBox).Items.Clear();
+            (nativeObject as ComboBox).BeginUpdate();
+            (nativeObject as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
                 "20 pt", LorlaRel.NDK.__Global.ConstructParamAsText("SIZE", "20 pt", "")));
-            (k6DL as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
+            (nativeObject as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
                 "40 pt", LorlaRel.NDK.__Global.ConstructParamAsText("SIZE", "40 pt", "")));
-            (k6DL as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
+            (nativeObject as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
                 "60 pt", LorlaRel.NDK.__Global.ConstructParamAsText("SIZE", "60 pt", "")));
-            (k6DL as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
+            (nativeObject as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
                 "80 pt", LorlaRel.NDK.__Global.ConstructParamAsText("SIZE", "80 pt", "")));
-            (k6DL as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(true, 'C', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Bottom,
+            (nativeObject as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(true, 'C', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Bottom,
                 LorlaRel.NDK.__Global.GIS_RS_GENERAL_CUSTOM + "...", "CUSTOM"));
             // Only the custom entry trails in this list, so it is the only one counted.
             a69x++;
 
-            (k6DL as ComboBox).SelectedIndex = 0;
-            (k6DL as ComboBox).EndUpdate();
+            (nativeObject as ComboBox).SelectedIndex = 0;
+            (nativeObject as ComboBox).EndUpdate();
         }
 
         /// <summary>
@@ -346,13 +346,13 @@ namespace Internal
         /// </summary>
         public void FillRealWorldUnits(bool byField)
         {
-            (k6DL as ComboBox).Items.Clear();
-            (k6DL as ComboBox).BeginUpdate();
+            (nativeObject as ComboBox).Items.Clear();
+            (nativeObject as ComboBox).BeginUpdate();
 
-            (k6DL as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
+            (nativeObject as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
                 "0 m", LorlaRel.NDK.__Global.ConstructParamAsText("SIZE", "0m", "")));
 
-            (k6DL as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(true, 'C', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Bottom,
+            (nativeObject as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(true, 'C', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Bottom,
                 LorlaRel.NDK.__Global.GIS_RS_GENERAL_CUSTOM + "...", "CUSTOM"));
             a69x++;
 
@@ -360,19 +360,19 @@ namespace Internal
             // same way as Fill does.
             if (byField)
             {
-                (k6DL as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(true, 'C', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Bottom,
+                (nativeObject as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(true, 'C', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Bottom,
                     LorlaRel.NDK.__Global.GIS_RS_GENERAL_BYFIELD + "...", "FIELD"));
                 a69x++;
             }
 
-            (k6DL as ComboBox).SelectedIndex = 0;
-            (k6DL as ComboBox).EndUpdate();
+            (nativeObject as ComboBox).SelectedIndex = 0;
+            (nativeObject as ComboBox).EndUpdate();
         }
 
         /// <inheritdoc/>
         public override void SetFocus()
         {
-            (k6DL as ComboBox).Focus();
+            (nativeObject as ComboBox).Focus();
         }
         /// <inheritdoc/>
         public override Internal.R4T.MetaClass GetMetaClass()

@@ -12,7 +12,7 @@ using LorlaRel.RTL;
 namespace Internal
 {
 	/// <summary>
-	/// Tree node. k6DL holds the native TreeNode, or null for a node with no native counterpart;
+	/// Tree node. nativeObject holds the native TreeNode, or null for a node with no native counterpart;
 	/// for a root that null makes children go straight into the TreeView.
 	/// </summary>
 	internal class TreeNodeWin : R4T, LorlaRel.NDK.PVL.IGIS_PvlTreeNode
@@ -21,9 +21,9 @@ namespace Internal
 		private string caption;
 		public TreeNodeWin( LorlaRel.NDK.PVL.DRAROVEL_PvlContext _context) : base( _context){
 			global::dz.M7xdy9o0nyDgeRAAAy();
-			global::gSk.t6mT();
+			global::Internal.gSk.t6mT();
 			// Starts with no native node; fset_NativeControl or doCreateNode attaches one later.
-			k6DL= null ;
+			nativeObject= null ;
 		}
 		protected internal override void doDestroy()
 		{
@@ -41,22 +41,22 @@ namespace Internal
 			// The caption is kept even with no native node yet, so it can be read back before the
 			// node is attached.
 			caption = value;
-			if (k6DL != null )
-				(k6DL as TreeNode).Text = value;
+			if (nativeObject != null )
+				(nativeObject as TreeNode).Text = value;
 		}
 		void LorlaRel.NDK.PVL.IGIS_PvlTreeNode. fset_Caption (string value){
             this.fset_Caption( value);}
 
 		protected internal object fget_NativeControl ()
 		{
-			object result = k6DL;
+			object result = nativeObject;
 			return result;
 		}
 		object LorlaRel.NDK.PVL.IGIS_PvlTreeNode. fget_NativeControl() {
 			 return this.fget_NativeControl( ); }
 		protected internal void fset_NativeControl (object value)
 		{
-			k6DL = value;
+			nativeObject = value;
 		}
 		void LorlaRel.NDK.PVL.IGIS_PvlTreeNode. fset_NativeControl (object value){
             this.fset_NativeControl( value);}
@@ -88,14 +88,14 @@ namespace Internal
 			// The text comes from the child node's Caption; the nodeCaption argument is not used.
 			treeNode.Text = node.Caption;
 			if (index >= (node.Count - 1)) {
-			  if (k6DL != null)
-				(k6DL as TreeNode).Nodes.Add(treeNode);
+			  if (nativeObject != null)
+				(nativeObject as TreeNode).Nodes.Add(treeNode);
 			  else
 				tree.Nodes.Add(treeNode);
 			}
 			else {
-			  if (k6DL != null)
-				(k6DL as TreeNode).Nodes.Insert(index, treeNode);
+			  if (nativeObject != null)
+				(nativeObject as TreeNode).Nodes.Insert(index, treeNode);
 			  else
 				tree.Nodes.Insert(index, treeNode);
 			}
@@ -134,8 +134,8 @@ namespace Internal
 		}
 		protected internal bool fget_Expanded ()
 		{
-			// Needs an attached native node; with k6DL null this throws.
-			bool result = (k6DL as TreeNode).IsExpanded;
+			// Needs an attached native node; with nativeObject null this throws.
+			bool result = (nativeObject as TreeNode).IsExpanded;
 			return result;
 		}
 		bool LorlaRel.NDK.PVL.IGIS_PvlTreeNode. fget_Expanded() {
@@ -143,9 +143,9 @@ namespace Internal
 		protected internal void fset_Expanded (bool value)
 		{
 			if (value)
-				(k6DL as TreeNode).Expand();
+				(nativeObject as TreeNode).Expand();
 			else
-				(k6DL as TreeNode).Collapse();
+				(nativeObject as TreeNode).Collapse();
 		}
 		void LorlaRel.NDK.PVL.IGIS_PvlTreeNode. fset_Expanded (bool value){
             this.fset_Expanded( value);}
@@ -158,12 +158,12 @@ namespace Internal
 			protected internal MetaClass()
 			{
 				global::dz.M7xdy9o0nyDgeRAAAy();
-				global::gSk.t6mT();
+				global::Internal.gSk.t6mT();
 			}
 			static MetaClass()
 			{
 				global::dz.M7xdy9o0nyDgeRAAAy();
-				global::gSk.t6mT();
+				global::Internal.gSk.t6mT();
 				global::Internal.TreeNodeWin.MetaClass.Instance = new MetaClass();
 			}
 			public override  System.Type ActualType() {

@@ -23,18 +23,18 @@ namespace Internal
 		{
 			// HideSelection is false so the selected node stays highlighted after the tree loses
 			// focus.
-			k6DL = new  TreeView();
-			(k6DL as TreeView).Parent = _context.NativeParent as System.Windows.Forms.Control;
-			(k6DL as TreeView).Click += new  System.EventHandler(doTreeClick);
-			(k6DL as TreeView).AfterSelect += new System.Windows.Forms.TreeViewEventHandler(doAfterSelect);
-			(k6DL as TreeView).HideSelection = false;
+			nativeObject = new  TreeView();
+			(nativeObject as TreeView).Parent = _context.NativeParent as System.Windows.Forms.Control;
+			(nativeObject as TreeView).Click += new  System.EventHandler(doTreeClick);
+			(nativeObject as TreeView).AfterSelect += new System.Windows.Forms.TreeViewEventHandler(doAfterSelect);
+			(nativeObject as TreeView).HideSelection = false;
 		}
 		protected internal override void doDestroy()
 		{
 			// The root is freed here and the field receives whatever FreeObject leaves in the
 			// reference.
 			System.Object obj = root;
-			__Global.FreeObject(ref obj);
+			LorlaRel.RTL.__Global.FreeObject(ref obj);
 			this.root = (LorlaRel.NDK.PVL.DRAROVEL_PvlTreeNode) obj;
 			base.doDestroy( );
 		}
@@ -48,8 +48,8 @@ namespace Internal
 		protected internal LorlaRel.NDK.PVL.DRAROVEL_PvlTreeNode fget_Selected ()
 		{
 			LorlaRel.NDK.PVL.DRAROVEL_PvlTreeNode result;
-			if ((object)(k6DL as TreeView).SelectedNode != null)
-				result = (LorlaRel.NDK.PVL.DRAROVEL_PvlTreeNode)(k6DL as TreeView).SelectedNode.Tag;
+			if ((object)(nativeObject as TreeView).SelectedNode != null)
+				result = (LorlaRel.NDK.PVL.DRAROVEL_PvlTreeNode)(nativeObject as TreeView).SelectedNode.Tag;
 			else
 				result = null;
 			return result;
@@ -58,8 +58,8 @@ namespace Internal
 			 return this.fget_Selected( ); }
 		protected internal void fset_Selected (LorlaRel.NDK.PVL.DRAROVEL_PvlTreeNode value)
 		{
-			(k6DL as TreeView).Focus();
-			(k6DL as TreeView).SelectedNode = value != null ? value.NativeControl as TreeNode : null;
+			(nativeObject as TreeView).Focus();
+			(nativeObject as TreeView).SelectedNode = value != null ? value.NativeControl as TreeNode : null;
 			if ((value==null) && (onSelectChange != null))
 				onSelectChange(this);
 		}
@@ -99,20 +99,20 @@ namespace Internal
 			// Only the first call creates the root; later calls keep the existing one and its
 			// caption.
 			if (this.root == null) {
-				root = new  LorlaRel.NDK.PVL.DRAROVEL_PvlTreeNode ((object)this.u6D9 as LorlaRel.NDK.PVL.DRAROVEL_PvlTree);
+				root = new  LorlaRel.NDK.PVL.DRAROVEL_PvlTreeNode ((object)this.master as LorlaRel.NDK.PVL.DRAROVEL_PvlTree);
 				root.Caption = "ROOT";
 			}
 		}
 		public  void doClick(System.Object sender)
 		{
 			if (onClick != null)
-				onClick(this.u6D9);
+				onClick(this.master);
 		}
 		public  void doTreeClick(System.Object sender,System.EventArgs e)
 		{
 			TreeWin self=this;
 			{
-				self.doClick(self.u6D9);
+				self.doClick(self.master);
 			}
 		}
 		public  void doAfterSelect(System.Object sender,System.Windows.Forms.TreeViewEventArgs e)
@@ -129,19 +129,19 @@ namespace Internal
 		}
 		public TreeWin( LorlaRel.NDK.PVL.DRAROVEL_PvlContext _context) : base( _context){
 			global::dz.M7xdy9o0nyDgeRAAAy();
-			global::gSk.t6mT();
+			global::Internal.gSk.t6mT();
 		}
 		new public class MetaClass : w4Z.MetaClass{
 			public static readonly TreeWin.MetaClass Instance;
 			protected internal MetaClass()
 			{
 				global::dz.M7xdy9o0nyDgeRAAAy();
-				global::gSk.t6mT();
+				global::Internal.gSk.t6mT();
 			}
 			static MetaClass()
 			{
 				global::dz.M7xdy9o0nyDgeRAAAy();
-				global::gSk.t6mT();
+				global::Internal.gSk.t6mT();
 				global::Internal.TreeWin.MetaClass.Instance = new MetaClass();
 			}
 			public override  System.Type ActualType() {

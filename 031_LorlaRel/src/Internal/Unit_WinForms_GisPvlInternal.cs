@@ -11,13 +11,13 @@ namespace Internal {
 
 	//////////////////////////////////////////////////////////////////////////
 
-	internal class gisModalWizardINTERNAL : gisModalFormINTERNAL
+	internal class gisModalWizardINTERNAL : U4I
 	{
 		internal void OnDpiChanged( object sender, int oldtControlDpi, int newDpi )
 		{
 			// The new DPI is stored before doDpiChanged so that overrides see it. The lock taken
 			// here is released in OnSizeChanged, which is expected to follow.
-			PPI = newDpi ;
+			O6u4 = newDpi ;
 			doDpiChanged() ;
 			gisLockWindow() ;
 		}
@@ -38,10 +38,10 @@ namespace Internal {
 			if ( !this.Visible ) return ;
 
 			// Only the first nested lock turns redraw off; later locks only raise the count.
-			if ( iLockWindow == 0 )
-				LorlaRel.RTL.__Global.SendMessage( this.Handle, WM_SETREDRAW, 0, 0 ) ;
+			if ( k6u0 == 0 )
+				LorlaRel.RTL.__Global.SendMessage( this.Handle, LorlaRel.RTL.__Global.WM_SETREDRAW, 0, 0 ) ;
 
-			iLockWindow = iLockWindow + 1;
+			k6u0 = k6u0 + 1;
 
 		}
 
@@ -53,15 +53,15 @@ namespace Internal {
 			if ( !this.Visible ) return ;
 
 			// Redraw is turned back on only when the last nested lock is released.
-			iLockWindow = iLockWindow - 1 ;
+			k6u0 = k6u0 - 1 ;
 
-			if( iLockWindow > 0 )
+			if( k6u0 > 0 )
 				return ;
 
-			LorlaRel.RTL.__Global.SendMessage( this.Handle, WM_SETREDRAW, 1, 0 ) ;
+			LorlaRel.RTL.__Global.SendMessage( this.Handle, LorlaRel.RTL.__Global.WM_SETREDRAW, 1, 0 ) ;
 			this.Refresh() ;
 			// The count is reset to zero so that an extra unlock cannot leave it negative.
-			iLockWindow = 0 ;
+			k6u0 = 0 ;
 		}
 
 		/// <summary>
@@ -93,7 +93,7 @@ namespace Internal {
 				)
 					return ;
 
-				(this.gisFormInstance as DRAROVEL_PvlInternalFormAbstract ).btnCancel.OnClick( this ) ;
+				(this.M6u5 as DRAROVEL_PvlInternalFormAbstract ).btnCancel.OnClick( this ) ;
 			}
 			else if ( _e.KeyCode == Keys.Enter )
 			{
@@ -109,11 +109,11 @@ namespace Internal {
 				)
 					(this.ActiveControl as ComboBox).DroppedDown = false ;
 
-				(this.gisFormInstance as DRAROVEL_PvlInternalFormAbstract ).btnOK.OnClick( this);
+				(this.M6u5 as DRAROVEL_PvlInternalFormAbstract ).btnOK.OnClick( this);
 			}
 			else if ( _e.KeyCode == Keys.F1 )
 			{
-				(this.gisFormInstance as DRAROVEL_PvlInternalFormAbstract ).btnHelp.OnClick(this);
+				(this.M6u5 as DRAROVEL_PvlInternalFormAbstract ).btnHelp.OnClick(this);
 			}
 
 		}
@@ -123,8 +123,8 @@ namespace Internal {
 			// The buttons are placed again once the form is shown, because client size and DPI may
 			// differ from their values at build time.
 			base.OnShown( _e ) ;
-			(this.gisFormInstance as DRAROVEL_PvlModalWizard).DoShowForm() ;
-			(this.gisFormInstance as DRAROVEL_PvlModalWizard).DoPlaceButtons() ;
+			(this.M6u5 as DRAROVEL_PvlModalWizard).DoShowForm() ;
+			(this.M6u5 as DRAROVEL_PvlModalWizard).DoPlaceButtons() ;
 		}
 
 		public gisModalWizardINTERNAL( DRAROVEL_PvlGenericFormAbstract _parent, DRAROVEL_PvlGenericFormAbstract _self, Control _owner )
@@ -132,8 +132,8 @@ namespace Internal {
 
 		public gisModalWizardINTERNAL( DRAROVEL_PvlGenericFormAbstract _parent, DRAROVEL_PvlGenericFormAbstract _self, Control _owner, bool _sizeable )
 		{
-			this.gisFormOwner = _owner;
-			this.gisFormInstance = _parent ;
+			this.H6uh = _owner;
+			this.M6u5 = _parent ;
 			// The wrapper's Content points at this form; DoInitContext relies on it to build the
 			// main context.
 			_parent.Content = this;
@@ -143,7 +143,7 @@ namespace Internal {
 		{
 			// The redraw-lock count starts at zero on every init, so a stale count cannot suppress
 			// painting.
-			iLockWindow = 0;
+			k6u0 = 0;
 
 			this.SuspendLayout();
 			this.Left = 0;
@@ -172,20 +172,20 @@ namespace Internal {
 			Graphics g = this.CreateGraphics() ;
 			// The screen DPI is read from a graphics context of this form; PPIFix is that DPI over
 			// 96, so 120 DPI gives 1.25.
-			PPI = int.Parse( g.DpiX.ToString() );
+			O6u4 = int.Parse( g.DpiX.ToString() );
 			g.Dispose();
 			// PPIFix must be set before the Do* steps below, because they size the buttons and
 			// pages from it.
-			gisPPIFix = (float)( PPI / 96d ) ;
+			d6uK = (float)( O6u4 / 96d ) ;
 
-			(this.gisFormInstance as DRAROVEL_PvlModalWizard).DoInitForm() ;
-			(this.gisFormInstance as DRAROVEL_PvlModalWizard).DoInitContext() ;
-			(this.gisFormInstance as DRAROVEL_PvlModalWizard).DoInitButtons() ;
-			(this.gisFormInstance as DRAROVEL_PvlModalWizard).DoPlaceButtons() ;
-			(this.gisFormInstance as DRAROVEL_PvlModalWizard).DoInitPages() ;
-			(this.gisFormInstance as DRAROVEL_PvlModalWizard).DoInitControls() ;
+			(this.M6u5 as DRAROVEL_PvlModalWizard).DoInitForm() ;
+			(this.M6u5 as DRAROVEL_PvlModalWizard).DoInitContext() ;
+			(this.M6u5 as DRAROVEL_PvlModalWizard).DoInitButtons() ;
+			(this.M6u5 as DRAROVEL_PvlModalWizard).DoPlaceButtons() ;
+			(this.M6u5 as DRAROVEL_PvlModalWizard).DoInitPages() ;
+			(this.M6u5 as DRAROVEL_PvlModalWizard).DoInitControls() ;
 
-			initCanvas = true ;
+			T6ug = true ;
 		}
 
 		virtual public gisModalWizardINTERNAL.MetaClass GetMetaClass() {
@@ -232,28 +232,28 @@ namespace Internal {
 	/// <summary>
 	/// Base control implementing IGIS_PvlControl interface.
 	/// </summary>
-	internal abstract class gisControlINTERNAL : gisWindowControlINTERNAL, LorlaRel.NDK.PVL.IGIS_PvlControl
+	internal abstract class w4Z : R4T, LorlaRel.NDK.PVL.IGIS_PvlControl
 	{
 		/// <inheritdoc/>
 		protected internal new abstract void doCreate(LorlaRel.NDK.PVL.DRAROVEL_PvlContext _context);
 
-		public gisControlINTERNAL( LorlaRel.NDK.PVL.DRAROVEL_PvlContext _context ) : base( _context )
+		public w4Z( LorlaRel.NDK.PVL.DRAROVEL_PvlContext _context ) : base( _context )
 		{
 			// The native control is created before it is registered, so the platform list never
 			// holds a control without its native part.
 			doCreate( _context ) ;
 
-			(_context.Platform as gisPlatform).CtrlList.Add( this ) ;
+			(_context.Platform as WinFormsContext).component.AddItem( this ) ;
 		}
 
 		/// <inheritdoc/>
 		override protected internal void doDestroy()
 		{
-			(gisPvlParent as LorlaRel.NDK.PVL.DRAROVEL_PvlControl).Platform = null;
+			(master as LorlaRel.NDK.PVL.DRAROVEL_PvlControl).Platform = null;
 		  base.doDestroy() ;
 		}
 
-		virtual protected internal void DoRedraw()
+		virtual public void DoRedraw()
 		{
 
 		}
@@ -265,13 +265,13 @@ namespace Internal {
 
 		protected internal new void gisSetParent( object _value )
 		{
-			(_value as Control ).Parent = gisNativeControl as Control ;
+			(_value as Control ).Parent = nativeObject as Control ;
 		}
 
 		/// <inheritdoc/>
 		virtual protected internal new object fget_NativeControl()
 		{
-			return gisNativeControl ;
+			return nativeObject ;
 		}
 
 		/// <inheritdoc/>
@@ -301,21 +301,21 @@ namespace Internal {
 
 			// Each WinForms anchor flag is translated to its PVL flag one by one, because the two
 			// enums are not assumed to share bit values.
-			if ( ( (int)( ( gisNativeControl as Control ).Anchor ) & (int)( AnchorStyles.Right )
+			if ( ( (int)( ( nativeObject as Control ).Anchor ) & (int)( AnchorStyles.Right )
 			) != 0 )
-				result |= (int)( LorlaRel.NDK.DRAROVEL_PvlAnchor.Right ) ;
+				result |= (int)( LorlaRel.NDK.PVL.DRAROVEL_PvlAnchor.Right ) ;
 
-			if ( ( (int)( ( gisNativeControl as Control ).Anchor ) & (int)( AnchorStyles.Left )
+			if ( ( (int)( ( nativeObject as Control ).Anchor ) & (int)( AnchorStyles.Left )
 			) != 0 )
-				result |= (int)( LorlaRel.NDK.DRAROVEL_PvlAnchor.Left ) ;
+				result |= (int)( LorlaRel.NDK.PVL.DRAROVEL_PvlAnchor.Left ) ;
 
-			if ( ((int)( ( gisNativeControl as Control ).Anchor ) & (int)( AnchorStyles.Top )
+			if ( ((int)( ( nativeObject as Control ).Anchor ) & (int)( AnchorStyles.Top )
 			) != 0 )
-				result |= (int)( LorlaRel.NDK.DRAROVEL_PvlAnchor.Top ) ;
+				result |= (int)( LorlaRel.NDK.PVL.DRAROVEL_PvlAnchor.Top ) ;
 
-			if ( ((int)( ( gisNativeControl as Control ).Anchor ) & (int)( AnchorStyles.Bottom )
+			if ( ((int)( ( nativeObject as Control ).Anchor ) & (int)( AnchorStyles.Bottom )
 			) != 0 )
-				result |= (int)( LorlaRel.NDK.DRAROVEL_PvlAnchor.Bottom ) ;
+				result |= (int)( LorlaRel.NDK.PVL.DRAROVEL_PvlAnchor.Bottom ) ;
 
 			return result ;
 		}
@@ -331,19 +331,19 @@ namespace Internal {
 		{
 			AnchorStyles anch = default(AnchorStyles) ;
 
-			if ( ( _value & (int)( LorlaRel.NDK.DRAROVEL_PvlAnchor.Right ) ) != 0 )
+			if ( ( _value & (int)( LorlaRel.NDK.PVL.DRAROVEL_PvlAnchor.Right ) ) != 0 )
 				anch = anch | AnchorStyles.Right ;
 
-			if ( ( _value & (int)( LorlaRel.NDK.DRAROVEL_PvlAnchor.Left ) ) != 0 )
+			if ( ( _value & (int)( LorlaRel.NDK.PVL.DRAROVEL_PvlAnchor.Left ) ) != 0 )
 				anch = anch | AnchorStyles.Left ;
 
-			if ( ( _value & (int)( LorlaRel.NDK.DRAROVEL_PvlAnchor.Top ) ) != 0 )
+			if ( ( _value & (int)( LorlaRel.NDK.PVL.DRAROVEL_PvlAnchor.Top ) ) != 0 )
 				anch = anch | AnchorStyles.Top ;
 
-			if ( ( _value & (int)( LorlaRel.NDK.DRAROVEL_PvlAnchor.Bottom ) ) != 0 )
+			if ( ( _value & (int)( LorlaRel.NDK.PVL.DRAROVEL_PvlAnchor.Bottom ) ) != 0 )
 				anch = anch | AnchorStyles.Bottom ;
 
-			(gisNativeControl as Control).Anchor = anch ;
+			(nativeObject as Control).Anchor = anch ;
 		}
 
 		/// <inheritdoc/>
@@ -359,7 +359,7 @@ namespace Internal {
 			 LorlaRel.NDK.PVL.DRAROVEL_PvlAlign.None ;
 			// Dock is switched on its integer value: 0 None, 1 Top, 2 Bottom, 3 Left, 4 Right, 5
 			// Fill.
-			switch ( (int)( (gisNativeControl as Control).Dock ) )
+			switch ( (int)( (nativeObject as Control).Dock ) )
 			{
 				case 0:
 					result = LorlaRel.NDK.PVL.DRAROVEL_PvlAlign.None ;
@@ -403,22 +403,22 @@ namespace Internal {
 			switch ( _value )
 			{
 				case LorlaRel.NDK.PVL.DRAROVEL_PvlAlign.None:
-					(gisNativeControl as Control).Dock = DockStyle.None;
+					(nativeObject as Control).Dock = DockStyle.None;
 					break;
 				case LorlaRel.NDK.PVL.DRAROVEL_PvlAlign.Client:
-					(gisNativeControl as Control).Dock = DockStyle.Fill;
+					(nativeObject as Control).Dock = DockStyle.Fill;
 					break;
 				case LorlaRel.NDK.PVL.DRAROVEL_PvlAlign.Top:
-					(gisNativeControl as Control).Dock = DockStyle.Top;
+					(nativeObject as Control).Dock = DockStyle.Top;
 					break;
 				case LorlaRel.NDK.PVL.DRAROVEL_PvlAlign.Left:
-					(gisNativeControl as Control).Dock = DockStyle.Left;
+					(nativeObject as Control).Dock = DockStyle.Left;
 					break;
 				case LorlaRel.NDK.PVL.DRAROVEL_PvlAlign.Right:
-					(gisNativeControl as Control).Dock = DockStyle.Right;
+					(nativeObject as Control).Dock = DockStyle.Right;
 					break;
 				case LorlaRel.NDK.PVL.DRAROVEL_PvlAlign.Bottom:
-					(gisNativeControl as Control).Dock = DockStyle.Bottom;
+					(nativeObject as Control).Dock = DockStyle.Bottom;
 					break;
 			}
 
@@ -433,7 +433,7 @@ namespace Internal {
 		/// <inheritdoc/>
 		protected internal Boolean fget_Enabled()
 		{
-			return (gisNativeControl as Control).Enabled ;
+			return (nativeObject as Control).Enabled ;
 		}
 
 		/// <inheritdoc/>
@@ -445,7 +445,7 @@ namespace Internal {
 		/// <inheritdoc/>
 		protected internal void fset_Enabled( Boolean _value )
 		{
-			(gisNativeControl as Control).Enabled = _value ;
+			(nativeObject as Control).Enabled = _value ;
 		}
 
 		/// <inheritdoc/>
@@ -460,7 +460,7 @@ namespace Internal {
 			// All position and size accessors convert between logical units and device pixels with
 			// the context PPIFix; at 1.5, 100 logical becomes 150 px.
 			return (int)LorlaRel.RTL.__Global.RoundS(
-					(double)(gisNativeControl as Control).Width / gisContext.PPIFix
+					(double)(nativeObject as Control).Width / context.PPIFix
 			);
 		}
 
@@ -473,7 +473,7 @@ namespace Internal {
 		/// <inheritdoc/>
 		protected internal void fset_Width( Int32 _value )
 		{
-			(gisNativeControl as Control).Width = (int)LorlaRel.RTL.__Global.RoundS( _value * gisContext.PPIFix );
+			(nativeObject as Control).Width = (int)LorlaRel.RTL.__Global.RoundS( _value * context.PPIFix );
 		}
 
 		/// <inheritdoc/>
@@ -486,7 +486,7 @@ namespace Internal {
 		protected internal Int32 fget_Height()
 		{
 			return (int)LorlaRel.RTL.__Global.RoundS(
-					(double)(gisNativeControl as Control).Height / gisContext.PPIFix
+					(double)(nativeObject as Control).Height / context.PPIFix
 			   );
 		}
 
@@ -499,7 +499,7 @@ namespace Internal {
 		/// <inheritdoc/>
 		virtual protected internal void fset_Height( Int32 _value )
 		{
-			(gisNativeControl as Control).Height = (int)LorlaRel.RTL.__Global.RoundS( _value * gisContext.PPIFix );
+			(nativeObject as Control).Height = (int)LorlaRel.RTL.__Global.RoundS( _value * context.PPIFix );
 		}
 
 		/// <inheritdoc/>
@@ -513,7 +513,7 @@ namespace Internal {
 		protected internal Int32 fget_Left()
 		{
 			return (int)LorlaRel.RTL.__Global.RoundS(
-					(double)(gisNativeControl as Control).Left / gisContext.PPIFix
+					(double)(nativeObject as Control).Left / context.PPIFix
 			);
 		}
 
@@ -526,7 +526,7 @@ namespace Internal {
 		/// <inheritdoc/>
 		protected internal void fset_Left( Int32 _value )
 		{
-			(gisNativeControl as Control).Left = ( int )LorlaRel.RTL.__Global.RoundS( _value * gisContext.PPIFix ) ;
+			(nativeObject as Control).Left = ( int )LorlaRel.RTL.__Global.RoundS( _value * context.PPIFix ) ;
 		}
 
 		/// <inheritdoc/>
@@ -539,7 +539,7 @@ namespace Internal {
 		protected internal Int32 fget_Top()
 		{
 			return (int)LorlaRel.RTL.__Global.RoundS(
-					(double)( gisNativeControl as Control ).Top / gisContext.PPIFix
+					(double)( nativeObject as Control ).Top / context.PPIFix
 			) ;
 		}
 
@@ -552,7 +552,7 @@ namespace Internal {
 		/// <inheritdoc/>
 		protected internal void fset_Top( Int32 _value )
 		{
-			(gisNativeControl as Control).Top = ( int )LorlaRel.RTL.__Global.RoundS( _value * gisContext.PPIFix ) ;
+			(nativeObject as Control).Top = ( int )LorlaRel.RTL.__Global.RoundS( _value * context.PPIFix ) ;
 		}
 
 		/// <inheritdoc/>
@@ -588,7 +588,7 @@ namespace Internal {
 		/// <inheritdoc/>
 		protected internal Boolean fget_Visible()
 		{
-			return (gisNativeControl as Control).Visible ;
+			return (nativeObject as Control).Visible ;
 		}
 
 		/// <inheritdoc/>
@@ -600,7 +600,7 @@ namespace Internal {
 		/// <inheritdoc/>
 		protected internal void fset_Visible( Boolean _value )
 		{
-			(gisNativeControl as Control).Visible = _value ;
+			(nativeObject as Control).Visible = _value ;
 		}
 
 		/// <inheritdoc/>
@@ -639,11 +639,11 @@ namespace Internal {
 		}
 
 		/// <inheritdoc/>
-		public override gisWindowControlINTERNAL.MetaClass GetMetaClass(){
+		public override R4T.MetaClass GetMetaClass(){
 			return MetaClass.Instance ;
 		}
 
-		public new class MetaClass : gisWindowControlINTERNAL.MetaClass
+		public new class MetaClass : R4T.MetaClass
 		{
 			/// <summary>
 			///   A singleton instance.
@@ -659,7 +659,7 @@ namespace Internal {
 
 			/// <inheritdoc/>
 			public override Type ActualType(){
-				return typeof( gisControlINTERNAL ) ;
+				return typeof( w4Z ) ;
 			}
 			public override object @new(DRAROVEL_PvlContext _context){
 				// This type is abstract, so creation must go through a concrete subclass's

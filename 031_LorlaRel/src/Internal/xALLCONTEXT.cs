@@ -48,6 +48,23 @@ namespace Internal
         {
         }
 
+        /// <summary>
+        /// Context of a form: PPI, PPI fix, canvas scale and layout direction come from the form.
+        /// </summary>
+        public WinFormsContext(object _parent, LorlaRel.NDK.PVL.DRAROVEL_PvlGenericFormAbstract _form, LorlaRel.NDK.PVL.DRAROVEL_PvlContext _context) : this(_parent, _form.PPI, _form.PPIFix, _form.CanvasScale, _form.RightToLeft, _context)
+        {
+        }
+
+        /// <summary>
+        /// Context chained to another one (a panel's children): metrics and margins come from the
+        /// reference context.
+        /// </summary>
+        public WinFormsContext(object _parent, LorlaRel.NDK.PVL.DRAROVEL_PvlContext _context, LorlaRel.NDK.PVL.DRAROVEL_PvlContext _refcontext) : this(_parent, _refcontext.PPI, _refcontext.PPIFix, _refcontext.CanvasScale, _refcontext.RightToLeft, _context)
+        {
+            hMargin = _refcontext.HMargin;
+            vMargin = _refcontext.VMargin;
+        }
+
         protected internal int fget_HMargin()
         {
             int result = hMargin;
@@ -242,16 +259,6 @@ namespace Internal
             return DoCreateCSDialog(WinFormsContext.MetaClass.Instance, _parent, _self);
         }
 
-        public static LorlaRel.NDK.PVL.DRAROVEL_PvlLineSymbolEditor CreateLineSymbologyDialog(object _parent, LorlaRel.NDK.PVL.DRAROVEL_PvlLineSymbolEditor _self)
-        {
-            return DoCreateLineSymbologyDialog(WinFormsContext.MetaClass.Instance, _parent, _self);
-        }
-
-        public static LorlaRel.NDK.PVL.DRAROVEL_PvlControlPrintPreviewSimple CreatePrintPreviewSimpleDialog(object _parent, LorlaRel.NDK.PVL.DRAROVEL_PvlControlPrintPreviewSimple _self)
-        {
-            return DoCreatePrintPreviewSimpleDialog(WinFormsContext.MetaClass.Instance, _parent, _self);
-        }
-
         public static bool Support(object _parent)
         {
             return DoSupport(WinFormsContext.MetaClass.Instance, _parent);
@@ -367,18 +374,6 @@ namespace Internal
             return result;
         }
 
-        public static LorlaRel.NDK.PVL.DRAROVEL_PvlLineSymbolEditor DoCreateLineSymbologyDialog(LorlaRel.NDK.PVL.DRAROVEL_PvlContextBase.MetaClass _class, object _parent, LorlaRel.NDK.PVL.DRAROVEL_PvlLineSymbolEditor _self)
-        {
-            LorlaRel.NDK.PVL.DRAROVEL_PvlLineSymbolEditor result = new lorlarel.ndk.pvl.DRAROVEL_LineSymbolEditor(_parent, _self);
-            return result;
-        }
-
-        public static LorlaRel.NDK.PVL.DRAROVEL_PvlControlPrintPreviewSimple DoCreatePrintPreviewSimpleDialog(LorlaRel.NDK.PVL.DRAROVEL_PvlContextBase.MetaClass _class, object _parent, LorlaRel.NDK.PVL.DRAROVEL_PvlControlPrintPreviewSimple _self)
-        {
-            LorlaRel.NDK.PVL.DRAROVEL_PvlControlPrintPreviewSimple result = new lorlarel.ndk.pvl.DRAROVEL_ControlPrintPreviewSimple(_parent, _self);
-            return result;
-        }
-
         /// <summary>
         /// A portable control is resolved to its native control and a portable context to its
         /// native parent; any other value is tested as it is.
@@ -412,7 +407,7 @@ namespace Internal
         /// The singleton metaclass lets the portable layer build contexts and dialogs for this
         /// backend without naming the concrete type.
         /// </summary>
-        public class MetaClass : LorlaRel.NDK.PVL.DRAROVEL_PvlContextBase.MetaClass
+        public partial class MetaClass : LorlaRel.NDK.PVL.DRAROVEL_PvlContextBase.MetaClass
         {
             public static readonly WinFormsContext.MetaClass Instance;
             protected internal MetaClass()
@@ -500,16 +495,6 @@ namespace Internal
             public override LorlaRel.NDK.PVL.DRAROVEL_PvlControlCSSystem CreateCSDialog(object _parent, LorlaRel.NDK.PVL.DRAROVEL_PvlControlCSSystem _self)
             {
                 return WinFormsContext.DoCreateCSDialog(this, _parent, _self);
-            }
-
-            public override LorlaRel.NDK.PVL.DRAROVEL_PvlLineSymbolEditor CreateLineSymbologyDialog(object _parent, LorlaRel.NDK.PVL.DRAROVEL_PvlLineSymbolEditor _self)
-            {
-                return WinFormsContext.DoCreateLineSymbologyDialog(this, _parent, _self);
-            }
-
-            public override LorlaRel.NDK.PVL.DRAROVEL_PvlControlPrintPreviewSimple CreatePrintPreviewSimpleDialog(object _parent, LorlaRel.NDK.PVL.DRAROVEL_PvlControlPrintPreviewSimple _self)
-            {
-                return WinFormsContext.DoCreatePrintPreviewSimpleDialog(this, _parent, _self);
             }
 
             public override bool Support(object _parent)

@@ -4,7 +4,7 @@ namespace LorlaRel.NDK {
 	/// <summary>
 	///   Common ancestor of the coordinate system catalogue entries: an EPSG code with its WKT text.
 	/// </summary>
-	public abstract class DRAROVEL_CSAbstract : DRAROVEL_Object
+	public abstract partial class DRAROVEL_CSAbstract : DRAROVEL_Object
 	{
 		private int     FEPSG ;
 		private bool    FDeprecated ;
@@ -23,7 +23,12 @@ namespace LorlaRel.NDK {
 		/// <summary>
 		///   EPSG ID code.
 		/// </summary>
-		public int EPSG { get { return FEPSG ; } }
+		public int EPSG { get { return epsgCode() ; } }
+
+		/// <summary>
+		///   EPSG code behind EPSG; an entry that keeps its own code answers it here.
+		/// </summary>
+		protected virtual int epsgCode() { return FEPSG ; }
 
 		/// <summary>
 		///   WKT text of the entry.

@@ -9,7 +9,7 @@ namespace LorlaRel.NDK
 	/// <summary>
 	///   Creates coordinate systems from EPSG codes or well known text (WKT 1 or 2).
 	/// </summary>
-	public static class DRAROVEL_CSFactory
+	public static partial class DRAROVEL_CSFactory
 	{
 		private const int UNITS_METRE = 9001;
 		private const int UNITS_US_FOOT = 9003;
@@ -100,7 +100,7 @@ namespace LorlaRel.NDK
 		/// <summary>
 		///   One KEYWORD[...] element: quoted texts and numbers in Values, elements in Children.
 		/// </summary>
-		private class WktNode
+		internal partial class WktNode
 		{
 			public string Keyword = "";
 			public readonly List<object> Values = new List<object>();

@@ -3,7 +3,7 @@ namespace LorlaRel.NDK
 	/// <summary>
 	///   A geographic (latitude, longitude) coordinate system with its angular units.
 	/// </summary>
-	public class DRAROVEL_CSGeographicCoordinateSystem : DRAROVEL_CSCoordinateSystem
+	public partial class DRAROVEL_CSGeographicCoordinateSystem : DRAROVEL_CSCoordinateSystem
 	{
 		public DRAROVEL_CSGeographicCoordinateSystem( int _epsg, string _name, string _wkt, DRAROVEL_CSUnits _units )
 			: base( _epsg, _name, _wkt )

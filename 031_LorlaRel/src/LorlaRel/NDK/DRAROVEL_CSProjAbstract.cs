@@ -9,7 +9,7 @@ namespace LorlaRel.NDK
 	///   result by the semi-major axis and adds the false easting/northing; unprojectPre and
 	///   unprojectPost undo both. A point that cannot be (un)projected comes back as 1.7e+308.
 	/// </summary>
-	public abstract class DRAROVEL_CSProjAbstract
+	public abstract partial class DRAROVEL_CSProjAbstract
 	{
 		internal const double NO_VALUE = 1.7e+308;
 

@@ -3,7 +3,7 @@ namespace LorlaRel.NDK
 	/// <summary>
 	///   Parameters of a projection. Angles are in radians, false easting/northing in metres.
 	/// </summary>
-	public class DRAROVEL_CSProjParameters
+	public partial class DRAROVEL_CSProjParameters
 	{
 		public double CentralMeridian;
 		public double LatitudeOfOrigin;

@@ -7,7 +7,7 @@ namespace LorlaRel.NDK
 	/// <summary>
 	///   Catalogue of the coordinate system units, by EPSG code.
 	/// </summary>
-	public class DRAROVEL_CSUnitsList
+	public partial class DRAROVEL_CSUnitsList
 	{
 		private readonly Dictionary<int, DRAROVEL_CSUnits> _units = new Dictionary<int, DRAROVEL_CSUnits>();
 

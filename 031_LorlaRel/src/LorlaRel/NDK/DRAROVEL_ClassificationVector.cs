@@ -421,11 +421,11 @@ namespace LorlaRel.NDK
         {
             get
             {
-                return field;
+                return this.field;
             }
             set
             {
-                field = value;
+                this.field = value;
             }
         }
 

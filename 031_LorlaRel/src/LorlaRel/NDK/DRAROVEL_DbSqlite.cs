@@ -34,7 +34,7 @@ namespace LorlaRel.NDK
 
     /// <summary>
     ///   Writes the settings file of a new layer at _path: storage, layer, dialect and the
-    ///   database file beside it, named after the layer file. An existing file is left as is.
+    ///   database file beside it, named after the layer file (a GeoPackage as .gpkg). An existing file is left as is.
     /// </summary>
     public override void sqlBuild( String _path, DRAROVEL_Extent _extent, DRAROVEL_ShapeType _type,
                                    String _storage, String _layerName )
@@ -53,7 +53,8 @@ namespace LorlaRel.NDK
         file.WriteString( "Storage", _storage, "" ) ;
         file.WriteString( "Layer", DRAROVEL_Utils.GisCanonicalSQLName( lyr ), "" ) ;
         file.WriteString( "Dialect", "SQLITE", "" ) ;
-        file.WriteString( "Sqlite", __Global.GetFileName( __Global.GetPathNoExt( pth ) ) + ".sqlite", "" ) ;
+        file.WriteString( "Sqlite", __Global.GetFileName( __Global.GetPathNoExt( pth ) ) +
+                                    ( String.Equals( _storage, "Gpkg", StringComparison.OrdinalIgnoreCase ) ? ".gpkg" : ".sqlite" ), "" ) ;
       }
       finally {
         file.Save() ;

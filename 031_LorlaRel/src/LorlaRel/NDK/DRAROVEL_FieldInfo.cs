@@ -4,7 +4,7 @@ namespace LorlaRel.NDK
     ///   One attribute field of a vector layer. Name/Width/Decimal are as stored in the file;
     ///   the New* values are the pending structure (a rename or resize) written on the next save.
     /// </summary>
-    public class DRAROVEL_FieldInfo
+    public partial class DRAROVEL_FieldInfo
     {
         public DRAROVEL_FieldInfo( string _name, DRAROVEL_FieldType _type, int _width, int _decimal )
         {

@@ -94,7 +94,7 @@ namespace LorlaRel.NDK
                         // Memory are copied, since the buffer may be larger than the data.
                         memoryStream.Position = 0;
                         long size = memoryStream.Size();
-                        byte[] memory = memoryStream.Memory;
+                        byte[] memory = memoryStream.Memory();
                         fileStream.Write(memory, (int)size);
                     }
                     catch ( System.Exception ) {

@@ -4,7 +4,6 @@ using System.Diagnostics.CodeAnalysis;
 
 using LorlaRel.RTL;
 using LorlaRel.NDK;
-using static LorlaRel.RTL.__Global;
 using static LorlaRel.NDK.__Global;
 
 
@@ -173,6 +172,13 @@ namespace LorlaRel.NDK
         } // Draw
 
         /// <inheritdoc/>
+        public override bool DrawEx(DRAROVEL_Extent _extent)
+        {
+            // The viewer draws its layers by DrawEx: the sublayers are drawn by Draw.
+            return base.DrawEx(_extent) && Draw();
+        } // DrawEx
+
+        /// <inheritdoc/>
 		public override void DrawFlash(
             )
         {
@@ -306,7 +312,7 @@ namespace LorlaRel.NDK
            {
 			   // Names are compared with CompareText, so the match ignores case; the first match
 			   // wins.
-			   if (CompareText((SubLayers[i] as DRAROVEL_Layer).Name, _name) == 0)
+			   if (LorlaRel.RTL.__Global.CompareText((SubLayers[i] as DRAROVEL_Layer).Name, _name) == 0)
 			   {
 				   Result = SubLayers[i] as DRAROVEL_Layer ;
                    return Result;

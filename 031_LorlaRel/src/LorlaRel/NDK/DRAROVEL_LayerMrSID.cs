@@ -2637,7 +2637,7 @@ namespace LorlaRel.NDK
                                 break;
             }
 
-            cs = __Global.CSProjectedCoordinateSystemList().ByEPSG( _prj.prj);
+            cs = __Global.CSProjectedCoordinateSystemList().ByEPSG( _prj.prj) as DRAROVEL_CSProjectedCoordinateSystem;
             if ( cs != null )
             {
                 _prj.prj = cs.Projection.EPSG;

@@ -123,13 +123,34 @@ namespace LorlaRel.NDK
     /// <summary>UPDATE of the record of _table picked by the parameter of _uidCol.</summary>
     protected internal string prepareUpdateCommand( string _table, string _uidCol )
     {
+      return prepareUpdateCmd( _table, String.Format( "{0}={1}{0}", _uidCol, oGisDb.ParameterPrefix ) ) ;
+    }
+
+    /// <summary>
+    ///   Filter picking the record of the shape _uid by the uid parameter (set with the record's
+    ///   values); empty for -1 (a new record).
+    /// </summary>
+    protected internal string prepareFilterUid( long _uid )
+    {
+      return _uid < 0 ? "" : String.Format( "{0}={1}{0}", COL_UID, oGisDb.ParameterPrefix ) ;
+    }
+
+    /// <summary>INSERT of a record of _table; an append writes no existing record, so _filter is not used.</summary>
+    protected internal string prepareAppendCmd( string _table, string _filter )
+    {
+      return prepareAppendCommand( _table ) ;
+    }
+
+    /// <summary>UPDATE of the records of _table picked by _filter.</summary>
+    protected internal string prepareUpdateCmd( string _table, string _filter )
+    {
       List<string> cols = writeColumns() ;
       StringBuilder sets = new StringBuilder() ;
       for ( int i = 0 ; i < cols.Count ; i++ ) {
         if ( i > 0 ) sets.Append( ", " ) ;
         sets.Append( cols[i] ).Append( '=' ).Append( oGisDb.ParameterPrefix ).Append( cols[i] ) ;
       }
-      return String.Format( "UPDATE {0} SET {1} WHERE {2}={3}{2}", _table, sets, _uidCol, oGisDb.ParameterPrefix ) ;
+      return String.Format( "UPDATE {0} SET {1} WHERE {2}", _table, sets, _filter ) ;
     }
 
     /// <summary>The append command, for drivers whose parameters are made by macroAppendParams.</summary>
@@ -248,6 +269,31 @@ namespace LorlaRel.NDK
       return res ;
     }
 
+    /// <summary>
+    ///   Makes the cursor's current shape a copy of a shape read from the geometry column.
+    /// </summary>
+    protected void recreateCursorShape( int _cursor, DRAROVEL_Shape shp, long _uid )
+    {
+      switch ( shp.ShapeType ) {
+        case DRAROVEL_ShapeType.Point :
+          cursorSql[_cursor].currPoint.Recreate( shp, null, false, _uid, this, shp.Dimension ) ;
+          cursorSql[_cursor].currShape = cursorSql[_cursor].currPoint ;
+          break ;
+        case DRAROVEL_ShapeType.MultiPoint :
+          cursorSql[_cursor].currMultipoint.Recreate( shp, null, false, _uid, this, shp.Dimension ) ;
+          cursorSql[_cursor].currShape = cursorSql[_cursor].currMultipoint ;
+          break ;
+        case DRAROVEL_ShapeType.Arc :
+          cursorSql[_cursor].currArc.Recreate( shp, null, false, _uid, this, shp.Dimension ) ;
+          cursorSql[_cursor].currShape = cursorSql[_cursor].currArc ;
+          break ;
+        case DRAROVEL_ShapeType.Polygon :
+          cursorSql[_cursor].currPolygon.Recreate( shp, null, false, _uid, this, shp.Dimension ) ;
+          cursorSql[_cursor].currShape = cursorSql[_cursor].currPolygon ;
+          break ;
+      }
+    }
+
     protected internal override void cursorClose( int _cursor )
     {
       if ( _cursor < cursorSql.Length )
@@ -363,13 +409,11 @@ namespace LorlaRel.NDK
     /// </summary>
     protected internal override void macroShapeUpdate( DRAROVEL_Shape _shp, bool _import )
     {
-      if ( FStoredUids.Contains( _shp.Uid ) ) {
+      if ( FStoredUids.Contains( _shp.Uid ) )
         sqlTableOpenWrite( ID_TABLE, FCurrTable, COL_UID, _shp.Uid ) ;
-      }
-      else {
+      else
         sqlTableAppend( ID_TABLE, FCurrTable ) ;
-        oGisDb.sqlTableSetField( ID_TABLE, COL_UID, _shp.Uid, 0 ) ;
-      }
+      oGisDb.sqlTableSetField( ID_TABLE, COL_UID, _shp.Uid, 0 ) ;
       oGisDb.sqlTableSetField( ID_TABLE, COL_SHAPETYPE, (int)_shp.ShapeType, 0 ) ;
       DRAROVEL_Extent ext = _shp.Extent ;
       double[] ev = { ext.XMin, ext.YMin, ext.XMax, ext.YMax } ;

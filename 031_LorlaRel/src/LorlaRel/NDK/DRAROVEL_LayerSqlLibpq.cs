@@ -169,7 +169,7 @@ namespace LorlaRel.NDK
               }
             case DRAROVEL_ShapeType.Arc:
               {
-                ( cursorSql[_cursor].currArc as DRAROVEL_ShapePolyline ).Recreate(null, buf, true, _uid, this, _dim);
+                ( cursorSql[_cursor].currArc as DRAROVEL_ShapeArc ).Recreate(null, buf, true, _uid, this, _dim);
                 cursorSql[_cursor].currShape = cursorSql[_cursor].currArc;
                 break;
               }

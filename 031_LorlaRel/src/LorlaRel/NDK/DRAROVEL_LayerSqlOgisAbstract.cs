@@ -52,24 +52,7 @@ namespace LorlaRel.NDK
         }
         if ( shp == null ) return ;
 
-        switch ( shp.ShapeType ) {
-          case DRAROVEL_ShapeType.Point :
-            cursorSql[_cursor].currPoint.Recreate( shp, null, false, _uid, this, shp.Dimension ) ;
-            cursorSql[_cursor].currShape = cursorSql[_cursor].currPoint ;
-            break ;
-          case DRAROVEL_ShapeType.MultiPoint :
-            cursorSql[_cursor].currMultipoint.Recreate( shp, null, false, _uid, this, shp.Dimension ) ;
-            cursorSql[_cursor].currShape = cursorSql[_cursor].currMultipoint ;
-            break ;
-          case DRAROVEL_ShapeType.Arc :
-            cursorSql[_cursor].currArc.Recreate( shp, null, false, _uid, this, shp.Dimension ) ;
-            cursorSql[_cursor].currShape = cursorSql[_cursor].currArc ;
-            break ;
-          case DRAROVEL_ShapeType.Polygon :
-            cursorSql[_cursor].currPolygon.Recreate( shp, null, false, _uid, this, shp.Dimension ) ;
-            cursorSql[_cursor].currShape = cursorSql[_cursor].currPolygon ;
-            break ;
-        }
+        recreateCursorShape( _cursor, shp, _uid ) ;
       }
       finally {
         if ( shp != null ) shp.Dispose() ;

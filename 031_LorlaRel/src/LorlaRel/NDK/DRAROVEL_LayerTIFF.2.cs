@@ -13,7 +13,7 @@ namespace LorlaRel.NDK
         /// proj.prm keeps whatever the caller put there. Callers should test proj.prj before
         /// trusting proj.prm.
         /// </summary>
-        internal static void mapProjectedToEpsg(ref T_GeoKeys keys, ref T_ProjInfo proj)
+        internal static void mapProjectedToEpsg(ref GeoKeys keys, ref ProjectionDefinition proj)
         {
             DRAROVEL_CSProjectedCoordinateSystem csys;
             int epsg;
@@ -477,7 +477,7 @@ namespace LorlaRel.NDK
             // A listed key can still miss if the global projected-system list has no entry for
             // that EPSG code. That case takes the same else branch as an unlisted key, so the two
             // outcomes can't be told apart afterwards.
-            csys = __Global.CSProjectedCoordinateSystemList().ByEPSG(epsg);
+            csys = __Global.CSProjectedCoordinateSystemList().ByEPSG(epsg) as DRAROVEL_CSProjectedCoordinateSystem;
             if (csys != null)
             {
                 // The projection's own EPSG code is stored here, not the projected-system code

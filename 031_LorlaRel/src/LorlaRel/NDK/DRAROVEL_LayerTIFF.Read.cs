@@ -118,6 +118,13 @@ namespace LorlaRel.NDK
       int epsg = geoKey( _tif, KEY_PROJECTEDTYPE ) ;
       if ( epsg <= 0 || epsg == 32767 ) epsg = geoKey( _tif, KEY_GEOGRAPHICTYPE ) ;
       if ( epsg > 0 && epsg != 32767 ) SetCSByEPSG( epsg ) ;
+      // a user-defined projected system (or an old code the catalogue lacks) from its projection keys
+      int pcs = geoKey( _tif, KEY_PROJECTEDTYPE ) ;
+      if ( pcs == 32767 || ( pcs > 0 && CS is DRAROVEL_CSUnknownCoordinateSystem ) )
+      {
+        DRAROVEL_CSProjectedCoordinateSystem ucs = userDefinedCS( _tif ) ;
+        if ( ucs != null ) CS = ucs ;
+      }
 
       // SetWorld takes the centre of the first pixel (as a world file). A raster "pixel is
       // point" ties pixel centres, else pixel corners.

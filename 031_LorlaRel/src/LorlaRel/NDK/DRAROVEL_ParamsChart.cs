@@ -3,7 +3,7 @@ namespace LorlaRel.NDK
 	/// <summary>
 	///   Chart drawn at shapes: size (twips) and the values, a colon-separated list.
 	/// </summary>
-	public class DRAROVEL_ParamsChart : DRAROVEL_ParamsSpecific
+	public partial class DRAROVEL_ParamsChart : DRAROVEL_ParamsSpecific
 	{
 		internal int FSize = 600 ;
 		internal string FValues = "" ;

@@ -3,7 +3,7 @@ namespace LorlaRel.NDK
 	/// <summary>
 	///   Label look: shown or not, duplicates allowed, the places tried (a set), alignment, box size (twips), font, colours, outline and rotation (radians; indirect adds the map rotation).
 	/// </summary>
-	public class DRAROVEL_ParamsLabel : DRAROVEL_ParamsVisible
+	public partial class DRAROVEL_ParamsLabel : DRAROVEL_ParamsVisible
 	{
 		internal bool FVisible = true ;
 		internal bool FDuplicates = true ;

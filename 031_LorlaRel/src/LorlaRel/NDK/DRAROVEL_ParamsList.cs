@@ -6,7 +6,7 @@ namespace LorlaRel.NDK
 	///   The sections of a layer's params. The first section is the default one and always
 	///   exists once SetUp has given the section type; Add appends sections of that type.
 	/// </summary>
-	public class DRAROVEL_ParamsList : DRAROVEL_ObjectDisposable
+	public partial class DRAROVEL_ParamsList : DRAROVEL_ObjectDisposable
 	{
 		internal List<DRAROVEL_ParamsSection> FItems = new List<DRAROVEL_ParamsSection>() ;
 

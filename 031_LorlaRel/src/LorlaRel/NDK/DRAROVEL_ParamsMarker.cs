@@ -3,7 +3,7 @@ namespace LorlaRel.NDK
 	/// <summary>
 	///   Marker look of points: style, size (twips; negative is pixels), fill colour, bitmap or hatch, outline and an optional symbol drawn instead, rotated by SymbolRotate (radians; added to the map rotation when indirect).
 	/// </summary>
-	public class DRAROVEL_ParamsMarker : DRAROVEL_ParamsVisible
+	public partial class DRAROVEL_ParamsMarker : DRAROVEL_ParamsVisible
 	{
 		internal DRAROVEL_MarkerStyle FStyle = DRAROVEL_MarkerStyle.Box ;
 		internal int FSize = 150 ;

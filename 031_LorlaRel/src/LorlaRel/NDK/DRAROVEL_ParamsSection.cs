@@ -6,7 +6,7 @@ namespace LorlaRel.NDK
 	///   One section of a layer's params: whether it is visible, the params it holds (FList) and
 	///   the shape being drawn with it (FShape, read by the params through their parent).
 	/// </summary>
-	public class DRAROVEL_ParamsSection : DRAROVEL_ParamsAbstract
+	public partial class DRAROVEL_ParamsSection : DRAROVEL_ParamsAbstract
 	{
 		internal object FShape ;
 
@@ -36,6 +36,7 @@ namespace LorlaRel.NDK
 			DRAROVEL_ParamsSection src = _val as DRAROVEL_ParamsSection ;
 			if ( src == null ) return ;
 			FVisible = src.FVisible ;
+			FQuery = src.FQuery ; FLegend = src.FLegend ;
 			for ( int i = 0 ; i < FList.Count && i < src.FList.Count ; i++ )
 				FList[i].Assign( src.FList[i] ) ;
 			Touch() ;

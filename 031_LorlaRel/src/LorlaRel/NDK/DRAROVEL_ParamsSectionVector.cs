@@ -7,7 +7,7 @@ namespace LorlaRel.NDK
 	///   Parameters section of a vector layer: the look of lines, areas, markers, labels and
 	///   charts.
 	/// </summary>
-	public class DRAROVEL_ParamsSectionVector : DRAROVEL_ParamsSection
+	public partial class DRAROVEL_ParamsSectionVector : DRAROVEL_ParamsSection
 	{
 		internal DRAROVEL_ParamsLine FLine ;
 		internal DRAROVEL_ParamsArea FArea ;
@@ -22,7 +22,7 @@ namespace LorlaRel.NDK
 			FMarker = new DRAROVEL_ParamsMarker() ;
 			FLabels = new DRAROVEL_ParamsLabel() ;
 			FChart = new DRAROVEL_ParamsChart() ;
-			foreach ( DRAROVEL_ParamsSpecific p in new DRAROVEL_ParamsSpecific[] { FLine, FArea, FMarker, FLabels, FChart } )
+			foreach ( DRAROVEL_ParamsSpecific p in new DRAROVEL_ParamsSpecific[] { FLine, FArea, FMarker, FLabels, FChart, FRender } )
 			{
 				p.Parent = this ;
 				FList.Add( p ) ;

@@ -4,7 +4,7 @@ namespace LorlaRel.NDK
 	///   Parameters of something drawn at a place: the shift of the drawing from that place
 	///   (twips; negative values shift left or up).
 	/// </summary>
-	public abstract class DRAROVEL_ParamsVisible : DRAROVEL_ParamsSpecific
+	public abstract partial class DRAROVEL_ParamsVisible : DRAROVEL_ParamsSpecific
 	{
 		internal int FOffsetX ;
 		internal int FOffsetY ;

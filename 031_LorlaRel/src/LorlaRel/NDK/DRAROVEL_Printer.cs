@@ -31,19 +31,35 @@ namespace LorlaRel.NDK
 			}
 			else
 			{
-				using ( System.Drawing.Graphics gfx = FPrinter.PrinterSettings.CreateMeasurementGraphics() )
+				try
 				{
-					FPpiX = (int)LorlaRel.RTL.__Global.RoundS(gfx.DpiX);
-					FPpiY = (int)LorlaRel.RTL.__Global.RoundS(gfx.DpiY);
+					using ( System.Drawing.Graphics gfx = FPrinter.PrinterSettings.CreateMeasurementGraphics() )
+					{
+						FPpiX = (int)LorlaRel.RTL.__Global.RoundS(gfx.DpiX);
+						FPpiY = (int)LorlaRel.RTL.__Global.RoundS(gfx.DpiY);
+					}
+				}
+				catch ( System.NotImplementedException )
+				{
+					// Mono (printing through CUPS) has no measurement graphics: the page is laid
+					// out in the printer graphics' units, hundredths of an inch, until SetPrinter
+					// passes the page's Graphics.
+					FPpiX = 100;
+					FPpiY = 100;
 				}
 			}
 			
+			System.Drawing.RectangleF printable = FPrinter.DefaultPageSettings.PrintableArea;
+			// Mono (CUPS) reports no printable area: the whole paper is printable there.
+			if ( printable.Width <= 0 || printable.Height <= 0 )
+				printable = new System.Drawing.RectangleF( 0, 0, FPrinter.DefaultPageSettings.PaperSize.Width, FPrinter.DefaultPageSettings.PaperSize.Height );
+
 			if ( !FPrinter.DefaultPageSettings.Landscape )
 			{
 				// PrintableArea and PaperSize are in hundredths of an inch, so value * ppi / 100
 				// gives device pixels. Example: 827 at 600 dpi gives 4962.
-				FPageHeight = (int)LorlaRel.RTL.__Global.RoundS(FPrinter.DefaultPageSettings.PrintableArea.Height * FPpiY / 100f);
-				FPageWidth = (int)LorlaRel.RTL.__Global.RoundS(FPrinter.DefaultPageSettings.PrintableArea.Width * FPpiX / 100f);
+				FPageHeight = (int)LorlaRel.RTL.__Global.RoundS(printable.Height * FPpiY / 100f);
+				FPageWidth = (int)LorlaRel.RTL.__Global.RoundS(printable.Width * FPpiX / 100f);
 				FPageSize = new System.Drawing.Size(
 					(int)LorlaRel.RTL.__Global.RoundS((FPrinter.DefaultPageSettings.PaperSize.Width * FPpiX) / 100.0),
 					(int)LorlaRel.RTL.__Global.RoundS((FPrinter.DefaultPageSettings.PaperSize.Height * FPpiY) / 100.0)
@@ -53,8 +69,8 @@ namespace LorlaRel.NDK
 			{
 				// In landscape, width and height are swapped before scaling, while X still uses
 				// PpiX and Y uses PpiY.
-				FPageHeight = (int)LorlaRel.RTL.__Global.RoundS(FPrinter.DefaultPageSettings.PrintableArea.Width * FPpiY / 100f);
-				FPageWidth = (int)LorlaRel.RTL.__Global.RoundS(FPrinter.DefaultPageSettings.PrintableArea.Height * FPpiX / 100f);
+				FPageHeight = (int)LorlaRel.RTL.__Global.RoundS(printable.Width * FPpiY / 100f);
+				FPageWidth = (int)LorlaRel.RTL.__Global.RoundS(printable.Height * FPpiX / 100f);
 				FPageSize = new System.Drawing.Size(
 					(int)LorlaRel.RTL.__Global.RoundS((FPrinter.DefaultPageSettings.PaperSize.Height * FPpiX) / 100.0) ,
 					(int)LorlaRel.RTL.__Global.RoundS((FPrinter.DefaultPageSettings.PaperSize.Width * FPpiY) / 100.0)

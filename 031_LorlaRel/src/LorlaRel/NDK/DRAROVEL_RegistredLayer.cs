@@ -38,6 +38,7 @@ namespace LorlaRel.NDK
     internal static void registerLayerFormats()
     {
       Unit_GisLayerTIFF.SelfRegisterLayer() ;
+      Unit_GisLayerMrSID.SelfRegisterLayer() ;
     }
 
     /// <summary>The registered layer formats, by creation priority then subpriority.</summary>

@@ -2,8 +2,8 @@ namespace LorlaRel.NDK
 {
     public partial class DRAROVEL_Shape
     {
-        /// <summary>The look the shape draws with: its layer's default parameters.</summary>
-        public DRAROVEL_ParamsSectionVector Params { get { return FLayer?.Params; } }
+        /// <summary>The look the shape draws with: the section of its layer whose query it meets (the default one when none), its thematic render applied.</summary>
+        public DRAROVEL_ParamsSectionVector Params { get { return FLayer?.renderedSectionOf( this ); } }
 
         /// <summary>The label text: the value of the labels' field, empty without one.</summary>
         public virtual string GetLabel()

@@ -557,7 +557,7 @@ __kernel void slopemap(
                cl[ 1 ] = (uint)height_ ;
 
                cl.SetArgument( 0, LorlaRel.NDK.OpenCL.DRAROVEL_OpenCLMemoryFlag.ReadOnly
-                                    | LorlaRel.NDK.OpenCL.DRAROVEL_OpenCLMemoryFlag.CopyHostPointer
+                                    | LorlaRel.NDK.OpenCL.DRAROVEL_OpenCLMemoryFlag.CopyHostPtr
                                 , bytes ,
                                 (object)_input_array ) ;
                cl.SetArgument( 1, LorlaRel.NDK.OpenCL.DRAROVEL_OpenCLMemoryFlag.WriteOnly , bytes , (object)null ) ;

@@ -8,7 +8,7 @@ namespace LorlaRel.NDK
   ///   pixels and unprepares it. Sizes given in twips (negative: pixels) become pixels at the
   ///   renderer's resolution.
   /// </summary>
-  public abstract class DRAROVEL_SymbolAbstract : DRAROVEL_ObjectDisposable
+  public abstract partial class DRAROVEL_SymbolAbstract : DRAROVEL_ObjectDisposable
   {
     /// <summary>Name (or file) of the symbol.</summary>
     protected internal string sizeOrFile = "" ;

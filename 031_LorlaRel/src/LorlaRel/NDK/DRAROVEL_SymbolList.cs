@@ -15,19 +15,33 @@ namespace LorlaRel.NDK
       FItems[ _symbol.Name ] = _symbol ;
     }
 
+    /// <summary>The symbol of _name: a registered one, else one read from the SVG file _name.</summary>
     public DRAROVEL_SymbolAbstract Prepare( string _name )
     {
-      DRAROVEL_SymbolAbstract s ;
-      return FItems.TryGetValue( _name ?? "", out s ) ? s : null ;
+      return Prepare( _name, null ) ;
     }
 
     /// <summary>
-    ///   The symbol of _name, read from _stream when it is not known yet. Only symbols registered
-    ///   by name are known here (no SVG or picture reader is built), so an unknown one gives null.
+    ///   The symbol of _name, read from _stream (or the file _name when _stream is null) when it
+    ///   is not known yet. Pictures are read for names ending in ".svg" (SVG symbols); any other
+    ///   unknown name gives null.
     /// </summary>
     public DRAROVEL_SymbolAbstract Prepare( string _name, System.IO.Stream _stream )
     {
-      return Prepare( _name ) ;
+      DRAROVEL_SymbolAbstract s ;
+      if ( FItems.TryGetValue( _name ?? "", out s ) ) return s ;
+      if ( !string.Equals( System.IO.Path.GetExtension( _name ?? "" ), ".svg", System.StringComparison.OrdinalIgnoreCase ) )
+        return null ;
+      if ( _stream == null && !System.IO.File.Exists( _name ) ) return null ;
+      var svg = new DRAROVEL_SymbolSVG() ;
+      svg.sizeOrFile = _name ;
+      if ( _stream != null )
+        svg.init( _stream ) ;
+      else
+        using ( var fs = System.IO.File.OpenRead( _name ) )
+          svg.init( fs ) ;
+      Add( svg ) ;
+      return svg ;
     }
 
     /// <summary>Forgets the symbol of _name.</summary>

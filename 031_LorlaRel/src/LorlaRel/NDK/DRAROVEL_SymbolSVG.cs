@@ -2,7 +2,6 @@ namespace LorlaRel.NDK
 {
 	using System.IO ;
 	using LorlaRel.RTL ;
-	using static LorlaRel.RTL.__Global ;
 	using static LorlaRel.NDK.__Global ;
 
 	/// <summary>

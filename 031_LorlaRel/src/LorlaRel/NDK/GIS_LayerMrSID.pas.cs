@@ -722,7 +722,7 @@ namespace LorlaRel.NDK
                  ( geog_cs_num < 32767 )
                 )
             {
-                cs1 = __Global.CSGeographicCoordinateSystemList().ByEPSG( geog_cs_num );
+                cs1 = __Global.CSGeographicCoordinateSystemList().ByEPSG( geog_cs_num ) as DRAROVEL_CSGeographicCoordinateSystem;
             }
             // An EPSG geographic system is kept only when its datum, prime meridian and units
             // agree with the ones read from the keys. On any mismatch a custom system is built
@@ -751,7 +751,7 @@ namespace LorlaRel.NDK
                  ( geog_cs_num < 32767 )
                 )
             {
-                cs1 = __Global.CSGeographicCoordinateSystemList().ByEPSG( geog_cs_num );
+                cs1 = __Global.CSGeographicCoordinateSystemList().ByEPSG( geog_cs_num ) as DRAROVEL_CSGeographicCoordinateSystem;
             }
             if ( ( myDatum != null ) &&
                  ( myPrimeMer != null ) &&
@@ -777,7 +777,7 @@ namespace LorlaRel.NDK
                  ( prj_num < 32767 )
                )
             {
-                cs2 = __Global.CSProjectedCoordinateSystemList().ByEPSG( prj_num );
+                cs2 = __Global.CSProjectedCoordinateSystemList().ByEPSG( prj_num ) as DRAROVEL_CSProjectedCoordinateSystem;
             }
 
             // The projected system must sit on the geographic system found above. When the EPSG
@@ -1844,7 +1844,7 @@ namespace LorlaRel.NDK
             redTransp[0]    = 1;
             greenTransp[0]  = 1;
             blueTransp[0]   = 1;
-            FSubType = FSubType | (int)DRAROVEL_LayerSubType.Image;
+            FSubType = FSubType | DRAROVEL_LayerSubType.Image;
         }
 
         public override DRAROVEL_Layer.MetaClass GetMetaClass()

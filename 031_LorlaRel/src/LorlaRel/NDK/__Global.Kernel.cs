@@ -122,10 +122,14 @@ namespace LorlaRel.NDK
     }
 
     /// <summary>
-    ///   Text of a resource string id. No string table ships, so the id itself is returned.
+    ///   Text of a resource string id. No string table ships, so the id itself is returned; a
+    ///   file dialog filter id gives a filter of all files described by the id (a filter must
+    ///   read "description|pattern").
     /// </summary>
     public static string _rsrc( string _id )
     {
+      if ( _id != null && _id.Contains( "_FILTER" ) )
+        return _id + "|*.*" ;
       return _id ?? "" ;
     }
 

@@ -153,6 +153,7 @@ namespace LorlaRel.NDK
     public const string GIS_RS_ERR_3D_TOPOLOGY = "GIS_RS_ERR_3D_TOPOLOGY" ;
     public const string GIS_RS_ERR_BADPARAM = "GIS_RS_ERR_BADPARAM" ;
     public const string GIS_RS_ERR_BAD_CALL = "GIS_RS_ERR_BAD_CALL" ;
+    public const string GIS_RS_ERR_FIELDEXIST = "GIS_RS_ERR_FIELDEXIST" ;
     public const string GIS_RS_ERR_FIELDREADONLY = "GIS_RS_ERR_FIELDREADONLY" ;
     public const string GIS_RS_ERR_FILEBADFORMAT = "GIS_RS_ERR_FILEBADFORMAT" ;
     public const string GIS_RS_ERR_FILEEXIST = "GIS_RS_ERR_FILEEXIST" ;

@@ -15,6 +15,9 @@ namespace LorlaRel.NDK
     /// <summary>The catalogue of coordinate system units.</summary>
     public static DRAROVEL_CSUnitsList CSUnitsList()
     {
+      // as a catalogue list: its entries, which the constructor adds after Init ran
+      if ( DRAROVEL_Utils.CSUnitsList.Count() == 0 )
+        DRAROVEL_Utils.CSUnitsList.Init() ;
       return DRAROVEL_Utils.CSUnitsList ;
     }
 

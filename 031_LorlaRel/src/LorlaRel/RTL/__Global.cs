@@ -370,7 +370,8 @@ namespace LorlaRel.RTL
 
     /// <summary>
     ///   Pascal style formatting: %s %d %u %x %f %e %g %n %m with optional
-    ///   [-][width][.prec]; %% gives a percent sign. Numbers use a dot separator.
+    ///   [-][width][.prec] (.* takes the precision from the arguments); %% gives a percent sign.
+    ///   Numbers use a dot separator.
     /// </summary>
     public static string Format( string _fmt, params object[] _args )
     {
@@ -388,7 +389,18 @@ namespace LorlaRel.RTL
         if ( i < _fmt.Length && _fmt[i] == '-' ) { left = true ; i++ ; }
         int width = ReadNumber( _fmt, ref i ) ;
         int prec = -1 ;
-        if ( i < _fmt.Length && _fmt[i] == '.' ) { i++ ; prec = Math.Max( 0, ReadNumber( _fmt, ref i ) ) ; }
+        if ( i < _fmt.Length && _fmt[i] == '.' )
+        {
+          i++ ;
+          if ( i < _fmt.Length && _fmt[i] == '*' )     // precision taken from the arguments
+          {
+            i++ ;
+            if ( _args == null || argi >= _args.Length ) throw new FormatException( "Format '" + _fmt + "': too few arguments" ) ;
+            prec = Math.Max( 0, Convert.ToInt32( _args[argi++], CultureInfo.InvariantCulture ) ) ;
+          }
+          else
+            prec = Math.Max( 0, ReadNumber( _fmt, ref i ) ) ;
+        }
         if ( i >= _fmt.Length ) throw new FormatException( "Format '" + _fmt + "' invalid" ) ;
         char kind = char.ToLowerInvariant( _fmt[i++] ) ;
         if ( _args == null || argi >= _args.Length ) throw new FormatException( "Format '" + _fmt + "': too few arguments" ) ;

@@ -47,7 +47,7 @@ namespace LorlaRel.NDK.PVL {
 			// The old validator is freed before a new one is built, so setting Precision twice
 			// leaves only one helper attached to spnFactor.
 			object obj = vvedtValue ;
-			FreeObject( ref obj );
+			LorlaRel.RTL.__Global.FreeObject( ref obj );
 			vvedtValue = obj as IGIS_ValueValidator;
 			vvedtValue = new DRAROVEL_ValueValidatorEditHelper( spnFactor) as IGIS_ValueValidator;
 			vvedtValue.Precision = _precision;

@@ -65,7 +65,7 @@ namespace LorlaRel.NDK.PVL {
 		)
 		{
 			if (_args.Pos != -1) {
-				lblFinish.Caption = Format( "%d%%", new object[] { _args.Pos } );
+				lblFinish.Caption = LorlaRel.RTL.__Global.Format( "%d%%", new object[] { _args.Pos } );
 			}
 			if (_args.Pos == 100) {
 				lblFinish.Caption = _rsrcna(GIS_RS_BTN_DONE );

@@ -10,7 +10,7 @@ namespace LorlaRel.NDK.PVL
 	/// <summary>
 	/// Multipage modal form for PVL.
 	/// </summary>
-	public class DRAROVEL_ModalWizard : DRAROVEL_PvlModalWizard
+	public partial class DRAROVEL_ModalWizard : DRAROVEL_PvlModalWizard
 	{
 		internal DRAROVEL_PvlModalButton btnOKVar;
 		internal DRAROVEL_PvlModalButton btnCancelVar;
@@ -107,14 +107,14 @@ namespace LorlaRel.NDK.PVL
 		override protected internal Int32 fget_PPI(
 		 )
 		{
-			return ( oForm as Internal.gisModalWizardINTERNAL ).PPI;
+			return ( oForm as Internal.gisModalWizardINTERNAL ).O6u4;
 		}
 
 		/// <inheritdoc/>
 		override protected internal Single fget_PPIFix(
 		 )
 		{
-			return ( oForm as Internal.gisModalWizardINTERNAL ).gisPPIFix;
+			return ( oForm as Internal.gisModalWizardINTERNAL ).d6uK;
 		}
 
 		/// <inheritdoc/>

@@ -21,6 +21,20 @@ namespace LorlaRel.NDK.PVL
   }
 
   /// <summary>
+  ///   List of SVG symbols; served like a list box.
+  /// </summary>
+  public interface IGIS_PvlSVGList : IGIS_PvlListBox
+  {
+  }
+
+  /// <summary>
+  ///   Button of modal dialogs and wizards (OK, Cancel, Help).
+  /// </summary>
+  public interface IGIS_PvlModalButton : IGIS_PvlButton
+  {
+  }
+
+  /// <summary>
   ///   Check box control.
   /// </summary>
   public interface IGIS_PvlCheckBox : IGIS_PvlControl

@@ -33,13 +33,13 @@ namespace LorlaRel.NDK.PVL
         /// Narrows the platform object to IGIS_PvlButton. The object created in doCreate must
         /// implement that interface.
         /// </summary>
-        internal override IGIS_PvlButton getPlatformControl()
+        internal new virtual IGIS_PvlButton getPlatformControl()
         {
             IGIS_PvlButton result = (IGIS_PvlButton)((IGIS_PvlButton)oPlatform);
             return result;
         }
 
-        internal override IGIS_PvlButton PlatformControl
+        internal new virtual IGIS_PvlButton PlatformControl
         {
             get
             {

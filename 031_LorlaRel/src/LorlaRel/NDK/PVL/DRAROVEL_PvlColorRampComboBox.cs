@@ -83,13 +83,13 @@ namespace LorlaRel.NDK.PVL
         /// A hard cast: if the platform object does not implement IGIS_PvlColorRampComboBox this
         /// throws InvalidCastException, and if oPlatform is still null it yields null.
         /// </summary>
-        internal override IGIS_PvlColorRampComboBox okCd() { return (IGIS_PvlColorRampComboBox)oPlatform; }
+        internal new virtual IGIS_PvlColorRampComboBox okCd() { return (IGIS_PvlColorRampComboBox)oPlatform; }
         #region PlatformControl
         /// <summary>
         /// Every accessor in this class goes through here, so none of them holds state of its own;
         /// values live only in the platform control.
         /// </summary>
-        internal override IGIS_PvlColorRampComboBox PlatformControl
+        internal new virtual IGIS_PvlColorRampComboBox PlatformControl
         {
             get { return okCd(); }
         }

@@ -50,23 +50,23 @@ namespace LorlaRel.NDK.PVL
                 cbRamps = new DRAROVEL_PvlColorRampComboBox( Context );
 
                 chbDiscrete = new DRAROVEL_PvlCheckBox(Context);
-                chbDiscrete.Caption = __Global._rsrcna( __Global.GIS_RS_LEGEND_WIZARD_RAMP_DISCRETE ) ;
+                chbDiscrete.Caption = LorlaRel.NDK.__Global._rsrcna( LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_RAMP_DISCRETE ) ;
                 chbDiscrete.Visible = true;
                 chbDiscrete.Checked = ( cbRamps.Mode == DRAROVEL_ColorMapMode.Discrete ) ;
 
                 chbReverse = new DRAROVEL_PvlCheckBox(Context);
-                chbReverse.Caption = __Global._rsrcna( __Global.GIS_RS_LEGEND_WIZARD_RAMP_REVERSE );
+                chbReverse.Caption = LorlaRel.NDK.__Global._rsrcna( LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_RAMP_REVERSE );
                 chbReverse.Visible = true;
                 chbReverse.Checked = cbRamps.Reverse ;
 
                 chbShowAll = new DRAROVEL_PvlCheckBox(Context);
-                chbShowAll.Caption = __Global._rsrcna( __Global.GIS_RS_LEGEND_WIZARD_RAMP_SHOWALL );
+                chbShowAll.Caption = LorlaRel.NDK.__Global._rsrcna( LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_RAMP_SHOWALL );
                 chbShowAll.Visible = true;
                 // ShowAll starts checked only when the combo begins with no schema filter at all.
                 chbShowAll.Checked = ( cbRamps.ColorSchemas == DRAROVEL_ColorSchema.None ) ;
 
                 chbShowNames = new DRAROVEL_PvlCheckBox(Context);
-                chbShowNames.Caption = __Global._rsrcna( __Global.GIS_RS_LEGEND_WIZARD_RAMP_SHOWNAMES );
+                chbShowNames.Caption = LorlaRel.NDK.__Global._rsrcna( LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_RAMP_SHOWNAMES );
                 chbShowNames.Visible = true;
                 chbShowNames.Checked = cbRamps.ShowNames;
 

@@ -150,7 +150,7 @@ namespace LorlaRel.NDK.PVL
             object _parent        ,
             DRAROVEL_PvlGenericFormAbstract _form
         )
-         : base( _parent, _form )
+         : base( _parent, _form, null )
         {
             iPPI          = 96             ;
             dPPIFix       = 1              ;
@@ -208,7 +208,7 @@ namespace LorlaRel.NDK.PVL
             object _parent                  ,
             DRAROVEL_PvlContext _context
         )
-         : base( _parent ) 
+         : base( _parent, (DRAROVEL_PvlContext)null ) 
         {
             iPPI          = 96             ;
             dPPIFix       = 1              ;

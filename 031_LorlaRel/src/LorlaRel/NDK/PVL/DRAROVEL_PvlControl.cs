@@ -12,6 +12,10 @@ namespace LorlaRel.NDK.PVL
         protected internal IGIS_PvlBase oPlatform;
         protected internal DRAROVEL_PvlContext oContext;
         protected internal bool bVisible;
+        /// <summary>
+        /// Context a container control (panel, group box) builds for its children.
+        /// </summary>
+        internal DRAROVEL_PvlContext h9IH;
 
         /// <summary>
         /// The order matters. doCreate runs first so that oPlatform exists before the control is

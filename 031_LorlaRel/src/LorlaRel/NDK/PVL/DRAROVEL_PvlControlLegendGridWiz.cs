@@ -402,7 +402,7 @@ namespace LorlaRel.NDK.PVL
               finally
               {
                 object obj = pm ;
-                FreeObject( ref obj ) ;
+                LorlaRel.RTL.__Global.FreeObject( ref obj ) ;
               }
 
               // The middle color is placed at the average value. The add box is passed inverted as
@@ -470,7 +470,7 @@ namespace LorlaRel.NDK.PVL
 
         // The advanced page is laid out on quarters of the client width minus both margins. The
         // method label spans two quarters.
-        int width  = (int)RoundS(( _this.ClientWidth / 4.0 ))
+        int width  = (int)LorlaRel.RTL.__Global.RoundS(( _this.ClientWidth / 4.0 ))
                      - 2 * _this.Context.HMargin ;
 
           pagAdvanced = _this.Pages.AddPage();
@@ -579,9 +579,9 @@ namespace LorlaRel.NDK.PVL
         // The mode radios are centered horizontally by half of their 200-pixel width and sit just
         // above mid-height, clear of the help button.
         rdbSimple.Place( 200, 0, null,
-          (int)RoundS(( _this.Pages.Width / 2.0 ) - 100 ),
+          (int)LorlaRel.RTL.__Global.RoundS(( _this.Pages.Width / 2.0 ) - 100 ),
           null,
-          (int)RoundS(( _this.Pages.Height / 2.0 )
+          (int)LorlaRel.RTL.__Global.RoundS(( _this.Pages.Height / 2.0 )
           - 2 * _this.Context.HMargin - _this.btnHelp.Height )
         ) ;
         rdbSimple.Caption = _rsrc( GIS_RS_LEGEND_WIZARD_CLASSIFY_SIMPLE ) ;
@@ -591,7 +591,7 @@ namespace LorlaRel.NDK.PVL
         rdbAdvance = new DRAROVEL_PvlRadioButton( _this.Context) ;
         rdbAdvance.Group = grpChoose ;
         rdbAdvance.Place( 200, 0, null,
-          (int)RoundS(( _this.Pages.Width / 2.0 ) - 100 ),
+          (int)LorlaRel.RTL.__Global.RoundS(( _this.Pages.Width / 2.0 ) - 100 ),
           rdbSimple,
           0
         ) ;
@@ -616,7 +616,7 @@ namespace LorlaRel.NDK.PVL
         rdbUnique = new DRAROVEL_PvlRadioButton( _this.Context) ;
         rdbUnique.Group = grpAnalyze ;
         rdbUnique.Place(
-          (int)RoundS( ( pagAnalyze.Width - _this.Context.HMargin ) / 2.0
+          (int)LorlaRel.RTL.__Global.RoundS( ( pagAnalyze.Width - _this.Context.HMargin ) / 2.0
                        - _this.Context.HSpace ),
           0, null,
           _this.Context.HMargin, null,
@@ -742,7 +742,7 @@ namespace LorlaRel.NDK.PVL
 
         lblStep = new DRAROVEL_PvlLabel( _this.Context);
         lblStep.Place(
-          (int)RoundS( pagRamp.Width
+          (int)LorlaRel.RTL.__Global.RoundS( pagRamp.Width
                        - 2 * _this.Context.HMargin ),
           0, null,
           _this.Context.HMargin, null,
@@ -803,9 +803,9 @@ namespace LorlaRel.NDK.PVL
 
         // Three color combos share the width: a third of the client width minus margins and a
         // third of the extra indent.
-        width = (int)RoundS(( _this.ClientWidth / 3.0 ))
+        width = (int)LorlaRel.RTL.__Global.RoundS(( _this.ClientWidth / 3.0 ))
                 - 2 * _this.Context.HMargin
-                 - (int)RoundS(
+                 - (int)LorlaRel.RTL.__Global.RoundS(
                            (_this.Context.HMargin
                          + 3 * _this.Context.HSpace )/ 3.0
                    )
@@ -1114,7 +1114,7 @@ namespace LorlaRel.NDK.PVL
                        ;
           // 256 here must stay in line with the threshold in FillList and the request in
           // CheckIfStatistics.
-          dlg.Text = Format(
+          dlg.Text = LorlaRel.RTL.__Global.Format(
                      _rsrc( GIS_RS_LEGEND_TOO_MANY_UNIQUE ),
                      256
                      ) ;
@@ -1231,7 +1231,7 @@ namespace LorlaRel.NDK.PVL
         {
           // Leaving a standard deviation method drops the STDEV entries. The last numeric interval
           // comes back from Tag, which holds it times 100.
-          if( Pos( @"STDEV", comboInterval.Text ) > 0 )
+          if( LorlaRel.RTL.__Global.Pos( @"STDEV", comboInterval.Text ) > 0 )
           {
             comboInterval.ItemsClear();
             // Tag holds hundredths, so the interval keeps two decimals. 40.25 is stored as 4025
@@ -1259,7 +1259,7 @@ namespace LorlaRel.NDK.PVL
           // The typed numeric interval is saved into Tag before the STDEV entries replace the
           // text, so it can come back later.
           if( TryStrToFloat( comboInterval.Text, out value ) )
-            comboInterval.Tag = (int)RoundS( value * 100.0 );
+            comboInterval.Tag = (IntPtr)LorlaRel.RTL.__Global.RoundS( value * 100.0 );
 
           // The STDEV entries are added only once. Their order must match the switch in
           // GenerateRamp, which maps indexes 0 to 3 to 1, 1/2, 1/3 and 1/4.
@@ -1458,7 +1458,7 @@ namespace LorlaRel.NDK.PVL
         lstUnique .BeginUpdate() ;
         try {
           lstUnique.ItemsAdd(
-            Format( str, cnt )
+            LorlaRel.RTL.__Global.Format( str, cnt )
           );
 
           for ( i = 0 ; i <= si.Values.Count - 1 ; i ++ ) {
@@ -1512,9 +1512,9 @@ namespace LorlaRel.NDK.PVL
         }
         finally {
           object obj = _classifier ;
-          FreeObject( ref obj );
+          LorlaRel.RTL.__Global.FreeObject( ref obj );
           obj = _params ;
-          FreeObject( ref obj );
+          LorlaRel.RTL.__Global.FreeObject( ref obj );
         }
       }
 
@@ -1681,7 +1681,7 @@ namespace LorlaRel.NDK.PVL
             }
             finally {
               object obj = oRend ;
-              FreeObject( ref obj ) ;
+              LorlaRel.RTL.__Global.FreeObject( ref obj ) ;
             }
 
             classifier.Band      = comboBand[comboBand.ItemIndex];

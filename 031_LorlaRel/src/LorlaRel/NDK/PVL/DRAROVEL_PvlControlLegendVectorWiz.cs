@@ -201,7 +201,7 @@ namespace LorlaRel.NDK.PVL
                 pageFormulaAdvanced.AddComponent( cmbField, "FormulaAdvanced_ComboBox_Formula" ) ;
 
                 lblMethod = new DRAROVEL_PvlLabel( this.Context ) ;
-                lblMethod.Place( (int)RoundS( cmbFormula.Width / 2.0 - Context.HMargin ),
+                lblMethod.Place( (int)LorlaRel.RTL.__Global.RoundS( cmbFormula.Width / 2.0 - Context.HMargin ),
                             0, null,
                             Context.HMargin, cmbField, 0
                           ) ;
@@ -214,7 +214,7 @@ namespace LorlaRel.NDK.PVL
                 pageFormulaAdvanced.AddComponent( cmbMethod, "FormulaAdvanced_ComboBox_Method" ) ;
 
                 lblClasses = new DRAROVEL_PvlLabel( this.Context ) ;
-                lblClasses.Place( (int)RoundS( lblMethod.Width / 2.0 ), 0,
+                lblClasses.Place( (int)LorlaRel.RTL.__Global.RoundS( lblMethod.Width / 2.0 ), 0,
                                 lblMethod, Context.HMargin, cmbField, 0
                               ) ;
                 lblClasses.Caption = _rsrcna( GIS_RS_LEGEND_WIZARD_CLASSIFY_CLASSES ) ;
@@ -265,9 +265,9 @@ namespace LorlaRel.NDK.PVL
                 rbSimple = new DRAROVEL_PvlRadioButton( this.Context ) ;
                 rbSimple.Group = grpChoose ;
                 rbSimple.Place( 200, 0,
-                            null, (int)RoundS( Pages.Width / 2.0 - 200 / 2.0 ),
+                            null, (int)LorlaRel.RTL.__Global.RoundS( Pages.Width / 2.0 - 200 / 2.0 ),
                             null,
-                            (int)RoundS( Pages.Height / 2.0 - 2 * Context.HMargin - btnHelp.Height )
+                            (int)LorlaRel.RTL.__Global.RoundS( Pages.Height / 2.0 - 2 * Context.HMargin - btnHelp.Height )
                           ) ;
                 rbSimple.Caption = _rsrc( GIS_RS_LEGEND_WIZARD_CLASSIFY_SIMPLE ) ;
                 rbSimple.Checked = true ;
@@ -276,7 +276,7 @@ namespace LorlaRel.NDK.PVL
                 rbAdvanced = new DRAROVEL_PvlRadioButton( this.Context ) ;
                 rbAdvanced.Group = grpChoose ;
                 rbAdvanced.Place( 200, 0,
-                            null, (int)RoundS( Pages.Width / 2.0 - 200 / 2.0 ),
+                            null, (int)LorlaRel.RTL.__Global.RoundS( Pages.Width / 2.0 - 200 / 2.0 ),
                             rbSimple, 0
                           ) ;
                 rbAdvanced.Caption = _rsrc( GIS_RS_LEGEND_WIZARD_CLASSIFY_ADVANCED ) ;
@@ -292,7 +292,7 @@ namespace LorlaRel.NDK.PVL
 
             rbUnique = new DRAROVEL_PvlRadioButton( this.Context ) ;
             rbUnique.Group = grpAnalyze ;
-            rbUnique.Place( (int)RoundS( ( pageAnalyze.Width - 1 * Context.HMargin ) / 2.0 - 1 * Context.HSpace ),
+            rbUnique.Place( (int)LorlaRel.RTL.__Global.RoundS( ( pageAnalyze.Width - 1 * Context.HMargin ) / 2.0 - 1 * Context.HSpace ),
                         0,
                         null, Context.HMargin,
                         null, Context.VMargin
@@ -408,7 +408,7 @@ namespace LorlaRel.NDK.PVL
 
             // Render
             gbValue = new DRAROVEL_PvlGroupBox( this.Context ) ;
-            gbValue.Place( (int)RoundS( ( pageRender.Width - Context.HMargin ) / 2.0 - 1 * Context.HSpace ),
+            gbValue.Place( (int)LorlaRel.RTL.__Global.RoundS( ( pageRender.Width - Context.HMargin ) / 2.0 - 1 * Context.HSpace ),
                         110,
                         null, Context.HMargin,
                         null, Context.VMargin ) ;
@@ -507,7 +507,7 @@ namespace LorlaRel.NDK.PVL
         int lw, rw ;
 
             lw = 80 ;
-            rw = (int)( RoundS( ( ClientWidth - lw ) / 2.0 )
+            rw = (int)( LorlaRel.RTL.__Global.RoundS( ( ClientWidth - lw ) / 2.0 )
                     - 2 * Context.HMargin - 2 * Context.HSpace
                   ) ;
             pageStyleParams = Pages.AddPage() ;
@@ -846,7 +846,7 @@ namespace LorlaRel.NDK.PVL
                                         break ;
 
                                         case 17 :
-                                            vlq = RTL.__Global.Format( "%s=%s", new object[] { cmbFormula.Text, __Global.DecodeDateTimeToSqlMacro( uniqueValues[ i ] ) } ) ;
+                                            vlq = RTL.__Global.Format( "%s=%s", new object[] { cmbFormula.Text, LorlaRel.NDK.__Global.DecodeDateTimeToSqlMacro( uniqueValues[ i ] ) } ) ;
                                         break ;
 
                                         default :
@@ -1149,7 +1149,7 @@ namespace LorlaRel.NDK.PVL
             finally
             {
                 obj = prm ;
-                FreeObject( ref obj ) ;
+                LorlaRel.RTL.__Global.FreeObject( ref obj ) ;
             }
         }
 
@@ -1181,7 +1181,7 @@ namespace LorlaRel.NDK.PVL
 
                 // Field Name
                 vlq =  cmbField[cmbField.ItemIndex];
-                classifier.Field = __Global.GisDeNormalizedSQLName(vlq);
+                classifier.Field = LorlaRel.NDK.__Global.GisDeNormalizedSQLName(vlq);
 
                 // Classes count
                 classifier.NumClasses = cmbClasses.ItemIndex + 1;
@@ -1207,28 +1207,28 @@ namespace LorlaRel.NDK.PVL
                 // Method
                 vlq = cmbMethod[cmbMethod.ItemIndex];
 
-                if (vlq == __Global.GIS_RS_CLASSIFY_METHOD_DI)
+                if (vlq == LorlaRel.NDK.__Global.GIS_RS_CLASSIFY_METHOD_DI)
                 {
                     classifier.Method = DRAROVEL_ClassificationMethod.DefinedInterval;
                     // For the defined-interval method the interval text is read with dot-decimal
                     // parsing, for example "100".
                     classifier.Interval = DotStrToFloat(cmbInterval.Text);
                 }
-                else if (vlq == __Global.GIS_RS_CLASSIFY_METHOD_EI)
+                else if (vlq == LorlaRel.NDK.__Global.GIS_RS_CLASSIFY_METHOD_EI)
                     classifier.Method = DRAROVEL_ClassificationMethod.EqualInterval;
-                else if (vlq == __Global.GIS_RS_CLASSIFY_METHOD_GI)
+                else if (vlq == LorlaRel.NDK.__Global.GIS_RS_CLASSIFY_METHOD_GI)
                     classifier.Method = DRAROVEL_ClassificationMethod.GeometricalInterval;
-                else if (vlq == __Global.GIS_RS_CLASSIFY_METHOD_KM)
+                else if (vlq == LorlaRel.NDK.__Global.GIS_RS_CLASSIFY_METHOD_KM)
                     classifier.Method = DRAROVEL_ClassificationMethod.KMeans;
-                else if (vlq == __Global.GIS_RS_CLASSIFY_METHOD_NB)
+                else if (vlq == LorlaRel.NDK.__Global.GIS_RS_CLASSIFY_METHOD_NB)
                     classifier.Method = DRAROVEL_ClassificationMethod.NaturalBreaks;
-                else if (vlq == __Global.GIS_RS_CLASSIFY_METHOD_QN)
+                else if (vlq == LorlaRel.NDK.__Global.GIS_RS_CLASSIFY_METHOD_QN)
                     classifier.Method = DRAROVEL_ClassificationMethod.Quantile;
-                else if (vlq == __Global.GIS_RS_CLASSIFY_METHOD_QR)
+                else if (vlq == LorlaRel.NDK.__Global.GIS_RS_CLASSIFY_METHOD_QR)
                     classifier.Method = DRAROVEL_ClassificationMethod.Quartile;
-                else if (vlq == __Global.GIS_RS_CLASSIFY_METHOD_SD)
+                else if (vlq == LorlaRel.NDK.__Global.GIS_RS_CLASSIFY_METHOD_SD)
                     classifier.Method = DRAROVEL_ClassificationMethod.StandardDeviation;
-                else if (vlq == __Global.GIS_RS_CLASSIFY_METHOD_SDC)
+                else if (vlq == LorlaRel.NDK.__Global.GIS_RS_CLASSIFY_METHOD_SDC)
                     classifier.Method = DRAROVEL_ClassificationMethod.StandardDeviationWithCentral;
                 else 
                     classifier.Method = DRAROVEL_ClassificationMethod.NaturalBreaks;
@@ -1256,10 +1256,10 @@ namespace LorlaRel.NDK.PVL
                 {
                     // For these methods the classifier works out its own class count, so the ramp
                     // is sized from NumClasses and not from the combo box.
-                    if ((vlq == __Global.GIS_RS_CLASSIFY_METHOD_QR)
-                        || (vlq == __Global.GIS_RS_CLASSIFY_METHOD_SD)
-                        || (vlq == __Global.GIS_RS_CLASSIFY_METHOD_SDC)
-                        || (vlq == __Global.GIS_RS_CLASSIFY_METHOD_DI))
+                    if ((vlq == LorlaRel.NDK.__Global.GIS_RS_CLASSIFY_METHOD_QR)
+                        || (vlq == LorlaRel.NDK.__Global.GIS_RS_CLASSIFY_METHOD_SD)
+                        || (vlq == LorlaRel.NDK.__Global.GIS_RS_CLASSIFY_METHOD_SDC)
+                        || (vlq == LorlaRel.NDK.__Global.GIS_RS_CLASSIFY_METHOD_DI))
                         colorCnt = classifier.NumClasses;
                     else
                         colorCnt = cmbClasses.ItemIndex + 1;
@@ -1335,7 +1335,7 @@ namespace LorlaRel.NDK.PVL
                 {
                     recordCount++ ;
 
-                    if ( IsVariantString( rv ) )
+                    if ( LorlaRel.RTL.__Global.IsVariantString( rv ) )
                     {
                         addUniqueValue( ref zz, rv ) ;
 
@@ -1385,9 +1385,9 @@ namespace LorlaRel.NDK.PVL
             // The scan owns the query and the sorted lookup list and frees both here, whether it
             // was called directly or from ScanContext.
             obj = _sql ;
-            FreeObject( ref obj ) ;
+            LorlaRel.RTL.__Global.FreeObject( ref obj ) ;
             obj = zz.lst ;
-            FreeObject( ref obj ) ;
+            LorlaRel.RTL.__Global.FreeObject( ref obj ) ;
 
             uniqueValues.Sort() ;
             if ( isDateTime )
@@ -1451,11 +1451,11 @@ namespace LorlaRel.NDK.PVL
             // here after prm is copied into renderParams.
             classifier.Classify(prm);
                     obj = classifier;
-                    FreeObject(ref obj);
+                    LorlaRel.RTL.__Global.FreeObject(ref obj);
 
                     renderParams.Assign(prm);
                     obj = prm;
-                    FreeObject(ref obj);
+                    LorlaRel.RTL.__Global.FreeObject(ref obj);
         }
 
         #endregion private functions
@@ -1604,13 +1604,13 @@ namespace LorlaRel.NDK.PVL
 
                 // An empty range edit ends the exit handling early, leaving the ramp locked and
                 // its settings unchanged.
-                if ( IsStringEmpty( edtMinimum.Text ) )
+                if ( LorlaRel.RTL.__Global.IsStringEmpty( edtMinimum.Text ) )
                     return ;
 
-                if ( IsStringEmpty( edtMaximum.Text ) )
+                if ( LorlaRel.RTL.__Global.IsStringEmpty( edtMaximum.Text ) )
                     return ;
 
-                if ( chkAverage.Checked &&  IsStringEmpty( edtAverage.Text ) )
+                if ( chkAverage.Checked &&  LorlaRel.RTL.__Global.IsStringEmpty( edtAverage.Text ) )
                     return ;
 
                 wgtRamp.Reverse = false ;
@@ -1664,9 +1664,9 @@ namespace LorlaRel.NDK.PVL
 
             // Quartile and the standard-deviation methods get diverging ramps; all others get
             // sequential ones.
-            if ((vlq == __Global.GIS_RS_CLASSIFY_METHOD_QR)
-                || (vlq == __Global.GIS_RS_CLASSIFY_METHOD_SD)
-                || (vlq == __Global.GIS_RS_CLASSIFY_METHOD_SDC))
+            if ((vlq == LorlaRel.NDK.__Global.GIS_RS_CLASSIFY_METHOD_QR)
+                || (vlq == LorlaRel.NDK.__Global.GIS_RS_CLASSIFY_METHOD_SD)
+                || (vlq == LorlaRel.NDK.__Global.GIS_RS_CLASSIFY_METHOD_SDC))
                 wgtRamp.ColorSchemas = DRAROVEL_ColorSchema.Diverging;
             else
                 wgtRamp.ColorSchemas = DRAROVEL_ColorSchema.Sequential;
@@ -1684,7 +1684,7 @@ namespace LorlaRel.NDK.PVL
             // When leaving an STDEV method, the STDEV items are cleared and the numeric interval
             // saved in Tag is put back. A Tag of 250 gives "2.50".
             if ( !( vlq == NDK.__Global.GIS_RS_CLASSIFY_METHOD_SD || vlq == NDK.__Global.GIS_RS_CLASSIFY_METHOD_SDC )
-                    && ( Pos( "STDEV", cmbInterval.Text ) > 0 )
+                    && ( LorlaRel.RTL.__Global.Pos( "STDEV", cmbInterval.Text ) > 0 )
                   )
             {
                 cmbInterval.ItemsClear() ;
@@ -1712,7 +1712,7 @@ namespace LorlaRel.NDK.PVL
                         // The typed interval is saved as hundredths in Tag so it can be put back
                         // later: 2.5 is stored as 250.
                         if ( TryStrToFloat( cmbInterval.Text, out tmpVal ) )
-                            cmbInterval.Tag = ( int )( RoundS( tmpVal * 100 ) ) ;
+                            cmbInterval.Tag = ( IntPtr )( LorlaRel.RTL.__Global.RoundS( tmpVal * 100 ) ) ;
 
                         // STDEV items are added only once, so changing between the two STDEV
                         // methods keeps the user's choice.
@@ -1826,14 +1826,14 @@ namespace LorlaRel.NDK.PVL
             object obj ;
 
             obj = uniqueValues ;
-            FreeObject( ref obj ) ;
+            LorlaRel.RTL.__Global.FreeObject( ref obj ) ;
             // FreeObject is handed each field by ref and the result is stored back into the field.
             uniqueValues = ( DRAROVEL_VariantList )obj ;
             obj = allFields ;
-            FreeObject( ref obj ) ;
+            LorlaRel.RTL.__Global.FreeObject( ref obj ) ;
             allFields = ( LorlaRel.RTL.TStringList )obj ;
             obj = numericFields ;
-            FreeObject( ref obj ) ;
+            LorlaRel.RTL.__Global.FreeObject( ref obj ) ;
             numericFields = ( LorlaRel.RTL.TStringList )obj ;
             base.doDestroy();
         }
@@ -2008,14 +2008,14 @@ namespace LorlaRel.NDK.PVL
                 if ( ( ( int )( lv.FieldInfo( fi ).Flags ) & 8 ) == 0 )
                     continue ;
 
-                allFields.Add( DRAROVEL_Utils.GisNormalizedSQLName( lv.FieldInfo( fi ).NewName ) ) ;
+                allFields.Add( LorlaRel.NDK.__Global.GisNormalizedSQLName( lv.FieldInfo( fi ).NewName ) ) ;
 
                 switch ( lv.FieldInfo( fi ).FieldType )
                 {
                     // Only Number and Float fields go into the numeric list used for
                     // classification.
                     case DRAROVEL_FieldType.Number : case DRAROVEL_FieldType.Float :
-                        numericFields.Add( DRAROVEL_Utils.GisNormalizedSQLName( lv.FieldInfo( fi ).NewName ) ) ;
+                        numericFields.Add( LorlaRel.NDK.__Global.GisNormalizedSQLName( lv.FieldInfo( fi ).NewName ) ) ;
                     break ;
                 }
             }
@@ -2026,7 +2026,7 @@ namespace LorlaRel.NDK.PVL
 
             // Min( 0, … ) with a positive count always gives 0, so the first item is selected.
             if (cmbFormula.ItemsCount > 0)
-                cmbFormula.ItemIndex = Min( 0, cmbFormula.ItemsCount - 1 ) ;
+                cmbFormula.ItemIndex = LorlaRel.RTL.__Global.Min( 0, cmbFormula.ItemsCount - 1 ) ;
 
             // fill numeric fields for render
 
@@ -2034,7 +2034,7 @@ namespace LorlaRel.NDK.PVL
                 cmbField.ItemsAdd( numericFields[ fi ] ) ;
 
             if ( cmbField.ItemsCount > 0)
-                cmbField.ItemIndex = Min( 0, cmbField.ItemsCount - 1 ) ;
+                cmbField.ItemIndex = LorlaRel.RTL.__Global.Min( 0, cmbField.ItemsCount - 1 ) ;
 
             // With a callback the form is shown with the flag set from its presence; the result is
             // passed back to the caller.

@@ -121,7 +121,7 @@ namespace LorlaRel.NDK.PVL
 				// FreeObject takes a ref object, so the typed field goes through a local and is
 				// read back afterwards, normally as null.
 				object obj = self;
-				__Global.FreeObject( ref obj );
+				LorlaRel.RTL.__Global.FreeObject( ref obj );
 				self = (DRAROVEL_PvlGenericFormAbstract)obj;
 			}
 

@@ -46,7 +46,7 @@ namespace LorlaRel.NDK.PVL
 
         #region IGIS_PvlLabel
 
-            internal override IGIS_PvlLabel okCd()
+            internal new virtual IGIS_PvlLabel okCd()
             {
                 // Direct cast, not "as": if the platform object does not implement IGIS_PvlLabel
                 // this throws InvalidCastException on first property access instead of returning
@@ -57,7 +57,7 @@ namespace LorlaRel.NDK.PVL
             /// <summary>
             ///   Platform specific control.
             /// </summary>
-            internal override IGIS_PvlLabel PlatformControl
+            internal new virtual IGIS_PvlLabel PlatformControl
             {
                 get { return okCd(); }
             }

@@ -31,7 +31,7 @@ namespace LorlaRel.NDK.PVL
 
         #region IGIS_PvlComboBox
 
-            internal override IGIS_PvlComboBox okCd()
+            internal new virtual IGIS_PvlComboBox okCd()
             {
                 // Throws InvalidCastException if the platform object does not implement
                 // IGIS_PvlComboBox.
@@ -41,7 +41,7 @@ namespace LorlaRel.NDK.PVL
             /// <summary>
             ///   Platform specific control.
             /// </summary>
-            internal override IGIS_PvlComboBox PlatformControl
+            internal new virtual IGIS_PvlComboBox PlatformControl
             {
                 get { return okCd(); }
             }

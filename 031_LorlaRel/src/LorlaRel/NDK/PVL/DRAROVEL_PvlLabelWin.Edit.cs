@@ -44,7 +44,7 @@ namespace LorlaRel.NDK.PVL
 
         #region private
 
-            internal override IGIS_PvlEdit okCd()
+            internal new virtual IGIS_PvlEdit okCd()
             {
                 // Throws InvalidCastException if the platform object does not implement
                 // IGIS_PvlEdit.
@@ -54,7 +54,7 @@ namespace LorlaRel.NDK.PVL
             /// <summary>
             ///   Platform specific control.
             /// </summary>
-            internal override IGIS_PvlEdit PlatformControl
+            internal new virtual IGIS_PvlEdit PlatformControl
             {
                 get { return okCd(); }
             }

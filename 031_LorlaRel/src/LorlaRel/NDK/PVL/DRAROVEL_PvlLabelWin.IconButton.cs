@@ -54,7 +54,7 @@ namespace LorlaRel.NDK.PVL
 
         #region IGIS_Control
 
-            internal override IGIS_PvlIconButton okCd()
+            internal new virtual IGIS_PvlIconButton okCd()
             {
                 // Throws InvalidCastException if the created platform object lacks the IconButton
                 // interface.
@@ -64,7 +64,7 @@ namespace LorlaRel.NDK.PVL
             /// <summary>
             ///   Platform specific control.
             /// </summary>
-            internal override IGIS_PvlIconButton PlatformControl
+            internal new virtual IGIS_PvlIconButton PlatformControl
             {
                 get { return okCd(); }
             }

@@ -44,7 +44,7 @@ namespace LorlaRel.NDK.PVL
 
         #region private
 
-            internal override IGIS_PvlMemo okCd()
+            internal new virtual IGIS_PvlMemo okCd()
             {
                 // Throws InvalidCastException if the platform object does not implement
                 // IGIS_PvlMemo.
@@ -54,7 +54,7 @@ namespace LorlaRel.NDK.PVL
             /// <summary>
             ///   Platform specific control.
             /// </summary>
-            internal override IGIS_PvlMemo PlatformControl
+            internal new virtual IGIS_PvlMemo PlatformControl
             {
                 get { return okCd(); }
             }

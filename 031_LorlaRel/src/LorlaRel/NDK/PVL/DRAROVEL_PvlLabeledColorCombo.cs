@@ -128,7 +128,7 @@ namespace LorlaRel.NDK.PVL
             DRAROVEL_PvlLabeledColorCombo self = this ;
             // Native panel from the platform layer; the as-cast leaves oPanel null if the
             // interface is not implemented.
-            oPlatform = _context.Platform.CreateObject(this, "Panel") as System.Object;
+            oPlatform = _context.Platform.CreateObject(this, "Panel");
             oPanel = oPlatform as LorlaRel.NDK.PVL.IGIS_PvlPanel;
             oLabel = new DRAROVEL_PvlLabel(self.Context);
             oComboBox = new DRAROVEL_PvlColorComboBox(self.Context);

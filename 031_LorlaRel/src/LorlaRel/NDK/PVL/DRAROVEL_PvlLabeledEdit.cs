@@ -125,7 +125,7 @@ namespace LorlaRel.NDK.PVL
         {
             // Native panel from the platform layer; oPanel is null if the returned object does not
             // implement IGIS_PvlPanel.
-            oPlatform = _context.Platform.CreateObject(this, "Panel") as System.Object;
+            oPlatform = _context.Platform.CreateObject(this, "Panel");
             oPanel = oPlatform as LorlaRel.NDK.PVL.IGIS_PvlPanel;
             oLabel = new DRAROVEL_PvlLabel(_context);
             oEdit = new DRAROVEL_PvlEdit(_context);

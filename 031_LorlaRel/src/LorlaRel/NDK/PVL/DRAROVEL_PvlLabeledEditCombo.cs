@@ -125,7 +125,7 @@ namespace LorlaRel.NDK.PVL
             DRAROVEL_PvlLabeledEditCombo self = this ;
             // Native panel from the platform layer; the as-cast leaves oPanel null if the
             // interface is not implemented.
-            oPlatform = _context.Platform.CreateObject(this, "Panel") as System.Object;
+            oPlatform = _context.Platform.CreateObject(this, "Panel");
             oPanel = oPlatform as LorlaRel.NDK.PVL.IGIS_PvlPanel;
             // Children use the control's Context property rather than the _context argument.
             oLabel = new DRAROVEL_PvlLabel(self.Context);

@@ -37,7 +37,7 @@ namespace LorlaRel.NDK.PVL
         /// Casts the stored platform object to the button interface, and throws if the back-end
         /// returned a different kind of object.
         /// </summary>
-        internal override IGIS_PvlModalButton okCd() {
+        internal new virtual IGIS_PvlModalButton okCd() {
           LorlaRel.NDK.PVL.IGIS_PvlModalButton result                   =
           (LorlaRel.NDK.PVL.IGIS_PvlModalButton)(oPlatform) ;
           return result;
@@ -48,7 +48,7 @@ namespace LorlaRel.NDK.PVL
         /// </summary>
         /// <returns>
         /// framework object</returns>
-        internal override IGIS_PvlModalButton PlatformControl
+        internal new virtual IGIS_PvlModalButton PlatformControl
         {
           get {
                 return okCd() ;

@@ -22,13 +22,13 @@ namespace LorlaRel.NDK.PVL
             oPlatform = _context.oPlatform.CreateObject(this, "RadioButton");
         }
 
-        internal override IGIS_PvlRadioButton getPlatformControl()
+        internal new virtual IGIS_PvlRadioButton getPlatformControl()
         {
             IGIS_PvlRadioButton result = (IGIS_PvlRadioButton)((IGIS_PvlRadioButton)oPlatform);
             return result;
         }
 
-        internal override IGIS_PvlRadioButton PlatformControl
+        internal new virtual IGIS_PvlRadioButton PlatformControl
         {
             get
             {

@@ -71,7 +71,7 @@ namespace LorlaRel.NDK.PVL
         {
             // Only the master frees the shared form.
             if (isMaster)
-                __Global.FreeObject(ref oFormInstance) ;
+                LorlaRel.RTL.__Global.FreeObject(ref oFormInstance) ;
 
 
             base.doDestroy();

@@ -17,13 +17,13 @@ namespace LorlaRel.NDK.PVL
             CreateRoot();
         }
 
-        internal override IGIS_PvlTree getPlatformControl()
+        internal new virtual IGIS_PvlTree getPlatformControl()
         {
             IGIS_PvlTree result = (IGIS_PvlTree)((IGIS_PvlTree)oPlatform);
             return result;
         }
 
-        internal override IGIS_PvlTree PlatformControl
+        internal new virtual IGIS_PvlTree PlatformControl
         {
             get
             {

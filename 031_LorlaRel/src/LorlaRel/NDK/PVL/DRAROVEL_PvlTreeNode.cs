@@ -60,10 +60,10 @@ namespace LorlaRel.NDK.PVL
 			// Children are freed before the list, then the platform node is freed last.
 			Clear() ;
             object obj = lstNodes;
-            __Global.FreeObject( ref obj );
+            LorlaRel.RTL.__Global.FreeObject( ref obj );
             lstNodes = (TList<DRAROVEL_PvlTreeNode>)obj;
             obj = oPlatform;
-            __Global.FreeObject( ref obj );
+            LorlaRel.RTL.__Global.FreeObject( ref obj );
             oPlatform = null;
 			base.doDestroy();
 		}
@@ -168,7 +168,7 @@ namespace LorlaRel.NDK.PVL
 			// way.
 			if (null != lstNodes)
 				foreach (DRAROVEL_PvlTreeNode oNode in lstNodes)
-                    __Global.FreeObjectNotNil(oNode);
+                    LorlaRel.RTL.__Global.FreeObjectNotNil(oNode);
             lstNodes.Clear();
 		}
 

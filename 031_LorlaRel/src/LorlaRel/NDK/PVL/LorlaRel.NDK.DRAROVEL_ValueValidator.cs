@@ -5,7 +5,7 @@ namespace LorlaRel.NDK.PVL
     /// <summary>
     /// Abstract class for Value Validators.
     /// </summary>
-    public class DRAROVEL_ValueValidator : LorlaRel.NDK.IGIS_ValueValidator
+    public class DRAROVEL_ValueValidator : IGIS_ValueValidator
     {
         internal double fMinVal = 0;
         internal double fMaxVal = 100;

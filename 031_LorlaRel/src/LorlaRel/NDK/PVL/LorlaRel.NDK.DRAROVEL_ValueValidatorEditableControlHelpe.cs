@@ -50,6 +50,19 @@ namespace LorlaRel.NDK.PVL
                     oldParentChange(fParent);
             }
 
+            /// <summary>
+            /// Key filter: 'e' and 'E' pass (exponent notation), other keys the validator does not
+            /// accept are dropped (set to #0); then the user's own OnKeyPress runs.
+            /// </summary>
+            protected internal void doKeyPress( Object _sender, ref char _key )
+            {
+                if( ( _key != 'e' ) && ( _key != 'E' ) && !acceptKey( _key ) )
+                    _key = (char)0;
+
+                if( oldKeyPressEvent != null )
+                    oldKeyPressEvent( _sender, ref _key );
+            }
+
 
         #endregion
 

@@ -3,7 +3,6 @@ using System.Data.Common ;
 using System.Data.SqlClient ;
 using System.Windows.Forms ;
 
-using R4T  ;
 using LorlaRel.RTL ;
 using LorlaRel.NDK ;
 using LorlaRel.NDK.PVL ;

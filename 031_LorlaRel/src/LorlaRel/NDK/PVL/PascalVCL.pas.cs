@@ -3,7 +3,6 @@ namespace LorlaRel.NDK.PVL
 	using System;
 	using System.Drawing;
 	using System.Windows.Forms;
-	using Generics.Collections;
 	using LorlaRel.RTL;
 	
 	public class DRAROVEL_PvlIconsList :DRAROVEL_PvlControl
@@ -139,11 +138,11 @@ namespace LorlaRel.NDK.PVL
 			base.doDestroy();
 		}
 		
-		internal override IGIS_PvlPanel okCd(                 ) {
+		internal new virtual IGIS_PvlPanel okCd(                 ) {
 			return (IGIS_PvlPanel)this.oPlatform;
 		}
 			
-		internal override IGIS_PvlPanel PlatformControl { get {
+		internal new virtual IGIS_PvlPanel PlatformControl { get {
 			return this.okCd();
 		} }
 
@@ -298,7 +297,6 @@ namespace LorlaRel.NDK.PVL
 	using System;
 	using System.Windows.Forms;
 	using System.Drawing;
-	using Generics.Collections;
 	
 	using LorlaRel.RTL;
 	
@@ -525,11 +523,11 @@ namespace LorlaRel.NDK.PVL
 			this.oPlatform = _context.oPlatform.CreateObject( this, "PreviewPanel" );
 		}
 		
-		internal override IGIS_PvlPreviewPanel okCd(                 ) {
+		internal new virtual IGIS_PvlPreviewPanel okCd(                 ) {
 			return (IGIS_PvlPreviewPanel)this.oPlatform;
 		}
 			
-		internal override IGIS_PvlPreviewPanel PlatformControl { get {
+		internal new virtual IGIS_PvlPreviewPanel PlatformControl { get {
 			return this.okCd();
 		} }
 		protected internal override void initControl() {
@@ -853,11 +851,11 @@ namespace LorlaRel.NDK.PVL
 			base.doDestroy();
 		}
 		
-		internal override IGIS_PvlGroupBox okCd(                 ) {
+		internal new virtual IGIS_PvlGroupBox okCd(                 ) {
 			return (IGIS_PvlGroupBox)this.oPlatform;
 		}
 			
-		internal override IGIS_PvlGroupBox PlatformControl { get {
+		internal new virtual IGIS_PvlGroupBox PlatformControl { get {
 			return this.okCd();
 		} }
 
@@ -955,11 +953,11 @@ namespace LorlaRel.NDK.PVL
 			this.oPlatform = _context.oPlatform.CreateObject( this, "ListBox" );
 		}
 		
-		internal override IGIS_PvlListBox okCd(                 ) {
+		internal new virtual IGIS_PvlListBox okCd(                 ) {
 			return (IGIS_PvlListBox)this.oPlatform;
 		}
 			
-		internal override IGIS_PvlListBox PlatformControl { get {
+		internal new virtual IGIS_PvlListBox PlatformControl { get {
 			return this.okCd();
 		} }
 		
@@ -1268,11 +1266,11 @@ namespace LorlaRel.NDK.PVL
 			this.oPlatform = _context.oPlatform.CreateObject( this, "SVGList" );
 		}
 		
-		internal override IGIS_PvlSVGList okCd(                 ) {
+		internal new virtual IGIS_PvlSVGList okCd(                 ) {
 			return (IGIS_PvlSVGList)this.oPlatform;
 		}
 			
-		internal override IGIS_PvlSVGList PlatformControl { get {
+		internal new virtual IGIS_PvlSVGList PlatformControl { get {
 			return this.okCd();
 		} }
 		

@@ -24,7 +24,7 @@ namespace LorlaRel.NDK.PVL
         /// InvalidCastException when oPlatform is of another type. A null oPlatform passes the cast
         /// as null and fails on first use.
         /// </summary>
-        internal override IGIS_PvlComboEdit okCd()
+        internal new virtual IGIS_PvlComboEdit okCd()
         {
             return (IGIS_PvlComboEdit)oPlatform;
         }
@@ -33,7 +33,7 @@ namespace LorlaRel.NDK.PVL
         /// The cast is redone on every access and nothing is cached, so a later reassignment of
         /// oPlatform takes effect on the next call.
         /// </summary>
-        internal override IGIS_PvlComboEdit PlatformControl
+        internal new virtual IGIS_PvlComboEdit PlatformControl
         {
             get
             {
@@ -259,12 +259,12 @@ namespace LorlaRel.NDK.PVL
         /// This returns the ColorPreview interface type. Every property below depends on this cast
         /// succeeding.
         /// </summary>
-        internal override IGIS_PvlColorPreview okCd()
+        internal new virtual IGIS_PvlColorPreview okCd()
         {
             return (IGIS_PvlColorPreview)oPlatform;
         }
 
-        internal override IGIS_PvlColorPreview PlatformControl
+        internal new virtual IGIS_PvlColorPreview PlatformControl
         {
             get
             {
@@ -466,12 +466,12 @@ namespace LorlaRel.NDK.PVL
             oPlatform = _context.oPlatform.CreateObject(this, "ColorWheel");
         }
 
-        internal override IGIS_PvlColorWheel okCd()
+        internal new virtual IGIS_PvlColorWheel okCd()
         {
             return (IGIS_PvlColorWheel)oPlatform;
         }
 
-        internal override IGIS_PvlColorWheel PlatformControl
+        internal new virtual IGIS_PvlColorWheel PlatformControl
         {
             get
             {
@@ -643,12 +643,12 @@ namespace LorlaRel.NDK.PVL
             oPlatform = _context.oPlatform.CreateObject(this, "ColorBar");
         }
 
-        internal override IGIS_PvlColorBar okCd()
+        internal new virtual IGIS_PvlColorBar okCd()
         {
             return (IGIS_PvlColorBar)oPlatform;
         }
 
-        internal override IGIS_PvlColorBar PlatformControl
+        internal new virtual IGIS_PvlColorBar PlatformControl
         {
             get
             {
@@ -883,12 +883,12 @@ namespace LorlaRel.NDK.PVL
         /// This class does not override doCreate. SizeComboBox and ColorComboBox below each
         /// override it with their own key, and their okCd casts to their own narrower interface.
         /// </summary>
-        internal override IGIS_PvlCustomComboBox okCd()
+        internal new virtual IGIS_PvlCustomComboBox okCd()
         {
             return (IGIS_PvlCustomComboBox)oPlatform;
         }
 
-        internal override IGIS_PvlCustomComboBox PlatformControl
+        internal new virtual IGIS_PvlCustomComboBox PlatformControl
         {
             get
             {
@@ -1081,12 +1081,12 @@ namespace LorlaRel.NDK.PVL
             oPlatform = _context.oPlatform.CreateObject(this, "SizeComboBox");
         }
 
-        internal override IGIS_PvlSizeComboBox okCd()
+        internal new virtual IGIS_PvlSizeComboBox okCd()
         {
             return (IGIS_PvlSizeComboBox)oPlatform;
         }
 
-        internal override IGIS_PvlSizeComboBox PlatformControl
+        internal new virtual IGIS_PvlSizeComboBox PlatformControl
         {
             get
             {
@@ -1225,12 +1225,12 @@ namespace LorlaRel.NDK.PVL
             oPlatform = _context.oPlatform.CreateObject(this, "ColorComboBox");
         }
 
-        internal override IGIS_PvlColorComboBox okCd()
+        internal new virtual IGIS_PvlColorComboBox okCd()
         {
             return (IGIS_PvlColorComboBox)oPlatform;
         }
 
-        internal override IGIS_PvlColorComboBox PlatformControl
+        internal new virtual IGIS_PvlColorComboBox PlatformControl
         {
             get
             {
@@ -1347,12 +1347,12 @@ namespace LorlaRel.NDK.PVL
         /// This class does not override doCreate. Its okCd cast needs oPlatform to implement
         /// IGIS_PvlCustomBitmapComboBox.
         /// </summary>
-        internal override IGIS_PvlCustomBitmapComboBox okCd()
+        internal new virtual IGIS_PvlCustomBitmapComboBox okCd()
         {
             return (IGIS_PvlCustomBitmapComboBox)oPlatform;
         }
 
-        internal override IGIS_PvlCustomBitmapComboBox PlatformControl
+        internal new virtual IGIS_PvlCustomBitmapComboBox PlatformControl
         {
             get
             {
@@ -1556,12 +1556,12 @@ namespace LorlaRel.NDK.PVL
             oPlatform = _context.oPlatform.CreateObject(this, "CheckBox");
         }
 
-        internal override IGIS_PvlCheckBox okCd()
+        internal new virtual IGIS_PvlCheckBox okCd()
         {
             return (IGIS_PvlCheckBox)oPlatform;
         }
 
-        internal override IGIS_PvlCheckBox PlatformControl
+        internal new virtual IGIS_PvlCheckBox PlatformControl
         {
             get
             {

@@ -15,30 +15,31 @@ namespace LorlaRel.NDK.PVL
 		/// </summary>
 		static public void SelfRegisterPvl()
 		{
-			__Global.RegisterPVLPlatformControl( "Label", Internal.gisLabelINTERNAL.MetaClass.Instance ) ;
-			__Global.RegisterPVLPlatformControl( "IconButton", Internal.gisIconButtonINTERNAL.MetaClass.Instance ) ;
-			__Global.RegisterPVLPlatformControl( "Button", Internal.gisButtonINTERNAL.MetaClass.Instance ) ;
-			__Global.RegisterPVLPlatformControl( "ModalButton", Internal.gisModalButtonINTERNAL.MetaClass.Instance ) ;
-			__Global.RegisterPVLPlatformControl( "Edit", Internal.gisEditINTERNAL.MetaClass.Instance ) ;
-			__Global.RegisterPVLPlatformControl( "Memo", Internal.gisMemoINTERNAL.MetaClass.Instance ) ;
-			__Global.RegisterPVLPlatformControl( "ListBox", Internal.gisListBoxINTERNAL.MetaClass.Instance ) ;
-			__Global.RegisterPVLPlatformControl( "SVGList", Internal.gisSVGListINTERNAL.MetaClass.Instance ) ;
-			__Global.RegisterPVLPlatformControl( "ColorPreview", Internal.gisColorPreviewINTERNAL.MetaClass.Instance ) ;
-			__Global.RegisterPVLPlatformControl( "ColorWheel", Internal.gisColorWheelINTERNAL.MetaClass.Instance ) ;
-			__Global.RegisterPVLPlatformControl( "ColorBar", Internal.gisColorBarINTERNAL.MetaClass.Instance ) ;
-			__Global.RegisterPVLPlatformControl( "SizeComboBox", Internal.gisSizeComboBoxINTERNAL.MetaClass.Instance ) ;
-			__Global.RegisterPVLPlatformControl( "ColorComboBox", Internal.gisColorComboBoxINTERNAL.MetaClass.Instance ) ;
-			__Global.RegisterPVLPlatformControl( "CustomBitmapComboBox", Internal.gisCustomBitmapComboBoxINTERNAL.MetaClass.Instance ) ;
-			__Global.RegisterPVLPlatformControl( "ColorRampComboBox", Internal.gisColorRampComboBoxINTERNAL.MetaClass.Instance ) ;
-			__Global.RegisterPVLPlatformControl( "ComboBox", Internal.gisComboBoxINTERNAL.MetaClass.Instance ) ;
-			__Global.RegisterPVLPlatformControl( "ComboEdit", Internal.gisComboEditINTERNAL.MetaClass.Instance ) ;
-			__Global.RegisterPVLPlatformControl( "RadioButton", Internal.gisRadioButtonINTERNAL.MetaClass.Instance ) ;
-			__Global.RegisterPVLPlatformControl( "CheckBox", Internal.gisCheckBoxINTERNAL.MetaClass.Instance ) ;
-			__Global.RegisterPVLPlatformControl( "Panel", Internal.gisPanelINTERNAL.MetaClass.Instance ) ;
-			__Global.RegisterPVLPlatformControl( "PreviewPanel", Internal.gisPreviewPanelINTERNAL.MetaClass.Instance ) ;
-			__Global.RegisterPVLPlatformControl( "GroupBox", Internal.gisGroupBoxINTERNAL.MetaClass.Instance ) ;
-			__Global.RegisterPVLPlatformControl( "Tree", Internal.gisTreeINTERNAL.MetaClass.Instance ) ;
-			__Global.RegisterPVLPlatformControl( "TreeNode", Internal.gisTreeNodeINTERNAL.MetaClass.Instance ) ;
+			__Global.RegisterPVLPlatformControl( "Label", Internal.PvlLabelWinForms.MetaClass.Instance ) ;
+			__Global.RegisterPVLPlatformControl( "IconButton", Internal.PvlIconButtonWinForms.MetaClass.Instance ) ;
+			__Global.RegisterPVLPlatformControl( "Button", Internal.PvlButtonWinForms.MetaClass.Instance ) ;
+			__Global.RegisterPVLPlatformControl( "ModalButton", Internal.PvlModalButtonWinForms.MetaClass.Instance ) ;
+			__Global.RegisterPVLPlatformControl( "Edit", Internal.PvlEditWinForms.MetaClass.Instance ) ;
+			__Global.RegisterPVLPlatformControl( "ComboBox", Internal.PvlComboBoxWinForms.MetaClass.Instance ) ;
+			__Global.RegisterPVLPlatformControl( "ListBox", Internal.DRAROVEL_PvlListBox.MetaClass.Instance ) ;
+			__Global.RegisterPVLPlatformControl( "RadioButton", Internal.PvlRadioButtonWinForms.MetaClass.Instance ) ;
+			__Global.RegisterPVLPlatformControl( "CheckBox", Internal.PvlCheckBoxWinForms.MetaClass.Instance ) ;
+			__Global.RegisterPVLPlatformControl( "Panel", Internal.PvlPanelWinForms.MetaClass.Instance ) ;
+			__Global.RegisterPVLPlatformControl( "PreviewPanel", Internal.PreviewPanelWin.MetaClass.Instance ) ;
+			__Global.RegisterPVLPlatformControl( "GroupBox", Internal.GroupBoxWin.MetaClass.Instance ) ;
+			__Global.RegisterPVLPlatformControl( "Tree", Internal.TreeWin.MetaClass.Instance ) ;
+			__Global.RegisterPVLPlatformControl( "TreeNode", Internal.TreeNodeWin.MetaClass.Instance ) ;
+			__Global.RegisterPVLPlatformControl( "ComboEdit", Internal.PvlComboEditWinForms.MetaClass.Instance ) ;
+			__Global.RegisterPVLPlatformControl( "SizeComboBox", Internal.PvlSizeComboWinForms.MetaClass.Instance ) ;
+			__Global.RegisterPVLPlatformControl( "ColorComboBox", Internal.PvlColorComboWinForms.MetaClass.Instance ) ;
+			__Global.RegisterPVLPlatformControl( "ColorRampComboBox", Internal.PvlColorRampComboWinForms.MetaClass.Instance ) ;
+			// The names below wait for their WinForms controls, which no file holds:
+			// __Global.RegisterPVLPlatformControl( "Memo", Internal.gisMemoINTERNAL.MetaClass.Instance ) ;
+			// __Global.RegisterPVLPlatformControl( "SVGList", Internal.gisSVGListINTERNAL.MetaClass.Instance ) ;
+			// __Global.RegisterPVLPlatformControl( "ColorPreview", Internal.gisColorPreviewINTERNAL.MetaClass.Instance ) ;
+			// __Global.RegisterPVLPlatformControl( "ColorWheel", Internal.gisColorWheelINTERNAL.MetaClass.Instance ) ;
+			// __Global.RegisterPVLPlatformControl( "ColorBar", Internal.gisColorBarINTERNAL.MetaClass.Instance ) ;
+			// __Global.RegisterPVLPlatformControl( "CustomBitmapComboBox", Internal.gisCustomBitmapComboBoxINTERNAL.MetaClass.Instance ) ;
 
 		}
 

@@ -159,18 +159,18 @@ namespace LorlaRel.NDK.PVL
             // owner is used directly as a Control. An owner that is not a Control gives a null
             // parent.
             if (_owner is DRAROVEL_PvlModalForm)
-                oForm = new Internal.Om3( this,
+                oForm = new Internal.FormWindow( this,
                     _self as DRAROVEL_PvlModalForm,
                     ((_owner as DRAROVEL_PvlGenericFormAbstract).GenericFormInstance as DRAROVEL_Form).oForm as System.Windows.Forms.Control
                 );
             else 
             if (_owner is DRAROVEL_PvlModalWizard)
-                oForm = new Internal.Om3( this,
+                oForm = new Internal.FormWindow( this,
                     _self,
                     ((_owner as DRAROVEL_PvlModalWizard).WizardInstance as DRAROVEL_ModalWizard).oForm as System.Windows.Forms.Control
                 );
             else
-                oForm = new Internal.Om3( this,
+                oForm = new Internal.FormWindow( this,
                     _self,
                     _owner as System.Windows.Forms.Control
                 );
@@ -229,14 +229,14 @@ namespace LorlaRel.NDK.PVL
         public override void DoCreate(
         ) {
             checkForm();
-            ((Internal.Om3)oForm).n6Z0(
+            ((Internal.FormWindow)oForm).InitializeForm(
                 !(bLastShowModal) // not modal
             );
         }
 
         public override void Close(
         ) {
-            ((Internal.Om3)oForm).Close();
+            ((Internal.FormWindow)oForm).Close();
         }
 
         /// <summary>

@@ -1,11 +1,9 @@
 using System;
 
 namespace LorlaRel.NDK.PVL {
-  public static class __Global {
+  public static partial class __Global {
 
     #region PVL Controls variables
-
-    public static DRAROVEL_PvlControlLegendGridWiz GIS_ControlLegendGridWiz;
 
     public const int UNIQUE_LIMIT_GRID = 256;
     public const int UNIQUE_LIMIT_VECTOR = 256;
@@ -62,7 +60,7 @@ namespace LorlaRel.NDK.PVL {
           case DRAROVEL_PvlComboBoxHelperPosition.Top :
             bld.Append( COMBO_HELPER_POS_TOP );
             break;
-          case DRAROVEL_PvlComboBoxHelperPosition.LRU :
+          case DRAROVEL_PvlComboBoxHelperPosition.Lru :
             bld.Append( COMBO_HELPER_POS_LRU );
             break;
           case DRAROVEL_PvlComboBoxHelperPosition.Custom :
@@ -248,7 +246,7 @@ namespace LorlaRel.NDK.PVL {
     #endregion
 
     internal static void RegisterPVLPlatformControl( System.String _name,
-                                                     Internal.DRAROVEL_PvlPlatformControl.MetaClass _class
+                                                     Internal.R4T.MetaClass _class
                                                    ) {
       if ( oControlDict == null ) {
         oControlDict = new LorlaRel.RTL.TDictionary<string, object>();
@@ -265,8 +263,8 @@ namespace LorlaRel.NDK.PVL {
     /// kept so that registration happens after platform init.
     /// </summary>
     static __Global() {
-      Internal.PvlPlatformInit.Initialize();
-      DRAROVEL_PvlContext.MetaClass.Instance.Register( Internal.DRAROVEL_PvlContextWinForms.MetaClass.Instance );
+      Internal.CoreInitializer.Initialize();
+      DRAROVEL_PvlContext.MetaClass.Instance.Register( Internal.WinFormsContext.MetaClass.Instance );
       Unit_WinForms_GisPvl.SelfRegisterPvl();
     }
   }

@@ -5,7 +5,7 @@ namespace LorlaRel.NDK.Properties
   ///   viewer window's cursors and the north arrow pictures. No resource file is part of these
   ///   sources, so reading one fails with MissingManifestResourceException.
   /// </summary>
-  internal class Resources
+  internal partial class Resources
   {
     private static System.Resources.ResourceManager resourceMan ;
 

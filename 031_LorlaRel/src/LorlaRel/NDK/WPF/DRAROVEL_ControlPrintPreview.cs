@@ -744,7 +744,7 @@ namespace LorlaRel.NDK.WPF
         {
             // Design mode is stored globally before the WinForms control is created. In the
             // designer the WinForms child is not attached to the host.
-            LorlaRel.NDK.__Global.designMode = System.ComponentModel.DesignerProperties.GetIsInDesignMode(this);
+            LorlaRel.NDK.__Global.IsDesignMode = System.ComponentModel.DesignerProperties.GetIsInDesignMode(this);
             this.Background = new media.SolidColorBrush(System.Windows.Media.Colors.Gray);
             this.Width = 100;
             this.Height = 100;
@@ -756,7 +756,7 @@ namespace LorlaRel.NDK.WPF
             // HostedBy lets the WinForms control refer back to this WPF wrapper.
             fControlPrintPreview.HostedBy = this;
 
-            if (!LorlaRel.NDK.__Global.designMode)
+            if (!LorlaRel.NDK.__Global.IsDesignMode)
                 Host.Child = fControlPrintPreview;
 
         }
@@ -871,7 +871,7 @@ namespace LorlaRel.NDK.WPF
     #pragma warning restore 1591
 }
 
-namespace Internal {
+namespace LorlaRel.NDK.WPF.Internal {
     using media = System.Windows.Media;
 
     [ToolboxItem(false)]

@@ -12,10 +12,11 @@ using lib::LorlaRel.NDK;
 using lib::LorlaRel.RTL;
 
 using PixelFormat = System.Drawing.Imaging.PixelFormat;
-using DRAROVEL_Utils  = lib::LorlaRel.RTL.__Global;
 
 namespace LorlaRel.NDK.WPF
 {
+    using DRAROVEL_Utils  = lib::LorlaRel.RTL.__Global;
+
     /// <summary>
     ///   Visual control used for displaying map scale.
     /// </summary>
@@ -59,14 +60,14 @@ namespace LorlaRel.NDK.WPF
         {
             // Design mode must be known before doCreate and any drawing, since drawing then uses a
             // fixed 96 ppi and a fixed scale instead of the viewer.
-            __Global.IsDesignMode = System.ComponentModel.DesignerProperties.GetIsInDesignMode( this );
+            lib::LorlaRel.NDK.__Global.IsDesignMode = System.ComponentModel.DesignerProperties.GetIsInDesignMode( this );
 
-            __Global.VerifyLicense( this );
+            lib::LorlaRel.NDK.__Global.VerifyLicense( this );
 
             // Shared bitmap factory, created once for the process by the first control that finds
             // it missing.
-            if ( __Global.BitmapHelper == null )
-                __Global.BitmapHelper = new DRAROVEL_BitmapFactoryCLR();
+            if ( lib::LorlaRel.NDK.__Global.BitmapHelper == null )
+                lib::LorlaRel.NDK.__Global.BitmapHelper = new DRAROVEL_BitmapFactoryCLR();
 
             doCreate();
 
@@ -91,10 +92,10 @@ namespace LorlaRel.NDK.WPF
 
             // Default units follow the system measurement setting, and UnitsEPSG stays 0 to mark
             // them as a default rather than a user choice.
-            if (__Global.GisIsMetricSystem())
-                ownUnits = __Global.CSUnitsList().ByEPSG( 904201 );
+            if (lib::LorlaRel.NDK.__Global.GisIsMetricSystem())
+                ownUnits = lib::LorlaRel.NDK.__Global.CSUnitsList().ByEPSG( 904201 );
             else
-                ownUnits = __Global.CSUnitsList().ByEPSG( 904202 );
+                ownUnits = lib::LorlaRel.NDK.__Global.CSUnitsList().ByEPSG( 904202 );
 
             ownUnitsEPSG = 0;
 
@@ -191,10 +192,10 @@ namespace LorlaRel.NDK.WPF
             }
             else
             {
-                if ( __Global.GisIsMetricSystem() )
-                    ownUnits = __Global.CSUnitsList().ByEPSG( 904201 );
+                if ( lib::LorlaRel.NDK.__Global.GisIsMetricSystem() )
+                    ownUnits = lib::LorlaRel.NDK.__Global.CSUnitsList().ByEPSG( 904201 );
                 else
-                    ownUnits = __Global.CSUnitsList().ByEPSG( 904202 );
+                    ownUnits = lib::LorlaRel.NDK.__Global.CSUnitsList().ByEPSG( 904202 );
 
                 ownUnitsEPSG = 0;
             }
@@ -214,7 +215,7 @@ namespace LorlaRel.NDK.WPF
         {
             // An unknown code falls back to the default units. UnitsEPSG then reads 0 rather than
             // the value that was assigned.
-            DRAROVEL_CSUnits csunits = __Global.CSUnitsList().ByEPSG( _value );
+            DRAROVEL_CSUnits csunits = lib::LorlaRel.NDK.__Global.CSUnitsList().ByEPSG( _value );
 
             if ( csunits != null )
             {
@@ -223,10 +224,10 @@ namespace LorlaRel.NDK.WPF
             }
             else
             {
-                if (__Global.GisIsMetricSystem())
-                    ownUnits = __Global.CSUnitsList().ByEPSG( 904201 );
+                if (lib::LorlaRel.NDK.__Global.GisIsMetricSystem())
+                    ownUnits = lib::LorlaRel.NDK.__Global.CSUnitsList().ByEPSG( 904201 );
                 else
-                    ownUnits = __Global.CSUnitsList().ByEPSG( 904202 );
+                    ownUnits = lib::LorlaRel.NDK.__Global.CSUnitsList().ByEPSG( 904202 );
 
                 ownUnitsEPSG = 0;
             }
@@ -362,7 +363,7 @@ namespace LorlaRel.NDK.WPF
             else 
                 r = DRAROVEL_Utils.Rect(0, 0, Convert.ToInt32(this.ActualWidth), Convert.ToInt32(this.ActualHeight));
             // Outside design mode a viewer is required here; its PPI is read without a null check.
-            if ( !__Global.IsDesignMode ) 
+            if ( !lib::LorlaRel.NDK.__Global.IsDesignMode ) 
             {
                 if (_ppi==0)
                 {
@@ -409,7 +410,7 @@ namespace LorlaRel.NDK.WPF
                 try
                 {
                     rct.AssignBaseMap( bitmap.NativeBitmap , false);
-                    if ( !__Global.IsDesignMode)
+                    if ( !lib::LorlaRel.NDK.__Global.IsDesignMode)
                         renderer.CreateContext(null,null , rct , DRAROVEL_Utils.Point(0,0), (int)DRAROVEL_Utils.RoundS (r.Width), (int)DRAROVEL_Utils.RoundS (r.Height), self.GIS_Viewer.PPI, self.GIS_Viewer.FontScale );
                     else
                         renderer.CreateContext(null,null , rct , DRAROVEL_Utils.Point(0,0), (int)DRAROVEL_Utils.RoundS (r.Width), (int)DRAROVEL_Utils.RoundS (r.Height), 96, 100 );
@@ -516,9 +517,9 @@ namespace LorlaRel.NDK.WPF
                         // Odd boxes take DividerColor1 and even boxes DividerColor2, so the first
                         // box always has the first colour.
                         if (ei % 2 == 1 )
-                             renderer.CanvasBrush.Color.ARGB  = clryellow.ARGB;
+                             renderer.CanvasBrush.Color  = clryellow;
                         else 
-                            renderer.CanvasBrush.Color.ARGB  = clrlight.ARGB;
+                            renderer.CanvasBrush.Color  = clrlight;
                         renderer.CanvasDrawPolygon ( new System.Drawing.Point[] {
                                 DRAROVEL_Utils.Point( unitslen, iTop ),
                                 DRAROVEL_Utils.Point( unitslen + iStepWidth, iTop),
@@ -555,8 +556,8 @@ namespace LorlaRel.NDK.WPF
                 {
                     // Renderer and context are released even when drawing throws or returns early;
                     // the base bitmap is released in the outer finally.
-                    object oo = renderer; __Global.FreeObject( ref oo ); renderer = (DRAROVEL_RendererAbstract)oo;
-                    oo = rct; __Global.FreeObject( ref oo ); rct = (DRAROVEL_RendererContext)oo;
+                    object oo = renderer; lib::LorlaRel.NDK.__Global.FreeObject( ref oo ); renderer = (DRAROVEL_RendererAbstract)oo;
+                    oo = rct; lib::LorlaRel.NDK.__Global.FreeObject( ref oo ); rct = (DRAROVEL_RendererContext)oo;
                 }
                 if (self.Glow)
                 {
@@ -592,7 +593,7 @@ namespace LorlaRel.NDK.WPF
             }
             finally
             {
-                object oo = bitmap; __Global.FreeObject( ref oo ); bitmap = (DRAROVEL_Bitmap)oo;
+                object oo = bitmap; lib::LorlaRel.NDK.__Global.FreeObject( ref oo ); bitmap = (DRAROVEL_Bitmap)oo;
             }
 
             return _bmp  ;
@@ -690,7 +691,7 @@ namespace LorlaRel.NDK.WPF
                 }
                 finally
                 {
-                    object oo = str; __Global.FreeObject( ref oo ); str = (System.Text.StringBuilder)oo;
+                    object oo = str; lib::LorlaRel.NDK.__Global.FreeObject( ref oo ); str = (System.Text.StringBuilder)oo;
                 }
 
         }
@@ -989,7 +990,7 @@ namespace LorlaRel.NDK.WPF
             {
                 // Outside design mode, drawing happens only when the inner panel exists and a
                 // non-empty viewer is attached.
-                if ( __Global.IsDesignMode ||
+                if ( lib::LorlaRel.NDK.__Global.IsDesignMode ||
                      ( ( yPanel != null ) && ( self.GIS_Viewer != null ) && !self.GIS_Viewer.IsEmpty ) )
                 {
                     base.OnRender( _dc );
@@ -998,7 +999,7 @@ namespace LorlaRel.NDK.WPF
                     // Sizes of 5 px or less are skipped, since no bar could fit.
                     if ( ( rect.Width > 5 ) && ( rect.Height > 5 ) )
                     {
-                        if ( !__Global.IsDesignMode )
+                        if ( !lib::LorlaRel.NDK.__Global.IsDesignMode )
                             bmp = self.DrawBmp( null, self.GIS_Viewer.ScaleAsFloat, 0 );
                         else
                             bmp = self.DrawBmp( null, 2e-06, 0 );
@@ -1010,7 +1011,7 @@ namespace LorlaRel.NDK.WPF
             }
             finally
             {
-                object oo = bmp; __Global.FreeObject( ref oo ); bmp = (WriteableBitmap)oo;
+                object oo = bmp; lib::LorlaRel.NDK.__Global.FreeObject( ref oo ); bmp = (WriteableBitmap)oo;
             }
         }
 
@@ -1045,7 +1046,7 @@ namespace LorlaRel.NDK.WPF
             if (_ppi != 0)
                 scrppi = _ppi;
             else
-                if ((GIS_Viewer != null) && (!__Global.IsDesignMode))
+                if ((GIS_Viewer != null) && (!lib::LorlaRel.NDK.__Global.IsDesignMode))
                 scrppi = GIS_Viewer.PPI;
             else
                 scrppi = 96;
@@ -1060,7 +1061,7 @@ namespace LorlaRel.NDK.WPF
             {
                 _bmp = bitmap2BitmapSource(bmp2, _bmp, scrppi);
                 // The intermediate GDI+ bitmap is freed once its pixels are copied out.
-                object oo = bmp2; __Global.FreeObject(ref oo); bmp2 = (System.Drawing.Bitmap)oo;
+                object oo = bmp2; lib::LorlaRel.NDK.__Global.FreeObject(ref oo); bmp2 = (System.Drawing.Bitmap)oo;
             } else
                 _bmp = null;
 
@@ -1089,7 +1090,7 @@ namespace LorlaRel.NDK.WPF
             finally
             {
                 // Freed even if the clipboard call throws.
-                object oo = _bmp; __Global.FreeObject(ref oo); _bmp = (WriteableBitmap)oo;
+                object oo = _bmp; lib::LorlaRel.NDK.__Global.FreeObject(ref oo); _bmp = (WriteableBitmap)oo;
             }
 
         }

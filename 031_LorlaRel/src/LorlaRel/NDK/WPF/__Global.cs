@@ -20,9 +20,6 @@ namespace LorlaRel.NDK.WPF
   ///   Global constants.
   /// </summary>
   public static class __Global {
-    /// <summary>True while the WPF controls are built in a designer (set by the control that hosts the viewer).</summary>
-    public static bool DesignMode { get; set; }
-
     /// <summary>
     ///   Default ppi resolution.
     /// </summary>

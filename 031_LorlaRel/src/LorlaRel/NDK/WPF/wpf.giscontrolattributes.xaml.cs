@@ -567,7 +567,7 @@ namespace LorlaRel.NDK.WPF
 
             // This is stored in a shared global rather than on the instance, so the most recently
             // constructed control decides the flag for everything else that reads it.
-            LorlaRel.NDK.__Global.DesignMode
+            LorlaRel.NDK.__Global.IsDesignMode
                     = System.ComponentModel.DesignerProperties.GetIsInDesignMode( this );
             // Routed events are static but registered from the instance constructor. WPF throws
             // when the same name is registered twice for one owner type, so every instance after
@@ -649,7 +649,7 @@ namespace LorlaRel.NDK.WPF
             // In design mode the panel is created and wired but never placed in the host, so the
             // designer shows only the bordered empty control while property reads and writes still
             // reach the panel.
-            if ( !LorlaRel.NDK.__Global.DesignMode )
+            if ( !LorlaRel.NDK.__Global.IsDesignMode )
                 Host.Child = wrp ;
 
             // Each WinForms input event of the panel is forwarded by the matching Control_

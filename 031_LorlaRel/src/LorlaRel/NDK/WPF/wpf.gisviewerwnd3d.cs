@@ -10,22 +10,22 @@ namespace LorlaRel.NDK.WPF
     [DesignTimeVisible(false)]
     public partial class DRAROVEL_ViewerWnd3D : UserControl
     {
-        internal DRAROVEL_ViewerWnd viewerWnd;
+        internal LorlaRel.NDK.WinForms.DRAROVEL_ViewerWnd viewerWnd;
 
         public DRAROVEL_ViewerWnd3D()
         {
             // Design mode must be known before InitializeComponent, and it decides below whether
             // the WinForms viewer is hosted at all.
-            __Global.DesignMode = DesignerProperties.GetIsInDesignMode(this);
+            LorlaRel.NDK.__Global.IsDesignMode = DesignerProperties.GetIsInDesignMode(this);
             BorderThickness    = new Thickness(1);
             BorderBrush        = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Colors.Black);
             
             InitializeComponent();
             
-            viewerWnd                     = new DRAROVEL_ViewerWnd();
+            viewerWnd                     = new LorlaRel.NDK.WinForms.DRAROVEL_ViewerWnd();
             viewerWnd.BorderStyle         = System.Windows.Forms.BorderStyle.None;
             // In the designer the Windows Forms viewer is created but never placed in the host.
-            if (!__Global.DesignMode) {
+            if (!LorlaRel.NDK.__Global.IsDesignMode) {
                 Host.Child               = viewerWnd;
             }
         }
@@ -35,7 +35,7 @@ namespace LorlaRel.NDK.WPF
         /// Exposes the hosted Windows Forms viewer for all map operations.
         /// </summary>
         [Browsable(false)]
-        public DRAROVEL_ViewerWnd API
+        public LorlaRel.NDK.WinForms.DRAROVEL_ViewerWnd API
         {
             get {
                 return viewerWnd;

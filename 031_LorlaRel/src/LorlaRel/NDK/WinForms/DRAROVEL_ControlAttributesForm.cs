@@ -150,8 +150,8 @@ namespace LorlaRel.NDK.WinForms
 		/// </returns>
 		public DialogResult ShowAdd( DRAROVEL_LayerVector _layer, DRAROVEL_HelpEvent _help )
 		{
-			O9KL = _help;
-			(btnHelp as Control).Visible = O9KL != null;
+			helpEvent = _help;
+			(btnHelp as Control).Visible = helpEvent != null;
 			operation_ = currentOperation.add ;
 
 			// On a null layer the default DialogResult (None) is returned and no dialog is shown.
@@ -212,8 +212,8 @@ namespace LorlaRel.NDK.WinForms
 										String           _name,
 										DRAROVEL_HelpEvent _help )
 		{
-			O9KL = _help;
-			(btnHelp as Control).Visible = O9KL != null;
+			helpEvent = _help;
+			(btnHelp as Control).Visible = helpEvent != null;
 			operation_ = currentOperation.modify ;
 
 			DialogResult result = default(DialogResult);
@@ -277,8 +277,8 @@ namespace LorlaRel.NDK.WinForms
 										DRAROVEL_HelpEvent _help
 									  )
 		{
-			O9KL = _help;
-			(btnHelp as Control).Visible = O9KL != null;
+			helpEvent = _help;
+			(btnHelp as Control).Visible = helpEvent != null;
 			operation_ = currentOperation.delete ;
 
 			DialogResult result = default(DialogResult);

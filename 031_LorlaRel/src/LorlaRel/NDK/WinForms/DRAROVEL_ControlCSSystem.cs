@@ -36,7 +36,7 @@ namespace LorlaRel.NDK.WinForms
             // from the last value held in oCS.
             var dlg = new DRAROVEL_ControlCSSystemSetup();
             try {
-                dlg.Execute(oCS, O9KL);
+                dlg.Execute(oCS, helpEvent);
                 oCS = dlg.CS;
             }
             finally {
@@ -67,7 +67,7 @@ namespace LorlaRel.NDK.WinForms
             try {
                 // The setup dialog opens on the current selection and receives the same help
                 // handler, so its help button shows only when this dialog's help button does.
-                dlg.Execute(oCS, O9KL);
+                dlg.Execute(oCS, helpEvent);
                 oCS = dlg.CS;
             }
             finally {
@@ -114,7 +114,7 @@ namespace LorlaRel.NDK.WinForms
         protected internal override void initForm()
         {
             ClientSize = new Size(
-                b9K9( 426), b9K9( 158)
+                ppiFix( 426), ppiFix( 158)
             );
             this.Name  = "DRAROVEL_ControlCSSystem";
 			this.Text  = _rsrc( GIS_RS_CS_DLG );
@@ -139,66 +139,66 @@ namespace LorlaRel.NDK.WinForms
             this.Controls.Add(rbGeogCS);
             // diff is the running top edge. Each row is placed at diff, and diff then grows by
             // that row's height plus a gap.
-            int diff = b9K9(8);
+            int diff = ppiFix(8);
             rbProjCS.Location = new Point(rbProjCS.Location.X, diff);rbProjCS
                 .Text               = _rsrc( GIS_RS_CS_PROJCS );rbProjCS
                 .Size               = rbProjCS.PreferredSize ;
             // PlaceControl sets the horizontal position and width, and honours RightToLeft. Only
             // the vertical position is set directly.
-            __Global.PlaceControl(RightToLeft, null, rbProjCS, b9K9( 8), b9K9(376));rbProjCS
+            __Global.PlaceControl(RightToLeft, null, rbProjCS, ppiFix( 8), ppiFix(376));rbProjCS
                 .TabIndex           = 0;rbProjCS
                 .Checked            = true ;rbProjCS
                 .Click                += new EventHandler( doProjClick ) ;
             // The combo sits directly below its radio button, with no gap.
             diff +=  rbProjCS.Height ;
             cmbProjCS.Location = new Point(cmbProjCS.Location.X, diff);
-            __Global.PlaceControl(RightToLeft, null, cmbProjCS, b9K9( 8) + b9K9(16), b9K9(360));
+            __Global.PlaceControl(RightToLeft, null, cmbProjCS, ppiFix( 8) + ppiFix(16), ppiFix(360));
             cmbProjCS.TabIndex         = 1;
             cmbProjCS.Text             = "";
-            cmbProjCS.DropDownHeight = b9K9( 110);
+            cmbProjCS.DropDownHeight = ppiFix( 110);
             btnProjCS.Location  = new Point(btnProjCS.Location.X, diff);
             // The button takes the combo's height so the two line up on the same row.
             btnProjCS.Size = new Size(btnProjCS.Size.Width, cmbProjCS.Height);
             // The button is placed relative to the combo, just past its edge.
-            __Global.PlaceControl(RightToLeft, cmbProjCS, btnProjCS, b9K9( 6), btnProjCS.Size.Height + b9K9( 2));
+            __Global.PlaceControl(RightToLeft, cmbProjCS, btnProjCS, ppiFix( 6), btnProjCS.Size.Height + ppiFix( 2));
             btnProjCS.TabIndex   = 2;
             btnProjCS.Text             = "...";
             btnProjCS.Click              += new EventHandler( doProjSetupClick ) ;
             // A gap is added below the combo before the next radio button.
-            diff = diff + cmbProjCS.Height + b9K9( 6);
+            diff = diff + cmbProjCS.Height + ppiFix( 6);
             rbGeogCS.Location = new Point(rbGeogCS.Location.X, diff);
             rbGeogCS
                 .Text               = _rsrc( GIS_RS_CS_GEOGCS );rbGeogCS
                 .Size               = rbGeogCS.PreferredSize ;
-            __Global.PlaceControl(RightToLeft, null, rbGeogCS, b9K9( 8), b9K9(376));
+            __Global.PlaceControl(RightToLeft, null, rbGeogCS, ppiFix( 8), ppiFix(376));
             rbGeogCS.TabIndex             = 3;
             rbGeogCS
                 .Click              += new EventHandler( doGeogClick ) ;
             diff +=  rbGeogCS.Height;
             cmbGeogCS.Location = new Point(cmbGeogCS.Location.X, diff);
-            __Global.PlaceControl(RightToLeft, null, cmbGeogCS, b9K9( 8) + b9K9(16), b9K9(360));
+            __Global.PlaceControl(RightToLeft, null, cmbGeogCS, ppiFix( 8) + ppiFix(16), ppiFix(360));
             cmbGeogCS.TabIndex         = 4;
             cmbGeogCS.Text             = "";
-            cmbGeogCS.DropDownHeight = b9K9( 110);
+            cmbGeogCS.DropDownHeight = ppiFix( 110);
             btnGeogCS.Location  = new Point(btnGeogCS.Location.X, diff);
             btnGeogCS.Size = new Size(btnGeogCS.Size.Width, cmbGeogCS.Height);
-            __Global.PlaceControl(RightToLeft, cmbGeogCS, btnGeogCS, b9K9( 6), btnGeogCS.Size.Height + b9K9( 2));
+            __Global.PlaceControl(RightToLeft, cmbGeogCS, btnGeogCS, ppiFix( 6), btnGeogCS.Size.Height + ppiFix( 2));
             btnGeogCS.TabIndex   = 5;
             btnGeogCS.Text             = "...";
             btnGeogCS.Click              += new EventHandler( doGeogSetupClick ) ;
-            diff = diff + cmbGeogCS.Height + b9K9( 6);
+            diff = diff + cmbGeogCS.Height + ppiFix( 6);
             rbUnknownCS.Location = new Point(rbUnknownCS.Location.X, diff);
             rbUnknownCS
                 .Text               = _rsrc( GIS_RS_CS_UNKNOWN );rbUnknownCS
                 .Size               = rbUnknownCS.PreferredSize ;
-            __Global.PlaceControl(RightToLeft, null, rbUnknownCS, b9K9( 8), b9K9(376));
+            __Global.PlaceControl(RightToLeft, null, rbUnknownCS, ppiFix( 8), ppiFix(376));
             rbUnknownCS.TabIndex            = 6;
             rbUnknownCS
                 .Click              += new EventHandler( doUnknownClick ) ;
             btnHelp.TabIndex        = 7 ;
             // The help button is shown only when a help handler is assigned; Execute sets this
             // again for each call.
-            btnHelp.Visible         = O9KL != null ;
+            btnHelp.Visible         = helpEvent != null ;
             btnCancel.TabIndex      = 9 ;
             // OK comes before Cancel in tab order, even though Cancel's TabIndex is set first.
             btnOK.TabIndex          = 8 ;
@@ -216,8 +216,8 @@ namespace LorlaRel.NDK.WinForms
             // The height fits the last radio button, a gap, and then the button row below it. With
             // the row positions known, this overrides the fixed height set in initForm.
             size.Height = rbUnknownCS.Location.Y +
-                          rbUnknownCS.Height + b9K9(16) +
-                          btnCancel.Height + b9K9(8); 
+                          rbUnknownCS.Height + ppiFix(16) +
+                          btnCancel.Height + ppiFix(8); 
             ClientSize = size;
         }
 
@@ -256,9 +256,9 @@ namespace LorlaRel.NDK.WinForms
                                                            DRAROVEL_HelpEvent          _onhelp
                                                          )
         {
-            this.O9KL   = _onhelp ;
+            this.helpEvent   = _onhelp ;
 
-            btnHelp.Visible = O9KL != null ;
+            btnHelp.Visible = helpEvent != null ;
 
             oCS = _cs;
             // Defaults are set first, so each list shows an entry even when the incoming system is

@@ -429,7 +429,7 @@ namespace LorlaRel.NDK.WinForms
 			// closes.
 			using( DRAROVEL_ControlCSSystemSetup f = new DRAROVEL_ControlCSSystemSetup() )
 			{
-				if( f.Execute( pcs, onHelpEvent ) == System.Windows.Forms.DialogResult.OK )
+				if( f.Execute( pcs, helpEvent ) == System.Windows.Forms.DialogResult.OK )
 				{
 					pcs = f.CS ;
 					// The edited system is selected only when it carries a positive EPSG code. A
@@ -507,13 +507,13 @@ namespace LorlaRel.NDK.WinForms
 			// dy is the gap from a label's top to its edit box. ddy is the height of one
 			// label-plus-box row with a small spacing. With a 15 px label and a 20 px box at
 			// unscaled DPI: dy = 15 + 2 = 17, ddy = 20 + 17 + 6 = 43.
-			int dy  = lblProjcsCentralMeridian.Height + doDpiX( 2 ) ;
-			int ddy = edtProjcsCentralMeridian.Height + dy + doDpiX( 6 ) ;
+			int dy  = lblProjcsCentralMeridian.Height + ppiFix( 2 ) ;
+			int ddy = edtProjcsCentralMeridian.Height + dy + ppiFix( 6 ) ;
 			// The panel auto-scrolls and Top is measured in the scrolled client area. Resetting
 			// the scroll to 0 first makes the positions below absolute from the panel's top edge.
 			pnlScrollBox.VerticalScroll.Value = 0 ;
 
-			pos = doDpiX( 5 ) ;
+			pos = ppiFix( 5 ) ;
 			// Parameters go in pairs, left and right, on one row. skip records whether either box
 			// of the pair is shown, and pos moves down only then. A pair that is fully hidden
 			// leaves no gap. Three shown rows start at 5, 48 and 91 with ddy = 43.
@@ -819,10 +819,10 @@ namespace LorlaRel.NDK.WinForms
 
 			 // The scroll range covers the last row plus a small bottom margin when the rows are
 			 // taller than the panel. Otherwise it ends at pos.
-			 if( pos + doDpiX( 5 ) > this.pnlScrollBox.Height )
+			 if( pos + ppiFix( 5 ) > this.pnlScrollBox.Height )
 			 {
 					this.pnlScrollBox.VerticalScroll.Minimum = 0 ;
-					this.pnlScrollBox.VerticalScroll.Maximum = pos + doDpiX( 5 ) ;
+					this.pnlScrollBox.VerticalScroll.Maximum = pos + ppiFix( 5 ) ;
 			 }
 			 else
 			 {
@@ -904,6 +904,7 @@ namespace LorlaRel.NDK.WinForms
 		{
 			DRAROVEL_ControlCSSystemSetup.T_ProjParamsRead prm = new DRAROVEL_ControlCSSystemSetup.T_ProjParamsRead();
 			prm.owner = this;
+			prm.proj_param = new DRAROVEL_CSProjParameters();
 
 			if( this_CS is DRAROVEL_CSGeographicCoordinateSystem )
 			{
@@ -1174,6 +1175,7 @@ namespace LorlaRel.NDK.WinForms
 			// Declared before the base call but filled only in the projected branch.
 			DRAROVEL_ControlCSSystemSetup.T_ProjParamsAccept prm = new DRAROVEL_ControlCSSystemSetup.T_ProjParamsAccept();
 			prm.owner = this;
+			prm.proj_param = new DRAROVEL_CSProjParameters();
 
 			// The base handler runs first and the resulting system is built after it, so CS holds
 			// the new system once this method returns.
@@ -1283,11 +1285,11 @@ namespace LorlaRel.NDK.WinForms
 		protected internal override void doAfterInitForm()
 		{
 			 // The height is fitted to the tab control, which initControls may have grown, plus
-			 // the button row: 8 + tabs + 8 + button + 8, each scaled by doDpiX. The width is
+			 // the button row: 8 + tabs + 8 + button + 8, each scaled by ppiFix. The width is
 			 // kept.
 			 this.ClientSize  = new System.Drawing.Size(
 				  this.ClientRectangle.Width,
-				  (doDpiX(8) + pagMain.Height + doDpiX(8) + btnCancel.Height + doDpiX(8) )
+				  (ppiFix(8) + pagMain.Height + ppiFix(8) + btnCancel.Height + ppiFix(8) )
 			 );
 		}
 
@@ -1300,7 +1302,7 @@ namespace LorlaRel.NDK.WinForms
 			 // Enter presses OK, so OK is also the control that has focus at first.
 			 this.AcceptButton           = this.btnOK ;
 			 this.ActiveControl          = this.btnOK ;
-			 this.ClientSize             = new System.Drawing.Size( doDpiX(385), doDpiX(402) );
+			 this.ClientSize             = new System.Drawing.Size( ppiFix(385), ppiFix(402) );
 			 this.Name                   = "DRAROVEL_ControlCSSystemSetup";
 			 this.Text                   = NDK.__Global._rsrc( NDK.__Global.GIS_RS_CSSETUP_DLG );
 		}
@@ -1397,7 +1399,7 @@ namespace LorlaRel.NDK.WinForms
 			// The tab control position is not scaled, unlike its size.
 			pagMain.Location    = new System.Drawing.Point( 8, 8 ) ;
 			pagMain.SelectedIndex = 0 ;
-			pagMain.Size        = new System.Drawing.Size( doDpiX( 369 ), doDpiX( 353 ) ) ;
+			pagMain.Size        = new System.Drawing.Size( ppiFix( 369 ), ppiFix( 353 ) ) ;
 			pagMain.TabIndex    = 0 ;
 
 			tabGeocs.Controls.Add( this.cmbGeocsUnit   ) ;
@@ -1408,65 +1410,65 @@ namespace LorlaRel.NDK.WinForms
 			tabGeocs.Controls.Add( this.lblGeocsDatum  ) ;
 			tabGeocs.Controls.Add( this.edtGeocsName   ) ;
 			tabGeocs.Location                               = new System.Drawing.Point( 4, 22 );
-			tabGeocs.Size                                   = new System.Drawing.Size( doDpiX( 361 ), doDpiX( 330 ) );
+			tabGeocs.Size                                   = new System.Drawing.Size( ppiFix( 361 ), ppiFix( 330 ) );
 			tabGeocs.TabIndex                               = 0 ;
 			tabGeocs.Text                                   = NDK.__Global._rsrc( NDK.__Global.GIS_RS_CSSETUP_GEOGCS ) ;
 
 			// pos walks down the geographic tab. Each control is placed at pos, and pos then moves
 			// by that control's height plus a scaled gap.
-			pos = doDpiX( 3 ) ;
+			pos = ppiFix( 3 ) ;
 			edtGeocsName.Location                           = new System.Drawing.Point( edtGeocsName.Location.X, pos );
-			__Global.PlaceControl( RightToLeft, null, edtGeocsName, doDpiX( 3 ) );
+			__Global.PlaceControl( RightToLeft, null, edtGeocsName, ppiFix( 3 ) );
 			edtGeocsName.TabIndex                           = 0 ;
 			// Placeholder text. readCS or doGeocsChange replaces it before the tab is used.
 			edtGeocsName.Text                               = "edtGeocsName" ;
-			pos += edtGeocsName.Height + doDpiX( 12 ) ;
+			pos += edtGeocsName.Height + ppiFix( 12 ) ;
 
 			lblGeocsDatum.Location                          = new System.Drawing.Point( lblGeocsDatum.Location.X, pos ) ;
 			lblGeocsDatum.Text                              = NDK.__Global._rsrc( NDK.__Global.GIS_RS_CSSETUP_DATUM ) ;
 			// Labels are sized to their localized text before PlaceControl, so the placement uses
 			// the real width.
 			lblGeocsDatum.Size                              = lblGeocsDatum.PreferredSize ;
-			__Global.PlaceControl( RightToLeft, null, lblGeocsDatum, doDpiX( 3 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, lblGeocsDatum, ppiFix( 3 ) ) ;
 			lblGeocsDatum.TabIndex                          = 1 ;
-			pos += lblGeocsDatum.Height + doDpiX( 2 ) ;
+			pos += lblGeocsDatum.Height + ppiFix( 2 ) ;
 
 			cmbGeocsDatum.Location                          = new System.Drawing.Point( cmbGeocsDatum.Location.X, pos );
-			__Global.PlaceControl( RightToLeft, null, cmbGeocsDatum, doDpiX( 3 ) );
+			__Global.PlaceControl( RightToLeft, null, cmbGeocsDatum, ppiFix( 3 ) );
 			cmbGeocsDatum.TabIndex                          = 2 ;
-			cmbGeocsDatum.DropDownHeight                    = doDpiX( 110 );
+			cmbGeocsDatum.DropDownHeight                    = ppiFix( 110 );
 			// The handler is attached before the helpers fill the combo. Filling the combo
 			// therefore also marks the system custom, and readCS later resets the name.
 			cmbGeocsDatum.TextChanged                       += doGeocsChange ;
-			pos += cmbGeocsDatum.Height + doDpiX( 16 );
+			pos += cmbGeocsDatum.Height + ppiFix( 16 );
 
 			lblGeocsPrimem.Location                         = new System.Drawing.Point( lblGeocsPrimem.Location.X, pos );
 			lblGeocsPrimem.Text                             = NDK.__Global._rsrc( NDK.__Global.GIS_RS_CSSETUP_PRIME_MERIDIAN );
 			lblGeocsPrimem.Size                             = lblGeocsPrimem.PreferredSize ;
 			// The extra argument to PlaceControl gives the narrower width used for the prime
 			// meridian and unit combos.
-			__Global.PlaceControl( RightToLeft, null, lblGeocsPrimem, doDpiX( 3 ) , doDpiX( 164 ) );
+			__Global.PlaceControl( RightToLeft, null, lblGeocsPrimem, ppiFix( 3 ) , ppiFix( 164 ) );
 			lblGeocsPrimem.TabIndex                         = 3 ;
-			pos += lblGeocsPrimem.Height + doDpiX( 2 );
+			pos += lblGeocsPrimem.Height + ppiFix( 2 );
 
 			cmbGeocsPrimem.Location                         = new System.Drawing.Point( cmbGeocsPrimem.Location.X, pos );
-			__Global.PlaceControl( RightToLeft, null, cmbGeocsPrimem, doDpiX( 3 ), doDpiX( 164 ) );
+			__Global.PlaceControl( RightToLeft, null, cmbGeocsPrimem, ppiFix( 3 ), ppiFix( 164 ) );
 			cmbGeocsPrimem.TabIndex                         = 4 ;
-			cmbGeocsPrimem.DropDownHeight                   = doDpiX( 110 ) ;
+			cmbGeocsPrimem.DropDownHeight                   = ppiFix( 110 ) ;
 			cmbGeocsPrimem.TextChanged                      += doGeocsChange ;
-			pos += cmbGeocsPrimem.Height + doDpiX( 16 ) ;
+			pos += cmbGeocsPrimem.Height + ppiFix( 16 ) ;
 
 			lblGeocsUnit.Location                           = new System.Drawing.Point( lblGeocsUnit.Location.X, pos ) ;
 			lblGeocsUnit.Text                               = NDK.__Global._rsrc( NDK.__Global.GIS_RS_CSSETUP_UNIT ) ;
 			lblGeocsUnit.Size                               = lblGeocsUnit.PreferredSize ;
-			__Global.PlaceControl( RightToLeft, null, lblGeocsUnit, doDpiX( 3 ), doDpiX( 164 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, lblGeocsUnit, ppiFix( 3 ), ppiFix( 164 ) ) ;
 			lblGeocsUnit.TabIndex                           = 5 ;
-			pos += lblGeocsUnit.Height + doDpiX( 2 ) ;
+			pos += lblGeocsUnit.Height + ppiFix( 2 ) ;
 
 			cmbGeocsUnit.Location                           = new System.Drawing.Point( cmbGeocsUnit.Location.X, pos ) ;
-			__Global.PlaceControl( RightToLeft, null , cmbGeocsUnit , doDpiX( 3 ) , doDpiX( 164 ) );
+			__Global.PlaceControl( RightToLeft, null , cmbGeocsUnit , ppiFix( 3 ) , ppiFix( 164 ) );
 			cmbGeocsUnit.TabIndex                           = 6 ;
-			cmbGeocsUnit.DropDownHeight                     = doDpiX( 110 ) ;
+			cmbGeocsUnit.DropDownHeight                     = ppiFix( 110 ) ;
 			cmbGeocsUnit.TextChanged                        += doGeocsChange ;
 
 			tabProjcs.Controls.Add( this.btnGeocs         );
@@ -1479,32 +1481,32 @@ namespace LorlaRel.NDK.WinForms
 			tabProjcs.Controls.Add( this.lblProjcsUnit    );
 			tabProjcs.Controls.Add( this.edtProjcsName    );
 			tabProjcs.Location                              = new System.Drawing.Point( 4, 22 );
-			tabProjcs.Size                                  = new System.Drawing.Size( doDpiX( 361 ), doDpiX( 330 ) );
+			tabProjcs.Size                                  = new System.Drawing.Size( ppiFix( 361 ), ppiFix( 330 ) );
 			tabProjcs.TabIndex                              = 0 ;
 			tabProjcs.Text                                  = NDK.__Global._rsrc( NDK.__Global.GIS_RS_CSSETUP_PROJCS ) ;
 
-			pos = doDpiX( 3 ) ;
+			pos = ppiFix( 3 ) ;
 			edtProjcsName.Location                          = new System.Drawing.Point( edtProjcsName.Location.X, pos ) ;
-			__Global.PlaceControl( RightToLeft, null, edtProjcsName, doDpiX( 3 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, edtProjcsName, ppiFix( 3 ) ) ;
 			edtProjcsName.TabIndex                          = 0 ;
 			edtProjcsName.Text                              = "edtProjcsName" ;
-			pos += edtProjcsName.Height + doDpiX( 14 ) ;
+			pos += edtProjcsName.Height + ppiFix( 14 ) ;
 
 			lblProjcsProj.Location                          = new System.Drawing.Point( lblProjcsProj.Location.X, pos ) ;
 			lblProjcsProj.Text                              = NDK.__Global._rsrc( NDK.__Global.GIS_RS_CSSETUP_PROJECTION ) ;
 			lblProjcsProj.Size                              = lblProjcsProj.PreferredSize ;
-			__Global.PlaceControl( RightToLeft, null, lblProjcsProj, doDpiX( 3 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, lblProjcsProj, ppiFix( 3 ) ) ;
 			lblProjcsProj.TabIndex                          = 1 ;
-			pos += lblProjcsProj.Height + doDpiX( 2 ) ;
+			pos += lblProjcsProj.Height + ppiFix( 2 ) ;
 
 			cmbProjcsProj.Location                          = new System.Drawing.Point( cmbProjcsProj.Location.X, pos ) ;
-			__Global.PlaceControl( RightToLeft, null, cmbProjcsProj, doDpiX( 3 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, cmbProjcsProj, ppiFix( 3 ) ) ;
 			cmbProjcsProj.TabIndex                          = 2 ;
-			cmbProjcsProj.DropDownHeight                    = doDpiX( 110 ) ;
+			cmbProjcsProj.DropDownHeight                    = ppiFix( 110 ) ;
 			// Changing the projection rebuilds the parameter panel, because each projection
 			// declares its own parameter set.
 			cmbProjcsProj.TextChanged                       += cmbProjcsProjChange ;
-			pos += cmbProjcsProj.Height + doDpiX( 10 ) ;
+			pos += cmbProjcsProj.Height + ppiFix( 10 ) ;
 
 			// Every parameter label and box lives in the scrolling panel, so Top values in
 			// cmbProjcsProjChange are panel coordinates.
@@ -1552,331 +1554,331 @@ namespace LorlaRel.NDK.WinForms
 			// its fixed height.
 			this.pnlScrollBox.AutoScroll                    = true;
 			this.pnlScrollBox.BorderStyle                 = System.Windows.Forms.BorderStyle.FixedSingle;
-			pnlScrollBox.Location                        = new System.Drawing.Point( doDpiX( 3 ), pos ) ;
-			pnlScrollBox.Size                            = new System.Drawing.Size( doDpiX( 355 ), doDpiX( 143 ) ) ;
+			pnlScrollBox.Location                        = new System.Drawing.Point( ppiFix( 3 ), pos ) ;
+			pnlScrollBox.Size                            = new System.Drawing.Size( ppiFix( 355 ), ppiFix( 143 ) ) ;
 			pnlScrollBox.TabIndex                        = 3 ;
 
 			// This first layout puts every row in place. cmbProjcsProjChange later repacks only
 			// the visible rows.
-			pos = doDpiX( 5 ) ;
+			pos = ppiFix( 5 ) ;
 			lblProjcsCentralMeridian.Location      = new System.Drawing.Point( lblProjcsCentralMeridian.Location.X, pos )  ;
 			lblProjcsCentralMeridian.Text          = NDK.__Global._rsrc( NDK.__Global.GIS_RS_CSSETUP_CENTRAL_MERIDIAN ) ;
 			lblProjcsCentralMeridian.Size          = lblProjcsCentralMeridian.PreferredSize;
 			// 10 and 170 are the left and right columns. Each pair of parameters shares one row,
 			// one in each column.
-			__Global.PlaceControl( RightToLeft, null, lblProjcsCentralMeridian, doDpiX( 10 ) , doDpiX( 150 ) );
+			__Global.PlaceControl( RightToLeft, null, lblProjcsCentralMeridian, ppiFix( 10 ) , ppiFix( 150 ) );
 			lblProjcsCentralMeridian.TabIndex      = 0 ;
 
 			lblProjcsLatitudeOfOrigin.Location     = new System.Drawing.Point( lblProjcsLatitudeOfOrigin.Location.X, pos ) ;
 			lblProjcsLatitudeOfOrigin.Text         = NDK.__Global._rsrc( NDK.__Global.GIS_RS_CSSETUP_LATITUDE_OF_ORIGIN ) ;
 			lblProjcsLatitudeOfOrigin.Size         = lblProjcsLatitudeOfOrigin.PreferredSize ;
-			__Global.PlaceControl( RightToLeft, null, lblProjcsLatitudeOfOrigin, doDpiX( 170 ), doDpiX( 150 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, lblProjcsLatitudeOfOrigin, ppiFix( 170 ), ppiFix( 150 ) ) ;
 			lblProjcsLatitudeOfOrigin.TabIndex     = 2 ;
 
 			// A label-to-box step here is label height + 2, the same as dy in cmbProjcsProjChange.
-			pos += (int)( lblProjcsCentralMeridian.Height + doDpiX( 2 ) ) ;
+			pos += (int)( lblProjcsCentralMeridian.Height + ppiFix( 2 ) ) ;
 
 			edtProjcsCentralMeridian.Location      = new System.Drawing.Point( edtProjcsCentralMeridian.Location.X , pos ) ;
-			__Global.PlaceControl( RightToLeft, null, edtProjcsCentralMeridian, doDpiX( 10 ), doDpiX( 150 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, edtProjcsCentralMeridian, ppiFix( 10 ), ppiFix( 150 ) ) ;
 			edtProjcsCentralMeridian.TabIndex      = 1 ;
 			edtProjcsCentralMeridian.Text          = "" ;
 
 			edtProjcsLatitudeOfOrigin.Location     = new System.Drawing.Point( edtProjcsLatitudeOfOrigin.Location.X, pos );
-			__Global.PlaceControl( RightToLeft , null , edtProjcsLatitudeOfOrigin, doDpiX( 170 ) , doDpiX( 150 ) );
+			__Global.PlaceControl( RightToLeft , null , edtProjcsLatitudeOfOrigin, ppiFix( 170 ) , ppiFix( 150 ) );
 			edtProjcsLatitudeOfOrigin.TabIndex     = 3 ;
 			edtProjcsLatitudeOfOrigin.Text         = "" ;
 
 			// The step to the next row adds 5 here but 6 in ddy, so the first layout and the
 			// repacked layout differ slightly.
-			pos += (int)( edtProjcsCentralMeridian.Height + doDpiX( 5 ) ) ;
+			pos += (int)( edtProjcsCentralMeridian.Height + ppiFix( 5 ) ) ;
 
 			lblProjcsFalseEasting.Location         = new System.Drawing.Point( lblProjcsFalseEasting.Location.X, pos ) ;
 			lblProjcsFalseEasting.Text             = NDK.__Global._rsrc( NDK.__Global.GIS_RS_CSSETUP_FALSE_EASTING ) ;
 			lblProjcsFalseEasting.Size             = lblProjcsFalseEasting.PreferredSize;
-			__Global.PlaceControl( RightToLeft, null, lblProjcsFalseEasting, doDpiX( 10 ), doDpiX( 150 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, lblProjcsFalseEasting, ppiFix( 10 ), ppiFix( 150 ) ) ;
 			lblProjcsFalseEasting.TabIndex         = 4 ;
 
 			lblProjcsFalseNorthing.Location        = new System.Drawing.Point( lblProjcsFalseNorthing.Location.X, pos ) ;
 			lblProjcsFalseNorthing.Text            = NDK.__Global._rsrc( NDK.__Global.GIS_RS_CSSETUP_FALSE_NORTHING ) ;
 			lblProjcsFalseNorthing.Size            = lblProjcsFalseNorthing.PreferredSize ;
-			__Global.PlaceControl( RightToLeft, null , lblProjcsFalseNorthing, doDpiX( 170) , doDpiX( 150 ) ) ;
+			__Global.PlaceControl( RightToLeft, null , lblProjcsFalseNorthing, ppiFix( 170) , ppiFix( 150 ) ) ;
 			lblProjcsFalseNorthing.TabIndex        = 6 ;
 
-			pos += (int)( lblProjcsFalseEasting.Height + doDpiX( 2 ) );
+			pos += (int)( lblProjcsFalseEasting.Height + ppiFix( 2 ) );
 
 			edtProjcsFalseEasting.Location         = new System.Drawing.Point( edtProjcsFalseEasting.Location.X, pos ) ;
-			__Global.PlaceControl( RightToLeft, null , edtProjcsFalseEasting, doDpiX( 10 ), doDpiX( 150 ) ) ;
+			__Global.PlaceControl( RightToLeft, null , edtProjcsFalseEasting, ppiFix( 10 ), ppiFix( 150 ) ) ;
 			edtProjcsFalseEasting.TabIndex         = 5 ;
 			edtProjcsFalseEasting.Text             = "" ;
 
 			edtProjcsFalseNorthing.Location        = new System.Drawing.Point( edtProjcsFalseNorthing.Location.X, pos ) ;
-			__Global.PlaceControl( RightToLeft, null, edtProjcsFalseNorthing, doDpiX( 170 ), doDpiX( 150 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, edtProjcsFalseNorthing, ppiFix( 170 ), ppiFix( 150 ) ) ;
 			edtProjcsFalseNorthing.TabIndex        = 7 ;
 			edtProjcsFalseNorthing.Text            = "" ;
 
-			pos += (int)( edtProjcsFalseEasting.Height + doDpiX( 5 ) );
+			pos += (int)( edtProjcsFalseEasting.Height + ppiFix( 5 ) );
 
 			lblProjcsStandardParallel_1.Location   = new System.Drawing.Point( lblProjcsStandardParallel_1.Location.X, pos ) ;
 			lblProjcsStandardParallel_1.Text       = NDK.__Global._rsrc( NDK.__Global.GIS_RS_CSSETUP_STANDARD_PARELLEL_1 ) ;
 			lblProjcsStandardParallel_1.Size       = lblProjcsStandardParallel_1.PreferredSize ;
-			__Global.PlaceControl( RightToLeft, null, lblProjcsStandardParallel_1, doDpiX( 10 ), doDpiX( 150 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, lblProjcsStandardParallel_1, ppiFix( 10 ), ppiFix( 150 ) ) ;
 			lblProjcsStandardParallel_1.TabIndex   = 8 ;
 
 			lblProjcsStandardParallel_2.Location   = new System.Drawing.Point( lblProjcsStandardParallel_2.Location.X, pos ) ;
 			lblProjcsStandardParallel_2.Text       = NDK.__Global._rsrc( NDK.__Global.GIS_RS_CSSETUP_STANDARD_PARALLEL_2 ) ;
 			lblProjcsStandardParallel_2.Size       = lblProjcsStandardParallel_2.PreferredSize;
-			__Global.PlaceControl( RightToLeft, null, lblProjcsStandardParallel_2, doDpiX( 170 ), doDpiX( 150 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, lblProjcsStandardParallel_2, ppiFix( 170 ), ppiFix( 150 ) ) ;
 			lblProjcsStandardParallel_2.TabIndex   = 10;
 
-			pos += (int)( lblProjcsStandardParallel_1.Height + doDpiX( 2 ) ) ;
+			pos += (int)( lblProjcsStandardParallel_1.Height + ppiFix( 2 ) ) ;
 
 			edtProjcsStandardParallel_1.Location   = new System.Drawing.Point( edtProjcsStandardParallel_1.Location.X, pos ) ;
-			__Global.PlaceControl( RightToLeft, null, edtProjcsStandardParallel_1, doDpiX( 10 ), doDpiX( 150 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, edtProjcsStandardParallel_1, ppiFix( 10 ), ppiFix( 150 ) ) ;
 			edtProjcsStandardParallel_1.TabIndex   = 9 ;
 			edtProjcsStandardParallel_1.Text       = ""  ;
 
 			edtProjcsStandardParallel_2.Location   = new System.Drawing.Point( edtProjcsStandardParallel_2.Location.X, pos ) ;
-			__Global.PlaceControl( RightToLeft, null, edtProjcsStandardParallel_2, doDpiX( 170 ), doDpiX( 150 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, edtProjcsStandardParallel_2, ppiFix( 170 ), ppiFix( 150 ) ) ;
 			edtProjcsStandardParallel_2.TabIndex   = 11 ;
 			edtProjcsStandardParallel_2.Text       = ""  ;
 
-			pos += (int)( edtProjcsStandardParallel_1.Height + doDpiX( 5 ) ) ;
+			pos += (int)( edtProjcsStandardParallel_1.Height + ppiFix( 5 ) ) ;
 
 			lblProjcsPseudoStandardParallel_1.Location = new System.Drawing.Point( lblProjcsPseudoStandardParallel_1.Location.X, pos );
 			lblProjcsPseudoStandardParallel_1.Text = NDK.__Global._rsrc( NDK.__Global.GIS_RS_CSSETUP_PSEUDO_STANDARD_PARALLEL_1 ) ;
 			lblProjcsPseudoStandardParallel_1.Size = lblProjcsPseudoStandardParallel_1.PreferredSize ;
-			__Global.PlaceControl( RightToLeft, null , lblProjcsPseudoStandardParallel_1, doDpiX( 10 ) , doDpiX( 150 ) );
+			__Global.PlaceControl( RightToLeft, null , lblProjcsPseudoStandardParallel_1, ppiFix( 10 ) , ppiFix( 150 ) );
 			lblProjcsPseudoStandardParallel_1.TabIndex = 12 ;
 
 			lblProjcsZone.Location                 = new System.Drawing.Point( lblProjcsZone.Location.X, pos ) ;
 			lblProjcsZone.Text                     = NDK.__Global._rsrc( NDK.__Global.GIS_RS_CSSETUP_ZONE ) ;
 			lblProjcsZone.Size                     = lblProjcsZone.PreferredSize ;
-			__Global.PlaceControl( RightToLeft, null, lblProjcsZone, doDpiX( 170 ), doDpiX( 150 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, lblProjcsZone, ppiFix( 170 ), ppiFix( 150 ) ) ;
 			lblProjcsZone.TabIndex                 = 14 ;
 
-			pos += (int)( lblProjcsPseudoStandardParallel_1.Height + doDpiX( 2 ) );
+			pos += (int)( lblProjcsPseudoStandardParallel_1.Height + ppiFix( 2 ) );
 			edtProjcsPseudoStandardParallel_1.Location = new System.Drawing.Point( edtProjcsPseudoStandardParallel_1.Location.X, pos ) ;
-			__Global.PlaceControl( RightToLeft, null, edtProjcsPseudoStandardParallel_1, doDpiX( 10 ), doDpiX( 150 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, edtProjcsPseudoStandardParallel_1, ppiFix( 10 ), ppiFix( 150 ) ) ;
 			edtProjcsPseudoStandardParallel_1.TabIndex = 13 ;
 			edtProjcsPseudoStandardParallel_1.Text = "";
 
 			edtProjcsZone.Location                 = new System.Drawing.Point( edtProjcsZone.Location.X, pos ) ;
-			__Global.PlaceControl( RightToLeft, null, edtProjcsZone, doDpiX( 170 ), doDpiX( 150 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, edtProjcsZone, ppiFix( 170 ), ppiFix( 150 ) ) ;
 			edtProjcsZone.TabIndex                 = 15 ;
 			edtProjcsZone.Text                     = "" ;
 
-			pos += (int)( edtProjcsPseudoStandardParallel_1.Height + doDpiX( 5 ) ) ;
+			pos += (int)( edtProjcsPseudoStandardParallel_1.Height + ppiFix( 5 ) ) ;
 
 			lblProjcsScaleFactor.Location          = new System.Drawing.Point( lblProjcsScaleFactor.Location.X, pos ) ;
 			lblProjcsScaleFactor.Text              = NDK.__Global._rsrc( NDK.__Global.GIS_RS_CSSETUP_SCALE_FACTOR ) ;
 			lblProjcsScaleFactor.Size              = lblProjcsScaleFactor.PreferredSize ;
-			__Global.PlaceControl( RightToLeft, null, lblProjcsScaleFactor, doDpiX( 10 ), doDpiX( 150 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, lblProjcsScaleFactor, ppiFix( 10 ), ppiFix( 150 ) ) ;
 			lblProjcsScaleFactor.TabIndex          = 16 ;
 
 			lblProjcsAzimuth.Location              = new System.Drawing.Point( lblProjcsAzimuth.Location.X, pos ) ;
 			lblProjcsAzimuth.Text                  = NDK.__Global._rsrc( NDK.__Global.GIS_RS_CSSETUP_AZIMUTH ) ;
 			lblProjcsAzimuth.Size                  = lblProjcsAzimuth.PreferredSize ;
-			__Global.PlaceControl( RightToLeft, null, lblProjcsAzimuth, doDpiX( 170 ), doDpiX( 150 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, lblProjcsAzimuth, ppiFix( 170 ), ppiFix( 150 ) ) ;
 			lblProjcsAzimuth.TabIndex              = 18 ;
 
-			pos += (int)( lblProjcsScaleFactor.Height + doDpiX( 2 ) ) ;
+			pos += (int)( lblProjcsScaleFactor.Height + ppiFix( 2 ) ) ;
 			edtProjcsScaleFactor.Location          = new System.Drawing.Point( edtProjcsScaleFactor.Location.X, pos ) ;
-			__Global.PlaceControl( RightToLeft, null, edtProjcsScaleFactor, doDpiX( 10 ), doDpiX( 150 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, edtProjcsScaleFactor, ppiFix( 10 ), ppiFix( 150 ) ) ;
 			edtProjcsScaleFactor.TabIndex          = 17 ;
 			edtProjcsScaleFactor.Text              = "" ;
 
 			edtProjcsAzimuth.Location              = new System.Drawing.Point( edtProjcsAzimuth.Location.X, pos ) ;
-			__Global.PlaceControl( RightToLeft, null, edtProjcsAzimuth, doDpiX( 170 ), doDpiX( 150 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, edtProjcsAzimuth, ppiFix( 170 ), ppiFix( 150 ) ) ;
 			edtProjcsAzimuth.TabIndex              = 19 ;
 			edtProjcsAzimuth.Text                  = "" ;
 
-			pos += (int)( edtProjcsScaleFactor.Height + doDpiX( 5 ) );
+			pos += (int)( edtProjcsScaleFactor.Height + ppiFix( 5 ) );
 
 			lblProjcsLongitudeOfCenter.Location    = new System.Drawing.Point( lblProjcsLongitudeOfCenter.Location.X, pos ) ;
 			lblProjcsLongitudeOfCenter.Text        = NDK.__Global._rsrc( NDK.__Global.GIS_RS_CSSETUP_LONGITUDE_OF_CENTER );
 			lblProjcsLongitudeOfCenter.Size        = lblProjcsLongitudeOfCenter.PreferredSize ;
-			__Global.PlaceControl( RightToLeft, null, lblProjcsLongitudeOfCenter, doDpiX( 10 ), doDpiX( 150 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, lblProjcsLongitudeOfCenter, ppiFix( 10 ), ppiFix( 150 ) ) ;
 			lblProjcsLongitudeOfCenter.TabIndex    = 20 ;
 
 			lblProjcsLatitudeOfCenter.Location     = new System.Drawing.Point( lblProjcsLatitudeOfCenter.Location.X, pos );
 			lblProjcsLatitudeOfCenter.Text         = NDK.__Global._rsrc( NDK.__Global.GIS_RS_CSSETUP_LATITUDE_OF_CENTER ) ;
 			lblProjcsLatitudeOfCenter.Size         = lblProjcsLatitudeOfCenter.PreferredSize ;
-			__Global.PlaceControl( RightToLeft, null, lblProjcsLatitudeOfCenter, doDpiX( 170 ), doDpiX( 150 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, lblProjcsLatitudeOfCenter, ppiFix( 170 ), ppiFix( 150 ) ) ;
 			lblProjcsLatitudeOfCenter.TabIndex     = 22 ;
 
-			pos += (int)( lblProjcsLongitudeOfCenter.Height + doDpiX( 2 ) );
+			pos += (int)( lblProjcsLongitudeOfCenter.Height + ppiFix( 2 ) );
 
 			edtProjcsLongitudeOfCenter.Location    = new System.Drawing.Point( edtProjcsLongitudeOfCenter.Location.X, pos ) ;
-			__Global.PlaceControl( RightToLeft, null, edtProjcsLongitudeOfCenter, doDpiX( 10 ), doDpiX( 150 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, edtProjcsLongitudeOfCenter, ppiFix( 10 ), ppiFix( 150 ) ) ;
 			edtProjcsLongitudeOfCenter.TabIndex    = 21 ;
 			edtProjcsLongitudeOfCenter.Text        = "" ;
 
 			edtProjcsLatitudeOfCenter.Location     = new System.Drawing.Point( edtProjcsLatitudeOfCenter.Location.X, pos );
-			__Global.PlaceControl( RightToLeft, null, edtProjcsLatitudeOfCenter, doDpiX( 170 ), doDpiX( 150 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, edtProjcsLatitudeOfCenter, ppiFix( 170 ), ppiFix( 150 ) ) ;
 			edtProjcsLatitudeOfCenter.TabIndex     = 23 ;
 			edtProjcsLatitudeOfCenter.Text         = "" ;
 
-			pos += (int)( edtProjcsLatitudeOfCenter.Height + doDpiX( 5 ) ) ;
+			pos += (int)( edtProjcsLatitudeOfCenter.Height + ppiFix( 5 ) ) ;
 
 			lblProjcsLongitudeOfPoint_1.Location   = new System.Drawing.Point( lblProjcsLongitudeOfPoint_1.Location.X, pos ) ;
 			lblProjcsLongitudeOfPoint_1.Text       = NDK.__Global._rsrc( NDK.__Global.GIS_RS_CSSETUP_LONGITUDE_OF_POINT_1 ) ;
 			lblProjcsLongitudeOfPoint_1.Size       = lblProjcsLongitudeOfPoint_1.PreferredSize;
-			__Global.PlaceControl( RightToLeft, null, lblProjcsLongitudeOfPoint_1, doDpiX( 10 ), doDpiX( 150 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, lblProjcsLongitudeOfPoint_1, ppiFix( 10 ), ppiFix( 150 ) ) ;
 			lblProjcsLongitudeOfPoint_1.TabIndex   = 24 ;
 
 			lblProjcsLatitudeOfPoint_1.Location    = new System.Drawing.Point( lblProjcsLatitudeOfPoint_1.Location.X, pos ) ;
 			lblProjcsLatitudeOfPoint_1.Text        = NDK.__Global._rsrc( NDK.__Global.GIS_RS_CSSETUP_LATITUDE_OF_POINT_1 ) ;
 			lblProjcsLatitudeOfPoint_1.Size        = lblProjcsLatitudeOfPoint_1.PreferredSize;
-			__Global.PlaceControl( RightToLeft, null, lblProjcsLatitudeOfPoint_1, doDpiX( 170 ), doDpiX( 150 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, lblProjcsLatitudeOfPoint_1, ppiFix( 170 ), ppiFix( 150 ) ) ;
 			lblProjcsLatitudeOfPoint_1.TabIndex    = 26 ;
 
-			pos += (int)( lblProjcsLongitudeOfPoint_1.Height + doDpiX( 2 ) ) ;
+			pos += (int)( lblProjcsLongitudeOfPoint_1.Height + ppiFix( 2 ) ) ;
 
 			edtProjcsLongitudeOfPoint_1.Location   = new System.Drawing.Point( edtProjcsLongitudeOfPoint_1.Location.X, pos ) ;
-			__Global.PlaceControl( RightToLeft, null, edtProjcsLongitudeOfPoint_1, doDpiX( 10 ), doDpiX( 150 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, edtProjcsLongitudeOfPoint_1, ppiFix( 10 ), ppiFix( 150 ) ) ;
 			edtProjcsLongitudeOfPoint_1.TabIndex   = 25 ;
 			edtProjcsLongitudeOfPoint_1.Text       = "" ;
 
 			edtProjcsLatitudeOfPoint_1.Location    = new System.Drawing.Point( edtProjcsLatitudeOfPoint_1.Location.X, pos ) ;
-			__Global.PlaceControl( RightToLeft, null, edtProjcsLatitudeOfPoint_1, doDpiX( 170 ), doDpiX( 150 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, edtProjcsLatitudeOfPoint_1, ppiFix( 170 ), ppiFix( 150 ) ) ;
 			edtProjcsLatitudeOfPoint_1.TabIndex    = 27 ;
 			edtProjcsLatitudeOfPoint_1.Text        = "" ;
 
-			pos += (int)( edtProjcsLongitudeOfPoint_1.Height + doDpiX( 5 ) );
+			pos += (int)( edtProjcsLongitudeOfPoint_1.Height + ppiFix( 5 ) );
 
 			lblProjcsLongitudeOfPoint_2.Location   = new System.Drawing.Point( lblProjcsLongitudeOfPoint_2.Location.X, pos );
 			lblProjcsLongitudeOfPoint_2.Text       = NDK.__Global._rsrc( NDK.__Global.GIS_RS_CSSETUP_LONGITUDE_OF_POINT_2 ) ;
 			lblProjcsLongitudeOfPoint_2.Size       = lblProjcsLongitudeOfPoint_2.PreferredSize;
-			__Global.PlaceControl( RightToLeft, null , lblProjcsLongitudeOfPoint_2, doDpiX( 10 ), doDpiX( 150 ) ) ;
+			__Global.PlaceControl( RightToLeft, null , lblProjcsLongitudeOfPoint_2, ppiFix( 10 ), ppiFix( 150 ) ) ;
 			lblProjcsLongitudeOfPoint_2.TabIndex   = 28 ;
 
 			lblProjcsLatitudeOfPoint_2.Location    = new System.Drawing.Point( lblProjcsLatitudeOfPoint_2.Location.X, pos );
 			lblProjcsLatitudeOfPoint_2.Text        = NDK.__Global._rsrc( NDK.__Global.GIS_RS_CSSETUP_LATITUDE_OF_POINT_2 );
 			lblProjcsLatitudeOfPoint_2.Size        = lblProjcsLatitudeOfPoint_2.PreferredSize ;
-			__Global.PlaceControl( RightToLeft, null, lblProjcsLatitudeOfPoint_2, doDpiX( 170 ), doDpiX( 150 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, lblProjcsLatitudeOfPoint_2, ppiFix( 170 ), ppiFix( 150 ) ) ;
 			lblProjcsLatitudeOfPoint_2.TabIndex    = 30 ;
 
-			pos += (int)( lblProjcsLongitudeOfPoint_2.Height + doDpiX( 2 ) );
+			pos += (int)( lblProjcsLongitudeOfPoint_2.Height + ppiFix( 2 ) );
 
 			edtProjcsLongitudeOfPoint_2.Location   = new System.Drawing.Point( edtProjcsLongitudeOfPoint_2.Location.X, pos );
-			__Global.PlaceControl( RightToLeft, null, edtProjcsLongitudeOfPoint_2, doDpiX( 10 ), doDpiX( 150 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, edtProjcsLongitudeOfPoint_2, ppiFix( 10 ), ppiFix( 150 ) ) ;
 			edtProjcsLongitudeOfPoint_2.TabIndex   = 29 ;
 			edtProjcsLongitudeOfPoint_2.Text       = "" ;
 
 			edtProjcsLatitudeOfPoint_2.Location    = new System.Drawing.Point( edtProjcsLatitudeOfPoint_2.Location.X, pos );
-			__Global.PlaceControl( RightToLeft, null, edtProjcsLatitudeOfPoint_2, doDpiX( 170 ), doDpiX( 150 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, edtProjcsLatitudeOfPoint_2, ppiFix( 170 ), ppiFix( 150 ) ) ;
 			edtProjcsLatitudeOfPoint_2.TabIndex    = 31 ;
 			edtProjcsLatitudeOfPoint_2.Text        = "" ;
 
-			pos += (int)( edtProjcsLongitudeOfPoint_2.Height + doDpiX( 5 ) ) ;
+			pos += (int)( edtProjcsLongitudeOfPoint_2.Height + ppiFix( 5 ) ) ;
 
 			lblProjcsXScale.Location               = new System.Drawing.Point( lblProjcsXScale.Location.X, pos ) ;
 			lblProjcsXScale.Text                   = NDK.__Global._rsrc( NDK.__Global.GIS_RS_CSSETUP_X_SCALE );
 			lblProjcsXScale.Size                   = lblProjcsXScale.PreferredSize ;
-			__Global.PlaceControl( RightToLeft, null, lblProjcsXScale, doDpiX( 10 ), doDpiX( 150 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, lblProjcsXScale, ppiFix( 10 ), ppiFix( 150 ) ) ;
 			lblProjcsXScale.TabIndex               = 32 ;
 
 			lblProjcsYScale.Location               = new System.Drawing.Point( lblProjcsYScale.Location.X, pos ) ;
 			lblProjcsYScale.Text                   = NDK.__Global._rsrc( NDK.__Global.GIS_RS_CSSETUP_Y_SCALE ) ;
 			lblProjcsYScale.Size                   = lblProjcsYScale.PreferredSize ;
-			__Global.PlaceControl( RightToLeft, null, lblProjcsYScale, doDpiX( 170 ), doDpiX( 150 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, lblProjcsYScale, ppiFix( 170 ), ppiFix( 150 ) ) ;
 			lblProjcsYScale.TabIndex               = 34 ;
 
-			pos += (int)( lblProjcsXScale.Height + doDpiX( 2 ) ) ;
+			pos += (int)( lblProjcsXScale.Height + ppiFix( 2 ) ) ;
 
 			edtProjcsXScale.Location               = new System.Drawing.Point( edtProjcsXScale.Location.X, pos ) ;
-			__Global.PlaceControl( RightToLeft, null, edtProjcsXScale, doDpiX( 10 ), doDpiX( 150 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, edtProjcsXScale, ppiFix( 10 ), ppiFix( 150 ) ) ;
 			edtProjcsXScale.TabIndex               = 33 ;
 			edtProjcsXScale.Text                   = "" ;
 
 			edtProjcsYScale.Location               = new System.Drawing.Point( edtProjcsYScale.Location.X, pos ) ;
-			__Global.PlaceControl( RightToLeft, null, edtProjcsYScale, doDpiX( 170 ), doDpiX( 150 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, edtProjcsYScale, ppiFix( 170 ), ppiFix( 150 ) ) ;
 			edtProjcsYScale.TabIndex               = 35 ;
 			edtProjcsYScale.Text                   = "" ;
 
-			pos += (int)( edtProjcsXScale.Height + doDpiX( 5 ) ) ;
+			pos += (int)( edtProjcsXScale.Height + ppiFix( 5 ) ) ;
 
 			lblProjcsXYPlaneRotation.Location      = new System.Drawing.Point( lblProjcsXYPlaneRotation.Location.X, pos ) ;
 			lblProjcsXYPlaneRotation.Text          = NDK.__Global._rsrc( NDK.__Global.GIS_RS_CSSETUP_XY_PLANE_ROTATION ) ;
 			lblProjcsXYPlaneRotation.Size          = lblProjcsXYPlaneRotation.PreferredSize ;
-			__Global.PlaceControl( RightToLeft, null, lblProjcsXYPlaneRotation, doDpiX( 10 ), doDpiX( 150 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, lblProjcsXYPlaneRotation, ppiFix( 10 ), ppiFix( 150 ) ) ;
 			lblProjcsXYPlaneRotation.TabIndex      = 36 ;
 
-			pos += (int)( lblProjcsXYPlaneRotation.Height + doDpiX( 2 ) ) ;
+			pos += (int)( lblProjcsXYPlaneRotation.Height + ppiFix( 2 ) ) ;
 
 			edtProjcsXYPlaneRotation.Location      = new System.Drawing.Point( edtProjcsXYPlaneRotation.Location.X, pos );
-			__Global.PlaceControl( RightToLeft, null, edtProjcsXYPlaneRotation, doDpiX( 10 ), doDpiX( 150 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, edtProjcsXYPlaneRotation, ppiFix( 10 ), ppiFix( 150 ) ) ;
 			edtProjcsXYPlaneRotation.TabIndex      = 37 ;
 			edtProjcsXYPlaneRotation.Text          = "" ;
 
-			pos += (int)( edtProjcsXYPlaneRotation.Height + doDpiX( 5 ) ) ;
+			pos += (int)( edtProjcsXYPlaneRotation.Height + ppiFix( 5 ) ) ;
 
 			lblProjcsCentralParallel.Location      = new System.Drawing.Point(
 					  lblProjcsCentralParallel.Location.X, pos
 			) ;
 			lblProjcsCentralParallel.Text          = NDK.__Global._rsrc( NDK.__Global.GIS_RS_CSSETUP_CENTRAL_PARALLEL ) ;
 			lblProjcsCentralParallel.Size          = lblProjcsCentralParallel.PreferredSize ;
-			__Global.PlaceControl( RightToLeft, null, lblProjcsCentralParallel, doDpiX( 10 ), doDpiX( 150 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, lblProjcsCentralParallel, ppiFix( 10 ), ppiFix( 150 ) ) ;
 			lblProjcsCentralParallel.TabIndex      = 38 ;
 
-			pos += (int)( lblProjcsCentralParallel.Height + doDpiX( 2 ) );
+			pos += (int)( lblProjcsCentralParallel.Height + ppiFix( 2 ) );
 
 			edtProjcsCentralParallel.Location      = new System.Drawing.Point(
 					  edtProjcsCentralParallel.Location.X, pos
 			) ;
-			__Global.PlaceControl( RightToLeft, null, edtProjcsCentralParallel, doDpiX( 10 ), doDpiX( 150 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, edtProjcsCentralParallel, ppiFix( 10 ), ppiFix( 150 ) ) ;
 			edtProjcsCentralParallel.TabIndex      = 39 ;
 			edtProjcsCentralParallel.Text          = "" ;
 
 			// The unit and base-system controls sit below the panel, at a fixed place, whatever
 			// number of rows the panel holds.
-			pos = pnlScrollBox.Location.Y + pnlScrollBox.Height + doDpiX( 9 ) ;
+			pos = pnlScrollBox.Location.Y + pnlScrollBox.Height + ppiFix( 9 ) ;
 			lblProjcsUnit.Location                 = new System.Drawing.Point ( lblProjcsUnit.Location.X, pos ) ;
 			lblProjcsUnit.Text                     = NDK.__Global._rsrc( NDK.__Global.GIS_RS_CSSETUP_UNIT ) ;
 			lblProjcsUnit.Size                     = lblProjcsUnit.PreferredSize ;
-			__Global.PlaceControl( RightToLeft, null, lblProjcsUnit, doDpiX( 3 ), doDpiX( 325 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, lblProjcsUnit, ppiFix( 3 ), ppiFix( 325 ) ) ;
 			lblProjcsUnit.TabIndex                 = 4 ;
 
-			pos += (int)( lblProjcsUnit.Height + doDpiX( 2 ) ) ;
+			pos += (int)( lblProjcsUnit.Height + ppiFix( 2 ) ) ;
 
 			cmbProjcsUnit.Location                 = new System.Drawing.Point( cmbProjcsUnit.Location.X, pos ) ;
-			__Global.PlaceControl( RightToLeft, null, cmbProjcsUnit, doDpiX( 3 ), doDpiX( 325 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, cmbProjcsUnit, ppiFix( 3 ), ppiFix( 325 ) ) ;
 			cmbProjcsUnit.TabIndex                 = 5 ;
-			cmbProjcsUnit.DropDownHeight           = doDpiX( 110 ) ;
+			cmbProjcsUnit.DropDownHeight           = ppiFix( 110 ) ;
 			cmbProjcsUnit.TextChanged              += doProjcsChange ;
-			pos += cmbProjcsUnit.Height + doDpiX( 14 );
+			pos += cmbProjcsUnit.Height + ppiFix( 14 );
 
 			lblGeocs.Location                      = new System.Drawing.Point( lblGeocs.Location.X, pos ) ;
 			lblGeocs.Text                          = NDK.__Global._rsrc( NDK.__Global.GIS_RS_CSSETUP_GEOGCS ) ;
 			lblGeocs.Size                          = lblGeocs.PreferredSize ;
-			__Global.PlaceControl( RightToLeft, null, lblGeocs, doDpiX( 3 ), doDpiX( 325 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, lblGeocs, ppiFix( 3 ), ppiFix( 325 ) ) ;
 			lblGeocs.TabIndex                      = 6 ;
 
-			pos += (int)( lblGeocs.Height + doDpiX( 2 ) );
+			pos += (int)( lblGeocs.Height + ppiFix( 2 ) );
 
 			cmbGeocs.Location                      = new System.Drawing.Point( cmbGeocs.Location.X, pos ) ;
-			__Global.PlaceControl( RightToLeft, null, cmbGeocs, doDpiX( 3 ), doDpiX( 325 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, cmbGeocs, ppiFix( 3 ), ppiFix( 325 ) ) ;
 			cmbGeocs.TabIndex                      = 7 ;
-			cmbGeocs.DropDownHeight                = doDpiX( 110 ) ;
+			cmbGeocs.DropDownHeight                = ppiFix( 110 ) ;
 			cmbGeocs.TextChanged                   += doProjcsChange ;
 
 			btnGeocs.Location                      = new System.Drawing.Point( btnGeocs.Location.X, pos ) ;
 			btnGeocs.Size                          = new System.Drawing.Size( btnGeocs.Size.Width, cmbGeocs.Size.Height );
 			// The button is placed beside cmbGeocs, with its height matched to the combo.
-			__Global.PlaceControl( RightToLeft, cmbGeocs, btnGeocs, doDpiX( 6 ), doDpiX( 24 ) ) ;
+			__Global.PlaceControl( RightToLeft, cmbGeocs, btnGeocs, ppiFix( 6 ), ppiFix( 24 ) ) ;
 			btnGeocs.TabIndex                      = 8 ;
 			btnGeocs.Text                          = "..." ;
 			btnGeocs.Click                         += btnGeocsClick ;
 
 			// pos becomes the bottom of the last control on the projected tab. Below that is the
 			// overflow check.
-			pos += cmbGeocs.Size.Height + doDpiX( 3 ) ;
+			pos += cmbGeocs.Size.Height + ppiFix( 3 ) ;
 			// When the content is taller than the space available in the tab control, pos becomes
 			// the overflow, and both the tab control and the projected tab grow by that much.
 			// Example: a bottom of 380 against 353 - 22 - 5 = 326 grows both by 54. With no
 			// overflow, pos is set to 0 and nothing changes.
-			if( pos > pagMain.Height - tabProjcs.Location.Y - doDpiX( 5 ) )
-				 pos -= (int)( pagMain.Height - tabProjcs.Location.Y - doDpiX( 5 ) ) ;
+			if( pos > pagMain.Height - tabProjcs.Location.Y - ppiFix( 5 ) )
+				 pos -= (int)( pagMain.Height - tabProjcs.Location.Y - ppiFix( 5 ) ) ;
 			else
 				 pos = 0 ;
 
@@ -1887,35 +1889,35 @@ namespace LorlaRel.NDK.WinForms
 			tabWkt.Controls.Add( this.btnOpenWkt  ) ;
 			tabWkt.Controls.Add( this.memWkt      ) ;
 			tabWkt.Location                          = new System.Drawing.Point( 4, 22 ) ;
-			tabWkt.Size                              = new System.Drawing.Size( doDpiX( 361 ), doDpiX( 330 ) ) ;
+			tabWkt.Size                              = new System.Drawing.Size( ppiFix( 361 ), ppiFix( 330 ) ) ;
 			tabWkt.TabIndex                          = 0 ;
 			tabWkt.Text                              = NDK.__Global._rsrc( NDK.__Global.GIS_RS_CSSETUP_PROJCS_WKT ) ;
 
-			pos = doDpiX( 10 ) ;
+			pos = ppiFix( 10 ) ;
 			chkPretty.Location                       = new System.Drawing.Point( chkPretty.Location.X, pos ) ;
 			chkPretty.Text                           = NDK.__Global._rsrc( NDK.__Global.GIS_RS_CSSETUP_PRETTY_WKT ) ;
 			chkPretty.Size                           = chkPretty.PreferredSize ;
-			__Global.PlaceControl( RightToLeft, null, chkPretty, doDpiX( 3 ), doDpiX( 182 ) ) ;
+			__Global.PlaceControl( RightToLeft, null, chkPretty, ppiFix( 3 ), ppiFix( 182 ) ) ;
 			chkPretty.TabIndex                       = 0 ;
 			// Click, not CheckedChanged. Click fires after the check state has toggled, so
 			// chkPrettyClick sees the new value.
 			chkPretty.Click                          += chkPrettyClick ;
 
-			btnSaveWkt.Location                      = new System.Drawing.Point( btnSaveWkt.Location.X, pos - doDpiX( 3 ) );
-			btnSaveWkt.Size                          = new System.Drawing.Size( btnSaveWkt.Size.Width, doDpiX( 21 ) );
-			__Global.PlaceControl( RightToLeft, null, btnSaveWkt, -doDpiX( 3 ), doDpiX( 75 ) ) ;
+			btnSaveWkt.Location                      = new System.Drawing.Point( btnSaveWkt.Location.X, pos - ppiFix( 3 ) );
+			btnSaveWkt.Size                          = new System.Drawing.Size( btnSaveWkt.Size.Width, ppiFix( 21 ) );
+			__Global.PlaceControl( RightToLeft, null, btnSaveWkt, -ppiFix( 3 ), ppiFix( 75 ) ) ;
 			btnSaveWkt.TabIndex                      = 2 ;
 			btnSaveWkt.Text                          = NDK.__Global._rsrc( NDK.__Global.GIS_RS_CSSETUP_EXPORT ) ;
 			btnSaveWkt.Click                         += btnSaveWktClick ;
 
-			btnOpenWkt.Location                      = new System.Drawing.Point( btnOpenWkt.Location.X, pos - doDpiX( 3 ) ) ;
-			btnOpenWkt.Size                          = new System.Drawing.Size( btnOpenWkt.Size.Width, doDpiX( 21 ) ) ;
-			__Global.PlaceControl( RightToLeft, btnSaveWkt, btnOpenWkt, -doDpiX( 3 ), doDpiX( 75 ) ) ;
+			btnOpenWkt.Location                      = new System.Drawing.Point( btnOpenWkt.Location.X, pos - ppiFix( 3 ) ) ;
+			btnOpenWkt.Size                          = new System.Drawing.Size( btnOpenWkt.Size.Width, ppiFix( 21 ) ) ;
+			__Global.PlaceControl( RightToLeft, btnSaveWkt, btnOpenWkt, -ppiFix( 3 ), ppiFix( 75 ) ) ;
 			btnOpenWkt.TabIndex                      = 1 ;
 			btnOpenWkt.Text                          = NDK.__Global._rsrc( NDK.__Global.GIS_RS_CSSETUP_IMPORT ) ;
 			btnOpenWkt.Click                         += btnOpenWktClick ;
 
-			pos = btnSaveWkt.Location.Y + btnSaveWkt.Height + doDpiX( 8 ) ;
+			pos = btnSaveWkt.Location.Y + btnSaveWkt.Height + ppiFix( 8 ) ;
 
 			memWkt.Multiline                         = true ;
 			// The WKT box is read-only, so its TextChanged fires only when code sets it: import,
@@ -1923,8 +1925,8 @@ namespace LorlaRel.NDK.WinForms
 			memWkt.ReadOnly                          = true ;
 			memWkt.ScrollBars                        = ScrollBars.Vertical ;
 			memWkt.Location                          = new System.Drawing.Point( memWkt.Location.X, pos ) ;
-			memWkt.Size                              = new System.Drawing.Size( memWkt.Size.Width, doDpiX( 286 ) );
-			__Global.PlaceControl( RightToLeft, null, memWkt, doDpiX( 3 ) ) ;
+			memWkt.Size                              = new System.Drawing.Size( memWkt.Size.Width, ppiFix( 286 ) );
+			__Global.PlaceControl( RightToLeft, null, memWkt, ppiFix( 3 ) ) ;
 			memWkt.TabIndex                          = 3 ;
 			memWkt.Text                              = "";
 			memWkt.TextChanged                       += memWktChange ;
@@ -1938,7 +1940,7 @@ namespace LorlaRel.NDK.WinForms
 
 			// The help button shows only when a help handler is supplied. Execute sets this again
 			// with the handler passed to it.
-			btnHelp.Visible                          = ( onHelpEvent != null ) ;
+			btnHelp.Visible                          = ( helpEvent != null ) ;
 			btnHelp.TabIndex                         = 1 ;
 			btnCancel.TabIndex                       = 3 ;
 			btnOK.TabIndex                           = 2 ;
@@ -2075,8 +2077,8 @@ namespace LorlaRel.NDK.WinForms
 		{
 			// The handler is stored before the tabs are prepared, so the help button state is
 			// right when the dialog opens.
-			onHelpEvent = _onhelp ;
-			btnHelp.Visible = ( onHelpEvent != null ) ;
+			helpEvent = _onhelp ;
+			btnHelp.Visible = ( helpEvent != null ) ;
 			// The given instance becomes the current system, and it decides which tab is shown.
 			// Editing replaces it instead of changing it in place, so after OK, CS may hold a
 			// different instance from the one passed in.

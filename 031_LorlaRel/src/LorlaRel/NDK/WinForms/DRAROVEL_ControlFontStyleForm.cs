@@ -110,9 +110,9 @@ namespace LorlaRel.NDK.WinForms {
         {
             var me = this;
 
-            // Width and height pass through b9K9 so the dialog keeps its proportions with the
+            // Width and height pass through ppiFix so the dialog keeps its proportions with the
             // checkbox positions, which use the same scaling.
-            this.Size = new Size(me.b9K9(307), me.b9K9(127));
+            this.Size = new Size(me.ppiFix(307), me.ppiFix(127));
             this.Name = "DRAROVEL_ControlPrintTemplateFontStyle";
             Text = NDK.__Global._rsrc( NDK.__Global.GIS_RS_TPL_DESIGNER_FONTSTYLE );
         }
@@ -137,10 +137,10 @@ namespace LorlaRel.NDK.WinForms {
             this.Controls.Add(chkStrikeOut);
             // Shared top offset for the first row; num2 and num3 are the two column offsets passed
             // to PlaceControl.
-            var num = me.b9K9(12);
-            var num2 = me.b9K9(16);
+            var num = me.ppiFix(12);
+            var num2 = me.ppiFix(16);
 
-            var num3 = me.b9K9(136);
+            var num3 = me.ppiFix(136);
 
             
             chkBold.Top = num;
@@ -157,7 +157,7 @@ namespace LorlaRel.NDK.WinForms {
 
             // The second row starts below the first row by the bold box height plus a scaled gap,
             // and both boxes in that row share this top.
-            num = num + chkBold.Height + me.b9K9(4);
+            num = num + chkBold.Height + me.ppiFix(4);
             chkItalic.Top = num;
             chkItalic.Text = NDK.__Global._rsrc(NDK.__Global.GIS_RS_LEGEND_DLGFONT_CHKITALIC);
             chkItalic.Size = chkItalic.PreferredSize;
@@ -201,8 +201,8 @@ namespace LorlaRel.NDK.WinForms {
         {
             // The help button is shown only when a help handler is supplied, so the parameterless
             // overload always hides it.
-            O9KL = _help;
-            btnHelp.Visible = O9KL!=null;
+            helpEvent = _help;
+            btnHelp.Visible = helpEvent!=null;
             return ShowDialog();
         }
         #endregion

@@ -25,7 +25,7 @@ namespace LorlaRel.NDK.WinForms
   /// </summary>
   [ToolboxItem( true )]
   [Description( "Legend of the layers of a map viewer." )]
-  public class DRAROVEL_ControlLegend : UserControl, IGIS_Subscribe, IGIS_PrintableControl
+  public partial class DRAROVEL_ControlLegend : UserControl, IGIS_Subscribe, IGIS_PrintableControl
   {
     internal readonly TreeView tree ;
     internal DRAROVEL_ViewerWnd viewer ;
@@ -222,14 +222,15 @@ namespace LorlaRel.NDK.WinForms
       internalNameValue = _value ;
     }
 
-    /// <summary>Draws the legend (visible layers with their colour) into _bitmap at its size.</summary>
+    /// <summary>
+    ///   Prints the legend into _bitmap at its size (DRAROVEL_PrintLegend: each visible layer
+    ///   with the icons of its params sections, render zones with their ranges).
+    /// </summary>
     public void PrintBmp( DRAROVEL_Bitmap _bitmap )
     {
-      var bmp = _bitmap?.NativeBitmap as Bitmap ;
-      if ( bmp == null )
+      if ( !( _bitmap?.NativeBitmap is Bitmap ) || viewer == null )
         return ;
-      using ( Graphics g = Graphics.FromImage( bmp ) )
-        DrawLegend( g, new Rectangle( 0, 0, bmp.Width, bmp.Height ) ) ;
+      new DRAROVEL_PrintLegend( this, _bitmap ).Draw( 0, 0 ) ;
     }
 
     /// <summary>Draws the listed, checked layers with their colour samples into _rect of _gr.</summary>

@@ -485,7 +485,7 @@ namespace LorlaRel.NDK.WinForms
             {
                 using (var dialog = new DRAROVEL_ColorDialog())
                 {
-                    if (dialog.Execute(DRAROVEL_Color.White, onHelp) == DialogResult.OK)
+                    if (dialog.Execute(DRAROVEL_Color.White, helpEvent) == DialogResult.OK)
                         clr = LorlaRel.NDK.__Global.ConstructParamAsText("ARGB",
                                 LorlaRel.RTL.__Global.IntToHex((Int32)dialog.AlphaColor.ARGB, 2), "");
                 }
@@ -600,7 +600,7 @@ namespace LorlaRel.NDK.WinForms
                     {
                         using (var stats = new DRAROVEL_ControlStatistics())
                         {
-                            if (stats.Execute(fLayer, onHelp) == DialogResult.Cancel)
+                            if (stats.Execute(fLayer, helpEvent) == DialogResult.Cancel)
                             {
                                 return false;
                             }
@@ -735,7 +735,7 @@ namespace LorlaRel.NDK.WinForms
         /// <inheritdoc/>
         protected internal override void initForm()
         {
-            ClientSize = new System.Drawing.Size(dpiScale(440), dpiScale(734));
+            ClientSize = new System.Drawing.Size(ppiFix(440), ppiFix(734));
             ActiveControl = btnOK;
             this.Name = "DRAROVEL_ControlLegendGridWiz";
             Text = LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_GRID);
@@ -812,24 +812,24 @@ namespace LorlaRel.NDK.WinForms
             pnlRamp.Controls.Add(edtRampStep);
             pnlRamp.Controls.Add(lblRampStep);
             pnlRamp.Top = 20;
-            pnlRamp.Height = dpiScale(139);
-            __Global.PlaceControl(this.RightToLeft, null, pnlRamp, dpiScale(33), -1);
+            pnlRamp.Height = ppiFix(139);
+            __Global.PlaceControl(this.RightToLeft, null, pnlRamp, ppiFix(33), -1);
             pnlRamp.TabIndex = 3;
             // 
             // lblRampStep
             // 
-            top = dpiScale(8);
+            top = ppiFix(8);
             lblRampStep.Top = top;
             lblRampStep.Text = LorlaRel.NDK.__Global._rsrcna(LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_LBLSTEP);
             lblRampStep.Size = lblRampStep.PreferredSize;
-            __Global.PlaceControl(this.RightToLeft, null, lblRampStep, dpiScale(8), dpiScale(111));
+            __Global.PlaceControl(this.RightToLeft, null, lblRampStep, ppiFix(8), ppiFix(111));
             lblRampStep.TabIndex = 0;
             // 
             // edtRampStep
             // 
-            top = top + lblRampStep.Height + dpiScale(5);
+            top = top + lblRampStep.Height + ppiFix(5);
             edtRampStep.Top = top;
-            __Global.PlaceControl(this.RightToLeft, null, edtRampStep, dpiScale(8), dpiScale(111));
+            __Global.PlaceControl(this.RightToLeft, null, edtRampStep, ppiFix(8), ppiFix(111));
             edtRampStep.TabIndex = 1;
             // The validators wrap the text boxes. Code reads and writes numbers through m_edt
             // fields, not the box text. Range ±3.4e+38 is the single float limit.
@@ -840,18 +840,18 @@ namespace LorlaRel.NDK.WinForms
             // 
             // lblRampLegend
             // 
-            top = top + edtRampStep.Height + dpiScale(5);
+            top = top + edtRampStep.Height + ppiFix(5);
             lblRampLegend.Top = top;
             lblRampLegend.Text = LorlaRel.NDK.__Global._rsrcna(LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_LBLLEGSTEP);
             lblRampLegend.Size = lblRampLegend.PreferredSize;
-            __Global.PlaceControl(this.RightToLeft, null, lblRampLegend, dpiScale(8), dpiScale(111));
+            __Global.PlaceControl(this.RightToLeft, null, lblRampLegend, ppiFix(8), ppiFix(111));
             lblRampLegend.TabIndex = 2;
             // 
             // edtRampLegend
             // 
-            top = top + lblRampLegend.Height + dpiScale(5);
+            top = top + lblRampLegend.Height + ppiFix(5);
             edtRampLegend.Top = top;
-            __Global.PlaceControl(this.RightToLeft, null, edtRampLegend, dpiScale(8), dpiScale(111));
+            __Global.PlaceControl(this.RightToLeft, null, edtRampLegend, ppiFix(8), ppiFix(111));
             edtRampLegend.TabIndex = 3;
             m_edtRampLegend = new DRAROVEL_ValueValidatorEditHelper(edtRampLegend) as IGIS_ValueValidator;
             m_edtRampLegend.Precision = 15;
@@ -863,27 +863,27 @@ namespace LorlaRel.NDK.WinForms
             pnlChoose.BorderStyle = System.Windows.Forms.BorderStyle.None;
             pnlChoose.Controls.Add(rdbChooseSimple);
             pnlChoose.Controls.Add(rdbChooseAdvanced);
-            pnlChoose.Location = new System.Drawing.Point(dpiScale(8), dpiScale(8));
-            pnlChoose.Size = new System.Drawing.Size(dpiScale(353), dpiScale(193));
+            pnlChoose.Location = new System.Drawing.Point(ppiFix(8), ppiFix(8));
+            pnlChoose.Size = new System.Drawing.Size(ppiFix(353), ppiFix(193));
             pnlChoose.Name = "pnlChoose";
             pnlChoose.TabIndex = 1;
             // 
             // rdbChooseSimple
             // 
-            rdbChooseSimple.Top = dpiScale(70);
+            rdbChooseSimple.Top = ppiFix(70);
             rdbChooseSimple.Text = LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_CLASSIFY_SIMPLE);
             rdbChooseSimple.Size = rdbChooseAdvanced.PreferredSize;
-            __Global.PlaceControl(this.RightToLeft, null, rdbChooseSimple, dpiScale(100), -1);
+            __Global.PlaceControl(this.RightToLeft, null, rdbChooseSimple, ppiFix(100), -1);
             rdbChooseSimple.TabIndex = 1;
             rdbChooseSimple.Checked = true;
             rdbChooseSimple.AutoSize = true;
             // 
             // rdbChooseAdvanced
             // 
-            rdbChooseAdvanced.Top = dpiScale(95);
+            rdbChooseAdvanced.Top = ppiFix(95);
             rdbChooseAdvanced.Text = LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_CLASSIFY_ADVANCED);
             rdbChooseAdvanced.Size = rdbChooseAdvanced.PreferredSize;
-            __Global.PlaceControl(this.RightToLeft, null, rdbChooseAdvanced, dpiScale(100), -1);
+            __Global.PlaceControl(this.RightToLeft, null, rdbChooseAdvanced, ppiFix(100), -1);
             rdbChooseAdvanced.TabIndex = 1;
             rdbChooseAdvanced.Checked = false;
             rdbChooseAdvanced.AutoSize = true;
@@ -901,36 +901,36 @@ namespace LorlaRel.NDK.WinForms
             pnlAnalyze.Controls.Add(memAnalyzeUnique);
             pnlAnalyze.Controls.Add(lblAnalyzeUnique);
             pnlAnalyze.Controls.Add(rdbAnalyzeUnique);
-            pnlAnalyze.Location = new System.Drawing.Point(dpiScale(8), dpiScale(8));
-            pnlAnalyze.Size = new System.Drawing.Size(dpiScale(353), dpiScale(193));
+            pnlAnalyze.Location = new System.Drawing.Point(ppiFix(8), ppiFix(8));
+            pnlAnalyze.Size = new System.Drawing.Size(ppiFix(353), ppiFix(193));
             pnlAnalyze.Name = "pnlAnalyze";
             pnlAnalyze.TabIndex = 2;
             // 
             // rdbAnalyzeUnique
             // 
-            top = dpiScale(8);
+            top = ppiFix(8);
             rdbAnalyzeUnique.Top = top;
             rdbAnalyzeUnique.Text = LorlaRel.NDK.__Global._rsrcna(LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_RDBUNIQUE);
             rdbAnalyzeUnique.Size = rdbAnalyzeUnique.PreferredSize;
-            __Global.PlaceControl(this.RightToLeft, null, rdbAnalyzeUnique, dpiScale(16), dpiScale(135));
+            __Global.PlaceControl(this.RightToLeft, null, rdbAnalyzeUnique, ppiFix(16), ppiFix(135));
             rdbAnalyzeUnique.TabIndex = 0;
             rdbAnalyzeUnique.Click += new System.EventHandler(actListUpdate);
             // 
             // lblAnalyzeUnique
             // 
-            top = top + rdbAnalyzeUnique.Height + dpiScale(5);
+            top = top + rdbAnalyzeUnique.Height + ppiFix(5);
             lblAnalyzeUnique.Top = top;
             lblAnalyzeUnique.Text = LorlaRel.NDK.__Global._rsrcna(LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_LBLUNIQUE);
             lblAnalyzeUnique.Size = lblAnalyzeUnique.PreferredSize;
-            __Global.PlaceControl(this.RightToLeft, null, lblAnalyzeUnique, dpiScale(16), dpiScale(135));
+            __Global.PlaceControl(this.RightToLeft, null, lblAnalyzeUnique, ppiFix(16), ppiFix(135));
             lblAnalyzeUnique.TabIndex = 1;
             // 
             // memAnalyzeUnique
             // 
             top += lblAnalyzeUnique.Height;
             memAnalyzeUnique.Top = top;
-            memAnalyzeUnique.Height = dpiScale(113);
-            __Global.PlaceControl(this.RightToLeft, null, memAnalyzeUnique, dpiScale(16), dpiScale(135));
+            memAnalyzeUnique.Height = ppiFix(113);
+            __Global.PlaceControl(this.RightToLeft, null, memAnalyzeUnique, ppiFix(16), ppiFix(135));
             memAnalyzeUnique.Multiline = true;
             memAnalyzeUnique.ReadOnly = true;
             memAnalyzeUnique.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
@@ -942,7 +942,7 @@ namespace LorlaRel.NDK.WinForms
             rdbAnalyzeContinous.Top = rdbAnalyzeUnique.Top;
             rdbAnalyzeContinous.Text = LorlaRel.NDK.__Global._rsrcna(LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_RDBCONTINOUS);
             rdbAnalyzeContinous.Size = rdbAnalyzeContinous.PreferredSize;
-            __Global.PlaceControl(this.RightToLeft, null, rdbAnalyzeContinous, dpiScale(184), dpiScale(135));
+            __Global.PlaceControl(this.RightToLeft, null, rdbAnalyzeContinous, ppiFix(184), ppiFix(135));
             rdbAnalyzeContinous.TabIndex = 3;
             rdbAnalyzeContinous.Click += new System.EventHandler(actListUpdate);
             // 
@@ -952,14 +952,14 @@ namespace LorlaRel.NDK.WinForms
             lblAnalyzeMin.Top = top;
             lblAnalyzeMin.Text = LorlaRel.NDK.__Global._rsrcna(LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_LBLMIN);
             lblAnalyzeMin.Size = lblAnalyzeMin.PreferredSize;
-            __Global.PlaceControl(this.RightToLeft, null, lblAnalyzeMin, dpiScale(184), dpiScale(135));
+            __Global.PlaceControl(this.RightToLeft, null, lblAnalyzeMin, ppiFix(184), ppiFix(135));
             lblAnalyzeMin.TabIndex = 4;
             // 
             // edtAnalyzeMin
             // 
             top += lblAnalyzeMin.Height;
             edtAnalyzeMin.Top = top;
-            __Global.PlaceControl(this.RightToLeft, null, edtAnalyzeMin, dpiScale(184), dpiScale(135));
+            __Global.PlaceControl(this.RightToLeft, null, edtAnalyzeMin, ppiFix(184), ppiFix(135));
             edtAnalyzeMin.ForeColor = System.Drawing.Color.Red;
             edtAnalyzeMin.TabIndex = 5;
             m_edtAnalyzeMin = new DRAROVEL_ValueValidatorEditHelper(edtAnalyzeMin) as IGIS_ValueValidator;
@@ -969,18 +969,18 @@ namespace LorlaRel.NDK.WinForms
             // 
             // lblAnalyzeMax
             // 
-            top = top + edtAnalyzeMin.Height + dpiScale(5);
+            top = top + edtAnalyzeMin.Height + ppiFix(5);
             lblAnalyzeMax.Top = top;
             lblAnalyzeMax.Text = LorlaRel.NDK.__Global._rsrcna(LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_LBLMAX);
             lblAnalyzeMax.Size = lblAnalyzeMax.PreferredSize;
-            __Global.PlaceControl(this.RightToLeft, null, lblAnalyzeMax, dpiScale(184), dpiScale(135));
+            __Global.PlaceControl(this.RightToLeft, null, lblAnalyzeMax, ppiFix(184), ppiFix(135));
             lblAnalyzeMax.TabIndex = 6;
             // 
             // edtAnalyzeMax
             // 
             top += lblAnalyzeMax.Height;
             edtAnalyzeMax.Top = top;
-            __Global.PlaceControl(this.RightToLeft, null, edtAnalyzeMax, dpiScale(184), dpiScale(135));
+            __Global.PlaceControl(this.RightToLeft, null, edtAnalyzeMax, ppiFix(184), ppiFix(135));
             edtAnalyzeMax.ForeColor = System.Drawing.Color.Red;
             edtAnalyzeMax.TabIndex = 7;
             m_edtAnalyzeMax = new DRAROVEL_ValueValidatorEditHelper(edtAnalyzeMax) as IGIS_ValueValidator;
@@ -994,7 +994,7 @@ namespace LorlaRel.NDK.WinForms
             chkAnalyzeMid.Top = top;
             chkAnalyzeMid.Text = LorlaRel.NDK.__Global._rsrcna(LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_CHKAVG);
             chkAnalyzeMid.Size = chkAnalyzeMid.PreferredSize;
-            __Global.PlaceControl(this.RightToLeft, null, chkAnalyzeMid, dpiScale(184), dpiScale(135));
+            __Global.PlaceControl(this.RightToLeft, null, chkAnalyzeMid, ppiFix(184), ppiFix(135));
             chkAnalyzeMid.Checked = true;
             chkAnalyzeMid.TabIndex = 8;
             chkAnalyzeMid.Click += new System.EventHandler(actListUpdate);
@@ -1003,7 +1003,7 @@ namespace LorlaRel.NDK.WinForms
             // 
             top += chkAnalyzeMid.Height;
             edtAnalyzeMid.Top = top;
-            __Global.PlaceControl(this.RightToLeft, null, edtAnalyzeMid, dpiScale(184), dpiScale(135));
+            __Global.PlaceControl(this.RightToLeft, null, edtAnalyzeMid, ppiFix(184), ppiFix(135));
             edtAnalyzeMid.ForeColor = System.Drawing.Color.Red;
             edtAnalyzeMid.TabIndex = 9;
             m_edtAnalyzeMid = new DRAROVEL_ValueValidatorEditHelper(edtAnalyzeMid) as IGIS_ValueValidator;
@@ -1028,15 +1028,15 @@ namespace LorlaRel.NDK.WinForms
             pnlStyleParams.Controls.Add(chkReverseRamp);
             pnlStyleParams.Controls.Add(chkStyleDiscrete);
             pnlStyleParams.Controls.Add(chkShowAllRamps);
-            pnlStyleParams.Location = new System.Drawing.Point(dpiScale(8), dpiScale(8));
-            pnlStyleParams.Size = new System.Drawing.Size(dpiScale(353), dpiScale(193));
+            pnlStyleParams.Location = new System.Drawing.Point(ppiFix(8), ppiFix(8));
+            pnlStyleParams.Size = new System.Drawing.Size(ppiFix(353), ppiFix(193));
             pnlStyleParams.Name = "pnlStyleParams";
             pnlStyleParams.TabIndex = 1;
             // 
             // rdbStyleColorRange
             // 
-            rdbStyleColorRange.Top = dpiScale(10);
-            __Global.PlaceControl(this.RightToLeft, null, rdbStyleColorRange, dpiScale(8), dpiScale(90));
+            rdbStyleColorRange.Top = ppiFix(10);
+            __Global.PlaceControl(this.RightToLeft, null, rdbStyleColorRange, ppiFix(8), ppiFix(90));
             rdbStyleColorRange.Text = LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_LEGEND_PRM_COLOR);
             rdbStyleColorRange.TabIndex = 1;
             rdbStyleColorRange.Checked = true;
@@ -1046,74 +1046,74 @@ namespace LorlaRel.NDK.WinForms
             // lblStyleColorStart
             // 
             top = 35;
-            lblStyleColorStart.Top = dpiScale(top);
+            lblStyleColorStart.Top = ppiFix(top);
             lblStyleColorStart.Text = LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_LEGEND_PRM_STARTCOLOR);
             lblStyleColorStart.Size = lblStyleColorStart.PreferredSize;
-            __Global.PlaceControl(this.RightToLeft, null, lblStyleColorStart, dpiScale(16), dpiScale(100));
-            cmbStyleColorStart.Top = dpiScale(top + 2) + lblStyleColorStart.Height;
-            __Global.PlaceControl(this.RightToLeft, null, cmbStyleColorStart, dpiScale(16), dpiScale(100));
+            __Global.PlaceControl(this.RightToLeft, null, lblStyleColorStart, ppiFix(16), ppiFix(100));
+            cmbStyleColorStart.Top = ppiFix(top + 2) + lblStyleColorStart.Height;
+            __Global.PlaceControl(this.RightToLeft, null, cmbStyleColorStart, ppiFix(16), ppiFix(100));
             cmbStyleColorStart.Fill(false, false);
             cmbStyleColorStart.CustomEvent += new DRAROVEL_ComboBoxHelperCustomEvent(dialogExecute);
             // 
             // lblStyleColorMid
             // 
-            lblStyleColorMid.Top = dpiScale(top);
+            lblStyleColorMid.Top = ppiFix(top);
             lblStyleColorMid.Text = LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_LEGEND_PRM_MIDDLECOLOR);
             lblStyleColorMid.Size = lblStyleColorMid.PreferredSize;
-            __Global.PlaceControl(this.RightToLeft, null, lblStyleColorMid, dpiScale(130), dpiScale(100));
-            cmbStyleColorMid.Top = dpiScale(top + 2) + lblStyleColorStart.Height;
-            __Global.PlaceControl(this.RightToLeft, null, cmbStyleColorMid, dpiScale(130), dpiScale(100));
+            __Global.PlaceControl(this.RightToLeft, null, lblStyleColorMid, ppiFix(130), ppiFix(100));
+            cmbStyleColorMid.Top = ppiFix(top + 2) + lblStyleColorStart.Height;
+            __Global.PlaceControl(this.RightToLeft, null, cmbStyleColorMid, ppiFix(130), ppiFix(100));
             cmbStyleColorMid.Fill(false, false);
             cmbStyleColorMid.CustomEvent += new DRAROVEL_ComboBoxHelperCustomEvent(dialogExecute);
             // 
             // lblStyleColorEnd
             // 
-            lblStyleColorEnd.Top = dpiScale(top);
+            lblStyleColorEnd.Top = ppiFix(top);
             lblStyleColorEnd.Text = LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_LEGEND_PRM_ENDCOLOR);
             lblStyleColorEnd.Size = lblStyleColorEnd.PreferredSize;
-            __Global.PlaceControl(this.RightToLeft, null, lblStyleColorEnd, dpiScale(244), dpiScale(100));
-            cmbStyleColorEnd.Top = dpiScale(top + 2) + lblStyleColorStart.Height;
-            __Global.PlaceControl(this.RightToLeft, null, cmbStyleColorEnd, dpiScale(244), dpiScale(100));
+            __Global.PlaceControl(this.RightToLeft, null, lblStyleColorEnd, ppiFix(244), ppiFix(100));
+            cmbStyleColorEnd.Top = ppiFix(top + 2) + lblStyleColorStart.Height;
+            __Global.PlaceControl(this.RightToLeft, null, cmbStyleColorEnd, ppiFix(244), ppiFix(100));
             cmbStyleColorEnd.Fill(false, false);
             cmbStyleColorEnd.CustomEvent += new DRAROVEL_ComboBoxHelperCustomEvent(dialogExecute);
             // 
             // chkStyleColorRampAdd
             // 
-            chkStyleColorRampAdd.Top = dpiScale(top + 8 + 21 + 20);
+            chkStyleColorRampAdd.Top = ppiFix(top + 8 + 21 + 20);
             chkStyleColorRampAdd.Text = LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_RAMP_ADD);
             chkStyleColorRampAdd.Size = chkStyleColorRampAdd.PreferredSize;
-            __Global.PlaceControl(this.RightToLeft, null, chkStyleColorRampAdd, dpiScale(16), dpiScale(211));
+            __Global.PlaceControl(this.RightToLeft, null, chkStyleColorRampAdd, ppiFix(16), ppiFix(211));
             chkStyleColorRampAdd.TabIndex = 5;
             // 
             // chkStyleColorHSL
             // 
-            chkStyleColorHSL.Top = dpiScale(top + 8 + 21 + 20);
-            __Global.PlaceControl(this.RightToLeft, null, chkStyleColorHSL, dpiScale(244), dpiScale(100));
+            chkStyleColorHSL.Top = ppiFix(top + 8 + 21 + 20);
+            __Global.PlaceControl(this.RightToLeft, null, chkStyleColorHSL, ppiFix(244), ppiFix(100));
             chkStyleColorHSL.Text = LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_USEHSL);
             chkStyleColorHSL.Checked = true;
             // 
             // rdbStyleColorRamp
             // 
-            rdbStyleColorRamp.Top = dpiScale(112);
+            rdbStyleColorRamp.Top = ppiFix(112);
             rdbStyleColorRamp.Text = LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_RAMPS);
             rdbStyleColorRamp.Size = rdbStyleColorRamp.PreferredSize;
-            __Global.PlaceControl(this.RightToLeft, null, rdbStyleColorRamp, dpiScale(8), dpiScale(90));
+            __Global.PlaceControl(this.RightToLeft, null, rdbStyleColorRamp, ppiFix(8), ppiFix(90));
             rdbStyleColorRamp.TabIndex = 1;
             rdbStyleColorRamp.Click += new System.EventHandler(actListUpdate);
             rdbStyleColorRamp.Checked = false;
             // 
             // cmbStyleRampList
             // 
-            cmbStyleRampList.Top = dpiScale(139);
-            __Global.PlaceControl(this.RightToLeft, null, cmbStyleRampList, dpiScale(16), dpiScale(330));
+            cmbStyleRampList.Top = ppiFix(139);
+            __Global.PlaceControl(this.RightToLeft, null, cmbStyleRampList, ppiFix(16), ppiFix(330));
             cmbStyleRampList.TabIndex = 5;
             cmbStyleRampList.Fill();
             cmbStyleRampList.SelectedIndex = 0;
             // 
             // chkReverseRamp
             // 
-            chkReverseRamp.Top = dpiScale(165);
-            __Global.PlaceControl(this.RightToLeft, null, chkReverseRamp, dpiScale(20), dpiScale(90));
+            chkReverseRamp.Top = ppiFix(165);
+            __Global.PlaceControl(this.RightToLeft, null, chkReverseRamp, ppiFix(20), ppiFix(90));
             chkReverseRamp.Text = LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_RAMP_REVERSE);
             chkReverseRamp.Checked = false;
             chkReverseRamp.Click += new System.EventHandler(actReverseClick);
@@ -1121,16 +1121,16 @@ namespace LorlaRel.NDK.WinForms
             // 
             // chkStyleDiscrete
             // 
-            chkStyleDiscrete.Top = dpiScale(165);
-            __Global.PlaceControl(this.RightToLeft, null, chkStyleDiscrete, dpiScale(130), dpiScale(100));
+            chkStyleDiscrete.Top = ppiFix(165);
+            __Global.PlaceControl(this.RightToLeft, null, chkStyleDiscrete, ppiFix(130), ppiFix(100));
             chkStyleDiscrete.Text = LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_RAMP_DISCRETE);
             chkStyleDiscrete.Click += new System.EventHandler(actDiscreteClick);
             chkStyleDiscrete.AutoEllipsis = true;
             // 
             // chkShowAllRamps
             // 
-            chkShowAllRamps.Top = dpiScale(165);
-            __Global.PlaceControl(this.RightToLeft, null, chkShowAllRamps, dpiScale(240), dpiScale(100));
+            chkShowAllRamps.Top = ppiFix(165);
+            __Global.PlaceControl(this.RightToLeft, null, chkShowAllRamps, ppiFix(240), ppiFix(100));
             chkShowAllRamps.Text = LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_RAMP_SHOWALL);
             chkShowAllRamps.Click += new System.EventHandler(actShowAllClick);
             chkShowAllRamps.AutoEllipsis = true;
@@ -1145,20 +1145,20 @@ namespace LorlaRel.NDK.WinForms
             pnlFormulaAdvanced.Controls.Add(cmbIntervalAdvanced);
             pnlFormulaAdvanced.Controls.Add(lblBandAdvanced);
             pnlFormulaAdvanced.Controls.Add(cmbBandAdvanced);
-            pnlFormulaAdvanced.Location = new System.Drawing.Point(dpiScale(8), dpiScale(8));
-            pnlFormulaAdvanced.Size = new System.Drawing.Size(dpiScale(353), dpiScale(176));
+            pnlFormulaAdvanced.Location = new System.Drawing.Point(ppiFix(8), ppiFix(8));
+            pnlFormulaAdvanced.Size = new System.Drawing.Size(ppiFix(353), ppiFix(176));
             pnlFormulaAdvanced.Name = "pnlFormulaAdvanced";
             pnlFormulaAdvanced.TabIndex = 1;
             // 
             // lblMethodAdvanced
             // 
-            lblMethodAdvanced.Top = dpiScale(52);
+            lblMethodAdvanced.Top = ppiFix(52);
             lblMethodAdvanced.Size = lblMethodAdvanced.PreferredSize;
             lblMethodAdvanced.Text = LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_CLASSIFY_METHOD);
-            __Global.PlaceControl(this.RightToLeft, null, lblMethodAdvanced, dpiScale(8), dpiScale(80));
-            cmbMethodAdvanced.Top = dpiScale(68);
+            __Global.PlaceControl(this.RightToLeft, null, lblMethodAdvanced, ppiFix(8), ppiFix(80));
+            cmbMethodAdvanced.Top = ppiFix(68);
             cmbMethodAdvanced.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            __Global.PlaceControl(this.RightToLeft, null, cmbMethodAdvanced, dpiScale(8), dpiScale(160));
+            __Global.PlaceControl(this.RightToLeft, null, cmbMethodAdvanced, ppiFix(8), ppiFix(160));
             cmbMethodAdvanced.TabIndex = 0;
             cmbMethodAdvanced.Items.Add(LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_CLASSIFY_METHOD_DI));
             cmbMethodAdvanced.Items.Add(LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_CLASSIFY_METHOD_EI));
@@ -1175,14 +1175,14 @@ namespace LorlaRel.NDK.WinForms
             // 
             // lblClassesAdvanced
             // 
-            lblClassesAdvanced.Top = dpiScale(52);
+            lblClassesAdvanced.Top = ppiFix(52);
             lblClassesAdvanced.Size = lblClassesAdvanced.PreferredSize;
             lblClassesAdvanced.Text = LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_CLASSIFY_CLASSES);
-            __Global.PlaceControl(this.RightToLeft, null, lblClassesAdvanced, dpiScale(182), dpiScale(80));
+            __Global.PlaceControl(this.RightToLeft, null, lblClassesAdvanced, ppiFix(182), ppiFix(80));
             lblClassesAdvanced.AutoSize = true;
-            cmbClassesAdvanced.Top = dpiScale(68);
+            cmbClassesAdvanced.Top = ppiFix(68);
             cmbClassesAdvanced.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            __Global.PlaceControl(this.RightToLeft, null, cmbClassesAdvanced, dpiScale(182), dpiScale(75));
+            __Global.PlaceControl(this.RightToLeft, null, cmbClassesAdvanced, ppiFix(182), ppiFix(75));
             cmbClassesAdvanced.TabIndex = 0;
             for (Int32 i = 1; i <= 9; i++)
                 cmbClassesAdvanced.Items.Add(LorlaRel.RTL.__Global.IntToStr(i));
@@ -1192,26 +1192,26 @@ namespace LorlaRel.NDK.WinForms
             // 
             // lblIntervalAdvanced
             // 
-            lblIntervalAdvanced.Top = dpiScale(52);
+            lblIntervalAdvanced.Top = ppiFix(52);
             lblIntervalAdvanced.Size = lblIntervalAdvanced.PreferredSize;
             lblIntervalAdvanced.Text = LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_CLASSIFY_INTERVAL);
-            __Global.PlaceControl(this.RightToLeft, null, lblIntervalAdvanced, dpiScale(270), dpiScale(75));
+            __Global.PlaceControl(this.RightToLeft, null, lblIntervalAdvanced, ppiFix(270), ppiFix(75));
             lblIntervalAdvanced.AutoSize = true;
-            cmbIntervalAdvanced.Top = dpiScale(68);
-            __Global.PlaceControl(this.RightToLeft, null, cmbIntervalAdvanced, dpiScale(270), dpiScale(75));
+            cmbIntervalAdvanced.Top = ppiFix(68);
+            __Global.PlaceControl(this.RightToLeft, null, cmbIntervalAdvanced, ppiFix(270), ppiFix(75));
             cmbIntervalAdvanced.TabIndex = 0;
             cmbIntervalAdvanced.Text = "100";
             cmbIntervalAdvanced.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDown;
             // 
             // lblBandAdvanced
             // 
-            lblBandAdvanced.Top = dpiScale(97);
+            lblBandAdvanced.Top = ppiFix(97);
             lblBandAdvanced.Text = LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_LEGEND_PRM_BAND);
-            __Global.PlaceControl(this.RightToLeft, null, lblBandAdvanced, dpiScale(8), dpiScale(80));
+            __Global.PlaceControl(this.RightToLeft, null, lblBandAdvanced, ppiFix(8), ppiFix(80));
             lblBandAdvanced.AutoSize = true;
-            cmbBandAdvanced.Top = dpiScale(114);
+            cmbBandAdvanced.Top = ppiFix(114);
             cmbBandAdvanced.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            __Global.PlaceControl(this.RightToLeft, null, cmbBandAdvanced, dpiScale(8), dpiScale(75));
+            __Global.PlaceControl(this.RightToLeft, null, cmbBandAdvanced, ppiFix(8), ppiFix(75));
             cmbBandAdvanced.TabIndex = 0;
             // 
             // btnHelp
@@ -1226,8 +1226,8 @@ namespace LorlaRel.NDK.WinForms
             // 
             btnNextPage.Anchor = (System.Windows.Forms.RightToLeft.Yes == this.RightToLeft ? System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left : System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
             btnNextPage.Height = btnCancel.Height;
-            btnNextPage.Top = ClientRectangle.Height - btnNextPage.Height - dpiScale(8);
-            __Global.PlaceControl(this.RightToLeft, btnCancel, btnNextPage, -dpiScale(8), btnCancel.Width);
+            btnNextPage.Top = ClientRectangle.Height - btnNextPage.Height - ppiFix(8);
+            __Global.PlaceControl(this.RightToLeft, btnCancel, btnNextPage, -ppiFix(8), btnCancel.Width);
             btnNextPage.Name = "btnNextPage";
             btnNextPage.TabIndex = 6;
             btnNextPage.Text = LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_BTN_NEXT);
@@ -1237,8 +1237,8 @@ namespace LorlaRel.NDK.WinForms
             // 
             btnPreviousPage.Anchor = (System.Windows.Forms.RightToLeft.Yes == this.RightToLeft ? System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left : System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right);
             btnPreviousPage.Height = btnCancel.Height;
-            btnPreviousPage.Top = ClientRectangle.Height - btnPreviousPage.Height - dpiScale(8);
-            __Global.PlaceControl(this.RightToLeft, btnNextPage, btnPreviousPage, -dpiScale(8), btnCancel.Width);
+            btnPreviousPage.Top = ClientRectangle.Height - btnPreviousPage.Height - ppiFix(8);
+            __Global.PlaceControl(this.RightToLeft, btnNextPage, btnPreviousPage, -ppiFix(8), btnCancel.Width);
             btnPreviousPage.Name = "btnPreviousPage";
             btnPreviousPage.TabIndex = 5;
             btnPreviousPage.Text = LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_BTN_PREVIOUS);
@@ -1285,7 +1285,7 @@ namespace LorlaRel.NDK.WinForms
         }
 
         /// <inheritdoc/>
-        protected internal override void Dispose(Boolean _disposing)
+        protected override void Dispose(Boolean _disposing)
         {
             if (!uponDestroy)
             {
@@ -1316,8 +1316,8 @@ namespace LorlaRel.NDK.WinForms
         {
             fLayer = _layer;
             wzdParams = _params;
-            onHelp = _onhelp;
-            btnHelp.Visible = onHelp != null;
+            helpEvent = _onhelp;
+            btnHelp.Visible = helpEvent != null;
             // Defaults come from the layer height range. For example, 0 to 1000 gives mid 500,
             // step 10 and legend step 100. A flat layer gives a step of 0, so the step takes the
             // legend value instead, which is also 0.
@@ -1348,7 +1348,7 @@ namespace LorlaRel.NDK.WinForms
             // The form is sized to one page panel plus a margin and the button row. All pages
             // share the choose panel position.
             ClientSize = new System.Drawing.Size(pnlChoose.Left + pnlChoose.Width + pnlChoose.Left,
-                pnlChoose.Top + pnlChoose.Height + dpiScale(8) + btnCancel.Height + dpiScale(8));
+                pnlChoose.Top + pnlChoose.Height + ppiFix(8) + btnCancel.Height + ppiFix(8));
             // Sets control states for the first page before showing.
             actListUpdate(null, new EventArgs());
             var def_res = ShowDialog();
@@ -1398,7 +1398,7 @@ namespace LorlaRel.NDK.WinForms
                 {
                     using (var stats_form = new DRAROVEL_ControlStatistics())
                     {
-                        if (stats_form.Execute(fLayer, onHelp) == DialogResult.Cancel)
+                        if (stats_form.Execute(fLayer, helpEvent) == DialogResult.Cancel)
                         {
                             // On cancel the requested statistics are dropped and the selection
                             // goes back to continuous.

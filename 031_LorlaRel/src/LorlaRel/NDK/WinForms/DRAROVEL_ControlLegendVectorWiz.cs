@@ -126,10 +126,10 @@ namespace LorlaRel.NDK.WinForms
         /// <inheritdoc/>
         protected internal override void initForm()
         {
-            // Sizes go through b9K9 so the layout scales with the form's DPI.
+            // Sizes go through ppiFix so the layout scales with the form's DPI.
             ClientSize = new Drawing.Size(
-                b9K9( 734 ),
-                b9K9( 411 )
+                ppiFix( 734 ),
+                ppiFix( 411 )
             ) ;
 
             ActiveControl = btnOK;
@@ -288,8 +288,8 @@ namespace LorlaRel.NDK.WinForms
             pnlFormula.Controls.Add(lblFormula);
             pnlFormula.Controls.Add(rdbLimitedScan);
             pnlFormula.Controls.Add(rdbFullScan);
-            pnlFormula.Location   = new Drawing.Point( b9K9( 8 ), b9K9( 8 ) );
-            pnlFormula.Size       = new Drawing.Size( b9K9( 353 ), b9K9( 176 ) );
+            pnlFormula.Location   = new Drawing.Point( ppiFix( 8 ), ppiFix( 8 ) );
+            pnlFormula.Size       = new Drawing.Size( ppiFix( 353 ), ppiFix( 176 ) );
             pnlFormula.Name       = "pnlFormula";
             pnlFormula.TabIndex   = 1;
 
@@ -297,19 +297,19 @@ namespace LorlaRel.NDK.WinForms
             // lblFormula
             //
             {
-                var top = b9K9( 16 );
+                var top = ppiFix( 16 );
                 lblFormula.Location   = new Drawing.Point( lblFormula.Location.X , top);
                 lblFormula.Text       = LorlaRel.NDK.__Global._rsrc( LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_FORMULA );
                 lblFormula.Size       = lblFormula.PreferredSize;
-                __Global.PlaceControl(RightToLeft, null, lblFormula, b9K9(8), -1);
+                __Global.PlaceControl(RightToLeft, null, lblFormula, ppiFix(8), -1);
                 lblFormula.TabIndex   = 0;
 
                 //
                 // cmbFormula
                 //
-                top += lblFormula.Height + b9K9(2);
+                top += lblFormula.Height + ppiFix(2);
                 cmbFormula.Location   = new Drawing.Point( cmbFormula.Location.X, top);
-                __Global.PlaceControl(RightToLeft,null, cmbFormula,  b9K9(8), -1);
+                __Global.PlaceControl(RightToLeft,null, cmbFormula,  ppiFix(8), -1);
                 // Shows about eight items in the drop-down.
                 cmbFormula.DropDownHeight = 8* cmbFormula.ItemHeight ;
                 cmbFormula.TabIndex   = 1;
@@ -318,22 +318,22 @@ namespace LorlaRel.NDK.WinForms
                 //
                 // rdbLimitedScan
                 //
-                top = top + cmbFormula.Size.Height + b9K9(16);
+                top = top + cmbFormula.Size.Height + ppiFix(16);
                 rdbLimitedScan.Location   = new Drawing.Point( rdbLimitedScan.Location.X, top);
                 rdbLimitedScan.Text       = LorlaRel.NDK.__Global._rsrc( LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_RDBLIMITSCAN );
                 rdbLimitedScan.Size       = rdbLimitedScan.PreferredSize;
-                __Global.PlaceControl(RightToLeft,null, rdbLimitedScan,  b9K9(8), -1);
+                __Global.PlaceControl(RightToLeft,null, rdbLimitedScan,  ppiFix(8), -1);
                 rdbLimitedScan.TabIndex   = 1;
                 rdbLimitedScan.Checked = true;
 
                 //
                 // rdbFullScan
                 //
-                top = top + rdbLimitedScan.Size.Height + b9K9(2);
+                top = top + rdbLimitedScan.Size.Height + ppiFix(2);
                 rdbFullScan.Location   = new Drawing.Point( rdbFullScan.Location.X, top);
                 rdbFullScan.Text       = LorlaRel.NDK.__Global._rsrc( LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_RDBFULLSCAN );
                 rdbFullScan.Size       = rdbFullScan.PreferredSize;
-                __Global.PlaceControl(RightToLeft,null, rdbFullScan, b9K9(8), -1);
+                __Global.PlaceControl(RightToLeft,null, rdbFullScan, ppiFix(8), -1);
                 rdbFullScan.TabIndex   = 2;
                 //
                 int cleft = rdbFullScan.Location.Y+rdbFullScan.Height;
@@ -353,39 +353,39 @@ namespace LorlaRel.NDK.WinForms
                 pnlAnalyze.Controls.Add(memAnalyzeUnique);
                 pnlAnalyze.Controls.Add(lblAnalyzeUnique);
                 pnlAnalyze.Controls.Add(rdbAnalyzeUnique);
-                pnlAnalyze.Location   = new Drawing.Point( b9K9( 370 ), b9K9( 8 ) );
-                pnlAnalyze.Size       = new Drawing.Size( b9K9( 353 ), b9K9( 176 ) );
+                pnlAnalyze.Location   = new Drawing.Point( ppiFix( 370 ), ppiFix( 8 ) );
+                pnlAnalyze.Size       = new Drawing.Size( ppiFix( 353 ), ppiFix( 176 ) );
                 pnlAnalyze.Name       = "pnlAnalyze";
                 pnlAnalyze.TabIndex   = 2;
 
                 //
                 // rdbAnalyzeUnique
                 //
-                top = b9K9( 8 );
+                top = ppiFix( 8 );
                 rdbAnalyzeUnique.Location   = new Drawing.Point( rdbAnalyzeUnique.Location.X, top);
                 rdbAnalyzeUnique.Text       = LorlaRel.NDK.__Global._rsrc( LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_RDBUNIQUE );
                 rdbAnalyzeUnique.Size       = rdbAnalyzeUnique.PreferredSize;
-                __Global.PlaceControl(RightToLeft,null, rdbAnalyzeUnique, b9K9(16), b9K9(161));
+                __Global.PlaceControl(RightToLeft,null, rdbAnalyzeUnique, ppiFix(16), ppiFix(161));
                 rdbAnalyzeUnique.TabIndex   = 0;
                 rdbAnalyzeUnique.Click += new EventHandler(actListUpdate);
 
                 //
                 // lblAnalyzeUnique
                 //
-                top = top + rdbAnalyzeUnique.Size.Height + b9K9(7);
+                top = top + rdbAnalyzeUnique.Size.Height + ppiFix(7);
                 lblAnalyzeUnique.Location   = new Drawing.Point( lblAnalyzeUnique.Location.X, top);
                 lblAnalyzeUnique.Text       = LorlaRel.NDK.__Global._rsrc( LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_LBLUNIQUE );
                 lblAnalyzeUnique.Size       = lblAnalyzeUnique.PreferredSize;
-                __Global.PlaceControl(RightToLeft,null, lblAnalyzeUnique, b9K9(16), b9K9(81));
+                __Global.PlaceControl(RightToLeft,null, lblAnalyzeUnique, ppiFix(16), ppiFix(81));
                 lblAnalyzeUnique.TabIndex   = 1;
 
                 //
                 // memAnalyzeUnique
                 //
-                top = top + lblAnalyzeUnique.Size.Height + b9K9(2);
+                top = top + lblAnalyzeUnique.Size.Height + ppiFix(2);
                 memAnalyzeUnique.Location   = new Drawing.Point( memAnalyzeUnique.Location.X, top);
-                memAnalyzeUnique.Size       = new Drawing.Size( memAnalyzeUnique.Size.Width, b9K9(113) );
-                __Global.PlaceControl(RightToLeft,null, memAnalyzeUnique,  b9K9(16), b9K9(153));
+                memAnalyzeUnique.Size       = new Drawing.Size( memAnalyzeUnique.Size.Width, ppiFix(113) );
+                __Global.PlaceControl(RightToLeft,null, memAnalyzeUnique,  ppiFix(16), ppiFix(153));
                 memAnalyzeUnique.Multiline  = true;
                 memAnalyzeUnique.ReadOnly   = true;
                 memAnalyzeUnique.ScrollBars = Windows.Forms.ScrollBars.Vertical;
@@ -395,77 +395,77 @@ namespace LorlaRel.NDK.WinForms
                 //
                 // rdbAnalyzeContinous
                 //
-                top = b9K9( 8 );
+                top = ppiFix( 8 );
                 rdbAnalyzeContinous.Location   = new Drawing.Point( rdbAnalyzeContinous.Location.X, top);
                 rdbAnalyzeContinous.Text       = LorlaRel.NDK.__Global._rsrc( LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_RDBCONTINOUS );
                 rdbAnalyzeContinous.Size       = rdbAnalyzeContinous.PreferredSize;
-                __Global.PlaceControl(RightToLeft,null, rdbAnalyzeContinous,  b9K9(184), b9K9(161));
+                __Global.PlaceControl(RightToLeft,null, rdbAnalyzeContinous,  ppiFix(184), ppiFix(161));
                 rdbAnalyzeContinous.TabIndex   = 3;
                 rdbAnalyzeContinous.Click += new EventHandler(actListUpdate);
 
                 //
                 // lblAnalyzeMin
                 //
-                top = top + rdbAnalyzeContinous.Size.Height + b9K9(7);
+                top = top + rdbAnalyzeContinous.Size.Height + ppiFix(7);
                 lblAnalyzeMin.Location   = new Drawing.Point( lblAnalyzeMin.Location.X, top);
                 lblAnalyzeMin.Text       = LorlaRel.NDK.__Global._rsrc( LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_LBLMIN );
                 lblAnalyzeMin.Size       = lblAnalyzeMin.PreferredSize;
-                __Global.PlaceControl(RightToLeft,null, lblAnalyzeMin,  b9K9(184), b9K9(153));
+                __Global.PlaceControl(RightToLeft,null, lblAnalyzeMin,  ppiFix(184), ppiFix(153));
                 lblAnalyzeMin.TabIndex   = 4;
 
                 //
                 // edtAnalyzeMin
                 //
-                top = top + lblAnalyzeMin.Size.Height + b9K9(2);
+                top = top + lblAnalyzeMin.Size.Height + ppiFix(2);
                 edtAnalyzeMin.Location   = new Drawing.Point( edtAnalyzeMin.Location.X, top);
-                __Global.PlaceControl(RightToLeft,null, edtAnalyzeMin,  b9K9(184), b9K9(153));
+                __Global.PlaceControl(RightToLeft,null, edtAnalyzeMin,  ppiFix(184), ppiFix(153));
                 edtAnalyzeMin.TabIndex   = 5;
 
                 //
                 // lblAnalyzeMax
                 //
-                top = top + edtAnalyzeMin.Size.Height + b9K9(3);
+                top = top + edtAnalyzeMin.Size.Height + ppiFix(3);
                 lblAnalyzeMax.Location   = new Drawing.Point( lblAnalyzeMax.Location.X, top);
                 lblAnalyzeMax.Text       = LorlaRel.NDK.__Global._rsrc( LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_LBLMAX );
                 lblAnalyzeMax.Size       = lblAnalyzeMax.PreferredSize;
-                __Global.PlaceControl(RightToLeft,null, lblAnalyzeMax,  b9K9(184), b9K9(153));
+                __Global.PlaceControl(RightToLeft,null, lblAnalyzeMax,  ppiFix(184), ppiFix(153));
                 lblAnalyzeMax.TabIndex   = 6;
 
                 //
                 // edtAnalyzeMax
                 //
-                top = top + lblAnalyzeMax.Size.Height + b9K9(2);
+                top = top + lblAnalyzeMax.Size.Height + ppiFix(2);
                 edtAnalyzeMax.Location   = new Drawing.Point( edtAnalyzeMax.Location.X, top);
-                __Global.PlaceControl(RightToLeft,null, edtAnalyzeMax,  b9K9(184), b9K9(153));
+                __Global.PlaceControl(RightToLeft,null, edtAnalyzeMax,  ppiFix(184), ppiFix(153));
                 edtAnalyzeMax.TabIndex   = 7;
 
                 //
                 // chkAnalyzeAvg
                 //
-                top = top + edtAnalyzeMax.Size.Height + b9K9(3);
+                top = top + edtAnalyzeMax.Size.Height + ppiFix(3);
                 chkAnalyzeAvg.Location   = new Drawing.Point( chkAnalyzeAvg.Location.X, top);
                 chkAnalyzeAvg.Text       = LorlaRel.NDK.__Global._rsrc( LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_CHKAVG );
                 chkAnalyzeAvg.Size       = chkAnalyzeAvg.PreferredSize;
-                __Global.PlaceControl(RightToLeft,null, chkAnalyzeAvg,  b9K9(184), b9K9(153));
+                __Global.PlaceControl(RightToLeft,null, chkAnalyzeAvg,  ppiFix(184), ppiFix(153));
                 chkAnalyzeAvg.TabIndex   = 8;
                 chkAnalyzeAvg.CheckedChanged += new EventHandler(actListUpdate);
 
                 //
                 // edtAnalyzeAvg
                 //
-                top = top + chkAnalyzeAvg.Size.Height + b9K9(1);
+                top = top + chkAnalyzeAvg.Size.Height + ppiFix(1);
                 edtAnalyzeAvg.Location   = new Drawing.Point( edtAnalyzeAvg.Location.X, top);
-                __Global.PlaceControl(RightToLeft,null, edtAnalyzeAvg,  b9K9(184), b9K9(153));
+                __Global.PlaceControl(RightToLeft,null, edtAnalyzeAvg,  ppiFix(184), ppiFix(153));
                 edtAnalyzeAvg.TabIndex   = 9;
 
                 //
                 // chkAnalyzeLog
                 //
-                top = top + edtAnalyzeAvg.Size.Height + b9K9(3);
+                top = top + edtAnalyzeAvg.Size.Height + ppiFix(3);
                 chkAnalyzeLog.Location   = new Drawing.Point( chkAnalyzeLog.Location.X, top);
                 chkAnalyzeLog.Text       = LorlaRel.NDK.__Global._rsrc( LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_CHKLOG );
                 chkAnalyzeLog.Size       = chkAnalyzeLog.PreferredSize;
-                __Global.PlaceControl(RightToLeft,null, chkAnalyzeLog,  b9K9(184), b9K9(153));
+                __Global.PlaceControl(RightToLeft,null, chkAnalyzeLog,  ppiFix(184), ppiFix(153));
                 chkAnalyzeLog.TabIndex   = 10;
                 chkAnalyzeLog.CheckedChanged += new EventHandler(actListUpdate);
 
@@ -481,9 +481,9 @@ namespace LorlaRel.NDK.WinForms
                 pnlRender.Controls.Add(grpRenderValue);
                 pnlRender.Controls.Add(grpRenderFeature);
                 pnlRender.Controls.Add(chkStyleShowLegend);
-                pnlRender.Location = new Drawing.Point( b9K9( 370 ), b9K9( 191 ) );
+                pnlRender.Location = new Drawing.Point( ppiFix( 370 ), ppiFix( 191 ) );
                 pnlRender.Name     = "pnlRender";
-                pnlRender.Size = new Drawing.Size( b9K9( 353 ), b9K9( 176 ) );
+                pnlRender.Size = new Drawing.Size( ppiFix( 353 ), ppiFix( 176 ) );
                 pnlRender.TabIndex = 3;
 
                 //
@@ -492,9 +492,9 @@ namespace LorlaRel.NDK.WinForms
                 grpRenderFeature.Controls.Add(rdbRenderArea);
                 grpRenderFeature.Controls.Add(rdbRenderLine);
                 grpRenderFeature.Controls.Add(rdbRenderMarker);
-                grpRenderFeature.Location = new Drawing.Point( grpRenderFeature.Location.X, b9K9( 8 ) );
-                grpRenderFeature.Size = new Drawing.Size( grpRenderFeature.Size.Width, b9K9( 121 ) );
-                __Global.PlaceControl(RightToLeft,null, grpRenderFeature,  b9K9(16), b9K9(153));
+                grpRenderFeature.Location = new Drawing.Point( grpRenderFeature.Location.X, ppiFix( 8 ) );
+                grpRenderFeature.Size = new Drawing.Size( grpRenderFeature.Size.Width, ppiFix( 121 ) );
+                __Global.PlaceControl(RightToLeft,null, grpRenderFeature,  ppiFix(16), ppiFix(153));
                 grpRenderFeature.Name     = "grpRenderFeature";
                 grpRenderFeature.TabIndex = 0;
                 grpRenderFeature.TabStop  = false;
@@ -503,36 +503,36 @@ namespace LorlaRel.NDK.WinForms
                 //
                 // rdbRenderMarker
                 //
-                top = b9K9( 24 );
+                top = ppiFix( 24 );
                 rdbRenderMarker.Location   = new Drawing.Point( rdbRenderMarker.Location.X, top );
                 rdbRenderMarker.Text       = LorlaRel.NDK.__Global._rsrc( LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_RDBMARKER );
                 rdbRenderMarker.Size       = rdbRenderMarker.PreferredSize;
-                __Global.PlaceControl(RightToLeft,null, rdbRenderMarker,  b9K9(8), b9K9(137));
+                __Global.PlaceControl(RightToLeft,null, rdbRenderMarker,  ppiFix(8), ppiFix(137));
                 rdbRenderMarker.TabIndex   = 0;
                 rdbRenderMarker.Click += new EventHandler(actListUpdate);
 
                 //
                 // rdbRenderLine
                 //
-                top = top + rdbRenderMarker.Size.Height + b9K9(7);
+                top = top + rdbRenderMarker.Size.Height + ppiFix(7);
                 rdbRenderLine.Location   = new Drawing.Point( rdbRenderLine.Location.X, top);
                 rdbRenderLine.Text       = LorlaRel.NDK.__Global._rsrc( LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_RDBLINE );
                 rdbRenderLine.Size       = rdbRenderLine.PreferredSize;
-                __Global.PlaceControl(RightToLeft,null, rdbRenderLine,  b9K9(8), b9K9(137));
+                __Global.PlaceControl(RightToLeft,null, rdbRenderLine,  ppiFix(8), ppiFix(137));
                 rdbRenderLine.TabIndex   = 1;
                 rdbRenderLine.Click += new EventHandler(actListUpdate);
 
                 //
                 // rdbRenderArea
                 //
-                top = top + rdbRenderLine.Size.Height + b9K9(7);
+                top = top + rdbRenderLine.Size.Height + ppiFix(7);
                 rdbRenderArea.Location   = new Drawing.Point( rdbRenderArea.Location.X, top);
                 rdbRenderArea.Text       = LorlaRel.NDK.__Global._rsrc( LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_RDBAREA );
                 rdbRenderArea.Size       = rdbRenderArea.PreferredSize;
-                __Global.PlaceControl(RightToLeft,null, rdbRenderArea,  b9K9(8), b9K9(137));
+                __Global.PlaceControl(RightToLeft,null, rdbRenderArea,  ppiFix(8), ppiFix(137));
                 rdbRenderArea.TabIndex   = 2;
                 rdbRenderArea.Click += new EventHandler(actListUpdate);
-                top = top + rdbRenderArea.Size.Height + b9K9(3);
+                top = top + rdbRenderArea.Size.Height + ppiFix(3);
                 // The group grows to fit its radio buttons when scaled text makes them taller than
                 // the fixed height.
                 if (top > grpRenderFeature.Height) grpRenderFeature.Height =  top;
@@ -544,10 +544,10 @@ namespace LorlaRel.NDK.WinForms
                 grpRenderValue.Controls.Add(rdbRenderOutlineWidth);
                 grpRenderValue.Controls.Add(rdbRenderColor);
                 grpRenderValue.Controls.Add(rdbRenderSize);
-                grpRenderValue.Location = new Drawing.Point( grpRenderValue.Location.X, b9K9( 8 ) );
+                grpRenderValue.Location = new Drawing.Point( grpRenderValue.Location.X, ppiFix( 8 ) );
                 // Both groups share one height so their bottoms line up.
                 grpRenderValue.Size = new Drawing.Size( grpRenderValue.Size.Width, grpRenderFeature.Height );
-                __Global.PlaceControl(RightToLeft,null, grpRenderValue,  b9K9(184), b9K9(153));
+                __Global.PlaceControl(RightToLeft,null, grpRenderValue,  ppiFix(184), ppiFix(153));
                 grpRenderValue.Name     = "grpRenderValue";
                 grpRenderValue.TabIndex = 1;
                 grpRenderValue.TabStop  = false;
@@ -556,23 +556,23 @@ namespace LorlaRel.NDK.WinForms
                 //
                 // rdbRenderSize
                 //
-                top = b9K9( 24 );
+                top = ppiFix( 24 );
                 rdbRenderSize.Location   = new System.Drawing.Point( rdbRenderSize.Location.X, top );
                 rdbRenderSize.Text       = LorlaRel.NDK.__Global._rsrc( LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_RBDSIZE );
                 rdbRenderSize.Size       = rdbRenderSize.PreferredSize;
-                __Global.PlaceControl(RightToLeft,null, rdbRenderSize,  b9K9(8), b9K9(137));
+                __Global.PlaceControl(RightToLeft,null, rdbRenderSize,  ppiFix(8), ppiFix(137));
                 rdbRenderSize.TabIndex   = 0;
                 rdbRenderSize.Click += new EventHandler(actListUpdate);
 
                 //
                 // rdbRenderColor
                 //
-                top = top + rdbRenderSize.Size.Height + b9K9(7);
+                top = top + rdbRenderSize.Size.Height + ppiFix(7);
                 rdbRenderColor.Checked   = true;
                 rdbRenderColor.Location  = new Drawing.Point( rdbRenderColor.Location.X, top );
                 rdbRenderColor.Text      = LorlaRel.NDK.__Global._rsrc( LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_RBDCOLOR );
                 rdbRenderColor.Size      = rdbRenderColor.PreferredSize;
-                __Global.PlaceControl(RightToLeft,null, rdbRenderColor, b9K9(8), b9K9(137));
+                __Global.PlaceControl(RightToLeft,null, rdbRenderColor, ppiFix(8), ppiFix(137));
                 rdbRenderColor.TabIndex  = 1;
                 rdbRenderColor.TabStop   = true;
                 rdbRenderColor.Click += new EventHandler(actListUpdate);
@@ -580,25 +580,25 @@ namespace LorlaRel.NDK.WinForms
                 //
                 // rdbRenderOutlineWidth
                 //
-                top = top + rdbRenderColor.Size.Height + b9K9(7);
+                top = top + rdbRenderColor.Size.Height + ppiFix(7);
                 rdbRenderOutlineWidth.Location   = new Drawing.Point( rdbRenderOutlineWidth.Location.X, top );
                 rdbRenderOutlineWidth.Text       = LorlaRel.NDK.__Global._rsrc( LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_OUTLINEWIDTH );
                 rdbRenderOutlineWidth.Size       = rdbRenderOutlineWidth.PreferredSize;
-                __Global.PlaceControl(RightToLeft,null, rdbRenderOutlineWidth,  b9K9(8), b9K9(137));
+                __Global.PlaceControl(RightToLeft,null, rdbRenderOutlineWidth,  ppiFix(8), ppiFix(137));
                 rdbRenderOutlineWidth.TabIndex   = 2;
                 rdbRenderOutlineWidth.Click += new EventHandler(actListUpdate);
 
                 //
                 // rdbRenderOutlineColor
                 //
-                top = top + rdbRenderOutlineWidth.Size.Height + b9K9(7);
+                top = top + rdbRenderOutlineWidth.Size.Height + ppiFix(7);
                 rdbRenderOutlineColor.Location   = new Drawing.Point( rdbRenderOutlineColor.Location.X, top );
                 rdbRenderOutlineColor.Text       = LorlaRel.NDK.__Global._rsrc( LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_OUTLINECOLOR );
                 rdbRenderOutlineColor.Size       = rdbRenderOutlineColor.PreferredSize;
-                __Global.PlaceControl(RightToLeft,null, rdbRenderOutlineColor, b9K9(8), b9K9(137));
+                __Global.PlaceControl(RightToLeft,null, rdbRenderOutlineColor, ppiFix(8), ppiFix(137));
                 rdbRenderOutlineColor.TabIndex   = 3;
                 rdbRenderOutlineColor.Click += new EventHandler(actListUpdate);
-                top = top + rdbRenderOutlineColor.Size.Height + b9K9(3);
+                top = top + rdbRenderOutlineColor.Size.Height + ppiFix(3);
                 // The value group has four options, so when it is taller both groups are grown
                 // together.
                 if (top > grpRenderFeature.Height)
@@ -610,11 +610,11 @@ namespace LorlaRel.NDK.WinForms
                 //
                 // chkStyleShowLegend
                 //
-                top = grpRenderValue.Location.Y + grpRenderValue.Height + b9K9(16);
+                top = grpRenderValue.Location.Y + grpRenderValue.Height + ppiFix(16);
                 chkStyleShowLegend.Top = top;
                 chkStyleShowLegend.Text  = LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_LEGEND_PRM_INCLUDEINLEGEND);
                 chkStyleShowLegend.Size  = chkStyleShowLegend.PreferredSize;
-                __Global.PlaceControl(RightToLeft,null, chkStyleShowLegend,  b9K9(16), -1);
+                __Global.PlaceControl(RightToLeft,null, chkStyleShowLegend,  ppiFix(16), -1);
                 chkStyleShowLegend.TabIndex = 5;
                 chkStyleShowLegend.Checked = true;
                 chkStyleShowLegend.Click += new EventHandler(actListUpdate);
@@ -625,19 +625,19 @@ namespace LorlaRel.NDK.WinForms
                 pnlChoose.BorderStyle = Windows.Forms.BorderStyle.None;
                 pnlChoose.Controls.Add(rdbChooseSimple);
                 pnlChoose.Controls.Add(rdbChooseAdvanced);
-                pnlChoose.Location = new Drawing.Point(b9K9(8), b9K9(8));
-                pnlChoose.Size = new Drawing.Size(b9K9(353), b9K9(176));
+                pnlChoose.Location = new Drawing.Point(ppiFix(8), ppiFix(8));
+                pnlChoose.Size = new Drawing.Size(ppiFix(353), ppiFix(176));
                 pnlChoose.Name = "pnlChoose";
                 pnlChoose.TabIndex = 1;
 
                 //
                 // rdbChooseSimple
                 //
-                top = b9K9(70);
+                top = ppiFix(70);
                 rdbChooseSimple.Location = new System.Drawing.Point(rdbChooseSimple.Location.X, top);
                 rdbChooseSimple.Text = LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_CLASSIFY_SIMPLE);
                 rdbChooseSimple.Size = rdbChooseAdvanced.PreferredSize;
-                __Global.PlaceControl(RightToLeft, null, rdbChooseSimple, b9K9(100), -1);
+                __Global.PlaceControl(RightToLeft, null, rdbChooseSimple, ppiFix(100), -1);
                 rdbChooseSimple.TabIndex = 1;
                 rdbChooseSimple.Checked = true;
                 rdbChooseSimple.AutoSize = true;
@@ -645,11 +645,11 @@ namespace LorlaRel.NDK.WinForms
                 //
                 // rdbChooseAdvanced
                 //
-                top = b9K9(95);
+                top = ppiFix(95);
                 rdbChooseAdvanced.Location = new System.Drawing.Point(rdbChooseAdvanced.Location.X, top);
                 rdbChooseAdvanced.Text = LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_CLASSIFY_ADVANCED);
                 rdbChooseAdvanced.Size = rdbChooseAdvanced.PreferredSize;
-                __Global.PlaceControl(RightToLeft, null, rdbChooseAdvanced, b9K9(100), -1);
+                __Global.PlaceControl(RightToLeft, null, rdbChooseAdvanced, ppiFix(100), -1);
                 rdbChooseAdvanced.TabIndex = 1;
                 rdbChooseAdvanced.Checked = false;
                 rdbChooseAdvanced.AutoSize = true;
@@ -666,38 +666,38 @@ namespace LorlaRel.NDK.WinForms
                 pnlFormulaAdvanced.Controls.Add(  cmbClassesAdvanced );
                 pnlFormulaAdvanced.Controls.Add(  lblIntervalAdvanced );
                 pnlFormulaAdvanced.Controls.Add(  cmbIntervalAdvanced );
-                pnlFormulaAdvanced.Location   = new Drawing.Point( b9K9( 8 ), b9K9( 8 ) );
-                pnlFormulaAdvanced.Size       = new Drawing.Size( b9K9( 353 ), b9K9( 176 ) );
+                pnlFormulaAdvanced.Location   = new Drawing.Point( ppiFix( 8 ), ppiFix( 8 ) );
+                pnlFormulaAdvanced.Size       = new Drawing.Size( ppiFix( 353 ), ppiFix( 176 ) );
                 pnlFormulaAdvanced.Name       = "pnlFormulaAdvanced";
                 pnlFormulaAdvanced.TabIndex   = 1;
                 //
                 // lblFormulaAdvanced
                 //
-                top = b9K9( 16 );
+                top = ppiFix( 16 );
                 lblFormulaAdvanced.Location   = new System.Drawing.Point( lblFormulaAdvanced.Location.X , top);
                 lblFormulaAdvanced.Text       = LorlaRel.NDK.__Global._rsrc( LorlaRel.NDK.__Global.GIS_RS_FIELDFACTOR_FIELD );
                 lblFormulaAdvanced.Size       = lblFormulaAdvanced.PreferredSize;
-                __Global.PlaceControl(RightToLeft,null, lblFormulaAdvanced, b9K9(8), -1);
+                __Global.PlaceControl(RightToLeft,null, lblFormulaAdvanced, ppiFix(8), -1);
 
-                top = top + lblFormulaAdvanced.Size.Height + b9K9(2);
+                top = top + lblFormulaAdvanced.Size.Height + ppiFix(2);
                 cmbFormulaAdvanced.Location   = new Drawing.Point( cmbFormulaAdvanced.Location.X, top);
                 cmbFormulaAdvanced.TabIndex   = 0;
                 cmbFormulaAdvanced.DropDownHeight = 8* cmbFormulaAdvanced.ItemHeight ;
                 cmbFormulaAdvanced.DropDownStyle = Windows.Forms.ComboBoxStyle.DropDownList ;
-                __Global.PlaceControl(RightToLeft,null, cmbFormulaAdvanced, b9K9(8), -1);
+                __Global.PlaceControl(RightToLeft,null, cmbFormulaAdvanced, ppiFix(8), -1);
                 cmbFormulaAdvanced.SelectedIndexChanged += new EventHandler(actListUpdate);
 
 
-                top = b9K9(62);
+                top = ppiFix(62);
                 lblMethodAdvanced.Location   = new System.Drawing.Point( lblMethodAdvanced.Location.X , top);
                 lblMethodAdvanced.Size       = lblMethodAdvanced.PreferredSize;
                 lblMethodAdvanced.Text       = LorlaRel.NDK.__Global._rsrc( LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_CLASSIFY_METHOD );
-                __Global.PlaceControl(RightToLeft,null, lblMethodAdvanced, b9K9(8), b9K9(75));
+                __Global.PlaceControl(RightToLeft,null, lblMethodAdvanced, ppiFix(8), ppiFix(75));
                 lblMethodAdvanced.AutoSize = true ;
 
-                cmbMethodAdvanced.Location   = new System.Drawing.Point( cmbMethodAdvanced.Location.X, top + lblMethodAdvanced.Size.Height + b9K9(2));
+                cmbMethodAdvanced.Location   = new System.Drawing.Point( cmbMethodAdvanced.Location.X, top + lblMethodAdvanced.Size.Height + ppiFix(2));
                 cmbMethodAdvanced.DropDownStyle = Windows.Forms.ComboBoxStyle.DropDownList ;
-                __Global.PlaceControl(RightToLeft,null, cmbMethodAdvanced, b9K9(8), b9K9(160));
+                __Global.PlaceControl(RightToLeft,null, cmbMethodAdvanced, ppiFix(8), ppiFix(160));
                 cmbMethodAdvanced.TabIndex   = 0;
                 cmbMethodAdvanced.Items.Add(LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_CLASSIFY_METHOD_DI )) ;
                 cmbMethodAdvanced.Items.Add(LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_CLASSIFY_METHOD_EI )) ;
@@ -717,12 +717,12 @@ namespace LorlaRel.NDK.WinForms
                 //
                 lblClassesAdvanced.Location   = new System.Drawing.Point( lblClassesAdvanced.Location.X , top);
                 lblClassesAdvanced.Text       = LorlaRel.NDK.__Global._rsrc( LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_CLASSIFY_CLASSES );
-                __Global.PlaceControl(RightToLeft,null, lblClassesAdvanced,  b9K9(182), b9K9(75));
+                __Global.PlaceControl(RightToLeft,null, lblClassesAdvanced,  ppiFix(182), ppiFix(75));
                 lblClassesAdvanced.AutoSize = true ;
 
-                cmbClassesAdvanced.Location   = new System.Drawing.Point( cmbClassesAdvanced.Location.X, top + lblClassesAdvanced.Size.Height + b9K9(2));
+                cmbClassesAdvanced.Location   = new System.Drawing.Point( cmbClassesAdvanced.Location.X, top + lblClassesAdvanced.Size.Height + ppiFix(2));
                 cmbClassesAdvanced.DropDownStyle = Windows.Forms.ComboBoxStyle.DropDownList ;
-                __Global.PlaceControl(RightToLeft,null, cmbClassesAdvanced,  b9K9(182), b9K9(75));
+                __Global.PlaceControl(RightToLeft,null, cmbClassesAdvanced,  ppiFix(182), ppiFix(75));
                 cmbClassesAdvanced.TabIndex   = 1;
                 for (int i = 1; i <= 9; i++)
                 {
@@ -737,11 +737,11 @@ namespace LorlaRel.NDK.WinForms
                 //
                 lblIntervalAdvanced.Location   = new System.Drawing.Point( lblIntervalAdvanced.Location.X , top);
                 lblIntervalAdvanced.Text       = LorlaRel.NDK.__Global._rsrc( LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_CLASSIFY_INTERVAL );
-                __Global.PlaceControl(RightToLeft,null, lblIntervalAdvanced,  b9K9(270), b9K9(75));
+                __Global.PlaceControl(RightToLeft,null, lblIntervalAdvanced,  ppiFix(270), ppiFix(75));
                 lblIntervalAdvanced.AutoSize = true ;
 
-                cmbIntervalAdvanced.Location   = new System.Drawing.Point( cmbIntervalAdvanced.Location.X, top + lblIntervalAdvanced.Size.Height + b9K9(2));
-                __Global.PlaceControl(RightToLeft,null, cmbIntervalAdvanced,  b9K9(270), b9K9(75));
+                cmbIntervalAdvanced.Location   = new System.Drawing.Point( cmbIntervalAdvanced.Location.X, top + lblIntervalAdvanced.Size.Height + ppiFix(2));
+                __Global.PlaceControl(RightToLeft,null, cmbIntervalAdvanced,  ppiFix(270), ppiFix(75));
                 cmbIntervalAdvanced.TabIndex   = 2;
                 // Default numeric interval, also used as the fallback saved in Tag.
                 cmbIntervalAdvanced.Text       = "100";
@@ -766,19 +766,19 @@ namespace LorlaRel.NDK.WinForms
                 pnlStyleParams.Controls.Add(chkReverseRamp);
                 pnlStyleParams.Controls.Add(chkStyleDiscrete);
                 pnlStyleParams.Controls.Add(chkShowAllRamps);
-                pnlStyleParams.Location   = new Drawing.Point( b9K9( 8 ), b9K9( 8 ) );
-                pnlStyleParams.Size       = new Drawing.Size( b9K9( 353 ), b9K9( 176 ) );
+                pnlStyleParams.Location   = new Drawing.Point( ppiFix( 8 ), ppiFix( 8 ) );
+                pnlStyleParams.Size       = new Drawing.Size( ppiFix( 353 ), ppiFix( 176 ) );
                 pnlStyleParams.Name       = "pnlStyleParams";
                 pnlStyleParams.TabIndex   = 1;
 
                 //
                 // rdbStyleSize
                 //
-                top = b9K9(16);
-                rdbStyleSize.Location   = new System.Drawing.Point( rdbStyleSize.Location.X, b9K9( 30 ) );
+                top = ppiFix(16);
+                rdbStyleSize.Location   = new System.Drawing.Point( rdbStyleSize.Location.X, ppiFix( 30 ) );
                 rdbStyleSize.Text       = LorlaRel.NDK.__Global._rsrc( LorlaRel.NDK.__Global.GIS_RS_LEGEND_PRM_SIZE );
                 rdbStyleSize.Size       = rdbStyleSize.PreferredSize;
-                __Global.PlaceControl(RightToLeft,null, rdbStyleSize,  b9K9(8), b9K9(90));
+                __Global.PlaceControl(RightToLeft,null, rdbStyleSize,  ppiFix(8), ppiFix(90));
                 rdbStyleSize.TabIndex   = 1;
                 rdbStyleSize.Checked    = true ;
 
@@ -788,10 +788,10 @@ namespace LorlaRel.NDK.WinForms
                 lblStyleSizeStart.Location   = new System.Drawing.Point( lblStyleSizeStart.Location.X, top );
                 lblStyleSizeStart.Text       = LorlaRel.NDK.__Global._rsrc( LorlaRel.NDK.__Global.GIS_RS_LEGEND_PRM_STARTSIZE );
                 lblStyleSizeStart.Size       = lblStyleSizeStart.PreferredSize;
-                __Global.PlaceControl(RightToLeft,null, lblStyleSizeStart,  b9K9(100), b9K9(120));
+                __Global.PlaceControl(RightToLeft,null, lblStyleSizeStart,  ppiFix(100), ppiFix(120));
 
-                cmbStyleSizeStart.Location   = new System.Drawing.Point( cmbStyleSizeStart.Location.X, top + lblStyleSizeStart.Size.Height + b9K9(2) );
-                __Global.PlaceControl(RightToLeft, null, cmbStyleSizeStart,  b9K9(100), b9K9(100));
+                cmbStyleSizeStart.Location   = new System.Drawing.Point( cmbStyleSizeStart.Location.X, top + lblStyleSizeStart.Size.Height + ppiFix(2) );
+                __Global.PlaceControl(RightToLeft, null, cmbStyleSizeStart,  ppiFix(100), ppiFix(100));
                 cmbStyleSizeStart.Fill(true,false,true,true);
                 cmbStyleSizeStart.CustomEvent += new DRAROVEL_ComboBoxHelperCustomEvent(actSizeRead);
 
@@ -801,34 +801,34 @@ namespace LorlaRel.NDK.WinForms
                 lblStyleSizeEnd.Location     = new System.Drawing.Point( lblStyleSizeEnd.Location.X, top );
                 lblStyleSizeEnd.Text         = LorlaRel.NDK.__Global._rsrc( LorlaRel.NDK.__Global.GIS_RS_LEGEND_PRM_ENDSIZE );
                 lblStyleSizeEnd.Size         = lblStyleSizeEnd.PreferredSize;
-                __Global.PlaceControl(RightToLeft, null, lblStyleSizeEnd, b9K9(230), b9K9(120));
+                __Global.PlaceControl(RightToLeft, null, lblStyleSizeEnd, ppiFix(230), ppiFix(120));
 
-                cmbStyleSizeEnd.Location     = new System.Drawing.Point( cmbStyleSizeEnd.Location.X, top + lblStyleSizeEnd.Size.Height + b9K9(2) );
-                __Global.PlaceControl(RightToLeft, null, cmbStyleSizeEnd, b9K9(230), b9K9(100));
+                cmbStyleSizeEnd.Location     = new System.Drawing.Point( cmbStyleSizeEnd.Location.X, top + lblStyleSizeEnd.Size.Height + ppiFix(2) );
+                __Global.PlaceControl(RightToLeft, null, cmbStyleSizeEnd, ppiFix(230), ppiFix(100));
                 cmbStyleSizeEnd.Fill(true,false,true,true);
                 cmbStyleSizeEnd.CustomEvent  += new DRAROVEL_ComboBoxHelperCustomEvent(actSizeRead);
 
                 //
                 // rdbStyleColorRange
                 //
-                rdbStyleColorRange.Location = new System.Drawing.Point( rdbStyleColorRange.Location.X, b9K9( 76 ) );
+                rdbStyleColorRange.Location = new System.Drawing.Point( rdbStyleColorRange.Location.X, ppiFix( 76 ) );
                 rdbStyleColorRange.Text     = LorlaRel.NDK.__Global._rsrc( LorlaRel.NDK.__Global.GIS_RS_LEGEND_PRM_COLOR );
                 rdbStyleColorRange.Size     = rdbStyleColorRange.PreferredSize;
-                __Global.PlaceControl(RightToLeft,null, rdbStyleColorRange,  b9K9(8), b9K9(90));
+                __Global.PlaceControl(RightToLeft,null, rdbStyleColorRange,  ppiFix(8), ppiFix(90));
                 rdbStyleColorRange.TabIndex = 1;
                 rdbStyleColorRange.Click += new EventHandler(actListUpdate);
 
                 //
                 // lblStyleColorStart
                 //
-                top = b9K9(60);
+                top = ppiFix(60);
                 lblStyleColorStart.Location   = new System.Drawing.Point( lblStyleColorStart.Location.X, top );
                 lblStyleColorStart.Text       = LorlaRel.NDK.__Global._rsrc( LorlaRel.NDK.__Global.GIS_RS_LEGEND_PRM_STARTCOLOR );
                 lblStyleColorStart.Size       = lblStyleColorStart.PreferredSize;
-                __Global.PlaceControl(RightToLeft,null, lblStyleColorStart,  b9K9(100), b9K9(121));
+                __Global.PlaceControl(RightToLeft,null, lblStyleColorStart,  ppiFix(100), ppiFix(121));
 
-                cmbStyleColorStart.Location   = new System.Drawing.Point( cmbStyleColorStart.Location.X, top + lblStyleColorStart.Size.Height + b9K9(2) );
-                __Global.PlaceControl(RightToLeft,null, cmbStyleColorStart,  b9K9(100), b9K9(100));
+                cmbStyleColorStart.Location   = new System.Drawing.Point( cmbStyleColorStart.Location.X, top + lblStyleColorStart.Size.Height + ppiFix(2) );
+                __Global.PlaceControl(RightToLeft,null, cmbStyleColorStart,  ppiFix(100), ppiFix(100));
                 cmbStyleColorStart.Fill(true,true);
                 cmbStyleColorStart.CustomEvent += new DRAROVEL_ComboBoxHelperCustomEvent(actColorRead);
 
@@ -838,20 +838,20 @@ namespace LorlaRel.NDK.WinForms
                 lblStyleColorEnd.Location     = new System.Drawing.Point( lblStyleColorEnd.Location.X, top );
                 lblStyleColorEnd.Text         = LorlaRel.NDK.__Global._rsrc( LorlaRel.NDK.__Global.GIS_RS_LEGEND_PRM_ENDCOLOR );
                 lblStyleColorEnd.Size         = lblStyleColorEnd.PreferredSize;
-                __Global.PlaceControl(RightToLeft,null, lblStyleColorEnd,  b9K9(230), b9K9(121));
+                __Global.PlaceControl(RightToLeft,null, lblStyleColorEnd,  ppiFix(230), ppiFix(121));
 
-                cmbStyleColorEnd.Location     = new System.Drawing.Point( cmbStyleColorEnd.Location.X, top + lblStyleColorEnd.Size.Height + b9K9(2) );
-                __Global.PlaceControl(RightToLeft,null, cmbStyleColorEnd,  b9K9(230), b9K9(100));
+                cmbStyleColorEnd.Location     = new System.Drawing.Point( cmbStyleColorEnd.Location.X, top + lblStyleColorEnd.Size.Height + ppiFix(2) );
+                __Global.PlaceControl(RightToLeft,null, cmbStyleColorEnd,  ppiFix(230), ppiFix(100));
                 cmbStyleColorEnd.Fill(true,true);
                 cmbStyleColorEnd.CustomEvent  += new DRAROVEL_ComboBoxHelperCustomEvent(actColorRead);
 
                 //
                 // rdbStyleColorRamp
                 //
-                rdbStyleColorRamp.Location = new System.Drawing.Point( rdbStyleColorRamp.Location.X, b9K9( 119 ) );
+                rdbStyleColorRamp.Location = new System.Drawing.Point( rdbStyleColorRamp.Location.X, ppiFix( 119 ) );
                 rdbStyleColorRamp.Text     = LorlaRel.NDK.__Global._rsrc( LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_RAMPS );
                 rdbStyleColorRamp.Size     = rdbStyleColorRamp.PreferredSize;
-                __Global.PlaceControl(RightToLeft,null, rdbStyleColorRamp,  b9K9(8), b9K9(90));
+                __Global.PlaceControl(RightToLeft,null, rdbStyleColorRamp,  ppiFix(8), ppiFix(90));
                 rdbStyleColorRamp.TabIndex = 1;
                 rdbStyleColorRamp.Click += new EventHandler(actListUpdate);
 
@@ -860,27 +860,27 @@ namespace LorlaRel.NDK.WinForms
                 //
                 // cmbStyleRampList
                 //
-                cmbStyleRampList.Location     = new System.Drawing.Point( cmbStyleRampList.Location.X, b9K9(119) );
-                __Global.PlaceControl(RightToLeft,null, cmbStyleRampList,  b9K9(100), b9K9(230)) ;
+                cmbStyleRampList.Location     = new System.Drawing.Point( cmbStyleRampList.Location.X, ppiFix(119) );
+                __Global.PlaceControl(RightToLeft,null, cmbStyleRampList,  ppiFix(100), ppiFix(230)) ;
                 cmbStyleRampList.TabIndex     = 5;
 
-                chkReverseRamp.Location = new System.Drawing.Point(chkReverseRamp.Location.X, b9K9(145));
-                __Global.PlaceControl(RightToLeft, null, chkReverseRamp, b9K9(100), b9K9(90));
+                chkReverseRamp.Location = new System.Drawing.Point(chkReverseRamp.Location.X, ppiFix(145));
+                __Global.PlaceControl(RightToLeft, null, chkReverseRamp, ppiFix(100), ppiFix(90));
                 chkReverseRamp.Text = LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_RAMP_REVERSE);
                 chkReverseRamp.Checked = false;
                 chkReverseRamp.AutoEllipsis = true;
                 chkReverseRamp.Click += new EventHandler(actReverseClick);
 
 
-                chkStyleDiscrete.Location     = new System.Drawing.Point( chkStyleDiscrete.Location.X, b9K9(145) );
-                __Global.PlaceControl(RightToLeft,null, chkStyleDiscrete,  b9K9(191), b9K9(90));
+                chkStyleDiscrete.Location     = new System.Drawing.Point( chkStyleDiscrete.Location.X, ppiFix(145) );
+                __Global.PlaceControl(RightToLeft,null, chkStyleDiscrete,  ppiFix(191), ppiFix(90));
                 chkStyleDiscrete.Text         = LorlaRel.NDK.__Global._rsrc( LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_RAMP_DISCRETE );
                 chkStyleDiscrete.AutoEllipsis = true;
                 chkStyleDiscrete.Click += new EventHandler(actDiscreteClick);
 
 
-                chkShowAllRamps.Location = new System.Drawing.Point(chkShowAllRamps.Location.X, b9K9(145));
-                __Global.PlaceControl(RightToLeft, null, chkShowAllRamps, b9K9(282), b9K9(90));
+                chkShowAllRamps.Location = new System.Drawing.Point(chkShowAllRamps.Location.X, ppiFix(145));
+                __Global.PlaceControl(RightToLeft, null, chkShowAllRamps, ppiFix(282), ppiFix(90));
                 chkShowAllRamps.Text = LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_RAMP_SHOWALL);
                 chkShowAllRamps.Click += new EventHandler(actShowAllClick);
                 chkShowAllRamps.AutoEllipsis = true;
@@ -909,11 +909,11 @@ namespace LorlaRel.NDK.WinForms
             btnNextPage.Size     = new Drawing.Size( btnNextPage.Width, btnCancel.Height );
             btnNextPage.Location = new Drawing.Point(
                 btnNextPage.Location.X ,
-                ClientRectangle.Height - btnNextPage.Height - b9K9(8 )
+                ClientRectangle.Height - btnNextPage.Height - ppiFix(8 )
             ) ;
 
             // Next is placed beside Cancel, and Previous beside Next.
-            __Global.PlaceControl(RightToLeft, btnCancel, btnNextPage, -b9K9(8), btnCancel.Width);
+            __Global.PlaceControl(RightToLeft, btnCancel, btnNextPage, -ppiFix(8), btnCancel.Width);
             btnNextPage.Name = "btnNextPage";
             btnNextPage.TabIndex = 6;
             btnNextPage.Text = LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_BTN_NEXT);
@@ -926,10 +926,10 @@ namespace LorlaRel.NDK.WinForms
             btnPreviousPage.Size     = new Drawing.Size( btnPreviousPage.Width, btnCancel.Height );
             btnPreviousPage.Location = new Drawing.Point(
                 btnPreviousPage.Location.X ,
-                ClientRectangle.Height - btnPreviousPage.Height - b9K9(8)
+                ClientRectangle.Height - btnPreviousPage.Height - ppiFix(8)
             ) ;
 
-            __Global.PlaceControl(RightToLeft, btnNextPage, btnPreviousPage, -b9K9(8), btnCancel.Width);
+            __Global.PlaceControl(RightToLeft, btnNextPage, btnPreviousPage, -ppiFix(8), btnCancel.Width);
             btnPreviousPage.Name = "btnPreviousPage";
             btnPreviousPage.TabIndex = 5;
             btnPreviousPage.Text = LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_BTN_PREVIOUS);
@@ -962,7 +962,7 @@ namespace LorlaRel.NDK.WinForms
         }
 
         /// <inheritdoc/>
-        protected internal override void Dispose( bool _disposing )
+        protected override void Dispose( bool _disposing )
         {
             // The guard frees v_list only once even if Dispose runs again.
             if ( !uponDestroy )
@@ -2259,12 +2259,12 @@ namespace LorlaRel.NDK.WinForms
                     if ( ( lyr.FieldInfo( i ).Flags & 8 ) == 0 )
                         continue ;
 
-                    attrs.Add( DRAROVEL_Utils.GisNormalizedSQLName( lyr.FieldInfo( i ).NewName ) ) ;
+                    attrs.Add( LorlaRel.NDK.__Global.GisNormalizedSQLName( lyr.FieldInfo( i ).NewName ) ) ;
                     switch( lyr.FieldInfo( i ).FieldType )
                     {
                         case DRAROVEL_FieldType.Number :
                         case DRAROVEL_FieldType.Float  :
-                            nums.Add( DRAROVEL_Utils.GisNormalizedSQLName( lyr.FieldInfo( i ).NewName ) ) ;
+                            nums.Add( LorlaRel.NDK.__Global.GisNormalizedSQLName( lyr.FieldInfo( i ).NewName ) ) ;
                             break ;
                     }
                 }
@@ -2367,7 +2367,7 @@ namespace LorlaRel.NDK.WinForms
             // size of form
             ClientSize = new System.Drawing.Size(
                 pnlFormula.Left + pnlFormula.Width + pnlFormula.Left,
-                pnlFormula.Top + pnlFormula.Height + b9K9(8) + btnCancel.Height + b9K9(8)
+                pnlFormula.Top + pnlFormula.Height + ppiFix(8) + btnCancel.Height + ppiFix(8)
                 ) ;
             // Runs once before showing the dialog so the Previous button state matches page -1.
             actListUpdate(null, new EventArgs() ) ;

@@ -198,7 +198,7 @@ namespace LorlaRel.NDK.WinForms {
                 return;
             String text = comboBox.Items[e.Index].ToString();
             // The text rectangle is inset by one scaled pixel at the top and bottom.
-            Rectangle r = LorlaRel.RTL.__Global.Rect(e.Bounds.Left, e.Bounds.Top + this.b9K9(1), e.Bounds.Right, e.Bounds.Bottom - this.b9K9(1));
+            Rectangle r = LorlaRel.RTL.__Global.Rect(e.Bounds.Left, e.Bounds.Top + this.ppiFix(1), e.Bounds.Right, e.Bounds.Bottom - this.ppiFix(1));
             e.Graphics.DrawString(text, e.Font, new SolidBrush(e.ForeColor), (RectangleF)r, format);
         }
         internal void doAnchorDrawItem(object sender, System.Windows.Forms.DrawItemEventArgs e) {
@@ -219,12 +219,12 @@ namespace LorlaRel.NDK.WinForms {
             // Text space leaves room for the icon plus padding on both sides, so the same
             // rectangle works in either reading direction. The icon is then drawn on the leading
             // side.
-            Rectangle r = LorlaRel.RTL.__Global.Rect(e.Bounds.Left + this.b9K9(1) + bitmap.Width + this.b9K9(3), e.Bounds.Top + this.b9K9(1), e.Bounds.Right - this.b9K9(1) - bitmap.Width - this.b9K9(3), e.Bounds.Bottom - this.b9K9(1));
+            Rectangle r = LorlaRel.RTL.__Global.Rect(e.Bounds.Left + this.ppiFix(1) + bitmap.Width + this.ppiFix(3), e.Bounds.Top + this.ppiFix(1), e.Bounds.Right - this.ppiFix(1) - bitmap.Width - this.ppiFix(3), e.Bounds.Bottom - this.ppiFix(1));
             e.Graphics.DrawString(text, e.Font, new SolidBrush(e.ForeColor), (RectangleF)r, format);
             if (this.RightToLeft == RightToLeft.Yes)
-                e.Graphics.DrawImage( bitmap, e.Bounds.Right - this.b9K9(1) - bitmap.Width, e.Bounds.Top + this.b9K9(1));
+                e.Graphics.DrawImage( bitmap, e.Bounds.Right - this.ppiFix(1) - bitmap.Width, e.Bounds.Top + this.ppiFix(1));
             else
-                e.Graphics.DrawImage( bitmap, e.Bounds.Left + this.b9K9(1), e.Bounds.Top + this.b9K9(1));
+                e.Graphics.DrawImage( bitmap, e.Bounds.Left + this.ppiFix(1), e.Bounds.Top + this.ppiFix(1));
         }
         protected internal override void btnOKClick(System.Object _sender, System.EventArgs _e) {
             // Red text is taken as the validator's invalid marker. OK is ignored while the value
@@ -237,7 +237,7 @@ namespace LorlaRel.NDK.WinForms {
             }
         }
         protected internal override void initForm() {
-            this.Size = new Size(this.b9K9(308), this.b9K9(125));
+            this.Size = new Size(this.ppiFix(308), this.ppiFix(125));
             // The form name differs from the class name. Keep it if stored form settings are keyed
             // by name.
             this.Name = "DRAROVEL_ControlPrintTemplatePosition";
@@ -257,25 +257,25 @@ namespace LorlaRel.NDK.WinForms {
             this.Controls.Add(this.edtValue);
             this.Controls.Add(this.cmbUnit);
             this.Controls.Add(this.cmbAnchor);
-            this.lblValue.Top = this.b9K9(8);
+            this.lblValue.Top = this.ppiFix(8);
             this.lblValue.Text = LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_TPL_DESIGNER_POSITION_VALUE);
             this.lblValue.Size = this.lblValue.PreferredSize;
-            __Global.PlaceControl(this.RightToLeft,  null, this.lblValue, this.b9K9(8), this.b9K9(85));
-            this.lblUnit.Top = this.b9K9(8);
+            __Global.PlaceControl(this.RightToLeft,  null, this.lblValue, this.ppiFix(8), this.ppiFix(85));
+            this.lblUnit.Top = this.ppiFix(8);
             this.lblUnit.Text = LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_TPL_DESIGNER_POSITION_UNIT);
             this.lblUnit.Size = this.lblUnit.PreferredSize;
-            __Global.PlaceControl(this.RightToLeft,  null, this.lblUnit, this.b9K9(95), this.b9K9(74));
-            this.lblAnchor.Top = this.b9K9(8);
+            __Global.PlaceControl(this.RightToLeft,  null, this.lblUnit, this.ppiFix(95), this.ppiFix(74));
+            this.lblAnchor.Top = this.ppiFix(8);
             this.lblAnchor.Text = LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_TPL_DESIGNER_POSITION_ANCHOR);
             this.lblAnchor.Size = this.lblAnchor.PreferredSize;
-            __Global.PlaceControl(this.RightToLeft,  null, this.lblAnchor, this.b9K9(171), this.b9K9(114));
-            this.edtValue.Top = this.b9K9(24);
-            __Global.PlaceControl(this.RightToLeft,  null, this.edtValue, this.b9K9(8), this.b9K9(85));
+            __Global.PlaceControl(this.RightToLeft,  null, this.lblAnchor, this.ppiFix(171), this.ppiFix(114));
+            this.edtValue.Top = this.ppiFix(24);
+            __Global.PlaceControl(this.RightToLeft,  null, this.edtValue, this.ppiFix(8), this.ppiFix(85));
             // The validator wraps edtValue, so the value is read and written through it rather
             // than through the text box.
             this.valueValidator = new DRAROVEL_ValueValidatorEditHelper(this.edtValue) as IGIS_ValueValidator;
-            this.cmbUnit.Top = this.b9K9(24);
-            __Global.PlaceControl(this.RightToLeft,  null, this.cmbUnit, this.b9K9(95), this.b9K9(74));
+            this.cmbUnit.Top = this.ppiFix(24);
+            __Global.PlaceControl(this.RightToLeft,  null, this.cmbUnit, this.ppiFix(95), this.ppiFix(74));
             this.cmbUnit.DropDownStyle = ComboBoxStyle.DropDownList;
             this.cmbUnit.BeginUpdate();
             this.cmbUnit.Items.Add("cm");
@@ -290,8 +290,8 @@ namespace LorlaRel.NDK.WinForms {
             this.cmbUnit.SelectedIndexChanged += new System.EventHandler(this.doUnitChange);
             this.cmbUnit.DrawMode = DrawMode.OwnerDrawFixed;
             this.cmbUnit.DrawItem += new DrawItemEventHandler(this.doUnitDrawItem);
-            this.cmbAnchor.Top = this.b9K9(24);
-            __Global.PlaceControl(this.RightToLeft,  null, this.cmbAnchor, this.b9K9(171), this.b9K9(114));
+            this.cmbAnchor.Top = this.ppiFix(24);
+            __Global.PlaceControl(this.RightToLeft,  null, this.cmbAnchor, this.ppiFix(171), this.ppiFix(114));
             this.cmbAnchor.DropDownStyle = ComboBoxStyle.DropDownList;
             // Anchor items are not added here. SetValues fills them according to the axis of the
             // anchor it receives.
@@ -313,8 +313,8 @@ namespace LorlaRel.NDK.WinForms {
         /// The help button is shown only when a help handler is supplied.
         /// </summary>
         public DialogResult Execute(DRAROVEL_HelpEvent _help) {
-            this.O9KL = _help;
-            this.btnHelp.Visible = this.O9KL != null;
+            this.helpEvent = _help;
+            this.btnHelp.Visible = this.helpEvent != null;
             DialogResult result = this.ShowDialog();
             return result;
         }

@@ -8,7 +8,7 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 using LorlaRel.NDK;
 using LorlaRel.RTL;
-using LorlaRel.EDK;
+
 
 namespace LorlaRel.NDK.WinForms {
     /// <summary>

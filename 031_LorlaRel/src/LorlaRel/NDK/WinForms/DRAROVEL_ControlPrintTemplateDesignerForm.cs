@@ -780,7 +780,7 @@ namespace LorlaRel.NDK.WinForms {
 						// While printing, the legend uses the map's scale adjusted from 96 to the
 						// printer PPI. The finally block resets it to 0.
 						if ( viewerBmps != null && viewerBmps[index] != null )
-							l.GIS_Viewer.TemporaryScaleInternal = viewerBmps[index].ScaleAsFloat * currentPrinter.PPI / b9K9(96) ;
+							l.GIS_Viewer.TemporaryScaleInternal = viewerBmps[index].ScaleAsFloat * currentPrinter.PPI / ppiFix(96) ;
 						try {
 							l.CompactView  = ( _e.Element as DRAROVEL_PrintLayoutLegend ).CompactView                 ;
 							l.ReverseOrder = ( _e.Element as DRAROVEL_PrintLayoutLegend ).ReverseOrder                ;
@@ -796,7 +796,7 @@ namespace LorlaRel.NDK.WinForms {
 				case DRAROVEL_PrintLayoutElementType.Scale:
 					DRAROVEL_ControlScale s = template.get_GIS_Scale(index) as DRAROVEL_ControlScale ;
 					if ( viewerBmps != null && viewerBmps[index] != null )
-						s.GIS_Viewer.TemporaryScaleInternal = viewerBmps[index].ScaleAsFloat * currentPrinter.PPI / b9K9(96) ;
+						s.GIS_Viewer.TemporaryScaleInternal = viewerBmps[index].ScaleAsFloat * currentPrinter.PPI / ppiFix(96) ;
 					try {
 						s.Dividers      = ( _e.Element as DRAROVEL_PrintLayoutScale ).Dividers                 ;
 						s.DividerColor1 = WinFormsColor( ( _e.Element as DRAROVEL_PrintLayoutScale ).DividerColor1 );
@@ -1058,8 +1058,8 @@ namespace LorlaRel.NDK.WinForms {
 						try {
 							// The last argument is the export resolution, scaled by the ratio of
 							// the live scale to the template scale. For example, a live scale
-							// twice the template scale exports at twice b9K9(96).
-							exportViewer( ref lp, template[i], template.get_GIS_ViewerExtent(i), w, h, (int)RoundS( b9K9(96) * currentScale / template[i].ScaleAsFloat ) );
+							// twice the template scale exports at twice ppiFix(96).
+							exportViewer( ref lp, template[i], template.get_GIS_ViewerExtent(i), w, h, (int)RoundS( ppiFix(96) * currentScale / template[i].ScaleAsFloat ) );
 						}
 						catch ( Exception ) {
 						}
@@ -2147,7 +2147,7 @@ namespace LorlaRel.NDK.WinForms {
 						frm.SetValues( el.Location.Bottom.Value, DRAROVEL_PrintUtils.UnitToText( el.Location.Bottom.Units ), el.Location.Bottom.Anchor ) ;
 					}
 
-					if ( frm.Execute( O9KL ) == DialogResult.OK ) {
+					if ( frm.Execute( helpEvent ) == DialogResult.OK ) {
 						if ( name == "Left" ) {
 							el.Location.Left.SetValues( frm.GetValue(), frm.GetUnit(), frm.GetAnchor() ) ;
 							pnl.Value = el.Location.Left.AsText() ;
@@ -2420,11 +2420,11 @@ namespace LorlaRel.NDK.WinForms {
 		{
 			Text          = _rsrc( GIS_RS_TPL_DESIGNER ) ;
 			this.Name     = "DRAROVEL_ControlPrintTemplateDesignerForm" ;
-			this.Size     = new Size( b9K9( 896 ), b9K9( 803 ) ) ;
+			this.Size     = new Size( ppiFix( 896 ), ppiFix( 803 ) ) ;
 			MaximizeBox   = true ;
 			StartPosition = FormStartPosition.CenterScreen ;
 			KeyPreview    = true ;
-			MinimumSize   = new Size( 0, b9K9( 460 ) ) ;
+			MinimumSize   = new Size( 0, ppiFix( 460 ) ) ;
 			FormClosing  += new FormClosingEventHandler( doFormClosing ) ;
 		}
 
@@ -2532,7 +2532,7 @@ namespace LorlaRel.NDK.WinForms {
 
 			pnlTop.BorderStyle = BorderStyle.None ;
 			pnlTop.Dock        = DockStyle.Top ;
-			pnlTop.Height      = b9K9( 25 ) ;
+			pnlTop.Height      = ppiFix( 25 ) ;
 			pnlTop.TabIndex    = 1 ;
 			pnlTop.Controls.Add( cmbPrinters  ) ;
 			pnlTop.Controls.Add( chkLandscape ) ;
@@ -2544,71 +2544,71 @@ namespace LorlaRel.NDK.WinForms {
 			pnlTop.Controls.Add( btnMoveBack  ) ;
 			pnlTop.Controls.Add( btnDelete    ) ;
 
-			cmbPrinters.Top = b9K9( 3 ) ;
-			PlaceControl( this.RightToLeft, null, cmbPrinters, b9K9( 8 ), b9K9( 180 ) ) ;
+			cmbPrinters.Top = ppiFix( 3 ) ;
+			PlaceControl( this.RightToLeft, null, cmbPrinters, ppiFix( 8 ), ppiFix( 180 ) ) ;
 			cmbPrinters.Anchor           = anchorTopNear ;
 			cmbPrinters.DropDownStyle    = ComboBoxStyle.DropDownList ;
 			cmbPrinters.MaxDropDownItems = 10 ;
 			cmbPrinters.DropDownHeight   = 108 ;
 			cmbPrinters.SelectedIndexChanged += new EventHandler( doPrinterChange ) ;
 
-			chkLandscape.Top = b9K9( 3 ) ;
-			PlaceControl( this.RightToLeft, cmbPrinters, chkLandscape, b9K9( 15 ), b9K9( 80 ) ) ;
+			chkLandscape.Top = ppiFix( 3 ) ;
+			PlaceControl( this.RightToLeft, cmbPrinters, chkLandscape, ppiFix( 15 ), ppiFix( 80 ) ) ;
 			chkLandscape.Anchor  = anchorTopNear ;
 			chkLandscape.Text    = _rsrc( GIS_RS_TPL_DESIGNER_LANDSCAPE ) ;
 			chkLandscape.Checked = false ;
 			chkLandscape.Click  += new EventHandler( doLandscapeClick ) ;
 
-			chkWireframe.Top = b9K9( 3 ) ;
-			PlaceControl( this.RightToLeft, chkLandscape, chkWireframe, b9K9( 5 ), b9K9( 95 ) ) ;
+			chkWireframe.Top = ppiFix( 3 ) ;
+			PlaceControl( this.RightToLeft, chkLandscape, chkWireframe, ppiFix( 5 ), ppiFix( 95 ) ) ;
 			chkWireframe.Anchor  = anchorTopNear ;
 			chkWireframe.Text    = _rsrc( GIS_RS_TPL_DESIGNER_WIREFRAME ) ;
 			chkWireframe.Checked = false ;
 			chkWireframe.Click  += new EventHandler( doWireframeClick ) ;
 
-			btnPreview.Top    = cmbPrinters.Top - b9K9( 1 ) ;
-			btnPreview.Height = cmbPrinters.Height + b9K9( 1 ) ;
-			PlaceControl( this.RightToLeft, chkWireframe, btnPreview, b9K9( 10 ), b9K9( 100 ) ) ;
+			btnPreview.Top    = cmbPrinters.Top - ppiFix( 1 ) ;
+			btnPreview.Height = cmbPrinters.Height + ppiFix( 1 ) ;
+			PlaceControl( this.RightToLeft, chkWireframe, btnPreview, ppiFix( 10 ), ppiFix( 100 ) ) ;
 			btnPreview.Anchor     = anchorTopNear ;
 			btnPreview.Text       = _rsrc( GIS_RS_TPL_DESIGNER_PREVIEW ) ;
 			btnPreview.MouseDown += new MouseEventHandler( doPreviewMouseDown ) ;
 			btnPreview.MouseUp   += new MouseEventHandler( doPreviewMouseUp ) ;
 
-			btnMoveUp.Top    = b9K9( 3 ) ;
-			btnMoveUp.Height = b9K9( btnSize ) ;
-			PlaceControl( this.RightToLeft, null, btnMoveUp, b9K9( -( panelWidth - btnSize ) ), b9K9( btnSize ) ) ;
+			btnMoveUp.Top    = ppiFix( 3 ) ;
+			btnMoveUp.Height = ppiFix( btnSize ) ;
+			PlaceControl( this.RightToLeft, null, btnMoveUp, ppiFix( -( panelWidth - btnSize ) ), ppiFix( btnSize ) ) ;
 			btnMoveUp.Anchor     = anchorTopFar ;
 			btnMoveUp.ImageList  = imgList ;
 			btnMoveUp.ImageIndex = 1 ;
 			btnMoveUp.Click     += new EventHandler( doMoveUpClick ) ;
 
-			btnMoveDown.Top    = b9K9( 3 ) ;
-			btnMoveDown.Height = b9K9( btnSize ) ;
-			PlaceControl( this.RightToLeft, null, btnMoveDown, b9K9( -( panelWidth - 2 * btnSize ) ), b9K9( btnSize ) ) ;
+			btnMoveDown.Top    = ppiFix( 3 ) ;
+			btnMoveDown.Height = ppiFix( btnSize ) ;
+			PlaceControl( this.RightToLeft, null, btnMoveDown, ppiFix( -( panelWidth - 2 * btnSize ) ), ppiFix( btnSize ) ) ;
 			btnMoveDown.Anchor     = anchorTopFar ;
 			btnMoveDown.ImageList  = imgList ;
 			btnMoveDown.ImageIndex = 0 ;
 			btnMoveDown.Click     += new EventHandler( doMoveDownClick ) ;
 
-			btnMoveFront.Top    = b9K9( 3 ) ;
-			btnMoveFront.Height = b9K9( btnSize ) ;
-			PlaceControl( this.RightToLeft, null, btnMoveFront, b9K9( -( panelWidth - 3 * btnSize ) ), b9K9( btnSize ) ) ;
+			btnMoveFront.Top    = ppiFix( 3 ) ;
+			btnMoveFront.Height = ppiFix( btnSize ) ;
+			PlaceControl( this.RightToLeft, null, btnMoveFront, ppiFix( -( panelWidth - 3 * btnSize ) ), ppiFix( btnSize ) ) ;
 			btnMoveFront.Anchor     = anchorTopFar ;
 			btnMoveFront.ImageList  = imgList ;
 			btnMoveFront.ImageIndex = 2 ;
 			btnMoveFront.Click     += new EventHandler( doMoveFrontClick ) ;
 
-			btnMoveBack.Top    = b9K9( 3 ) ;
-			btnMoveBack.Height = b9K9( btnSize ) ;
-			PlaceControl( this.RightToLeft, null, btnMoveBack, b9K9( -( panelWidth - 4 * btnSize ) ), b9K9( btnSize ) ) ;
+			btnMoveBack.Top    = ppiFix( 3 ) ;
+			btnMoveBack.Height = ppiFix( btnSize ) ;
+			PlaceControl( this.RightToLeft, null, btnMoveBack, ppiFix( -( panelWidth - 4 * btnSize ) ), ppiFix( btnSize ) ) ;
 			btnMoveBack.Anchor     = anchorTopFar ;
 			btnMoveBack.ImageList  = imgList ;
 			btnMoveBack.ImageIndex = 3 ;
 			btnMoveBack.Click     += new EventHandler( doMoveBackClick ) ;
 
-			btnDelete.Top    = b9K9( 3 ) ;
-			btnDelete.Height = b9K9( btnSize ) ;
-			PlaceControl( this.RightToLeft, null, btnDelete, b9K9( -( panelWidth - 5 * btnSize ) ), b9K9( btnSize ) ) ;
+			btnDelete.Top    = ppiFix( 3 ) ;
+			btnDelete.Height = ppiFix( btnSize ) ;
+			PlaceControl( this.RightToLeft, null, btnDelete, ppiFix( -( panelWidth - 5 * btnSize ) ), ppiFix( btnSize ) ) ;
 			btnDelete.Anchor     = anchorTopFar ;
 			btnDelete.ImageList  = imgList ;
 			btnDelete.ImageIndex = 4 ;
@@ -2622,7 +2622,7 @@ namespace LorlaRel.NDK.WinForms {
 
 			pnlBottom.BorderStyle = BorderStyle.None ;
 			pnlBottom.Dock        = DockStyle.Bottom ;
-			pnlBottom.Height      = b9K9( 40 ) ;
+			pnlBottom.Height      = ppiFix( 40 ) ;
 			pnlBottom.TabIndex    = 0 ;
 			pnlBottom.Controls.Add( btnHelp   ) ;
 			pnlBottom.Controls.Add( btnNew    ) ;
@@ -2631,22 +2631,22 @@ namespace LorlaRel.NDK.WinForms {
 			pnlBottom.Controls.Add( btnOK     ) ;
 			pnlBottom.Controls.Add( btnCancel ) ;
 
-			btnHelp.Top = pnlBottom.Height - btnHelp.Height - b9K9( 8 ) ;
-			PlaceControl( this.RightToLeft, null, btnHelp, b9K9( 8 ), b9K9( 80 ) ) ;
+			btnHelp.Top = pnlBottom.Height - btnHelp.Height - ppiFix( 8 ) ;
+			PlaceControl( this.RightToLeft, null, btnHelp, ppiFix( 8 ), ppiFix( 80 ) ) ;
 			btnHelp.Anchor = anchorBottomNear ;
 
-			btnCancel.Top = pnlBottom.Height - btnCancel.Height - b9K9( 8 ) ;
-			PlaceControl( this.RightToLeft, null, btnCancel, b9K9( -8 ), b9K9( 80 ) ) ;
+			btnCancel.Top = pnlBottom.Height - btnCancel.Height - ppiFix( 8 ) ;
+			PlaceControl( this.RightToLeft, null, btnCancel, ppiFix( -8 ), ppiFix( 80 ) ) ;
 			btnCancel.Anchor = anchorBottomFar ;
 
-			btnOK.Top = pnlBottom.Height - btnOK.Height - b9K9( 8 ) ;
-			PlaceControl( this.RightToLeft, btnCancel, btnOK, b9K9( -8 ), b9K9( 80 ) ) ;
+			btnOK.Top = pnlBottom.Height - btnOK.Height - ppiFix( 8 ) ;
+			PlaceControl( this.RightToLeft, btnCancel, btnOK, ppiFix( -8 ), ppiFix( 80 ) ) ;
 			btnOK.Anchor = anchorBottomFar ;
 
 			btnSaveAs.Height = btnOK.Height ;
-			btnSaveAs.Top    = pnlBottom.Height - btnSaveAs.Height - b9K9( 8 ) ;
+			btnSaveAs.Top    = pnlBottom.Height - btnSaveAs.Height - ppiFix( 8 ) ;
 			btnSaveAs.Text   = _rsrc( GIS_RS_TPL_DESIGNER_SAVEAS ) ;
-			PlaceControl( this.RightToLeft, btnOK, btnSaveAs, b9K9( -16 ), b9K9( 80 ) ) ;
+			PlaceControl( this.RightToLeft, btnOK, btnSaveAs, ppiFix( -16 ), ppiFix( 80 ) ) ;
 			btnSaveAs.Anchor = anchorBottomFar ;
 			btnSaveAs.Click += new EventHandler( doSaveAsClick ) ;
 
@@ -2656,9 +2656,9 @@ namespace LorlaRel.NDK.WinForms {
 			dlgSave.OverwritePrompt = true ;
 
 			btnOpen.Height = btnOK.Height ;
-			btnOpen.Top    = pnlBottom.Height - btnOpen.Height - b9K9( 8 ) ;
+			btnOpen.Top    = pnlBottom.Height - btnOpen.Height - ppiFix( 8 ) ;
 			btnOpen.Text   = _rsrc( GIS_RS_TPL_DESIGNER_OPEN ) ;
-			PlaceControl( this.RightToLeft, btnSaveAs, btnOpen, b9K9( -8 ), b9K9( 80 ) ) ;
+			PlaceControl( this.RightToLeft, btnSaveAs, btnOpen, ppiFix( -8 ), ppiFix( 80 ) ) ;
 			btnOpen.Anchor = anchorBottomFar ;
 			btnOpen.Click += new EventHandler( doOpenClick ) ;
 
@@ -2666,9 +2666,9 @@ namespace LorlaRel.NDK.WinForms {
 			dlgOpen.Filter = _rsrcna( GIS_RS_TPL_DESIGNER_FILTER_OPEN ) ;
 
 			btnNew.Height = btnOK.Height ;
-			btnNew.Top    = pnlBottom.Height - btnNew.Height - b9K9( 8 ) ;
+			btnNew.Top    = pnlBottom.Height - btnNew.Height - ppiFix( 8 ) ;
 			btnNew.Text   = _rsrc( GIS_RS_TPL_DESIGNER_NEW ) ;
-			PlaceControl( this.RightToLeft, btnOpen, btnNew, b9K9( -8 ), b9K9( 80 ) ) ;
+			PlaceControl( this.RightToLeft, btnOpen, btnNew, ppiFix( -8 ), ppiFix( 80 ) ) ;
 			btnNew.Anchor = anchorBottomFar ;
 			btnNew.Click += new EventHandler( doNewClick ) ;
 
@@ -2681,7 +2681,7 @@ namespace LorlaRel.NDK.WinForms {
 
 			pnlRight.RightToLeft = this.RightToLeft ;
 			pnlRight.Top         = pnlTop.Height ;
-			pnlRight.Width       = b9K9( panelWidth ) ;
+			pnlRight.Width       = ppiFix( panelWidth ) ;
 			if ( this.RightToLeft == RightToLeft.Yes ) {
 				pnlRight.Dock = DockStyle.Left ;
 				pnlRight.Left = 0 ;
@@ -2696,7 +2696,7 @@ namespace LorlaRel.NDK.WinForms {
 			pnlRight.Controls.Add( pnlMargin ) ;
 			pnlRight.Resize += new EventHandler( doRightPanelResize ) ;
 
-			pnlMargin.Width = b9K9( panelWidth - innerWidth ) ;
+			pnlMargin.Width = ppiFix( panelWidth - innerWidth ) ;
 			if ( this.RightToLeft == RightToLeft.Yes )
 				pnlMargin.Dock = DockStyle.Left ;
 			else
@@ -2719,25 +2719,25 @@ namespace LorlaRel.NDK.WinForms {
 				splitter.Dock = DockStyle.Right ;
 				splitter.Left = 0 ;
 			}
-			splitter.MinSize        = b9K9( 195 ) ;
+			splitter.MinSize        = ppiFix( 195 ) ;
 			splitter.SplitterMoved += new SplitterEventHandler( doSplitterMoved ) ;
 
-			pnlStructure.Height      = b9K9( 148 ) ;
+			pnlStructure.Height      = ppiFix( 148 ) ;
 			pnlStructure.Dock        = DockStyle.Top ;
-			pnlStructure.MinimumSize = new Size( 0, b9K9( 100 ) ) ;
+			pnlStructure.MinimumSize = new Size( 0, ppiFix( 100 ) ) ;
 			pnlStructure.BorderStyle = BorderStyle.None ;
 			pnlStructure.Controls.Add( tvStructure        ) ;
 			pnlStructure.Controls.Add( pnlStructureHeader ) ;
 
-			pnlStructureHeader.Size        = new Size( b9K9( innerWidth ), b9K9( 18 ) ) ;
+			pnlStructureHeader.Size        = new Size( ppiFix( innerWidth ), ppiFix( 18 ) ) ;
 			pnlStructureHeader.Dock        = DockStyle.Top ;
 			pnlStructureHeader.BorderStyle = BorderStyle.None ;
 			pnlStructureHeader.Controls.Add( lblStructure ) ;
 
 			lblStructure.RightToLeft = this.RightToLeft ;
-			lblStructure.Top         = b9K9( 3 ) ;
+			lblStructure.Top         = ppiFix( 3 ) ;
 			lblStructure.Size        = lblStructure.PreferredSize ;
-			PlaceControl( this.RightToLeft, null, lblStructure, 0, b9K9( innerWidth ) ) ;
+			PlaceControl( this.RightToLeft, null, lblStructure, 0, ppiFix( innerWidth ) ) ;
 			lblStructure.Text        = _rsrc( GIS_RS_TPL_DESIGNER_STRUCTURE ) ;
 
 			tvStructure.Dock = DockStyle.Fill ;
@@ -2750,15 +2750,15 @@ namespace LorlaRel.NDK.WinForms {
 			tvStructure.HideSelection = false ;
 			tvStructure.AfterSelect  += new TreeViewEventHandler( doStructureSelect ) ;
 
-			pnlInspector.Top         = b9K9( 148 ) ;
-			pnlInspector.Height      = b9K9( 335 ) ;
+			pnlInspector.Top         = ppiFix( 148 ) ;
+			pnlInspector.Height      = ppiFix( 335 ) ;
 			pnlInspector.Dock        = DockStyle.Fill ;
 			pnlInspector.BorderStyle = BorderStyle.None ;
 			pnlInspector.Controls.Add( inspector          ) ;
 			pnlInspector.Controls.Add( pnlInspectorHeader ) ;
 
 			pnlInspectorHeader.Top         = 0 ;
-			pnlInspectorHeader.Size        = new Size( b9K9( innerWidth ), b9K9( 73 ) ) ;
+			pnlInspectorHeader.Size        = new Size( ppiFix( innerWidth ), ppiFix( 73 ) ) ;
 			pnlInspectorHeader.Dock        = DockStyle.Top ;
 			pnlInspectorHeader.BorderStyle = BorderStyle.None ;
 			pnlInspectorHeader.Controls.Add( cmbSnap      ) ;
@@ -2766,30 +2766,30 @@ namespace LorlaRel.NDK.WinForms {
 			pnlInspectorHeader.Controls.Add( cmbElements  ) ;
 			pnlInspectorHeader.Controls.Add( lblInspector ) ;
 
-			lblInspector.Top  = b9K9( 6 ) ;
+			lblInspector.Top  = ppiFix( 6 ) ;
 			lblInspector.Text = _rsrc( GIS_RS_TPL_DESIGNER_OBJECTINSPECTOR ) ;
 			lblInspector.Size = lblInspector.PreferredSize ;
-			PlaceControl( this.RightToLeft, null, lblInspector, 0, b9K9( innerWidth ) ) ;
+			PlaceControl( this.RightToLeft, null, lblInspector, 0, ppiFix( innerWidth ) ) ;
 
-			labelWidth   = b9K9( 90 ) ;
+			labelWidth   = ppiFix( 90 ) ;
 			lblSnap.Text = _rsrc( GIS_RS_TPL_DESIGNER_OBJECTINSPECTOR_SNAP ) ;
 			lblSnap.Size = lblSnap.PreferredSize ;
 			PlaceControl( this.RightToLeft, null, lblSnap, 0, labelWidth ) ;
 
-			cmbSnap.Top = b9K9( 22 ) ;
+			cmbSnap.Top = ppiFix( 22 ) ;
 			PlaceControl( this.RightToLeft, null, cmbSnap, labelWidth, innerWidth - labelWidth - 1 ) ;
 			lblSnap.Top = cmbSnap.Top + ( cmbSnap.Height - lblSnap.Height ) / 2 ;
 			cmbSnap.FillSnap() ;
 			cmbSnap.SelectedIndexChanged += new EventHandler( doSnapChange ) ;
 			cmbSnap.CustomEvent          += new DRAROVEL_ComboBoxHelperCustomEvent( doSnapCustom ) ;
 
-			cmbElements.Top = b9K9( 49 ) ;
-			PlaceControl( this.RightToLeft, null, cmbElements, 0, b9K9( innerWidth ) ) ;
+			cmbElements.Top = ppiFix( 49 ) ;
+			PlaceControl( this.RightToLeft, null, cmbElements, 0, ppiFix( innerWidth ) ) ;
 			cmbElements.DropDownStyle = ComboBoxStyle.DropDownList ;
 			cmbElements.TabStop       = false ;
 			cmbElements.SelectedIndexChanged += new EventHandler( doElementChange ) ;
 
-			inspector.Top           = b9K9( 73 ) ;
+			inspector.Top           = ppiFix( 73 ) ;
 			inspector.Dock          = DockStyle.Fill ;
 			inspector.BorderStyle   = BorderStyle.None ;
 			inspector.InitEvent     += new T_ElementEvent( doInspectorInit ) ;
@@ -2801,28 +2801,28 @@ namespace LorlaRel.NDK.WinForms {
 			inspector.CustomEvent   += new DRAROVEL_ComboBoxHelperCustomEvent( doInspectorCustom ) ;
 			inspector.TabStop       = false ;
 
-			pnlPalette.Top         = b9K9( 505 ) ;
-			pnlPalette.Height      = b9K9( 217 ) ;
+			pnlPalette.Top         = ppiFix( 505 ) ;
+			pnlPalette.Height      = ppiFix( 217 ) ;
 			pnlPalette.Dock        = DockStyle.Bottom ;
 			pnlPalette.BorderStyle = BorderStyle.None ;
 			pnlPalette.Controls.Add( tvPalette        ) ;
 			pnlPalette.Controls.Add( pnlPaletteHeader ) ;
 			pnlPalette.Controls.Add( pnlPaletteBottom ) ;
 
-			pnlPaletteHeader.Size        = new Size( b9K9( innerWidth ), b9K9( 22 ) ) ;
+			pnlPaletteHeader.Size        = new Size( ppiFix( innerWidth ), ppiFix( 22 ) ) ;
 			pnlPaletteHeader.Dock        = DockStyle.Top ;
 			pnlPaletteHeader.BorderStyle = BorderStyle.None ;
 			pnlPaletteHeader.Controls.Add( lblPalette ) ;
 
-			lblPalette.Top = b9K9( 6 ) ;
-			PlaceControl( this.RightToLeft, null, lblPalette, 0, b9K9( innerWidth ) ) ;
+			lblPalette.Top = ppiFix( 6 ) ;
+			PlaceControl( this.RightToLeft, null, lblPalette, 0, ppiFix( innerWidth ) ) ;
 			lblPalette.Text = _rsrc( GIS_RS_TPL_DESIGNER_TOOLPALETTE ) ;
 
-			pnlPaletteBottom.Height      = b9K9( 4 ) ;
+			pnlPaletteBottom.Height      = ppiFix( 4 ) ;
 			pnlPaletteBottom.Dock        = DockStyle.Bottom ;
 			pnlPaletteBottom.BorderStyle = BorderStyle.None ;
 
-			tvPalette.Top  = b9K9( 22 ) ;
+			tvPalette.Top  = ppiFix( 22 ) ;
 			tvPalette.Dock = DockStyle.Fill ;
 			if ( this.RightToLeft == RightToLeft.Yes )
 				tvPalette.RightToLeftLayout = true ;
@@ -2923,8 +2923,8 @@ namespace LorlaRel.NDK.WinForms {
 
 			// The minimum width of the main panel fits the top bar controls and the gaps between
 			// them.
-			pnlMain.MinimumSize = new Size( b9K9( 8 ) + cmbPrinters.Width + b9K9( 15 ) + chkLandscape.Width + b9K9( 10 ) +
-											chkWireframe.Width + b9K9( 10 ) + btnPreview.Width + b9K9( 10 ), 0 ) ;
+			pnlMain.MinimumSize = new Size( ppiFix( 8 ) + cmbPrinters.Width + ppiFix( 15 ) + chkLandscape.Width + ppiFix( 10 ) +
+											chkWireframe.Width + ppiFix( 10 ) + btnPreview.Width + ppiFix( 10 ), 0 ) ;
 			doRightPanelResize( this, new EventArgs() ) ;
 			this.ActiveControl = btnOK ;
 		}
@@ -3022,8 +3022,8 @@ namespace LorlaRel.NDK.WinForms {
 			setPrinter( page, false ) ;
 			prepare( _template, _workingFolder ) ;
 			try {
-				btnHelp.Visible = O9KL != null ;
-				GisScaleImageList( imgListSource, imgList, b9K9( 96 ), 96 ) ;
+				btnHelp.Visible = helpEvent != null ;
+				GisScaleImageList( imgListSource, imgList, ppiFix( 96 ), 96 ) ;
 				modalResult = DialogResult.Cancel ;
 				result = ShowDialog() ;
 				// A plain Cancel or close still returns OK when a save happened during the

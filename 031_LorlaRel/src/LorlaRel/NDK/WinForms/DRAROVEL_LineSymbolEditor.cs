@@ -571,7 +571,7 @@ namespace LorlaRel.NDK.WinForms
 			Icon = RTL.__Global.GetApplicationIcon(  );
 			Name = "DRAROVEL_LineSymbolEditor";
 			Text = LorlaRel.NDK.__Global._rsrc( LorlaRel.NDK.__Global.GIS_RS_LS_FRM_CAPTION );
-			ClientSize = new Size(b9K9(640),b9K9(480));
+			ClientSize = new Size(ppiFix(640),ppiFix(480));
 		}
 
 		protected internal override  void initControls(  )
@@ -606,45 +606,45 @@ namespace LorlaRel.NDK.WinForms
 			toolTip = new System.Windows.Forms.ToolTip();
 			btnOpen = new System.Windows.Forms.Button();
 			Controls.Add(btnOpen);
-			btnOpen.Height = b9K9(25);
-			btnOpen.Top = ClientRectangle.Height - btnOpen.Height - b9K9(4);
-			__Global.PlaceControl( RightToLeft, null, btnOpen, b9K9(   4), b9K9( 75) );
+			btnOpen.Height = ppiFix(25);
+			btnOpen.Top = ClientRectangle.Height - btnOpen.Height - ppiFix(4);
+			__Global.PlaceControl( RightToLeft, null, btnOpen, ppiFix(   4), ppiFix( 75) );
 			btnOpen.Anchor = cn;
 			btnOpen.Text = LorlaRel.NDK.__Global._rsrc( LorlaRel.NDK.__Global.GIS_RS_LS_BTN_OPEN );
 			btnOpen.TabIndex = 0;
 			btnOpen.Click += doOpenClick;
 			btnSaveAs = new System.Windows.Forms.Button();
 			Controls.Add(btnSaveAs);
-			btnSaveAs.Height = b9K9(25);
-			btnSaveAs.Top = ClientRectangle.Height - btnSaveAs.Height - b9K9(4);
-			__Global.PlaceControl( RightToLeft, btnOpen, btnSaveAs, b9K9(   4), b9K9( 75) );
+			btnSaveAs.Height = ppiFix(25);
+			btnSaveAs.Top = ClientRectangle.Height - btnSaveAs.Height - ppiFix(4);
+			__Global.PlaceControl( RightToLeft, btnOpen, btnSaveAs, ppiFix(   4), ppiFix( 75) );
 			btnSaveAs.Anchor = cn;
 			btnSaveAs.Text = LorlaRel.NDK.__Global._rsrc( LorlaRel.NDK.__Global.GIS_RS_LS_BTN_SAVE_AS );
 			btnSaveAs.TabIndex = 1;
 			btnSaveAs.Click += doSaveAsClick;
-			btnCancel.Height = b9K9(25);
-			btnCancel.Top = ClientRectangle.Height - btnCancel.Height - b9K9(4);
+			btnCancel.Height = ppiFix(25);
+			btnCancel.Top = ClientRectangle.Height - btnCancel.Height - ppiFix(4);
 			// A negative offset places the control from the opposite side, so Cancel and OK sit at
 			// the far end of the button row from Open and Save As.
-			__Global.PlaceControl( RightToLeft, null, btnCancel, -b9K9( 4), b9K9( 75) );
+			__Global.PlaceControl( RightToLeft, null, btnCancel, -ppiFix( 4), ppiFix( 75) );
 			btnCancel.TabIndex = 4;
-			btnOK.Height = b9K9(25);
-			btnOK.Top = ClientRectangle.Height - btnOK.Height - b9K9(4);
-			__Global.PlaceControl( RightToLeft, btnCancel, btnOK, -b9K9(4), b9K9( 75) );
+			btnOK.Height = ppiFix(25);
+			btnOK.Top = ClientRectangle.Height - btnOK.Height - ppiFix(4);
+			__Global.PlaceControl( RightToLeft, btnCancel, btnOK, -ppiFix(4), ppiFix( 75) );
 			btnOK.TabIndex = 3;
 			// OK stays off until a parse finds non-empty code with no error.
 			btnOK.Enabled = false;
-			btnHelp.Visible = O9KL != null;
-			btnHelp.Height = b9K9(25);
-			btnHelp.Top = ClientRectangle.Height - btnHelp.Height - b9K9(4);
-			__Global.PlaceControl( RightToLeft, btnSaveAs, btnHelp, b9K9(4), b9K9( 75) );
+			btnHelp.Visible = helpEvent != null;
+			btnHelp.Height = ppiFix(25);
+			btnHelp.Top = ClientRectangle.Height - btnHelp.Height - ppiFix(4);
+			__Global.PlaceControl( RightToLeft, btnSaveAs, btnHelp, ppiFix(4), ppiFix( 75) );
 			btnHelp.TabIndex = 2;
 			pnlMain = new System.Windows.Forms.Panel();
 			Controls.Add(pnlMain);
 			pnlMain.Left = 0;
 			pnlMain.Top = 0;
 			pnlMain.Width = ClientRectangle.Width;
-			pnlMain.Height = ClientRectangle.Height - btnCancel.Height - b9K9(10);
+			pnlMain.Height = ClientRectangle.Height - btnCancel.Height - ppiFix(10);
 			pnlMain.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			pnlMain.Anchor = aa;
 			pnlMain.TabIndex = 5;
@@ -655,7 +655,7 @@ namespace LorlaRel.NDK.WinForms
 			pnlMain.Controls.Add(splitterCommands);
 			pnlMain.Controls.Add(pnlCommands);
 			pnlCommands.Top = 0;
-			__Global.PlaceControl( RightToLeft, null, pnlCommands, 0, b9K9(112) );
+			__Global.PlaceControl( RightToLeft, null, pnlCommands, 0, ppiFix(112) );
 			if ( RightToLeft == System.Windows.Forms.RightToLeft.Yes )
 			{
 				pnlCommands.Dock = System.Windows.Forms.DockStyle.Right;
@@ -671,7 +671,7 @@ namespace LorlaRel.NDK.WinForms
 			__Global.PlaceControl( RightToLeft, pnlCommands, splitterCommands, 8, splitterCommands.Width );
 			splitterCommands.SplitterMoved += doSplitterMoved;
 			pnlRight.Top = 0;
-			__Global.PlaceControl( RightToLeft, pnlCommands, pnlRight, b9K9( 122), b9K9( 132) );
+			__Global.PlaceControl( RightToLeft, pnlCommands, pnlRight, ppiFix( 122), ppiFix( 132) );
 			
 			pnlRight.Dock = System.Windows.Forms.DockStyle.Fill;
 			pnlRight.BorderStyle = System.Windows.Forms.BorderStyle.None;
@@ -682,8 +682,8 @@ namespace LorlaRel.NDK.WinForms
 			pnlCommands.Controls.Add(lblCommands);
 			lblCommands.AutoSize = false;
 			lblCommands.Top = _dlgUnitsY;		
-			lblCommands.Height = b9K9(20);
-			__Global.PlaceControl( RightToLeft, null, lblCommands, b9K9(   4), pnlCommands.Width );
+			lblCommands.Height = ppiFix(20);
+			__Global.PlaceControl( RightToLeft, null, lblCommands, ppiFix(   4), pnlCommands.Width );
 			lblCommands.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			lblCommands.Text = LorlaRel.NDK.__Global._rsrc( LorlaRel.NDK.__Global.GIS_RS_LS_LBL_COMMANDS );
 			// Controls in the commands panel are stacked top to bottom. Each one starts where the
@@ -693,8 +693,8 @@ namespace LorlaRel.NDK.WinForms
 			btnGoto= new System.Windows.Forms.Button();
 			pnlCommands.Controls.Add(btnGoto);
 			btnGoto.Top = _dlgUnitsY;
-			btnGoto.Height = b9K9(25);
-			__Global.PlaceControl( RightToLeft, null, btnGoto, b9K9(   4), pnlCommands.Width - b9K9(8) );
+			btnGoto.Height = ppiFix(25);
+			__Global.PlaceControl( RightToLeft, null, btnGoto, ppiFix(   4), pnlCommands.Width - ppiFix(8) );
 			btnGoto.Anchor = ab;
 			btnGoto.Font = new System.Drawing.Font( "Courier New", 9 );
 			btnGoto.Text = "GOTO      ";
@@ -705,8 +705,8 @@ namespace LorlaRel.NDK.WinForms
 			btnMove= new System.Windows.Forms.Button();
 			pnlCommands.Controls.Add(btnMove);
 			btnMove.Top = _dlgUnitsY;
-			btnMove.Height = b9K9(25);
-			__Global.PlaceControl( RightToLeft, null, btnMove, b9K9(   4), pnlCommands.Width - b9K9(8) );
+			btnMove.Height = ppiFix(25);
+			__Global.PlaceControl( RightToLeft, null, btnMove, ppiFix(   4), pnlCommands.Width - ppiFix(8) );
 			btnMove.Anchor = ab;
 			btnMove.Font = new System.Drawing.Font( "Courier New", 9 );
 			btnMove.Text = "MOVE      ";
@@ -717,8 +717,8 @@ namespace LorlaRel.NDK.WinForms
 			btnForEnd= new System.Windows.Forms.Button();
 			pnlCommands.Controls.Add(btnForEnd);
 			btnForEnd.Top = _dlgUnitsY;
-			btnForEnd.Height = b9K9(25);
-			__Global.PlaceControl( RightToLeft, null, btnForEnd, b9K9(   4), pnlCommands.Width - b9K9(8) );
+			btnForEnd.Height = ppiFix(25);
+			__Global.PlaceControl( RightToLeft, null, btnForEnd, ppiFix(   4), pnlCommands.Width - ppiFix(8) );
 			btnForEnd.Anchor = ab;
 			btnForEnd.Font = new System.Drawing.Font( "Courier New", 9 );
 			btnForEnd.Text = "FOR-END   ";
@@ -729,8 +729,8 @@ namespace LorlaRel.NDK.WinForms
 			btnDraw= new System.Windows.Forms.Button();
 			pnlCommands.Controls.Add(btnDraw);
 			btnDraw.Top = _dlgUnitsY;
-			btnDraw.Height = b9K9(25);
-			__Global.PlaceControl( RightToLeft, null, btnDraw, b9K9(   4), pnlCommands.Width - b9K9(8) );
+			btnDraw.Height = ppiFix(25);
+			__Global.PlaceControl( RightToLeft, null, btnDraw, ppiFix(   4), pnlCommands.Width - ppiFix(8) );
 			btnDraw.Anchor = ab;
 			btnDraw.Font = new System.Drawing.Font( "Courier New", 9 );
 			btnDraw.Text = "DRAW      ";
@@ -741,8 +741,8 @@ namespace LorlaRel.NDK.WinForms
 			btnLine= new System.Windows.Forms.Button();
 			pnlCommands.Controls.Add(btnLine);
 			btnLine.Top = _dlgUnitsY;
-			btnLine.Height = b9K9(25);
-			__Global.PlaceControl( RightToLeft, null, btnLine, b9K9(   4), pnlCommands.Width - b9K9(8) );
+			btnLine.Height = ppiFix(25);
+			__Global.PlaceControl( RightToLeft, null, btnLine, ppiFix(   4), pnlCommands.Width - ppiFix(8) );
 			btnLine.Anchor = ab;
 			btnLine.Font = new System.Drawing.Font( "Courier New", 9 );
 			btnLine.Text = "LINE      ";
@@ -753,8 +753,8 @@ namespace LorlaRel.NDK.WinForms
 			btnOutline= new System.Windows.Forms.Button();
 			pnlCommands.Controls.Add(btnOutline);
 			btnOutline.Top = _dlgUnitsY;
-			btnOutline.Height = b9K9(25);
-			__Global.PlaceControl( RightToLeft, null, btnOutline, b9K9(   4), pnlCommands.Width - b9K9(8) );
+			btnOutline.Height = ppiFix(25);
+			__Global.PlaceControl( RightToLeft, null, btnOutline, ppiFix(   4), pnlCommands.Width - ppiFix(8) );
 			btnOutline.Anchor = ab;
 			btnOutline.Font = new System.Drawing.Font( "Courier New", 9 );
 			btnOutline.Text = "OUTLINE   ";
@@ -765,8 +765,8 @@ namespace LorlaRel.NDK.WinForms
 			btnFill= new System.Windows.Forms.Button();
 			pnlCommands.Controls.Add(btnFill);
 			btnFill.Top = _dlgUnitsY;
-			btnFill.Height = b9K9(25);
-			__Global.PlaceControl( RightToLeft, null, btnFill, b9K9(   4), pnlCommands.Width - b9K9(8) );
+			btnFill.Height = ppiFix(25);
+			__Global.PlaceControl( RightToLeft, null, btnFill, ppiFix(   4), pnlCommands.Width - ppiFix(8) );
 			btnFill.Anchor = ab;
 			btnFill.Font = new System.Drawing.Font( "Courier New", 9 );
 			btnFill.Text = "FILL      ";
@@ -777,8 +777,8 @@ namespace LorlaRel.NDK.WinForms
 			btnWidth= new System.Windows.Forms.Button();
 			pnlCommands.Controls.Add(btnWidth);
 			btnWidth.Top = _dlgUnitsY;
-			btnWidth.Height = b9K9(25);
-			__Global.PlaceControl( RightToLeft, null, btnWidth, b9K9(   4), pnlCommands.Width - b9K9(8) );
+			btnWidth.Height = ppiFix(25);
+			__Global.PlaceControl( RightToLeft, null, btnWidth, ppiFix(   4), pnlCommands.Width - ppiFix(8) );
 			btnWidth.Anchor = ab;
 			btnWidth.Font = new System.Drawing.Font( "Courier New", 9 );
 			btnWidth.Text = "WIDTH     ";
@@ -789,8 +789,8 @@ namespace LorlaRel.NDK.WinForms
 			btnColor= new System.Windows.Forms.Button();
 			pnlCommands.Controls.Add(btnColor);
 			btnColor.Top = _dlgUnitsY;
-			btnColor.Height = b9K9(25);
-			__Global.PlaceControl( RightToLeft, null, btnColor, b9K9(   4), pnlCommands.Width - b9K9(8) );
+			btnColor.Height = ppiFix(25);
+			__Global.PlaceControl( RightToLeft, null, btnColor, ppiFix(   4), pnlCommands.Width - ppiFix(8) );
 			btnColor.Anchor = ab;
 			btnColor.Font = new System.Drawing.Font( "Courier New", 9 );
 			btnColor.Text = "COLOR     ";
@@ -802,8 +802,8 @@ namespace LorlaRel.NDK.WinForms
 			pnlCommands.Controls.Add(lblUnitSymbols);
 			lblUnitSymbols.AutoSize = false;
 			lblUnitSymbols.Top = _dlgUnitsY;		
-			lblUnitSymbols.Height = b9K9(20);
-			__Global.PlaceControl( RightToLeft, null, lblUnitSymbols, b9K9(   4), pnlCommands.Width );
+			lblUnitSymbols.Height = ppiFix(20);
+			__Global.PlaceControl( RightToLeft, null, lblUnitSymbols, ppiFix(   4), pnlCommands.Width );
 			lblUnitSymbols.Anchor = ab;
 			lblUnitSymbols.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			lblUnitSymbols.Text = LorlaRel.NDK.__Global._rsrc( LorlaRel.NDK.__Global.GIS_RS_LS_LBL_UNITSYMBOLS );
@@ -813,8 +813,8 @@ namespace LorlaRel.NDK.WinForms
 			pnlCommands.Controls.Add(lblUnits);
 			lblUnits.AutoSize = false;
 			lblUnits.Top = _dlgUnitsY;
-			lblUnits.Height = b9K9(17);
-			__Global.PlaceControl( RightToLeft, null, lblUnits, b9K9(   0), pnlCommands.Width );
+			lblUnits.Height = ppiFix(17);
+			__Global.PlaceControl( RightToLeft, null, lblUnits, ppiFix(   0), pnlCommands.Width );
 			lblUnits.Anchor = ab;
 			lblUnits.Font = new System.Drawing.Font( "Courier New", 9 );
 			lblUnits.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
@@ -824,40 +824,40 @@ namespace LorlaRel.NDK.WinForms
 			lblPreview = new System.Windows.Forms.Label();
 			lblPreview.AutoSize = false;
 			lblPreview.Dock = System.Windows.Forms.DockStyle.Top;
-			lblPreview.Height = b9K9(20);
+			lblPreview.Height = ppiFix(20);
 			lblPreview.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			lblPreview.Text = LorlaRel.NDK.__Global._rsrc( LorlaRel.NDK.__Global.GIS_RS_LS_LBL_PREVIEW );
 
 			gisPreview = new DRAROVEL_ViewerWnd(  ) ;
 			gisPreview.Top = lblPreview.Top + lblPreview.Height + 8;
-			gisPreview.Height = b9K9(192);
+			gisPreview.Height = ppiFix(192);
 			gisPreview.Dock = System.Windows.Forms.DockStyle.Top;
 			gisPreview.Mode = DRAROVEL_ViewerMode.UserDefined ;
 			gisPreview.Renderer = new DRAROVEL_RendererWinForms(  );
 			splitterPreview = new System.Windows.Forms.Splitter();
-			splitterPreview.Top = gisPreview.Top + gisPreview.Height + b9K9(8);
+			splitterPreview.Top = gisPreview.Top + gisPreview.Height + ppiFix(8);
 			splitterPreview.Dock = System.Windows.Forms.DockStyle.Top;
 			splitterPreview.SplitterMoved += doSplitterMoved;
 			lblWizard = new System.Windows.Forms.Label();
 			lblWizard.AutoSize = false;
-			lblWizard.Top = gisPreview.Top + gisPreview.Height + b9K9(16);
+			lblWizard.Top = gisPreview.Top + gisPreview.Height + ppiFix(16);
 			lblWizard.Dock = System.Windows.Forms.DockStyle.Top;
-			lblWizard.Height = b9K9(20);
+			lblWizard.Height = ppiFix(20);
 			lblWizard.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			lblWizard.Text = LorlaRel.NDK.__Global._rsrc( LorlaRel.NDK.__Global.GIS_RS_LS_LBL_WIZARD );
 			pnlWizard = new System.Windows.Forms.Panel();
-			pnlWizard.Top = lblWizard.Top + lblWizard.Height + b9K9(16);
+			pnlWizard.Top = lblWizard.Top + lblWizard.Height + ppiFix(16);
 			pnlWizard.Dock = System.Windows.Forms.DockStyle.Top;
 			pnlWizard.TabIndex = 0;
 			lblCode = new System.Windows.Forms.Label();
-			lblCode.Top = gisPreview.Top + gisPreview.Height + b9K9(16);
+			lblCode.Top = gisPreview.Top + gisPreview.Height + ppiFix(16);
 			lblCode.AutoSize = false;
 			lblCode.Dock = System.Windows.Forms.DockStyle.Top;
-			lblCode.Height = b9K9(20);
+			lblCode.Height = ppiFix(20);
 			lblCode.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			lblCode.Text = LorlaRel.NDK.__Global._rsrc( LorlaRel.NDK.__Global.GIS_RS_LS_LBL_CODE );
 			txtCode = new System.Windows.Forms.TextBox();
-			txtCode.Top = lblCode.Top + lblCode.Height + b9K9(8);
+			txtCode.Top = lblCode.Top + lblCode.Height + ppiFix(8);
 			txtCode.BorderStyle = System.Windows.Forms.BorderStyle.None;
 			txtCode.Font = new System.Drawing.Font( "Courier New", 9 );
 			txtCode.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -871,7 +871,7 @@ namespace LorlaRel.NDK.WinForms
 			lblError = new System.Windows.Forms.Label();
 			lblError.AutoSize = false;
 			lblError.Dock = System.Windows.Forms.DockStyle.Bottom;
-			lblError.Height = b9K9(20);
+			lblError.Height = ppiFix(20);
 			lblError.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
 			lblError.Text = "";
 			lblError.Click += doErrorClick;
@@ -887,8 +887,8 @@ namespace LorlaRel.NDK.WinForms
 			btnApply= new System.Windows.Forms.Button();
 			pnlWizard.Controls.Add(btnApply);
 			btnApply.Top = 0;
-			btnApply.Height = b9K9(25);
-			__Global.PlaceControl( RightToLeft, null, btnApply, -b9K9(   8), b9K9( 75) );
+			btnApply.Height = ppiFix(25);
+			__Global.PlaceControl( RightToLeft, null, btnApply, -ppiFix(   8), ppiFix( 75) );
 			btnApply.Anchor = lt;
 			btnApply.Text = LorlaRel.NDK.__Global._rsrc( LorlaRel.NDK.__Global.GIS_RS_LS_LBL_WIZARD_APPLY );
 			btnApply.Click += doApplyClick;
@@ -896,15 +896,15 @@ namespace LorlaRel.NDK.WinForms
 			cmbWizardLeft = new Internal.emi(  );
 			pnlWizard.Controls.Add(cmbWizardLeft);
 			cmbWizardLeft.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			cmbWizardLeft.Top = b9K9(2);
-			cmbWizardLeft.Height = b9K9(25);
+			cmbWizardLeft.Top = ppiFix(2);
+			cmbWizardLeft.Height = ppiFix(25);
 			if ( RightToLeft == System.Windows.Forms.RightToLeft.Yes )
 			{
-				__Global.PlaceControl( RightToLeft, btnApply, cmbWizardLeft, -b9K9(   4), b9K9( 64) );
+				__Global.PlaceControl( RightToLeft, btnApply, cmbWizardLeft, -ppiFix(   4), ppiFix( 64) );
 			}
 			else
 			{
-				__Global.PlaceControl( RightToLeft, null, cmbWizardLeft, 0, b9K9( 64) );
+				__Global.PlaceControl( RightToLeft, null, cmbWizardLeft, 0, ppiFix( 64) );
 			}
 			( cmbWizardLeft as Internal.emi ).D94g ((Internal.TmV)( 0 ));
 			( cmbWizardLeft as Internal.emi ).I940(  );
@@ -912,15 +912,15 @@ namespace LorlaRel.NDK.WinForms
 			cmbWizardRight= new Internal.emi(  );
 			pnlWizard.Controls.Add(cmbWizardRight);
 			cmbWizardRight.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			cmbWizardRight.Top = b9K9(2);
-			cmbWizardRight.Height = b9K9(25);
+			cmbWizardRight.Top = ppiFix(2);
+			cmbWizardRight.Height = ppiFix(25);
 			if ( RightToLeft == System.Windows.Forms.RightToLeft.Yes )
 			{
-				__Global.PlaceControl( RightToLeft, null, cmbWizardRight, 0, b9K9( 64) );
+				__Global.PlaceControl( RightToLeft, null, cmbWizardRight, 0, ppiFix( 64) );
 			}
 			else
 			{
-				__Global.PlaceControl( RightToLeft, btnApply, cmbWizardRight, -b9K9(   4), b9K9( 64) );
+				__Global.PlaceControl( RightToLeft, btnApply, cmbWizardRight, -ppiFix(   4), ppiFix( 64) );
 			}
 			cmbWizardRight.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
 			( cmbWizardRight as Internal.emi ).D94g ((Internal.TmV)( 2 ));
@@ -929,10 +929,10 @@ namespace LorlaRel.NDK.WinForms
 			cmbWizardMiddle = new Internal.emi(  );
 			pnlWizard.Controls.Add(cmbWizardMiddle);
 			cmbWizardMiddle.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-			cmbWizardMiddle.Top = b9K9(2);
-			cmbWizardMiddle.Height = b9K9(25);
-			cmbWizardMiddle.Left = cmbWizardLeft.Left + cmbWizardLeft.Width + b9K9(4);
-			cmbWizardMiddle.Width = cmbWizardRight.Left - cmbWizardMiddle.Left - b9K9(4);
+			cmbWizardMiddle.Top = ppiFix(2);
+			cmbWizardMiddle.Height = ppiFix(25);
+			cmbWizardMiddle.Left = cmbWizardLeft.Left + cmbWizardLeft.Width + ppiFix(4);
+			cmbWizardMiddle.Width = cmbWizardRight.Left - cmbWizardMiddle.Left - ppiFix(4);
 			cmbWizardMiddle.Anchor = ab;
 			( cmbWizardMiddle as Internal.emi ).D94g( (Internal.TmV)( 1 ) );
 			( cmbWizardMiddle as Internal.emi ).I940(  );
@@ -964,7 +964,7 @@ namespace LorlaRel.NDK.WinForms
 		/// <summary>
 		/// MdiParent is cleared before the base class disposes the form.
 		/// </summary>
-		protected internal override void Dispose ( System.Boolean _disposing )
+		protected override void Dispose ( System.Boolean _disposing )
 		{
 			MdiParent = (System.Windows.Forms.Form)null ;
 			base.Dispose ( _disposing ) ;
@@ -976,8 +976,8 @@ namespace LorlaRel.NDK.WinForms
 		/// </summary>
 		public System.Windows.Forms.DialogResult Execute ( System.String _path, DRAROVEL_HelpEvent _onhelp ) 
 		{
-			O9KL = _onhelp ;
-			btnHelp.Visible = O9KL != null;
+			helpEvent = _onhelp ;
+			btnHelp.Visible = helpEvent != null;
 			Symbol = _path ;
 			System.Windows.Forms.DialogResult dlgres = ShowDialog(  ) ;
 			return dlgres ;

@@ -37,7 +37,7 @@ namespace LorlaRel.NDK.WinForms
 
 				// Only the first nested lock turns redraw off; later ones just count.
 				if( updateLockCount == 0 )
-			   		LorlaRel.RTL.__Global.SendMessage( this.Handle, WM_SETREDRAW,
+			   		LorlaRel.RTL.__Global.SendMessage( this.Handle, (int)WM_SETREDRAW,
 			   					      		0,   0 ) ;
 			   	updateLockCount ++ ;
 		}
@@ -52,7 +52,7 @@ namespace LorlaRel.NDK.WinForms
 			// Redraw is restored and the form repainted only when the outermost lock is released.
 			if( updateLockCount > 0 ) return ;
 
-		  	LorlaRel.RTL.__Global.SendMessage( this.Handle, WM_SETREDRAW,
+		  	LorlaRel.RTL.__Global.SendMessage( this.Handle, (int)WM_SETREDRAW,
 		  				      		1,   0 ) ;
 		  	Refresh() ;
 		  	// Resets the count to 0 in case unlocks outnumbered locks and drove it negative.

@@ -90,7 +90,7 @@ namespace LorlaRel.NDK.WinForms
 		{
 			Name = "DRAROVEL_ControlStatistics" ;
 			Text = LorlaRel.NDK.__Global._rsrcna( LorlaRel.NDK.__Global.GIS_RS_STATISTICS_DLG_FORM_NAME ) ;
-            Size = new System.Drawing.Size( dpiScale(375), dpiScale(195) );
+            Size = new System.Drawing.Size( ppiFix(375), ppiFix(195) );
 		}
 
 		protected internal  override void initControls()
@@ -105,30 +105,30 @@ namespace LorlaRel.NDK.WinForms
 			Controls.Add( rdbFastScan );
 			Controls.Add( rdbFullScan );
 
-            lblInfo.Location = new System.Drawing.Point( lblInfo.Location.X, dpiScale( 48 ) );
+            lblInfo.Location = new System.Drawing.Point( lblInfo.Location.X, ppiFix( 48 ) );
             // The progress label uses three times the base font size.
             lblInfo.Font = new System.Drawing.Font( lblInfo.Font.FontFamily, lblInfo.Font.Size * 3, lblInfo.Font.Style );
-            lblInfo.Height = dpiScale(30);
-            lblInfo.Width = dpiScale(120);
+            lblInfo.Height = ppiFix(30);
+            lblInfo.Width = ppiFix(120);
             lblInfo.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             __Global.PlaceControl( RightToLeft, null, lblInfo, 0, -1 ) ;
             lblInfo.Text = "";
             // The label stays hidden until a calculation starts and the scan options are hidden.
             lblInfo.Visible = false;
 
-			rdbFastScan.Location = new System.Drawing.Point( rdbFastScan.Location.X, dpiScale( 40 ) );
+			rdbFastScan.Location = new System.Drawing.Point( rdbFastScan.Location.X, ppiFix( 40 ) );
 			rdbFastScan.Text = LorlaRel.NDK.__Global._rsrcna( LorlaRel.NDK.__Global.GIS_RS_STATISTICS_DLG_FAST_SCAN ) ;
 			rdbFastScan.Size = rdbFastScan.PreferredSize ;
-			__Global.PlaceControl( RightToLeft, null, rdbFastScan, dpiScale(80), dpiScale(200) ) ;
+			__Global.PlaceControl( RightToLeft, null, rdbFastScan, ppiFix(80), ppiFix(200) ) ;
 			// Fast scan is the default choice, and Calculate reads its state as the fast-scan
 			// flag.
 			rdbFastScan.Checked = true ;
             rdbFastScan.TabIndex = 0;
 
-			rdbFullScan.Location = new System.Drawing.Point( rdbFullScan.Location.X, dpiScale( 64 ) );
+			rdbFullScan.Location = new System.Drawing.Point( rdbFullScan.Location.X, ppiFix( 64 ) );
 			rdbFullScan.Text = LorlaRel.NDK.__Global._rsrcna( LorlaRel.NDK.__Global.GIS_RS_LEGEND_WIZARD_RDBFULLSCAN ) ;
 			rdbFullScan.Size = rdbFullScan.PreferredSize ;
-			__Global.PlaceControl( RightToLeft, null, rdbFullScan, dpiScale(80), dpiScale(200) ) ;
+			__Global.PlaceControl( RightToLeft, null, rdbFullScan, ppiFix(80), ppiFix(200) ) ;
 			rdbFullScan.Checked = false ;
             rdbFullScan.TabIndex = 1;
 
@@ -166,10 +166,10 @@ namespace LorlaRel.NDK.WinForms
         {
             // The layer must be set before ShowDialog, because btnOKClick reads it.
             layer = _layer;
-            OnHelp = _onhelp;
+            helpEvent = _onhelp;
 
             // The help button is shown only when a help handler was passed.
-            btnHelp.Visible = OnHelp != null;
+            btnHelp.Visible = helpEvent != null;
 
             System.Windows.Forms.DialogResult res = ShowDialog();
             // On Cancel, including an aborted scan, the modified state of the layer statistics is

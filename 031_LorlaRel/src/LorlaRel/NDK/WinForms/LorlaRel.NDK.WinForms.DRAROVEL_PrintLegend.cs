@@ -8,10 +8,6 @@ namespace LorlaRel.NDK.WinForms
     using LorlaRel.RTL;
     using static LorlaRel.RTL.__Global;
     using LorlaRel.NDK;
-    using Hierarchy;
-    using Render;
-    using Drawing;
-    using LorlaRel.OperationSystem;
 
     /// <summary>
     /// Control class in WinForms implementation for DRAROVEL_Legend.
@@ -278,7 +274,7 @@ namespace LorlaRel.NDK.WinForms
 
                         // Sublayers are printed only when the control enables ShowSublayers, so
                         // they are never printed when no control is given.
-                        if ((legend != null) && (legend.Options & DRAROVEL_ControlLegendOptions.ShowSublayers) != 0)
+                        if ((legend != null) && (legend.Options & DRAROVEL_ControlLegendOption.ShowSubLayers) != 0)
                         {
                             if (layer.SubLayers != null)
                             {
