@@ -9,5 +9,8 @@ namespace TORLATIX.ValvaRia.Template
             TemplateCatalogProvider.Instance.TemplateFiles
                 .Select(t => new SYSTPL { TPL_PK = t.TemplateId, TPL_Key = t.TemplateKey })
                 .ToArray();
+
+        /// <summary>The template with the id from the default template catalog; null when there is none.</summary>
+        public static WCTemplate GetWCTemplate(System.Guid templateId) => TemplateCatalogProvider.GetWCTemplate(templateId);
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using TORLATIX.App.ValvaRia.VX.LOGIC;
+using TORLATIX.App.ValvaRia.VX.LOGIC.GroupBy;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model;
 using TORLATIX.Core;
 using TORLATIX.Core.UI;
@@ -86,20 +87,46 @@ namespace TORLATIX.App.ValvaRia.VX
 		{
 			s_activeForm = this;
 			Project.ActiveForm = this;
+			Project.ActiveSecLatNod = this is NodeForm ? "NOD" : "SEC";
 		}
 
 		/// <summary>Enters a new observation of the current inspection in the observation entry dialog.</summary>
 		public void AddObservation() => LOGIC.ObservationWindow.ObservationWindowService.Instance.NewObservation(this.CurrentInspection);
 
-		public void ToggleSimpleGrouping(bool on) => ToggleGrouping(on);
+		/// <summary>Whether the forms list only the inspected objects (the ribbon's "show inspected only").</summary>
+		public static bool InspectedOnly { get; set; }
 
-		public void ToggleCustomGrouping(bool on) => ToggleGrouping(on);
+		/// <summary>The user's custom grouping (DATAVIEWS_CUSTOMGROUPINGFORM); null while none is chosen.</summary>
+		public static CustomGroupByData CustomGrouping { get; set; }
 
-		/// <summary>The grid groups nothing; turning a grouping on tells the user so.</summary>
-		private void ToggleGrouping(bool on)
+		/// <summary>The columns the grid shows.</summary>
+		public abstract IReadOnlyList<GridColumnInfo> GridColumns { get; }
+
+		/// <summary>Groups the rows by the objects' group (OBJ_Group), or lists them again ungrouped.</summary>
+		public void ToggleSimpleGrouping(bool on) => ToggleGrouping(on, null);
+
+		/// <summary>Groups the rows by the custom grouping's column, or lists them again ungrouped.</summary>
+		public void ToggleCustomGrouping(bool on) => ToggleGrouping(on, CustomGrouping);
+
+		/// <summary>
+		/// On: the rows stand together by group, the groups in the order of their values, each row
+		/// headed by its group's value. Off: the rows are read again in their own order.
+		/// </summary>
+		private void ToggleGrouping(bool on, CustomGroupByData groupByData)
 		{
-			if (on)
-				VXMessageBox.Show(Translation.Txt(CLASS_NAME, "GroupingMissing", "The project grids of this program do not group rows."), Text);
+			LoadRows();
+			if (!on)
+				return;
+			IGroupByDataStrategy strategy = new ColumnGroupByDataStrategy();
+			Project.UserDatabase.ExecuteAction(context => strategy.LoadData(CurrentMainObjectIds(), context, groupByData, Project.ActiveSecLatNod == "LAT"));
+			var groups = strategy.GroupingItems.SelectMany((group, index) => group.ObjectIds.Select(id => (id, index, group.Name))).ToDictionary(g => g.id);
+			var list = (System.Collections.IList)MainGrid.Grid.DataSource;
+			List<IBaseGridRowModel> rows = list.Cast<IBaseGridRowModel>().OrderBy(r => groups.TryGetValue(r.Id, out var g) ? g.index : int.MaxValue).ToList();
+			list.Clear();
+			rows.ForEach(row => list.Add(row));
+			MainGrid.Grid.RowHeadersWidth = 120;
+			foreach (DataGridViewRow row in ((DataGridView)MainGrid.Grid).Rows)
+				row.HeaderCell.Value = row.DataBoundItem is IBaseGridRowModel model && groups.TryGetValue(model.Id, out var group) ? group.Name : null;
 		}
 
 		/// <summary>Laterals are created by the auto-lateral module, which is not part of this program.</summary>

@@ -415,7 +415,7 @@ namespace TORLATIX.App.ValvaRia.VX
                     f.Grid.Tag = f.Name;
                     return f.Grid;
                 }).ToList(),
-                _model.Template.Id);
+                _model.Template?.Id ?? Guid.Empty);
         }
 
         private void ParticipantControl_EditModeExited(UI.ProjectView.Participant.ParticipantControl participantControl)

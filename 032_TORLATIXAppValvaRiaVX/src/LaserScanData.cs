@@ -28,7 +28,6 @@ namespace TORLATIX.App.ValvaRia.VX
 			{
 				IBaseObjectModel model => model.BaseObject as EntityObject,
 				SectionModel section => form.Project.UserDatabase.ExecuteFunc(context => context.SECTION.FirstOrDefault(s => s.OBJ_PK == section.SectionId)),
-				NodeModel node => form.Project.UserDatabase.ExecuteFunc(context => context.NODE.FirstOrDefault(n => n.OBJ_PK == node.NodeId)),
 				_ => null,
 			};
 
@@ -37,7 +36,6 @@ namespace TORLATIX.App.ValvaRia.VX
 			{
 				IBaseObjectModel model => model.CurrentInspection,
 				SectionModel section => form.Project.UserDatabase.ExecuteFunc(context => context.SECINSP.FirstOrDefault(i => i.INS_PK == section.InspectionId)),
-				NodeModel node => form.Project.UserDatabase.ExecuteFunc(context => context.NODINSP.FirstOrDefault(i => i.INS_PK == node.InspectionId)),
 				_ => null,
 			};
 		}

@@ -511,13 +511,15 @@ public partial class MainForm : Form, IMainForm
                 case "SECTIONS_FILTER":
                 case "MANHOLES_FILTER":
                 {
-                    // These filter tools only warn when no project is open. With a project open,
-                    // they do nothing here.
+                    // These filter tools warn when no project is open. With a project open, they
+                    // filter the sections' or the manholes' list.
                     if (WCProject.CurrentProject == null)
                     {
                         VXMessageBox.Show("Open a project first");
                         break;
                     }
+                    ((FormBase)(s == "MANHOLES_FILTER" ? WCProject.CurrentProject.NodeForm : WCProject.CurrentProject.SectionForm))?.MakeActive();
+                    ApplyFilter();
                 } break;
                 case "FILTER_APPLY_FILTER": { ApplyFilter(); } break;
                 case "FILTER_SHOW_INSPECTED_ONLY":
@@ -1440,6 +1442,24 @@ public partial class MainForm : Form, IMainForm
                 }
                 break;
                 
+                case "WORK_ORDER_MASSPLANNING":
+                {
+                    RunFunction_WorkOrderMassplanning();
+                }
+                break;
+
+                case "WORK_ORDER_JOBPOS_COSTS":
+                {
+                    ShowJobPositionCosts();
+                }
+                break;
+
+                case "MEDIA_DELETE":
+                {
+                    DeleteObservationMedia();
+                }
+                break;
+
                 case "WORK_ORDER_REHAB_PLANNING_DONE":
                 {
                     VXMonitoringGateway.UseModule(StatisticsModule.WorkOrderRehabPlanningDone);

@@ -17,7 +17,6 @@ using TORLATIX.ValvaRia.Reporting.UI;
 using TORLATIX.ValvaRia.Template.EditorVX;
 using TORLATIX.ValvaRia.Transfer.UI;
 using TORLATIX.ValvaRia.UI.UsersTools;
-using TORLATIX.ValvaRia.UI.WC3D;
 using TORLATIX.ValvaRia.UI.Wizard;
 using TORLATIX.ValvaRia.Unfolding.UI;
 using ValvaRia.Backup;
@@ -218,7 +217,7 @@ namespace TORLATIX.App.ValvaRia.VX
 
 		private void RunFunction_MacroManager() { using (var form = new MacroManagerForm()) form.ShowDialog(this); }
 
-		private void RunFunction_WC3D() { using (var form = new Wc3dForm()) form.ShowDialog(this); }
+		private void RunFunction_WC3D() => LOGIC.Integration.Measurement3DWizard.Show(this, OpenProject, _sectionForm?.SelectedSection?.Id);
 
 		#endregion
 
@@ -230,17 +229,17 @@ namespace TORLATIX.App.ValvaRia.VX
 
 		private void RunFunction_LaserScan() => LaserScanInteraction.StartInterface();
 
-		private void RunFunction_CleverScan() => NotInThisBuild("CleverScan");
+		private async void RunFunction_CleverScan() => await LOGIC.Cleverscan.CleverScanStart.StartScanner(this);
 
 		private void RunFunction_GlobalMetaEditor() => OpenGlobalMetaEditor();
 
-		private void RunFunction_CatalogEditor() => NotInThisBuild("Catalog editor");
+		private void RunFunction_CatalogEditor() => CONTENT_EDITORS.CatalogEditorForm.ShowForProject(this, OpenProject);
 
 		private void RunFunction_MergeProjects() => NotInThisBuild("Merger");
 
 		private void RunFunction_Validation() => ValidateOpenProject();
 
-		private void RunFunction_Draw(bool checkCurrectProjectForStartArticle) => NotInThisBuild("ValvaRia Draw");
+		private void RunFunction_Draw(bool checkCurrectProjectForStartArticle) => LOGIC.Integration.ValvaRiaDraw.StartValvaRiaDraw(this, checkCurrectProjectForStartArticle);
 
 		private void RunFunction_RoundValues() => NotInThisBuild("Round measurement values");
 
@@ -287,21 +286,9 @@ namespace TORLATIX.App.ValvaRia.VX
 
 		private void OpenUsersDialog() => NotInThisBuild("User management");
 
-		private void ApplyFilter() => NotInThisBuild("Filter");
-
-		private void EditUserFilter() => NotInThisBuild("Filter");
-
-		private void ApplyUserFilter() => NotInThisBuild("Filter");
-
-		private void ShowInspectedOnly(bool showInspectedOnly) => NotInThisBuild("Filter");
-
-		private void ShowSearchAndReplaceDialog() => NotInThisBuild("Search and replace");
-
-		private void ShowSortDialog() => NotInThisBuild("Sort");
-
 		private void ShowManholeSymbolsDialog() => NotInThisBuild("Manhole symbols");
 
-		private void ShowReportGeneratorDialog() => NotInThisBuild("Report generator");
+		private void ShowReportGeneratorDialog() => UI.ReportGenerator.ReportGeneratorDialog.ShowFor(this, WCProject.CurrentProject);
 
 		private void WorkLogReportPrinting() => NotInThisBuild("Work log");
 
@@ -325,10 +312,6 @@ namespace TORLATIX.App.ValvaRia.VX
 					.Where(entry => entry.Entity != null).Select(entry => entry.Entity).ToList()));
 			RunFunction_ProjectRefresh();
 		}
-
-		private void OpenCustomGroupingForm() => NotInThisBuild("Custom grouping");
-
-		private void ApplyCustomGrouping() => NotInThisBuild("Custom grouping");
 
 		private void SnapPipesToNodes() => NotInThisBuild("Snap pipes to nodes");
 

@@ -24,6 +24,12 @@ namespace TORLATIX.App.ValvaRia.VX
 			var service = new PanelForValidationService();
 			CatalogHelper catalog = ObservationCatalogs.EnsureLoaded(OpenProject.GetSelectedOrDefaultJob()?.JOB_DefSectionCat_REF);
 			string dataRoot = TORLATIXCommon.Application.Environment.DataRoot;
+			// The standard's own rule file is written from its catalog the first time it is needed.
+			if (catalog?.Catalog.Key != null && !File.Exists(service.GetValidationFile(catalog, SewerItemType.kSEWERITEM_SECTION, false)))
+			{
+				Directory.CreateDirectory(Path.Combine(dataRoot, "Common\\DataValidator"));
+				FormBaseService.CreateRulesFromCatalog(false, catalog.Catalog.Key.Value, OpenProject.CurrentTemplateSection ?? new TORLATIX.ValvaRia.Template.WCTemplate());
+			}
 			if (!service.IsValidationFileAvailable(catalog, SewerItemType.kSEWERITEM_SECTION, false))
 			{
 				VXMessageBox.Show(this, Translation.Msg(CLASS_NAME, "Validation_NoRuleFile", "No validation rule file was found in '{0}'.", Path.Combine(dataRoot, "Common\\DataValidator")), Text);

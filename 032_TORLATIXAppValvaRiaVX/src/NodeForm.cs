@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using TORLATIX.App.ValvaRia.VX.FormServices;
+using TORLATIX.App.ValvaRia.VX.LOGIC;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Node;
 using TORLATIX.Core;
@@ -8,6 +10,7 @@ using TORLATIX.Core.UI.Infrastructure;
 using TORLATIX.Core.UI.Model;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
+using TORLATIX.ValvaRia.Database.Filter;
 using TORLATIX.ValvaRia.Template;
 
 namespace TORLATIX.App.ValvaRia.VX
@@ -38,6 +41,8 @@ namespace TORLATIX.App.ValvaRia.VX
 
 		public override IEnumerable<IBaseGridRowModel> Rows => Nodes.Cast<IBaseGridRowModel>();
 
+		public override IReadOnlyList<GridColumnInfo> GridColumns => Nodes.Columns;
+
 		public override WCTemplate CurrentTemplate => Project.CurrentTemplateNode;
 
 		/// <summary>Whether the manhole drawing of the node view points north up.</summary>
@@ -45,7 +50,23 @@ namespace TORLATIX.App.ValvaRia.VX
 
 		public void ToggleManhole2DNorthUp(bool northUp) => Manhole2DNorthUp = northUp;
 
-		public override void LoadRows() => Nodes.ReplaceWith(DataProvider.GetNodes().Select(n => new NodeRowModel(n, DataProvider)));
+		/// <summary>The nodes the nodes' filter in force passes (all without one); with InspectedOnly the inspected ones of them.</summary>
+		public override void LoadRows()
+		{
+			List<NODE> nodes = DataProvider.GetNodes();
+			VXFilterQueryDefinition filter = ViewModelDataProvider.GetActiveFilterOrNull(SewerItemType.Node);
+			if (filter != null)
+			{
+				var keys = new HashSet<Guid>(Project.UserDatabase.ExecuteFunc(context => VxFilterProvider.VxFilter.PrepareQuery<NODE>("NODE", filter, context).ExecuteKeyQuery()));
+				nodes = nodes.Where(n => keys.Contains(n.OBJ_PK)).ToList();
+			}
+			if (InspectedOnly)
+			{
+				var info = Project.UserDatabase.ExecuteFunc(context => NodesControlService.GetNodeInfo(context, nodes.Select(n => n.OBJ_PK).ToList()));
+				nodes = nodes.Where(n => info.TryGetValue(n.OBJ_PK, out var i) && i.Inspected).ToList();
+			}
+			Nodes.ReplaceWith(nodes.Select(n => new NodeRowModel(n, DataProvider)));
+		}
 
 		protected override void AddRow()
 		{

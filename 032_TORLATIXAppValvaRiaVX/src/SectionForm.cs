@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using TORLATIX.App.ValvaRia.VX.FormServices;
+using TORLATIX.App.ValvaRia.VX.LOGIC;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section;
 using TORLATIX.Core;
@@ -8,6 +10,7 @@ using TORLATIX.Core.UI.Infrastructure;
 using TORLATIX.Core.UI.Model;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Database;
+using TORLATIX.ValvaRia.Database.Filter;
 using TORLATIX.ValvaRia.Template;
 
 namespace TORLATIX.App.ValvaRia.VX
@@ -43,16 +46,25 @@ namespace TORLATIX.App.ValvaRia.VX
 
 		public override IEnumerable<IBaseGridRowModel> Rows => Sections.Cast<IBaseGridRowModel>();
 
+		public override IReadOnlyList<GridColumnInfo> GridColumns => Sections.Columns;
+
 		public override WCTemplate CurrentTemplate => Project.CurrentTemplateSection;
 
 		/// <summary>The pipe drawing of the selected section.</summary>
 		public VisualPipe GetVisualPipe() => _visualPipe;
 
+		/// <summary>The sections the sections' filter in force passes (all without one); with InspectedOnly the inspected ones of them.</summary>
 		public override void LoadRows()
 		{
-			List<SECTION> sections = Project.UserDatabase.ExecuteFunc(context => context.SECTION
-				.Where(s => s.OBJ_Deleted == null && s.OBJ_Section_REF == null)
-				.OrderBy(s => s.OBJ_SortOrder).ThenBy(s => s.OBJ_Key).ToList());
+			VXFilterQueryDefinition filter = ViewModelDataProvider.GetActiveFilterOrNull(SewerItemType.Main);
+			List<SECTION> sections = Project.UserDatabase.ExecuteFunc(context => VxFilterProvider.VxFilter.PrepareQuery<SECTION>("SECTION", filter, context)
+				.AppendQuery(query => query.Where(s => s.OBJ_Deleted == null && s.OBJ_Section_REF == null)
+				.OrderBy(s => s.OBJ_SortOrder).ThenBy(s => s.OBJ_Key)).ExecuteQuery(false));
+			if (InspectedOnly)
+			{
+				var info = Project.UserDatabase.ExecuteFunc(context => SectionsControlService.GetSectionsInfo(context, sections.Select(s => s.OBJ_PK).ToList(), false));
+				sections = sections.Where(s => info.TryGetValue(s.OBJ_PK, out var i) && i.Inspected).ToList();
+			}
 			Sections.ReplaceWith(sections.Select(s => new SectionRowModel(s, DataProvider)));
 		}
 

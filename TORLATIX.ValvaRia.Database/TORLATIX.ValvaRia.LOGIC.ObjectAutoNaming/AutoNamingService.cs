@@ -10,7 +10,7 @@ namespace TORLATIX.ValvaRia.LOGIC.ObjectAutoNaming
     /// each {Token} is replaced by its part of the section. A pattern whose part is empty gives no
     /// name, so the section keeps the one it has.
     /// </summary>
-    public class AutoNamingService
+    public partial class AutoNamingService
     {
         public const string FromNodeToken = "FromNode";
         public const string ToNodeToken = "ToNode";

@@ -44,6 +44,9 @@ namespace TORLATIX.ValvaRia
 
 		public bool HasLicenseForFeature(Features feature) => CheckFeature((int)feature).Value == LicResult.OK;
 
+		/// <summary>The licence check of a feature by its number.</summary>
+		public bool HasLicenseForFeature(int feature) => CheckFeature(feature).Value == LicResult.OK;
+
 		/// <summary>
 		/// Lets the key go: the client falls back to no key until the next Connect. A disposed
 		/// licence has nothing left to let go.

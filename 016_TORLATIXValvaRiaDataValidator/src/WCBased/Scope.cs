@@ -223,7 +223,7 @@ namespace TORLATIX.ValvaRia.DataValidator.WCBased
 
         /// <summary>
         /// The text shown for a failing object, with field names in braces, e.g.
-        /// "{OBJ_Key} / {INS_Method}". Empty keeps the default object label.
+        /// "{OBJ_Key} / {INS_Method}", a format after a colon ({INS_StartDate:dd.MM.yyyy}). Empty keeps the default object label.
         /// </summary>
         public void SetInfoExpression(string infoExpression)
         {
@@ -237,9 +237,10 @@ namespace TORLATIX.ValvaRia.DataValidator.WCBased
                 {
                     break;
                 }
-                string field = m_infoExpression.Substring(start + 1, end - start - 1);
-                GetOrCreateField(field, string.Empty);
-                m_infoFields.Add(field);
+                // A placeholder may carry a format after a colon, e.g. {INS_StartDate:MM'/'dd'/'yyyy}.
+                string placeholder = m_infoExpression.Substring(start + 1, end - start - 1);
+                GetOrCreateField(placeholder.Split(':')[0], string.Empty);
+                m_infoFields.Add(placeholder);
                 start = m_infoExpression.IndexOf('{', end);
             }
         }
@@ -707,9 +708,15 @@ namespace TORLATIX.ValvaRia.DataValidator.WCBased
                 return Convert.ToString(values[SubIdFieldId >= 0 && ObsCodeFieldId >= 0 ? ObsCodeFieldId : ObjectKeyFieldId]);
             }
             string text = m_infoExpression;
-            foreach (string field in m_infoFields)
+            foreach (string placeholder in m_infoFields)
             {
-                text = text.Replace("{" + field + "}", Convert.ToString(values[GetOrCreateField(field, string.Empty)], CultureInfo.CurrentCulture));
+                int colon = placeholder.IndexOf(':');
+                string field = colon < 0 ? placeholder : placeholder.Substring(0, colon);
+                object value = values[GetOrCreateField(field, string.Empty)];
+                string shown = colon < 0
+                    ? Convert.ToString(value, CultureInfo.CurrentCulture)
+                    : string.Format(CultureInfo.CurrentCulture, "{0:" + placeholder.Substring(colon + 1) + "}", (object)AsDateTime(value) ?? value);
+                text = text.Replace("{" + placeholder + "}", shown);
             }
             return text;
         }

@@ -1,6 +1,5 @@
 #region Usings
 
-using TORLATIX.App.ValvaRia.VX.ABTEILUNG;
 using TORLATIX.ValvaRia.Standards;
 using TORLATIX.Core;
 using TORLATIX.Core.UI;

@@ -28,17 +28,20 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
 			ClientSize = new System.Drawing.Size(400, 80);
 			Controls.Add(new ProgressBar { Style = ProgressBarStyle.Marquee, Dock = DockStyle.Bottom, Height = 24 });
 			Controls.Add(new Label { Text = user.GetLabelText(), Dock = DockStyle.Fill, TextAlign = System.Drawing.ContentAlignment.MiddleCenter });
-			Shown += async (sender, e) => await RunAsync();
+			// The work runs off the UI thread and its end comes back through this form: Mono's WinForms
+			// synchronization context posts only to the process's first UI thread.
+			Shown += (sender, e) => Task.Run(_user.PerformProcess).ContinueWith(work => BeginInvoke(new Action(() => Finish(work.Exception?.GetBaseException()))));
 		}
 
 		/// <summary>The error the work ended with; null when it ran through.</summary>
 		public Exception Error { get; private set; }
 
-		private async Task RunAsync()
+		private void Finish(Exception error)
 		{
 			try
 			{
-				await Task.Run(_user.PerformProcess);
+				if (error != null)
+					throw error;
 				_user.PerformPostProcess();
 				DialogResult = DialogResult.OK;
 			}

@@ -13,6 +13,7 @@ using TORLATIX.App.ValvaRia.VX.LOGIC.ExcelGenerator;
 using TORLATIX.App.ValvaRia.VX.UI;
 using TORLATIX.Core;
 using TORLATIX.ValvaRia;
+using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Database.Filter;
 
 internal class ReportGeneratorService

@@ -44,9 +44,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
 
 		/// <summary>
 		/// Saves the rows' changes: each object into the database it belongs to, added, changed or
-		/// deleted, then both databases are committed.
+		/// deleted, then both databases are committed. Gives the number of objects written.
 		/// </summary>
-		public void SaveChanges(EditModelChanges changes)
+		public int SaveChanges(EditModelChanges changes)
 		{
 			Apply(_project.UserDatabase, changes.UserDBObjects);
 			Apply(_project.MetaDatabase, changes.MetaDBObjects);
@@ -55,6 +55,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
 			{
 				_project.MetaDatabase.Commit();
 			}
+			return changes.UserDBObjects.Values.Sum(list => list.Count) + changes.MetaDBObjects.Values.Sum(list => list.Count);
 		}
 
 		private static void Apply(TORLATIX.ValvaRia.Database.Database database, Dictionary<EntityState, List<EntityObject>> objects)

@@ -14,7 +14,7 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS
     /// Reads an observation catalog of the template catalog (the XML file in the templates'
     /// Catalogs folder whose Id is the inspection's catalog) into CatalogHelper.LoadedCatalogs:
     /// its standard, its code classes and code tree
-    /// (&lt;CodeClasses&gt;&lt;CodeClass Id Code Text&gt;&lt;Code Id Code Text TypeFlags&gt;&lt;Param Column Text Type Mandatory&gt;&lt;Item Key Text Internal/&gt;…),
+    /// (&lt;CodeClasses&gt;&lt;CodeClass Id Code Text&gt;&lt;Code Id Code Text TypeFlags&gt;&lt;Param Column Text Type Mandatory RangeFrom RangeTo Steps Unit Placeholder&gt;&lt;Item Key Text Internal/&gt;…),
     /// an extension step being a Code inside a Code.
     /// </summary>
     internal static class ObservationCatalogs
@@ -81,6 +81,11 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS
                     Text = (string)param.Attribute("Text"),
                     Type = Enum.TryParse((string)param.Attribute("Type"), true, out ObsParamType type) ? type : ObsParamType.Text,
                     Mandatory = (bool?)param.Attribute("Mandatory") ?? false,
+                    RangeFrom = (decimal?)param.Attribute("RangeFrom") ?? 0,
+                    RangeTo = (decimal?)param.Attribute("RangeTo") ?? 0,
+                    Steps = (decimal?)param.Attribute("Steps") ?? 0,
+                    Unit = (string)param.Attribute("Unit"),
+                    Placeholder = (string)param.Attribute("Placeholder"),
                 };
                 obsParam.Items.AddRange(param.Elements("Item").Select(i => new ObsParamListItem { Key = (string)i.Attribute("Key"), Text = (string)i.Attribute("Text"), Internal = (string)i.Attribute("Internal") }));
                 opCode.Parameters.Add(obsParam);

@@ -69,4 +69,13 @@ public enum Messages
 
 	/// <summary>An entity is being added; args[0] is its type.</summary>
 	ENTITY_ADDED,
+
+	/// <summary>An editor of a node's child objects opened; the views restrict allowed values to args[0] (the edited type, e.g. NODENTRY).</summary>
+	ObservationAllowedValuesOn,
+
+	/// <summary>A scan's x3d file was attached to an inspection; args[0] is its path in the project, args[1] the scan's own path.</summary>
+	InspectionX3dFileProcessed,
+
+	/// <summary>A video file started being copied into the project; args[0] is its destination, args[1] the file being copied.</summary>
+	VideoFileCopyingStart,
 }

@@ -18,4 +18,10 @@ public class TORLATIXGeneralException : Exception
 	public string FunctionName { get; set; }
 
 	public int Number { get; set; }
+
+	/// <summary>How grave the error is (0: plain error).</summary>
+	public int Severity { get; set; }
+
+	/// <summary>The values the message's placeholders ({0}, {1}, …) are filled with.</summary>
+	public object[] TextParams { get; set; }
 }

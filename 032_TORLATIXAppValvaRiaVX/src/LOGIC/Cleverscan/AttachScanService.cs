@@ -21,10 +21,12 @@ using TORLATIX.ValvaRia.Data.Descriptor;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Data.Helpers;
 using TORLATIX.ValvaRia.Database;
+using TORLATIXCommon = TORLATIX.ValvaRia.Database.TORLATIXCommon;
 using TORLATIX.ValvaRia.LOGIC.CommonFeatures;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure;
 using TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension;
 using TORLATIX.ValvaRia.Standards;
+using TORLATIX.ValvaRia.Standards.CodeCat;
 using static TORLATIX.ValvaRia.Standards.CatalogHelper;
 
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
@@ -281,7 +283,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
             if (!string.IsNullOrWhiteSpace(node.OBJ_Shape_WKT))
             {
                 ShapeWKT shape = ShapeWKT.Parse(node.OBJ_Shape_WKT);
-                if (shape?.ShapeState == ShapeState.Point && shape.Points?.Count() > 0)
+                if (shape?.WKTType == WKTType.Point && shape.Points?.Count() > 0)
                 {
                     oldPosition = shape.Points.First();
                     // The tolerance is an absolute distance in the point's own units; 0.01 means
@@ -569,7 +571,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
 
             // The depth is converted from metres to the node's depth unit before rounding, so the
             // comparison is made in the stored unit.
-            decimal depthInTargetUnits = UnitConverter.Convert(depthInMeters, LengthUnit.m, context.NodeDepthUnit);
+            decimal depthInTargetUnits = UnitConverter.Convert(depthInMeters, LengthUnit.Metre, context.NodeDepthUnit);
             int roundToDecimals = TORLATIXCommon.Application.Configuration.GetFirstSettingInt("GeneralSettings_RoundMeasurementValues", 3);
             newDepth = Math.Round(depthInTargetUnits, roundToDecimals);
             // The new depth is taken when the node has more or fewer than one CleverScan
@@ -696,7 +698,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
             inspection.INS_Type = "TVI";
             inspection.INS_Node_FK = node.OBJ_PK;
             inspection.INS_Catalog_REF = WCProject.CurrentProject.DefaultCatalogNode.Id;
-            inspection.INS_Template_REF = WCProject.CurrentProject.CurrentTemplateNode.Id();
+            inspection.INS_Template_REF = WCProject.CurrentProject.CurrentTemplateNode.Id;
             inspection.INS_Purpose = string.Empty;
             inspection.INS_Job_FK = WCProject.CurrentProject.GetDefaultJob("TVI").JOB_PK;
 

@@ -14,6 +14,7 @@ using TORLATIX.Core.Helpers;
 using TORLATIX.Core.Logs;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Database;
+using TORLATIXCommon = TORLATIX.ValvaRia.Database.TORLATIXCommon;
 
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
 {
@@ -307,6 +308,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
             {
                 var p = new Process() { StartInfo = startInfo };
                 p.Start();
+                // The main window stops the scanner it started when it closes.
+                CleverscanInteraction.RunningScan = p;
                 // Waits until the process can take input before the handshake waits begin.
                 p.WaitForInputIdle();
             }

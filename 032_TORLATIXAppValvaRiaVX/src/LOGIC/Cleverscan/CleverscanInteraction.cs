@@ -1,8 +1,8 @@
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
 {
 	/// <summary>
-	/// The main window's link to a CleverScan scan that runs: it is started by the CleverScan runner
-	/// (CleverScanRunnerService), which this build does not hold yet, so no scan runs to stop.
+	/// The main window's link to a CleverScan scan that runs: the CleverScan runner
+	/// (CleverScanRunnerService) sets it when it starts the scanner; closing the main window stops it.
 	/// </summary>
 	public static class CleverscanInteraction
 	{

@@ -4,8 +4,8 @@ using TORLATIX.Core.UI.MessageDialogs;
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.FilterHandling
 {
 	/// <summary>
-	/// Themed maps: the objects grouped by a query. The group-by strategies (LOGIC/GroupBy) are not in
-	/// this build yet.
+	/// Themed maps: the objects grouped by a query key for the map viewer. No themed-map query is
+	/// part of this code base (the map viewer is outside it), so the user is told.
 	/// </summary>
 	public static class GroupByHandling
 	{

@@ -15,7 +15,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView
     /// delete actions and the edit panel's save and cancel call the On*Click handlers the derived
     /// controls override; ShowEdit swaps the list for the edit grid and HideEdit swaps it back.
     /// </summary>
-    public class ListEditBaseControl<T> : UserControl where T : IBaseGridRowModel
+    public partial class ListEditBaseControl<T> : UserControl where T : IBaseGridRowModel
     {
         private const string CLASS_NAME = "TORLATIX.App.ValvaRia.VX.GridContainer";
 

@@ -38,10 +38,23 @@ namespace Infragistics.Win.UltraWinGrid
 			}
 		}
 
+		private bool _inAfterSelectChange;
+
+		/// <summary>A selection its own AfterSelectChange handlers make, or one made while the grid is on no window (being removed or disposed), is not reported (as the grid reports user selections only).</summary>
 		protected override void OnSelectionChanged(EventArgs e)
 		{
 			base.OnSelectionChanged(e);
-			AfterSelectChange?.Invoke(this, new AfterSelectChangeEventArgs(typeof(UltraGridRow)));
+			if (_inAfterSelectChange || IsDisposed || FindForm() == null)
+				return;
+			_inAfterSelectChange = true;
+			try
+			{
+				AfterSelectChange?.Invoke(this, new AfterSelectChangeEventArgs(typeof(UltraGridRow)));
+			}
+			finally
+			{
+				_inAfterSelectChange = false;
+			}
 		}
 
 		/// <summary>The grid's rows in display order.</summary>
@@ -63,7 +76,7 @@ namespace Infragistics.Win.UltraWinGrid
 		}
 	}
 
-	public class RowsCollection : List<UltraGridRow>
+	public partial class RowsCollection : List<UltraGridRow>
 	{
 		public RowsCollection(IEnumerable<UltraGridRow> rows) : base(rows)
 		{
@@ -167,7 +180,7 @@ namespace Infragistics.Win.UltraWinGrid
 	}
 
 	/// <summary>The grid's scrolling area for rows.</summary>
-	public class RowScrollRegion
+	public partial class RowScrollRegion
 	{
 		private readonly UltraGrid _grid;
 

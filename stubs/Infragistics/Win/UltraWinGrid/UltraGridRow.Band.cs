@@ -1,4 +1,5 @@
 // Stand-in for Infragistics WinForms grids: a row's band (its columns) and its cells by column key.
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -32,10 +33,13 @@ namespace Infragistics.Win.UltraWinGrid
 			_grid = grid;
 		}
 
+		/// <summary>All columns of the band, as objects (UltraGridColumn).</summary>
+		public object[] All => this.Cast<object>().ToArray();
+
 		public bool Exists(string key) => _grid.Columns.Cast<DataGridViewColumn>().Any(c => c.Name == key || c.DataPropertyName == key);
 	}
 
-	public class RowCellsCollection
+	public class RowCellsCollection : IEnumerable<UltraGridCell>
 	{
 		private readonly DataGridViewRow _row;
 
@@ -53,5 +57,10 @@ namespace Infragistics.Win.UltraWinGrid
 				return cell == null ? null : new UltraGridCell(cell);
 			}
 		}
+
+		public IEnumerator<UltraGridCell> GetEnumerator() =>
+			_row.Cells.Cast<DataGridViewCell>().Select(c => new UltraGridCell(c)).ToList().GetEnumerator();
+
+		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
 	}
 }

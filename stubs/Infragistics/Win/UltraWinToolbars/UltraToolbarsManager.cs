@@ -181,6 +181,8 @@ namespace Infragistics.Win.UltraWinToolbars
 
 		private Control CreateButton(ToolBase tool)
 		{
+			if (tool is ComboBoxTool comboTool)
+				return CreateComboBox(comboTool);
 			ButtonBase button;
 			if (tool is StateButtonTool stateTool)
 			{
@@ -227,6 +229,42 @@ namespace Infragistics.Win.UltraWinToolbars
 			tool.SharedProps.Changed += changed;
 			button.Disposed += (s, e) => tool.SharedProps.Changed -= changed;
 			return button;
+		}
+
+		/// <summary>A choice tool: a drop-down list of its values that shows the tool's choice and sets it.</summary>
+		private Control CreateComboBox(ComboBoxTool tool)
+		{
+			var combo = new ComboBox { Name = tool.Key, DropDownStyle = ComboBoxStyle.DropDownList, MinimumSize = new Size(120, 0) };
+			bool filling = false;
+			void Fill()
+			{
+				filling = true;
+				combo.Items.Clear();
+				foreach (var item in tool.ValueList.ValueListItems)
+					combo.Items.Add(item.DisplayText ?? Convert.ToString(item.DataValue));
+				combo.SelectedIndex = tool.SelectedIndex;
+				combo.Enabled = tool.SharedProps.Enabled;
+				combo.Visible = tool.SharedProps.Visible;
+				filling = false;
+			}
+			Fill();
+			combo.SelectedIndexChanged += (s, e) =>
+			{
+				if (!filling)
+					tool.SelectedIndex = combo.SelectedIndex;
+			};
+			EventHandler changed = (s, e) =>
+			{
+				if (combo.IsDisposed)
+					return;
+				if (combo.InvokeRequired)
+					combo.BeginInvoke((Action)Fill);
+				else
+					Fill();
+			};
+			tool.SharedProps.Changed += changed;
+			combo.Disposed += (s, e) => tool.SharedProps.Changed -= changed;
+			return combo;
 		}
 
 		private void ShowMenu(PopupMenuTool popup, Control owner)

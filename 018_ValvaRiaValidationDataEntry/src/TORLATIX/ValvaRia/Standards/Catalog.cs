@@ -3,7 +3,7 @@ namespace TORLATIX.ValvaRia.Standards
     /// <summary>
     /// Identifies an inspection catalog edition, e.g. base type "BRAREZA" with custom type "PACP-8".
     /// </summary>
-    public class Catalog
+    public partial class Catalog
     {
         public string BaseType { get; set; }
 

@@ -8,7 +8,7 @@ namespace TORLATIX.ValvaRia.Standards
     /// A loaded inspection catalog. Loaded catalogs are kept by their key so inspections can find
     /// theirs through INS_Catalog_REF.
     /// </summary>
-    public class CatalogHelper
+    public partial class CatalogHelper
     {
         public static Dictionary<Guid, CatalogHelper> LoadedCatalogs { get; } = new Dictionary<Guid, CatalogHelper>();
 

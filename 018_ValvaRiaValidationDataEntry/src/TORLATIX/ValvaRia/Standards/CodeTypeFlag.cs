@@ -22,5 +22,15 @@ namespace TORLATIX.ValvaRia.Standards
         SaddleConnection = 16,
         /// <summary>The code enters a node (its observation keeps the node entry of the section in step).</summary>
         NodeEntry = 32,
+        /// <summary>The code a CleverScan scan's observation is entered under.</summary>
+        CsMapping = 64,
+        /// <summary>Names of the start and end bits as the object forms test them.</summary>
+        InspectionStart = IsStart,
+        InspectionEnd = IsCompletedMask,
+        /// <summary>The other way an inspection ends: abandoned.</summary>
+        InspectionEnd2 = IsAbandoned,
+        /// <summary>The code starts a lateral at a node / at the pipe (its observation links the lateral section).</summary>
+        NodeStartCode = 128,
+        LateralStartCode = 256,
     }
 }

@@ -11,7 +11,7 @@ namespace TORLATIX.Core.UI
     /// The edit grid of a list-edit control: it shows the one row being edited, bound through the
     /// GridModelBindingList the caller sets as the grid's data source, so cell edits go to the row model.
     /// </summary>
-    public class ObjectEditControl<T> : UserControl where T : IBaseGridRowModel
+    public partial class ObjectEditControl<T> : UserControl where T : IBaseGridRowModel
     {
         public ObjectEditControl()
         {
@@ -46,9 +46,11 @@ namespace TORLATIX.Core.UI
             Grid.Font = new Font(font.Name ?? Grid.Font.Name, font.SizeInPoints > 0 ? font.SizeInPoints : Grid.Font.SizeInPoints);
         }
 
-        /// <summary>Opens or closes the edit grid's writable columns to input.</summary>
-        public void UpdateEditColumns(bool editable)
+        /// <summary>Sets the edit grid's columns up again and opens or closes its writable columns to input.</summary>
+        public virtual void UpdateEditColumns(bool editable)
         {
+            Grid.ReadOnly = false;
+            ResetGridColumnInfos();
             Grid.ReadOnly = !editable;
         }
     }

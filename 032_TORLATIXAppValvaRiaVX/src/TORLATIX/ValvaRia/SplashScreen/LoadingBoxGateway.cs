@@ -52,6 +52,13 @@ namespace TORLATIX.ValvaRia.SplashScreen
 
 		public static void Close(bool force)
 		{
+			// A caller on another thread (a timer's) closes the box on the thread that made it.
+			Form form = _form;
+			if (form != null && !form.IsDisposed && form.InvokeRequired)
+			{
+				form.BeginInvoke(new Action(() => Close(force)));
+				return;
+			}
 			_count = force ? 0 : Math.Max(0, _count - 1);
 			if (_count > 0 || _form == null)
 				return;

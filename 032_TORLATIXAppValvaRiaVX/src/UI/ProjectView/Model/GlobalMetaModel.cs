@@ -93,7 +93,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model
             WCTemplate template = WCProject.CurrentProject.CurrentTemplateSection;
             // A template without this view, or a view without columns, yields no columns rather
             // than null, so callers can always enumerate the result.
-            return template.GetView(edit ? TemplateViewType.EquipmentEdit : TemplateViewType.EquipmentList)
+            return template?.GetView(edit ? TemplateViewType.EquipmentEdit : TemplateViewType.EquipmentList)
                 ?.Columns?.Select(t => t.ToColumnInfo(template)) ?? Enumerable.Empty<GridColumnInfo>();
         }
 
@@ -143,7 +143,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model
         public IEnumerable<GridColumnInfo> GetOperatorColumnsInfo(bool edit = false)
         {
             WCTemplate template = WCProject.CurrentProject.CurrentTemplateSection;
-            return template.GetView(edit ? TemplateViewType.OperatorEdit : TemplateViewType.OperatorList)
+            return template?.GetView(edit ? TemplateViewType.OperatorEdit : TemplateViewType.OperatorList)
                 ?.Columns?.Select(t => t.ToColumnInfo(template)) ?? Enumerable.Empty<GridColumnInfo>();
         }
 
@@ -196,7 +196,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model
         {
             // Unlike the other lists, participant columns come from the template given to the base
             // class at construction, not from the current project.
-            return Template.GetView(edit ? TemplateViewType.ParticipantEdit : TemplateViewType.ParticipantList)
+            return Template?.GetView(edit ? TemplateViewType.ParticipantEdit : TemplateViewType.ParticipantList)
                 ?.Columns?.Select(t => t.ToColumnInfo(Template)) ?? Enumerable.Empty<GridColumnInfo>();
         }
 
@@ -255,7 +255,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model
         public IEnumerable<GridColumnInfo> GetWorkGroupColumnsInfo(bool edit = false)
         {
             WCTemplate template = WCProject.CurrentProject.CurrentTemplateSection;
-            return template.GetView(edit ? TemplateViewType.WorkGroupEdit : TemplateViewType.WorkGroupList)
+            return template?.GetView(edit ? TemplateViewType.WorkGroupEdit : TemplateViewType.WorkGroupList)
                 ?.Columns?.Select(t => t.ToColumnInfo(template)) ?? Enumerable.Empty<GridColumnInfo>();
         }
 
@@ -299,7 +299,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model
         public IEnumerable<GridColumnInfo> GetWorkProcessColumnsInfo(bool edit = false)
         {
             WCTemplate template = WCProject.CurrentProject.CurrentTemplateSection;
-            return template.GetView(edit ? TemplateViewType.WorkProcessEdit : TemplateViewType.WorkProcessList)
+            return template?.GetView(edit ? TemplateViewType.WorkProcessEdit : TemplateViewType.WorkProcessList)
                 ?.Columns?.Select(t => t.ToColumnInfo(template)) ?? Enumerable.Empty<GridColumnInfo>();
         }
 

@@ -16,6 +16,7 @@ using TORLATIX.Core.UI.Infrastructure;
 using TORLATIX.ValvaRia;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Data.Interfaces;
+using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Helpers;
 using TORLATIX.ValvaRia.LOGIC.CommonFeatures;
 using TORLATIX.ValvaRia.LOGIC.ObjectAutoNaming;

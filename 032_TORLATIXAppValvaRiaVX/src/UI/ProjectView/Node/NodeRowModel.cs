@@ -11,7 +11,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Node
     /// changed level or level reference of a saved node is written to the project log (protected
     /// node audit) with the same save.
     /// </summary>
-    public class NodeRowModel : EditModelBase
+    public partial class NodeRowModel : EditModelBase
     {
         private NODE _node;
 

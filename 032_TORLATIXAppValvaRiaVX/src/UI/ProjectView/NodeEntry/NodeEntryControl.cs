@@ -1,10 +1,7 @@
-using TORLATIX.App.ValvaRia.VX.Logic;
 using TORLATIX.App.ValvaRia.VX.LOGIC.Synchronization;
 using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model.Interfaces;
-using TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model.TemplateModel;
 using TORLATIX.Core;
 using TORLATIX.Core.Logs;
-using TORLATIX.Core.UI.DialogForms;
 using TORLATIX.Core.UI.Infrastructure;
 using TORLATIX.Core.UI.MessageDialogs;
 using TORLATIX.Net.Enums;
@@ -13,7 +10,6 @@ using TORLATIX.ValvaRia.Business.Permissions;
 using TORLATIX.ValvaRia.Data.EF;
 using TORLATIX.ValvaRia.Data.Interfaces;
 using TORLATIX.ValvaRia.Database;
-using TORLATIX.ValvaRia.Monitoring.Observation;
 using TORLATIX.ValvaRia.SplashScreen;
 using TORLATIX.ValvaRia.Standards;
 using TORLATIX.ValvaRia.UI;
@@ -29,6 +25,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ValvaRia.UIExtensions;
 using ValvaRia.Validation.DataEntry.RuleResolvers;
+using TORLATIXCommon = TORLATIX.ValvaRia.Database.TORLATIXCommon;
 
 namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.NodeEntry
 {

@@ -9,7 +9,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.NodeEntry
     /// A row of a node's entry grid (inlets and outlets): edits stay in the model until they are
     /// merged into the entry and saved.
     /// </summary>
-    public class NodeEntryRowModel : EditModelBase
+    public class NodeEntryRowModel : EditModelBase, IComparable<NodeEntryRowModel>
     {
         private NODENTRY _nodeEntry;
 
@@ -33,5 +33,8 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.NodeEntry
         {
             ClearChanges();
         }
+
+        /// <summary>Rows are ordered by their sort order (none first).</summary>
+        public int CompareTo(NodeEntryRowModel other) => Nullable.Compare(_nodeEntry.NOE_SortOrder, ((NODENTRY)other.DataObject).NOE_SortOrder);
     }
 }

@@ -9,7 +9,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.NodePart
     /// A row of a node's part grid (cover, shaft, cone, ...): edits stay in the model until they
     /// are merged into the part and saved.
     /// </summary>
-    public class NodePartRowModel : EditModelBase
+    public class NodePartRowModel : EditModelBase, IComparable<NodePartRowModel>
     {
         private NODPART _nodePart;
 
@@ -33,5 +33,8 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.NodePart
         {
             ClearChanges();
         }
+
+        /// <summary>Rows are ordered by their sort order (none first).</summary>
+        public int CompareTo(NodePartRowModel other) => Nullable.Compare(_nodePart.NOP_SortOrder, ((NODPART)other.DataObject).NOP_SortOrder);
     }
 }

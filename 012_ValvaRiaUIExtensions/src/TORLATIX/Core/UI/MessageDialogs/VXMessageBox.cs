@@ -26,6 +26,10 @@ namespace TORLATIX.Core.UI.MessageDialogs
 		public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton, MessageBoxOptions options) =>
 			Show(null, text, caption, buttons, icon, defaultButton, options);
 
+		/// <summary>The message owned by the window (null: the active form).</summary>
+		public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, IWin32Window owner) =>
+			Show(owner, text, caption, buttons, icon, MessageBoxDefaultButton.Button1, 0);
+
 		public static DialogResult Show(IWin32Window owner, string text) =>
 			Show(owner, text, string.Empty, MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1, 0);
 

@@ -6,7 +6,7 @@ namespace TORLATIX.ValvaRia.Standards.ObsParams
     /// A value of an observation code: the catalog column it fills (e.g. "COL_ID_CLK1",
     /// "COL_ID_QUANT1", "COL_ID_CD"), its caption, its kind and, for a list, its choices.
     /// </summary>
-    public class ObsParam
+    public partial class ObsParam
     {
         public string ColumnId { get; set; }
 
