@@ -242,6 +242,36 @@ namespace LorlaRel.NDK
 		public abstract TStringList sqlGetParams ( System.Int32 _idx ) ;
 		public abstract void sqlTableCreateParam ( Int32 _id , String _name , DRAROVEL_DataType _type , DRAROVEL_SubDataType _subtype, Int32 _size ) ;
 		public abstract void sqlBuild ( String _path , DRAROVEL_Extent _extent, DRAROVEL_ShapeType _type , String _storage, String _layerName ) ;
+
+		/// <summary>
+		///   Writes the settings file of a new layer at _path: storage, layer and dialect, then what
+		///   _more adds (given the file's absolute path). An embedded path or an existing file is left as is.
+		/// </summary>
+		protected void buildSettingsFile( String _path, String _storage, String _layerName, String _dialect,
+		                                  Action<DRAROVEL_Config, String> _more )
+		{
+			if ( LorlaRel.RTL.__Global.IsStringEmpty( _path ) || __Global.IsEmbeddedSQLPath( _path ) )
+				return ;
+			string pth = __Global.GetPathAbsolute( "", _path ) ;
+			if ( __Global.SafeFileExists( pth ) ) return ;
+
+			string lyr = _layerName ;
+			if ( LorlaRel.RTL.__Global.IsStringEmpty( lyr ) )
+				lyr = __Global.GetFileName( __Global.GetPathNoExt( _path ) ) ;
+
+			DRAROVEL_Config file = DRAROVEL_ConfigFactory.CreateConfig( null, pth ) ;
+			try {
+				file.WriteString( "Storage", _storage, "" ) ;
+				file.WriteString( "Layer", DRAROVEL_Utils.GisCanonicalSQLName( lyr ), "" ) ;
+				file.WriteString( "Dialect", _dialect, "" ) ;
+				_more?.Invoke( file, pth ) ;
+			}
+			finally {
+				file.Save() ;
+				object tmp = file ;
+				LorlaRel.RTL.__Global.FreeObject( ref tmp ) ;
+			}
+		}
 		public abstract bool sqlQueryGeometryIsText(int _cursor) ;
 		public abstract void cursorOpen(int _cursor) ;
 		public abstract void cursorClose(int _cursor) ;

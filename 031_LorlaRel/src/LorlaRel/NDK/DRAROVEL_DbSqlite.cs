@@ -39,28 +39,9 @@ namespace LorlaRel.NDK
     public override void sqlBuild( String _path, DRAROVEL_Extent _extent, DRAROVEL_ShapeType _type,
                                    String _storage, String _layerName )
     {
-      if ( LorlaRel.RTL.__Global.IsStringEmpty( _path ) || __Global.IsEmbeddedSQLPath( _path ) )
-        return ;
-      string pth = __Global.GetPathAbsolute( "", _path ) ;
-      if ( __Global.SafeFileExists( pth ) ) return ;
-
-      string lyr = _layerName ;
-      if ( LorlaRel.RTL.__Global.IsStringEmpty( lyr ) )
-        lyr = __Global.GetFileName( __Global.GetPathNoExt( _path ) ) ;
-
-      DRAROVEL_Config file = DRAROVEL_ConfigFactory.CreateConfig( null, pth ) ;
-      try {
-        file.WriteString( "Storage", _storage, "" ) ;
-        file.WriteString( "Layer", DRAROVEL_Utils.GisCanonicalSQLName( lyr ), "" ) ;
-        file.WriteString( "Dialect", "SQLITE", "" ) ;
+      buildSettingsFile( _path, _storage, _layerName, "SQLITE", ( file, pth ) =>
         file.WriteString( "Sqlite", __Global.GetFileName( __Global.GetPathNoExt( pth ) ) +
-                                    ( String.Equals( _storage, "Gpkg", StringComparison.OrdinalIgnoreCase ) ? ".gpkg" : ".sqlite" ), "" ) ;
-      }
-      finally {
-        file.Save() ;
-        object tmp = file ;
-        LorlaRel.RTL.__Global.FreeObject( ref tmp ) ;
-      }
+                                    ( String.Equals( _storage, "Gpkg", StringComparison.OrdinalIgnoreCase ) ? ".gpkg" : ".sqlite" ), "" ) ) ;
     }
 
     /// <summary>
