@@ -8,8 +8,8 @@ namespace TORLATIX.ValvaRia.Database
 	public partial class ObjectCreator
 	{
 		/// <summary>
-		/// A new inspection of the node of inspectionType ("TVI"), added to the node's inspections;
-		/// with performValueTransfer it takes over the values of the node's latest inspection.
+		/// A new inspection of the node of inspectionType ("TVI"), holding the node's key but not yet in its
+		/// inspections (the node wizard adds it on save); with performValueTransfer it takes over the values of the node's latest inspection.
 		/// </summary>
 		public NODINSP NewInspection(NODE node, bool performValueTransfer, string inspectionType)
 		{
@@ -24,7 +24,6 @@ namespace TORLATIX.ValvaRia.Database
 					PerformTransferTo(inspection, latest);
 				}
 			}
-			node.NODINSP.Add(inspection);
 			return inspection;
 		}
 

@@ -21,13 +21,12 @@ namespace TORLATIX.ValvaRia.Database
 			string databaseFolder = Path.GetDirectoryName(Path.GetFullPath(userDatabase.Connector.FileName ?? throw new NotSupportedException("Only file based project databases have a project folder.")));
 			ProjectPath = string.Equals(Path.GetFileName(databaseFolder), DatabaseFolderName, StringComparison.OrdinalIgnoreCase) ? Path.GetDirectoryName(databaseFolder) : databaseFolder;
 			Guid? templateId = ThisProject?.PRJ_DefTemplate_REF;
-			if (templateId.HasValue)
-			{
-				WCTemplate template = TemplateCatalogProvider.GetWCTemplate(templateId.Value);
-				CurrentTemplateSection = template;
-				CurrentTemplateNode = template;
-				CurrentTemplateLateral = template;
-			}
+			// The default job's templates, else the project's.
+			JOB job = GetSelectedOrDefaultJob();
+			WCTemplate Template(Guid? id) => (id ?? templateId) is Guid t ? TemplateCatalogProvider.GetWCTemplate(t) : null;
+			CurrentTemplateSection = Template(job?.JOB_DefSectionTpl_REF);
+			CurrentTemplateNode = Template(job?.JOB_DefNodeTpl_REF);
+			CurrentTemplateLateral = Template(job?.JOB_DefLateralTpl_REF);
 		}
 
 		/// <summary>The project the program works on; null while none is open.</summary>
@@ -102,11 +101,44 @@ namespace TORLATIX.ValvaRia.Database
 					PRJ_DefTemplate_REF = templateId,
 					PRJ_Path = projectFolder,
 				}));
+				if (templateId.HasValue)
+				{
+					userDatabase.ExecuteAction(context => context.JOB.AddObject(DefaultJob(templateId.Value)));
+				}
 				userDatabase.Commit();
 				userDatabase.SetMetaDbInfo(DataConnector.ForSqliteFile(metaFile), Guid.Empty);
 			}
 
 			return Open(userFile);
+		}
+
+		/// <summary>
+		/// The default inspection job of a project made with the template: the catalogs of the
+		/// template catalog of the standard (base and custom type, country, language) of the catalog
+		/// listing the template, each with the template, else its catalog's first.
+		/// </summary>
+		private static JOB DefaultJob(Guid templateId)
+		{
+			var catalogs = TemplateCatalogProvider.Instance.CatalogHeaders;
+			CatalogHeader own = catalogs.FirstOrDefault(c => c.Entries.Any(e => e.TemplateId == templateId));
+			CatalogHeader Catalog(string objectType) => own == null ? null : catalogs.FirstOrDefault(c => c.CAT_ObjectType == objectType
+				&& c.CAT_BaseType == own.CAT_BaseType && c.CAT_CustomType == own.CAT_CustomType && c.CAT_Country == own.CAT_Country && c.CAT_Language == own.CAT_Language);
+			Guid? Template(CatalogHeader catalog) => catalog == null ? templateId : catalog.Entries.Any(e => e.TemplateId == templateId) ? templateId : catalog.Entries.FirstOrDefault()?.TemplateId;
+			CatalogHeader section = Catalog("SEC"), node = Catalog("NOD"), lateral = Catalog("LAT") ?? section;
+			return new JOB
+			{
+				JOB_PK = Guid.NewGuid(),
+				JOB_Key = "01",
+				JOB_Type = "TVI",
+				JOB_Date = DateTime.Today,
+				JOB_IsDefault = true,
+				JOB_DefSectionCat_REF = section?.CAT_PK,
+				JOB_DefSectionTpl_REF = Template(section),
+				JOB_DefNodeCat_REF = node?.CAT_PK,
+				JOB_DefNodeTpl_REF = Template(node),
+				JOB_DefLateralCat_REF = lateral?.CAT_PK,
+				JOB_DefLateralTpl_REF = Template(lateral),
+			};
 		}
 	}
 }

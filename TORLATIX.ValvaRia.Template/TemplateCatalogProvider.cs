@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
+using TORLATIX.Core.LOGIC;
 
 namespace TORLATIX.ValvaRia.Template
 {
@@ -25,11 +26,21 @@ namespace TORLATIX.ValvaRia.Template
                 : new List<TemplateFile>();
         }
 
+        private static string s_templateFolder;
+
         /// <summary>
-        /// Folder of the default catalog; backslashes are read as folder separators.
+        /// Folder of the default catalog; backslashes are read as folder separators. Where there are
+        /// no shared documents (Mono) it lies below the data root (V9DataStructure.RootFolder).
         /// </summary>
-        public static string TemplateFolder { get; set; } =
-            Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments), "TORLATIX", "Common", "Templates");
+        public static string TemplateFolder
+        {
+            get
+            {
+                string common = Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments);
+                return s_templateFolder ?? Path.Combine(string.IsNullOrEmpty(common) ? V9DataStructure.RootFolder : Path.Combine(common, "TORLATIX"), "Common", "Templates");
+            }
+            set => s_templateFolder = value;
+        }
 
         public static TemplateCatalogProvider Instance => ForFolder(TemplateFolder);
 

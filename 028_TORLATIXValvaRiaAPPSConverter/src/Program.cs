@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using TORLATIX.ValvaRia.Template;
 
 namespace TORLATIX.ValvaRia.APPS.Converter
 {
@@ -7,7 +9,21 @@ namespace TORLATIX.ValvaRia.APPS.Converter
     [STAThread]
     private static void Main()
     {
+      InstallDefaults();
       new ConverterWizard().ShowDialog();
+    }
+
+    /// <summary>
+    /// Copies the shipped defaults where they are missing: the templates and catalogs into the
+    /// template folder, Mapping.xml (beside the program in Mapping/) into the mapping folder.
+    /// </summary>
+    internal static void InstallDefaults()
+    {
+      TemplateCatalogProvider.InstallShippedTemplates();
+      string shipped = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Mapping", "Mapping.xml");
+      string mapping = Path.Combine(TORLATIXCommon.Application.Environment.MappingPath, "Mapping.xml");
+      if (File.Exists(shipped) && !File.Exists(mapping))
+        File.Copy(shipped, mapping);
     }
   }
 }

@@ -125,6 +125,8 @@ namespace TORLATIX.App.ValvaRia.VX
 
 			OpenProject = project;
 			_openProjectDir = dir.PDIR_PK;
+			// The catalogs the project's inspections name are read from the templates' catalogs when first asked for.
+			TORLATIX.ValvaRia.Standards.CatalogHelper.Loader = key => OBS_CONTROLS.ObservationCatalogs.EnsureLoaded(key);
 			if (!EnsureNodeShapesUpdated(project, project.ThisProject?.PRJ_Version))
 			{
 				RunFunction_ProjectClose();

@@ -350,6 +350,8 @@ namespace TORLATIX.App.ValvaRia.VX
                 var startInfo = new ProcessStartInfo
                 {
                     FileName = rpcServerFile.FullName,
+                    // The server keeps its data (project list, standards) under this program's data root.
+                    Arguments = V9DataStructure.RootFolderArgument,
                     WindowStyle = ProcessWindowStyle.Hidden,
                     CreateNoWindow = true,
                 };

@@ -14,6 +14,7 @@ using CalveFen.Rpc.Common;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Logging.Abstractions;
 using ProtoBuf.Grpc.Client;
+using TORLATIX.Core.LOGIC;
 
 namespace CalveFen.Rpc.ClientNet48
 {
@@ -511,6 +512,8 @@ namespace CalveFen.Rpc.ClientNet48
                 new ProcessStartInfo
                 {
                     FileName = exePath,
+                    // The server keeps its data (project list, standards) under this program's data root.
+                    Arguments = V9DataStructure.RootFolderArgument,
                     WindowStyle = ProcessWindowStyle.Hidden,
                     CreateNoWindow = true,
                     UseShellExecute = false

@@ -17,6 +17,7 @@ using ProtoBuf.Grpc.Server;
 using CalveFen.Api.FeatureInterfaces;
 using CalveFen.Api.Common;
 using CalveFen.Rpc.Common;
+using TORLATIX.Core.LOGIC;
 
 namespace CalveFen.Rpc.Server;
 
@@ -36,6 +37,11 @@ public class Program
     // The type mappings are configured before the host and its gRPC services are built.
     CalveFen.Rpc.Common.ProtobufNetConfig.ConfigureDataContractTypes(CalveFen.Api.FeatureInterfaces.ProtobufConfig.GetDataContractTypePropertyMappings());
     var builder = WebApplication.CreateBuilder(args);
+    // The data root of the program that started this server (--DataRoot=...), so both keep their data
+    // under one root; then the shipped Common/ defaults go there.
+    if (builder.Configuration[V9DataStructure.RootFolderSetting] is { Length: > 0 } dataRoot)
+        V9DataStructure.RootFolder = dataRoot;
+    CopyCommonDefaults();
     builder.Logging.AddProvider(new WCv2ApiLoggerProvider());
     builder.WebHost.ConfigureKestrel(options =>
     {
@@ -110,6 +116,23 @@ public class Program
     _logger.LogInformation(
         "RPC Server exiting after {UptimeSeconds:F1} s (pid {ProcessId}).",
         _uptime.Elapsed.TotalSeconds, Environment.ProcessId);
+    }
+
+    /// <summary>
+    /// Copies the files shipped in the program's Common/ folder (standards, project list) into the data
+    /// root's Common/ folder, each one only where it is missing, so the user's own are kept.
+    /// </summary>
+    private static void CopyCommonDefaults()
+    {
+        string shipped = Path.Combine(AppContext.BaseDirectory, "Common");
+        foreach (string file in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
+        {
+            string target = Path.Combine(V9DataStructure.RootFolder, "Common", Path.GetRelativePath(shipped, file));
+            if (File.Exists(target))
+                continue;
+            Directory.CreateDirectory(Path.GetDirectoryName(target)!);
+            File.Copy(file, target);
+        }
     }
 
     /// <summary>

@@ -21,13 +21,12 @@ namespace RpcClientExample
     {
         private static async Task<int> Main()
         {
-            // The installer lays the server's default app data (CalveFen.Rpc.Server/Common) in the documents
-            // root the server reads, <HOME>/Documents/TORLATIX here. The example does that itself in a private
-            // HOME, which the server it starts inherits together with the URL state file below it.
+            // A private HOME, which the server it starts inherits together with the URL state file below it,
+            // and a data root below it, which the client hands to that server (it puts its defaults there).
             string home = Path.Combine(Path.GetTempPath(), "rpc-client-example");
             Environment.SetEnvironmentVariable("HOME", home);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(home, ".local", "share"));
-            CopyFolder(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CalveFen.Rpc.Server", "Common"), Path.Combine(home, "Documents", "TORLATIX", "Common"));
+            TORLATIX.Core.LOGIC.V9DataStructure.RootFolder = Path.Combine(home, "TORLATIX");
 
             ValvaRiaRpcClient.UseDiagnosticsSink(m => Console.WriteLine("[rpc] " + m), m => Console.WriteLine("[rpc warning] " + m));
             ValvaRiaRpcClient client = ValvaRiaRpcClient.Instance;
@@ -88,19 +87,6 @@ namespace RpcClientExample
             finally
             {
                 client.Dispose();
-            }
-        }
-
-        private static void CopyFolder(string source, string target)
-        {
-            foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
-            {
-                string copy = Path.Combine(target, file.Substring(source.Length + 1));
-                Directory.CreateDirectory(Path.GetDirectoryName(copy));
-                if (!File.Exists(copy))
-                {
-                    File.Copy(file, copy);
-                }
             }
         }
 

@@ -5,14 +5,15 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using CalveFen.Rpc.Common;
+using TORLATIX.Core.LOGIC;
 
 namespace CalveFen.Rpc.ClientNet48.Tests
 {
     /// <summary>
     /// A private HOME and XDG_DATA_HOME for the client and the server it starts (which inherits them):
-    /// the URL state file lives below the one, the server's documents root (seeded with the default
-    /// Common/ files shipped in its program folder, as the installer does) below the other. Servers
-    /// started meanwhile are killed on Dispose.
+    /// the URL state file lives below the one, the client's data root (which it hands to the server,
+    /// which puts its shipped Common/ defaults there) below the other. Servers started meanwhile are
+    /// killed on Dispose.
     /// </summary>
     public sealed class RpcEnvironment : IDisposable
     {
@@ -20,8 +21,11 @@ namespace CalveFen.Rpc.ClientNet48.Tests
 
         private readonly Dictionary<string, string> _saved = new Dictionary<string, string>();
         private readonly HashSet<int> _serversBefore;
+        private readonly string _rootBefore = V9DataStructure.RootFolder;
 
         public string Home { get; } = Path.Combine(Path.GetTempPath(), "rpc-client-tests-" + Guid.NewGuid().ToString("N"));
+
+        public string DataRoot => Path.Combine(Home, "TORLATIX");
 
         public string StateFile => Path.Combine(Home, ".local", "share", RpcServerState.ENVIRONMENT_VARIABLE_NAME);
 
@@ -34,14 +38,8 @@ namespace CalveFen.Rpc.ClientNet48.Tests
                 Thread.Sleep(250);
             _serversBefore = new HashSet<int>(Process.GetProcessesByName(ServerProcessName).Select(p => p.Id));
 
-            string common = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ServerProcessName, "Common");
-            foreach (string file in Directory.GetFiles(common, "*", SearchOption.AllDirectories))
-            {
-                string copy = Path.Combine(Home, "Documents", "TORLATIX", "Common", file.Substring(common.Length + 1));
-                Directory.CreateDirectory(Path.GetDirectoryName(copy));
-                File.Copy(file, copy);
-            }
-
+            // The client hands its data root to the server it starts.
+            V9DataStructure.RootFolder = DataRoot;
             Set("HOME", Home);
             Set("XDG_DATA_HOME", Path.Combine(Home, ".local", "share"));
             foreach (KeyValuePair<string, string> setting in serverSettings ?? new Dictionary<string, string>())
@@ -105,6 +103,7 @@ namespace CalveFen.Rpc.ClientNet48.Tests
             }
             foreach (KeyValuePair<string, string> saved in _saved)
                 Environment.SetEnvironmentVariable(saved.Key, saved.Value);
+            V9DataStructure.RootFolder = _rootBefore;
             try
             {
                 Directory.Delete(Home, true);

@@ -12,7 +12,7 @@ namespace CalveFen.Rpc.Server.Tests;
 
 /// <summary>
 /// The built server started as its own process (dotnet CalveFen.Rpc.Server.dll) with a private
-/// XDG_DATA_HOME (where it publishes its URL) and HOME (its documents root), plus a code-first
+/// XDG_DATA_HOME (where it publishes its URL), HOME and data root, plus a code-first
 /// client channel to the URL it published.
 /// </summary>
 public sealed class RpcServer : IDisposable
@@ -32,8 +32,8 @@ public sealed class RpcServer : IDisposable
     public string Home { get; } = Directory.CreateTempSubdirectory("rpcserver-").FullName;
 
     /// <summary>
-    /// The server's documents root ($HOME/Documents/TORLATIX), seeded with the default Common/
-    /// files shipped in its program folder.
+    /// The server's data root (handed over as --DataRoot), where it puts the default Common/ files
+    /// shipped in its program folder.
     /// </summary>
     public string Documents => Path.Combine(Home, "Documents", "TORLATIX");
 
@@ -49,15 +49,9 @@ public sealed class RpcServer : IDisposable
 
     public RpcServer(IDictionary<string, string> settings)
     {
-        string programCommon = Path.Combine(Path.GetDirectoryName(ServerDll)!, "Common");
-        foreach (string file in Directory.GetFiles(programCommon, "*", SearchOption.AllDirectories))
-        {
-            string target = Path.Combine(Documents, "Common", Path.GetRelativePath(programCommon, file));
-            Directory.CreateDirectory(Path.GetDirectoryName(target)!);
-            File.Copy(file, target);
-        }
         var start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false };
         start.ArgumentList.Add(ServerDll);
+        start.ArgumentList.Add("--DataRoot=" + Documents);
         start.Environment["XDG_DATA_HOME"] = Path.Combine(Home, "data");
         start.Environment["HOME"] = Home;
         foreach (var (key, value) in settings)

@@ -4,7 +4,6 @@ namespace Internal
 
     using LorlaRel.NDK;
     using LorlaRel.RTL;
-    using LorlaRel.NLS;
 
     /// <summary>
     /// Style settings of one symbol set, stored as integers in the stream in a fixed order.

@@ -248,7 +248,7 @@ namespace Internal
                     fSerialPort.DataReceived -= serPort_RxChar ;
 
                     object _obj = fSerialPort ;
-                    __Global.FreeObject( ref _obj );
+                    LorlaRel.RTL.__Global.FreeObject( ref _obj );
                     fSerialPort = _obj as SerialPort ;
         }
 

@@ -17,5 +17,8 @@ namespace Internal
 
         /// <summary>Control that gets the focus back after an edit (the designer's page control).</summary>
         internal System.Windows.Forms.Control F9zt;
+
+        /// <summary>The template designer form (it sets itself here): its ActiveControl gets F9zt back.</summary>
+        internal System.Windows.Forms.Form p9zL;
     }
 }

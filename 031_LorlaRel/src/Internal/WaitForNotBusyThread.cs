@@ -28,7 +28,7 @@ namespace Internal
 				// Polls every 10 ms while painting or busy.
 				while (!this.Viewer.InPaint ? this.Viewer.IsBusy : true)
 				{
-					__Global.Sleep(10);
+					LorlaRel.RTL.__Global.Sleep(10);
 				}
 				this.Proc(this.Context);
 			}

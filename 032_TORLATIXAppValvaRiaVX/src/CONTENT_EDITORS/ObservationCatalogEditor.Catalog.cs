@@ -295,7 +295,8 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
             {
                 Guid paramKey = KeyOf(param);
                 m_catalogData.Tables["PARAM"].Rows.Add(paramKey, codeKey, (string)param.Attribute("Column"), (string)param.Attribute("Text"), null, null,
-                    (string)param.Attribute("Type"), (bool?)param.Attribute("Mandatory") ?? false);
+                    (string)param.Attribute("Type"), (bool?)param.Attribute("Mandatory") ?? false,
+                    (decimal?)param.Attribute("RangeFrom"), (decimal?)param.Attribute("RangeTo"), (decimal?)param.Attribute("Steps"), (string)param.Attribute("Unit"));
                 foreach (XElement item in param.Elements("Item"))
                     m_catalogData.Tables["LIST"].Rows.Add(KeyOf(item), paramKey, (string)item.Attribute("Key"), (string)item.Attribute("Text"), (string)item.Attribute("Internal"));
             }
@@ -350,6 +351,9 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
                         p.SetAttributeValue(attribute, s);
                 if (param["PARAM_Mandatory"] is bool mandatory && mandatory)
                     p.SetAttributeValue("Mandatory", "true");
+                foreach (var (attribute, column) in new[] { ("RangeFrom", "PARAM_RangeFrom"), ("RangeTo", "PARAM_RangeTo"), ("Steps", "PARAM_Steps"), ("Unit", "PARAM_Unit") })
+                    if (!param.IsNull(column))
+                        p.SetAttributeValue(attribute, Convert.ToString(param[column], CultureInfo.InvariantCulture));
                 foreach (DataRow item in m_catalogData.Live("LIST").Where(r => Equals(r["LIST_Param_FK"], param["PARAM_PK"])))
                 {
                     var i = new XElement("Item", new XAttribute("Id", item["LIST_PK"]));

@@ -24,8 +24,7 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS
         {
             if (catalogKey == null)
                 return null;
-            CatalogHelper helper = CatalogHelper.GetCatalogHelper(catalogKey.Value);
-            if (helper != null)
+            if (CatalogHelper.LoadedCatalogs.TryGetValue(catalogKey.Value, out CatalogHelper helper))
                 return helper;
 
             string folder = Path.Combine(Path.GetFullPath(TemplateCatalogProvider.TemplateFolder.Replace('\\', Path.DirectorySeparatorChar)), "Catalogs");

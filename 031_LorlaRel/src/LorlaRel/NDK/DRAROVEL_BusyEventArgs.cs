@@ -11,6 +11,12 @@ namespace LorlaRel.NDK
             EndPos = _end;
         }
 
+        /// <summary>As above, with the Abort flag given at start.</summary>
+        public DRAROVEL_BusyEventArgs( long _pos, long _end, bool _abort ) : this( _pos, _end )
+        {
+            Abort = _abort;
+        }
+
         public long Pos { get; }
 
         public long EndPos { get; }

@@ -20,6 +20,14 @@ namespace LorlaRel.NDK
         /// </summary>
         public void ExecuteEx( String _text, char _separator = ',' )
         {
+            Execute( _text, new char[] { _separator } );
+        }
+
+        /// <summary>
+        /// As ExecuteEx, where any one of _separators ends a token.
+        /// </summary>
+        public void Execute( String _text, char[] _separators )
+        {
             Result.Clear();
             if ( String.IsNullOrEmpty( _text ) ) return;
             var token = new StringBuilder();
@@ -37,7 +45,7 @@ namespace LorlaRel.NDK
                     else
                         quoted = !quoted;
                 }
-                else if ( ( c == _separator ) && !quoted )
+                else if ( ( Array.IndexOf( _separators, c ) >= 0 ) && !quoted )
                 {
                     Result.Add( token.ToString().Trim() );
                     token.Clear();

@@ -34,6 +34,9 @@ namespace LorlaRel.NDK
     public DRAROVEL_Viewer( IGIS_ViewerParent _parent ) : base( _parent )
     {
     }
+
+    /// <summary>Number of WaitForNotBusyThread runs in progress on this viewer (a run starts only when none is).</summary>
+    internal int gZy1 ;
   }
 }
 #pragma warning restore 1591

@@ -2,13 +2,15 @@ using System;
 using System.IO;
 using TORLATIX.Core.LOGIC;
 using TORLATIX.Core.Logs;
+using TORLATIX.ValvaRia.Template;
 
 namespace TORLATIX.App.ValvaRia.VX.LOGIC.AfterInstallation
 {
 	/// <summary>
 	/// Brings the configuration up to a newly installed version once: the first start of a version
 	/// makes the configuration folders it needs and notes the version in
-	/// ValvaRiaVX/Config/ConfigurationVersion.txt; later starts of the same version do nothing.
+	/// ValvaRiaVX/Config/ConfigurationVersion.txt; later starts of the same version do nothing. Every
+	/// start copies the shipped default templates and catalogs that the template folder lacks.
 	/// </summary>
 	public static class ConfigurationUpdateRunner
 	{
@@ -27,6 +29,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.AfterInstallation
 			{
 				if (!Directory.Exists(V9DataStructure.RootFolder))
 					return false;
+				// The shipped default templates and catalogs go where they are missing.
+				if (TemplateCatalogProvider.InstallShippedTemplates() > 0)
+					logger.Info("Shipped templates copied to {0}.", TemplateCatalogProvider.TemplateFolder);
 				if (File.Exists(VersionFile) && File.ReadAllText(VersionFile).Trim() == version)
 					return false;
 				var config = Path.GetDirectoryName(VersionFile);

@@ -44,8 +44,10 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Integration
 			var gis = new ProjectGisDataProvider(database);
 			var messages = new MessageHandler(database);
 			var settings = new Settings();
-			// Without a started device communication the device front answers "not connected".
-			var sensor = GeoSensorWrapper.Reinitialize(_logger, Super.ValvaRiaCOMM ?? new TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM(null), messages, database, gis);
+			// Without a recorder's device front the wizard reads the RPC server's device. This program has no setting
+			// for the 3D device: the OSD device's distance drives a distance-only one (the path runs along the start direction).
+			DeviceInterfaceFactory.SelectedDevice = TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM.Devices.IBAK;
+			var sensor = GeoSensorWrapper.Reinitialize(_logger, Super.ValvaRiaCOMM ?? new TORLATIX.ValvaRiaCOMM_V4.ValvaRiaCOMM(Super.ServerDevice()), messages, database, gis);
 			try
 			{
 				var wizard = MeasurementWizardViewModel.Reinitialize(database, messages, sensor, gis, new ValidationHandler(database), template, settings);

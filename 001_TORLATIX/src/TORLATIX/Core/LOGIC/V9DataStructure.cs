@@ -24,6 +24,17 @@ public class V9DataStructure
 	public static string RootFolder { get; set; }
 
 	/// <summary>
+	/// The setting ("--DataRoot=..." on the command line) by which a program hands its data root to a
+	/// program it starts (the RPC server), so both keep their data under one root.
+	/// </summary>
+	public const string RootFolderSetting = "DataRoot";
+
+	/// <summary>
+	/// The command-line argument that hands this program's data root on (see RootFolderSetting).
+	/// </summary>
+	public static string RootFolderArgument => "--" + RootFolderSetting + "=\"" + RootFolder + "\"";
+
+	/// <summary>
 	/// The data root is usable: a full path to a folder that exists and that the program may
 	/// write in (its configuration lives there).
 	/// </summary>

@@ -29,12 +29,18 @@ namespace TORLATIX.ValvaRia.Standards
         public List<OpCode> OpCodes { get; } = new List<OpCode>();
 
         /// <summary>
-        /// Returns null when no catalog with this key has been loaded.
+        /// Reads a catalog that is not loaded yet (null: none with that key); the program sets it to
+        /// its own catalog reader, so every caller finds the catalogs a project names.
+        /// </summary>
+        public static Func<Guid, CatalogHelper> Loader { get; set; }
+
+        /// <summary>
+        /// The loaded catalog with this key, else the one Loader reads; null when neither has it.
         /// </summary>
         public static CatalogHelper GetCatalogHelper(Guid catalogKey)
         {
             CatalogHelper catalogHelper;
-            return LoadedCatalogs.TryGetValue(catalogKey, out catalogHelper) ? catalogHelper : null;
+            return LoadedCatalogs.TryGetValue(catalogKey, out catalogHelper) ? catalogHelper : Loader?.Invoke(catalogKey);
         }
     }
 }

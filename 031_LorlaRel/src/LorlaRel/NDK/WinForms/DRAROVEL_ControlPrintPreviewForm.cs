@@ -34,7 +34,7 @@ namespace LorlaRel.NDK.WinForms
             this.pnlStatusBar.SuspendLayout();
             this.SuspendLayout();
 
-            if (__Global._rsbidi())
+            if (LorlaRel.NDK.__Global._rsbidi())
                 RightToLeft = System.Windows.Forms.RightToLeft.Yes;
             else
                 RightToLeft = System.Windows.Forms.RightToLeft.No;
@@ -469,12 +469,12 @@ namespace LorlaRel.NDK.WinForms
             this.KeyDown += new System.Windows.Forms.KeyEventHandler( DRAROVEL_ControlPrintPreview_KeyDown );
             this.Shown += new System.EventHandler( DRAROVEL_ControlPrintPreview_FormShown );
 
-            Text                            = __Global._rsrc(__Global.GIS_RS_PREVIEW_DLG);
-            ToolTip1.SetToolTip( btnPrint,       __Global._rsrc(__Global.GIS_RS_PREVIEW_PRINT) );
-            ToolTip1.SetToolTip( btnPrinterSetup,__Global._rsrc(__Global.GIS_RS_PREVIEW_PRINTERSETUP) );
-            ToolTip1.SetToolTip( btnPrevPage,    __Global._rsrc(__Global.GIS_RS_PREVIEW_PREVPAGE) );
-            ToolTip1.SetToolTip( btnNextPage,    __Global._rsrc(__Global.GIS_RS_PREVIEW_NEXTPAGE ) );
-            ToolTip1.SetToolTip( btnHelp,        __Global._rsrc(__Global.GIS_RS_PREVIEW_HELP) );
+            Text                            = LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_PREVIEW_DLG);
+            ToolTip1.SetToolTip( btnPrint,       LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_PREVIEW_PRINT) );
+            ToolTip1.SetToolTip( btnPrinterSetup,LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_PREVIEW_PRINTERSETUP) );
+            ToolTip1.SetToolTip( btnPrevPage,    LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_PREVIEW_PREVPAGE) );
+            ToolTip1.SetToolTip( btnNextPage,    LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_PREVIEW_NEXTPAGE ) );
+            ToolTip1.SetToolTip( btnHelp,        LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_PREVIEW_HELP) );
 
             GIS_Viewer_Preview = new DRAROVEL_ControlPrintPreview();
             GIS_Viewer_Preview.Parent = this;
@@ -494,7 +494,7 @@ namespace LorlaRel.NDK.WinForms
             SetStyle( ControlStyles.DoubleBuffer, true );
             UpdateStyles();
 
-            if (__Global.GisIsMetricSystem())
+            if (LorlaRel.NDK.__Global.GisIsMetricSystem())
                 dlgPageSetup.EnableMetric = true;
 
             printManager        = null;

@@ -25,6 +25,9 @@ namespace LorlaRel.NDK.WinForms
 		protected internal Button  btnHelp ;
 
 		internal DRAROVEL_HelpEvent helpEvent ;
+
+		/// <summary>The help handler (helpEvent) under the name the pipeline parameters editor uses.</summary>
+		internal DRAROVEL_HelpEvent FOnHelp { get { return helpEvent ; } set { helpEvent = value ; } }
 		#endregion
 		#region private privates
 

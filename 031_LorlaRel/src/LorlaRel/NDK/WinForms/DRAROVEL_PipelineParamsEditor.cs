@@ -566,7 +566,7 @@ namespace LorlaRel.NDK.WinForms
         /// <summary>
         /// Define class info for runtime purpose.
         /// </summary>
-		new public class MetaClass : LorlaRel.NDK.DRAROVEL_ModalForm.MetaClass
+		new public class MetaClass : LorlaRel.NDK.WinForms.DRAROVEL_ModalForm.MetaClass
 		{
     		/// <summary>
     		/// MetaClass singleton.

@@ -28,7 +28,7 @@ namespace TORLATIX.ValvaRia.CONTENT_EDITORS
             ("CLASS", "CLASS", new[] { "Catalog_REF:Guid", "Code", "Item" }),
             ("BASECODE", "BC", new[] { "Class_REF:Guid", "Code", "Item", "ObsText", "ObsText2", "TypeFlags:Int64" }),
             ("CHAREXT", "CE", new[] { "BaseCode_REF:Guid", "CharExt_REF:Guid", "Code", "Item", "ObsText", "ObsText2", "TypeFlags:Int64" }),
-            ("PARAM", "PARAM", new[] { "Code_REF:Guid", "Column_ID", "Caption", "Prefix", "Suffix", "Type", "Mandatory:Boolean" }),
+            ("PARAM", "PARAM", new[] { "Code_REF:Guid", "Column_ID", "Caption", "Prefix", "Suffix", "Type", "Mandatory:Boolean", "RangeFrom:Decimal", "RangeTo:Decimal", "Steps:Decimal", "Unit" }),
             ("LC", "LC", new[] { "Catalog_REF:Guid", "Class_ID", "Caption" }),
             ("LIST", "LIST", new[] { "Param_FK:Guid", "Key", "Caption", "Description" }),
             ("PARAMX", "PX", new[] { "Code_REF:Guid", "Column_ID", "Caption" }),

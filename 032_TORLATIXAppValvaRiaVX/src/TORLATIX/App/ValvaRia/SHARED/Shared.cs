@@ -85,18 +85,27 @@ namespace TORLATIX.App.ValvaRia.SHARED
 
 		/// <summary>
 		/// Starts the device front for the recorder's grabber (null: no recorder, so no front). A
-		/// grabber that is itself the OSD device is talked to directly; otherwise every call answers
-		/// NotConnected.
+		/// grabber that is itself the OSD device is talked to directly; otherwise the front goes to
+		/// the RPC server's device (ServerDevice).
 		/// </summary>
 		public static void StartValvaRiaCOMM(IclsVCR vcr)
 		{
 			StopValvaRiaCOMM();
 			if (vcr == null)
 				return;
-			ValvaRiaCOMM = new ValvaRiaCOMM(vcr as IDevice) { vcr = vcr };
+			ValvaRiaCOMM = new ValvaRiaCOMM(vcr as IDevice ?? ServerDevice()) { vcr = vcr };
 			_ = CurrentOSDPanel;
 			Log.Info("Device front started for {0}.", vcr.DeviceName);
 		}
+
+		/// <summary>
+		/// The RPC server's device ("CustomMQTT": the MQTT device its Mqtt settings map) over the RPC
+		/// client's device service; null when the client cannot reach the server. A device the server
+		/// lacks answers every read as invalid.
+		/// </summary>
+		public static IDevice ServerDevice() =>
+			CalveFen.Rpc.ClientNet48.ValvaRiaRpcClient.Instance.TryGetServiceClient(out CalveFen.Api.FeatureInterfaces.Services.IApiDeviceService service, out _)
+				? new TORLATIX.App.ValvaRia.VX.ApiDeviceProxy(service, "CustomMQTT") : null;
 
 		public static void StopValvaRiaCOMM()
 		{
