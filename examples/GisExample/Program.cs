@@ -17,9 +17,11 @@ using System.Windows.Forms;
 // manager onto a page saved as PNG (the print manager's default page: title, map); with "printer"
 // prints the same page on a printer of the system (through CUPS under Mono; Debian's cups-pdf
 // printer "PDF" writes it as a PDF file into its output folder, ~/PDF by default; there Mono's
-// printing graphics leaves out the title and footer texts, the map is printed).
-//   GisExample [file.geojson [out.png | window [seconds] | print [page.png] | printer [name]]]
-// Without a file a small one is written and drawn.
+// printing graphics leaves out the title and footer texts, the map is printed); with "preview" opens
+// the same page in the simple print preview dialog (closed after the given seconds, saving a
+// screenshot of the dialog next to the file).
+//   GisExample [file.geojson [out.png | window [seconds] | print [page.png] | printer [name] | preview [seconds]]]
+// Without a file (or with "" as file) a small one is written and drawn.
 internal static class Program
 {
   private const string Sample =
@@ -32,9 +34,10 @@ internal static class Program
 
   private static int Main( string[] _args )
   {
-    string path = _args.Length > 0 ? _args[ 0 ] : Path.Combine( Path.GetTempPath(), "gisexample.geojson" );
+    bool sample = _args.Length == 0 || _args[ 0 ] == "";
+    string path = sample ? Path.Combine( Path.GetTempPath(), "gisexample.geojson" ) : _args[ 0 ];
     string png = _args.Length > 1 ? _args[ 1 ] : Path.ChangeExtension( path, ".png" );
-    if ( _args.Length == 0 )
+    if ( sample )
       File.WriteAllText( path, Sample );
     if ( !File.Exists( path ) )
     {
@@ -60,6 +63,9 @@ internal static class Program
     if ( png == "window" )
       return ShowWindow( layer, Path.ChangeExtension( path, ".window.png" ),
                          _args.Length > 2 ? int.Parse( _args[ 2 ], CultureInfo.InvariantCulture ) : 0 );
+    if ( png == "preview" )
+      return ShowPreview( layer, Path.ChangeExtension( path, ".preview.png" ),
+                          _args.Length > 2 ? int.Parse( _args[ 2 ], CultureInfo.InvariantCulture ) : 0 );
 
     using ( var viewer = new DRAROVEL_ViewerBmp( 800, 600 ) )
     {
@@ -100,13 +106,7 @@ internal static class Program
       timer.Tick += ( s, e ) =>
       {
         timer.Stop();
-        using ( var bmp = new Bitmap( form.ClientSize.Width, form.ClientSize.Height ) )
-        {
-          using ( Graphics g = Graphics.FromImage( bmp ) )
-            foreach ( Control c in form.Controls )
-              snap( c, g, c.Location );
-          bmp.Save( _png, ImageFormat.Png );
-        }
+        Screenshot( form, _png );
         Console.WriteLine( "Window: " + _png );
         form.Close();
       };
@@ -119,55 +119,97 @@ internal static class Program
   // The layer printed by the print manager onto an A4 page (printable area) saved as _png.
   private static int PrintPage( DRAROVEL_Layer _layer, string _png )
   {
-    var form = new Form { ClientSize = new Size( 800, 600 ) };
-    var wnd = new DRAROVEL_ViewerWnd { Dock = DockStyle.Fill };
-    form.Controls.Add( wnd );
-    wnd.Color = DRAROVEL_Color.White;
-    wnd.Add( _layer );
+    var wnd = PageViewer( _layer );
     using ( var doc = new System.Drawing.Printing.PrintDocument() )
     using ( var printer = new DRAROVEL_PrinterPreview( doc ) )
-    using ( var pm = new DRAROVEL_PrintManager { Title = _layer.Name, Footer = Path.GetFileName( _layer.Path ) } )
+    using ( var pm = PageManager( _layer ) )
     {
       double scale = 0;
       pm.Print( wnd, printer, ref scale );
       printer.Bitmap.Save( _png, ImageFormat.Png );
       Console.WriteLine( "Page: " + _png + " (" + printer.Bitmap.Width + " x " + printer.Bitmap.Height + " px)" );
     }
-    form.Dispose();
+    wnd.FindForm().Dispose();
     return 0;
   }
 
   // The layer printed by the print manager on the system printer _name.
   private static int PrintOnPrinter( DRAROVEL_Layer _layer, string _name )
   {
-    var form = new Form { ClientSize = new Size( 800, 600 ) };
-    var wnd = new DRAROVEL_ViewerWnd { Dock = DockStyle.Fill };
-    form.Controls.Add( wnd );
-    wnd.Color = DRAROVEL_Color.White;
-    wnd.Add( _layer );
+    var wnd = PageViewer( _layer );
     using ( var doc = new System.Drawing.Printing.PrintDocument() )
     {
       // Mono fails on an unknown printer name, so the name is looked up first
       if ( !System.Drawing.Printing.PrinterSettings.InstalledPrinters.Cast<string>().Contains( _name ) )
       {
         Console.Error.WriteLine( "No such printer: " + _name );
-        form.Dispose();
+        wnd.FindForm().Dispose();
         return 1;
       }
       doc.PrinterSettings.PrinterName = _name;
       using ( var printer = new DRAROVEL_Printer( doc ) )
-      using ( var pm = new DRAROVEL_PrintManager { Title = _layer.Name, Footer = Path.GetFileName( _layer.Path ) } )
+      using ( var pm = PageManager( _layer ) )
       {
         double scale = 0;
         pm.Print( wnd, printer, ref scale );
         Console.WriteLine( "Printed on " + _name + " (" + doc.DefaultPageSettings.PaperSize.PaperName + ")" );
       }
     }
-    form.Dispose();
+    wnd.FindForm().Dispose();
     return 0;
   }
 
-  // Draws control _c and its children onto _g at _at.
+  // The page of "print" in the simple print preview dialog; after _seconds (0: when the user
+  // closes it) the dialog is saved to _png and closed.
+  private static int ShowPreview( DRAROVEL_Layer _layer, string _png, int _seconds )
+  {
+    var wnd = PageViewer( _layer );
+    using ( var pm = PageManager( _layer ) )
+    using ( var preview = new DRAROVEL_ControlPrintPreviewSimple { GIS_Viewer = wnd } )
+    using ( var timer = new Timer { Interval = Math.Max( _seconds, 1 ) * 1000, Enabled = _seconds > 0 } )
+    {
+      timer.Tick += ( s, e ) =>
+      {
+        timer.Stop();
+        Form dlg = Application.OpenForms.OfType<DRAROVEL_ControlPrintPreviewForm>().First();
+        Screenshot( dlg, _png );
+        Console.WriteLine( "Preview: " + _png + " (" + dlg.Text + ")" );
+        dlg.DialogResult = DialogResult.Cancel;
+      };
+      preview.Preview( pm );                                  // modal: returns once closed
+    }
+    wnd.FindForm().Dispose();
+    return 0;
+  }
+
+  // A viewer window (in a form that is never shown) holding the layer, for the print manager.
+  private static DRAROVEL_ViewerWnd PageViewer( DRAROVEL_Layer _layer )
+  {
+    var form = new Form { ClientSize = new Size( 800, 600 ) };
+    var wnd = new DRAROVEL_ViewerWnd { Dock = DockStyle.Fill };
+    form.Controls.Add( wnd );
+    wnd.Color = DRAROVEL_Color.White;
+    wnd.Add( _layer );
+    return wnd;
+  }
+
+  // The print manager's page: the layer's name as title, its file name as footer.
+  private static DRAROVEL_PrintManager PageManager( DRAROVEL_Layer _layer ) =>
+    new DRAROVEL_PrintManager { Title = _layer.Name, Footer = Path.GetFileName( _layer.Path ) };
+
+  // Saves the client area of _form (its controls drawn one by one) as _png.
+  private static void Screenshot( Form _form, string _png )
+  {
+    using ( var bmp = new Bitmap( _form.ClientSize.Width, _form.ClientSize.Height ) )
+    {
+      using ( Graphics g = Graphics.FromImage( bmp ) )
+        foreach ( Control c in _form.Controls.Cast<Control>().Reverse() )   // back to front
+          snap( c, g, c.Location );
+      bmp.Save( _png, ImageFormat.Png );
+    }
+  }
+
+  // Draws control _c and its children (back to front) onto _g at _at.
   private static void snap( Control _c, Graphics _g, Point _at )
   {
     if ( _c.Width < 1 || _c.Height < 1 )
@@ -177,7 +219,7 @@ internal static class Program
       _c.DrawToBitmap( b, new Rectangle( Point.Empty, b.Size ) );
       _g.DrawImage( b, _at );
     }
-    foreach ( Control ch in _c.Controls )
+    foreach ( Control ch in _c.Controls.Cast<Control>().Reverse() )
       snap( ch, _g, new Point( _at.X + ch.Left, _at.Y + ch.Top ) );
   }
 }

@@ -86,15 +86,22 @@ namespace Measurement3DExample
         public void PromptUserToShiftNodeInMap(Guid endNode) => Console.WriteLine($"Map: shift node {database.GetNode(endNode)?.Key}");
 
         /// <summary>
-        /// The device is pushed from the node it went in at along the pipe (forward runs count
-        /// up to the section's length), or pulled back to it (backward runs count down to 0).
+        /// The device is pushed from where the wizard starts the path (the node it went in at, moved
+        /// by the start offset) straight to the other node (forward runs count up to that length),
+        /// or pulled back to the node it went in at (backward runs count down to 0).
         /// </summary>
         public void Start3DMeasurement()
         {
             Section section = Wizard.Section;
             Guid insertionNode = (Wizard.IsInsertedAtDownstreamNode == true ? section.DownstreamNodeFK : section.UpstreamNodeFK).Value;
             Vector3D direction = gis.GetSectionDirectionAtNode(section.PK, insertionNode);
-            run.Start(direction.GetAngleXY(), direction.GetAngleZ(), Wizard.IsForward == false ? 0 : gis.GetSectionLength(section.PK));
+            if (Wizard.IsForward != false)
+            {
+                Guid endNode = (insertionNode == section.UpstreamNodeFK ? section.DownstreamNodeFK : section.UpstreamNodeFK).Value;
+                gis.TryGetSectionStartingPoint(section.PK, endNode, true, 0, out Point3D end);
+                direction = end - Wizard.Measurement3D.GetCurrentMeasurementPoints()[0];
+            }
+            run.Start(direction.GetAngleXY(), direction.GetAngleZ(), Wizard.IsForward == false ? 0 : direction.Length);
         }
 
         public void Stop3DMeasurement() => run.Stop();
