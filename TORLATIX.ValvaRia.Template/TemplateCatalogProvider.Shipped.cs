@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using TORLATIX.Core.LOGIC;
 
 namespace TORLATIX.ValvaRia.Template
 {
@@ -12,20 +13,9 @@ namespace TORLATIX.ValvaRia.Template
         public static int InstallShippedTemplates()
         {
             string shipped = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates");
-            string target = Path.GetFullPath(TemplateFolder.Replace('\\', Path.DirectorySeparatorChar));
-            int copied = 0;
             if (!Directory.Exists(shipped))
-                return copied;
-            foreach (string file in Directory.GetFiles(shipped, "*.xml", SearchOption.AllDirectories))
-            {
-                string destination = Path.Combine(target, file.Substring(shipped.Length).TrimStart(Path.DirectorySeparatorChar));
-                if (File.Exists(destination))
-                    continue;
-                Directory.CreateDirectory(Path.GetDirectoryName(destination));
-                File.Copy(file, destination);
-                copied++;
-            }
-            return copied;
+                return 0;
+            return V9DataStructure.CopyMissingFiles(shipped, Path.GetFullPath(TemplateFolder.Replace('\\', Path.DirectorySeparatorChar)));
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using TORLATIX.Core.LOGIC;
 using TORLATIX.ValvaRia.Template;
 
 namespace TORLATIX.ValvaRia.APPS.Converter
@@ -20,10 +21,9 @@ namespace TORLATIX.ValvaRia.APPS.Converter
     internal static void InstallDefaults()
     {
       TemplateCatalogProvider.InstallShippedTemplates();
-      string shipped = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Mapping", "Mapping.xml");
-      string mapping = Path.Combine(TORLATIXCommon.Application.Environment.MappingPath, "Mapping.xml");
-      if (File.Exists(shipped) && !File.Exists(mapping))
-        File.Copy(shipped, mapping);
+      string shipped = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Mapping");
+      if (Directory.Exists(shipped))
+        V9DataStructure.CopyMissingFiles(shipped, TORLATIXCommon.Application.Environment.MappingPath);
     }
   }
 }

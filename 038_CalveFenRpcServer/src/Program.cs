@@ -122,18 +122,8 @@ public class Program
     /// Copies the files shipped in the program's Common/ folder (standards, project list) into the data
     /// root's Common/ folder, each one only where it is missing, so the user's own are kept.
     /// </summary>
-    private static void CopyCommonDefaults()
-    {
-        string shipped = Path.Combine(AppContext.BaseDirectory, "Common");
-        foreach (string file in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
-        {
-            string target = Path.Combine(V9DataStructure.RootFolder, "Common", Path.GetRelativePath(shipped, file));
-            if (File.Exists(target))
-                continue;
-            Directory.CreateDirectory(Path.GetDirectoryName(target)!);
-            File.Copy(file, target);
-        }
-    }
+    private static void CopyCommonDefaults() =>
+        V9DataStructure.CopyMissingFiles(Path.Combine(AppContext.BaseDirectory, "Common"), Path.Combine(V9DataStructure.RootFolder, "Common"));
 
     /// <summary>
     /// Routes the RPC library's diagnostics into this executable's log.

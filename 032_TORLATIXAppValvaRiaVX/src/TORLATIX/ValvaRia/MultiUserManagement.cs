@@ -27,20 +27,7 @@ namespace TORLATIX.ValvaRia
 			if (!Directory.Exists(source))
 				return;
 			logger.Info("Copying the configuration from {0} to {1}.", source, userConfig);
-			CopyMissing(source, userConfig);
-		}
-
-		private static void CopyMissing(string source, string target)
-		{
-			Directory.CreateDirectory(target);
-			foreach (var file in Directory.GetFiles(source))
-			{
-				var destination = Path.Combine(target, Path.GetFileName(file));
-				if (!File.Exists(destination))
-					File.Copy(file, destination);
-			}
-			foreach (var directory in Directory.GetDirectories(source))
-				CopyMissing(directory, Path.Combine(target, Path.GetFileName(directory)));
+			V9DataStructure.CopyMissingFiles(source, userConfig);
 		}
 
 		private static bool PathsEqual(string a, string b) =>

@@ -55,4 +55,25 @@ public class V9DataStructure
 			return false;
 		}
 	}
+
+	/// <summary>
+	/// Copies each file below source to the same place below target where none is there yet, so
+	/// files already there (the user's own) are kept; gives the number copied.
+	/// </summary>
+	public static int CopyMissingFiles(string source, string target)
+	{
+		int copied = 0;
+		Directory.CreateDirectory(target);
+		foreach (var file in Directory.GetFiles(source))
+		{
+			var destination = Path.Combine(target, Path.GetFileName(file));
+			if (File.Exists(destination))
+				continue;
+			File.Copy(file, destination);
+			copied++;
+		}
+		foreach (var directory in Directory.GetDirectories(source))
+			copied += CopyMissingFiles(directory, Path.Combine(target, Path.GetFileName(directory)));
+		return copied;
+	}
 }
