@@ -8,7 +8,7 @@ namespace TORLATIX.ValvaRia.Database
 	public partial class ObjectCreator
 	{
 		/// <summary>
-		/// A new inspection of the node of inspectionType ("TVI"), holding the node's key but not yet in its
+		/// A new inspection of the node of inspectionType ("TVI"), holding the node's key and the project's default job of that type with its node catalog and template, but not yet in its
 		/// inspections (the node wizard adds it on save); with performValueTransfer it takes over the values of the node's latest inspection.
 		/// </summary>
 		public NODINSP NewInspection(NODE node, bool performValueTransfer, string inspectionType)
@@ -16,6 +16,10 @@ namespace TORLATIX.ValvaRia.Database
 			NODINSP inspection = New<NODINSP>(true);
 			inspection.INS_Node_FK = node.OBJ_PK;
 			inspection.INS_Type = inspectionType;
+			JOB job = _project.GetDefaultJob(inspectionType);
+			inspection.INS_Job_FK = job?.JOB_PK;
+			inspection.INS_Catalog_REF = job?.JOB_DefNodeCat_REF;
+			inspection.INS_Template_REF = job?.JOB_DefNodeTpl_REF ?? _project.CurrentTemplateNode?.Id;
 			if (performValueTransfer)
 			{
 				NODINSP latest = node.NODINSP.Where(i => i.INS_Deleted == null).OrderByDescending(i => i.INS_StartDate).FirstOrDefault();

@@ -11,13 +11,18 @@ namespace TORLATIX.ValvaRia.Database
 		private static readonly string[] NotTransferredEndings = { "_PK", "_FK", "_REF", "_Deleted", "_TimeStamp", "_SortOrder", "_Key", "_Type", "_Shape_WKT" };
 
 		/// <summary>
-		/// A new inspection of the section; with performValueTransfer it takes over the values of
+		/// A new inspection of the section in the project's default inspection (TVI) job, with its section catalog and
+		/// template; with performValueTransfer it takes over the values of
 		/// the section's latest inspection, with addToSection it is added to the section's inspections.
 		/// </summary>
 		public SECINSP NewInspection(SECTION section, bool performValueTransfer, bool addToSection)
 		{
 			SECINSP inspection = New<SECINSP>(true);
 			inspection.INS_Section_FK = section.OBJ_PK;
+			JOB job = _project.GetDefaultJob("TVI");
+			inspection.INS_Job_FK = job?.JOB_PK;
+			inspection.INS_Catalog_REF = job?.JOB_DefSectionCat_REF;
+			inspection.INS_Template_REF = job?.JOB_DefSectionTpl_REF ?? _project.CurrentTemplateSection?.Id;
 			if (performValueTransfer)
 			{
 				SECINSP latest = section.SECINSP.Where(i => i.INS_Deleted == null).OrderByDescending(i => i.INS_StartDate).FirstOrDefault();

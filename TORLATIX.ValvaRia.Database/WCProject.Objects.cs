@@ -35,6 +35,14 @@ namespace TORLATIX.ValvaRia.Database
 			});
 		}
 
+		/// <summary>The project's default job of the type, else its first of the type, else the selected or default job.</summary>
+		public JOB GetDefaultJob(string jobType) =>
+			UserDatabase.ExecuteFunc(context => context.JOB
+				.Where(j => j.JOB_Deleted == null && j.JOB_Type == jobType)
+				.OrderByDescending(j => j.JOB_IsDefault == true).ThenBy(j => j.JOB_Key)
+				.FirstOrDefault())
+			?? GetSelectedOrDefaultJob();
+
 		/// <summary>
 		/// Marks the entity deleted in the project database (its *_Deleted column gets the current
 		/// time); a row without such a column (a link row like JOBPX) is removed instead. With

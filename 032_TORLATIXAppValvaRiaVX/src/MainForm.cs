@@ -312,7 +312,8 @@ namespace TORLATIX.App.ValvaRia.VX
 
 		private void UpdateButtonStates()
 		{
-			// The context-disabled list is rebuilt from scratch on every refresh.
+			// The context-disabled list is rebuilt from scratch on every refresh; its tools are on again until then.
+			_contextDisabledToolButtons.ForEach(tool => tool.SharedProps.Enabled = true);
 			_contextDisabledToolButtons.Clear();
 
 			bool isProjectAvailable = WCProject.CurrentProject != null;

@@ -77,16 +77,6 @@ namespace TORLATIX.App.ValvaRia.VX.Tests
             return WCProject.CurrentProject;
         }
 
-        /// <summary>Picks the folder in the folder dialog (the dialog window's owner is the FolderBrowserDialog).</summary>
-        private static Func<Form, bool> ChooseFolder(string folder) => dialog =>
-        {
-            if (!(dialog.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(dialog) is FolderBrowserDialog browser))
-                return false;
-            browser.SelectedPath = folder;
-            dialog.DialogResult = DialogResult.OK;
-            return true;
-        };
-
         [Fact]
         public void BulkLoad_AttachesTheScansOfAFolderToTheirNodes_AFolderWithoutScansIsReported()
         {
@@ -101,9 +91,9 @@ namespace TORLATIX.App.ValvaRia.VX.Tests
                 File.WriteAllText(Path.Combine(scans, name, "location.txt"), name == "M1" ? "X: 10 Y: 20 Z: 1.5" : "X: 30 Y: 40 Z: 2");
             }
 
-            List<string> seen = RibbonClick.ClickAndAnswer(_form, "EXT_CS_SCANNER_BULKLOAD", ChooseFolder(scans));
+            List<string> seen = RibbonClick.ClickAndAnswer(_form, "EXT_CS_SCANNER_BULKLOAD", RibbonClick.ChooseFolder(scans));
             Directory.CreateDirectory(Path.Combine(_root, "empty"));
-            List<string> empty = RibbonClick.ClickAndAnswer(_form, "EXT_CS_SCANNER_BULKLOAD", ChooseFolder(Path.Combine(_root, "empty")));
+            List<string> empty = RibbonClick.ClickAndAnswer(_form, "EXT_CS_SCANNER_BULKLOAD", RibbonClick.ChooseFolder(Path.Combine(_root, "empty")));
 
             Assert.Contains(seen, s => s.Contains("New scan has been attached (2)"));
             Assert.Contains(empty, s => s.Contains("Failed to attach scan (0)"));

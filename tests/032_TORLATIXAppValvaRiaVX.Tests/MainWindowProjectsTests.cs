@@ -216,6 +216,27 @@ namespace TORLATIX.App.ValvaRia.VX.Tests
         }
 
         [Fact]
+        public void InViewerMode_ProjectNewIsOffWhileAProjectIsOpen_AndOnAgainAfterProjectClose()
+        {
+            string file = MakeProject("V1");
+            PropertyInfo viewer = typeof(Super).GetProperty(nameof(Super.ViewerMode));
+            viewer.SetValue(null, true);
+            try
+            {
+                var projectNew = (Button)_form.Controls.Find("PROJECT_NEW", true).Single(c => c is Button);
+                ShowAndAnswer(() => Click("PROJECT_OPEN"), dialog => ChooseFile(dialog, file));
+                Assert.False(projectNew.Enabled);
+
+                ShowAndAnswer(() => Click("PROJECT_CLOSE"));
+                Assert.True(projectNew.Enabled);
+            }
+            finally
+            {
+                viewer.SetValue(null, false);
+            }
+        }
+
+        [Fact]
         public void InViewerModeTheProjectListCannotBeChanged()
         {
             Guid p1 = MainForm.RegisterProject(MakeProject("V1"));

@@ -38,6 +38,16 @@ namespace TORLATIX.App.ValvaRia.VX.Tests
             return seen;
         }
 
+        /// <summary>Picks the folder in the folder dialog (the dialog window's owner is the FolderBrowserDialog).</summary>
+        public static Func<Form, bool> ChooseFolder(string folder) => dialog =>
+        {
+            if (!(dialog.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(dialog) is FolderBrowserDialog browser))
+                return false;
+            browser.SelectedPath = folder;
+            dialog.DialogResult = DialogResult.OK;
+            return true;
+        };
+
         /// <summary>The texts of the control and its children, with the control's own string fields.</summary>
         public static IEnumerable<string> Texts(Control control) =>
             control.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(string)).Select(f => (string)f.GetValue(control))

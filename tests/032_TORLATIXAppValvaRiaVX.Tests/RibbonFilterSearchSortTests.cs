@@ -142,6 +142,26 @@ namespace TORLATIX.App.ValvaRia.VX.Tests
         }
 
         [Fact]
+        public void FilterApplyFilter_TwoConditionsJoinedByTheOrButtonListTheRowsMatchingEither()
+        {
+            bool orFree = false;
+            Answer(() => Click("FILTER_APPLY_FILTER"), dialog =>
+            {
+                var filter = (VXFilterDialog)dialog;
+                RadioButton and = Find<RadioButton>(filter, "RadioAnd"), or = Find<RadioButton>(filter, "RadioOr");
+                orFree = !and.Bounds.IntersectsWith(or.Bounds);
+                filter.Conditions.Add(Condition("OBJ_Key", "=", "S1"));
+                filter.Conditions.Add(Condition("OBJ_Street", "=", "Other"));
+                or.PerformClick();
+                Find<Button>(filter, "ButtonOK").PerformClick();
+                return true;
+            });
+
+            Assert.True(orFree);
+            Assert.Equal(new[] { "S1", "S2" }, ListedKeys);
+        }
+
+        [Fact]
         public void FilterEditFilter_StoresTheNamedFilter_FilterApplyUserFilterPutsTheChosenOneInForce()
         {
             Answer(() => Click("FILTER_EDIT_FILTER"), dialog =>

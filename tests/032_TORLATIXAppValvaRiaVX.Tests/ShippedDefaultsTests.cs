@@ -17,6 +17,7 @@ using TORLATIX.ValvaRia.Database;
 using TORLATIX.ValvaRia.Standards;
 using TORLATIX.ValvaRia.Template;
 using TORLATIX.ValvaRia.UI.NewProject;
+using ValvaRia.Measurement3D.VX;
 using Xunit;
 using TORLATIXCommon = TORLATIX.ValvaRia.Database.TORLATIXCommon;
 
@@ -25,7 +26,8 @@ namespace TORLATIX.App.ValvaRia.VX.Tests
     /// <summary>
     /// The jobs on the shipped defaults only, as a new user meets them: a fresh data root gets the shipped
     /// templates and catalogs from the program's start step; PROJECT_NEW makes a project with the shipped
-    /// template, sections and nodes are added, then MAIN_CATALOGS, REPORT_GENERATOR and DATAEXCHANGE_VALIDATION run.
+    /// template, sections and nodes are added, then MAIN_CATALOGS, REPORT_GENERATOR and DATAEXCHANGE_VALIDATION run,
+    /// the 3D measurement's end-node page and the node wizard's new inspection read the shipped node template and job.
     /// </summary>
     public class ShippedDefaultsTests : IDisposable
     {
@@ -115,6 +117,41 @@ namespace TORLATIX.App.ValvaRia.VX.Tests
             JOB job = WCProject.CurrentProject.GetSelectedOrDefaultJob();
             Assert.Equal((SectionCatalog, NodeCatalog), (job.JOB_DefSectionCat_REF.Value, job.JOB_DefNodeCat_REF.Value));
             Assert.Equal(("STD_SEC", "STD_NOD"), (WCProject.CurrentProject.CurrentTemplateSection.Key, WCProject.CurrentProject.CurrentTemplateNode.Key));
+        }
+
+        [Fact]
+        public void Wc3dEndNodePage_OffersTheShippedNodeTypes_TheChosenOneIsStored()
+        {
+            NewProjectWithObjects();
+            WCProject project = WCProject.CurrentProject;
+            var template = new TemplateProvider(() => project.CurrentTemplateNode);
+            var database = Measurement3DDatabaseHandler.Reinitialize(() => project.UserDatabase, null, template);
+
+            string[] offered = template.NodeObjTypeAvailableOptions();
+            Guid mh2 = project.UserDatabase.ExecuteFunc(c => c.NODE.Single(n => n.OBJ_Key == "MH2").OBJ_PK);
+            database.UpdateNodeNamesAndTypes(mh2, "MH2", template.GetNodeObjTypeValueForUserValue(offered[0]));
+
+            Assert.Equal(new[] { "NOD", "CON" }, offered);
+            Assert.Equal("NOD", project.UserDatabase.ExecuteFunc(c => c.NODE.Single(n => n.OBJ_PK == mh2).OBJ_Type));
+        }
+
+        [Fact]
+        public void NodeWizardsNewInspection_HasTheDefaultJobsCatalogAndTemplate_ABulkLoadAttachesAScanToIt()
+        {
+            NewProjectWithObjects();
+            WCProject project = WCProject.CurrentProject;
+            // What the node wizard saves for a new inspection of MH1.
+            NODINSP inspection = null;
+            project.UserDatabase.ExecuteAction(c => c.NODINSP.AddObject(inspection = project.ObjectCreator.NewInspection(c.NODE.Single(n => n.OBJ_Key == "MH1"), true, "TVI")));
+            project.UserDatabase.Commit();
+            string scans = Path.Combine(_root, "scans");
+            Directory.CreateDirectory(Path.Combine(scans, "MH1"));
+            File.WriteAllText(Path.Combine(scans, "MH1", "export.x3d"), "<X3D/>");
+
+            List<string> seen = RibbonClick.ClickAndAnswer(_form, "EXT_CS_SCANNER_BULKLOAD", RibbonClick.ChooseFolder(scans));
+
+            Assert.Equal((project.GetDefaultJob("TVI").JOB_PK, NodeCatalog, project.CurrentTemplateNode.Id), (inspection.INS_Job_FK.Value, inspection.INS_Catalog_REF.Value, inspection.INS_Template_REF.Value));
+            Assert.Contains(seen, s => s.Contains("New scan has been attached (1)"));
         }
 
         [Fact]

@@ -31,8 +31,8 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS
         private readonly ComboBox _operator = new ComboBox { Name = "ComboOperator", DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(218, 48), Width = 120 };
         private readonly TextBox _value = new TextBox { Name = "TextValue", Location = new Point(344, 48), Width = 176 };
         private readonly ListBox _list = new ListBox { Name = "ListConditions", Location = new Point(12, 84), Size = new Size(420, 150), FormattingEnabled = true };
-        private readonly RadioButton _and = new RadioButton { Name = "RadioAnd", Text = "AND", Checked = true, Location = new Point(12, 242), AutoSize = true };
-        private readonly RadioButton _or = new RadioButton { Name = "RadioOr", Text = "OR", Location = new Point(80, 242), AutoSize = true };
+        private readonly RadioButton _and = new RadioButton { Name = "RadioAnd", Text = "AND", Checked = true, Location = new Point(12, 242), Width = 64 };
+        private readonly RadioButton _or = new RadioButton { Name = "RadioOr", Text = "OR", Location = new Point(80, 242), Width = 64 };
         private readonly Label _count = new Label { Name = "LabelCount", Location = new Point(250, 246), AutoSize = true };
 
         public VXFilterDialog(VxFilter filter, SewerItemType type, string activeSecLatNod)

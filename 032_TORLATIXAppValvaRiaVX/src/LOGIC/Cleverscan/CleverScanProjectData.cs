@@ -31,14 +31,6 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
                 }
             }
 
-            /// <summary>The project's default job of the type, else its first of the type, else the selected or default job.</summary>
-            public JOB GetDefaultJob(string jobType) =>
-                project.UserDatabase.ExecuteFunc(context => context.JOB
-                    .Where(j => j.JOB_Deleted == null && j.JOB_Type == jobType)
-                    .OrderByDescending(j => j.JOB_IsDefault == true).ThenBy(j => j.JOB_Key)
-                    .FirstOrDefault())
-                ?? project.GetSelectedOrDefaultJob();
-
             /// <summary>The node catalog of the project's default inspection (TVI) job; null when it names none that is installed.</summary>
             public CatalogHeader DefaultCatalogNode
             {
