@@ -27,7 +27,7 @@ namespace TORLATIX.ValvaRia.Template
 
         private static IReadOnlyList<CatalogHeader> CatalogsForFolder(string templateFolder)
         {
-            string folder = Path.Combine(Path.GetFullPath(templateFolder.Replace('\\', Path.DirectorySeparatorChar)), "Catalogs");
+            string folder = Path.Combine(FullPath(templateFolder), "Catalogs");
             return CatalogsByFolder.GetOrAdd(folder, f => Directory.Exists(f)
                 ? Directory.GetFiles(f, "*.xml").Select(ReadCatalogFile).Where(c => c != null).ToList()
                 : new List<CatalogHeader>());

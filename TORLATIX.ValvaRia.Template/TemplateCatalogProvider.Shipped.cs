@@ -15,7 +15,7 @@ namespace TORLATIX.ValvaRia.Template
             string shipped = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates");
             if (!Directory.Exists(shipped))
                 return 0;
-            return V9DataStructure.CopyMissingFiles(shipped, Path.GetFullPath(TemplateFolder.Replace('\\', Path.DirectorySeparatorChar)));
+            return V9DataStructure.CopyMissingFiles(shipped, FullPath(TemplateFolder));
         }
     }
 }

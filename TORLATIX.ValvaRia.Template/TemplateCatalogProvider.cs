@@ -53,11 +53,10 @@ namespace TORLATIX.ValvaRia.Template
         public static WCTemplate GetWCTemplate(Guid templateId, string templateFolder = null) =>
             ForFolder(templateFolder ?? TemplateFolder).TemplateFiles.FirstOrDefault(t => t.TemplateId == templateId)?.Template;
 
-        private static TemplateCatalogProvider ForFolder(string folder)
-        {
-            folder = Path.GetFullPath(folder.Replace('\\', Path.DirectorySeparatorChar));
-            return Catalogs.GetOrAdd(folder, f => new TemplateCatalogProvider(f));
-        }
+        /// <summary>The folder as a full path of this system; backslashes are read as folder separators.</summary>
+        public static string FullPath(string folder) => Path.GetFullPath(folder.Replace('\\', Path.DirectorySeparatorChar));
+
+        private static TemplateCatalogProvider ForFolder(string folder) => Catalogs.GetOrAdd(FullPath(folder), f => new TemplateCatalogProvider(f));
 
         /// <summary>
         /// A file that is not a template is skipped.

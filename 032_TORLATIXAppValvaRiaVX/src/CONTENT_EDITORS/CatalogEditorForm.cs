@@ -52,7 +52,7 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
                 return;
             Guid? catalogId = project.GetSelectedOrDefaultJob()?.JOB_DefSectionCat_REF
                 ?? project.UserDatabase.ExecuteFunc(c => c.SECINSP.Where(i => i.INS_Catalog_REF != null).Select(i => i.INS_Catalog_REF).FirstOrDefault());
-            string folder = Path.Combine(Path.GetFullPath(TemplateCatalogProvider.TemplateFolder.Replace('\\', Path.DirectorySeparatorChar)), "Catalogs");
+            string folder = Path.Combine(TemplateCatalogProvider.FullPath(TemplateCatalogProvider.TemplateFolder), "Catalogs");
             string file = catalogId == null ? null : FindCatalogFile(folder, catalogId.Value);
             if (file == null)
             {

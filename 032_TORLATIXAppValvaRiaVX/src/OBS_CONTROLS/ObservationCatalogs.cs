@@ -27,7 +27,7 @@ namespace TORLATIX.App.ValvaRia.VX.OBS_CONTROLS
             if (CatalogHelper.LoadedCatalogs.TryGetValue(catalogKey.Value, out CatalogHelper helper))
                 return helper;
 
-            string folder = Path.Combine(Path.GetFullPath(TemplateCatalogProvider.TemplateFolder.Replace('\\', Path.DirectorySeparatorChar)), "Catalogs");
+            string folder = Path.Combine(TemplateCatalogProvider.FullPath(TemplateCatalogProvider.TemplateFolder), "Catalogs");
             if (!Directory.Exists(folder))
                 return null;
             foreach (string file in Directory.GetFiles(folder, "*.xml"))
