@@ -615,8 +615,8 @@ namespace OSD_Simulator
                                             break;
                                         case 0x80: // screen off
                                         case 0x81: // screen on
-                                            // 0x80 is passed as true and 0x81 as false.
-                                            m_Caller.ScreenOnOff(m_RecCmd == 0x80);
+                                            // 0x81 is passed as true and 0x80 as false.
+                                            m_Caller.ScreenOnOff(m_RecCmd == 0x81);
                                             break;
                                         case 0x90: // SetStatLine 1 ON
                                             m_Caller.ovlStatusLineOnOff(1, true);
