@@ -69,7 +69,7 @@ namespace ValvaRia.Draw
             double scale = ComputeOptimalScale(surface);
 
             // Store original state
-            var originalBackground = host.Background;
+            var originalBackground = surface.Background;
             // The transform and size are saved so the finally block can restore the on-screen view
             // even when the export throws.
             var originalTransform = surface.LayoutTransform;
@@ -132,7 +132,7 @@ namespace ValvaRia.Draw
                 surface.LayoutTransform = originalTransform;
                 surface.Width = originalWidth;
                 surface.Height = originalHeight;
-                host.Background = originalBackground;
+                surface.Background = originalBackground;
             }
         }
         /// <summary>
