@@ -806,9 +806,10 @@ namespace ValvaRia.Measurement3D.VX
                     if (lateralPipe != null && lateral != null)
                     {
                         var lateralToNodeRef = lateralPipe.OBJ_ToNode_REF;
+                        var lateralFromNodeRef = lateralPipe.OBJ_FromNode_REF;
                         var otherNode = lateralPipe.OBJ_FromNode_REF == nodePk 
                                                    ? context.NODE.FirstOrDefault(n => n.OBJ_PK == lateralToNodeRef) 
-                                                   : node;
+                                                   : context.NODE.FirstOrDefault(n => n.OBJ_PK == lateralFromNodeRef);
 
                         // When the lateral starts at nodePk, that node is the upper one and the
                         // lateral's to node is the lower one.
