@@ -180,7 +180,7 @@ internal class HansenModelParser
         {
             section.SectionObservations = smfoReader.Select(dataReader =>
             {
-                return SetSectionObservationFromDataReader(dataReader, dbConnection);
+                return ConvertToSectionObservation(SetNewSectionObservationFromDataReader(dataReader, dbConnection));
             }).ToList();
         }
 
@@ -196,6 +196,19 @@ internal class HansenModelParser
         foreach (PropertyInfo prop in sctvType.GetProperties())
         {
             prop.SetValue(returnValue, prop.GetValue(newSec, null), null);
+        }
+
+        return returnValue;
+    }
+
+    private static SectionObservationHansen ConvertToSectionObservation(NewSectionObservationHansen newObs)
+    {
+        SectionObservationHansen returnValue = new SectionObservationHansen();
+
+        var smfoType = typeof(SMFO);
+        foreach (PropertyInfo prop in smfoType.GetProperties())
+        {
+            prop.SetValue(returnValue, prop.GetValue(newObs, null), null);
         }
 
         return returnValue;
