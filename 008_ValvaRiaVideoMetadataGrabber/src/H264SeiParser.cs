@@ -29,14 +29,14 @@ namespace ValvaRia.VideoMetadataGrabber
                 return messages;
             }
             int b1 = rbsp[0];
-            // Data is read from a fixed offset of 18, one byte further for each 0xFF in byte 1 or
-            // byte 2; byte 0 is taken as the payload type.
+            // Data is read from a fixed offset of 18, one byte further for a 0xFF in byte 1 and one
+            // more for a 0xFF in byte 2 after it; byte 0 is taken as the payload type.
             int i = 18;
             if (rbsp[1] == 255)
             {
                 i += 1;
             }
-            if (rbsp[2] == 255)
+            if (rbsp[1] == 255 && rbsp[2] == 255)
             {
                 i += 1;
             }
