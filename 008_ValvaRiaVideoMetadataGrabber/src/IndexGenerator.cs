@@ -198,7 +198,7 @@ namespace ValvaRia.VideoMetadataGrabber
             }
 
             var list = seiDataList
-                .Where(s => s.CanId == videoFrameCanId)
+                .Where(s => s.CanId == videoFrameCanId && GetTimestamp(s, timelineStrategy) != UnknownPts)
                 .OrderBy(s => GetTimestamp(s, timelineStrategy))
                 .Select(entry =>
                 {
