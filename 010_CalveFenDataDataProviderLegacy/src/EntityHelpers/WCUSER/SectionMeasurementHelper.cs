@@ -179,14 +179,20 @@ internal class SectionMeasurementHelper : BaseHelper<SectionMeasurement, SECMES>
 
         // Mapping has to run after InspectionId is resolved, because the generic mapping copies it
         // into MES_Inspection_FK.
-        MapToLegacyEntity(item, item.LegacyEntity);
-
-        // The existing row is tracked from the query above, so SetValues updates it in place and
-        // does not attach a second instance with the same key.
+        // The existing row is tracked from the query above, so it is updated in place and no second
+        // instance with the same key is attached. It takes the values the legacy row carries, then
+        // the mapped ones; columns the legacy row leaves unset keep their stored values.
         if (result == null)
+        {
+            MapToLegacyEntity(item, item.LegacyEntity);
             wcContext.SECMES.Add(item.LegacyEntity);
+        }
         else
-            wcContext.Entry(result).CurrentValues.SetValues(item.LegacyEntity);
+        {
+            foreach (var value in item.LegacyEntity.GetAllValues().ToList())
+                result.SetValue(value.Key, value.Value);
+            MapToLegacyEntity(item, result);
+        }
 
         wcContext.SaveChanges();
     }
