@@ -1,5 +1,7 @@
 using System;
+using System.Data.Common;
 using System.IO;
+using System.Text;
 using System.Linq;
 using CalveFen.Api.Common.Interfaces;
 using CalveFen.Api.FeatureInterfaces.Types;
@@ -164,16 +166,23 @@ namespace CalveFen.Api.LegacyServices
                 else if (dbConnectionInfo.DatabaseType == DatabaseType.SqlServer)
                 {
                     // Legacy SQL Server connection string format.
-                    return $"Data Source={dbConnectionInfo.Datasource};Initial Catalog={dbConnectionInfo.DatabaseName};Pooling=True;MultipleActiveResultSets=True;Connect Timeout=30;" +
+                    return $"Data Source={EscapeConnectionValue(dbConnectionInfo.Datasource)};Initial Catalog={EscapeConnectionValue(dbConnectionInfo.DatabaseName)};Pooling=True;MultipleActiveResultSets=True;Connect Timeout=30;" +
                         (dbConnectionInfo.UseIntegratedSecurity ?
                             "Integrated Security=True;" :
                             "Integrated Security=False;" +
-                            $"User ID={dbConnectionInfo.UserName};Password={dbConnectionInfo.Password};");
+                            $"User ID={EscapeConnectionValue(dbConnectionInfo.UserName)};Password={EscapeConnectionValue(dbConnectionInfo.Password)};");
                 }
             }
             // A null input, or a type that is neither SQLite nor MSSQLServer, gives no connection
             // string.
             return null;
+        }
+
+        private static string EscapeConnectionValue(string? value)
+        {
+            var builder = new StringBuilder();
+            DbConnectionStringBuilder.AppendKeyValuePair(builder, "k", value ?? string.Empty);
+            return builder.ToString().Substring(2);
         }
     }
 }

@@ -1,5 +1,7 @@
 using System;
+using System.Data.Common;
 using System.IO;
+using System.Text;
 
 namespace TORLATIX.Data
 {
@@ -166,16 +168,23 @@ namespace TORLATIX.Data
                 case DatabaseType.Access2007:
                     return "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + Path.Combine(source, database);
                 default:
-                    var text = "Data Source=" + source;
+                    var text = "Data Source=" + EscapeConnectionValue(source);
                     if (string.Equals(Options, "ATTACH", StringComparison.OrdinalIgnoreCase))
-                        text += ";AttachDbFilename=" + database;
+                        text += ";AttachDbFilename=" + EscapeConnectionValue(database);
                     else if (database.Length > 0)
-                        text += ";Initial Catalog=" + database;
-                    text += IntegratedSecurity ? ";Integrated Security=True" : ";User ID=" + UserName + ";Password=" + Password;
+                        text += ";Initial Catalog=" + EscapeConnectionValue(database);
+                    text += IntegratedSecurity ? ";Integrated Security=True" : ";User ID=" + EscapeConnectionValue(UserName) + ";Password=" + EscapeConnectionValue(Password);
                     if (MultiDB)
                         text += ";MultipleActiveResultSets=True";
                     return text;
             }
+        }
+
+        private static string EscapeConnectionValue(string? value)
+        {
+            var builder = new StringBuilder();
+            DbConnectionStringBuilder.AppendKeyValuePair(builder, "k", value ?? string.Empty);
+            return builder.ToString().Substring(2);
         }
 
         /// <summary>Short description for display: type, source and database.</summary>
