@@ -184,6 +184,8 @@ namespace ValvaRia.UIExtensions
 
             // One shared ToolTip instance serves every control set through this method.
             toolTip.SetToolTip(control, translatedText);
+            control.Disposed -= RemoveToolTipOnDispose;
+            control.Disposed += RemoveToolTipOnDispose;
         }
 
         /// <summary>
@@ -214,10 +216,19 @@ namespace ValvaRia.UIExtensions
             }
         }
         /// <summary>
-        /// Static and never disposed, so it lives as long as the application and keeps its control
-        /// registrations.
+        /// Static and never disposed, so it lives as long as the application; a control's
+        /// registration is removed when that control is disposed.
         /// </summary>
         private static ToolTip toolTip = new ToolTip();
+
+        private static void RemoveToolTipOnDispose(object sender, EventArgs e)
+        {
+            if (sender is Control disposedControl)
+            {
+                disposedControl.Disposed -= RemoveToolTipOnDispose;
+                toolTip.SetToolTip(disposedControl, null);
+            }
+        }
 
         /// <summary>
         /// Sets both text and Ranorex parameters of a menu item
