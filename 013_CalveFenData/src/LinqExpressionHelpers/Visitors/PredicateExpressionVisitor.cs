@@ -39,13 +39,15 @@ public class PredicateExpressionVisitor : ExpressionVisitor
             object? value = null;
             ParsedPredicate predicate = new ParsedPredicate();
             predicate.Operator = node.NodeType;
+            Expression left = StripConvert(node.Left);
+            Expression right = StripConvert(node.Right);
 
             // When both sides are member accesses, the left one is taken as the property and the
             // right side is searched for constants.
-            if (node.Left.NodeType == ExpressionType.MemberAccess)
+            if (left.NodeType == ExpressionType.MemberAccess)
             {
                 predicate.IsValueLeft = false;
-                predicate.PropertyName = ((MemberExpression)node.Left).Member.Name;
+                predicate.PropertyName = ((MemberExpression)left).Member.Name;
                 ConstantExpressionVisitor visitor = ConstantExpressionVisitor.Evaluate(node.Right);
                 // The value is kept only when the other side yields exactly one constant; zero or
                 // several leave Value null, yet the predicate is still added.
@@ -54,12 +56,12 @@ public class PredicateExpressionVisitor : ExpressionVisitor
                     value = visitor.Constants[0];
                 }
             }
-            else if (node.Right.NodeType == ExpressionType.MemberAccess)
+            else if (right.NodeType == ExpressionType.MemberAccess)
             {
                 // IsValueLeft records operand order so that, for example, "5 < x.Age" can be read
                 // as Age greater than 5.
                 predicate.IsValueLeft = true;
-                predicate.PropertyName = ((MemberExpression)node.Right).Member.Name;
+                predicate.PropertyName = ((MemberExpression)right).Member.Name;
                 ConstantExpressionVisitor visitor = ConstantExpressionVisitor.Evaluate(node.Left);
                 if (visitor.Constants.Count == 1)
                 {
@@ -74,6 +76,16 @@ public class PredicateExpressionVisitor : ExpressionVisitor
         // Descends into the operands too, so a comparison nested inside another comparison's
         // operand is also collected.
         return base.VisitBinary(node);
+    }
+
+    private static Expression StripConvert(Expression expression)
+    {
+        while (expression.NodeType == ExpressionType.Convert || expression.NodeType == ExpressionType.ConvertChecked)
+        {
+            expression = ((UnaryExpression)expression).Operand;
+        }
+
+        return expression;
     }
 
     /// <summary>
