@@ -7,16 +7,22 @@ namespace CalveFen.Data.LinqExpressionHelpers.Visitors;
 public static class ProjectionExpressionGenerator<T> where T : class
 {
     /// <summary>
-    /// Static per closed generic type, so each T has its own cache; it is a plain Dictionary with
-    /// no locking.
+    /// Static per closed generic type, so each T has its own cache; access is guarded by a lock on
+    /// the dictionary.
     /// </summary>
     private static readonly Dictionary<string, KeyValuePair<Expression<Func<T, object>>, List<FieldInfo>>> _cachedSelectExpressions = new();
 
-    private static bool TryGetCachedSelectExpression(string key, out KeyValuePair<Expression<Func<T, object>>, List<FieldInfo>> selectExpression) =>
-        _cachedSelectExpressions.TryGetValue(key, out selectExpression);
+    private static bool TryGetCachedSelectExpression(string key, out KeyValuePair<Expression<Func<T, object>>, List<FieldInfo>> selectExpression)
+    {
+        lock (_cachedSelectExpressions)
+            return _cachedSelectExpressions.TryGetValue(key, out selectExpression);
+    }
 
-    private static void SetCachedSelectExpression(string key, Expression<Func<T, object>> selectExpression, List<FieldInfo> typeFieldsInfo) =>
-        _cachedSelectExpressions[key] = new KeyValuePair<Expression<Func<T, object>>, List<FieldInfo>>(selectExpression, typeFieldsInfo);
+    private static void SetCachedSelectExpression(string key, Expression<Func<T, object>> selectExpression, List<FieldInfo> typeFieldsInfo)
+    {
+        lock (_cachedSelectExpressions)
+            _cachedSelectExpressions[key] = new KeyValuePair<Expression<Func<T, object>>, List<FieldInfo>>(selectExpression, typeFieldsInfo);
+    }
 
 
     public static Expression<Func<T, object>> CreateSelectExpression(
@@ -24,11 +30,10 @@ public static class ProjectionExpressionGenerator<T> where T : class
         out List<FieldInfo> typeFieldsInfo)
     {
         string[] propertyNamesArray = propertyNames.ToArray();
-        // Key is sorted and upper-cased, so ["Name","id"] and ["ID","name"] share the key
-        // "ID,NAME" and get the first cached expression and field list.
+        // Key keeps the caller's order and is upper-cased, so a different order gets its own
+        // cached expression and field list.
         string orderedProperties = string.Join(",",
             (from t in propertyNamesArray
-             orderby t
              select t.ToUpper()));
 
         if (TryGetCachedSelectExpression(orderedProperties, out KeyValuePair<Expression<Func<T, object>>, List<FieldInfo>> cachedSelectExpression))
