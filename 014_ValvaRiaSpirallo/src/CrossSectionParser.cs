@@ -45,8 +45,13 @@ namespace ValvaRia.Spirallo
                 if (line.Length > 1)
                 {
                     Point[] pointList = line[1].Split('|').Select(p => ParsePoint(p)).OfType<Point>().ToArray();
+                    if (pointList.Length == 0)
+                    {
+                        continue;
+                    }
+
                     // Largest absolute coordinate on either axis. A line without any parsable
-                    // point makes Max throw.
+                    // point is skipped above.
                     double maxValue = pointList.Select(x => new[] { Math.Abs(x.X), Math.Abs(x.Y) }).SelectMany(x => x).Max();
                     // Scales the profile so its farthest coordinate lands at 400 pixels, e.g. max
                     // 0.5 m gives 800 pixels per metre.
