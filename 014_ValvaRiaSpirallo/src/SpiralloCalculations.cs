@@ -44,7 +44,7 @@ namespace ValvaRia.Spirallo
                 // With 72 sectors each spans 5 degrees, so 12.3 degrees falls in sector 2. An
                 // angle of exactly 360 after rounding would give an index one past the end.
                 maxIndex = (int)(degreesPosition / radians45);
-                if (segmentUpperLimits[maxIndex] - segmentLowerLimits[maxIndex] > degreesPosition - segmentLowerLimits[maxIndex])
+                if (ret[maxIndex] == gapMark || SectorOffset(segmentUpperLimits[maxIndex], segmentLowerLimits[maxIndex]) > degreesPosition - segmentLowerLimits[maxIndex])
                 {
                     segmentUpperLimits[maxIndex] = degreesPosition;
                     ret[maxIndex] = Math.Sqrt(Math.Pow(item.X - center.X, 2) + Math.Pow(item.Y - center.Y, 2));
@@ -55,7 +55,8 @@ namespace ValvaRia.Spirallo
                 maxIndex++;
                 maxIndex %= numberOfPoints;
 
-                if (segmentUpperLimits[maxIndex] - segmentLowerLimits[maxIndex] > degreesPosition - segmentLowerLimits[maxIndex])
+                double storedOffset = SectorOffset(segmentUpperLimits[maxIndex], segmentLowerLimits[maxIndex]);
+                if (ret[maxIndex] == gapMark || (storedOffset >= radians45 && storedOffset < SectorOffset(degreesPosition, segmentLowerLimits[maxIndex])))
                 {
                     segmentUpperLimits[maxIndex] = degreesPosition;
                     ret[maxIndex] = Math.Sqrt(Math.Pow(item.X - center.X, 2) + Math.Pow(item.Y - center.Y, 2));
@@ -63,6 +64,11 @@ namespace ValvaRia.Spirallo
             }
 
             return (CheckAndFillGaps(ret, gapMark), ret);
+        }
+
+        private static double SectorOffset(double degrees, double lowerLimit)
+        {
+            return (degrees - lowerLimit + 360) % 360;
         }
 
         /// <summary>
