@@ -191,6 +191,7 @@ namespace ValvaRia.Spirallo
             spirallo.OutputDataReceived += OutputDataReceived;
             // Exited fires only when EnableRaisingEvents is true, so without it OnExit never runs.
             spirallo.Exited += OnExit;
+            spirallo.EnableRaisingEvents = true;
             spirallo.Start();
             spirallo.BeginOutputReadLine();
             spirallo.BeginErrorReadLine();
