@@ -16,6 +16,12 @@ namespace TORLATIX.ValvaRia.DataValidator.Logic
 
         public SchemaDataValidationLogic()
         {
+            ved = new DataTable();
+            ved.Columns.Add("Number", typeof(int));
+            ved.Columns.Add("Severity");
+            ved.Columns.Add("Line");
+            ved.Columns.Add("Position");
+            ved.Columns.Add("Message");
         }
 
         /// <summary>
