@@ -118,7 +118,7 @@ namespace TORLATIX.ValvaRia.DataValidator.Logic
                                 number = sectionDirection;
                                 DataRow[] dataOBSInspection = null;
                                 if (m_databaseValidation)
-                                    dataOBSInspection = dataToValidate.Tables[m_level1.ToUpperInvariant()].Select($"INS_Section_FK='{sectionPK}' And INS_InspectionDir is not null");
+                                    dataOBSInspection = row["INS_InspectionDir"] != DBNull.Value ? new[] { row } : new DataRow[0];
                                 else if (!m_databaseValidation)
                                     dataOBSInspection = dataToValidate.Tables[m_level1.ToUpperInvariant()].Select($"INS_Section_FK='{currentId}' And INS_InspectionDir is not null");
 
@@ -309,6 +309,11 @@ namespace TORLATIX.ValvaRia.DataValidator.Logic
             return (A.Equals(B)); // value type standard comparison
         }
 
+        private static string EscapeFilterValue(string value)
+        {
+            return value.Replace("'", "''");
+        }
+
         /// <summary>
         /// This method looks for variables in Table 'ControlCode.' //basically after the first 3 characters are found.
         /// The codeTypeFlag variable will give you the information weather code is representing the Start or End of the Sequnce.
@@ -318,7 +323,7 @@ namespace TORLATIX.ValvaRia.DataValidator.Logic
             // Codes with no abort reason are tried first. If several rows match, the last row's
             // flag is used. Only the first start code counts, and a flag 2 seen later does not
             // count as an end.
-            DataRow[] codechk1 = dataSetRules.Tables["ControlCode"].Select("mainCode='" + mainCode + "' AND characterization='" + characterization + "' AND abortReason=''");
+            DataRow[] codechk1 = dataSetRules.Tables["ControlCode"].Select("mainCode='" + EscapeFilterValue(mainCode) + "' AND characterization='" + EscapeFilterValue(characterization) + "' AND abortReason=''");
             string codeTypeflagDs = string.Empty;
             foreach (DataRow dr in codechk1)
             {
@@ -341,7 +346,7 @@ namespace TORLATIX.ValvaRia.DataValidator.Logic
                 return true;
             }
             // for all mainCodes with an abortReason.
-            DataRow[] codeck1 = dataSetRules.Tables["ControlCode"].Select("mainCode='" + mainCode + "' AND characterization='" + characterization + "' AND abortReason='" + abortReason + "'");
+            DataRow[] codeck1 = dataSetRules.Tables["ControlCode"].Select("mainCode='" + EscapeFilterValue(mainCode) + "' AND characterization='" + EscapeFilterValue(characterization) + "' AND abortReason='" + EscapeFilterValue(abortReason) + "'");
             foreach (DataRow dr in codeck1)
             {
                 codeTypeflagDs = dr["codeTypeFlag"].ToString();
@@ -364,12 +369,12 @@ namespace TORLATIX.ValvaRia.DataValidator.Logic
             }
             // If no rule matches, keep the reason for the end warning. A characterization message
             // comes first, and the later checks never overwrite it.
-            DataRow[] codeck3 = dataSetRules.Tables["ControlCode"].Select("mainCode='" + mainCode + "' AND characterization <>'" + characterization + "'");
+            DataRow[] codeck3 = dataSetRules.Tables["ControlCode"].Select("mainCode='" + EscapeFilterValue(mainCode) + "' AND characterization <>'" + EscapeFilterValue(characterization) + "'");
             if (codeck3.Length != 0)
             {
                 m_errorMessages = $"Characterization code is wrong {mainCode} '{characterization}'";
             }
-            DataRow[] codeck4 = dataSetRules.Tables["ControlCode"].Select("mainCode='" + mainCode + "' AND characterization ='" + characterization + "' AND abortReason <>'" + abortReason + "'");
+            DataRow[] codeck4 = dataSetRules.Tables["ControlCode"].Select("mainCode='" + EscapeFilterValue(mainCode) + "' AND characterization ='" + EscapeFilterValue(characterization) + "' AND abortReason <>'" + EscapeFilterValue(abortReason) + "'");
             if (m_errorMessages == string.Empty && codeck4.Length != 0)
             {
                 m_errorMessages = $"Abort reason code is wrong {mainCode}{characterization} '{abortReason}'";
