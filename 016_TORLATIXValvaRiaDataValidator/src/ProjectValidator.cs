@@ -73,6 +73,8 @@ namespace TORLATIX.ValvaRia.DataValidator
             try
             {
                 _lastValidationResult = _definition.DataFromDbConnection(_userDbConnection, sectionOnly, lateralOnly, nodeOnly, inspectionId, _metaDbConnection, jobPosOnly);
+                _hasErrors = false;
+                _hasWarnings = false;
             }
             catch (Exception ex)
             {
