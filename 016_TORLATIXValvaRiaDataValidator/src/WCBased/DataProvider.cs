@@ -84,9 +84,12 @@ namespace TORLATIX.ValvaRia.DataValidator.WCBased
                 return;
             }
 
-            for (int i = 0; i < reader.FieldCount; i++)
+            if (firstRunOnScope)
             {
-                m_fields.Add(reader.GetName(i));
+                for (int i = 0; i < reader.FieldCount; i++)
+                {
+                    m_fields.Add(reader.GetName(i));
+                }
             }
 
             while (reader.Read())
