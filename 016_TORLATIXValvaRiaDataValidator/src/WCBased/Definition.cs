@@ -706,10 +706,9 @@ namespace TORLATIX.ValvaRia.DataValidator.WCBased
                             {
                                 scope3.Definition = this;
                                 object lastReadId = null;
-                                // Third-level scopes are read without the inspection filter, so
-                                // they load rows for all inspections the scope's own reader
-                                // returns.
-                                reader = scope3.GetDataReader(this.Connection, null, currentMainObjectIds);
+                                // Third-level scopes are read with the same inspection filter as
+                                // their parent scopes.
+                                reader = scope3.GetDataReader(this.Connection, inspPk, currentMainObjectIds);
                                 DataSet metaDs2 = this.GetMetaDataTables(reader, metaConnection);
                                 while (reader.Read())
                                 {
@@ -1232,6 +1231,11 @@ namespace TORLATIX.ValvaRia.DataValidator.WCBased
                     mappingTable.Rows.Add(row);
                 }
                 cancelToken.ThrowIfCancellationRequested();
+            }
+
+            if (tableNamesAndFields.Count == 0)
+            {
+                return ds;
             }
 
             // The meta connection is only closed again at the end if this method opened it, so a
