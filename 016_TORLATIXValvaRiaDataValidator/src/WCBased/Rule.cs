@@ -1123,6 +1123,7 @@ namespace TORLATIX.ValvaRia.DataValidator.WCBased
                     return true;
                 }
 
+                object originalVal = val;
                 // bei Konvertierungswerten den Wert erman leitend
                 val = this.EvaluateConvertValue(val);
 
@@ -1233,7 +1234,7 @@ namespace TORLATIX.ValvaRia.DataValidator.WCBased
                                     }
                                     else
                                     {
-                                        returnValue = !this.m_InValues.Contains((string)val);
+                                        returnValue = !this.m_InValues.Contains(Convert.ToString(val));
                                     }
                                 }
                                 break;
@@ -1419,7 +1420,7 @@ namespace TORLATIX.ValvaRia.DataValidator.WCBased
 
                                 if (this.m_ValueType == typeof(string))
                                 {
-                                    returnValue = !val.ToString().Equals(this.m_Value.ToString(), this.m_stringComparison);
+                                    returnValue = !val.ToString().Equals(Convert.ToString(this.m_Value), this.m_stringComparison);
                                 }
                                 else if (this.m_ValueSingle != null)
                                 {
@@ -1555,7 +1556,7 @@ namespace TORLATIX.ValvaRia.DataValidator.WCBased
                     {
                         foreach (CheckField or in m_OrValues)
                         {
-                            if (or.Evaluate(val))
+                            if (or.Evaluate(originalVal))
                             {
                                 returnValue = true;
                                 break;
@@ -1732,21 +1733,29 @@ namespace TORLATIX.ValvaRia.DataValidator.WCBased
             }
 
             /// <summary>
-            /// This sets the comparison value from another field or record. The first value seen
-            /// fixes m_ValueType, so a DBNull first value fixes the type as DBNull.
+            /// This sets the comparison value from another field or record. The first non-DBNull
+            /// value seen fixes m_ValueType.
             /// </summary>
             public void SetValueToTest(object val)
             {
                 this.m_Value = val;
 
-                if (this.m_ValueType == null)
+                // A database null gives no typed comparison value.
+                if (val is DBNull)
+                {
+                    this.m_ValueSingle = null;
+                    this.m_ValueDateTime = null;
+                    return;
+                }
+
+                if (this.m_ValueType == null || this.m_ValueType == typeof(DBNull))
                 {
                     this.m_ValueType = val.GetType();
                 }
 
-                // Unlike SetValueFromValueText, int and long are not converted to a float here, so
-                // m_ValueSingle keeps its earlier value for integer fields.
-                if (this.m_ValueType == typeof(float) || this.m_ValueType == typeof(Single) || this.m_ValueType == typeof(double) || this.m_ValueType == typeof(decimal))
+                // Like SetValueFromValueText, int and long are converted to a float here as well.
+                if (this.m_ValueType == typeof(float) || this.m_ValueType == typeof(Single) || this.m_ValueType == typeof(double) || this.m_ValueType == typeof(decimal)
+                    || this.m_ValueType == typeof(int) || this.m_ValueType == typeof(long))
                 {
                     this.m_ValueSingle = (float)Convert.ToSingle(val);
                     return;
@@ -1754,8 +1763,8 @@ namespace TORLATIX.ValvaRia.DataValidator.WCBased
 
                 if (this.m_ValueType == typeof(DateTime))
                 {
-                    // The DateTime cache is parsed from m_ValueText, not from val.
-                    this.m_ValueDateTime = Convert.ToDateTime(m_ValueText);
+                    // The DateTime cache is taken from val.
+                    this.m_ValueDateTime = Convert.ToDateTime(val);
                 }
 
                 if (this.m_ValueType == typeof(Guid))
