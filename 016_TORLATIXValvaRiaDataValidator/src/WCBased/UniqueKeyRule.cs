@@ -95,9 +95,13 @@ namespace TORLATIX.ValvaRia.DataValidator.WCBased
         {
             if (inspPk.HasValue)
             {
-                // NameToCheckFor stays set on the instance, so a later call without inspPk still
-                // filters on the last key found.
+                // NameToCheckFor stays set on the instance until the next call, which replaces or
+                // clears it.
                 NameToCheckFor = GetMainObjectKey(dbConnection, inspPk);
+            }
+            else
+            {
+                NameToCheckFor = null;
             }
 
             IDataReader reader = GetDataReader(dbConnection, inspPk);
