@@ -56,7 +56,7 @@ internal class DatabaseModelProvider(IValvariaDbConnectionFactory connectionFact
             type = type.Substring(0, sizeStartIndex);
         }
 
-        type = type.ToLower();
+        type = type.ToLowerInvariant();
 
         switch (type)
         {
