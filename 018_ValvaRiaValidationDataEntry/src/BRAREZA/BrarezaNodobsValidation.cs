@@ -25,14 +25,14 @@ namespace ValvaRia.Validation.DataEntry.BRAREZA
             var validationResult = new ValidationResult();
 
             // The continuous defect number is the code without its first character; an empty code
-            // throws here.
-            var cdNumber = newObservation.OBS_CD_Code1?.Substring(1);
+            // has none.
+            var cdNumber = string.IsNullOrEmpty(newObservation.OBS_CD_Code1) ? null : newObservation.OBS_CD_Code1.Substring(1);
 
             if (cdNumber != null)
             {
-                // Collects every observation whose code ends with the same number, which may
-                // include codes with longer numbers ending in the same digits.
-                var cdObservations = allObservations.Where(x => x.OBS_CD_Code1?.EndsWith(cdNumber) ?? false).ToList();
+                // Collects every observation whose code carries the same continuous defect number
+                // after its first character.
+                var cdObservations = allObservations.Where(x => !string.IsNullOrEmpty(x.OBS_CD_Code1) && x.OBS_CD_Code1.Substring(1) == cdNumber).ToList();
                 // A missing distance is treated as 0.
                 BrarezaDataEntryValidation.ValidateDistanceForContinuousDefectMacp(validationResult, newObservation, newObservation.V_OBS_Distance.GetValueOrDefault(), newObservation.V_OBS_Distance.GetValueOrDefault(), cdObservations, _templateName, _projectUnitText);
             }

@@ -311,7 +311,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Observations
                                                                             string tpl_Key)
         {
             // Get all observations with same base CD for xx-9/xx-10 validation
-            var observationsWithSameCodeBase = obsModel.Observations.Select(obsRowModel => obsRowModel.DataObject as IObservation).Where(obs => !String.IsNullOrWhiteSpace(obs.OBS_CD_Code1) && obs.OBS_Deleted == null && obs.OBS_CD_Code1.EndsWith(modifiedObs.OBS_CD_Code1.Substring(1))).OrderBy(obs => obs.OBS_SortOrder).ToList();
+            var observationsWithSameCodeBase = obsModel.Observations.Select(obsRowModel => obsRowModel.DataObject as IObservation).Where(obs => !String.IsNullOrWhiteSpace(obs.OBS_CD_Code1) && obs.OBS_Deleted == null && obs.OBS_CD_Code1.Substring(1) == modifiedObs.OBS_CD_Code1.Substring(1)).OrderBy(obs => obs.OBS_SortOrder).ToList();
 
             // A single row has no start/end partner, so validation is skipped and the result is
             // returned unchanged.
