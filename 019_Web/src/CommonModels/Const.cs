@@ -1268,7 +1268,7 @@ namespace Web.CommonModels
                         public const string Equipment =
                             "companies/{companyId}/projects/{projectId}/meta/equipments{equipmentId}/";
                         public const string EquipmentView =
-                            "companies/{companyId}/projects/{projectId}/meta/equipments{equipmentId}/{equipmentId}/";
+                            "companies/{companyId}/projects/{projectId}/meta/equipments{equipmentId}/view/{view}";
                     }
                     public static class ApiOperators
                     {
