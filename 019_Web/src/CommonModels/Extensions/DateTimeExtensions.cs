@@ -29,14 +29,14 @@ namespace Web.CommonModels.Extensions
             return currentFormat;
         }
         /// <summary>
-        /// Parses with the current culture and uses the 12-hour "hh", so afternoon times give the
-        /// same value as morning ones. Example: 2020-01-02 03:04:05.0000000 gives
+        /// Parses with the current culture and uses the 24-hour "HH", so afternoon times differ
+        /// from morning ones. Example: 2020-01-02 03:04:05.0000000 gives
         /// 20200102030405.0000000 / 10^7.
         /// </summary>
         public static decimal ConvertToSysData( this DateTime timeStamp )
         {
             //10 000 000 ticks in 1 second 
-            return decimal.Parse( timeStamp.ToString( "yyyyMMddhhmmssfffffff" ) ) / 10000000M;
+            return decimal.Parse( timeStamp.ToString( "yyyyMMddHHmmssfffffff" ) ) / 10000000M;
         }
 
         /// <summary>

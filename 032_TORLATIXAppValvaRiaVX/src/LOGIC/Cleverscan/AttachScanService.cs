@@ -788,8 +788,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
                 // entry gets 1; otherwise it takes the current maximum, not that plus one.
                 csMediaItem.OMM_SortOrder = observation.NODOBSMM.Max(media => media.OMM_SortOrder) ?? 1;
                 // The timestamp digits are turned into a decimal with the last seven digits as the
-                // fraction. The format uses "hh", a 12-hour clock.
-                csMediaItem.OMM_SysData = Decimal.Parse(DateTime.Now.ToString("yyyyMMddhhmmssfffffff")) / 10000000;
+                // fraction. The format uses "HH", a 24-hour clock.
+                csMediaItem.OMM_SysData = Decimal.Parse(DateTime.Now.ToString("yyyyMMddHHmmssfffffff")) / 10000000;
                 csMediaItem.NODOBS = observation;
                 observation.NODOBSMM.Add(csMediaItem);
                 _logger.Info("Added new NODOBSMM");
