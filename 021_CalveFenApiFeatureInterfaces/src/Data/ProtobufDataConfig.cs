@@ -59,7 +59,7 @@ namespace CalveFen.Api.FeatureInterfaces.Data
 			// a property shifts every later number and breaks compatibility with peers built from
 			// the older model. Inherited public properties are included, so base type members are
 			// counted again in each derived map.
-			var properties = typeof(T).GetProperties(BindingFlags.Public | BindingFlags.Instance).OrderBy(t => t.Name).ToList();
+			var properties = typeof(T).GetProperties(BindingFlags.Public | BindingFlags.Instance).OrderBy(t => t.Name, StringComparer.Ordinal).ToList();
 			for (var i = 0; i < properties.Count; i++)
 			{
 				// Numbering starts at 1 because protobuf field number 0 is not valid.
