@@ -5,7 +5,7 @@ namespace CalveFen.Api.FeatureInterfaces.Data.Repositories
 {
 	/// <summary>
 	/// Member 1 is the inherited ApiCall. Members 2 to 4 of UpdateRequest hold connection infos,
-	/// yet Measurement also uses number 2.
+	/// so Measurement uses number 5.
 	/// </summary>
 	[ApiDataContract]
 	public sealed class UpdateMeasurementRequest : UpdateRequest
@@ -13,6 +13,6 @@ namespace CalveFen.Api.FeatureInterfaces.Data.Repositories
 		/// <summary>
 		/// Measurement to update (completely overrides current values)
 		/// </summary>
-		[ApiDataMember(2)] public CalveFen.Data.Model.Project.MasterData.SectionMeasurement Measurement { get; set; }
+		[ApiDataMember(5)] public CalveFen.Data.Model.Project.MasterData.SectionMeasurement Measurement { get; set; }
 	}
 }
