@@ -406,6 +406,8 @@ public static class ProjectInitializeHelper
                     continue;
 
                 var distFile = Path.Combine(projectLogoPath, participant.P_LogoFile!);
+                if (string.Equals(Path.GetFullPath(sourceFile), Path.GetFullPath(distFile), StringComparison.OrdinalIgnoreCase))
+                    continue;
                 // The existing copy is made writable and deleted first because File.Copy without
                 // overwrite throws when the target exists.
                 if (File.Exists(distFile))
