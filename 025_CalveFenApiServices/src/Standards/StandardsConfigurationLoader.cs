@@ -30,6 +30,7 @@ namespace CalveFen.Api.Services.Standards
     /// </summary>
     private readonly object _syncRoot = new();
     private List<ValvaRiaStandard>? _cachedStandards;
+    private bool _lastLoadFailed;
 
     /// <summary>
     /// Initializes a new instance of the <see cref="StandardsConfigurationLoader"/> class.
@@ -81,6 +82,11 @@ namespace CalveFen.Api.Services.Standards
         // Reads the file first when nothing is cached, so an add before any get keeps the existing
         // entries instead of overwriting them.
         var currentStandards = _cachedStandards ?? LoadFromFile();
+        if (_lastLoadFailed)
+        {
+          throw new InvalidOperationException(
+            "Standards configuration could not be read; existing entries are kept unchanged.");
+        }
         currentStandards.AddRange(standards);
         _cachedStandards = currentStandards;
         // The cache is updated before saving; if the save throws, memory holds the new entries
@@ -95,6 +101,7 @@ namespace CalveFen.Api.Services.Standards
     /// <returns>The list of standards.</returns>
     private List<ValvaRiaStandard> LoadFromFile()
     {
+      _lastLoadFailed = false;
       try
       {
         // Only the first match is used; if several app data locations hold the file, the rest are
@@ -137,6 +144,7 @@ namespace CalveFen.Api.Services.Standards
         // the caller.
         _logger.LogError(exception, "Error deserializing standards configuration file '{StandardsFile}'.",
           Path.Combine(STANDARDS_FILE_SUBFOLDER, STANDARDS_FILE_NAME));
+        _lastLoadFailed = true;
         return [];
       }
     }
