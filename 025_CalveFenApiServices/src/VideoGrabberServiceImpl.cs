@@ -300,7 +300,8 @@ public class VideoGrabberServiceImpl : IApiVideoGrabberService, IApiVideoGrabber
         {
             byte[]? data = request.BgraData;
 
-            if (data == null && !string.IsNullOrEmpty(request.BgraFilePath))
+            if (data == null && !string.IsNullOrEmpty(request.BgraFilePath)
+                && Path.GetFullPath(request.BgraFilePath).StartsWith(Path.GetFullPath(Path.GetTempPath()), StringComparison.OrdinalIgnoreCase))
             {
                 data = File.ReadAllBytes(request.BgraFilePath);
                 try { File.Delete(request.BgraFilePath); } catch { }
