@@ -136,9 +136,9 @@ namespace ValvaRia.Spirallo2.Controls
 
         private void RecalcLayout()
         {
-            // When there is no positive average, the strip and the help labels move down by one
-            // label height.
-            int mmH = AvgMM is > 0 ? 0 : PercentLabelHeight;
+            // The strip and the help labels keep their layout positions whether or not a positive
+            // average is set.
+            int mmH = 0;
             // The height is fixed by the layout constants at 26+26+32+10+2+20+4*18 = 188 pixels,
             // whatever size is asked for.
             Height = TotalHeight;
@@ -483,6 +483,7 @@ namespace ValvaRia.Spirallo2.Controls
                 // Keeps a moving marker at least 10 screen pixels from its neighbours. Example: a
                 // 600-pixel strip gives a gap of 10 / 600 = 0.0167 in normalized units.
                 float minGap = 10f / Math.Max(1, pic.Width);
+                if (prevPoint.Position + minGap > nextPoint.Position - minGap) return;
                 newPos = Math.Clamp(newPos, prevPoint.Position + minGap, nextPoint.Position - minGap);
 
                 // Leaves the marker where it is if the clamp produced a non-finite value.
@@ -541,7 +542,7 @@ namespace ValvaRia.Spirallo2.Controls
         {
             // Finds the first stop lying to the right of the new position. If none lies to the
             // right, the last stop is used as both neighbours.
-            int prev = 0;
+            int prev = _positions.Count - 1;
             int next = _positions.Count - 1;
             for (int i = 0; i < _positions.Count; i++)
             {
