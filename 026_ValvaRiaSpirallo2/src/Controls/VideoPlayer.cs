@@ -143,11 +143,13 @@ public partial class VideoPlayer
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.None,
             WindowState = System.Windows.Forms.FormWindowState.Maximized,
             TopMost = true,
+            KeyPreview = true,
             Owner = parentForm
         };
         // Escape is handled on the form and on each moved control, because whichever has focus
         // receives the key.
         _fullScreenForm.KeyDown += VideoDisplay_KeyDown;
+        _fullScreenForm.FormClosing += FullScreenForm_FormClosing;
 
         playPauseChk.Dock = DockStyle.Left;
         videoTrack.Dock = DockStyle.Fill;
@@ -224,6 +226,7 @@ public partial class VideoPlayer
         _fullScreenControlPanel = null;
 
         _fullScreenForm.KeyDown -= VideoDisplay_KeyDown;
+        _fullScreenForm.FormClosing -= FullScreenForm_FormClosing;
 
         _fullScreenForm.ResumeLayout();
         // Close runs after the controls are moved out, so disposing the form cannot dispose the
@@ -253,6 +256,15 @@ public partial class VideoPlayer
     {
         if (e.KeyCode == System.Windows.Forms.Keys.Escape)
             fullScreenVideoFeedBtn.Checked = false; // exit fullscreen when Escape is pressed
+    }
+
+    private void FullScreenForm_FormClosing(object? sender, System.Windows.Forms.FormClosingEventArgs e)
+    {
+        if (e.CloseReason != System.Windows.Forms.CloseReason.UserClosing)
+            return;
+        // Leave full screen through the button so the moved controls return to this control.
+        e.Cancel = true;
+        BeginInvoke(new Action(() => fullScreenVideoFeedBtn.Checked = false));
     }
 
     private void FullScreenControlPanel_KeyDown(object? sender, System.Windows.Forms.PreviewKeyDownEventArgs e)
