@@ -233,7 +233,7 @@ public class EthernetVideoIndexFileProvider : IVideoIndexFileProvider
 
         MatchCollection indexEntries = Regex.Matches(
             indexingEntries,
-            @"(?m)^Val\d{5,}=""?(?<time>[+-]?\d+(?:[,.]\d+)?);(?<distance>[+-]?\d+(?:[,.]\d+)?);[^\r\n]+$");
+            @"(?m)^Val\d{5,}=""?(?<time>[+-]?\d+(?:[,.]\d+)?);(?<distance>[+-]?\d+(?:[,.]\d+)?);[^\r\n]+\r?$");
 
         MatchCollection valueLines = Regex.Matches(indexingEntries, @"(?m)^Val\d{5,}=");
 
