@@ -49,8 +49,11 @@ public class MeasurementImportFeature : IMeasurementImportFeature
             is not null
             && fullFilePath.StartsWith(videosRootPrefix, StringComparison.OrdinalIgnoreCase);
 
-        // Every file takes the external-copy path; the videos-folder check above does not choose
-        // the route.
+        // A file inside the videos folder is linked to its observation media; any other file is
+        // copied.
+        if (isFileInVideosDirectory)
+            return await ImportVideoFromCurrentProjectAsync(selectedFilePath, measurement);
+
         return await ImportExternalVideoAsync(selectedFilePath, measurement);
     }
 
