@@ -268,10 +268,13 @@ public class MqttMeasurementOrchestrator : IMqttMeasurementOrchestrator, IDispos
     {
         var accepted = _calibrationTracker.ProcessReceivedCalibration(calibration);
 
-        // Settings follow the tracker's result: when it returns nothing, slope and intercept fall
-        // back to 0.
-        _settings.Slope = accepted?.Slope ?? 0;
-        _settings.Intercept = accepted?.Intercept ?? 0;
+        // Settings take the tracker's result only when it accepts a calibration and camera
+        // calibration is enabled; otherwise the configured slope and intercept stay.
+        if (accepted != null && _settings.EnableCameraCalibration)
+        {
+            _settings.Slope = accepted.Slope;
+            _settings.Intercept = accepted.Intercept;
+        }
 
         // Only a recording measurement, or a waiting one that this class auto-started (or any
         // waiting one when auto-trigger is off), takes live calibration; finished or user-selected
