@@ -184,7 +184,8 @@ namespace ValvaRia.Spirallo2.Features.Report
                 return null;
             }
 
-            return new System.Drawing.Bitmap(stream);
+            using var source = new System.Drawing.Bitmap(stream);
+            return new System.Drawing.Bitmap(source);
         }
 
         #region IReportOptions
