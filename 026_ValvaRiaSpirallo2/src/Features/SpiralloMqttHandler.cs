@@ -24,6 +24,8 @@ public class SpiralloMqttHandler : ISpiralloMqttHandler, IDisposable
     private readonly ILogger<SpiralloMqttHandler> _logger;
     private Timer? _reconnectTimer;
     private int _reconnecting;
+    private readonly object _stateLock = new();
+    private int _lossCount;
 
     private bool _disposed;
 
@@ -62,6 +64,7 @@ public class SpiralloMqttHandler : ISpiralloMqttHandler, IDisposable
     /// </summary>
     private async Task<ReturnCodes> AttemptConnectionAsync()
     {
+        var lossCountAtStart = Volatile.Read(ref _lossCount);
         // The shutdown, pre-init and init cycle runs on the thread pool so a slow broker handshake
         // does not block the caller, which may be the UI thread during initialization.
         var result = await Task.Run(() =>
@@ -75,12 +78,28 @@ public class SpiralloMqttHandler : ISpiralloMqttHandler, IDisposable
 
         if (result == ReturnCodes.Success)
         {
-            StopReconnectTimer();
-            // This guard means ConnectionStateChanged(true) fires once per transition, even when a
-            // retry succeeds after the source has already reported itself connected.
-            if (!IsConnected)
+            var raiseConnected = false;
+            lock (_stateLock)
             {
-                IsConnected = true;
+                if (_lossCount != lossCountAtStart)
+                {
+                    // The link dropped while this attempt was running; keep retrying.
+                    StartReconnectTimer();
+                    _logger?.LogWarning("MQTT broker connection lost during connect, will retry");
+                    return result;
+                }
+
+                StopReconnectTimer();
+                // This guard means ConnectionStateChanged(true) fires once per transition, even when a
+                // retry succeeds after the source has already reported itself connected.
+                if (!IsConnected)
+                {
+                    IsConnected = true;
+                    raiseConnected = true;
+                }
+            }
+            if (raiseConnected)
+            {
                 ConnectionStateChanged?.Invoke(this, true);
             }
             _logger?.LogInformation("SpiralloMqttHandler connected successfully");
@@ -143,18 +162,31 @@ public class SpiralloMqttHandler : ISpiralloMqttHandler, IDisposable
     {
         // Duplicate notifications are dropped, so subscribers see only real transitions and the
         // reconnect timer is not restarted on a repeated "false".
-        if (connected == IsConnected)
+        lock (_stateLock)
         {
-            return;
+            if (!connected)
+            {
+                _lossCount++;
+            }
+
+            if (connected == IsConnected)
+            {
+                return;
+            }
+
+            IsConnected = connected;
+
+            if (!connected)
+            {
+                StartReconnectTimer();
+            }
         }
 
-        IsConnected = connected;
         ConnectionStateChanged?.Invoke(this, connected);
 
         if (!connected)
         {
             _logger?.LogWarning("MQTT broker connection lost, starting reconnect timer");
-            StartReconnectTimer();
         }
     }
 
