@@ -63,7 +63,8 @@ namespace ValvaRia.Spirallo2.Features
             {
                 // A failed warm-up is cleared so later callers fall back to a cold start instead
                 // of rethrowing the same fault.
-                _warmUpTask = null;
+                if (ReferenceEquals(_warmUpTask, warmUpTask))
+                    _warmUpTask = null;
                 throw;
             }
         }
