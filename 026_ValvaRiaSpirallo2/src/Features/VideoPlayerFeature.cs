@@ -218,10 +218,8 @@ namespace ValvaRia.Spirallo2.Features
                 case VLCState.Paused:
                     if (play)
                     {
-                        // Resuming from pause stops and replays, so playback starts again from the
-                        // beginning instead of continuing.
-                        _mediaPlayer.Stop();
-                        _mediaPlayer.Play();
+                        // Resuming from pause continues playback at the paused position.
+                        _mediaPlayer.SetPause(false);
                     }
                     break;
                 case VLCState.Error:
