@@ -155,10 +155,11 @@ internal sealed class PipeMeshBuilder
                 // angular gap so the triangles fan onto the coarser ring.
                 if (i < slices - 1 && vertsPerSlice[i] > vertsPerSlice[i + 1])
                 {
+                    int i3Ref = Math.Min(i3, vertices.Count - 1), i4Ref = Math.Min(i4, vertices.Count - 1);
                     double deltaDegA =
-                        vertices[i3].Degree < vertices[i2].Degree
-                            ? 360 + vertices[i3].Degree - vertices[i2].Degree
-                            : vertices[i3].Degree - vertices[i2].Degree;
+                        vertices[i3Ref].Degree < vertices[i2].Degree
+                            ? 360 + vertices[i3Ref].Degree - vertices[i2].Degree
+                            : vertices[i3Ref].Degree - vertices[i2].Degree;
                     if (deltaDegA > vertices[i2].Delta)
                     {
                         int num = (int)(deltaDegA / vertices[i2].Delta);
@@ -181,9 +182,9 @@ internal sealed class PipeMeshBuilder
                     triangles.Add(new SmoothTriangle(i1, i2, i3));
 
                     double deltaDegB =
-                        vertices[i4].Degree < vertices[i1].Degree
-                            ? 360 + vertices[i4].Degree - vertices[i1].Degree
-                            : vertices[i4].Degree - vertices[i1].Degree;
+                        vertices[i4Ref].Degree < vertices[i1].Degree
+                            ? 360 + vertices[i4Ref].Degree - vertices[i1].Degree
+                            : vertices[i4Ref].Degree - vertices[i1].Degree;
                     if (deltaDegB > vertices[i1].Delta)
                     {
                         i4 -= extraTop;
@@ -197,7 +198,7 @@ internal sealed class PipeMeshBuilder
                             triangles.Add(new SmoothTriangle(i1, i3, i4));
                         }
                     }
-                    else if (vertices[i3].Slice == vertices[i4].Slice)
+                    else if (i4 <= i6 && vertices[i3].Slice == vertices[i4].Slice)
                     {
                         triangles.Add(new SmoothTriangle(i1, i3, i4));
                     }
