@@ -118,6 +118,7 @@ public class JsonFileColorSchemesProvider : IColorSchemesProvider
         {
             if (!File.Exists(_filePath))
             {
+                _userSchemes = [];
                 return;
             }
 
