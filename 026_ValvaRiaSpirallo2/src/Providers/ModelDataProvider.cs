@@ -409,10 +409,28 @@ public class ModelDataProvider : IModelDataProvider, ISectionMeasurementModelPro
             // Refreshing clears and rebuilds the whole list, so existing Measurement references
             // held by callers are no longer members of Measurements after a create.
             await RefreshMeasurements();
-            // The returned instance comes from the reloaded list, not the created
-            // SectionMeasurement, so callers get the mapped Measurement with paths and memo fields
-            // filled in.
-            return Measurements.FirstOrDefault(t => t.MeasurementId == measurement.Id)!;
+            // The returned instance comes from the reloaded list when present, so callers get the
+            // mapped Measurement with paths and memo fields filled in; a measurement that the
+            // refresh does not keep is mapped from the created SectionMeasurement instead.
+            Measurement? created = Measurements.FirstOrDefault(t => t.MeasurementId == measurement.Id);
+            return created ?? new Measurement
+            {
+                MeasurementId = measurement.Id,
+                SectionId = measurement.AssetId,
+                InspectionId = measurement.InspectionId,
+                Id = measurement.Name,
+                Date = measurement.Date,
+                Mode = MapMeasurementType(measurement.Type),
+                Status = measurement.MeasurementStatus switch
+                {
+                    PipelineMeasurementStatusType.Executed    => MeasurementStatus.Completed,
+                    PipelineMeasurementStatusType.Cancelled   => MeasurementStatus.Failed,
+                    PipelineMeasurementStatusType.Initialized => MeasurementStatus.ReadyForProcessing,
+                    _                                         => MeasurementStatus.Pending,
+                },
+                Paths = paths,
+                LinkedObservationMediaId = measurement.LegacyEntity?.MES_Description,
+            };
         }
 
         _logger.LogError("Failed to create new measurement: {ErrorMessage}",
