@@ -137,27 +137,31 @@ public sealed class ZmqVxDataProvider : IVxDataProvider, IDisposable {
 		// task.
 		var tcs = new TaskCompletionSource<string>(TaskCreationOptions.RunContinuationsAsynchronously);
 
+		// The slot is claimed atomically before anything can complete the task.
+		if (Interlocked.CompareExchange(ref _pendingRequestTCS, tcs, null) != null) {
+			throw new InvalidOperationException("A " + videoAction.Method.Name + " request is already in progress.");
+		}
+
 		CancellationTokenRegistration registration = cancellationToken.CanBeCanceled
 			? cancellationToken.Register(() => tcs?.TrySetCanceled(cancellationToken))
 			: default;
 
 		// Detach from pending slot when the task is complete
-		tcs.Task.ContinueWith(task => {
+		// The caller awaits this continuation, so the slot is already free when the caller resumes.
+		Task<string> completion = tcs.Task.ContinueWith(task => {
 			// Clears the slot on success, failure or cancellation alike, so the next command may
 			// be sent.
-			_pendingRequestTCS = null;
+			Interlocked.CompareExchange(ref _pendingRequestTCS, null, tcs);
 			registration.Dispose();
+			return task;
 		}, CancellationToken.None,
 		   TaskContinuationOptions.AttachedToParent,
-		   TaskScheduler.Default);
-
-		// Assign to member only after cleanup continuation is wired
-		_pendingRequestTCS = tcs;
+		   TaskScheduler.Default).Unwrap();
 
 		// The command is only queued here; the task completes later, when the matching reply
 		// arrives on the poller thread.
 		videoAction.Invoke();
-		return _pendingRequestTCS.Task;
+		return completion;
 	}
 
 	public Task StartVideoRecordingAsync(string recordingPath, CancellationToken cancellationToken) {
@@ -216,9 +220,7 @@ public sealed class ZmqVxDataProvider : IVxDataProvider, IDisposable {
 
 		// Cancels any awaiting caller before the poller stops, because no reply can arrive after
 		// that.
-		if (_pendingRequestTCS != null) {
-			_pendingRequestTCS.TrySetCanceled();
-		}
+		Volatile.Read(ref _pendingRequestTCS)?.TrySetCanceled();
 
 		_recordingStateService.RecordingStopped -= OnRecordingStopped;
 
@@ -275,7 +277,7 @@ public sealed class ZmqVxDataProvider : IVxDataProvider, IDisposable {
 		}
 
 		// Heartbeats go on being sent after a timeout, so a reply can bring the link back.
-		_dealer.SendFrame(MSG_HEARTBEAT);
+		_dealer.TrySendFrame(MSG_HEARTBEAT);
 	}
 
 	private void OnDealerReceiveReady(object sender, NetMQSocketEventArgs e) {
@@ -333,7 +335,8 @@ public sealed class ZmqVxDataProvider : IVxDataProvider, IDisposable {
 
 	private void HandleVideoActionResult(NetMQMessage message, string messageName) {
 
-		if (_pendingRequestTCS == null || _pendingRequestTCS.Task.IsCompleted) {
+		TaskCompletionSource<string>? pendingRequestTCS = Volatile.Read(ref _pendingRequestTCS);
+		if (pendingRequestTCS == null || pendingRequestTCS.Task.IsCompleted) {
 			_logger.LogWarning(
 				"Received {messageName} response from VX, but no request is awaiting completion (it may have been cancelled, timed out or already handled). Ignoring.",
 				messageName);
@@ -348,20 +351,25 @@ public sealed class ZmqVxDataProvider : IVxDataProvider, IDisposable {
 			_logger.LogError("Received error message from VX during {messageName}: {errorMsg}.", messageName, errorMsg);
 			// The exception's parameter name carries the command name, so callers can tell which
 			// command failed.
-			_pendingRequestTCS?.TrySetException(new ArgumentException(errorMsg, messageName));
+			pendingRequestTCS.TrySetException(new ArgumentException(errorMsg, messageName));
 			return;
 		}
 
 		_logger.LogInformation(messageName + " completed successfully.");
-		_pendingRequestTCS?.TrySetResult(string.Empty);
+		pendingRequestTCS.TrySetResult(string.Empty);
 	}
 
 	private void HandleSectionChanged(NetMQMessage message) {
 		string payload = message.FrameCount > 1 ? message[1].ConvertToString() : string.Empty;
 		_logger.LogInformation("Received event {Event}.", MSG_SECTION_CHANGED);
 		// An empty payload and a JSON "null" both give null and are only logged; a malformed
-		// payload makes the deserializer throw.
-		SpiralloStartupSettings? applicationSettings = string.IsNullOrEmpty(payload) ? null : JsonSerializer.Deserialize<SpiralloStartupSettings>(payload);
+		// payload is caught and treated the same way.
+		SpiralloStartupSettings? applicationSettings;
+		try {
+			applicationSettings = string.IsNullOrEmpty(payload) ? null : JsonSerializer.Deserialize<SpiralloStartupSettings>(payload);
+		} catch (JsonException) {
+			applicationSettings = null;
+		}
 		if (applicationSettings == null) {
 			_logger.LogWarning("Could not deserialize {Event} payload.", MSG_SECTION_CHANGED);
 			return;
@@ -372,7 +380,12 @@ public sealed class ZmqVxDataProvider : IVxDataProvider, IDisposable {
 	private void HandleProjectOpened(NetMQMessage message) {
 		string payload = message.FrameCount > 1 ? message[1].ConvertToString() : string.Empty;
 		_logger.LogInformation("Received event {Event}.", MSG_PROJECT_OPENED);
-		SpiralloStartupSettings? startupSettings = string.IsNullOrEmpty(payload) ? null : JsonSerializer.Deserialize<SpiralloStartupSettings>(payload);
+		SpiralloStartupSettings? startupSettings;
+		try {
+			startupSettings = string.IsNullOrEmpty(payload) ? null : JsonSerializer.Deserialize<SpiralloStartupSettings>(payload);
+		} catch (JsonException) {
+			startupSettings = null;
+		}
 		if (startupSettings == null) {
 			_logger.LogWarning("Could not deserialize {Event} payload.", MSG_PROJECT_OPENED);
 			return;
