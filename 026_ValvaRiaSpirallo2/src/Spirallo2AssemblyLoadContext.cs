@@ -96,10 +96,17 @@ namespace ValvaRia.Spirallo2
                 // but fails to load just moves on to the next candidate.
                 if (File.Exists(fullPath))
                 {
-                    var handle = LoadUnmanagedDllFromPath(fullPath);
-                    if (handle != IntPtr.Zero)
+                    try
                     {
-                        return handle;
+                        var handle = LoadUnmanagedDllFromPath(fullPath);
+                        if (handle != IntPtr.Zero)
+                        {
+                            return handle;
+                        }
+                    }
+                    catch (Exception ex) when (ex is DllNotFoundException || ex is BadImageFormatException)
+                    {
+                        _logger?.LogInformation($"Assembly loading failed: {fullPath}");
                     }
                 }
             }
