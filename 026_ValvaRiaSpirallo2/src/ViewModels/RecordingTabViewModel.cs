@@ -264,7 +264,7 @@ namespace ValvaRia.Spirallo2.ViewModels
                 await _videoGrabberProvider.EnsureWarmedUpAsync(cancellationToken);
                 _currentRecorder = await _spiralloRecorderFactory.CreateAsync(CurrentMode, cancellationToken);
             }
-            catch (NotSupportedException ex)
+            catch (Exception ex)
             {
                 _logger?.LogError(ex, "Failed to create recorder for mode {Mode}", CurrentMode);
                 CurrentViewState = RecordingViewState.Empty;
@@ -298,13 +298,27 @@ namespace ValvaRia.Spirallo2.ViewModels
             // deferred.
             _measurementSettingsProvider?.SaveMeasurementSettings(SelectedMeasurement.Paths, _settings);
 
-            // Start recording
-            await _currentRecorder.InitAndStartPreviewAsync(cancellationToken);
-            await _currentRecorder.StartAsync(SelectedMeasurement, cancellationToken);
+            bool ready;
+            try
+            {
+                // Start recording
+                await _currentRecorder.InitAndStartPreviewAsync(cancellationToken);
+                await _currentRecorder.StartAsync(SelectedMeasurement, cancellationToken);
 
-            // This waits at most HANDSHAKE_TIMEOUT (10 s) for the recorder to confirm it is
-            // recording. MQTT feedback is published only after this confirmation.
-            var ready = await _currentRecorder.WaitForRecordingReadyAsync(HANDSHAKE_TIMEOUT, cancellationToken);
+                // This waits at most HANDSHAKE_TIMEOUT (10 s) for the recorder to confirm it is
+                // recording. MQTT feedback is published only after this confirmation.
+                ready = await _currentRecorder.WaitForRecordingReadyAsync(HANDSHAKE_TIMEOUT, cancellationToken);
+            }
+            catch (Exception ex)
+            {
+                _logger?.LogError(ex, "Failed to start recording for mode {Mode}", CurrentMode);
+                await StopAndReleaseRecorderAfterFailedStartAsync();
+                CurrentViewState = RecordingViewState.Empty;
+                CanStart = true;
+                CanPause = false;
+                CanStop = false;
+                return false;
+            }
             SelectedMeasurement.RecordingStartCancellationTokenSource = null;
 
             if (!ready)
@@ -380,7 +394,10 @@ namespace ValvaRia.Spirallo2.ViewModels
 
             SelectedMeasurement.RecordingPauseCancellationTokenSource = new CancellationTokenSource();
             _logger?.LogInformation("Pausing measurement");
-            await _currentRecorder?.PauseAsync(SelectedMeasurement.RecordingPauseCancellationTokenSource.Token);
+            if (_currentRecorder != null)
+            {
+                await _currentRecorder.PauseAsync(SelectedMeasurement.RecordingPauseCancellationTokenSource.Token);
+            }
 
             IsPaused = true;
             // While paused, Start acts as Resume. CanStop is left true so a paused recording can
@@ -509,6 +526,8 @@ namespace ValvaRia.Spirallo2.ViewModels
                 {
                     _logger?.LogError(ex, "Failed to persist Failed status for measurement {MeasurementId}. Processing not triggered, because pipe has been changed during recording", SelectedMeasurement.MeasurementId);
                 }
+                ProcessingStatus = FailureReasonCodeExtensions.ToDisplayText(FailureReasonCode.ProcessingNotRun, _translation);
+                ApplyFailedState();
                 return;
             }
 
@@ -591,72 +610,76 @@ namespace ValvaRia.Spirallo2.ViewModels
 
             // Processing starts here only when automatic processing is enabled and the video file
             // exists.
+            var measurement = SelectedMeasurement;
             CurrentViewState = RecordingViewState.Processing;
 
             try
             {
-                SelectedMeasurement.Status = MeasurementStatus.Processing;
-                SelectedMeasurement.FailureReason = null;
+                measurement.Status = MeasurementStatus.Processing;
+                measurement.FailureReason = null;
 
                 // In ToF mode no duration is read from the file, so Duration keeps its previous
                 // value.
                 if (CurrentMode != MeasurementMode.ToF)
                 {
-                    SelectedMeasurement.Duration = await _videoDurationProvider.GetVideoDurationAsync(filePath);
+                    measurement.Duration = await _videoDurationProvider.GetVideoDurationAsync(filePath);
                 }
 
-                var result = await processingFeature.ExecuteAsync(SelectedMeasurement, filePath, recordingType, updateProgressPercent);
+                var result = await processingFeature.ExecuteAsync(measurement, filePath, recordingType, updateProgressPercent);
 
                 if (result.IsSuccess)
                 {
-                    SelectedMeasurement.Status = MeasurementStatus.Completed;
-                    await _modelDataProvider.UpdateMeasurementAsync(SelectedMeasurement);
-                    _logger?.LogInformation("Measurement processing completed successfully for measurement {MeasurementId}.", SelectedMeasurement.MeasurementId);
+                    measurement.Status = MeasurementStatus.Completed;
+                    await _modelDataProvider.UpdateMeasurementAsync(measurement);
+                    _logger?.LogInformation("Measurement processing completed successfully for measurement {MeasurementId}.", measurement.MeasurementId);
                 }
                 else
                 {
-                    SelectedMeasurement.Status = MeasurementStatus.Failed;
-                    SelectedMeasurement.FailureReason = result.FailureReason?.ToString();
-                    await _modelDataProvider.UpdateMeasurementAsync(SelectedMeasurement);
+                    measurement.Status = MeasurementStatus.Failed;
+                    measurement.FailureReason = result.FailureReason?.ToString();
+                    await _modelDataProvider.UpdateMeasurementAsync(measurement);
                     ProcessingStatus = GetProcessingFailureMessage(result);
-                    _logger?.LogError("Measurement processing failed for measurement {MeasurementId}.", SelectedMeasurement.MeasurementId);
+                    _logger?.LogError("Measurement processing failed for measurement {MeasurementId}.", measurement.MeasurementId);
                 }
             }
             catch (Exception ex)
             {
-                SelectedMeasurement.Status = MeasurementStatus.Failed;
-                SelectedMeasurement.FailureReason = nameof(FailureReasonCode.ProcessingFailed);
+                measurement.Status = MeasurementStatus.Failed;
+                measurement.FailureReason = nameof(FailureReasonCode.ProcessingFailed);
                 ProcessingStatus = _translation.Msg(CLASS_NAME, "MsgError", "Error: {0}", ex.Message);
-                _logger?.LogError(ex, "Error during measurement processing for measurement {MeasurementId}.", SelectedMeasurement.MeasurementId);
+                _logger?.LogError(ex, "Error during measurement processing for measurement {MeasurementId}.", measurement.MeasurementId);
                 // Persist Failed status directly — do not delegate to ApplyFailedState()
                 // which relies on CheckReprocessingEligibility() and can itself throw.
                 try
                 {
-                    await _modelDataProvider.UpdateMeasurementAsync(SelectedMeasurement);
+                    await _modelDataProvider.UpdateMeasurementAsync(measurement);
                 }
                 catch (Exception saveEx)
                 {
-                    _logger?.LogError(saveEx, "Failed to persist Failed status for measurement {MeasurementId}.", SelectedMeasurement.MeasurementId);
+                    _logger?.LogError(saveEx, "Failed to persist Failed status for measurement {MeasurementId}.", measurement.MeasurementId);
                 }
             }
             finally
             {
-                // This decides the final view from the measurement status alone. Every outcome
-                // other than Completed (result failure, exception, or failed save) ends in the
-                // failed view.
-                if (SelectedMeasurement?.Status == MeasurementStatus.Completed)
+                // While the measurement is still selected, this decides the final view from its
+                // status alone. Every outcome other than Completed (result failure, exception, or
+                // failed save) ends in the failed view.
+                if (ReferenceEquals(SelectedMeasurement, measurement))
                 {
-                    ApplyCompletedState();
-                }
-                else
-                {
-                    ApplyFailedState();
+                    if (measurement.Status == MeasurementStatus.Completed)
+                    {
+                        ApplyCompletedState();
+                    }
+                    else
+                    {
+                        ApplyFailedState();
+                    }
                 }
 
                 // The view goes back to Empty after the Apply call. OnCurrentViewStateChanged then
                 // refreshes the empty-state texts using the flags the Apply call has just set.
                 CurrentViewState = RecordingViewState.Empty;
-                SelectedMeasurement.RecordingStopCancellationTokenSource = null;
+                measurement.RecordingStopCancellationTokenSource = null;
             }
         }
         /// <summary>
@@ -766,6 +789,7 @@ namespace ValvaRia.Spirallo2.ViewModels
             }
 
             var videoPathForProcessing = importResult.VideoPathForProcessing;
+            var measurement = SelectedMeasurement;
 
             // Import confirmed: enter processing state, matching the live-recording path.
             CurrentViewState = RecordingViewState.Processing;
@@ -776,13 +800,13 @@ namespace ValvaRia.Spirallo2.ViewModels
             CanPause = false;
             CanStop = false;
 
-            SelectedMeasurement.Status = MeasurementStatus.Processing;
-            SelectedMeasurement.FailureReason = null;
+            measurement.Status = MeasurementStatus.Processing;
+            measurement.FailureReason = null;
             try
             {
                 if (CurrentMode != MeasurementMode.ToF)
                 {
-                    SelectedMeasurement.Duration = await _videoDurationProvider.GetVideoDurationAsync(videoPathForProcessing);
+                    measurement.Duration = await _videoDurationProvider.GetVideoDurationAsync(videoPathForProcessing);
                 }
 
                 var processingFeature = _measurementProcessingFeatureFactory.Create(CurrentMode);
@@ -796,60 +820,63 @@ namespace ValvaRia.Spirallo2.ViewModels
                         ? VideoRecordingType.Ethernet
                         : VideoRecordingType.Hdmi
                     : _settings.VideoRecordingHdmiOrEthernet;
-                SelectedMeasurement.RecordingType = importedRecordingType;
+                measurement.RecordingType = importedRecordingType;
                 _logger?.LogInformation(
                     "Selected recording type {RecordingType} for imported video '{VideoPath}' using {Source}.",
                     importedRecordingType,
                     videoPathForProcessing,
                     File.Exists(importedVifPath) ? $"VIF '{importedVifPath}'" : "global recording setting");
                 var result = await processingFeature.ExecuteImportedAsync(
-                    SelectedMeasurement,
+                    measurement,
                     videoPathForProcessing,
                     importedRecordingType,
                     updateProgressPercent);
 
                 if (result.IsSuccess)
                 {
-                    SelectedMeasurement.Status = MeasurementStatus.Completed;
-                    await _modelDataProvider.UpdateMeasurementAsync(SelectedMeasurement);
-                    _logger?.LogInformation("Import measurement processing completed successfully for measurement {MeasurementId}.", SelectedMeasurement.MeasurementId);
+                    measurement.Status = MeasurementStatus.Completed;
+                    await _modelDataProvider.UpdateMeasurementAsync(measurement);
+                    _logger?.LogInformation("Import measurement processing completed successfully for measurement {MeasurementId}.", measurement.MeasurementId);
                 }
                 else
                 {
-                    SelectedMeasurement.Status = MeasurementStatus.Failed;
-                    SelectedMeasurement.FailureReason = result.FailureReason?.ToString();
-                    await _modelDataProvider.UpdateMeasurementAsync(SelectedMeasurement);
+                    measurement.Status = MeasurementStatus.Failed;
+                    measurement.FailureReason = result.FailureReason?.ToString();
+                    await _modelDataProvider.UpdateMeasurementAsync(measurement);
                     ProcessingStatus = GetProcessingFailureMessage(result);
-                    _logger?.LogError("Import measurement processing failed for measurement {MeasurementId}.", SelectedMeasurement.MeasurementId);
+                    _logger?.LogError("Import measurement processing failed for measurement {MeasurementId}.", measurement.MeasurementId);
                 }
             }
             catch (Exception ex)
             {
-                SelectedMeasurement.Status = MeasurementStatus.Failed;
-                SelectedMeasurement.FailureReason = nameof(FailureReasonCode.ProcessingFailed);
+                measurement.Status = MeasurementStatus.Failed;
+                measurement.FailureReason = nameof(FailureReasonCode.ProcessingFailed);
                 ProcessingStatus = _translation.Msg(CLASS_NAME, "MsgError", "Error: {0}", ex.Message);
-                _logger?.LogError(ex, "Error during measurement processing after import for measurement {MeasurementId}.", SelectedMeasurement.MeasurementId);
+                _logger?.LogError(ex, "Error during measurement processing after import for measurement {MeasurementId}.", measurement.MeasurementId);
                 try
                 {
-                    await _modelDataProvider.UpdateMeasurementAsync(SelectedMeasurement);
+                    await _modelDataProvider.UpdateMeasurementAsync(measurement);
                 }
                 catch (Exception saveEx)
                 {
-                    _logger?.LogError(saveEx, "Failed to persist Failed status for measurement {MeasurementId}.", SelectedMeasurement.MeasurementId);
+                    _logger?.LogError(saveEx, "Failed to persist Failed status for measurement {MeasurementId}.", measurement.MeasurementId);
                 }
             }
             finally
             {
-                if (SelectedMeasurement?.Status == MeasurementStatus.Completed)
+                if (ReferenceEquals(SelectedMeasurement, measurement))
                 {
-                    ApplyCompletedState();
-                }
-                else
-                {
-                    ApplyFailedState();
+                    if (measurement.Status == MeasurementStatus.Completed)
+                    {
+                        ApplyCompletedState();
+                    }
+                    else
+                    {
+                        ApplyFailedState();
+                    }
                 }
                 CurrentViewState = RecordingViewState.Empty;
-                SelectedMeasurement.RecordingStopCancellationTokenSource = null;
+                measurement.RecordingStopCancellationTokenSource = null;
             }
         }
 
@@ -899,15 +926,16 @@ namespace ValvaRia.Spirallo2.ViewModels
             SelectedMeasurement.Status = MeasurementStatus.Processing;
             SelectedMeasurement.FailureReason = null;
 
+            var measurement = SelectedMeasurement;
             try
             {
                 // The Processing status is saved before work begins, so a crash during processing
                 // leaves a record that is not marked Failed or Completed.
-                await _modelDataProvider.UpdateMeasurementAsync(SelectedMeasurement);
+                await _modelDataProvider.UpdateMeasurementAsync(measurement);
 
                 if (CurrentMode != MeasurementMode.ToF)
                 {
-                    SelectedMeasurement.Duration = await _videoDurationProvider.GetVideoDurationAsync(videoPath);
+                    measurement.Duration = await _videoDurationProvider.GetVideoDurationAsync(videoPath);
                 }
 
                 var processingFeature = _measurementProcessingFeatureFactory.Create(CurrentMode);
@@ -915,48 +943,51 @@ namespace ValvaRia.Spirallo2.ViewModels
                 // pipeline runs. Both paths use the recording type stored on the measurement, not
                 // the current setting.
                 var result = useExistingIndex
-                    ? await processingFeature.ExecuteWithExistingIndexAsync(SelectedMeasurement, videoPath, SelectedMeasurement.RecordingType, updateProgressPercent)
-                    : await processingFeature.ExecuteAsync(SelectedMeasurement, videoPath, SelectedMeasurement.RecordingType, updateProgressPercent);
+                    ? await processingFeature.ExecuteWithExistingIndexAsync(measurement, videoPath, measurement.RecordingType, updateProgressPercent)
+                    : await processingFeature.ExecuteAsync(measurement, videoPath, measurement.RecordingType, updateProgressPercent);
 
                 if (result.IsSuccess)
                 {
-                    SelectedMeasurement.Status = MeasurementStatus.Completed;
-                    await _modelDataProvider.UpdateMeasurementAsync(SelectedMeasurement);
-                    _logger?.LogInformation("Reprocessing completed successfully for measurement {MeasurementId}.", SelectedMeasurement.MeasurementId);
+                    measurement.Status = MeasurementStatus.Completed;
+                    await _modelDataProvider.UpdateMeasurementAsync(measurement);
+                    _logger?.LogInformation("Reprocessing completed successfully for measurement {MeasurementId}.", measurement.MeasurementId);
                 }
                 else
                 {
-                    SelectedMeasurement.Status = MeasurementStatus.Failed;
-                    SelectedMeasurement.FailureReason = result.FailureReason?.ToString();
-                    await _modelDataProvider.UpdateMeasurementAsync(SelectedMeasurement);
+                    measurement.Status = MeasurementStatus.Failed;
+                    measurement.FailureReason = result.FailureReason?.ToString();
+                    await _modelDataProvider.UpdateMeasurementAsync(measurement);
                     ProcessingStatus = GetProcessingFailureMessage(result);
-                    _logger?.LogError("Reprocessing failed for measurement {MeasurementId}.", SelectedMeasurement.MeasurementId);
+                    _logger?.LogError("Reprocessing failed for measurement {MeasurementId}.", measurement.MeasurementId);
                 }
             }
             catch (Exception ex)
             {
-                SelectedMeasurement.Status = MeasurementStatus.Failed;
-                SelectedMeasurement.FailureReason = nameof(FailureReasonCode.ProcessingFailed);
+                measurement.Status = MeasurementStatus.Failed;
+                measurement.FailureReason = nameof(FailureReasonCode.ProcessingFailed);
                 ProcessingStatus = _translation.Msg(CLASS_NAME, "MsgError", "Error: {0}", ex.Message);
-                _logger?.LogError(ex, "Error during reprocessing for measurement {MeasurementId}.", SelectedMeasurement.MeasurementId);
+                _logger?.LogError(ex, "Error during reprocessing for measurement {MeasurementId}.", measurement.MeasurementId);
                 try
                 {
-                    await _modelDataProvider.UpdateMeasurementAsync(SelectedMeasurement);
+                    await _modelDataProvider.UpdateMeasurementAsync(measurement);
                 }
                 catch (Exception saveEx)
                 {
-                    _logger?.LogError(saveEx, "Failed to persist Failed status for measurement {MeasurementId}.", SelectedMeasurement.MeasurementId);
+                    _logger?.LogError(saveEx, "Failed to persist Failed status for measurement {MeasurementId}.", measurement.MeasurementId);
                 }
             }
             finally
             {
-                if (SelectedMeasurement?.Status == MeasurementStatus.Completed)
+                if (ReferenceEquals(SelectedMeasurement, measurement))
                 {
-                    ApplyCompletedState();
-                }
-                else
-                {
-                    ApplyFailedState();
+                    if (measurement.Status == MeasurementStatus.Completed)
+                    {
+                        ApplyCompletedState();
+                    }
+                    else
+                    {
+                        ApplyFailedState();
+                    }
                 }
 
                 CurrentViewState = RecordingViewState.Empty;
