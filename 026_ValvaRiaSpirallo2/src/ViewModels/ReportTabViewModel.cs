@@ -165,7 +165,8 @@ namespace ValvaRia.Spirallo2.ViewModels
             }
             finally
             {
-                IsGenerating = false;
+                if (!token.IsCancellationRequested)
+                    IsGenerating = false;
             }
         }
 
