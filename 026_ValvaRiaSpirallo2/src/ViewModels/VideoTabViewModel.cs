@@ -438,9 +438,9 @@ public class VideoTabViewModel
         }
         finally
         {
-            // A cancelled load clears the video path, chart and index, so none of this
-            // measurement's data remains visible after the switch.
-            if (ct.IsCancellationRequested)
+            // A cancelled load that no newer load has replaced clears the video path, chart and
+            // index, so none of this measurement's data remains visible after the switch.
+            if (ct.IsCancellationRequested && !IsSuperseded(ct))
             {
                 MarkVideoUnavailable();
                 if (ChartData.Count > 0)
@@ -455,7 +455,10 @@ public class VideoTabViewModel
             }
 
             // Hiding the loading state also jumps the position display to time 0.
-            ShowHideVideoPlayerLoadingState(false);
+            if (!IsSuperseded(ct))
+            {
+                ShowHideVideoPlayerLoadingState(false);
+            }
         }
     }
 
@@ -494,6 +497,7 @@ public class VideoTabViewModel
         // and scan data and only reloads the video path and the index.
         _resolveVideoCts?.Cancel();
         _resolveVideoCts = new CancellationTokenSource();
+        var ct = _resolveVideoCts.Token;
 
         ResolvedVideoPath = null;
 
@@ -501,8 +505,8 @@ public class VideoTabViewModel
 
         try
         {
-            await ResolveVideoPathAsync(_resolveVideoCts.Token, resolveLaserPath);
-            await LoadIndexFile(_resolveVideoCts.Token, resolveLaserPath);
+            await ResolveVideoPathAsync(ct, resolveLaserPath);
+            await LoadIndexFile(ct, resolveLaserPath);
             return;
         }
         catch (Exception ex)
@@ -512,7 +516,10 @@ public class VideoTabViewModel
         }
         finally
         {
-            ShowHideVideoPlayerLoadingState(false);
+            if (!IsSuperseded(ct))
+            {
+                ShowHideVideoPlayerLoadingState(false);
+            }
         }
     }
 
@@ -586,7 +593,10 @@ public class VideoTabViewModel
         }
         catch (OperationCanceledException)
         {
-            MarkVideoUnavailable();
+            if (!IsSuperseded(ct))
+            {
+                MarkVideoUnavailable();
+            }
             _logger?.LogInformation("Resolving video path for measurement {MeasurementId} was canceled.",
                 measurement.MeasurementId);
         }
@@ -608,6 +618,11 @@ public class VideoTabViewModel
     /// </summary>
     public async Task LoadChartDataAsync(CancellationToken ct = default(CancellationToken))
     {
+        if (ct.IsCancellationRequested)
+        {
+            return;
+        }
+
         // The scan data and the index are reset together. Time sync needs both, and an index left
         // over from an earlier file would map times onto the wrong scan.
         _scanData = Array.Empty<ReportDataPoint>();
@@ -695,7 +710,10 @@ public class VideoTabViewModel
             {
                 _logger?.LogInformation("Loading video index for measurement {MeasurementId} was canceled.",
                     SelectedMeasurement?.MeasurementId);
-                _videoIndex = VideoIndexParser.Parse(string.Empty);
+                if (!IsSuperseded(ct))
+                {
+                    _videoIndex = VideoIndexParser.Parse(string.Empty);
+                }
             }
             catch (Exception ex)
             {
@@ -743,6 +761,11 @@ public class VideoTabViewModel
         IsVideoAvailable = false;
     }
 
+    private bool IsSuperseded(CancellationToken ct)
+    {
+        return ct.IsCancellationRequested && _resolveVideoCts != null && _resolveVideoCts.Token != ct;
+    }
+
     #endregion
 
 
@@ -788,8 +811,8 @@ public class VideoTabViewModel
             {
                 DiameterValue = ParseFloatToMmOrInStrText(CurrentRadiiMM.DiameterMM);
                 OvalityValue = ParseFloatToPercentStrText(CurrentRadiiMM.OvalityPC);
-                // In imperial mode only the unit text changes. The number shown is still the metre
-                // value from the index, with no conversion.
+                // An imperial project's index and cross file already hold feet (see the report's
+                // milli-feet scaling), so only the unit text changes.
                 DistanceValue = ParseFloatToMOrFtStrText(distanceM);
                 // Signal the CrossSectionPanel to redraw with new radii data
                 RefreshPipeOvalityCirclePanel?.Invoke();
