@@ -212,7 +212,7 @@ namespace ValvaRia.Spirallo2.Views
 
             // Deleted in the view model first, then removed from the list, so the grid never shows
             // a scheme that no longer exists.
-            _viewModel.DeleteColorScheme(item.Name);
+            _viewModel.DeleteColorScheme(item.OriginalName);
             _items.Remove(item);
         }
 
