@@ -989,6 +989,12 @@ public class SettingsTabView : XtraUserControl
         comboCameraModel.EditValue = comboCameraModel.Enabled ? settings.CameraModel : NoCamerasFoundText;
 
         toggleAutoProcessAfterRecording.IsOn = settings.AutoProcessMeasurementAfterRecording;
+        toggleCalibration.IsOn = settings.EnableCameraCalibration;
+        toggleMqttAutoTrigger.IsOn = settings.EnableMqttAutoTrigger;
+        toggleHdmiEthernetSwitch.IsOn = settings.VideoRecordingHdmiOrEthernet == VideoRecordingType.Hdmi;
+        RefreshNetworkInterfaceItems();
+        SelectNetworkInterfaceOption(_viewModel!.GetMulticastInterfaceValue());
+        UpdateNetworkInterfaceHintLabel();
         toggleDarkMode.IsOn = settings.DarkMode;
 
         RefreshSchemeCombo();
