@@ -34,7 +34,7 @@ namespace ValvaRia.API.Data.ProjectDatabase.Helpers
         {
             var query = ProjectData.CreateQueryForMetaDbData();
             // Only the first project row is used; a null or empty result set gives null.
-            return GetData<ProjectData>(provider, query).FirstOrDefault();
+            return GetData<ProjectData>(provider, query)?.FirstOrDefault();
         }
 
         private static ValvaRiaDbConnectionInfo CreateSQLiteConnectionInfo(ProjectData projectMetaData)
@@ -59,8 +59,8 @@ namespace ValvaRia.API.Data.ProjectDatabase.Helpers
             }
             if (!string.IsNullOrEmpty(projectMetaData.PRJ_MetaPort))
             {
-                // The port is appended after the instance name, for example "srv\inst:1433".
-                dataSource = dataSource + ":" + projectMetaData.PRJ_MetaPort;
+                // The port is appended after the instance name, for example "srv\inst,1433".
+                dataSource = dataSource + "," + projectMetaData.PRJ_MetaPort;
             }
             var catalog = projectMetaData.PRJ_MetaDatabase;
 
