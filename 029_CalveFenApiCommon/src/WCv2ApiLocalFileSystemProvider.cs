@@ -65,7 +65,9 @@ namespace CalveFen.Api.Common
                 // is compared in its final form. If subFolderPath is rooted, Path.Combine returns
                 // it unchanged, and the test then runs against that absolute path. The comparison
                 // ignores case, matching Windows path rules.
-                if (new DirectoryInfo(Path.Combine(rootFolderPath, subFolderPath)).FullName.StartsWith(new DirectoryInfo(rootFolderPath).FullName, StringComparison.OrdinalIgnoreCase) is false)
+                string fullPath = new DirectoryInfo(Path.Combine(rootFolderPath, subFolderPath)).FullName.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
+                string rootPath = new DirectoryInfo(rootFolderPath).FullName.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar);
+                if ((fullPath.Equals(rootPath, StringComparison.OrdinalIgnoreCase) || fullPath.StartsWith(rootPath + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase)) is false)
                 {
                     exception = new ArgumentException("Sub folder path is outside of the root folder path.", nameof(subFolderPath));
                     return false;
