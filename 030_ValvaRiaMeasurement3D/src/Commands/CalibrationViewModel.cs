@@ -7,9 +7,9 @@ using ValvaRia.Measurement3D.ViewModel;
 namespace ValvaRia.Measurement3D.Commands;
 
 /// <summary>
-/// Does not implement ICommand, so it cannot be bound as a command in the view as it stands.
+/// Implements ICommand, so it can be bound as a command in the view.
 /// </summary>
-internal class StartCalibrationCommand
+internal class StartCalibrationCommand : ICommand
 {
     private readonly CalibrationViewModel viewModel;
 
