@@ -144,7 +144,8 @@ public class StartMeasurementCommand(
         // A camera preset adds a second point at the camera position, one preset distance further
         // on.
         if (startOffsetAndCameraPreset.CameraPreset > 0)
-            viewModel.Measurement3D.Update(startOffsetAndCameraPreset.CameraPreset, cameraPosition, false);
+            viewModel.Measurement3D.Update(viewModel.InsertionModel.IsForward.GetValueOrDefault(true) ? startOffsetAndCameraPreset.CameraPreset :
+                viewModel.CurrentDistance - startOffsetAndCameraPreset.CameraPreset, cameraPosition, false);
         
         geoSensorWrapper.Start(
             sectionKey,
