@@ -274,9 +274,10 @@ namespace ValvaRia.Measurement3D.ViewModel
 
             UpdateAdjustPipeDepthModel();
 
-            // Only CoverZAfterAdjustment is announced here; ChamberZAfterAdjustment is computed
-            // from the same inputs but gets no notification.
+            // CoverZAfterAdjustment and ChamberZAfterAdjustment are computed from the same inputs,
+            // so both are announced here.
             OnPropertyChanged(nameof(CoverZAfterAdjustment));
+            OnPropertyChanged(nameof(ChamberZAfterAdjustment));
         }
 
         /// <summary>
@@ -338,7 +339,7 @@ namespace ValvaRia.Measurement3D.ViewModel
             {
                 ExpectedPipeAltitude = (parentViewModel?.DownstreamNode?.CoverZ ?? 0.0) - toNodeDepth;
                 VarietyBetweenMeasuredAndExpected = MeasuredAltitude - ExpectedPipeAltitude;
-                MeasuredAltitudeToPrint += VarietyBetweenMeasuredAndExpected;
+                MeasuredAltitudeToPrint -= VarietyBetweenMeasuredAndExpected;
             }
             else
             {
