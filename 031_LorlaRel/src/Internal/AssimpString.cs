@@ -15,9 +15,9 @@ namespace Internal {
 
         /// <summary>
         /// Together with the uint Length above, this marshals as a 4-byte length followed by a
-        /// 1023-byte inline array.
+        /// 1024-byte inline array.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1024 - 1)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1024)]
         internal byte[] Data;
 
         public AssimpString()
