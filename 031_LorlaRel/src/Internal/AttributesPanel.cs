@@ -963,7 +963,7 @@ namespace Internal
 				// the index path, not the virtual name path.
 				i = b.FieldInfo(UID_FIELD_INDEX);
 				r = i.Rules as DRAROVEL_FieldRule;
-				AddCheckBox(UID_FIELD_INDEX, i,r, ref c);
+				AddReadOnlyTextBox(UID_FIELD_INDEX, i,r, false, ref c);
 			}
 
 			// SELECTED
@@ -2519,6 +2519,8 @@ namespace Internal
 		{
 			if( a.Target is System.Windows.Forms.DateTimePicker )
 			{
+				System.Globalization.DateTimeFormatInfo pi = CultureInfo.CurrentCulture.DateTimeFormat;
+				( a.Target as System.Windows.Forms.DateTimePicker ).CustomFormat = pi.ShortDatePattern + " " + pi.LongTimePattern;
 				( a.Target as System.Windows.Forms.DateTimePicker ).Value =  RtlGlobal.VarToDateTime(  b ) ;
 			}
 			else if( a.Target is System.Windows.Forms.ComboBox )
