@@ -201,7 +201,7 @@ namespace Internal {
     /// </summary>
     public static readonly Int32[] Masks ={
       0, -1, -3, -7, -15, -31, -63, -127, -255, -511, -1023,
-      -2047, -4095, -8191, -15383, -32767
+      -2047, -4095, -8191, -16383, -32767
     };
     /// <summary>
     /// Code255 is written in hex but equals 255, the largest value a byte can hold.
