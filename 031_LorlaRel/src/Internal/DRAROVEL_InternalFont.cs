@@ -15,6 +15,7 @@ namespace Internal {
         private LorlaRel.NDK.DRAROVEL_FontStyle depStyle;
         private int depPixelsPerInch;
         private bool _isDirty;
+        private float _prevFactor;
 
         protected string PrevName;
         protected LorlaRel.NDK.DRAROVEL_FontStyle PrevStyle;
@@ -233,7 +234,7 @@ namespace Internal {
             {
                 createFont( ref context ) ;
             }
-            else if ( _isDirty && CheckState() )
+            else if ( ( _isDirty && CheckState() ) || factor != _prevFactor )
             {
                 oldFont = defFont ;
                 createFont( ref context ) ;
@@ -250,6 +251,7 @@ namespace Internal {
             System.Drawing.Font result = defFont ;
             // The flag is cleared on every call, even when no font was built, because the cached
             // font already matches the archived state.
+            _prevFactor = factor ;
             _isDirty = false ;
             return result ;
         }
