@@ -219,8 +219,8 @@ namespace Internal
         fBmp.UnlockBits( bd );
       }
 
-      // fCreateNew prevents the wheel from being rebuilt on later paints. A resize after the first
-      // paint does not regenerate it.
+      // fCreateNew prevents the wheel from being rebuilt on later paints. A resize clears it, so
+      // the next paint regenerates the wheel.
       fStaticBmp = new Bitmap( Width, Height, PixelFormat.Format24bppRgb );
       fCreateNew = true;
     }
@@ -342,6 +342,13 @@ namespace Internal
       if ( !(fCreateNew) ) fillBmp() ;
       showSelector();
       e.Graphics.DrawImage( fStaticBmp, 0, 0 );
+    }
+
+    protected override void OnResize( EventArgs e )
+    {
+      base.OnResize( e );
+      fCreateNew = false;
+      Invalidate();
     }
 
     public DRAROVEL_RampSelector()
