@@ -39,7 +39,7 @@ namespace Internal
 
       // The packed colour, cast to int, is returned as a number.
       return (float)( 1.0 *
-          (int)DRAROVEL_Color.FromARGB( br, bg, bb, ba ).ToARGB() );
+          (int)DRAROVEL_Color.FromARGB( ba, br, bg, bb ).ToARGB() );
     }
 
   } //==== End Class
