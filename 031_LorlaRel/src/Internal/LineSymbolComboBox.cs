@@ -228,7 +228,8 @@ namespace Internal
 				}
 			this.EndUpdate();
 
-			// If the new list is shorter than the old selection index, this assignment can fail.
+			// If the new list is shorter than the old selection index, the last item is selected.
+			if( last_selected >= this.Items.Count ) last_selected = this.Items.Count - 1;
 			this.SelectedIndex = last_selected;
 			}
 		}
