@@ -208,10 +208,14 @@ namespace Internal
 					return result;
 				}
 				// The first candidate column name present on the row wins; if none is present
-				// nameField stays null and the Trim call below receives null.
+				// nameField stays null and the row is skipped as a non-match.
 				for (idx = 0, nameField = null; (nameField == null && idx < (LorlaRel.NDK.__Global.NfM).Length); idx++)
 				{
 					nameField = self.scanRow.tu9a(LorlaRel.NDK.__Global.NfM[idx]);
+				}
+				if (nameField == null)
+				{
+					return result;
 				}
 				// Only an exact match after trimming the stored value counts, since fixed-width
 				// text columns may carry trailing padding. On a match, result false stops the scan
@@ -440,7 +444,7 @@ namespace Internal
 			dz.M7xdy9o0nyDgeRAAAy();
 			gSk.t6mT();
 			VpfLibrary self = this;
-			string  fn = path + "lht";
+			string  fn = LorlaRel.NDK.__Global.GetPathDirSep(path) + "lht";
 			YJD  header;
 			DJj row;
 			if (LorlaRel.NDK.__Global.SafeFileExists(fn))
@@ -530,9 +534,12 @@ namespace Internal
 			VpfLibrary self = this;
 			VpfFeatureReader ret;
 			yJs featureClass;
-			// FindFeatureClass returns null for an unknown name, and the next line then
-			// dereferences it.
+			// FindFeatureClass returns null for an unknown name, and no reader is opened then.
 			featureClass = self.FindFeatureClass(featureClassName);
+			if (featureClass == null)
+			{
+				return null;
+			}
 			(featureClass.zuL3().Tables()[0] as YJD).zu6j();
 			ret = new VpfFeatureReader(featureClass);
 			return ret;
@@ -661,7 +668,7 @@ namespace Internal
 						for (i = 0, j = rows.Count - 1; i <= j; ++i)
 						{
 							row = rows[i] as DJj;
-							library = new VpfLibrary(row, path);
+							library = new VpfLibrary(row, LorlaRel.NDK.__Global.GetPathDirSep(path));
 							self.libraries.Add(library);
 						} // for i
 					}finally {
