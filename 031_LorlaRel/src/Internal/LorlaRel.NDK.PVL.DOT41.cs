@@ -143,7 +143,7 @@ class DRAROVEL_PvlSVGList : LorlaRel.NDK.PVL.DRAROVEL_PvlControl,
 		// A negative index gives null; an index past the end fails inside Items.
 		if (_idx >= 0)
 		{
-			result = (oObject as ListView).Items[_idx].ToString();
+			result = (oObject as ListView).Items[_idx].Name;
 		}
 		return result;
 	}
@@ -198,7 +198,13 @@ class DRAROVEL_PvlSVGList : LorlaRel.NDK.PVL.DRAROVEL_PvlControl,
 	)
 	{
 		{
-			(oObject as ListView).FocusedItem = (oObject as ListView).Items[_value];
+			if (_value < 0)
+				(oObject as ListView).SelectedItems.Clear();
+			else
+			{
+				(oObject as ListView).Items[_value].Selected = true;
+				(oObject as ListView).FocusedItem = (oObject as ListView).Items[_value];
+			}
 		}
 	}
 
