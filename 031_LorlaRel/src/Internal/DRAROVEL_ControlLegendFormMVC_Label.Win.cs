@@ -252,6 +252,7 @@ namespace Internal
 				cmbSmartSize.Top	                 	= top;
 				PlaceControl (rtl, null, cmbSmartSize, self.B9Yw (256),self.B9Yw (107));
 				cmbSmartSize.Fill (false ,false ,true ,false );
+				cmbSmartSize.SelectedIndexChanged	 	+= new System.EventHandler(doSmartSizeFieldChange);
 				cmbSmartSize.SelectedIndexChanged	 	+= new System.EventHandler(doControlChange);
 				cmbSmartSize.CustomEvent	 	+= new DRAROVEL_ComboBoxHelperCustomEvent(O9Ys);
 				gpbLabel.ResumeLayout(false);

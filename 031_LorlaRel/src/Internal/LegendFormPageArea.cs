@@ -192,6 +192,7 @@ namespace Internal
       cmbSmartSize.Top = Hy;
       LorlaRel.NDK.WinForms.__Global.PlaceControl(FRML, null, this.cmbSmartSize, this.ppiFix(16), this.ppiFix(107));
       this.cmbSmartSize.Fill(false, false, true, false);
+      this.cmbSmartSize.SelectedIndexChanged += new EventHandler(this.doSmartSizeFieldChange);
       this.cmbSmartSize.SelectedIndexChanged += new EventHandler(this.doControlChange);
       this.cmbSmartSize.CustomEvent += new LorlaRel.NDK.WinForms.DRAROVEL_ComboBoxHelperCustomEvent(this.doCustomSize);
       grpArea.ResumeLayout(false);

@@ -203,6 +203,7 @@ namespace Internal
             cmbSmartSize.Top = hv;
             WinForms.__Global.PlaceControl(rtl, null, cmbSmartSize, self.B9Yw(256), self.B9Yw(107));
             cmbSmartSize.Fill(false, false, true, false);
+            cmbSmartSize.SelectedIndexChanged += new EventHandler(doSmartSizeFieldChange);
             cmbSmartSize.SelectedIndexChanged += new EventHandler(doControlChange);
             cmbSmartSize.CustomEvent += new WinForms.DRAROVEL_ComboBoxHelperCustomEvent(O9Ys);
 
