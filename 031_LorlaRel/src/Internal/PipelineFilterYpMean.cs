@@ -22,7 +22,7 @@ namespace Internal {
 			defineParam("BlockSize", LorlaRel.NDK.DRAROVEL_PipelineParameterType.Int, 3, double.NaN, false, new string('3', 1), "");
 			// The default value text for Order is negative, -2, which matches the fallback used in
 			// Execute.
-			defineParam("Order", LorlaRel.NDK.DRAROVEL_PipelineParameterType.Int, 1, double.NaN, false, "-2", "");
+			defineParam("Order", LorlaRel.NDK.DRAROVEL_PipelineParameterType.Int, double.NaN, double.NaN, false, "-2", "");
 		}
 
 		/************************************************/
