@@ -209,7 +209,6 @@ namespace Internal
 			  pictureBox.Height = fget_Height();
 			  hasBitmap= false;
 				if (value.NativeBitmap is Bitmap) {
-				  (value.NativeBitmap as Bitmap).Save("tmp.png", System.Drawing.Imaging.ImageFormat.Png);
 				  // The picture box holds the caller's Bitmap object and does not copy it.
 				  pictureBox.Image = value.NativeBitmap as Bitmap;
 				  hasBitmap= true;
