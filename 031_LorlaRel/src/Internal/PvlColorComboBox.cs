@@ -155,9 +155,9 @@ using LorlaRel.RTL;
                rect.X = rect.X + rect.Width - rect.Height - 4;
             }
             rect.Width = rect.Height;
-            // Parses the whole item text again to get the ARGB value. Only the colour branches
+            // Parses the stored value part to get the ARGB value. Only the colour branches
             // call this, so field and text rows never reach the hex parse.
-            PvlColorComboBox.splitColor((fnative_control as System.Windows.Forms.ComboBox).Items[e.Index].ToString(), out _A, out _R, out _G, out _B);
+            PvlColorComboBox.splitColor(name, out _A, out _R, out _G, out _B);
             if ((e.State & System.Windows.Forms.DrawItemState.Disabled) != 0)
             {
                graphics.FillRectangle(new System.Drawing.SolidBrush(System.Drawing.Color.Gray), rect);
