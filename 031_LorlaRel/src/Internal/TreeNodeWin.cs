@@ -78,7 +78,7 @@ namespace Internal
 			 return this.fget_Node( index); }
 		/// <summary>
 		/// Runs on the parent. The child is appended when index is at or past its last slot,
-		/// computed as Count - 1, which assumes the child is already counted. With 3 children
+		/// computed as the native child count, which does not yet include the child. With 3 children
 		/// including the new one, index 2 appends and index 1 inserts.
 		/// </summary>
 		public  void doCreateNode(LorlaRel.NDK.PVL.DRAROVEL_PvlTreeNode node,string nodeCaption,int index)
@@ -87,7 +87,7 @@ namespace Internal
 			System.Windows.Forms.TreeNode treeNode=new  System.Windows.Forms.TreeNode();
 			// The text comes from the child node's Caption; the nodeCaption argument is not used.
 			treeNode.Text = node.Caption;
-			if (index >= (node.Count - 1)) {
+			if (index >= (nativeObject != null ? (nativeObject as TreeNode).Nodes.Count : tree.Nodes.Count)) {
 			  if (nativeObject != null)
 				(nativeObject as TreeNode).Nodes.Add(treeNode);
 			  else
