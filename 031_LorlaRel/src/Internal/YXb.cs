@@ -35,14 +35,15 @@ namespace Internal
             Text = "";
             BorderStyle = global::System.Windows.Forms.BorderStyle.FixedSingle;
             label = new global::System.Windows.Forms.Label();
-            // Layout is suspended here and never resumed in this constructor, so the fill docking
-            // may not apply until a later layout pass.
+            // Layout is suspended here while the label is added and configured, and resumed at
+            // the end of this constructor so the fill docking applies.
             SuspendLayout();
             Controls.Add(label);
             label.Dock = global::System.Windows.Forms.DockStyle.Fill;
             label.TextAlign = global::System.Drawing.ContentAlignment.MiddleLeft;
             label.Text = "";
             EnabledChanged += DoEnabledChanged;
+            ResumeLayout();
         }
         
         /// <summary>
