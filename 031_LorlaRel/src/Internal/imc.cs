@@ -274,6 +274,7 @@ page.B9Yw(
 page.B9Yw(
 107)
 );cmbSmartSize.Fill( false, false, true, false);
+cmbSmartSize.SelectedIndexChanged += new System.EventHandler( doSmartSizeChange );
 cmbSmartSize.SelectedIndexChanged += new System.EventHandler( doControlChange );
 cmbSmartSize.CustomEvent += new LorlaRel.NDK.WinForms.DRAROVEL_ComboBoxHelperCustomEvent( O9Ys );
 // The group height is fixed here from the accumulated top: the last combo's bottom plus a margin
