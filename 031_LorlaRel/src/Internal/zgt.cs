@@ -1099,8 +1099,8 @@ namespace Internal
 
         /// <summary>
         /// Queries the argument count through a 4-byte unmanaged block and frees the block before
-        /// returning. The value read is always converted to int, and the result of the
-        /// clGetKernelInfo call is only stored in oclError.
+        /// returning. The value read is converted to int only when the clGetKernelInfo call
+        /// succeeds, otherwise 0 is returned; the call's result is stored in oclError.
         /// </summary>
         internal int readArgumentCount()
         {
@@ -1116,7 +1116,7 @@ namespace Internal
             retVal = (uint)System.Runtime.InteropServices.Marshal.ReadInt32(
                       hLProp);
             System.Runtime.InteropServices.Marshal.FreeHGlobal(hLProp);
-            result = (int)retVal;
+            result = GisConcreteName.oclError == OpenCLConstants.CL_SUCCESS ? (int)retVal : 0;
 
             return result;
         }
@@ -1170,8 +1170,7 @@ namespace Internal
             System.Array.Resize(ref GlobalWorkSize, 1);
 
             // Reads the argument count from the native kernel, so the handle from clCreateKernel
-            // must be in place first. If that read fails, readArgumentCount returns whatever was
-            // left in unmanaged memory.
+            // must be in place first. If that read fails, readArgumentCount returns 0.
             int argCount = GetArgumentCount();
 
             // One flag per kernel argument, all starting false. With zero arguments the array is
@@ -1240,9 +1239,12 @@ namespace Internal
         {
             OpenCLKernel kernel = this;
 
-            // Unlike SetBufferArgument, the image handle itself is passed as the value pointer,
-            // not the address of memory holding the handle. The size given is still one pointer.
-            kernel.SetArgument(index, (nuint)IntPtr.Size, image.NativeHandle);
+            // Like SetBufferArgument, the image handle is copied into unmanaged memory and the
+            // address of that memory is passed. The size given is one pointer.
+            IntPtr ptr = System.Runtime.InteropServices.Marshal.AllocHGlobal(IntPtr.Size);
+            System.Runtime.InteropServices.Marshal.WriteIntPtr(ptr, image.NativeHandle);
+            kernel.SetArgument(index, (nuint)IntPtr.Size, ptr);
+            System.Runtime.InteropServices.Marshal.FreeHGlobal(ptr);
 
             return;
         }
