@@ -68,6 +68,8 @@ using static LorlaRel.RTL.__Global;
 			{
 				FError = 101;
 
+				cNPb = false;
+
 				return;
 			}
 
