@@ -68,12 +68,23 @@ namespace LorlaRel.NDK.CUDA
         /// <returns>
         ///   CUDA error code.
         /// </returns>
-        [DllImport(NVCUDA_LIB)]
-        [SuppressUnmanagedCodeSecurity]
-        internal static extern int cuGetErrorName
+        internal static int cuGetErrorName
             (
                 int _error,
                 ref string _pStr    /* was out String* */
+            )
+        {
+            int res = cuGetErrorNamePtr(_error, out nint ptr);
+            _pStr = Marshal.PtrToStringAnsi(ptr);
+            return res;
+        }
+
+        [DllImport(NVCUDA_LIB, EntryPoint = "cuGetErrorName")]
+        [SuppressUnmanagedCodeSecurity]
+        private static extern int cuGetErrorNamePtr
+            (
+                int _error,
+                out nint _pStr
             );
 
         /// <summary>
@@ -88,12 +99,23 @@ namespace LorlaRel.NDK.CUDA
         /// <returns>
         ///   CUDA error code.
         /// </returns>
-        [DllImport(NVCUDA_LIB)]
-        [SuppressUnmanagedCodeSecurity]
-        internal static extern int cuGetErrorString
+        internal static int cuGetErrorString
             (
                 int _error,
                 ref string _pStr    /* was out String* */
+            )
+        {
+            int res = cuGetErrorStringPtr(_error, out nint ptr);
+            _pStr = Marshal.PtrToStringAnsi(ptr);
+            return res;
+        }
+
+        [DllImport(NVCUDA_LIB, EntryPoint = "cuGetErrorString")]
+        [SuppressUnmanagedCodeSecurity]
+        private static extern int cuGetErrorStringPtr
+            (
+                int _error,
+                out nint _pStr
             );
 
         /// <summary>
@@ -244,7 +266,7 @@ namespace LorlaRel.NDK.CUDA
         /// <returns>
         ///   CUDA error code.
         /// </returns>
-        [DllImport(NVCUDA_LIB)]
+        [DllImport(NVCUDA_LIB, EntryPoint = "cuDeviceTotalMem_v2")]
         [SuppressUnmanagedCodeSecurity]
         internal static extern int cuDeviceTotalMem
             (
