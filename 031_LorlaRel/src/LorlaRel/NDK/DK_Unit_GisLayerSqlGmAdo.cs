@@ -80,7 +80,7 @@ namespace LorlaRel.NDK
             this.cursorSql[_cursor].currShape = null ;
 
             Object var_shape = oGisDb.sqlQueryGetGeomVAR( getCmdGEOMETRY(0 ) ,
-                                                          getCmdGEOUID(  1 ) ,
+                                                          getCmdGEOMETRY(1 ) ,
                                                           _cursor ,
                                                           false ) ;
             // Any exception from the GDO conversion is swallowed and treated like a missing
