@@ -145,7 +145,7 @@ namespace LorlaRel.NDK
                     // String values are quoted; numbers are written with a dot decimal separator
                     // regardless of locale.
                     f = "%s = '%s'";
-                    op = LorlaRel.RTL.__Global.Format(f, new object[] {fld, LorlaRel.RTL.__Global.VarToString(val.Unique)});
+                    op = LorlaRel.RTL.__Global.Format(f, new object[] {fld, LorlaRel.RTL.__Global.VarToString(val.Unique).Replace("'", "''")});
                 } else
                 {
                     f = "%s = %s";
@@ -195,8 +195,8 @@ namespace LorlaRel.NDK
             ly = layer as DRAROVEL_LayerVector;
 
             // The second stage, writing class ids to shapes, runs only when ClassIdField names an
-            // existing field. The test is > 0, so a field at index 0 is not used.
-            shld2stage = !LorlaRel.RTL.__Global.IsStringEmpty(classField) && (ly.FindField(classField) > 0);
+            // existing field.
+            shld2stage = !LorlaRel.RTL.__Global.IsStringEmpty(classField) && (ly.FindField(classField) >= 0);
             color = true;
 
             _params.Clear();
@@ -265,10 +265,10 @@ namespace LorlaRel.NDK
             indexes = null;
             showLegend = false;
             state.lv = layer as DRAROVEL_LayerVector;
-            field = "KMEANS_ID";
             classField = "";
 
             data = prepareData(ref state);
+            field = "KMEANS_ID";
 
             if (doKMeansCluster(data, ref indexes))
             {
@@ -294,14 +294,20 @@ namespace LorlaRel.NDK
 
         /// <summary>
         /// Builds one row per shape: centroid X and Y, plus the field value as a third column when
-        /// a field is set. Row count comes from the last uid, so layers whose uids are not 1..n may
-        /// give extra zero rows or overflow the array.
+        /// a field is set. Row count is the number of shapes the layer loop visits.
         /// </summary>
         internal static double[][] prepareData(ref DRAROVEL_ClassificationVector.KMeansState _state)
         {
             int i, n;
             double[][] result = default;
-            n = (int)_state.lv.GetLastUid();
+            n = 0;
+            DRAROVEL_LayerVectorEnumeratorFactory cnt = _state.lv.Loop();
+            if (cnt != null)
+                using (DRAROVEL_LayerVectorEnumerator cnte = cnt.GetEnumerator())
+                {
+                    while (cnte.MoveNext())
+                        ++n;
+                }
             bool hasclassifield = !LorlaRel.RTL.__Global.IsStringEmpty(_state.fd.field);
             if (hasclassifield)
             {
