@@ -21,12 +21,14 @@ namespace LorlaRel.NDK
                 return;
 
             // Base size is the XY geometry. Z and M each add a 16-byte range (min and max doubles)
-            // plus their value array. XYZ is sized like XYZM because a zeroed M block is also
-            // written for it below.
+            // plus their value array. XYZ also reserves an M block of Z size, because a zeroed M
+            // block of that size is written for it below.
             Int32 _size = _shp.GeometrySize;
             switch (_shp.Dimension)
             {
                 case DRAROVEL_DimensionType.XYZ:
+                    _size += 16 + _shp.PointsZSize + 16 + _shp.PointsZSize;
+                    break;
                 case DRAROVEL_DimensionType.XYZM:
                     _size += 16 + _shp.PointsZSize + 16 + _shp.PointsMSize;
                     break;
