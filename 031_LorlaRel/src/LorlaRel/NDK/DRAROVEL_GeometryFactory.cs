@@ -632,7 +632,10 @@ namespace LorlaRel.NDK
 			if (_shp == null)
 				return res;
 
-            // The point is fetched without an emptiness check or a lock.
+            if (_shp.IsEmpty)
+                return res;
+
+            // The point is fetched without a lock.
             p = _shp.GetPoint3D(0, 0);
             switch (_shp.Dimension)
             {
