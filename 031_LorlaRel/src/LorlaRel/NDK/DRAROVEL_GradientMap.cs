@@ -104,12 +104,13 @@ namespace LorlaRel.NDK
                 }
             }
 
-            // When no sub map was picked, copies the main map. A null Map with a non-zero length
-            // would fail in Array.Copy, but mapLen is 0 in that case, so the copy does nothing.
+            // When no sub map was picked, copies the main map. A null Map is skipped, since
+            // Array.Copy rejects a null source even for a length of 0.
             if (res == null)
             {
                 res = new DRAROVEL_ColorMap[mapLen];
-                Array.Copy(Map, 0, res, 0, mapLen);
+                if (Map != null)
+                    Array.Copy(Map, 0, res, 0, mapLen);
             }
             return res;
         }
@@ -199,7 +200,7 @@ namespace LorlaRel.NDK
             {
                 // The loop runs through the middle element. For an odd length it swaps that
                 // element with itself, which changes nothing.
-                for (i = 0; i <= (cl.Length - 1) / 2; i++)
+                for (i = 0; cl.Length > 0 && i <= (cl.Length - 1) / 2; i++)
                 {
                     tmp = cl[i].RGB;
                     cl[i].RGB = cl[cl.Length - 1 - i].RGB;
