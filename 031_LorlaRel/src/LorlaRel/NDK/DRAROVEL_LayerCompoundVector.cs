@@ -132,8 +132,8 @@ namespace LorlaRel.NDK
                         {
                             DRAROVEL_LayerVector layerVector = (DRAROVEL_LayerVector)SubLayers[i];
                             // -1 is passed instead of _uid, and the per-layer distance, part and
-                            // point go only into locals. The caller's _dist, _part and _proj are
-                            // never written.
+                            // point go into locals. They are copied to the caller's _dist, _part
+                            // and _proj when this match wins.
                             xLocate = layerVector.LocateEx(_ptg, _prec, -1, ref xDist, ref xPart, ref tmp, ref xDistPrefer, _visible);
                         }
                         else if (SubLayers[i] is DRAROVEL_LayerCompoundVector)
@@ -150,6 +150,11 @@ namespace LorlaRel.NDK
                         {
                             xResult = xLocate;
                             xMinDist = xDistPrefer;
+                            _dist = xDist;
+                            _part = xPart;
+                            _proj = tmp;
+                            _dist_prefer = xDistPrefer;
+                            tmp = new DRAROVEL_Point();
                         }
                     }
                     catch (Exception) { /* do nothing */ }
