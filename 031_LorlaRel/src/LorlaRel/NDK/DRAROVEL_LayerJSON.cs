@@ -38,7 +38,10 @@ namespace LorlaRel.NDK
             DRAROVEL_LayerJSON lthis = this;
             DRAROVEL_GeoJSONSourceType result = DRAROVEL_GeoJSONSourceType.Unknown;
 
-            if ( lthis.DetectProtocol( _file ) != DRAROVEL_GeoJSONProtocolType.Unknown ) {
+            if ( lthis.Stream != null ) {
+                result = DRAROVEL_GeoJSONSourceType.Stream;
+            }
+            else if ( lthis.DetectProtocol( _file ) != DRAROVEL_GeoJSONProtocolType.Unknown ) {
                 result = DRAROVEL_GeoJSONSourceType.Service;
             }
             else if ( LorlaRel.RTL.__Global.Pos( "{", _file ) >= 0 ) {
@@ -2452,15 +2455,6 @@ namespace LorlaRel.NDK
                             try {
                                 while ( enumerator.MoveNext() ) {
                                     shp = (DRAROVEL_Shape)enumerator.Current;
-                                    if ( en_first ) {
-                                        en_first = false;
-                                    }
-                                    else
-                                    {
-                                        // The separator is written before each shape after the
-                                        // first one returned by the enumerator.
-                                        dFile.WriteString( "," );
-                                    }
 
                                     nShp = shp.PrepareExportShape( lthis.CS,
                                                                    _extent,
@@ -2471,6 +2465,15 @@ namespace LorlaRel.NDK
                                         if ( nShp != null && !nShp.IsDeleted &&
                                             (_type == nShp.ShapeType || _type == DRAROVEL_ShapeType.Unknown )
                                             ) {
+                                            if ( en_first ) {
+                                                en_first = false;
+                                            }
+                                            else
+                                            {
+                                                // The separator is written before each shape after the
+                                                // first one that is written.
+                                                dFile.WriteString( "," );
+                                            }
                                             nShp.Lock( DRAROVEL_Lock.Projection ) ;
                                             lthis.writeShape( dFile, nShp ) ;
                                             nShp.Unlock();
