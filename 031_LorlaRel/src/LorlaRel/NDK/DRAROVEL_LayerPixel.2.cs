@@ -504,7 +504,12 @@ namespace LorlaRel.NDK
       }
 
       // empty image ?
-      if ( ( sampling.imageWidth <= 0 ) || ( imgHeight <= 0 ) ) return retVal ;
+      if ( ( sampling.imageWidth <= 0 ) || ( imgHeight <= 0 ) )
+      {
+        extZoom = 1 ;
+        FAntialias = fSameDim;
+        return retVal ;
+      }
 
       // set view rectangle
       rect = LorlaRel.RTL.__Global.Rect( xPixStart, yPixStart, xPixStart + sampling.imageWidth, yPixStart + imgHeight );
@@ -544,6 +549,8 @@ namespace LorlaRel.NDK
             _isAsyn = true;
 
             getAsyncState( ref _isAsyn, ref _isLast, ref _isBusy );
+            extZoom = 1 ;
+            FAntialias = fSameDim;
             return retVal;
           }
       }
@@ -799,8 +806,8 @@ namespace LorlaRel.NDK
           {
             for ( int u = sampling.outputLeft; u < sampling.owidth + sampling.outputLeft; u++ )
             {
-              if ( gridTab[v][u] != -99999 )
-                _grid[v][u] = gridTab[v][u] ;
+              if ( gridTab[v - sampling.outputTop][u - sampling.outputLeft] != -99999 )
+                _grid[v][u] = gridTab[v - sampling.outputTop][u - sampling.outputLeft] ;
             }
           }
         }
