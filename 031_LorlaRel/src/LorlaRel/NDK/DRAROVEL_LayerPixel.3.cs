@@ -54,7 +54,7 @@ namespace LorlaRel.NDK
                     if (_extent.YMax > FExtent.YMax) { top = 0; destY = (int)RoundS((_extent.YMax - FExtent.YMax) / FPixelSize.Y); }
                                                 else { top = (int)RoundS((FExtent.YMax - _extent.YMax) / FPixelSize.Y); destY = 0; }
 
-                    outWidth = _width;
+                    outWidth = _width - destX;
                     // The width is clipped to the layer's right edge; when nothing is left, no row
                     // is written.
                     if (left + outWidth > FBitWidth)
@@ -62,7 +62,7 @@ namespace LorlaRel.NDK
                       outWidth = FBitWidth - left;
                     }
 
-                    outHeight = _height;
+                    outHeight = _height - destY;
                     if (top + outHeight > FBitHeight)
                     {
                       outHeight = FBitHeight - top;
