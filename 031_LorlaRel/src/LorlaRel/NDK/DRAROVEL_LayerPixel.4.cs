@@ -515,7 +515,7 @@ namespace LorlaRel.NDK
                 val = _val;
 
                 //no data value
-                if (val == -99999f)
+                if (val == FNoDataValue || val == -99999f)
                   return result;
 
                 // The order of precedence is: assigned colour ramp, then altitude zones, then gray
