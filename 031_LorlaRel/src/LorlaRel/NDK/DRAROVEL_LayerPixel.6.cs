@@ -184,7 +184,7 @@ public partial class DRAROVEL_LayerPixel : DRAROVEL_Layer
 				DRAROVEL_Color p ;
 				// Heights outside every zone get colorNoData. A height equal to the top of the
 				// last zone still uses the last zone.
-				if (!(!i && !h ? true : __Global.GisIsSameValue(b , k , a.PixelLayer.HeightEpsilon ) && d == g))
+				if (s == 0 || !(!i && !h ? true : __Global.GisIsSameValue(b , k , a.PixelLayer.HeightEpsilon ) && d == g))
 				{
 						p = a.PixelLayer.colorNoData ;
 				}
