@@ -522,7 +522,7 @@ namespace LorlaRel.NDK
                 if (internalRotation)
                 {
                     if (FRotationAngle == 0)
-                        return tmp;
+                        return result;
                     // rotateSin and rotateCos hold the sine and cosine of -FRotationAngle, so this
                     // turns the point by minus that angle about rotationPoint. With rotateSin 1
                     // and rotateCos 0, the point (1, 0) around the origin becomes (0, 1).
@@ -534,9 +534,10 @@ namespace LorlaRel.NDK
                         (result.X - rotationPoint.X) * rotateSin +  
                         (result.Y - rotationPoint.Y) * rotateCos + 
                         rotationPoint.Y;
+                    result = tmp;
                 }
 
-                return tmp;
+                return result;
             }
 
             /// <summary>
@@ -586,9 +587,10 @@ namespace LorlaRel.NDK
                         (result.Y - cntrRotFactY - yRotDivSc * 
                           (scaleXFactor * (result.X - cntrRotFactX + xRotDivSc * cntrRotY) - cntrRotX)
                         ) / ScaleYCorrection;
+                    result = tmp;
                 }
 
-                return tmp;
+                return result;
             }
 
             protected internal DRAROVEL_Extent baseRotatedExtent(DRAROVEL_Extent _ext)
@@ -1328,8 +1330,8 @@ namespace LorlaRel.NDK
                     if(vL.fromBand != _band)
                         continue;
 
-                    if ( ((object)_cs == (object)vL.CS) && 
-                         (_cs.EPSG != vL.CS.EPSG))
+                    if ( ((object)_cs != (object)vL.CS) && 
+                         ((_cs == null) || (vL.CS == null) || (_cs.EPSG != vL.CS.EPSG)))
                         continue;
 
                     // Both the requested band and this layer's own fromBand must equal the band of
