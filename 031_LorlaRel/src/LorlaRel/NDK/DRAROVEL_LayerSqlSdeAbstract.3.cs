@@ -371,7 +371,7 @@ namespace LorlaRel.NDK
 
                     if (upd2)
                         return;
-                    macroTableUpdate(0, _shp, upd2, true,
+                    macroTableUpdate(1, _shp, upd2, true,
                         TableFeatures, nameColumnFeaUid);
                 }
                 else
