@@ -819,7 +819,7 @@ namespace LorlaRel.NDK
 				if( iPrt == 0 )
 					sp += "1,";
 				else
-					sp += RTL.__Global.IntToStr(iPtr) + ",";
+					sp += RTL.__Global.IntToStr(iPtr * GetSdoDimension(ref info) + 1) + ",";
 
 				if( info._shape.ShapeType == DRAROVEL_ShapeType.Arc)
 					sp += "2,1";
@@ -828,8 +828,8 @@ namespace LorlaRel.NDK
 				else
 					sp += "2003,1";
 
-				// The offset sums part sizes, so with parts of 4 and 5 points the second triplet
-				// starts at 4.
+				// The offset counts ordinates from 1, so with 2D parts of 4 and 5 points the second
+				// triplet starts at 9.
 				iPtr += info._shape.GetPartSize(iPrt);
 				if( iPrt != info._shape.GetNumParts() -1 )
 					sp += ",";
@@ -839,7 +839,7 @@ namespace LorlaRel.NDK
 		}
 
 		/// <summary>
-		/// Emits X,Y pairs only, then trims the final comma. An empty shape gives a length of -1
+		/// Emits X,Y pairs, or X,Y,Z for three-dimensional layers, then trims the final comma. An empty shape gives a length of -1
 		/// here.
 		/// </summary>
 		internal static string BuildSdoOrdinates(ref SqlGeometryInfo info)
@@ -851,7 +851,11 @@ namespace LorlaRel.NDK
 			{
 				int t1 = info._shape.GetPartSize(iPrt) - 1;	
 				for( iPtr = 0; iPtr != t1 + 1; iPtr++ )
+				{
 					sp = RTL.__Global.Format("%s%s,%s,", new object[]{ sp, RTL.__Global.DotFloatToStr(info._shape.GetPoint(iPrt, iPtr).X), RTL.__Global.DotFloatToStr(info._shape.GetPoint(iPrt, iPtr).Y) });
+					if( GetSdoDimension(ref info) == 3 )
+						sp += RTL.__Global.DotFloatToStr(info._shape.GetPoint3D(iPrt, iPtr).Z) + ",";
+				}
 			}
 
 			string r = sp;
@@ -946,7 +950,7 @@ namespace LorlaRel.NDK
 			else if(mask == "T*T***T")
 				s = "OVERLAPBDYDISJOINT";
 			else if(mask == "F**T")
-				s = "OVERLAPBDYDISJOINT";
+				s = "TOUCH";
 			else if(mask == "F***T")
 				s = "TOUCH";
 			else if(mask == "T*T")
