@@ -138,6 +138,16 @@ namespace LorlaRel.NDK
 																					0
 																				  )
 														);
+							try
+							{
+								dataset_id = __Global.VarToInt32( oGisDb.sqlQueryGetField( getCmd( 216 ),
+																						   0
+																						 ) ) ;
+							}
+							catch (Exception)
+							{
+								dataset_id = 0 ;
+							}
 						}
 					}
 					finally
@@ -926,7 +936,7 @@ namespace LorlaRel.NDK
 				if ( isNewVersion )
 				{
 					// A dataset row is inserted only when a dataset name is given and `exists` is
-					// still true. When the lookup found a row, `dataset_id` stays 0.
+					// still true. When the lookup found a row, `dataset_id` is taken from it.
 					if ( !String.IsNullOrEmpty( nameDataset ) )
 					{
 						// insert into dataset and get new dataset ID
