@@ -40,7 +40,7 @@ namespace LorlaRel.NDK
           prj.prm.LatitudeOfOrigin =
             AngularParameter( ref geoKeys, 0, geoKeys.keyProjNatOriginLat, Double.NaN, Double.NaN ) ;
           prj.prm.ScaleFactor =
-            ProjectionParameter( ref geoKeys, 0, geoKeys.keyProjScaleAtNatOrigin, Double.NaN, Double.NaN ) ;
+            ProjectionParameter( ref geoKeys, 1, geoKeys.keyProjScaleAtNatOrigin, Double.NaN, Double.NaN ) ;
           prj.prm.FalseEasting =
             ProjectionParameter( ref geoKeys, 0, geoKeys.keyProjFalseEasting, Double.NaN, Double.NaN ) ;
           prj.prm.FalseNorthing =
@@ -333,6 +333,7 @@ namespace LorlaRel.NDK
         case 18 : {
           prj.prj = 9806;
           pcsName = "CT_CassiniSoldner";
+          prj.prm = __Global.CSProjectedCoordinateSystemList().DefaultParams(prj.prj);
           prj.prm.CentralMeridian =
             AngularParameter( ref geoKeys, 0, geoKeys.keyProjNatOriginLong, Double.NaN, Double.NaN  ) ;
           prj.prm.LatitudeOfOrigin =
@@ -460,7 +461,7 @@ namespace LorlaRel.NDK
           break ;
         }
         case 27 : {
-          prj.prj = 9809 ;
+          prj.prj = 9808 ;
           pcsName = "CT_TransvMercator_SouthOrientated";
           prj.prm = __Global.CSProjectedCoordinateSystemList().DefaultParams(prj.prj);
           prj.prm.CentralMeridian =
