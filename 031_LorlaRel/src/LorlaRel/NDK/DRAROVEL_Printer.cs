@@ -283,7 +283,13 @@ namespace LorlaRel.NDK
 			DRAROVEL_Printer self = this;
 
 			FGraphics = _graphics;
-			self.prepareMetrics();
+			if ( FPrinter != null )
+				self.prepareMetrics();
+			else
+			{
+				FPpiX = (int)LorlaRel.RTL.__Global.RoundS(FGraphics.DpiX);
+				FPpiY = (int)LorlaRel.RTL.__Global.RoundS(FGraphics.DpiY);
+			}
 		}
 
 		///<inheritdoc/>
