@@ -11,6 +11,9 @@ namespace LorlaRel.NDK
     {
         #region private
 
+            // Set when the last ForEach call on this node was stopped by the callback.
+            private bool _abortRequested;
+
             /// <summary>
             /// Counts only the bytes below a node: for each existing child, 16 bytes plus 4 per
             /// feature plus 12 more, then that child's own descendants. A child with 2 features and
@@ -160,20 +163,30 @@ namespace LorlaRel.NDK
             {
                 int i;
                 bool Abort = false;
+                _abortRequested = false;
 
 
                 // The callback fires once per child slot with uid -1 and this node's extent,
-                // before that child is visited. An abort inside a child only stops that child, and
-                // the parent continues.
+                // before that child is visited. An abort inside a child also stops the parent.
                 for (i = 0; i <= NumSubNodes - 1; i++)
                 {
                     if (_callback != null)
                         _callback(new DRAROVEL_QuadTreeItem(-1, Extent), _data, ref Abort);
 
                     if (Abort)
+                    {
+                        _abortRequested = true;
                         return;
+                    }
                     if (SubNodes[i] != null)
+                    {
                         SubNodes[i].ForEach(_callback, _data);
+                        if (SubNodes[i]._abortRequested)
+                        {
+                            _abortRequested = true;
+                            return;
+                        }
+                    }
                 }
 
                 // Features are reported after all children, and the Abort flag can stop the loop
@@ -184,7 +197,10 @@ namespace LorlaRel.NDK
                         _callback(Features[i], _data, ref Abort);
                     
                     if (Abort)
+                    {
+                        _abortRequested = true;
                         return;
+                    }
                 }
             }
         #endregion
