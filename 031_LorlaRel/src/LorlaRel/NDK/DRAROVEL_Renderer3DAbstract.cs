@@ -313,8 +313,8 @@ namespace LorlaRel.NDK
 
 		protected internal bool bDefaultIgnoreCut;
 		/// <summary>
-		/// Thresholds read by zValue. sglIgnoreAbove, sglIgnoreBelow and sglCutBelow are returned
-		/// unchanged as scene heights.
+		/// Thresholds read by zValue. sglIgnoreAbove and sglIgnoreBelow are returned unchanged as
+		/// scene heights; cut heights are scaled like normal heights.
 		/// </summary>
 		protected internal double dIgnoreAbove;
 		protected internal float sglIgnoreAbove;
@@ -1064,7 +1064,7 @@ namespace LorlaRel.NDK
 				}
 
 				// set it to cut below
-				result = sglCutBelow;
+				result = (float)(zScaleFactor * curDem[0].Nz * (dCutBelow - zLevel) / zUnit);
 
 				return result;
 			}
@@ -1073,13 +1073,13 @@ namespace LorlaRel.NDK
 			if (arGrid_r[r][c] < dCutBelow) {
 
 				// set it to cut below threshold
-				result = sglCutBelow;
+				result = (float)(zScaleFactor * curDem[0].Nz * (dCutBelow - zLevel) / zUnit);
 				return result;
 			}
 
 			// should cut above ?
 			if (arGrid_r[r][c] > dCutAbove) {
-				result = (float)(zScaleFactor * (dCutAbove - zLevel) / zUnit);
+				result = (float)(zScaleFactor * curDem[0].Nz * (dCutAbove - zLevel) / zUnit);
 				return result;
 			}
 
