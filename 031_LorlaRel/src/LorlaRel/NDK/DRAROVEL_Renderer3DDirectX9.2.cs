@@ -478,7 +478,7 @@ namespace LorlaRel.NDK
 			// scaled by powers of 10 until y exceeds 10. Example: gap 0.05 gives coeff 10 and y 2,
 			// then coeff 100 and y 25. y is reused later as a column counter.
 			y = (int)(LorlaRel.RTL.__Global.TruncS(5 * isolineGap)) ;
-			if (y == 0) do {
+			if ((y == 0) && (isolineGap != 0d)) do {
 				tmpIsolineCoeff *= 10 ;
 				y = (int)(LorlaRel.RTL.__Global.TruncS(5 * tmpIsolineCoeff * isolineGap)) ;
 			} while (y <= 10);
