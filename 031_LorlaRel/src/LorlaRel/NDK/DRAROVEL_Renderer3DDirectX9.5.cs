@@ -68,6 +68,7 @@ namespace LorlaRel.NDK
             REG_SP._part = _part;
             REG_SP._layer = _layer;
             bool result = false;
+            bool paintSet = false;
             try
             {
                 REG_SP._layer = null;
@@ -76,6 +77,7 @@ namespace LorlaRel.NDK
                 // returns false with the outputs still holding the values they had on entry.
                 if (inPaint1) return result;
                 inPaint1 = true;
+                paintSet = true;
                 REG_SP.testval = 1E+10F;
                 REG_SP.d0 = REG_SP.testval;
                 REG_SP.pd = REG_SP.d0;
@@ -366,6 +368,8 @@ namespace LorlaRel.NDK
             {
                 // The finally block copies the context back to the ref parameters on every path,
                 // including the early returns and any exception.
+                if (paintSet)
+                    inPaint1 = false;
                 _ptg = REG_SP._ptg;
                 _shp = REG_SP._shp;
                 _part = REG_SP._part;
@@ -930,8 +934,8 @@ namespace LorlaRel.NDK
                     REG_SP.hr = IDirect3DDevice9Extender.GetBackBuffer(NFd, 0, 0, BackBufferType.Mono, out backSurface2);
                     if (REG_SP.hr == 0)
                     {
-                        CopyBackBuffer(ref REG_SP, REG_SP.d3dsdbackbuffer.Height * yi,
-                                       REG_SP.d3dsdbackbuffer.Width * xi
+                        CopyBackBuffer(ref REG_SP, REG_SP.d3dsdbackbuffer.Height * (yi - y1),
+                                       REG_SP.d3dsdbackbuffer.Width * (xi - x1)
                         );
                         intf = backSurface2;
                         LorlaRel.RTL.__Global.ReleaseInterface(ref intf);
@@ -939,8 +943,10 @@ namespace LorlaRel.NDK
                     }
                     else
                     {
-                        // If the back buffer cannot be read, the method returns with the
-                        // projection still scaled and captureScreen still set.
+                        // If the back buffer cannot be read, the method restores the
+                        // projection and captureScreen and returns.
+                        DFB = SaveDeviceProjectionMatrix;
+                        captureScreen = false;
                         return;
                     }
                 }
