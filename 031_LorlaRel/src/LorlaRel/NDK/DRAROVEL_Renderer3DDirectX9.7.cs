@@ -504,7 +504,7 @@ public partial class DRAROVEL_Renderer3DDirectX9 : DRAROVEL_Renderer3DDirectXAbs
             }
             vertexIndex++;
           }
-          while( vertexIndex < state.numvert - 3 );
+          while( vertexIndex < state.numvert - 2 );
           shapeIndex++;
         }
         while( shapeIndex != lastShape );
