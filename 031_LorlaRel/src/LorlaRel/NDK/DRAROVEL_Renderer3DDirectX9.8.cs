@@ -354,7 +354,7 @@ namespace Internal
 				return;
 			// A fresh array of the right length is zero-filled, so the counting below starts from
 			// zero. For faceSubsets {1,0,1} this gives counts {1,2}.
-			System.Array.Resize<uint>(ref subsetFaceCounts, ((int)(_subsetCount)));
+			subsetFaceCounts = new uint[_subsetCount];
 			int subset, face, other;
 			int _end__ = (int)(FaceCount()) - 1;
 			for (face = 0; face <= _end__; face++) {
@@ -368,6 +368,10 @@ namespace Internal
 			// the next later face that does, and the index triples are swapped with it so the
 			// triangle moves along with its subset number.
 			for (face = 0; face <= _end___; face++) {
+				while ((subset) < (_subsetCount) && subsetFaceCounts[subset] == 0)
+					subset = (subset) + 1;
+				if ((subset) == (_subsetCount))
+					break;
 				if (faceSubsets[face] == subset) {
 					count = (count) + 1;
 					// Once the current subset has all its faces it advances to the next one. After
@@ -404,7 +408,7 @@ namespace Internal
 		/// <summary>
 		/// Uploads all vertices and all indices again on every call before drawing, so changes made
 		/// to the arrays take effect on the next draw. The return value is always 0, including when
-		/// the index lock fails and nothing is drawn. The vertex lock results are not checked.
+		/// the index lock fails and nothing is drawn. A failed vertex lock also draws nothing.
 		/// </summary>
 		public unsafe int DrawSubset(uint _subset)
 		{
@@ -420,7 +424,8 @@ namespace Internal
 					// next. If they do not agree, the device reads the vertices wrongly.
 					device.SetStreamSource(0, textureVertexBuffer, 0, ((int)(sizeof(DRAROVEL_Renderer3DTextureVertex))));
 					IDirect3DDevice9Extender.SetFVF(device, (global::SharpDX.Direct3D9.VertexFormat.Position | global::SharpDX.Direct3D9.VertexFormat.Normal | global::SharpDX.Direct3D9.VertexFormat.Diffuse | global::SharpDX.Direct3D9.VertexFormat.Texture1));
-					mesh.lockTextureVertexBuffer(ref textureStream);
+					if (mesh.lockTextureVertexBuffer(ref textureStream) != (0))
+						return (result);
 					textureStream.WriteRange(textureVertices);
 					// A null array is passed because the stream was already filled above. Passing
 					// the vertices would write them a second time, past the end of the locked
@@ -430,7 +435,8 @@ namespace Internal
 				case COLOR_VERTEX_FORMAT:
 					device.SetStreamSource(0, colorVertexBuffer, 0, ((int)(sizeof(DRAROVEL_Renderer3DColorVertex))));
 					IDirect3DDevice9Extender.SetFVF(device, (global::SharpDX.Direct3D9.VertexFormat.Position | global::SharpDX.Direct3D9.VertexFormat.Normal | global::SharpDX.Direct3D9.VertexFormat.Diffuse));
-					mesh.lockColorVertexBuffer(ref colorStream);
+					if (mesh.lockColorVertexBuffer(ref colorStream) != (0))
+						return (result);
 					colorStream.WriteRange(colorVertices);
 					mesh.unlockColorVertexBuffer(ref colorStream, ref (noColorData));
 					break;
