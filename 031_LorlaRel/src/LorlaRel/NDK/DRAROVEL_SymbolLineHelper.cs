@@ -215,7 +215,11 @@ namespace LorlaRel.NDK
                 } while ( true ) ;
             }
             else
-                renderer.CanvasDrawPolyLine( p._drawbuf ) ;
+            {
+                renderer.CanvasPen.Color = col ;
+                renderer.CanvasPen.Width = _sym.Size ;
+                renderer.CanvasDrawPolyLine( p._drawbuf, p._cnt ) ;
+            }
         }
 
         private static bool can_draw(
