@@ -124,8 +124,8 @@ namespace LorlaRel.NDK
 			int hw ;
 
 			rct  = ((DRAROVEL_FileSVG)fsvg).SVGViewBox ;
-			hw = this.Width / 2 ;
-			hh = this.Height / 2 ;
+			hw = (int)RoundS( ( rct.Right - rct.Left ) / 2.0 ) ;
+			hh = (int)RoundS( ( rct.Bottom - rct.Top ) / 2.0 ) ;
 
 			// A shield places its label through the label box, so only ordinary symbols get an
 			// anchor offset.
