@@ -512,6 +512,7 @@ namespace LorlaRel.NDK
 					if (__Global.GisIsNoWorld( chk.Extent)  || chk.Items.Count==0)
 					{
 						fet = FWFSServer[ chk.Name ] ;
+						extent = chk.Extent ;
 
 						if ( fet.IsDataReady() )
 							chk.Stream = fet.Data;
