@@ -147,15 +147,15 @@ namespace LorlaRel.NDK
                     }
 
                     scwestr = __Global.GetShortPath( Path ) ;
-                    // The retry always opens from the path with no memory buffer. A stream-only
-                    // layer therefore gets its password attempt against the path, not against
-                    // fileMemory.
+                    // The retry opens the same source as the first attempt: fileMemory for a
+                    // stream layer, the path otherwise.
                     fileId = __Global.fnInit( __Global.ToNativeString( scwestr ), __Global.ToNativeString( pass ),
-                                              null, 0 ) ;
+                                              ( Stream != null ) ? fileMemory : null,
+                                              ( Stream != null ) ? (int)Stream.Size() : 0 ) ;
 
-                    // A non-empty password is cached under the layer name whether or not this open
+                    // A non-empty password is cached under the layer name once this open has
                     // succeeded. Later reopens after Dormant then do not prompt again.
-                    if ( !LorlaRel.RTL.__Global.IsStringEmpty( pass ) )
+                    if ( ( fileId >= 0 ) && !LorlaRel.RTL.__Global.IsStringEmpty( pass ) )
                     {
                         __Global.GisPasswordList().Add( Name, @"password", pass ) ;
                     }
@@ -192,10 +192,11 @@ namespace LorlaRel.NDK
 
 
             // The native grid band is one-based in Params and zero-based in the decoder, hence the
-            // minus one. Grid images are always drawn antialiased.
+            // minus one; a band of 0 selects the first band. Grid images are always drawn
+            // antialiased.
             if ( FIsNativeGridImage )
             {
-                __Global.fnSetGridBand( fileId, (short)(Params.Pixel.GridBand - 1) );
+                __Global.fnSetGridBand( fileId, (short)( ( Params.Pixel.GridBand > 0 ) ? ( Params.Pixel.GridBand - 1 ) : 0 ) );
                 FAntialias = true ;
             }
             else if ( FIsGridImage )
@@ -1293,9 +1294,9 @@ namespace LorlaRel.NDK
                     }
                 }
 
-                // A 4-byte-aligned row width is computed, but only row 0 is copied from a fresh
-                // strip, so its offset is always 0.
-                h_lineWidth = ( _bytes + 3 ) / 4 * 4;
+                // Rows of a fresh strip are packed at h_count pixels x 3 bytes, as in the cached
+                // strip.
+                h_lineWidth = h_count * 3;
 
                 stripeLines = ( FBitHeight + prevBufLinesNo - 1) / prevBufLinesNo ;
 
@@ -1320,7 +1321,7 @@ namespace LorlaRel.NDK
                 
                 // Near the bottom the strip is cut at the last zoomed line. When zoomed out, the
                 // start moves back one line. That shift leaves the requested line at row 1 of the
-                // strip, while row 0 is the one copied.
+                // strip, which is the row copied.
                 if ( ( stripeAtLine + mylines ) > stripeLines )
                 {
                     if ( ( prevBufLinesNo > 1 ) && ( stripeAtLine > 0 ) )
@@ -1332,6 +1333,9 @@ namespace LorlaRel.NDK
 
                 // load required lines
                 __Global.fnLoadStrip( fileId, stripeAtLine, mylines, h_start, h_count );
+
+                h_scanline = limitStart - stripeAtLine ;
+                limitStart = stripeAtLine ;
 
                 lineData.src_line = fileBuffer;
                 lineData.src_linex = ( h_scanline ) * ( h_lineWidth );
@@ -1421,7 +1425,7 @@ namespace LorlaRel.NDK
                 }
 
                 h_bytes     = _pixCount * 3;
-                h_lineWidth = (( h_bytes + 3 ) / 4 ) * 4;
+                h_lineWidth = h_bytes;
 
                 stripeLines = ( FBitHeight + prevBufLinesNo - 1 ) / prevBufLinesNo ;
 
@@ -1453,6 +1457,9 @@ namespace LorlaRel.NDK
                 }
 
                 __Global.fnLoadStrip( fileId, stripeAtLine, mylines, h_start, h_count );
+
+                h_scanline = limitStart - stripeAtLine ;
+                limitStart = stripeAtLine ;
 
                 pixelData.src_line = fileBuffer;
                 pixelData.src_linex = ( h_scanline ) * ( h_lineWidth );
@@ -1622,6 +1629,8 @@ namespace LorlaRel.NDK
                 mylines = limitLines;
                 limitLinesNo = limitLines;
                 
+                // A fresh strip is loaded at the requested pixel count.
+                bufferLineWidth = ( h_count * gridData.bpp );
                 if ( (Int64)mylines * (Int64)bufferLineWidth > fileBufferSize )
                 {
                     mylines = (int)( fileBufferSize / bufferLineWidth ) ;
@@ -1644,6 +1653,9 @@ namespace LorlaRel.NDK
                 }
 
                 __Global.fnLoadStrip( fileId, stripeAtLine, mylines, h_start, h_count );
+
+                h_scanline = limitStart - stripeAtLine ;
+                limitStart = stripeAtLine ;
 
                 gridData.src_line = fileBuffer;
                 gridData.src_linex = ( h_scanline ) * bufferLineWidth ;
@@ -1812,6 +1824,23 @@ namespace LorlaRel.NDK
        )
        {
           Dormant();
+
+          if ( __Global.MrSIDLibraryHandle != 0 )
+          {
+              if ( fileId != 0 )
+              {
+                  __Global.fnFree( fileId );
+              }
+
+              if ( __Global.AssignedPtr( fileBuffer ) )
+              {
+                  Marshal.FreeHGlobal( fileBuffer );
+              }
+
+              fileBuffer = IntPtr.Zero ;
+              fileId = 0;
+              fileOpened = false;
+          }
 
            __Global.MrSIDLayerRefCount-- ;
            if ( __Global.MrSIDLayerRefCount <= 0 )
