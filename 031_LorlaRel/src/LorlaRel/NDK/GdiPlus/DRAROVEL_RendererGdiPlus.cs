@@ -2937,8 +2937,8 @@ namespace LorlaRel.NDK.GdiPlus
             setupPen(currentCanvas, currentCanvas.w96k.Color, currentCanvas.w96k.Style, null, 
                                            DRAROVEL_BrushStyle.Solid,  DRAROVEL_LineCap.Round, DRAROVEL_LineJoin.Round, currentCanvas.w96k.Width ) ;
            
-            ul  = __Global.Point((int)(_origin_x - (_radius / 2)), (int)(_origin_y + (_radius / 2))); // swap Y to inverted canvas coordinate system
-            lr  = __Global.Point((int)(_origin_x + (_radius / 2)), (int)(_origin_y - (_radius / 2))); // swap Y to inverted canvas coordinate system
+            ul  = __Global.Point((int)(_origin_x - _radius), (int)(_origin_y + _radius)); // swap Y to inverted canvas coordinate system
+            lr  = __Global.Point((int)(_origin_x + _radius), (int)(_origin_y - _radius)); // swap Y to inverted canvas coordinate system
 
             // For example, _angle_0 = 0 gives -90 degrees, which is the top of the circle.
             deg_0   = (int)__Global.RoundS(((_angle_0 * 180) / Math.PI) - 90); // shift rad to deg and - 90 to swap with top zero
@@ -4078,7 +4078,14 @@ namespace LorlaRel.NDK.GdiPlus
         {
             if ( Viewer.Editor.EditingPointsStyle.PointsFont.Color != Viewer.Editor.EditingPointsStyle.PointsBackground )
             {
-                Point size = CanvasTextExtent( _text ) ;
+                Point size ;
+                DRAROVEL_CanvasInternal prevCanvas = currentCanvas ;
+                try {
+                    currentCanvas = editorCanvas ;
+                    size = CanvasTextExtent( _text ) ;
+                } finally {
+                    currentCanvas = prevCanvas ;
+                }
                 setupBrush( editorCanvas, Viewer.Editor.EditingPointsStyle.PointsBackground, null, DRAROVEL_BrushStyle.Solid ) ;
                 int margin = TwipsToPixels( 15 ) ;
                 drawRectangle( _x - margin, _y, _x + size.X + margin, _y + size.Y, editorCanvas ) ;

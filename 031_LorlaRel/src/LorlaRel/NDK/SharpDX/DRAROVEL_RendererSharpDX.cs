@@ -3865,8 +3865,8 @@ namespace LorlaRel.NDK.SharpDX
 		public override void CanvasDrawPie(double _angle_0, double _angle_1, int _radius, int _origin_x, int _origin_y)
 		{
 			global::SharpDX.Mathematics.Interop.RawVector2[] pieArray = null;
-			// _radius is treated as a diameter here.
-			int r = Convert.ToInt32(_radius / 2.0);
+			// _radius is the pie's radius.
+			int r = _radius;
 
 			double segment;
 			int velikost, i;
@@ -3875,7 +3875,7 @@ namespace LorlaRel.NDK.SharpDX
 			// A sweep of a full turn or more is drawn as an ellipse.
 			if (angle >= Math.PI * 2)
 			{
-				CanvasDrawEllipse(_origin_x - r, _origin_y - r, _radius, _radius);
+				CanvasDrawEllipse(_origin_x - r, _origin_y - r, 2 * r, 2 * r);
 				return;
 			}
 

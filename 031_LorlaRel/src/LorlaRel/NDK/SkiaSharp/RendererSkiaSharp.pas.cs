@@ -1975,9 +1975,9 @@ namespace LorlaRel.NDK.SkiaSharp
 			DRAROVEL_LineCap old_cap = default(DRAROVEL_LineCap);
 			DRAROVEL_LineJoin old_join = default(DRAROVEL_LineJoin);
 
-			// The radius argument is halved for both axes, so _radius is treated as the full span
-			// of the pie. The rotation of π/2 sets where angle 0 points.
-			generateConePoints(ref params_, _origin_x, _origin_y, _radius / 2, _radius / 2,
+			// _radius is the pie's radius on both axes. The rotation of π/2 sets where angle 0
+			// points.
+			generateConePoints(ref params_, _origin_x, _origin_y, _radius, _radius,
 				_angle_0, _angle_1, Math.PI / 2, 30);
 			try {
 				old_cap = CanvasPen.LineCap;
