@@ -429,7 +429,7 @@ namespace Internal
        private LorlaRel.NDK.DRAROVEL_Bitmap m_Bitmap       = null ;
        private System.Drawing.Point m_Offset      = new System.Drawing.Point( 0 , 0 ) ;
        private LorlaRel.NDK.DRAROVEL_BrushStyle m_BrushStyle  = LorlaRel.NDK.DRAROVEL_BrushStyle.Solid ;
-       private int m_PPI ;
+       private int m_PPI          = 96 ;
        private bool m_IsModified  = false ;
 
        /// <summary>
