@@ -148,10 +148,14 @@ namespace LorlaRel.NDK
         /// </summary>
         internal void SetSelected(bool value)
         {
+            bool wasSelected = isSelected;
             isSelected = value;
             if (selectedNodes != null)
                 if (value)
-                    selectedNodes.Add(this);
+                {
+                    if (!wasSelected)
+                        selectedNodes.Add(this);
+                }
                 else
                     selectedNodes.Remove(this);
         }
