@@ -1362,7 +1362,7 @@ namespace LorlaRel.NDK
             // not overwritten before they are used.
             if ( bitsPerPixel == 4 )
             {
-               i = t - 2;
+               i = ( t - 1 ) & ~1;
                while ( i >= 0 )
                {
                   nfo_row.FBlockBuf[ i + 1 ] = (byte)( ( ( nfo_row.FBlockBuf[ i >> 1 ] >> 4 ) & 15 ) / 8 );
