@@ -200,10 +200,10 @@ namespace LorlaRel.NDK
                                                      csId
                                                    );
                             fmask = _de9im;
-                            // Pads the DE-9IM mask on the right with '*'. The loop runs 10 -
-                            // StringLast(_de9im) times and adds nothing when that count is not
+                            // Pads the DE-9IM mask on the right with '*'. The loop runs 9 minus
+                            // the mask length times and adds nothing when that count is not
                             // positive.
-                            for (i = 0; i <= 9 - LorlaRel.RTL.__Global.StringLast(_de9im); i++)
+                            for (i = 0; i < 9 - _de9im.Length; i++)
                                 fmask += "*";
                             wqry = LorlaRel.RTL.__Global.Format( " %s.STRelate(%s,'%s')=1 ",
                                                     getCmdGEOMETRY(),
