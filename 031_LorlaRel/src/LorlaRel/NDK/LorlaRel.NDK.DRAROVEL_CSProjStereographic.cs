@@ -486,11 +486,9 @@ namespace LorlaRel.NDK
             else
             {
                 linvTrsPhi = __Global.Hypot(x, y);
-                // On the sphere the inverse only accepts points within radiusFactor of the centre;
-                // beyond that the point is reported with error 100. For example, with ScaleFactor
-                // 1 in equatorial mode radiusFactor is 2, so any point with hypot(x,y) > 2 is
-                // rejected.
-                if (Math.Abs(linvTrsPhi / radiusFactor) > 1)
+                // On the sphere the inverse accepts any finite distance from the centre; only a
+                // point at infinity, the image of the antipode, is reported with error 100.
+                if (double.IsInfinity(linvTrsPhi / radiusFactor))
                 {
                     FError = 100;
                     unprojectPost(ref _coords, 1.7e+308, 1.7e+308);
