@@ -1369,7 +1369,7 @@ namespace LorlaRel.NDK
                                 if (updSkipGeom && updSkipFields)
                                     return;
 
-                                if (!updSkipGeom)
+                                if (!updSkipGeom || !updSkipFields)
                                     sqlTableOpenWrite(0, Table, FIndexColumn, lCounter);
                                    
                             }
@@ -1949,7 +1949,7 @@ namespace LorlaRel.NDK
             // The metadata geometry column names are used when found; otherwise the defaults are
             // used. A coordinate system GUID is read only when a row exists.
             if (IsStringEmpty(forcedGeometryColumn))
-              oGisDb.sqlQueryOpen(Format(prepareCommand("SELECT [<#FieldName#>],[GeometryType],[GCoordSystemGUID],[NATIVE_GEOMETRY], [NATIVE_SRID] FROM [<#GeometryProperties#>] <#GP#>, [<#FieldLookup#>] <#FL#>, [GFieldMapping] <#FM#> WHERE <#FL#>.[<#FeatureName#>]='%s' AND <#FL#>.[<#IndexID#>]=<#GP#>.[<#IndexID#>] AND <#FL#>.[FeatureName]=<#FM#>.[TABLE_NAME] AND <#FL#>.[FieldName]=<#FM#>.[COLUMN_NAME]"), new object[] { sqlLiteral(Table) }), 0);
+              oGisDb.sqlQueryOpen(Format(prepareCommand("SELECT [<#FieldName#>],[GeometryType],[GCoordSystemGUID],[NATIVE_GEOMETRY], [NATIVE_SRID] FROM [<#GeometryProperties#>] <#GP#>, [<#FieldLookup#>] <#FL#>, [GFieldMapping] <#FM#> WHERE <#FL#>.[<#FeatureName#>]='%s' AND <#FL#>.[<#IndexID#>]=<#GP#>.[<#IndexID#>] AND <#FL#>.[FeatureName]=<#FM#>.[TABLE_NAME] AND <#FL#>.[FieldName]=<#FM#>.[COLUMN_NAME]"), new object[] { sqlLiteral(strName) }), 0);
             else
               oGisDb.sqlQueryOpen(Format(prepareCommand("SELECT [<#FieldName#>],[GeometryType],[GCoordSystemGUID][NATIVE_GEOMETRY], [NATIVE_SRID] FROM [<#GeometryProperties#>] <#GP#>, [<#FieldLookup#>] <#FL#> WHERE <#FL#>.[<#FeatureName#>]='%s' AND <#FL#>.[<#FieldName#>]='%s' AND <#FL#>.[<#IndexID#>]=<#GP#>.[<#IndexID#>] AND <#FL#>.[FeatureName]=<#FM#>.[TABLE_NAME] AND <#FL#>.[FieldName]=<#FM#>.[COLUMN_NAME]"), new object[] { sqlLiteral(strName), sqlLiteral(forcedGeometryColumn) }), 0);
             try
@@ -2336,10 +2336,9 @@ namespace LorlaRel.NDK
 
                         string sRelate = _de9im;
                         // This pads the DE-9IM pattern with '*' so that a short pattern still
-                        // matches nine positions in STRelate. The loop bound depends on StringLast
-                        // of the pattern, so the number of '*' appended follows from that value
-                        // and not from a count of nine characters.
-                        for (int j = 0; j <= (9 - StringLast(_de9im)); j++ )
+                        // matches nine positions in STRelate. Characters are appended only until
+                        // the pattern is nine characters long.
+                        for (int j = sRelate.Length; j < 9; j++ )
                             sRelate += "*"; 
 
                         relate = Format(" %s.STRelate(%s,'%s')=1 ",
