@@ -141,7 +141,7 @@ namespace LorlaRel.NDK
                            shpL = GetShape( i_0 ) ;
                            if( shpL != null )
                            {
-                               ((DRAROVEL_ShapeComplex)(Result)).AddShape( shpL );;
+                               ((DRAROVEL_ShapeComplex)(Result)).AddShape( shpL.CreateCopy() );;
                            }
                            i_0++;
                        } while( i_0 != length_0 ) ;
@@ -206,7 +206,7 @@ namespace LorlaRel.NDK
                            shpL = GetShape( i_0 ) ;
                            if( shpL != null )
                            {
-                               ((DRAROVEL_ShapeComplex)(Result)).AddShape( shpL );;
+                               ((DRAROVEL_ShapeComplex)(Result)).AddShape( shpL.CreateCopy() );;
                            }
                            i_0++;
                        } while( i_0 != length_0 ) ;
