@@ -61,7 +61,8 @@ namespace LorlaRel.NDK
             try
             {
                 // Any existing table is dropped here. Errors are ignored, and Build runs in every
-                // case.
+                // case, except when the storage is not supported.
+                EGIS_Exception unsupportedErr = null;
                 try
                 {
                     macroConnect();
@@ -71,7 +72,8 @@ namespace LorlaRel.NDK
                        ( oGisDb.IsOracle && enabledOciProvider() && ( storageName != LorlaRel.RTL.__Global.UpperCase( "SdeLob" ) )  && ( storageName != LorlaRel.RTL.__Global.UpperCase( "SdeOgcWkb" ) ) && ( storageName != LorlaRel.RTL.__Global.UpperCase( "SdeStGeometry" ) ) && ( storageName != LorlaRel.RTL.__Global.UpperCase( "SdeSdoGeometry" ) ) )
                     )
                     {
-                        throw new EGIS_Exception( __Global._rsrc(__Global.GIS_RS_ERR_UNIMPLEMENTED) );
+                        unsupportedErr = new EGIS_Exception( __Global._rsrc(__Global.GIS_RS_ERR_UNIMPLEMENTED) );
+                        throw unsupportedErr;
                     }
 
                     macroTableDrop();
@@ -80,6 +82,8 @@ namespace LorlaRel.NDK
 
                 catch
                 {
+                    if ( unsupportedErr != null )
+                        throw;
                 }
 
                 ViewFeatures = "";
