@@ -677,7 +677,16 @@ namespace LorlaRel.NDK
 					}
 				}
 
-				if ( !_skipGeom )
+				if ( !_skipGeom &&
+						 !( ( _table == TableGeometry ) ||
+								( ( _table == TableFeatures ) &&
+									( ( storageName == global::LorlaRel.RTL.__Global.UpperCase( "SdeGeometry" ) ) ||
+										( storageName == global::LorlaRel.RTL.__Global.UpperCase( "SdeGeography" ) ) ||
+										( storageName == global::LorlaRel.RTL.__Global.UpperCase( "SdeSdoGeometry" ) )
+									)
+								)
+							)
+					)
 				{
 					// With _skipFields, the geometry assignment starts the list.
 					if ( fields_names.Length > 0 )
