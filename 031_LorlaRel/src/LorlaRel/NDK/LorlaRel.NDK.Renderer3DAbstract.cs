@@ -110,13 +110,23 @@ namespace LorlaRel.NDK
             c = (linA * linA + 1) * Mx * Mx - dstToCtr * dstToCtr;
             d = b * b - 4 * a * c;
 
-            Xc1 = (-b + Math.Sqrt(d)) / (2 * a);
-            Yc1 = linA * Xc1 + linB;
+            if (m1X == Mx)
+            {
+                // The line is vertical, so both points share the X of the mouse point.
+                Xc1 = Mx;
+                Yc1 = this.mousePos3D.Y + dstToCtr;
+                Xc2 = Mx;
+                Yc2 = this.mousePos3D.Y - dstToCtr;
+            }
+            else
+            {
+                Xc1 = (-b + Math.Sqrt(d)) / (2 * a);
+                Yc1 = linA * Xc1 + linB;
+                Xc2 = (-b - Math.Sqrt(d)) / (2 * a);
+                Yc2 = linA * Xc2 + linB;
+            }
 
             r = Math.Sqrt(__Global.Sqr(Xc1 - m1X) + __Global.Sqr(Yc1 - m1Y));
-
-            Xc2 = (-b - Math.Sqrt(d)) / (2 * a);
-            Yc2 = linA * Xc2 + linB;
 
             r1 = Math.Sqrt(__Global.Sqr(Xc2 - m1X) + __Global.Sqr(Yc2 - m1Y));
 
