@@ -57,10 +57,10 @@ namespace LorlaRel.NDK
 				radius = 3;
 			try
 			{
-				// A non-positive scaleX falls back to the source/destination width ratio and is
+				// A non-positive scaleX falls back to the destination/source width ratio and is
 				// stored back in the field, so later calls reuse it.
 				if ( scaleX <= 0 )
-					scaleX = (double)c.srcWidth / (double)c.dstWidth;
+					scaleX = (double)c.dstWidth / (double)c.srcWidth;
 
 				c.scalex1 = (float)scaleX;
 				// scaley1 is scalex1 corrected by the ratio of the horizontal to the vertical
