@@ -103,6 +103,7 @@ namespace LorlaRel.NDK.PVL {
 			 }
 			 finally
 			 {
+				( ( layer.Statistics ) as DRAROVEL_StatisticsLayer ).BusyEvent -= doBusyEvent;
 			 }
 
 			btnOK.Enabled = true;
