@@ -528,8 +528,9 @@ namespace LorlaRel.NDK.PVL
                     if ( chbReverse.Visible )
                         h = h + chbReverse.Height + Context.HSpace ;
 
-                    // h is restarted for the right column so the final height comes from that
-                    // column alone rather than the sum of both.
+                    // h is restarted for the right column; the final height is that of the
+                    // taller column rather than the sum of both.
+                    int hLeft = h;
                     h = Context.HMargin + cbRamps.Height;
                     // ShowAll heads the right column: it sits right of chbDiscrete and just under
                     // the combo.
@@ -542,6 +543,7 @@ namespace LorlaRel.NDK.PVL
                     chbShowNames.Place(w, 0, chbReverse , Context.HMargin , chbShowAll , 0 );
                     if ( chbShowNames.Visible )
                         h = h + chbShowNames.Height + Context.HSpace ;
+                    h = Math.Max( h, hLeft );
 
                 }
 
