@@ -1354,7 +1354,7 @@ namespace LorlaRel.NDK.PVL
 
                             // Dates are compared as doubles so minValue and maxValue stay numeric
                             // for the range edits below.
-                            rv = ( double )rv ;
+                            rv = VarToDateTime( rv ).ToOADate() ;
                             if ( VarToDouble( rv ) < VarToDouble( minValue ) )
                                 minValue = rv ;
                             if ( VarToDouble( rv ) > VarToDouble( maxValue ) )
@@ -1399,9 +1399,9 @@ namespace LorlaRel.NDK.PVL
             }
             else
             {
-                edtMinimum.Text = FloatToStr( VarToDouble( minValue ) );
-                edtAverage.Text = FloatToStr( ( VarToDouble( maxValue ) + VarToDouble( minValue ) ) / 2 );
-                edtMaximum.Text = FloatToStr( VarToDouble( maxValue ) );
+                edtMinimum.Text = RTL.__Global.DotFloatToStr( VarToDouble( minValue ) );
+                edtAverage.Text = RTL.__Global.DotFloatToStr( ( VarToDouble( maxValue ) + VarToDouble( minValue ) ) / 2 );
+                edtMaximum.Text = RTL.__Global.DotFloatToStr( VarToDouble( maxValue ) );
             }
 
             lstUnique.BeginUpdate() ;
@@ -1530,6 +1530,8 @@ namespace LorlaRel.NDK.PVL
             minValue = 1.7e+308 ;
             maxValue = -1.7e+308 ;
             recordCount = 0 ;
+            isDateTime = false ;
+            countUnique = false ;
 
             uniqueLimitExceeded = false ;
             recordLimitExceeded = false ;
