@@ -166,8 +166,8 @@ namespace LorlaRel.NDK.PVL
                 else
                     index = oPages.IndexOf(oActivePage.Previous);
 
-                // oActivePage is not cleared here, so Activate deactivates the current page again
-                // before switching.
+                // Cleared so Activate does not deactivate the old page a second time.
+                oActivePage = null;
                 self.Activate(index, _sender);
             }
             finally
