@@ -208,8 +208,7 @@ namespace LorlaRel.NDK.PVL
 			// The node is created against the tree root and reparented by doCreateNode, so its
 			// parent becomes this node.
 			var oNode = new DRAROVEL_PvlTreeNode(TreeControl);
-			// The index goes only to the platform node; lstNodes always appends, so list order and
-			// the index can differ.
+			// The index goes to the platform node and to lstNodes, so list order follows the index.
 			doCreateNode(oNode, _caption, _index);
 			// The caption is set again after creation, once through the forwarded node.
 			oNode.Caption = _caption;
@@ -299,7 +298,10 @@ namespace LorlaRel.NDK.PVL
 			_node.oParent       = this;
 			_node.oTreeControl  = oTreeControl;
 
-			lstNodes.Add        (_node);
+			if ((0 <= _index) && (_index < lstNodes.Count))
+				lstNodes.Insert (_index, _node);
+			else
+				lstNodes.Add    (_node);
 			// The list is updated before the platform call, so the platform node already sees the
 			// child in its parent's list.
 			GetInstance().doCreateNode(_node, _caption, _index);
@@ -361,10 +363,12 @@ namespace LorlaRel.NDK.PVL
 			oParent = _newParent;
 			_node.oTreeControl = oTreeControl;
 
-			Parent.lstNodes.Add( _node );
-			// The given index is dropped; the platform always receives the new parent's count, so
-			// a moved node always lands last.
-			GetInstance().doMoveNode(_node, _newParent, _newParent.Count);
+			if ((0 <= _index) && (_index < Parent.lstNodes.Count))
+				Parent.lstNodes.Insert( _index, _node );
+			else
+				Parent.lstNodes.Add( _node );
+			// The given index goes to the platform, so the moved node lands at that position.
+			GetInstance().doMoveNode(_node, _newParent, _index);
 		}
 
         /// <inheritdoc/>
