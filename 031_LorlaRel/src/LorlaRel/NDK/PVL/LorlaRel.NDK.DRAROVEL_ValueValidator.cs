@@ -234,6 +234,7 @@ namespace LorlaRel.NDK.PVL
                 }
                 catch (Exception)
                 {
+                    fText = string.Empty;
                     setFontAlarm();
                 }
             }
