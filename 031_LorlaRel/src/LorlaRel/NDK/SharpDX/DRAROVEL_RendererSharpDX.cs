@@ -3584,9 +3584,12 @@ namespace LorlaRel.NDK.SharpDX
 			textLayout = createWTextLayout(new string('Y', 1), font, 10 * lbl.FontSize, 10 * lbl.FontSize);
 
 			_ascent = Convert.ToInt32(textLayout.Metrics.Height);
+			textLayout.Dispose();
 			textLayout = createWTextLayout("Yy", font, 10 * lbl.FontSize, 10 * lbl.FontSize);
 
 			_height = Convert.ToInt32(textLayout.Metrics.Height);
+			textLayout.Dispose();
+			font.Dispose();
 			_true_type = true;
 			{
 				object a_lbl = lbl;
