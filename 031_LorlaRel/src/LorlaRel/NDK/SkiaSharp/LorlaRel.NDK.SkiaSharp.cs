@@ -57,13 +57,16 @@ namespace LorlaRel.NDK.SkiaSharp
             freeObject( ref tmpGDIGraphics );
             freeObject( ref tmpGDIBitmap );
 
-            // Ownership decides what is disposed. An owned canvas is disposed directly. Otherwise
+            // Ownership decides what is disposed. An owned canvas is disposed directly, together
+            // with any surface it came from. Otherwise
             // the owned surface is disposed. When ownsObj is false, neither is touched because the
             // caller still uses them.
             if ( ownsObj ) {
                 if ( ownsCanvas ) {
                     Canvas?.Dispose();
                     Canvas = null;
+                    Surface?.Dispose();
+                    Surface = null;
                 }
                 else {
                     Surface?.Dispose();
@@ -75,6 +78,9 @@ namespace LorlaRel.NDK.SkiaSharp
                 Bitmap?.Dispose();
                 Bitmap = null;
             }
+
+            freeObject( ref grContext );
+            freeObject( ref grGlInterface );
 
             base.doDestroy();
         }
@@ -232,6 +238,16 @@ namespace LorlaRel.NDK.SkiaSharp
         internal Boolean ownsCanvas;
 
         /// <summary>
+        ///   For internal use only.
+        /// </summary>
+        private global::SkiaSharp.GRGlInterface grGlInterface;
+
+        /// <summary>
+        ///   For internal use only.
+        /// </summary>
+        private global::SkiaSharp.GRContext grContext;
+
+        /// <summary>
         ///   Create an instance of empty canvas.
         /// </summary>
         /// <param name="_width">
@@ -290,6 +306,8 @@ namespace LorlaRel.NDK.SkiaSharp
             if ( _useOpenGL ) {
                 var glInterface = global::SkiaSharp.GRGlInterface.Create();
                 var context = global::SkiaSharp.GRContext.CreateGl( glInterface );
+                grGlInterface = glInterface;
+                grContext = context;
 
                 var info = new global::SkiaSharp.SKImageInfo( _bitmap.Width, _bitmap.Height, global::SkiaSharp.SKColorType.Bgra8888, global::SkiaSharp.SKAlphaType.Unpremul );
                 Surface = global::SkiaSharp.SKSurface.Create( context, true, info );
@@ -307,7 +325,7 @@ namespace LorlaRel.NDK.SkiaSharp
             fillEmpty();
 
             ownsObj = true;
-            // ownsCanvas is true on both branches, so doDestroy disposes Canvas and not Surface.
+            // ownsCanvas is true on both branches, so doDestroy disposes Canvas and then Surface, if any.
             ownsCanvas = true;
             ownsBitmapObj = false;
         }
@@ -334,6 +352,8 @@ namespace LorlaRel.NDK.SkiaSharp
             if ( _useOpenGL ) {
                 var glInterface = global::SkiaSharp.GRGlInterface.Create();
                 var context = global::SkiaSharp.GRContext.CreateGl( glInterface );
+                grGlInterface = glInterface;
+                grContext = context;
 
                 var info = new global::SkiaSharp.SKImageInfo( _bitmap.Width, _bitmap.Height, global::SkiaSharp.SKColorType.Bgra8888, global::SkiaSharp.SKAlphaType.Unpremul );
                 Surface = global::SkiaSharp.SKSurface.Create( context, true, info );
@@ -354,7 +374,7 @@ namespace LorlaRel.NDK.SkiaSharp
 
             ownsObj = true;
             ownsCanvas = true;
-            ownsBitmapObj = false;
+            ownsBitmapObj = true;
         }
         
         /// <summary>
@@ -718,7 +738,9 @@ namespace LorlaRel.NDK.SkiaSharp
             // A short-lived canvas over Bitmap receives the snapshot at the origin and is freed
             // straight away; the surface itself is left as it is.
             var tmp = new global::SkiaSharp.SKCanvas( Bitmap );
-            tmp.DrawImage( Surface.Snapshot(), 0, 0 );
+            var image = Surface.Snapshot();
+            tmp.DrawImage( image, 0, 0 );
+            freeObject( ref image );
             freeObject( ref tmp );
         }
     } // T_CanvasEncapsulation
