@@ -784,8 +784,8 @@ namespace LorlaRel.NDK.WPF
     )
         {
             // WriteableBitmap's width, height, and pixels:
-            int w = Convert.ToInt32(wBmp.Width);
-            int h = Convert.ToInt32(wBmp.Height);
+            int w = Convert.ToInt32(wBmp.PixelWidth);
+            int h = Convert.ToInt32(wBmp.PixelHeight);
             System.Drawing.Imaging.PixelFormat pixelFormat = System.Drawing.Imaging.PixelFormat.Format32bppArgb;
 
             byte[] pixelArray = null;
