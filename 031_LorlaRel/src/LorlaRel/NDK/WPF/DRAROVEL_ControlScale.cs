@@ -411,7 +411,7 @@ namespace LorlaRel.NDK.WPF
                 {
                     rct.AssignBaseMap( bitmap.NativeBitmap , false);
                     if ( !lib::LorlaRel.NDK.__Global.IsDesignMode)
-                        renderer.CreateContext(null,null , rct , DRAROVEL_Utils.Point(0,0), (int)DRAROVEL_Utils.RoundS (r.Width), (int)DRAROVEL_Utils.RoundS (r.Height), self.GIS_Viewer.PPI, self.GIS_Viewer.FontScale );
+                        renderer.CreateContext(null,null , rct , DRAROVEL_Utils.Point(0,0), (int)DRAROVEL_Utils.RoundS (r.Width), (int)DRAROVEL_Utils.RoundS (r.Height), scaleInfo.ppi, base_fontscale );
                     else
                         renderer.CreateContext(null,null , rct , DRAROVEL_Utils.Point(0,0), (int)DRAROVEL_Utils.RoundS (r.Width), (int)DRAROVEL_Utils.RoundS (r.Height), 96, 100 );
 
@@ -711,8 +711,8 @@ namespace LorlaRel.NDK.WPF
             BitmapData bd;
             System.Windows.Int32Rect rect;
 
-            int bwidth = Convert.ToInt32(_wbmp.Width);
-            int bheight = Convert.ToInt32(_wbmp.Height);
+            int bwidth = Convert.ToInt32(_wbmp.PixelWidth);
+            int bheight = Convert.ToInt32(_wbmp.PixelHeight);
 
 
             Bitmap bmp = new Bitmap(bwidth, bheight, PixelFormat.Format32bppPArgb);
@@ -743,7 +743,7 @@ namespace LorlaRel.NDK.WPF
             if ( _wbmp != null)
                 outputWbmp = _wbmp;
             else
-                outputWbmp = new WriteableBitmap(_src.Width, _src.Height, _ppi, _ppi, System.Windows.Media.PixelFormats.Bgra32, null);
+                outputWbmp = new WriteableBitmap(_src.Width, _src.Height, _ppi, _ppi, System.Windows.Media.PixelFormats.Pbgra32, null);
 
             int size = 4 * _src.Width * _src.Height;
             Array.Resize(ref rawImage, size);
