@@ -906,8 +906,8 @@ namespace LorlaRel.NDK.WPF
         [DefaultValueAttribute( true )]
         public bool ShowInternalFields
         {
-            get { return virtual_ShowVirtualFields(); }
-            set { virtual_ShowVirtualFields( value ); }
+            get { return wrp.ShowInternalFields; }
+            set { wrp.ShowInternalFields = value; }
         }
         #endregion ShowInternalFields
 
