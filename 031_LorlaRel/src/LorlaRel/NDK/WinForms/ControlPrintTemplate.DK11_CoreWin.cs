@@ -225,13 +225,13 @@ namespace LorlaRel.NDK.WinForms
             T_ControlPrintTemplate self = this ;
             Point screenPage ;Point zero = new Point (
                     ) ;screenPage = zero	;
-            // With no page size there is nothing to scale, and going on would divide the window
-            // size by zero below.
-            if ( ( this.pageSize.X == 0 ) || ( this.pageSize.Y == 0 ) )
+            // With no page size or printer resolution there is nothing to scale, and going on
+            // would divide by zero below.
+            if ( ( this.pageSize.X == 0 ) || ( this.pageSize.Y == 0 ) || ( this.printerPpi == 0 ) )
                 return ;
             // Printer units become 96-per-inch screen pixels: a page of 850 at 100 ppi gives
-            // 850*96/100 = 816 pixels. A printerPpi of zero divides by zero here, so SetPrinter
-            // must run before the first resize.
+            // 850*96/100 = 816 pixels. A printerPpi of zero would divide by zero here, so layout
+            // waits until SetPrinter has set it.
             screenPage.X = (int)RTL.__Global.RoundS( (double)(this.pageSize.X * 96) / this.printerPpi ) ;
             screenPage.Y = (int)RTL.__Global.RoundS( (double)(this.pageSize.Y * 96) / this.printerPpi ) ;
             System.Drawing.Rectangle screenArea = RTL.__Global.Rect(
