@@ -260,11 +260,12 @@ this.DrawMode = DrawMode.OwnerDrawFixed ;
           RTL.__Global.FreeObject( ref oCopy01 ) ;
           fImageList = (TObjectList<Object>)oCopy01 ;
           SelectedIndex = -1 ;
-          // n is read before Init, so when the global list starts empty the loops below see n == 0
-          // and add no items on this call.
+          // When the global list starts empty it is initialised first and n is read again, so the
+          // loops below see the initialised ramps.
           n = NDK.__Global.GisColorRampList().Count;
           if ( n == 0 ) {
             NDK.__Global.GisColorRampList().Init();
+            n = NDK.__Global.GisColorRampList().Count;
           }
 
           fImageList = new TObjectList<Object>( true ) ;
