@@ -76,6 +76,8 @@ namespace LorlaRel.NDK.WinForms
             }
             // A non-positive EPSG from the setup dialog means it has no entry in the projected
             // list, so the selection switches to unknown instead.
+            if (oCS == null)
+                oCS = CSUnknownCoordinateSystem();
             if (oCS.EPSG > 0)
                 projHelper.ByEPSG(oCS.EPSG);
             else
