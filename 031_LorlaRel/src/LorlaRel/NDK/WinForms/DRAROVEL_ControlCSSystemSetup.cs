@@ -301,8 +301,10 @@ namespace LorlaRel.NDK.WinForms
 				// memWktChange, which rejects a switch between geographic and projected.
 				this_CS = DRAROVEL_CSFactory.ByWKT( this.memWkt.Text ) ;
 
-				// Pushes the imported values into the combo boxes and parameter boxes.
-				readCS() ;
+				// Rebuilds the tabs for the imported kind and pushes the imported values into the
+				// combo boxes and parameter boxes, then re-reads the WKT against the new kind.
+				prepareTabs() ;
+				memWktChange( _sender, _e ) ;
 			}
 		}
 
