@@ -1695,7 +1695,12 @@ namespace LorlaRel.NDK.PVL
 
             if( sMethod == GIS_RS_CLASSIFY_METHOD_DI ) {
               classifier.Method = DRAROVEL_ClassificationMethod.DefinedInterval;
-              classifier.Interval = DotStrToFloat( comboInterval.Text );
+              try {
+                classifier.Interval = DotStrToFloat( comboInterval.Text );
+              }
+              catch( Exception ) {
+                return false ;
+              }
             }
             else
             if( sMethod == GIS_RS_CLASSIFY_METHOD_EI )

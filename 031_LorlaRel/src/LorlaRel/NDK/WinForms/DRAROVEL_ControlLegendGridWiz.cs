@@ -536,9 +536,17 @@ namespace LorlaRel.NDK.WinForms
                         if (method == LorlaRel.NDK.__Global.GIS_RS_CLASSIFY_METHOD_DI)
                         {
                             class_pxl.Method = DRAROVEL_ClassificationMethod.DefinedInterval;
-                            // DotStrToFloat parses the interval text typed by the user. For
-                            // standard deviation methods it is overwritten further down.
-                            class_pxl.Interval = LorlaRel.RTL.__Global.DotStrToFloat(cmbIntervalAdvanced.Text);
+                            // DotStrToFloat parses the interval text typed by the user; text that
+                            // is not a number keeps the wizard open. For standard deviation
+                            // methods it is overwritten further down.
+                            try
+                            {
+                                class_pxl.Interval = LorlaRel.RTL.__Global.DotStrToFloat(cmbIntervalAdvanced.Text);
+                            }
+                            catch (Exception)
+                            {
+                                return false;
+                            }
                         }
                         else if (method == LorlaRel.NDK.__Global.GIS_RS_CLASSIFY_METHOD_EI)
                         {
