@@ -2551,12 +2551,12 @@ namespace LorlaRel.NDK.WinForms
             }
             else
             {
-                edtAnalyzeMin.Text = LorlaRel.RTL.__Global.VarToDouble( v_minval_s ).ToString() ;
-                edtAnalyzeMax.Text = LorlaRel.RTL.__Global.VarToDouble( v_maxval_s ).ToString() ;
-                edtAnalyzeAvg.Text = ( ( LorlaRel.RTL.__Global.VarToDouble( v_maxval_s ) +
+                edtAnalyzeMin.Text = LorlaRel.RTL.__Global.DotFloatToStr( LorlaRel.RTL.__Global.VarToDouble( v_minval_s ) ) ;
+                edtAnalyzeMax.Text = LorlaRel.RTL.__Global.DotFloatToStr( LorlaRel.RTL.__Global.VarToDouble( v_maxval_s ) ) ;
+                edtAnalyzeAvg.Text = LorlaRel.RTL.__Global.DotFloatToStr( ( LorlaRel.RTL.__Global.VarToDouble( v_maxval_s ) +
                                          LorlaRel.RTL.__Global.VarToDouble( v_minval_s )
                                        ) / 2
-                                     ).ToString() ;
+                                     ) ;
             }
 
             memAnalyzeUnique.Clear() ;
