@@ -252,7 +252,8 @@ namespace LorlaRel.NDK.WinForms
 
                 // The context is ignored; an opaque control paints itself through its own
                 // Graphics.
-                OnPaint(new PaintEventArgs(this.CreateGraphics(), ClientRectangle));
+                using ( Graphics g = this.CreateGraphics() )
+                  OnPaint(new PaintEventArgs(g, ClientRectangle));
             }
 
             internal void doPaintTransparent(
@@ -475,7 +476,8 @@ namespace LorlaRel.NDK.WinForms
             public void Draw(
             )
             {
-                OnPaint(new PaintEventArgs(this.CreateGraphics(), ClientRectangle));
+                using ( Graphics g = this.CreateGraphics() )
+                  OnPaint(new PaintEventArgs(g, ClientRectangle));
             }
         #endregion DRAROVEL_ControlNorthArrow methods
             #region IGIS_PrintableControl implementation
@@ -779,7 +781,8 @@ namespace LorlaRel.NDK.WinForms
           if ( bitmapCache == null )
             base.Update();
 
-            OnPaint(new PaintEventArgs(this.CreateGraphics(), ClientRectangle));
+            using ( Graphics g = this.CreateGraphics() )
+              OnPaint(new PaintEventArgs(g, ClientRectangle));
         }
 
         #region IGIS_Subscribe implementation
