@@ -491,7 +491,9 @@ namespace LorlaRel.NDK.WinForms
 					int length = txtCode.SelectionLength;
 					// The index of the last line can only be reached when the code box holds at
 					// least one line.
-					txtCode.Lines[txtCode.Lines.Length - 1] += ")";
+					System.String[] lines = txtCode.Lines;
+					lines[lines.Length - 1] += ")";
+					txtCode.Lines = lines;
 					txtCode.SelectionStart = start;
 					txtCode.SelectionLength = length;
 					return;
