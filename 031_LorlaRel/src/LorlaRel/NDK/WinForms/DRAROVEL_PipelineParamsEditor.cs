@@ -129,7 +129,7 @@ namespace LorlaRel.NDK.WinForms
 					cmbValues.SelectedIndex = index;
 			}
 			else
-				cmbValues.Text = pattern;
+				cmbValues.Text = gridParams.Rows[_e.RowIndex].Cells[ 2 ].Value.ToString();
 
 			cmbValues.Visible = true;
         }
@@ -229,7 +229,7 @@ namespace LorlaRel.NDK.WinForms
             gridParams.Columns[ 1 ].Name = LorlaRel.NDK.__Global._rsrc ( LorlaRel.NDK.__Global.GIS_RS_PLNPRMEDT_REQUIRED_COL_TITLE );
             gridParams.Columns[ LorlaRel.NDK.__Global.GIS_RS_PLNPRMEDT_REQUIRED_COL_TITLE ].ReadOnly = true;
             gridParams.Columns[ 2 ].Name = LorlaRel.NDK.__Global._rsrc ( LorlaRel.NDK.__Global.GIS_RS_PLNPRMEDT_VALUE_COL_TITLE );
-            gridParams.Columns[ LorlaRel.NDK.__Global.GIS_RS_PLNPRMEDT_REQUIRED_COL_TITLE ].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+            gridParams.Columns[ 2 ].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             gridParams.CellClick += new DataGridViewCellEventHandler( doGridCellClick );
 
             cmbValues = new System.Windows.Forms.ComboBox();
@@ -277,6 +277,11 @@ namespace LorlaRel.NDK.WinForms
         protected override internal void btnOKClick( object _sender, System.EventArgs _e )
         {
             string val;
+            if ( fOperation == null )
+            {
+                base.btnOKClick( _sender, _e );
+                return;
+            }
             // The first pass only validates, so no parameter changes when any required value is
             // empty. Returning early keeps the dialog open for correction.
             for ( int i = 0; i < fOperation.Params.Count; i++ )
