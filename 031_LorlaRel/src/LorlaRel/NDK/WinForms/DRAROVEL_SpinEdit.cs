@@ -481,6 +481,7 @@ namespace LorlaRel.NDK.WinForms
 						UpDown.Text = text;
 					else
 						TextBox.Text = text;
+					UpdateStyles() ;
 				} // fset_Value
 
 				internal virtual void fset_Precision( int _value )
@@ -501,7 +502,7 @@ namespace LorlaRel.NDK.WinForms
 					if (dIncrement == 0 )
 						UpDown.Text = TextBox.Text;
 					else if (_value == 0 )
-						TextBox.Text = TextBox.Text;
+						TextBox.Text = UpDown.Text;
 
 					dIncrement = _value;
 					// UpdateStyles re-reads CreateParams, which is where the visibility of the two
