@@ -200,6 +200,7 @@ namespace LorlaRel.NDK.WinForms {
             } 
             catch (Exception) 
             {
+                FTextValue = double.NaN;
                 setFontColor(Color.Red);
             }
         }
@@ -232,7 +233,7 @@ namespace LorlaRel.NDK.WinForms {
                 return Result ;
             // Uses the last parsed text rather than FValue, so an invalid edit stays invalid even
             // though FValue keeps its old number.
-            if(LorlaRel.RTL.__Global.IsStringEmpty(FText) || ( FTextValue<FMinVal ) || ( FTextValue>FMaxVal ))
+            if(LorlaRel.RTL.__Global.IsStringEmpty(FText) || double.IsNaN(FTextValue) || ( FTextValue<FMinVal ) || ( FTextValue>FMaxVal ))
             {
                 Result = false;
                 setFontColor(System.Drawing.Color.Red);
