@@ -66,7 +66,14 @@ namespace LorlaRel.NDK.WinForms
 
             // This runs synchronously and returns only when the calculation ends or is aborted
             // through doStatus.
-            layer.Statistics.Calculate( layer.Extent, null, "", rdbFastScan.Checked ) ;
+            try
+            {
+                layer.Statistics.Calculate( layer.Extent, null, "", rdbFastScan.Checked ) ;
+            }
+            finally
+            {
+                ( layer.Statistics as DRAROVEL_StatisticsLayer ).BusyEvent -= doStatus;
+            }
 			// A Cancel during the scan sets shouldAbort, and the dialog result then stays Cancel
 			// even though OK started the run.
 			if ( shouldAbort )
