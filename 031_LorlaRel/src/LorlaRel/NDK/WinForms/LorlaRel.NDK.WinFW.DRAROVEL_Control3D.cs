@@ -1295,9 +1295,9 @@ namespace LorlaRel.NDK.WinForms {
                     chkFlood.Checked = r.viewer3D().Flood.Active ;
                     if  ( speFlood.Value != r.viewer3D().Flood.Level ) speFlood.Value = r.viewer3D().Flood.Level ;
                     switch( r.viewer3D().DemWalls ) {
-                        case DRAROVEL_Viewer3DDemWall.Invisible : cmbWall.SelectedIndex = 2 ; break ;
-                        case DRAROVEL_Viewer3DDemWall.Solid : cmbWall.SelectedIndex = 0 ; break ;
-                        case DRAROVEL_Viewer3DDemWall.Texture : cmbWall.SelectedIndex = 1 ; break ;
+                        case DRAROVEL_Viewer3DDemWall.Invisible : cmbWall.SelectedIndex = 0 ; break ;
+                        case DRAROVEL_Viewer3DDemWall.Solid : cmbWall.SelectedIndex = 1 ; break ;
+                        case DRAROVEL_Viewer3DDemWall.Texture : cmbWall.SelectedIndex = 2 ; break ;
                     }
                 }
                 finally { updateLock -- ; }
