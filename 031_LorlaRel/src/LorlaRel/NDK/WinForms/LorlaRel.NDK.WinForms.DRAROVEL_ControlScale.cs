@@ -356,7 +356,8 @@ namespace LorlaRel.NDK.WinForms
 			if ( Transparent )
 				return ;
 
-			OnPaint( new PaintEventArgs( CreateGraphics(), ClientRectangle ) );
+			using ( Graphics lt_g = CreateGraphics() )
+				OnPaint( new PaintEventArgs( lt_g, ClientRectangle ) );
 		} // 'doPaintOpaque'
 
 		/// <summary>
@@ -616,7 +617,8 @@ namespace LorlaRel.NDK.WinForms
 		public void Draw(
 		)
 		{
-			OnPaint( new PaintEventArgs( CreateGraphics(), ClientRectangle ) );
+			using ( Graphics lt_g = CreateGraphics() )
+				OnPaint( new PaintEventArgs( lt_g, ClientRectangle ) );
 		} // 'Draw'
 
 		/// <inheritdoc/>
@@ -752,7 +754,7 @@ namespace LorlaRel.NDK.WinForms
 
 					ctx.AssignBaseMap( bmp.NativeBitmap, false ) ;
 					if ( !DesignMode )
-						renderer.CreateContext( null, null, ctx, LorlaRel.RTL.__Global.Point(0,0), (int)LorlaRel.RTL.__Global.RoundS(rct.Width), (int)LorlaRel.RTL.__Global.RoundS( rct.Height ), GIS_Viewer.PPI, GIS_Viewer.FontScale );
+						renderer.CreateContext( null, null, ctx, LorlaRel.RTL.__Global.Point(0,0), (int)LorlaRel.RTL.__Global.RoundS(rct.Width), (int)LorlaRel.RTL.__Global.RoundS( rct.Height ), ap.ppi, custom_dpi );
 					else
 						renderer.CreateContext( null, null, ctx, LorlaRel.RTL.__Global.Point(0,0), (int)LorlaRel.RTL.__Global.RoundS(rct.Width), (int)LorlaRel.RTL.__Global.RoundS( rct.Height ),           96,        100 );
 
@@ -1026,7 +1028,8 @@ namespace LorlaRel.NDK.WinForms
 			if ( FBitmap == null )
 				base.Update() ;
 
-			OnPaint( new PaintEventArgs( CreateGraphics(), ClientRectangle ) );
+			using ( Graphics lt_g = CreateGraphics() )
+				OnPaint( new PaintEventArgs( lt_g, ClientRectangle ) );
 		} // 'Update'
 
 		/// <inheritdoc/>
