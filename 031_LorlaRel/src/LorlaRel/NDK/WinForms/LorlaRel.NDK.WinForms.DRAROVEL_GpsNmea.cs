@@ -747,8 +747,8 @@ namespace LorlaRel.NDK.WinForms {
         precStr = LorlaRel.RTL.__Global.DotFloatToStr( LorlaRel.RTL.__Global.RoundTo(prec, -1) );
         if ( LorlaRel.RTL.__Global.IsNan( alt_ ) ) altStr = ""; else altStr = LorlaRel.RTL.__Global.DotFloatToStr( LorlaRel.RTL.__Global.RoundTo(alt_, -1) );
         if ( LorlaRel.RTL.__Global.IsNan( course_ ) ) courseStr = ""; else courseStr = LorlaRel.RTL.__Global.DotFloatToStr( LorlaRel.RTL.__Global.RoundTo(course_, -1) );
-        // Divided by 1.852 so that the RMC parser's ×1.852 restores the original number.
-        if ( LorlaRel.RTL.__Global.IsNan( speed_ ) ) speedStr = ""; else speedStr =  LorlaRel.RTL.__Global.DotFloatToStr( LorlaRel.RTL.__Global.RoundTo(speed_/1.852, -1) );
+        // Converted from m/s to knots (×3.6/1.852) so that the RMC parser's ×1.852 yields km/h.
+        if ( LorlaRel.RTL.__Global.IsNan( speed_ ) ) speedStr = ""; else speedStr =  LorlaRel.RTL.__Global.DotFloatToStr( LorlaRel.RTL.__Global.RoundTo(speed_*3.6/1.852, -1) );
         // The sentence carries UTC time and date from the local clock, not the fix time from the
         // watcher.
         DateTime d = LorlaRel.RTL.__Global.Now().ToUniversalTime();
