@@ -230,6 +230,7 @@ namespace LorlaRel.NDK.WinForms
                         layer = x._layer .SubLayers [
                                                      _layer_index
                                                     ] as DRAROVEL_Layer;
+                        x._layer = layer;
                         
                         string layer_name = layer.Caption;
 
@@ -518,8 +519,8 @@ namespace LorlaRel.NDK.WinForms
                 if (_ci.owner.RightToLeft)
                 {
                     p = _ci.owner.renderer.CanvasTextExtent(s);
-                    r = Rect(_ci.owner.bitmap.Width - _x - p.X, _y + _noRenderHeight,
-                                            _ci.owner.bitmap.Width - _x, _y + _noRenderHeight + _height);
+                    r = Rect(_ci.owner.bitmap.Width - _x - _offset - p.X, _y + _noRenderHeight,
+                                            _ci.owner.bitmap.Width - _x - _offset, _y + _noRenderHeight + _height);
                 }
                 else
                 {
