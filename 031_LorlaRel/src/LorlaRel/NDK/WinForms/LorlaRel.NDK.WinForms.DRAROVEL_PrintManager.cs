@@ -585,8 +585,8 @@ namespace LorlaRel.NDK.WinForms
                         }
                      }
 
-                    fx._viewer.RestrictedDrag = dr;
                 }
+                fx._viewer.RestrictedDrag = dr;
             }
         }
         #endregion
@@ -2139,7 +2139,7 @@ namespace LorlaRel.NDK.WinForms
             if (!inPrintPage)
                 return;
 
-            draw_control(_rect, _control, 0);
+            draw_control(_rect, _control, _scale);
         }
 
         /// <inheritdoc />
