@@ -634,9 +634,9 @@ namespace LorlaRel.NDK.WinForms
                     // draws at 6.
                     var font      = new Font(
                                         ( _params.elm as DRAROVEL_PrintLayoutText ).Font,
-                                        (float)LorlaRel.RTL.__Global.RoundS(
+                                        (float)LorlaRel.RTL.__Global.Max( 1L, LorlaRel.RTL.__Global.RoundS(
                                              ( _params.elm as DRAROVEL_PrintLayoutText ).Size * _params.ratio * 96.0 / _params._e.Graphics.DpiX
-                                        ),
+                                        ) ),
                                         LorlaRel.RTL.__Global.WinFormsFontStyle( ( _params.elm as DRAROVEL_PrintLayoutText ).Style )
                                     ) ;
 
