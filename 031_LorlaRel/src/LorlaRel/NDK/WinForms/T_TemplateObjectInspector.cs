@@ -103,7 +103,9 @@ public partial class T_TemplateObjectInspector : Panel
     _e.Graphics.FillRectangle( new System.Drawing.SolidBrush( _e.BackColor ),_e.Bounds );
     _e.Graphics.DrawRectangle( new System.Drawing.Pen( _e.BackColor ),_e.Bounds );
 
-    // A negative index, which a combo box passes when it has no items, would throw here.
+    // A negative index, which a combo box passes when it has no items, paints only the background.
+    if (_e.Index < 0)
+      return;
     string s = cbox.Items[_e.Index].ToString();
     // The text rectangle is shrunk by one scaled pixel at top and bottom, so the text stays inside
     // the highlight.
