@@ -235,10 +235,10 @@ namespace LorlaRel.NDK.WinForms
 		public const System.String METADATA_PAINTSHARPDXRENDERTARGETTYPESOFTWARE = (string)"DRAROVEL_ViewerWnd.Paint.SharpDX.RenderTargetType.Software";
 		public const System.String METADATA_PAINTFULLSHARPDX = (string)"DRAROVEL_ViewerWnd.Paint.SharpDX.Full";
 		public const System.Int32 MK_LBUTTON = (int)1;
-		public const System.Int32 MK_MBUTTON = (int)2;
-		public const System.Int32 MK_RBUTTON = (int)4;
-		public const System.Int32 MK_SHIFT = (int)8;
-		public const System.Int32 MK_CONTROL = (int)16;
+		public const System.Int32 MK_MBUTTON = (int)16;
+		public const System.Int32 MK_RBUTTON = (int)2;
+		public const System.Int32 MK_SHIFT = (int)4;
+		public const System.Int32 MK_CONTROL = (int)8;
 		/// <summary>
 		/// int.MinValue serves as the marker for no mouse position, since no real coordinate takes
 		/// it.
