@@ -661,10 +661,10 @@ namespace LorlaRel.RTL
             var i = _name.LastIndexOf('.');
             var rname = i >= 0 ? _name.Substring(i + 1) : _name;
             var basename = i >= 0 ? _name.Substring(0, i) : "LorlaRel.NDK.Properties.Resources";
-            // An IntPtr is a value type, so a non-zero handle resolves to the assembly that
-            // defines IntPtr rather than a caller's assembly.
+            // A non-zero handle resolves to the loaded assembly whose module has that instance
+            // handle; otherwise this factory's assembly is used.
             var assembly = _ref == System.IntPtr.Zero ?
-                   this.GetType().Assembly : _ref.GetType().Assembly;
+                   this.GetType().Assembly : (AssemblyFromHandle(_ref) ?? this.GetType().Assembly);
 
             var rm =
                 new System.Resources.ResourceManager(basename, assembly);
@@ -684,6 +684,15 @@ namespace LorlaRel.RTL
                 throw new EGIS_Exception(LorlaRel.NDK.__Global._rsrc(LorlaRel.NDK.__Global.GIS_RS_ERR_FILEMAPPING), _name, 0);
             var result = DoCreateFromBitmap(_parent, img);
             return result;
+        }
+
+        private static System.Reflection.Assembly AssemblyFromHandle(System.IntPtr _ref)
+        {
+            foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
+                foreach (var module in asm.GetModules())
+                    if (Marshal.GetHINSTANCE(module) == _ref)
+                        return asm;
+            return null;
         }
 
         /// <inheritdoc/>
