@@ -66,6 +66,30 @@ public class RepositoryServicesTests : IDisposable
     }
 
     [Fact]
+    public async Task UpdatingAMeasurementReadFromTheView_KeepsItsOtherColumns()
+    {
+        Guid id = Guid.NewGuid();
+        _db.Seed(DataContextCategory.Project,
+            new SECMES { MES_PK = id, MES_Inspection_FK = _latestInspection, MES_Type = "SPIR", MES_Name = "spiral 1", MES_Method = "forward" });
+        var measurement = Assert.Single(await ReadMeasurementsAsync());
+
+        measurement.Name = "spiral 2";
+        var updated = await _db.Get<IApiSectionRepositoryService>().UpdateMeasurementAsync(new UpdateMeasurementRequest
+        {
+            ProjectDbConnectionInfo = _db.Project, ProjectMetaDbConnectionInfo = _db.ProjectMeta, Measurement = measurement
+        });
+
+        Assert.True(updated.ApiCall.IsSuccess);
+        using var connection = new Microsoft.Data.Sqlite.SqliteConnection("Data Source=" + Path.Combine(_db.Folder, "project.db"));
+        connection.Open();
+        using var command = connection.CreateCommand();
+        command.CommandText = "SELECT MES_Name, MES_Method FROM SECMES";
+        using var reader = command.ExecuteReader();
+        Assert.True(reader.Read());
+        Assert.Equal(("spiral 2", "forward"), (reader.GetString(0), reader.IsDBNull(1) ? null : reader.GetString(1)));
+    }
+
+    [Fact]
     public async Task DeletingAnUnknownMeasurement_ReportsNotFound()
     {
         var response = await _db.Get<IApiSectionRepositoryService>().DeleteMeasurementAsync(new DeleteMeasurementRequest

@@ -43,6 +43,19 @@ public class IndexGeneratorTests
 		Assert.Equal(string.Empty, IndexGenerator.Generate(sei));
 	}
 
+	[Fact]
+	public void MediaPtsFrameWhosePtsCannotBeRepairedIsLeftOut()
+	{
+		var sei = Sei(
+			"SEI frame 1, pts 0, ts 100, canid 0x00000000, data 0x0000000000000000",
+			"SEI frame 2, pts 18446744073709551615, ts 200, canid 0x00000000, data 0x0000000000000000");
+
+		string index = IndexGenerator.Generate(sei, OutputFormat.IndexingFile, TimelineStrategy.CorrectedDecimalSeconds);
+
+		Assert.Equal(new[] { "[Indexing]", "Val00000=\"0,000;0,000;0;0;90\"" },
+			index.Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries));
+	}
+
 	[Theory]
 	[InlineData("000000000000005A", 270)]
 	[InlineData("000000000000FFA6", 90)]

@@ -64,6 +64,15 @@ public class ParserTests
 	}
 
 	[Fact]
+	public void UuidStartingWithFFAfterASingleSizeByteDoesNotMoveTheRecords()
+	{
+		var messages = H264SeiParser.ParseSeiRbsp(Hex("0530" + "FF" + Uuid.Substring(2) + Record + Record + "80"));
+
+		Assert.Equal(2, messages.Count);
+		Assert.All(messages, m => Assert.Equal(Hex(Record), m.Payload));
+	}
+
+	[Fact]
 	public void SeiOfSixteenBytesOrLessHoldsNoMessage()
 	{
 		Assert.Empty(H264SeiParser.ParseSeiRbsp(new byte[16]));

@@ -70,6 +70,33 @@ namespace ValvaRia.Spirallo.Tests
         }
 
         [Fact]
+        public void CrossSectionLineWithoutAPoint_IsSkipped()
+        {
+            string file = Path.Combine(_dir, "clip.cross");
+            File.WriteAllLines(file, new[] { "0.5:bad", Profile(1.5, 0.1, 0.1, 0, 0) });
+
+            var sections = CrossSectionParser.Parse(file);
+
+            Assert.Equal(new[] { 1.5 }, sections.Keys);
+        }
+
+        [Fact]
+        public void Radii_TakeTheFirstPointOfEachSector()
+        {
+            // An ellipse 0.3 wide and 0.1 high, one point every 10 degrees from 5 degrees on.
+            double[] angles = Enumerable.Range(0, 36).Select(i => (5 + 10 * i) * Math.PI / 180).ToArray();
+            var points = angles.Select(t => new Point(0.3 * Math.Sin(t), 0.1 * Math.Cos(t))).ToArray();
+
+            var (filled, radii) = SpiralloCalculations.GetRadii(points, 4);
+
+            Assert.True(filled);
+            // Each sector starts at a multiple of 90 degrees, so its first point lies 5 degrees on.
+            var expected = new[] { 0, 9, 18, 27 }.Select(i => Math.Sqrt(Math.Pow(points[i].X, 2) + Math.Pow(points[i].Y, 2))).ToArray();
+            for (int i = 0; i < 4; i++)
+                Assert.Equal(expected[i], radii[i], 3);
+        }
+
+        [Fact]
         public void CrossSectionImage_DrawsTheProfileAroundTheCentre()
         {
             string file = Path.Combine(_dir, "clip.cross");

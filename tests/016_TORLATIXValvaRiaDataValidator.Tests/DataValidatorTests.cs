@@ -195,6 +195,70 @@ namespace TORLATIX.ValvaRia.DataValidator.Tests
             Assert.Equal("Same inspection direction", row["Message"]);
             Assert.Equal("S1", row["Key"]);
         }
+
+        [Fact]
+        public void StructuralCheckFindsAMissingSecondDirection()
+        {
+            var rulesSet = new DataSet();
+            DataTable rule = rulesSet.Tables.Add("rule");
+            rule.Columns.Add("ruleId");
+            rule.Columns.Add("description");
+            rule.Columns.Add("task");
+            rule.Columns.Add("rule_id", typeof(int));
+            rule.Rows.Add("VR101001", "Inspection directions", "true", 1);
+            DataTable table = rulesSet.Tables.Add("table");
+            table.Columns.Add("level");
+            table.Columns.Add("tableName");
+            table.Columns.Add("rule_id", typeof(int));
+            table.Rows.Add("1", "section", 1);
+            table.Rows.Add("2", "secinsp", 1);
+
+            var data = new DataSet();
+            DataTable sections = data.Tables.Add("SECTION");
+            sections.Columns.Add("OBJ_PK");
+            sections.Columns.Add("OBJ_Key");
+            sections.Rows.Add("s1", "S1");
+            DataTable inspections = data.Tables.Add("SECINSP");
+            inspections.Columns.Add("INS_Section_FK");
+            inspections.Columns.Add("INS_InspectionDir");
+            inspections.Rows.Add("s1", "1");
+            inspections.Rows.Add("s1", null);
+            var errors = new DataTable();
+            foreach (string column in new[] { "No", "Type", "Message", "RuleId", "Key", "Table", "PK" })
+            {
+                errors.Columns.Add(column);
+            }
+
+            DataTable result = new StructuralDataValidationLogic(true).StructureDataRulesToDo(data, errors, rulesSet, new DataSet());
+
+            DataRow row = Assert.Single(result.Rows.Cast<DataRow>());
+            Assert.Equal("Second ending is Missing", row["Message"]);
+        }
+
+        [Fact]
+        public void CheckFieldComparesWithThePreviousIntegerOrDateValue()
+        {
+            using (var project = new TestProject())
+            {
+                var definition = new Definition(project.WriteFile("Validation_SEC.xml", Rules));
+                Scope scope = Scope.GetNamedScope(NamedScopes.SectionInspections);
+                scope.Definition = definition;
+                var doc = new XmlDocument();
+                doc.LoadXml("<check field='INS_Control' compare='&gt;=' value='$prevvalue'/>");
+                var numbers = new Rule.CheckField(new Rule(scope, 1, "d", "f", true), doc.DocumentElement);
+                var dates = new Rule.CheckField(new Rule(scope, 2, "d", "f", true), doc.DocumentElement);
+
+                numbers.SetValueToTest(DBNull.Value);
+                numbers.SetValueToTest(3);
+                Assert.True(numbers.Evaluate(5));
+                Assert.False(numbers.Evaluate(2));
+                numbers.SetValueToTest(DBNull.Value);
+                Assert.False(numbers.Evaluate(5));
+                dates.SetValueToTest(new DateTime(2020, 1, 2));
+                Assert.True(dates.Evaluate(new DateTime(2020, 1, 3)));
+                Assert.False(dates.Evaluate(new DateTime(2020, 1, 1)));
+            }
+        }
             [Fact]
         public void RuleTableFlattensTheCriteriaOfTheNamedRule()
         {

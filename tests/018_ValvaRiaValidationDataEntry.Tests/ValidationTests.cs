@@ -24,6 +24,18 @@ namespace ValvaRia.Validation.DataEntry.Tests
             Assert.Equal(valid, result.IsValid);
         }
 
+        [Fact]
+        public void ManholeContinuousDefect_IsPairedByItsOwnNumberOnly()
+        {
+            var other = Observation.Of("DAE", 2.4m, "S11", "1");
+            var start = Observation.Of("DAE", 2.0m, "S1", "1");
+            var end = Observation.Of("DAE", 2.5m, "F1", "9");
+            var validation = new BrarezaNodobsValidation("MACP-8M", "m");
+
+            Assert.True(validation.Validate(new Pipe(), new Inspection(), new List<IObservation> { other, start }, end).IsValid);
+            Assert.True(validation.Validate(new Pipe(), new Inspection(), new List<IObservation> { start }, Observation.Of("DAE", 2.5m, "")).IsValid);
+        }
+
         [Theory]
         [InlineData("PACP-8", "ft", 14, true)]
         [InlineData("PACP-8", "ft", 13, false)]

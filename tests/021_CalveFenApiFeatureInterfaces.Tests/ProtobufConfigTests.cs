@@ -34,6 +34,22 @@ public class ProtobufConfigTests
 	}
 
 	[Fact]
+	public void UpdateMeasurementRequestCarriesMeasurementAndConnection()
+	{
+		ProtobufNetConfig.ConfigureDataContractTypes(ProtobufConfig.GetDataContractTypePropertyMappings());
+		var request = new CalveFen.Api.FeatureInterfaces.Data.Repositories.UpdateMeasurementRequest
+		{
+			ProjectDbConnectionInfo = new CalveFen.Api.FeatureInterfaces.Types.DataConnectionInfo { Datasource = "db1" },
+			Measurement = new CalveFen.Data.Model.Project.MasterData.SectionMeasurement { Name = "M1" }
+		};
+
+		var copy = RuntimeTypeModel.Default.DeepClone(request);
+
+		Assert.Equal("db1", copy.ProjectDbConnectionInfo?.Datasource);
+		Assert.Equal("M1", copy.Measurement?.Name);
+	}
+
+	[Fact]
 	public void NumbersFollowAttributesNamesOrDeclarationByKindOfType()
 	{
 		var mappings = ProtobufConfig.GetDataContractTypePropertyMappings();

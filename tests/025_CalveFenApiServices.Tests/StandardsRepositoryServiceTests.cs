@@ -49,4 +49,25 @@ public class StandardsRepositoryServiceTests
         Assert.Equal(2, byEither.Standards.Count);
         Assert.Empty(noFilter.Standards);
     }
+
+    [Fact]
+    public async Task Register_LeavesAnUnreadableStandardsFileAlone()
+    {
+        string file = Path.Combine(ApiServices.Documents, "Common", "Config", "Standards.json");
+        string original = File.ReadAllText(file);
+        try
+        {
+            File.WriteAllText(file, "[ { broken");
+            var standards = ApiServices.Build().GetRequiredService<IApiStandardsRepositoryService>();
+
+            var response = await standards.RegisterStandardsAsync(new StandardsRegisterRequest { Standards = [new ValvaRiaStandard { Name = "New" }] });
+
+            Assert.False(response.ApiCall.IsSuccess);
+            Assert.Equal("[ { broken", File.ReadAllText(file));
+        }
+        finally
+        {
+            File.WriteAllText(file, original);
+        }
+    }
 }

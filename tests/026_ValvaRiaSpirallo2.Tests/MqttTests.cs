@@ -133,4 +133,34 @@ public class MqttTests
 
 		Assert.Equal(expected, string.Join("|", source.Seen));
 	}
+
+	/// <summary>A message source whose broker link drops again while Init is connecting.</summary>
+	private sealed class DroppingSource : IMessageSource
+	{
+		public event EventHandler<MessageReceivedEventArgs>? MessageReceived { add { } remove { } }
+		public event EventHandler<bool>? ConnectionStateChanged;
+		public bool IsConnected => false;
+		public void Shutdown() { }
+		public ReturnCodes PreInit() => ReturnCodes.Success;
+		public ReturnCodes Init()
+		{
+			ConnectionStateChanged?.Invoke(this, true);
+			ConnectionStateChanged?.Invoke(this, false);
+			return ReturnCodes.Success;
+		}
+		public Task ResubscribeAsync(string topic) => Task.CompletedTask;
+	}
+
+	[Fact]
+	public void Handler_LinkLostWhileConnecting_StaysDisconnected()
+	{
+		using var handler = new SpiralloMqttHandler(new DroppingSource(), NullLogger<SpiralloMqttHandler>.Instance);
+		var seen = new List<bool>();
+		handler.ConnectionStateChanged += (_, connected) => seen.Add(connected);
+
+		handler.InitializeAsync().GetAwaiter().GetResult();
+
+		Assert.False(handler.IsConnected);
+		Assert.Equal([true, false], seen);
+	}
 }

@@ -1,6 +1,8 @@
 using Microsoft.Extensions.Logging.Abstractions;
 using ValvaRia.Spirallo2.Features;
 using ValvaRia.Spirallo2.Models;
+using ValvaRia.Spirallo2.Providers;
+using ValvaRia.Spirallo2.Providers.Interfaces;
 using Xunit;
 
 namespace ValvaRia.Spirallo2.Tests;
@@ -180,6 +182,7 @@ public class RulesTests
 	[Theory]
 	[InlineData("[Indexing]\nVal00001=\"0.1;1;0;0\"", null, false)]
 	[InlineData("[Indexing]\n", "[Indexing]\nVal00001=\"0,5;1;x\"\nVal00002=\"1.5;2;x\"\n", true)]
+	[InlineData("[Indexing]\r\n", "[Indexing]\r\nVal00001=\"0,5;1;x\"\r\nVal00002=\"1.5;2;x\"\r\n", true)]
 	[InlineData("[Indexing]\n", "[Indexing]\nVal00001=\"1.5;1;x\"\nVal00002=\"0.5;2;x\"\n", null)]
 	[InlineData("[Indexing]\n", "[Indexing]\nVal00001=\"1;1;x\"\nVal00002=\"1;2;x\"\n", null)]
 	[InlineData("[Indexing]\n", "[Indexing]\nVal00001=\"0.5;1;x\"\nVal00002=bad\n", null)]
@@ -190,5 +193,31 @@ public class RulesTests
 			Assert.Throws<InvalidOperationException>(() => EthernetVideoIndexFileProvider.ShouldUseExistingVif(indexing, existing));
 		else
 			Assert.Equal(keep, EthernetVideoIndexFileProvider.ShouldUseExistingVif(indexing, existing));
+	}
+
+	private sealed class ProjectSettings : ISpiralloApplicationSettingsProvider
+	{
+		public SpiralloApplicationSettings SpiralloApplicationSettings { get; set; } = new();
+		public event EventHandler? SpiralloApplicationSettingsChanged;
+		public void Open(string projectPath)
+		{
+			SpiralloApplicationSettings = new SpiralloApplicationSettings { ProjectPath = projectPath };
+			SpiralloApplicationSettingsChanged?.Invoke(this, EventArgs.Empty);
+		}
+	}
+
+	[Fact]
+	public void ColorSchemes_OfAnotherProjectDoNotFollowIntoAProjectWithoutSchemes()
+	{
+		var settings = new ProjectSettings();
+		settings.Open(NewFolder());
+		var schemes = new JsonFileColorSchemesProvider(settings);
+		schemes.Save(new ColorScheme { Name = "Mine" });
+
+		var second = NewFolder();
+		settings.Open(second);
+		Assert.DoesNotContain(schemes.LoadAll(), s => s.Name == "Mine");
+		schemes.Save(new ColorScheme { Name = "Theirs" });
+		Assert.DoesNotContain("Mine", File.ReadAllText(Directory.GetFiles(second).Single()));
 	}
 }

@@ -52,6 +52,44 @@ namespace LorlaRel.Tests
       }
     }
 
+    // A layer given a stream instead of a path reads its features from the stream.
+    [Fact]
+    public void GeoJsonIsReadFromAnAssignedStream()
+    {
+      var lv = new DRAROVEL_LayerJSON { Name = "wells",
+                                        Stream = new MemoryStream( System.Text.Encoding.UTF8.GetBytes( Collection ) ) };
+      lv.Open();
+      Assert.Equal( 2, lv.Items.Count );
+      Assert.Equal( "lot", lv.Items[1].GetField( "name" ) );
+    }
+
+    // Exporting only the polygons skips the point that comes first: the file stays valid
+    // GeoJSON and reads back with the one polygon.
+    [Fact]
+    public void ExportOfOneShapeTypeWritesValidGeoJson()
+    {
+      string dir = Path.Combine( Path.GetTempPath(), "lorlarel_geojson_" + System.Guid.NewGuid().ToString( "N" ) );
+      Directory.CreateDirectory( dir );
+      try {
+        string src = Path.Combine( dir, "all.geojson" );
+        File.WriteAllText( src, Collection );
+        var all = new DRAROVEL_LayerJSON { Path = src, Name = "all" };
+        all.Open();
+
+        string path = Path.Combine( dir, "lots.geojson" );
+        var lots = new DRAROVEL_LayerJSON { Path = path, Name = "lots" };
+        lots.ImportLayer( all, __Global.GisWholeWorld(), DRAROVEL_ShapeType.Polygon, "", false );
+        Assert.DoesNotContain( "[,", File.ReadAllText( path ) );
+
+        var back = new DRAROVEL_LayerJSON { Path = path };
+        back.Open();
+        Assert.Equal( 1, back.Items.Count );
+        Assert.Equal( DRAROVEL_ShapeType.Polygon, back.Items[0].ShapeType );
+      } finally {
+        Directory.Delete( dir, true );
+      }
+    }
+
     [Theory]
     [InlineData( "https://host/a?f=geojson", DRAROVEL_GeoJSONSourceType.Service )]
     [InlineData( "{\"type\":\"Point\"}", DRAROVEL_GeoJSONSourceType.Text )]

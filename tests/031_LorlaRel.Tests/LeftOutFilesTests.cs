@@ -119,6 +119,27 @@ namespace LorlaRel.Tests
       }
     }
 
+    [Fact]
+    public void PipelineEditorShowsTheCellValueInAnOpenPickList()
+    {
+      var op = new PipelineFilterArithmeticMean( new DRAROVEL_Pipeline(), "ArithmeticMean", 1 ) ;
+      op.Params.Clear() ;
+      op.Params.Add( new DRAROVEL_PipelineParameter { Name = "BlockSize", Predefined = "?3|5|7", Value = "9" } ) ;
+      using ( var dlg = new DRAROVEL_PipelineParamsEditor() )
+      {
+        string shown = null ;
+        dlg.Shown += ( s, e ) =>
+        {
+          dlg.doGridCellClick( dlg.gridParams, new DataGridViewCellEventArgs( 2, 0 ) ) ;
+          shown = dlg.cmbValues.Text ;
+          dlg.btnOK.PerformClick() ;
+        } ;
+        Assert.Equal( DialogResult.OK, dlg.Execute( op ) ) ;
+        Assert.Equal( "9", shown ) ;                               // the value, not "3|5|7"
+        Assert.Equal( "9", op.Params[ 0 ].Value ) ;
+      }
+    }
+
     private static DRAROVEL_LayerPixel grid( DRAROVEL_CSCoordinateSystem _cs, DRAROVEL_Extent _ext, float _value )
     {
       var lp = new DRAROVEL_LayerPixel() ;

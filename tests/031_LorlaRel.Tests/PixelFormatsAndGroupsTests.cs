@@ -207,6 +207,25 @@ namespace LorlaRel.Tests
       Assert.False( none.Classify( new DRAROVEL_LayerVector().ParamsList ) ) ;
     }
 
+    // Unique classes of a text field: a value with an apostrophe gets a query with the quote
+    // doubled, which its shape meets.
+    [Fact]
+    public void UniqueClassOfATextWithAnApostropheMatchesItsShape()
+    {
+      var lv = new DRAROVEL_LayerVector { Name = "streets", DefaultShapeType = DRAROVEL_ShapeType.Point } ;
+      lv.AddField( "NAME", DRAROVEL_FieldType.String, 20, 0 ) ;
+      var shp = lv.CreateShape( DRAROVEL_ShapeType.Point, DRAROVEL_DimensionType.XY ) ;
+      shp.AddPart() ;
+      shp.AddPoint( new DRAROVEL_Point( 0, 0 ) ) ;
+      shp.SetField( "NAME", "O'Neil" ) ;
+
+      var cls = new DRAROVEL_ClassificationVector( lv ) { Field = "NAME", Method = DRAROVEL_ClassificationMethod.Unique } ;
+      Assert.True( cls.Classify( lv.ParamsList ) ) ;
+      string query = ( (DRAROVEL_ParamsSectionVector)lv.ParamsList[ 1 ] ).Query ;
+      Assert.Equal( "NAME = 'O''Neil'", query ) ;
+      Assert.True( LorlaRel.NDK.__Global.GisShapeMeetsQuery( query, lv.Items[ 0 ] ) ) ;
+    }
+
     // A point drawn with an SVG symbol (a red square filling its view box), 20 pixels wide,
     // at the middle of the viewer: red there, the background further off.
     [Fact]

@@ -92,6 +92,37 @@ namespace LorlaRel.Tests
       }
     }
 
+    // The Yp mean step run without an Order takes its default order -2: the 3 x 3 window around
+    // the cell of value 6 gives (mean of 1/v^2)^(-1/2), not the arithmetic mean 6.
+    [Fact]
+    public void YpMeanStepUsesItsDefaultOrder()
+    {
+      string path = Path.Combine( Path.GetTempPath(), "lorlarel_pixel_" + Guid.NewGuid().ToString( "N" ) + ".tif" );
+      writeGeoTiff( path );
+      try
+      {
+        var src = new DRAROVEL_LayerTIFF { Path = path, Name = "dem" };
+        src.Open();
+        var dst = new DRAROVEL_LayerPixel();
+        dst.Build( true, src.CS, src.Extent, 4, 3 );
+
+        var pipeline = new DRAROVEL_Pipeline();
+        pipeline.SetVar( "dem", src );
+        pipeline.SetVar( "smooth", dst );
+        var yp = new PipelineFilterYpMean( pipeline, "YpMean", 1 );
+        Assert.True( pipeline.Execute( yp, "Source", "dem", "Destination", "smooth" ),
+                     string.Join( "; ", pipeline.Errors ) );
+
+        double s = 0;
+        foreach ( double v in new double[] { 1, 2, 3, 5, 6, 7, 9, 10, 11 } ) s += 1 / ( v * v );
+        Assert.Equal( Math.Pow( s / 9, -0.5 ), valueAt( dst, 500015, 5499985 ), 3 );
+      }
+      finally
+      {
+        File.Delete( path );
+      }
+    }
+
     [Fact]
     public void PipelineRefusesAMissingLayer()
     {

@@ -54,6 +54,27 @@ namespace LorlaRel.Tests
       }
     }
 
+    // A node created at index 0 of a parent that already has children goes first, in the
+    // toolkit list and in the native tree alike.
+    [Fact]
+    public void TreeNodeCreatedAtAnIndexIsInsertedThere()
+    {
+      using ( var form = parent() )
+      {
+        var ctx = new DRAROVEL_PvlContext( form ) ;
+        var tree = new DRAROVEL_PvlTree( ctx ) ;
+        tree.CreateRoot() ;
+        var layers = tree.Root.CreateNode( "Layers", 0 ) ;
+        layers.CreateNode( "roads" ) ;
+        layers.CreateNode( "rivers" ) ;
+        layers.CreateNode( "towns", 0 ) ;
+
+        var view = form.Controls.OfType<TreeView>().Single() ;
+        Assert.Equal( new[] { "towns", "roads", "rivers" },
+                      view.Nodes[ 0 ].Nodes.Cast<TreeNode>().Select( n => n.Text ).ToArray() ) ;
+      }
+    }
+
     [Fact]
     public void SizeDialogValidatesTheTypedSizeAndReturnsIt()
     {

@@ -139,5 +139,39 @@ namespace LorlaRel.Tests
         Assert.True( hasColor( (Bitmap)preview.pbPrinting.Image, Color.Blue ) ) ;
       }
     }
+
+    // PVL validator over a plain text, as its edit helpers see it.
+    private class PvlTextValidator : LorlaRel.NDK.PVL.DRAROVEL_ValueValidator
+    {
+      internal string Text = "" ;
+      internal bool Alarm ;
+      protected internal override void setText( string _text ) { Text = _text ; }
+      protected internal override string getText() { return Text ; }
+      protected internal override void setFontAlarm() { Alarm = true ; }
+      protected internal override void setFontDefault() { Alarm = false ; }
+    }
+
+    [Fact]
+    public void ValueValidatorsFlagTextThatIsNoNumberAfterAGoodValue()
+    {
+      using ( var edit = new TextBox() )
+      {
+        var v = new DRAROVEL_ValueValidatorEditHelper( edit ) ;
+        v.Value = 50 ;                                            // a good value (range 0 to 100)
+        Assert.True( v.Valid() ) ;
+        edit.Text = "5x" ;                                        // then text that is no number
+        Assert.False( v.Valid() ) ;
+        Assert.Equal( Color.Red, edit.ForeColor ) ;
+      }
+
+      var p = new PvlTextValidator() ;
+      p.Value = 50 ;
+      p.doChangeValue() ;
+      Assert.True( p.Valid() ) ;
+      p.Text = "5x" ;
+      p.doChangeValue() ;
+      Assert.False( p.Valid() ) ;
+      Assert.True( p.Alarm ) ;
+    }
   }
 }
