@@ -1,8 +1,7 @@
 using System;
-using System.Data.Common;
 using System.IO;
-using System.Text;
 using System.Linq;
+using static TORLATIX.Data.ConnectionInfo;
 using CalveFen.Api.Common.Interfaces;
 using CalveFen.Api.FeatureInterfaces.Types;
 
@@ -176,13 +175,6 @@ namespace CalveFen.Api.LegacyServices
             // A null input, or a type that is neither SQLite nor MSSQLServer, gives no connection
             // string.
             return null;
-        }
-
-        private static string EscapeConnectionValue(string? value)
-        {
-            var builder = new StringBuilder();
-            DbConnectionStringBuilder.AppendKeyValuePair(builder, "k", value ?? string.Empty);
-            return builder.ToString().Substring(2);
         }
     }
 }

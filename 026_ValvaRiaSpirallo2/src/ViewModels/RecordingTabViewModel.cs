@@ -267,10 +267,7 @@ namespace ValvaRia.Spirallo2.ViewModels
             catch (Exception ex)
             {
                 _logger?.LogError(ex, "Failed to create recorder for mode {Mode}", CurrentMode);
-                CurrentViewState = RecordingViewState.Empty;
-                CanStart = true;
-                CanPause = false;
-                CanStop = false;
+                ApplyStartFailedState();
                 return false;
             }
 
@@ -313,10 +310,7 @@ namespace ValvaRia.Spirallo2.ViewModels
             {
                 _logger?.LogError(ex, "Failed to start recording for mode {Mode}", CurrentMode);
                 await StopAndReleaseRecorderAfterFailedStartAsync();
-                CurrentViewState = RecordingViewState.Empty;
-                CanStart = true;
-                CanPause = false;
-                CanStop = false;
+                ApplyStartFailedState();
                 return false;
             }
             SelectedMeasurement.RecordingStartCancellationTokenSource = null;
@@ -328,10 +322,7 @@ namespace ValvaRia.Spirallo2.ViewModels
                 // The recorder that never became ready is stopped and discarded, so the next Start
                 // builds a new one.
                 await StopAndReleaseRecorderAfterFailedStartAsync();
-                CurrentViewState = RecordingViewState.Empty;
-                CanStart = true;
-                CanPause = false;
-                CanStop = false;
+                ApplyStartFailedState();
                 return false;
             }
 
@@ -354,6 +345,17 @@ namespace ValvaRia.Spirallo2.ViewModels
 
             await _mqttPublisher.PublishFeedbackReadyAsync();
             _logger?.LogInformation("Published recording feedback");
+        }
+
+        /// <summary>
+        /// After a failed start: the view is empty, Start is on again, Pause and Stop are off.
+        /// </summary>
+        private void ApplyStartFailedState()
+        {
+            CurrentViewState = RecordingViewState.Empty;
+            CanStart = true;
+            CanPause = false;
+            CanStop = false;
         }
 
         private async Task StopAndReleaseRecorderAfterFailedStartAsync()

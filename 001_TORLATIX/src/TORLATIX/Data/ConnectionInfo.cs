@@ -180,7 +180,8 @@ namespace TORLATIX.Data
             }
         }
 
-        private static string EscapeConnectionValue(string? value)
+        /// <summary>A value as it stands in a connection string, quoted where it holds separators.</summary>
+        public static string EscapeConnectionValue(string? value)
         {
             var builder = new StringBuilder();
             DbConnectionStringBuilder.AppendKeyValuePair(builder, "k", value ?? string.Empty);

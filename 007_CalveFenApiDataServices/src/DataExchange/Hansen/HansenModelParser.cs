@@ -170,7 +170,7 @@ internal class HansenModelParser
         var section = reader.SetModelFromReader<SectionHansen>();
 
         var newSection = reader.SetModelFromReader<NewSectionExtendedHansen>();
-        section.SectionExtended = ConvertToSectionExtended(newSection);
+        section.SectionExtended = ConvertTo<SCTV, SectionExtendedHansen>(newSection);
 
         var filter = "SELECT [OBSCODE.DESCRIPT], NEWSMFO.* FROM NEWSMFO LEFT JOIN OBSCODE ON OBSCODE.CODE = NEWSMFO.OBCODE WHERE INSPNO = ? ORDER BY RELDISTFR, OFFSET";
         var smfoCommand = new OleDbCommand(filter, dbConnection);
@@ -180,7 +180,7 @@ internal class HansenModelParser
         {
             section.SectionObservations = smfoReader.Select(dataReader =>
             {
-                return ConvertToSectionObservation(SetNewSectionObservationFromDataReader(dataReader, dbConnection));
+                return ConvertTo<SMFO, SectionObservationHansen>(SetNewSectionObservationFromDataReader(dataReader, dbConnection));
             }).ToList();
         }
 
@@ -188,27 +188,17 @@ internal class HansenModelParser
         return section;
     }
 
-    private static SectionExtendedHansen ConvertToSectionExtended(SCTV newSec)
+    /// <summary>
+    /// Copies the properties of TBase from newSec into a new TTarget.
+    /// </summary>
+    private static TTarget ConvertTo<TBase, TTarget>(TBase newSec) where TTarget : TBase, new()
     {
-        SectionExtendedHansen returnValue = new SectionExtendedHansen();
+        TTarget returnValue = new TTarget();
 
-        var sctvType = typeof(SCTV);
-        foreach (PropertyInfo prop in sctvType.GetProperties())
+        var baseType = typeof(TBase);
+        foreach (PropertyInfo prop in baseType.GetProperties())
         {
             prop.SetValue(returnValue, prop.GetValue(newSec, null), null);
-        }
-
-        return returnValue;
-    }
-
-    private static SectionObservationHansen ConvertToSectionObservation(NewSectionObservationHansen newObs)
-    {
-        SectionObservationHansen returnValue = new SectionObservationHansen();
-
-        var smfoType = typeof(SMFO);
-        foreach (PropertyInfo prop in smfoType.GetProperties())
-        {
-            prop.SetValue(returnValue, prop.GetValue(newObs, null), null);
         }
 
         return returnValue;

@@ -1758,6 +1758,15 @@ namespace LorlaRel.NDK
                 return;
             }
 
+            freeFile();
+       }
+
+       /// <summary>
+       /// Frees the decoder handle and the strip buffer, whatever the dormant mode.
+       /// </summary>
+       private void freeFile(
+       )
+       {
             if ( __Global.MrSIDLibraryHandle != 0 )
             {
                 if ( fileId != 0 )
@@ -1824,23 +1833,8 @@ namespace LorlaRel.NDK
        )
        {
           Dormant();
-
-          if ( __Global.MrSIDLibraryHandle != 0 )
-          {
-              if ( fileId != 0 )
-              {
-                  __Global.fnFree( fileId );
-              }
-
-              if ( __Global.AssignedPtr( fileBuffer ) )
-              {
-                  Marshal.FreeHGlobal( fileBuffer );
-              }
-
-              fileBuffer = IntPtr.Zero ;
-              fileId = 0;
-              fileOpened = false;
-          }
+          // Dormant leaves the file open when the dormant mode is off.
+          freeFile();
 
            __Global.MrSIDLayerRefCount-- ;
            if ( __Global.MrSIDLayerRefCount <= 0 )
