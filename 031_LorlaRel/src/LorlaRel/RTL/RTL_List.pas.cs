@@ -147,8 +147,8 @@ namespace LorlaRel.RTL {
 			Object Result = default( Object );
 
 			{
-				// Returns the wrapped DRAROVEL_TimerAbstract itself, not its own NativeTimer.
-				Result = this.FTimer;
+				// Returns the native timer held by the wrapped DRAROVEL_TimerAbstract.
+				Result = this.FTimer.NativeTimer;
 			}
 			return Result;
 		}
