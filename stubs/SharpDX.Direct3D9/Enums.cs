@@ -8,7 +8,7 @@ namespace SharpDX.Direct3D9
     [Flags]
     public enum LockFlags { None = 0, Discard = 0x2000, NoOverwrite = 0x1000, ReadOnly = 0x10 }
 
-    public enum Format { Unknown = 0, A8R8G8B8 = 21, X8R8G8B8 = 22, D24S8 = 75 }
+    public enum Format { Unknown = 0, A8R8G8B8 = 21, X8R8G8B8 = 22, D24S8 = 75, Index32 = 102 }
 
     [Flags]
     public enum Usage { None = 0, RenderTarget = 1, DepthStencil = 2, WriteOnly = 8, Dynamic = 0x200 }

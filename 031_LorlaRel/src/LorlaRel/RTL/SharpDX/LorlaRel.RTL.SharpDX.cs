@@ -130,10 +130,10 @@ namespace LorlaRel.RTL.SharpDX
             result = 0;
             try
             {
-                // The final true selects 16-bit indices, so the buffer holds two bytes per index.
-                // For example, a size of 600 holds 300 indices.
+                // The final argument selects 16-bit indices unless Index32 is requested; 16-bit
+                // indices take two bytes each. For example, a 16-bit size of 600 holds 300 indices.
                 _vbuf = new global::SharpDX.Direct3D9.IndexBuffer(
-                    _obj, _size, _use, _pool, true
+                    _obj, _size, _use, _pool, _fmt != global::SharpDX.Direct3D9.Format.Index32
                 ); ;
             }
             catch (Exception)
