@@ -65,8 +65,8 @@ namespace LorlaRel.RTL
         /// <summary>
         /// Copies _count bytes in blocks of at most 60 KiB (61440 bytes). A _count of 0 means the
         /// whole source: the source is rewound and its full length is used. For example, 150000
-        /// bytes copy as 61440, 61440 and 27120. The return value is the requested count, not the
-        /// number of bytes actually moved.
+        /// bytes copy as 61440, 61440 and 27120. The return value is the number of bytes actually
+        /// moved, which is less than the requested count if the source ends early or a write fails.
         /// </summary>
         public static long CopyFrom( this Stream _part, Stream _source, long _count )
         {
@@ -85,20 +85,21 @@ namespace LorlaRel.RTL
                 block = (int)_count;
 
             byte[] _buffer = new byte[block] ;
-            // Each block writes block bytes whatever Read returned. A short read therefore writes
-            // stale buffer bytes and still decrements the count.
+            // Each block writes only the bytes that Read returned. The copy stops when the source
+            // ends or a write fails.
             while ( _count != 0 )
             {
                 if ( _count < block )
                     block = (int)_count;
 
-                _source.ReadBuffer( ref _buffer, block );
-                _part.WriteBuffer( _buffer, block );
+                int read = _source.ReadBuffer( ref _buffer, block );
+                if ( read <= 0 || _part.WriteBuffer( _buffer, read ) != read )
+                    break;
 
-                _count -= block;
+                _count -= read;
             }//while (_count != 0)
 
-            return _result;
+            return _result - _count;
         }
 
 
@@ -269,8 +270,12 @@ namespace LorlaRel.RTL
                 FStream = __Global.FreeObject( FStream ) ;
                 FStreamDispose = false ;
             }
-            FBinReader = __Global.FreeObject( FBinReader ) ;
-            FBinWriter = __Global.FreeObject( FBinWriter ) ;
+            BinaryReader rd = FBinReader ;
+            BinaryWriter wr = FBinWriter ;
+            FBinReader = null ;
+            FBinWriter = null ;
+            __Global.FreeObject( rd ) ;
+            __Global.FreeObject( wr ) ;
         }
 
         internal void doReadBin()
@@ -850,9 +855,8 @@ namespace LorlaRel.RTL
             {
                 byte[] rd = FBinReader.ReadBytes(_count) ;
                 Array.Resize<byte>( ref rd, 1 );
-                // Convert.ToSByte throws OverflowException for bytes above 127, which is caught
-                // and returned as 0, leaving _buffer unchanged. It does not reinterpret the bits.
-                _buffer = Convert.ToSByte( rd[0] ) ;
+                // The bits of the byte are reinterpreted, so bytes above 127 give negative values.
+                _buffer = unchecked( (sbyte)rd[0] ) ;
                 return 1;
             }
             catch( Exception )
@@ -1497,10 +1501,9 @@ namespace LorlaRel.RTL
         /// </returns>
         public int WriteByte( ref byte _buffer, int _count )
         {
-            // The byte is written only for a count of 1. The overload always returns 0, even after
-            // a successful write.
+            // The byte is written only for a count of 1. Any other count returns 0.
             if ( _count == 1 )
-                WriteByte( _buffer );
+                return WriteByte( _buffer );
             return 0;
         }
 
@@ -1544,10 +1547,9 @@ namespace LorlaRel.RTL
         /// </returns>
         public int WriteBoolean( ref bool _buffer, int _count )
         {
-            // The value is written only for a count of 1. The overload always returns 0, even
-            // after a successful write.
+            // The value is written only for a count of 1. Any other count returns 0.
             if ( _count == 1 )
-                WriteBoolean( _buffer );
+                return WriteBoolean( _buffer );
             return 0;
         }
 
@@ -1618,10 +1620,9 @@ namespace LorlaRel.RTL
         /// </returns>
         public int WriteShortInt( ref sbyte _buffer, int _count )
         {
-            // The value is written only for a count of 1. The overload always returns 0, even
-            // after a successful write.
+            // The value is written only for a count of 1. Any other count returns 0.
             if ( _count == 1 )
-                WriteShortInt( _buffer );
+                return WriteShortInt( _buffer );
             return 0;
         }
 
@@ -1665,10 +1666,9 @@ namespace LorlaRel.RTL
         /// </returns>
         public int WriteSmallInt( short _buffer, int _count )
         {
-            // The value is written only for a count of 2. The overload always returns 0, even
-            // after a successful write.
+            // The value is written only for a count of 2. Any other count returns 0.
             if ( _count == 2 )
-                WriteSmallInt( _buffer );
+                return WriteSmallInt( _buffer );
             return 0;
         }
 
@@ -1712,10 +1712,9 @@ namespace LorlaRel.RTL
         /// </returns>
         public int WriteWord( ref ushort _buffer, int _count )
         {
-            // The value is written only for a count of 2. The overload always returns 0, even
-            // after a successful write.
+            // The value is written only for a count of 2. Any other count returns 0.
             if ( _count == 2 )
-                WriteWord( _buffer );
+                return WriteWord( _buffer );
             return 0;
         }
 
@@ -1759,10 +1758,9 @@ namespace LorlaRel.RTL
         /// </returns>
         public int WriteInteger( int _buffer, int _count )
         {
-            // The value is written only for a count of 4. The overload always returns 0, even
-            // after a successful write.
+            // The value is written only for a count of 4. Any other count returns 0.
             if ( _count == 4 )
-                WriteInteger( _buffer );
+                return WriteInteger( _buffer );
             return 0;
         }
 
@@ -1806,10 +1804,9 @@ namespace LorlaRel.RTL
         /// </returns>
         public int WriteCardinal( ref uint _buffer, int _count )
         {
-            // The value is written only for a count of 4. The overload always returns 0, even
-            // after a successful write.
+            // The value is written only for a count of 4. Any other count returns 0.
             if ( _count == 4 )
-                WriteCardinal( _buffer );
+                return WriteCardinal( _buffer );
             return 0;
         }
 
@@ -1853,10 +1850,9 @@ namespace LorlaRel.RTL
         /// </returns>
         public int WriteInt64( ref long _buffer, int _count )
         {
-            // The value is written only for a count of 8. The overload always returns 0, even
-            // after a successful write.
+            // The value is written only for a count of 8. Any other count returns 0.
             if (_count == 8 )
-                WriteInt64( _buffer );
+                return WriteInt64( _buffer );
             return 0;
         }
 
@@ -1900,10 +1896,9 @@ namespace LorlaRel.RTL
         /// </returns>
         public int WriteUInt64( ref ulong _buffer, int _count )
         {
-            // The value is written only for a count of 8. The overload always returns 0, even
-            // after a successful write.
+            // The value is written only for a count of 8. Any other count returns 0.
             if (_count == 8 )
-                WriteUInt64( _buffer );
+                return WriteUInt64( _buffer );
             return 0;
         }
 
@@ -1947,10 +1942,9 @@ namespace LorlaRel.RTL
         /// </returns>
         public int WriteSingle( ref float _buffer, int _count )
         {
-            // The value is written only for a count of 4. The overload always returns 0, even
-            // after a successful write.
+            // The value is written only for a count of 4. Any other count returns 0.
             if ( _count == 4 )
-                WriteSingle( _buffer );
+                return WriteSingle( _buffer );
             return 0;
         }
 
@@ -1995,7 +1989,7 @@ namespace LorlaRel.RTL
         public int WriteDouble( double _buffer, int _count )
         {
             int result;
-            // Unlike the other count overloads, this one passes on the byte count from the inner
+            // Like the other count overloads, this one passes on the byte count from the inner
             // write, which is 8 on success.
             if ( _count == 8 )
                 result = WriteDouble( _buffer );
