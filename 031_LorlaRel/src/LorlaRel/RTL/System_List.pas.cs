@@ -435,9 +435,10 @@ namespace LorlaRel.RTL {
 
 			self.BeginUpdate() ;
 			try {
+				Clear();
 				if ( self.StrictDelimiter) {
 					j = 0;
-					// The list is not cleared first, so items are appended to the existing ones; a
+					// The list is cleared first, so the items replace the existing ones; a
 					// null text throws.
 					array = _text.Split( self.Delimiter , StringSplitOptions.None ) ;
 					if ( array != null ) {
@@ -449,15 +450,36 @@ namespace LorlaRel.RTL {
 					}
 				} else {
 					j = 0;
-					// Outside strict mode spaces also split and quotes are not parsed, so "a b,c"
-					// gives three items and quoted text does not round-trip.
-					array = _text.Split( new char[] { ' ' , self.Delimiter }) ;
-					if ( array != null ) {
-						var _len = array.Length;
-						for ( ; j < _len; ++j ) {
-							arr_item = array[j];
-							Add( arr_item) ;
+					// Outside strict mode spaces also split unquoted text; quoted items keep
+					// spaces and delimiters, and a doubled quote stands for one quote.
+					StringBuilder tok = new StringBuilder();
+					char q = self.FQuoteChar[0];
+					int n = _text.Length;
+					while ( j <= n ) {
+						tok.Length = 0;
+						if ( j < n && _text[j] == q ) {
+							j = j + 1;
+							while ( j < n ) {
+								if ( _text[j] == q ) {
+									if ( j + 1 < n && _text[j + 1] == q ) {
+										tok.Append( q );
+										j = j + 2;
+									} else {
+										j = j + 1;
+										break;
+									}
+								} else {
+									tok.Append( _text[j] );
+									j = j + 1;
+								}
+							}
 						}
+						while ( j < n && _text[j] != ' ' && _text[j] != self.Delimiter ) {
+							tok.Append( _text[j] );
+							j = j + 1;
+						}
+						Add( tok.ToString() ) ;
+						j = j + 1;
 					}
 				}
 			} finally {
@@ -1177,10 +1199,9 @@ namespace LorlaRel.RTL {
 			index = 0 ;
 			if (this.FSorted ) {
 				if ( self.checkDuplicate( _item ,  ref index ) ) {
-					self.set_Objects(index , _object );
-					// Result is still 0 here, so an ignored duplicate reports index 0 rather than
-					// its real position, after replacing that entry's object.
-					return Result;
+					// An ignored duplicate reports the existing entry's position and keeps its
+					// object.
+					return index;
 				}  ;
 
 				if ( index == -1) {
@@ -1212,10 +1233,9 @@ namespace LorlaRel.RTL {
 					stop++;
 					do {
 						if ( !self.checkDuplicate( _list[ i]  ,  ref index ) ) {
-							// Added via the base method to the end and unsorted, then one Sort
-							// restores order; checkDuplicate's binary search runs against the
-							// partly unsorted list.
-							base.AddObject( _list[i]  ,  _list.get_Objects(i ) ) ;
+							// Inserted at the position found by checkDuplicate, so the list stays
+							// sorted for the next binary search.
+							Insert( index , _list[i] , _list.get_Objects(i ) ) ;
 						}  ;
 						i = i + 1;
 					} while ( i != stop );
