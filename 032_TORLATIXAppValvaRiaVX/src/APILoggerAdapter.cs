@@ -16,8 +16,8 @@ internal class APILoggerAdapter : IAPILogger
 {
     /// <summary>
     /// Cache is static, so every adapter instance shares it, and the first component used for a
-    /// class name is kept for that name. The plain Dictionary has no locking, so concurrent first
-    /// calls for a new class name can race.
+    /// class name is kept for that name. Access to the plain Dictionary is guarded by a lock on it,
+    /// so concurrent first calls for a new class name are serialized.
     /// </summary>
     private static readonly Dictionary<string, ILogger> _classLoggers = new Dictionary<string, ILogger>();
 
@@ -25,12 +25,15 @@ internal class APILoggerAdapter : IAPILogger
     {
         // A class name is created once and then reused, e.g. two Info calls from "Foo" cost one
         // Logger.Get call.
-        if (!_classLoggers.TryGetValue(className, out var logger))
+        lock (_classLoggers)
         {
-            logger = Logger.Get(className, component);
-            _classLoggers.Add(className, logger);
+            if (!_classLoggers.TryGetValue(className, out var logger))
+            {
+                logger = Logger.Get(className, component);
+                _classLoggers.Add(className, logger);
+            }
+            return logger;
         }
-        return logger;
     }
 
     public APILoggerAdapter(VXComponent component)
