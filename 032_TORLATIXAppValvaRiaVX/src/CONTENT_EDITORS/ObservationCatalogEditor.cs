@@ -99,10 +99,8 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
                                                     case "LIST_CAPTION":
                                                     case "RAT_SCORE":
                                                     case "RAT_GRADE":
-                                                        // If a column has no MaxLength set, it is -1. Any
-                                                        // non-empty encrypted text is then longer than the
-                                                        // limit, so the shortening loop keeps going as long
-                                                        // as the text allows.
+                                                        // If a column has no MaxLength set, it is -1. The
+                                                        // shortening loop is then skipped.
                                                         int l = targetRow.Table.Columns[col.ColumnName].MaxLength;
                                                         var encrypted = CatalogCrypto.EnCrypt(Convert.ToString(value) ?? "");
 
@@ -110,7 +108,7 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
                                                         // length, because the stored value is the encrypted
                                                         // one. The plain-text length alone does not show
                                                         // whether it will fit.
-                                                        if (encrypted?.Length > l)
+                                                        if (l > -1 && encrypted?.Length > l)
                                                             do // Texte kürzen bis der verschlüsselte Wert passt. 
                                                             {
                                                                 // Removes one character at a time and encrypts again
@@ -140,7 +138,7 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
                                             {
                                                 // After encryption, the string is cut to MaxLength
                                                 // once more. The same cast to string applies here.
-                                                if (Convert.ToString(value)?.Length > targetRow.Table.Columns[col.ColumnName].MaxLength)
+                                                if (targetRow.Table.Columns[col.ColumnName].MaxLength > -1 && Convert.ToString(value)?.Length > targetRow.Table.Columns[col.ColumnName].MaxLength)
                                                     targetRow[col.ColumnName] = ((string)value).Substring(0, targetRow.Table.Columns[col.ColumnName].MaxLength);
                                                 else
                                                     targetRow[col.ColumnName] = value;
@@ -335,8 +333,7 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
                                 Type cType;
 
                                 // Source columns that do not exist in the target table get
-                                // typeof(object). Writing to such a column still throws in the try
-                                // block below, so success becomes false for that column.
+                                // typeof(object). Such columns are not written below.
                                 if (targetTable.Columns.Contains(col.ColumnName))
                                     cType = targetTable.Columns[col.ColumnName].DataType;
                                 else
@@ -360,7 +357,7 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
                                                 // Sonderzeichen in den kryptischen Texten können den Import blockieren
                                                 decrypt = false;
                                         }
-                                        else
+                                        else if (targetTable.Columns.Contains(col.ColumnName))
                                         {
                                             var value = row[col.ColumnName];
 
