@@ -1011,7 +1011,7 @@ namespace TORLATIX.App.ValvaRia.VX.FormServices
             var errSectionKeys = TORLATIX.Core.Translation.Txt(CLASS_NAME, "tooLongSectionKeys", "Pipes with too long key");
             var errSectionGroups = TORLATIX.Core.Translation.Txt(CLASS_NAME, "tooLongSectionGroupsOrAssetNumber", "Pipes with too long group or asset number");
             var errNodeKeys = TORLATIX.Core.Translation.Txt(CLASS_NAME, "tooLongNodeKeys", "Nodes with too long key");
-            var errNodeGroups = TORLATIX.Core.Translation.Txt(CLASS_NAME, "tooLongSectionGroupsOrAssetNumber", "Nodes with too long group or asset number");
+            var errNodeGroups = TORLATIX.Core.Translation.Txt(CLASS_NAME, "tooLongNodeGroupsOrAssetNumber", "Nodes with too long group or asset number");
 
             var errorDictionary = new Dictionary<string, List<string>>();
             // Comparing a length with a null limit is false, so a field without a restriction, or
