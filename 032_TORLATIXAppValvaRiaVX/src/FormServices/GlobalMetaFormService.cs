@@ -161,10 +161,10 @@ namespace TORLATIX.App.ValvaRia.VX.FormServices
 
             var currentParticipant = _localMeta.Entity.PARTICIPANT.FirstOrDefault(p => p.P_PK == currentObj.P_PK);
 
-            // Counts links read from the database, so the one just passed to Delete is still
-            // counted unless Delete saves at once. Read that way, 1 means this job was the
-            // participant's last link and the local copy can go.
-            if (currentParticipant != null && participantJobs.Count() == 1)
+            // Counts links on other jobs read from the database, so the result does not depend on
+            // whether Delete saves at once. None means this job was the participant's last link
+            // and the local copy can go.
+            if (currentParticipant != null && currentJobPx != null && participantJobs.Count(j => j.JPX_Job_FK != currentJob.JOB_PK) == 0)
             {
                 _localMeta.Delete(currentParticipant, 1);
             }
