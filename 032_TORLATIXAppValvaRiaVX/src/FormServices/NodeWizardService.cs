@@ -100,7 +100,7 @@ namespace TORLATIX.App.ValvaRia.VX.FormServices {
             if (entryEnabled) {
 
                 //Connections to enable or disable entry 
-                var connectionConditions = template.Views.SelectMany(view => view.Columns.Select(column => column.ColumnActions)).SelectMany(t => t.Actions).Where(t => t.Actions.Any(action => action.IsConnectionsSpecified)).ToList();
+                var connectionConditions = template.Views.Where(view => view.Columns != null).SelectMany(view => view.Columns.Select(column => column.ColumnActions)).SelectMany(t => t.Actions).Where(t => t.Actions.Any(action => action.IsConnectionsSpecified)).ToList();
 
                 // Entries stay enabled when no condition is fulfilled.
                 bool entryConnectionsData = true;
