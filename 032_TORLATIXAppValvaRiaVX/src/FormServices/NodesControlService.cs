@@ -74,10 +74,12 @@ namespace TORLATIX.App.ValvaRia.VX.FormServices
         {
             string usedBySections = string.Join(", ", context.SECTION
                 .Where(item => item.OBJ_Deleted == null && item.OBJ_Type != "LAT" && (item.OBJ_FromNode_REF == node.OBJ_PK || item.OBJ_ToNode_REF == node.OBJ_PK))
-                .Select(item => item.OBJ_Key));
+                .Select(item => new { item.OBJ_Key, item.OBJ_SortOrder }).AsEnumerable()
+                .Select(item => item.OBJ_Key ?? "#" + System.Convert.ToString(item.OBJ_SortOrder)));
             string usedByLaterals = string.Join(", ", context.SECTION
                 .Where(item => item.OBJ_Deleted == null && item.OBJ_Type == "LAT" && (item.OBJ_FromNode_REF == node.OBJ_PK || item.OBJ_ToNode_REF == node.OBJ_PK))
-                .Select(item => item.OBJ_Key));
+                .Select(item => new { item.OBJ_Key, item.OBJ_SortOrder }).AsEnumerable()
+                .Select(item => item.OBJ_Key ?? "#" + System.Convert.ToString(item.OBJ_SortOrder)));
 
             // Deletion is refused as soon as any non-deleted section or lateral still references
             // the node at either end.
