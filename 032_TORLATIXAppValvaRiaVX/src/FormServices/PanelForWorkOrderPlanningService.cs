@@ -129,7 +129,7 @@ namespace TORLATIX.App.ValvaRia.VX.FormServices
         public static void CheckAndUpdateWithRehabCatalogAdditionalItems(DataSet catalogDS, JOB currentJob, JOBVAR currentJobVariant)
         {
             // check whether the current job contains positions with item group and sort order
-            if (!WCProject.CurrentProject.UserDatabase.Entity.JOBPOS.Any(t => t.POS_Type == "T02"))
+            if (!WCProject.CurrentProject.UserDatabase.Entity.JOBPOS.Any(t => t.POS_Type == "T02" && t.POS_Job_FK == currentJob.JOB_PK))
             {
                 // Catalog item groups are added only to jobs that already have at least one
                 // item-group position; this also keeps the Max calls below from running on an
@@ -137,7 +137,7 @@ namespace TORLATIX.App.ValvaRia.VX.FormServices
                 return;
             }
 
-            var jobWithItems = WCProject.CurrentProject.UserDatabase.Entity.JOBPOS.Where(t => t.POS_Type == "T02").ToList();
+            var jobWithItems = WCProject.CurrentProject.UserDatabase.Entity.JOBPOS.Where(t => t.POS_Type == "T02" && t.POS_Job_FK == currentJob.JOB_PK).ToList();
 
             // get all method groups from the catalog
             foreach (DataRow methodGroupRow in catalogDS.Tables["METHODGROUP"].Rows)
@@ -177,7 +177,7 @@ namespace TORLATIX.App.ValvaRia.VX.FormServices
             }
             // Ordered by sort order with null treated as 0; the counters below continue from the
             // highest existing values so new method positions follow the existing ones.
-            var jobWithItemsFirstLevel = WCProject.CurrentProject.UserDatabase.Entity.JOBPOS.Where(t => t.POS_Type == "T09").OrderBy(t => t.POS_SortOrder ?? 0).ToList();
+            var jobWithItemsFirstLevel = WCProject.CurrentProject.UserDatabase.Entity.JOBPOS.Where(t => t.POS_Type == "T09" && t.POS_Job_FK == currentJob.JOB_PK).OrderBy(t => t.POS_SortOrder ?? 0).ToList();
 
             // locals for job number and positions
             int localJobNo = jobWithItemsFirstLevel.Max(t => t.POS_Number) ?? 0;
