@@ -211,9 +211,8 @@ namespace TORLATIX.App.ValvaRia.VX.FormServices
                 .Select(c => c.ColumnName);
 
             // ignoredColumns is a deferred query, so it is re-evaluated for every element tested
-            // here; dropping is by ColumnName, so a column of another table that shares a name
-            // with an ignored one is dropped as well.
-            return columns.Where(x => !ignoredColumns.Contains(x.ColumnName));
+            // here; dropping is by ColumnName and applies only to columns of the given table.
+            return columns.Where(x => x.TableName != tableName || !ignoredColumns.Contains(x.ColumnName));
         }
 
         public static List<VXFilterQueryCondition> BuildConditions(IEnumerable<VxFilterGridItem> items, string logicOperator)
