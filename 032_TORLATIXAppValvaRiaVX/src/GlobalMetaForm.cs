@@ -448,7 +448,7 @@ namespace TORLATIX.App.ValvaRia.VX
             {
                 // The click toggles: clicking a checked cell unassigns that row and clicking an
                 // unchecked cell assigns it.
-                var doAssign = !(bool)e.Cell.Value;
+                var doAssign = !(e.Cell.Value as bool? ?? false);
                 var participantRowModel = e.Cell.Row.ListObject as UI.ProjectView.Participant.ParticipantRowModel;
                 SetDefaultParticipant(participantControl, participantRowModel, doAssign);
             }
@@ -469,7 +469,7 @@ namespace TORLATIX.App.ValvaRia.VX
         {
             if (activeRow == null)
                 return false;
-            return (bool)activeRow.Cells[ASSIGNED_COLUMN_KEY].Value;
+            return activeRow.Cells[ASSIGNED_COLUMN_KEY].Value as bool? ?? false;
         }
 
         private void Form_Shown(object sender, EventArgs e)
