@@ -395,8 +395,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
         private static string GetLocationString(CleverScanScanInfo scanInfo)
         {
             string locationString = null;
-            // For a folder scan, location.txt sits beside the x3d file; for a zip, the first entry
-            // named location.txt anywhere in the archive is used.
+            // For a folder scan, location.txt sits beside the x3d file; for a zip, the entry
+            // named location.txt in the scan's own folder of the archive is used.
             if (!scanInfo.IsZipFile)
             {
                 FileInfo fileInfo = new FileInfo(scanInfo.ScanPath);
@@ -410,7 +410,8 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
             {
                 using (ZipArchive archive = ZipFile.Open(scanInfo.ZipFilePath, ZipArchiveMode.Read))
                 {
-                    var locationEntry = archive.Entries.FirstOrDefault(x => x.Name == "location.txt");
+                    string scanFolderPrefix = scanInfo.ScanPath.Substring(0, scanInfo.ScanPath.LastIndexOf('/') + 1);
+                    var locationEntry = archive.Entries.FirstOrDefault(x => x.FullName == scanFolderPrefix + "location.txt");
                     if (locationEntry == null)
                         return null;
 
@@ -631,9 +632,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
                     newNode.OBJ_AssetNumber = objKey;
                 }
 
-                // Max fails on an empty NODE set or one with a null sort order, since no default
-                // is given.
-                newNode.OBJ_SortOrder = dbContext.NODE.Max(n => n.OBJ_SortOrder) + 1;
+                // Max gives null on an empty NODE set or one with no sort order, so numbering then
+                // starts at 1.
+                newNode.OBJ_SortOrder = (dbContext.NODE.Max(n => n.OBJ_SortOrder) ?? 0) + 1;
                 dbContext.NODE.AddObject(newNode);
                 wasNodeAdded = true;
                 return newNode;
@@ -934,7 +935,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
 
             string dstPath = Path.Combine(WCProject.CurrentProject.Directory.ModuleCleverScanPath, targetScanFolderName);
 
-            using (FileStream zipToOpen = new FileStream(scanInfo.ZipFilePath, FileMode.Open))
+            using (FileStream zipToOpen = new FileStream(scanInfo.ZipFilePath, FileMode.Open, FileAccess.Read, FileShare.Read))
             using (ZipArchive archive = new ZipArchive(zipToOpen, ZipArchiveMode.Read))
             {
                 // scan.3dom file itself
