@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -91,10 +92,11 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
 
             // Resolving the exe path here also caches the viewer directory, so the environment
             // variable is read once per instance.
-            var drive = new DriveInfo(Path.GetPathRoot(GetCleverScanExePath()));
+            var root = Path.GetPathRoot(GetCleverScanExePath());
+            var drive = root.StartsWith(@"\\") ? null : new DriveInfo(root);
             // A copy on a CD drive gets far longer waits, for example 1800 seconds to open instead
             // of 45.
-            if (drive.DriveType == DriveType.CDRom)
+            if (drive != null && drive.DriveType == DriveType.CDRom)
             {
                 InitializeTimeout = TimeSpan.FromSeconds(INITIALIZE_TIMEOUT_CDROM);
                 OpenedTimeout = TimeSpan.FromSeconds(OPEN_TIMEOUT_CDROM);
@@ -315,16 +317,16 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
             }
             catch (Exception e)
             {
-                // This HResult is treated as a user cancel, for example when the elevation prompt
+                // This native error code is treated as a user cancel, for example when the elevation prompt
                 // is declined.
-                if (e.HResult == -2147467259)
+                if (e is Win32Exception && ((Win32Exception)e).NativeErrorCode == 1223)
                 {
                     return CleverscanStartResult.Cancelled;
                 }
 
-                // The last Win32 error is read to tell elevation failures apart. Codes 740 and
-                // 1471 show the run as Administrator warning.
-                int errorCode = Marshal.GetLastWin32Error();
+                // The exception's Win32 error (else the last Win32 error) tells elevation failures
+                // apart. Codes 740 and 1471 show the run as Administrator warning.
+                int errorCode = (e as Win32Exception)?.NativeErrorCode ?? Marshal.GetLastWin32Error();
                 switch (errorCode)
                 {
                     // https://learn.microsoft.com/en-us/windows/win32/debug/system-error-codes--700-999-
