@@ -222,7 +222,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
                     synchronizer.Synchronize<WORKGROUP>(SynchronizeDirection.GlobalToLocal, (wg, wgs) => wgs.Any(f => f.WG_Key == wg.WG_Key), out WORKGROUP[] _wgsCopied);
                     // Link rows are judged against the work procedures and work groups copied in
                     // this run, so the order of the calls above must stay as it is.
-                    synchronizer.Synchronize<WGWPX>(SynchronizeDirection.GlobalToLocal, (x, xs) => xs.Any(f => !_wpsCopied.Select(r => r.WP_PK).Contains(f.WWX_WorkProc_REF.Value) || !_wgsCopied.Select(r => r.WG_PK).Contains(f.WWX_WorkGroup_REF.Value)), out _); // Synchronizujeme pouze vazby WP - WG, které se v dané synchronizaci spárovaly s kopírovaným WP a WG
+                    synchronizer.Synchronize<WGWPX>(SynchronizeDirection.GlobalToLocal, (x, xs) => !_wpsCopied.Select(r => r.WP_PK).Contains(x.WWX_WorkProc_REF.Value) || !_wgsCopied.Select(r => r.WG_PK).Contains(x.WWX_WorkGroup_REF.Value), out _); // Synchronizujeme pouze vazby WP - WG, které se v dané synchronizaci spárovaly s kopírovaným WP a WG
                 }
             }
         }
@@ -310,7 +310,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
                     synchronizer.Synchronize<OPERATOR>(SynchronizeDirection.LocalToGlobal, (op, ops) => ops.Any(f => f.OP_Key == op.OP_Key), out _);
                     synchronizer.Synchronize<WORKPROC>(SynchronizeDirection.LocalToGlobal, (wp, wps) => wps.Any(f => f.WP_Key == wp.WP_Key), out WORKPROC[] _wpsCopied);
                     synchronizer.Synchronize<WORKGROUP>(SynchronizeDirection.LocalToGlobal, (wg, wgs) => wgs.Any(f => f.WG_Key == wg.WG_Key), out WORKGROUP[] _wgsCopied);
-                    synchronizer.Synchronize<WGWPX>(SynchronizeDirection.LocalToGlobal, (x, xs) => xs.Any(f => !_wpsCopied.Select(r => r.WP_PK).Contains(f.WWX_WorkProc_REF.Value) || !_wgsCopied.Select(r => r.WG_PK).Contains(f.WWX_WorkGroup_REF.Value)), out _); // Synchronizujeme pouze vazby WP - WG, které se v dané synchronizaci spárovaly s kopírovaným WP a WG
+                    synchronizer.Synchronize<WGWPX>(SynchronizeDirection.LocalToGlobal, (x, xs) => !_wpsCopied.Select(r => r.WP_PK).Contains(x.WWX_WorkProc_REF.Value) || !_wgsCopied.Select(r => r.WG_PK).Contains(x.WWX_WorkGroup_REF.Value), out _); // Synchronizujeme pouze vazby WP - WG, které se v dané synchronizaci spárovaly s kopírovaným WP a WG
                     // With a null matcher, every work group operator link and every work group
                     // equipment link is passed on to the synchronizer.
                     synchronizer.Synchronize<WGOPX>(SynchronizeDirection.LocalToGlobal, null, out _);
