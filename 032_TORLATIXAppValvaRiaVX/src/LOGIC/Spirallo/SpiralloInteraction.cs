@@ -250,6 +250,12 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Spirallo
 
                 _zmqCommunication.Dispose();
                 _zmqCommunication = null;
+
+                if (_hostRecorder != null)
+                {
+                    _hostRecorder.Dispose();
+                    _hostRecorder = null;
+                }
             }
         }
 
