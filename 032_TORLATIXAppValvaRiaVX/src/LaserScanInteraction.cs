@@ -149,9 +149,10 @@ namespace TORLATIX.App.ValvaRia.VX
             {
                 return;
             }
-            // The index file shares the clip's name up to the first dot anywhere in the full path,
-            // so a dot in a folder name cuts the path there.
-            string videoIndexFileName = fileFullName.Substring(0, fileFullName.IndexOf(".")) + ".txt";
+            // The index file shares the clip's name up to the first dot in the file name, in the
+            // clip's folder.
+            string videoFileName = Path.GetFileName(fileFullName);
+            string videoIndexFileName = Path.Combine(Path.GetDirectoryName(fileFullName), (videoFileName.IndexOf(".") < 0 ? videoFileName : videoFileName.Substring(0, videoFileName.IndexOf("."))) + ".txt");
             // An observation not yet flagged gets a new laser scan record pointing at the index
             // file before the tool starts.
             if (!isLazerScan)
