@@ -108,6 +108,12 @@ namespace TORLATIX.App.ValvaRia.VX
                 return;
             }
 
+            // The timer exists only after SetReferingObjects. Before that, a press does nothing.
+            if (m_TimerMouseMove == null)
+            {
+                return;
+            }
+
             Select();
             if (e.Button == MouseButtons.Left)
             {
