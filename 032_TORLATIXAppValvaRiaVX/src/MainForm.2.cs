@@ -285,8 +285,8 @@ namespace TORLATIX.App.ValvaRia.VX
 			if (updateAxialRef.Count > 0)
 			{
 				// This sets the axial reference on every inspection of the node that is not
-				// deleted, including ones that already have a value, and across all templates.
-				ent.NODINSP.Where((NODINSP t) => updateAxialRef.Keys.Contains(t.INS_Node_FK)).ForEach(delegate(NODINSP t)
+				// deleted, is on one of the listed templates and has no value yet.
+				nodinsp.Where((NODINSP t) => updateAxialRef.Keys.Contains(t.INS_Node_FK) && (t.INS_AxialRef == null || t.INS_AxialRef == string.Empty)).ForEach(delegate(NODINSP t)
 				{
 					t.INS_AxialRef = updateAxialRef[t.INS_Node_FK];
 				});
