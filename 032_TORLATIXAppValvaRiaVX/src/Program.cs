@@ -422,10 +422,11 @@ namespace TORLATIX.App.ValvaRia.VX
             CalveFen.Rpc.ClientNet48.ValvaRiaRpcClient.Instance.Dispose();
 
             var procName = Path.GetFileNameWithoutExtension("CalveFen.Rpc.Server.exe");
-            // Only the first process with the server name is killed, whoever started it; the wait
+            // Only the first process with the server name in the current session is killed; the wait
             // is bounded by RPC_SERVER_EXIT_TIMEOUT_MS, 5000 ms.
+            var currentSessionId = Process.GetCurrentProcess().SessionId;
             var rpcServer =
-                Process.GetProcessesByName(procName).FirstOrDefault();
+                Process.GetProcessesByName(procName).FirstOrDefault(p => p.SessionId == currentSessionId);
             if (rpcServer != null)
             {
                 rpcServer.Kill();
