@@ -67,6 +67,11 @@ namespace TORLATIX.App.ValvaRia.VX.SpecialModules
               }
               OnDiameterMeasurementResult(result);
             }
+            else if (osdPanel == null && Super.MainVideoContainer.CurrentRecordPaused && UISettings.Current.GeneralSettings_PauseRec2PointLaser)
+            {
+              var currentVideoContainer = Super.MainVideoContainer;
+              currentVideoContainer.InvokeIf(() => currentVideoContainer.ResumeRecord());
+            }
           }
 
           return true;
