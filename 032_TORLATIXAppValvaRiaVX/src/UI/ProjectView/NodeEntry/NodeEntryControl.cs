@@ -33,6 +33,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.NodeEntry
     {
         private const string CLASS_NAME = "TORLATIX.App.ValvaRia.VX.GridContainer";
         private INodeEntryObjectModel _model;
+        private bool _canEdit;
         private readonly ILogger _logger = Logger.Get<NodeEntryControl>(VXComponent.UI);
 
         internal INodeEntryObjectModel Model
@@ -163,7 +164,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.NodeEntry
             editControl.UpdateFont(_model.GridEditFont);
             editControl.UpdateEditColumns(true);
 
-            bool canEdit = CanEdit;
+            bool canEdit = _canEdit = CanEdit;
             UpdateAddButtonState();
             objectList.ActionPanel["ACTION_EDIT"].Enabled = canEdit;
             objectList.ActionPanel["ACTION_DEL"].Enabled = canEdit;
@@ -182,14 +183,14 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.NodeEntry
             // edit rights decide and the tooltip is left as it was.
             if (_model?.CurrentInspection is null)
             {
-                actionItem.Enabled = CanEdit;
+                actionItem.Enabled = _canEdit;
                 return;
             }
 
             var resolver = GetAddNodeEntryRuleResolver();
             // A missing resolver, for an inspection without a catalog or with an unknown one,
             // places no rule on adding.
-            actionItem.Enabled = CanEdit && _model.CanAddEntries &&
+            actionItem.Enabled = _canEdit && _model.CanAddEntries &&
                                  (resolver == null || resolver.IsAddNodeEntryAllowed(_model.CurrentInspection).IsValid);
             actionItem.ToolTipText = actionItem.Enabled ? null : Translation.Msg(CLASS_NAME,
                                          "AddButtonDisabled_IncompleteInspection",

@@ -22,6 +22,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Rehabilitation
                                           nameof(UI) + "." + nameof(ProjectView) + "." + nameof(Rehabilitation) + "." +
                                           nameof(JobPosCostControl);
         private IRehabObjectModel _model;
+        private bool _canEdit;
 
         /// <summary>
         /// Each assignment subscribes the handlers again, so setting the model twice makes every
@@ -101,10 +102,11 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Rehabilitation
             editControl.UpdateEditColumns(true);
 
             // prepare actions
-            objectList.ActionPanel["ACTION_ADD"].Enabled = CanEdit && _model.JobPosId != Guid.Empty;
-            objectList.ActionPanel["ACTION_EDIT"].Enabled = CanEdit;
-            objectList.ActionPanel["ACTION_DEL"].Enabled = CanEdit;
-            objectList.ActionPanel["ACTION_MULTIPLE"].Enabled = CanEdit;
+            bool canEdit = _canEdit = CanEdit;
+            objectList.ActionPanel["ACTION_ADD"].Enabled = canEdit && _model.JobPosId != Guid.Empty;
+            objectList.ActionPanel["ACTION_EDIT"].Enabled = canEdit;
+            objectList.ActionPanel["ACTION_DEL"].Enabled = canEdit;
+            objectList.ActionPanel["ACTION_MULTIPLE"].Enabled = canEdit;
         }
 
         protected override void OnEditClick()
@@ -140,7 +142,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Rehabilitation
         private void OnModelJobPositionChanged(object sender, Guid jobPosId)
         {
             // Kept in step with PrepareGrid: add is enabled only for a selected job position.
-            objectList.ActionPanel["ACTION_ADD"].Enabled = CanEdit && jobPosId != Guid.Empty;
+            objectList.ActionPanel["ACTION_ADD"].Enabled = _canEdit && jobPosId != Guid.Empty;
         }
 
         private void OnModelJobPosCostChanged(object sender, Guid jobPosCostId)
