@@ -90,6 +90,11 @@ namespace TORLATIX.App.ValvaRia.VX.UI.Video.Player
             _pictureBox = control;
             _playerType = playerType;
 
+            if (_player != null)
+            {
+                _player.ExecuteFunction(enmVPFuncID.vpfExit);
+            }
+
             _player = new TORLATIX.Tech.Multimedia.clsVideoPlayback();
             // Reports the engine selected by default; the requested playerType only takes effect
             // when a file is opened.
