@@ -205,7 +205,9 @@ namespace TORLATIX.App.ValvaRia.VX.UI.VideoRecording.Recorder
                 {
                     // The Bitmap is loaded from the file the service wrote; the file is deleted
                     // right after, and a failed delete is ignored so the frame is still returned.
-                    var bmp = new System.Drawing.Bitmap(response.FrameFilePath);
+                    Bitmap bmp;
+                    using (var loaded = new System.Drawing.Bitmap(response.FrameFilePath))
+                        bmp = new System.Drawing.Bitmap(loaded);
                     try { System.IO.File.Delete(response.FrameFilePath); } catch { }
                     return bmp;
                 }
