@@ -307,7 +307,9 @@ namespace TORLATIX.App.ValvaRia.VX.UI.VideoRecording.Recorder
             // The grabber is initialised again only when the control handle really changes.
             if (_pictureBox == null || _pictureBox.Handle != renderingControl.Handle)
             {
+                UnregisterFromPictureBoxEvents(_pictureBox);
                 _pictureBox = renderingControl;
+                RegisterForPictureBoxEvents(_pictureBox);
                 _vcr.Init(renderingControl.Handle);
             }
         }
