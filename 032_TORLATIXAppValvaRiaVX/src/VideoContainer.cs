@@ -561,11 +561,11 @@ namespace TORLATIX.App.ValvaRia.VX
 		{
 			MenuItem objMenuItemOSDMouseObject = (MenuItem)sender;
 
-			// Clicking a checked item turns the overlay off. The item's own tag is still sent to
-			// ValvaRiaCOMM, but the local picture box is set to None.
+			// Clicking a checked item turns the overlay off. None is sent to ValvaRiaCOMM, and the
+			// local picture box is set to None.
 			if (objMenuItemOSDMouseObject.Checked == true)
 			{
-				var osd_none = (OSDObjects)objMenuItemOSDMouseObject.Tag;
+				var osd_none = OSDObjects.None;
 
 				Super.ValvaRiaCOMM.ExecuteFunction(Functions.fctOSD_MouseObject, (int)osd_none, 0, 0, null);
 
