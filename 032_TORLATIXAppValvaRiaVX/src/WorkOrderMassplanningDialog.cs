@@ -177,7 +177,7 @@ namespace TORLATIX.App.ValvaRia.VX
       Guid currentJobVarPK = Guid.Empty;
 
       object currentJobJobVar = Super.TheMainForm.WorkOrderCurrentJob.Tag;
-      if (currentJobJobVar.GetType() == typeof(EF.JOBVAR))
+      if (currentJobJobVar != null && currentJobJobVar.GetType() == typeof(EF.JOBVAR))
       {
         currentJobVarPK = ((EF.JOBVAR)currentJobJobVar).JV_PK;
       }
@@ -551,10 +551,11 @@ namespace TORLATIX.App.ValvaRia.VX
     /// <summary>
     /// Runs massplanning for the given job variant with the observations gathered from the grid.
     /// The progress bar is shown for its duration. The finished message appears in the finally
-    /// block, so it shows whether or not an exception occurred.
+    /// block only when no exception occurred; otherwise the error is shown.
     /// </summary>
     private void RunMassPlanning(EF.JOB job, EF.JOBVAR jobVar)
     {
+			bool failed = false;
 			try
 			{
 				// Commits any pending cell edit so GetMethodObservations reads the latest choices.
@@ -570,13 +571,15 @@ namespace TORLATIX.App.ValvaRia.VX
 
 
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
-
+				failed = true;
+				MessageDialogs.VXMessageBox.Show(ex.Message, TORLATIXCommon.Application.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 			finally
 			{
-				MessageDialogs.VXMessageBox.Show(Translation.Msg(CLASS_NAME,"RunMassPlanning_Finished", "Massplanning finished"), TORLATIXCommon.Application.Title, MessageBoxButtons.OK, MessageBoxIcon.Information);
+				if (!failed)
+					MessageDialogs.VXMessageBox.Show(Translation.Msg(CLASS_NAME,"RunMassPlanning_Finished", "Massplanning finished"), TORLATIXCommon.Application.Title, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
 				this.barProgress.Visible = false;
         this.Refresh();
