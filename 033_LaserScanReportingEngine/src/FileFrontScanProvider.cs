@@ -36,8 +36,10 @@ public class FileFrontScanProvider : IReportFrontScanProvider
         {
             // Open without locking the file so multiple consumers can read simultaneously
             using var stream = new FileStream(path, FileMode.Open, FileAccess.Read);
-            // The bitmap is built before the stream is disposed at the end of this block.
-            return new Bitmap(stream);
+            // GDI+ reads from the stream for the bitmap's whole life, so a copy that does not need
+            // it is returned before the stream is disposed at the end of this block.
+            using var source = new Bitmap(stream);
+            return new Bitmap(source);
         }
         catch
         {
