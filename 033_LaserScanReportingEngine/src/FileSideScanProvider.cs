@@ -34,7 +34,7 @@ public class FileSideScanProvider : IReportSideScanProvider
             var info = new FileInfo(file);
 
             // Name part separator is '_'
-            var parts = info.Name.Split(['_']);
+            var parts = Path.GetFileNameWithoutExtension(info.Name).Split(['_']);
             if (parts.Length < 3)
                 continue;
 
