@@ -1269,6 +1269,7 @@ public class LaserScanReportEngine
     private static void ApplyPaletteFromGradientImage(Bitmap targetBmp, Bitmap gradientBmp)
     {
         var palette = targetBmp.Palette;
+        if (palette.Entries.Length < 256) return;
         // The 256 entries are sampled across the width of the gradient along its middle row.
         // Example: entry 128 of a 101 px gradient takes x = 50.
         for (int i = 0; i < 256; i++)
