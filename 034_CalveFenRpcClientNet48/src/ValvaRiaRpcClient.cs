@@ -311,9 +311,12 @@ namespace CalveFen.Rpc.ClientNet48
                 // Joins for at most one heartbeat timeout plus one interval (8 s), enough for a
                 // cycle in progress to end; a thread still busy after that is left running in the
                 // background.
-                heartbeatThread?.Join(HEARTBEAT_TIMEOUT + HEARTBEAT_INTERVAL);
-                heartbeatSignal?.Dispose();
-                _heartbeatThreadSignal = null;
+                bool heartbeatStopped = heartbeatThread == null || heartbeatThread.Join(HEARTBEAT_TIMEOUT + HEARTBEAT_INTERVAL);
+                if (heartbeatStopped)
+                {
+                    heartbeatSignal?.Dispose();
+                    _heartbeatThreadSignal = null;
+                }
 
                 foreach (IDisposable serviceClient in serviceClients)
                 {
