@@ -96,6 +96,8 @@ namespace Web.WebDownloader.Service
                             downloadCommand.TransferProgress?.Invoke(downloadCommand.FileRelativePath, totalRead);
                         }
 
+                        await fileStream.DisposeAsync();
+
                         // The overwrite flag replaces an existing file at the target path, so a
                         // re-download takes the place of an older copy.
                         File.Move(downloadCommand.FilePath + ".webdownloading", downloadCommand.FilePath, true);
