@@ -37,9 +37,9 @@ namespace Valvaria.Merger.Logging
 
         private void LoggerOnLog(object sender, LogEntry e)
         {
-            // Only entries with exactly this context pass; entries logged with a null context are
-            // not forwarded here.
-            if (_context == null || e.Context != _context)
+            // Entries with exactly this context pass, and so do entries logged with a null
+            // context, which reach every started source.
+            if (_context == null || (e.Context != null && e.Context != _context))
             {
                 return;
             }
