@@ -19,9 +19,9 @@ namespace EvteVik
 
             //               Id     Alias      FR          Type             Required       Size
             fields.Add(new ValidationField("MediaCondID", "MediaCondID", "MédiaConditionID", FieldType.Guid, Required.Always, null));
-            // The condition key is required; its French label reads as a connection ID, so files
+            // The condition key is required; its French label reads as a condition ID, so files
             // using the French headers match on that name.
-            fields.Add(new ValidationField("ConditionID", "ConditionID", "ConnectionID", FieldType.Guid, Required.Always, null));
+            fields.Add(new ValidationField("ConditionID", "ConditionID", "ConditionID", FieldType.Guid, Required.Always, null));
             fields.Add(new ValidationField("File_Name", "nombre archivo",
                 "Numéro de référence de l'image",
                 FieldType.String, Required.Always, 255));
