@@ -25,8 +25,9 @@ namespace Valvaria.Merger.App.Behaviors
             AssociatedObject.TextArea.TextView.LineTransformers.Add(new ColorizeDoneWord());
             AssociatedObject.TextArea.TextView.LineTransformers.Add(new ColorizeLogTime());
             AssociatedObject.TextArea.TextView.LineTransformers.Add(new ColorizeDatabaseTables());
-            // The view model may already be bound before attaching; this picks up that value,
-            // since the change callback only fires on later changes.
+            // The view model may already be bound before attaching, and the change callback may
+            // already have subscribed it; removing first keeps a single subscription.
+            UnsubscribeFromLogViewerEvents();
             SubscribeToLogViewerEvents();
             base.OnAttached();
         }
