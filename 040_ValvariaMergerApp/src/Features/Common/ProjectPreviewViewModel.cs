@@ -8,6 +8,7 @@ using CommunityToolkit.Mvvm.Input;
 using Valvaria.Merger.App.Features.DatabaseInfo;
 using Valvaria.Merger.App.Features.InspectionFiltering;
 using Valvaria.Merger.App.Services;
+using Valvaria.Merger.Logging;
 using Valvaria.Project;
 using Valvaria.Project.Model;
 
@@ -26,6 +27,7 @@ internal class ProjectPreviewViewModel : ObservableObject
     private readonly TemplateService _templateService;
     private readonly InspectionFilteringService _inspectionFilteringService;
     private readonly IDispatcherService _dispatcherService;
+    private readonly Logger _logger = Logger.Get<ProjectPreviewViewModel>();
     private bool _isLoading;
     private string _shortName;
     private string _schemaVersion;
@@ -80,13 +82,24 @@ internal class ProjectPreviewViewModel : ObservableObject
     }
 
     /// <summary>
-    /// async void, so exceptions thrown here are not observed by the caller.
+    /// async void, so a failed load is logged here rather than passed to the caller.
     /// </summary>
     private async void LoadProjectInfo()
     {
-        // StartNew with an async delegate returns Task<Task>; awaiting it only waits until the
-        // first await inside LoadProjectDetails.
-        await Task.Factory.StartNew(LoadProjectDetails);
+        // Task.Run unwraps the async delegate, so awaiting it waits for LoadProjectDetails to
+        // finish and rethrows its exceptions.
+        try
+        {
+            await Task.Run(LoadProjectDetails);
+        }
+        catch (Exception ex)
+        {
+            _logger.Exception("Loading project preview", ex);
+        }
+        finally
+        {
+            IsLoading = false;
+        }
     }
 
     public IValvariaProject Project { get; }
