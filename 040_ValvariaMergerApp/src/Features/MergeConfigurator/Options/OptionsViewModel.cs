@@ -91,13 +91,18 @@ namespace Valvaria.Merger.App.Features.MergeConfigurator.Options
         }
 
         /// <summary>
-        /// When remembering is off nothing is written, so values saved by an earlier run stay
+        /// When remembering is off only that flag is written, so values saved by an earlier run stay
         /// untouched.
         /// </summary>
         public void SaveOptionsToSettings()
         {
             if (!_rememberPreviousMerge)
+            {
+                var storedSettings = _settingsService.Get();
+                storedSettings.RememberPreviousMerge = false;
+                _settingsService.Set(storedSettings);
                 return;
+            }
 
             var settings = _settingsService.Get();
 
