@@ -83,14 +83,15 @@ public class MergerConfiguration
     }
 
     /// <summary>
-    /// Matches a case-insensitive substring of the database short name and returns the first
-    /// project that matches, so a short name can hit an earlier project by mistake. Returns null
+    /// Prefers a case-insensitive exact match of the database short name and otherwise returns the
+    /// first project whose short name contains it as a case-insensitive substring. Returns null
     /// when nothing matches.
     /// </summary>
     public int? GetProjectTargetOrder(string projectName)
     {
-        var project = GetAllProjects().Select((p, i) => new { Index = i, Project = p })
-                                      .FirstOrDefault(p => p.Project.UserDatabase.Address.ShortName.Contains(projectName, StringComparison.InvariantCultureIgnoreCase));
+        var projects = GetAllProjects().Select((p, i) => new { Index = i, Project = p }).ToList();
+        var project = projects.FirstOrDefault(p => string.Equals(p.Project.UserDatabase.Address.ShortName, projectName, StringComparison.InvariantCultureIgnoreCase))
+                      ?? projects.FirstOrDefault(p => p.Project.UserDatabase.Address.ShortName.Contains(projectName, StringComparison.InvariantCultureIgnoreCase));
 
         return project?.Index;
     }

@@ -19,9 +19,9 @@ public class ProjectProviderService : IProjectProviderService
     {
         string? projectName = item.GetProjectName();
 
-        // Returns the first project that matches, so with overlapping short names the order of the
-        // given projects decides.
-        return projects.FirstOrDefault(p => IsProjectNameMatching(p, projectName));
+        // An exact short name wins; otherwise the first project whose short name contains it.
+        return projects.FirstOrDefault(p => string.Equals(p.UserDatabase.Address.ShortName, projectName, StringComparison.OrdinalIgnoreCase))
+               ?? projects.FirstOrDefault(p => IsProjectNameMatching(p, projectName));
     }
 
     public bool IsItemMatchingProject(ConflictItem item, IValvariaProject project)
