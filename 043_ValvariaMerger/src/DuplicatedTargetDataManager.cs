@@ -215,7 +215,7 @@ internal class DuplicatedTargetDataManager
             {
                 dict[kvp.Key] = kvp.Value; 
             }
-            foreach (var kvp in dict)
+            foreach (var kvp in dict.OrderByDescending(k => k.Key.Length))
             {
                 string paramName = "@" + kvp.Key;
                 string paramValue = $"'{kvp.Value?.ToString()?.Replace("'", "''")}'";
