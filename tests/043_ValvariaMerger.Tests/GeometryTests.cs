@@ -9,7 +9,7 @@ public class GeometryTests
 {
     [Theory]
     [InlineData("EPSG:25832", 2.0)]
-    [InlineData("PROJCS[\"NAD83 / NY (ftUS)\",GEOGCS[\"NAD83\",UNIT[\"degree\",0.0174532925199433]],UNIT[\"US survey foot\",0.304800609601219]]", 0.609601219)]
+    [InlineData("PROJCS[\"NAD83 / NY (ftUS)\",GEOGCS[\"NAD83\",UNIT[\"degree\",0.0174532925199433]],UNIT[\"US survey foot\",0.304800609601219]]", 6.561666667)]
     [InlineData("EPSG:4326", null)]
     [InlineData("EPSG:0", null)]
     public void Precision_FollowsTheLinearUnitOfTheProjectSystem(string coordinateSystem, double? expected)

@@ -40,7 +40,7 @@ public class ProjectCSPrecisionService: IProjectUnitService
         }
 
         // Example: with the default of 2 and a unit factor of 1 the result is 2.0; with a factor
-        // of 0.3048 it is 0.6096.
+        // of 0.3048 it is about 6.5617.
         return this.GetPrecisionInMeters(unit.UnitsType, unit.Factor, DEFAULT_METER_PRECISION);
     }
 
@@ -52,6 +52,6 @@ public class ProjectCSPrecisionService: IProjectUnitService
             return null;
         }
 
-        return meters * factor;
+        return meters / factor;
     }
 }
