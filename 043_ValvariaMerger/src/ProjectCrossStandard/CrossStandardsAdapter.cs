@@ -32,10 +32,9 @@ namespace Valvaria.Merger.ProjectCrossStandard
                 return false;
             }
 
-            // Deferred queries; if only one side has templates the other is null and enumeration
-            // throws.
-            var mappedTargetTemplateInfos = targetTemplates.Select(GetCrossStandardsTemplateInfo);
-            var sourceTemplateInfos = sourceTemplates.Select(GetCrossStandardsTemplateInfo);
+            // Deferred queries; a null template list is treated as an empty one.
+            var mappedTargetTemplateInfos = (targetTemplates ?? Enumerable.Empty<TemplateInfo>()).Select(GetCrossStandardsTemplateInfo);
+            var sourceTemplateInfos = (sourceTemplates ?? Enumerable.Empty<TemplateInfo>()).Select(GetCrossStandardsTemplateInfo);
 
             // Every target template is paired with every source template; one pair with no
             // relation blocks the merge, and an empty side makes All return true.
