@@ -93,7 +93,7 @@ internal class DataManager(TemporaryDatabaseModel temporaryDBModel, RelevantTabl
             // expressions.
             if (isTemporary)
             {
-                selectQuery += $",{orderNumber} as {_temporaryDBModel.OrderColumn}";
+                selectQuery += $",{orderNumber?.ToString() ?? "NULL"} as {_temporaryDBModel.OrderColumn}";
                 selectQuery += $",{0} as {_temporaryDBModel.ModifiedColum}";
                 columns = columns.Concat(notCopiedColumns);
             }

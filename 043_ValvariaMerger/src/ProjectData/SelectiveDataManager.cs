@@ -134,9 +134,15 @@ namespace Valvaria.Merger.ProjectData
             // Breadth-first walk down the foreign key graph: each copied table enqueues the tables
             // that reference it, keyed by the ids just selected.
             var relationQueue = new Queue<RelatedTableModel>(relations);
+            var visitedTables = new HashSet<string>(managerContext.InpsectionRelatedCopiedTables);
             while (relationQueue.Count > 0)
             {
                 var currentRelation = relationQueue.Dequeue();
+                if (!visitedTables.Add(currentRelation.Table.Name))
+                {
+                    continue;
+                }
+
                 var tableIds = await _selectiveHandler.GetRelatedTableSelectedIdsAsync(_selectiveDataManagerTableMergeConditions, currentRelation, database, token);
                 // A table with no matching ids is not copied, but its children are still enqueued
                 // with a null or empty id set.
@@ -265,9 +271,9 @@ namespace Valvaria.Merger.ProjectData
             };
 
             var temporaryColumnNames = columns.Select(c => c.ColumnName).ToList();
-            // A null order number formats as an empty string, which leaves the expression as " as
+            // A null order number is written as NULL, which gives the expression "NULL as
             // <column>".
-            var temporaryColumnValues = columns.Select(c => $"{c.SelectValue} as {c.ColumnName}").ToList();
+            var temporaryColumnValues = columns.Select(c => $"{c.SelectValue ?? "NULL"} as {c.ColumnName}").ToList();
 
             return (temporaryColumnNames, temporaryColumnValues);
         }
