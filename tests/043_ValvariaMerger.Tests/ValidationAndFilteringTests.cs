@@ -64,6 +64,6 @@ public class ValidationAndFilteringTests : MergeTestBase
     {
         var command = ProjectInspectionFilteringQueryHelper.GetInspectionRecentDateQueryString("SECINSP", false).Build(DatabaseType.SQLite);
 
-        Assert.Equal("SELECT INS_StartTime FROM SECINSP ORDER BY INS_StartDate DESC LIMIT 1", command.Sql.Trim());
+        Assert.Equal("SELECT INS_StartDate FROM SECINSP ORDER BY INS_StartDate DESC LIMIT 1", command.Sql.Trim());
     }
 }

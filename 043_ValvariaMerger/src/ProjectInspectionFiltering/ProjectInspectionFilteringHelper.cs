@@ -125,7 +125,7 @@ namespace Valvaria.Merger.ProjectInspectionFiltering
         public static MergerQueryBuilder GetInspectionRecentDateQueryString(string tableName, bool completed)
         {
             return new MergerQueryBuilder()
-                .Select("INS_StartTime")
+                .Select("INS_StartDate")
                 .From(tableName)
                 .Where($"{(completed ? MergeConditionHelper.BitCheckCondition("INS_Control", "@complatedFlag") : string.Empty)}", (int)InspectionControlFlag.Completed)
                 .OrderBy($"INS_StartDate DESC")
