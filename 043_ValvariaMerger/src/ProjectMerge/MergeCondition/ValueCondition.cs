@@ -26,9 +26,9 @@ namespace Valvaria.Merger.ProjectMerge.MergeCondition
             // any other case builds a constraint.
             if (!mergeConstraints.All(m => string.IsNullOrEmpty(m.ColumnName) && m.Value == null))
             {
-                // Two conditions on the same column make ToDictionary throw on the duplicate key.
-                var constraintValues = mergeConstraints.ToDictionary(m => m.ColumnName!, m => m.Value);
-                var comparisonTypes = mergeConstraints.ToDictionary(m => m.ColumnName!, m => m.Type);
+                // Two conditions on the same column keep the first one for the constraint.
+                var constraintValues = mergeConstraints.GroupBy(m => m.ColumnName!).ToDictionary(g => g.Key, g => g.First().Value);
+                var comparisonTypes = mergeConstraints.GroupBy(m => m.ColumnName!).ToDictionary(g => g.Key, g => g.First().Type);
 
                 return new ConstraintWrapper(constraintModel, constraintValues, comparisonTypes);
             }
