@@ -88,8 +88,8 @@ namespace Valvaria.Merger.ProjectMerge.Strategies
             _configuration = configuration;
             _logger = Logger.Get<ShapeAddOnlyMergeStrategy>(configuration.LogContext, nameof(RemoveDuplicatesAsync));
 
-            _logger.Info("Starting shape-add-only duplicate cleanup for {TableName}.", [nameof(ShapeAddOnlyMergeStrategy), _tableName]);
-            _logger.Debug("Using unique column {UniqueColumnName} and shape column {ShapeColumnName}.", [nameof(ShapeAddOnlyMergeStrategy), _tableName, _shapeColumnName]);
+            _logger.Info("Starting shape-add-only duplicate cleanup for {0}.", _tableName);
+            _logger.Debug("Using unique column {0} and shape column {1}.", _uniqueColumnName, _shapeColumnName);
             return RemoveDuplicatesAsync(temporaryProject, token);
         }
 
@@ -202,6 +202,7 @@ namespace Valvaria.Merger.ProjectMerge.Strategies
                 // key becomes "_1".
                 var shapeKeyUpdateCommand = _commandGenerator.GetColumnUpdateByConstraintCommand(updateConstraint, [(_uniqueColumnName, $"COALESCE({_uniqueColumnName}, '') {concatOperator} '_{count}'")]);
                 await database.Handler.ExecuteAsync(database.Connection, shapeKeyUpdateCommand.Sql, shapeKeyUpdateCommand.Parameters, token);
+                ++count;
             }
         }
 

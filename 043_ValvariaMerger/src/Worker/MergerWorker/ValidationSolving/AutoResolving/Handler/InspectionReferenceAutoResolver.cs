@@ -26,14 +26,14 @@ namespace Worker.MergerWorker.ValidationSolving.AutoResolving.Handler
 
         public Task ExecuteAsync(ResolvingContext context, CancellationToken cancellationToken)
         {
-            context.Logger?.Debug("Starting LastInspectionAutoResolver for conflict in table: {TableName}", 
+            context.Logger?.Debug("Starting LastInspectionAutoResolver for conflict in table: {0}", 
                 context.ValidationConflict?.Conflict?.TableName);
             
             var conflictLookup = context.ValidationConflict?.Conflict?.ConflictItems;
 
             if (conflictLookup == null || conflictLookup.Count < 2)
             {
-                context.Logger?.Warn("Not enough conflict items found for conflict in table: {TableName}. Exiting resolver.", 
+                context.Logger?.Warn("Not enough conflict items found for conflict in table: {0}. Exiting resolver.", 
                     context.TableName);
                 // Writes Unknown, which both overrides any earlier type and makes the manager
                 // return no result.
