@@ -88,12 +88,12 @@ internal class ItemPrimaryKeySubstitutionHandler : IItemHandler
 
         // Breadth-first walk down the reference graph; each entry pairs a table and its old key
         // with the new key its children must point at.
-        var queue = new Queue<(TableModel, ConstraintWrapper, Guid)>();
-        queue.Enqueue((tableModel, primaryKeyConstraintWrapper, replacementId));
+        var queue = new Queue<(TableModel, ConstraintWrapper, Guid, Guid)>();
+        queue.Enqueue((tableModel, primaryKeyConstraintWrapper, currentId, replacementId));
 
         while (queue.Count > 0)
         {
-            var (currentTableModel, currentPrimaryKeyConstraintWrapper, currentReplacedId) = queue.Dequeue();
+            var (currentTableModel, currentPrimaryKeyConstraintWrapper, currentOriginalId, currentReplacedId) = queue.Dequeue();
             // Only references within the given database are looked up, so dependents stored
             // elsewhere are not rekeyed.
             var referencingForeignKeys = ReferencesProvider.GetReferencingForeignKeys(currentTableModel, [database]);
@@ -101,8 +101,15 @@ internal class ItemPrimaryKeySubstitutionHandler : IItemHandler
             foreach (var referencingForeignKey in referencingForeignKeys)
             {
                 var nextTableModel = referencingForeignKey.Model.Table;
-                // A child table with no primary key yields a null name here and in the reader
-                // lookup below.
+                // A child table with no primary key has no key of its own to replace, so only its
+                // foreign key is repointed.
+                if (nextTableModel.PrimaryKey == null)
+                {
+                    var keylessCommand = GetKeylessForeignKeyUpdateCommand(referencingForeignKey.Model, currentOriginalId, currentReplacedId, targetOrder);
+                    await referencingForeignKey.Database.Handler.ExecuteAsync(referencingForeignKey.Database.Connection, keylessCommand.Sql, keylessCommand.Parameters, token);
+                    continue;
+                }
+
                 var childPrimaryKeyConstraintName = nextTableModel.PrimaryKey?.Columns.First().Name;
 
                 var childrenPrimariesCommand = _commandGenerator.GetChildPrimaryKeysFromForeignKey(referencingForeignKey.Model, currentPrimaryKeyConstraintWrapper);
@@ -127,10 +134,30 @@ internal class ItemPrimaryKeySubstitutionHandler : IItemHandler
                         [_temporaryDBModel.OrderColumn] = targetOrder
                     });
 
-                    queue.Enqueue((nextTableModel, nextConstraintWrapper, newChildPrimaryId));
+                    queue.Enqueue((nextTableModel, nextConstraintWrapper, childPrimaryId, newChildPrimaryId));
                 }
             }
         }
+    }
+
+    private CommandWrapper GetKeylessForeignKeyUpdateCommand(ForeignKeyModel foreignKey, Guid currentFkId, Guid newFkId, int targetOrder)
+    {
+        var foreignKeyConstraintName = foreignKey.Column.Name;
+        var targetOrderParamName = $"{_temporaryDBModel.OrderColumn}";
+
+        var sql = $"UPDATE {foreignKey.Table.Name} " +
+                  $"SET {foreignKeyConstraintName}=@{nameof(newFkId)}, {_temporaryDBModel.ModifiedColum}=@{_temporaryDBModel.ModifiedColum} " +
+                  $"WHERE {foreignKeyConstraintName}=@{nameof(currentFkId)} AND {_temporaryDBModel.OrderColumn}=@{targetOrderParamName}";
+
+        var parameters = new Dictionary<string, object>
+        {
+            [$"@{nameof(currentFkId)}"] = currentFkId,
+            [$"@{nameof(newFkId)}"] = newFkId,
+            [$"@{targetOrderParamName}"] = targetOrder,
+            [$"@{_temporaryDBModel.ModifiedColum}"] = 1
+        };
+
+        return new(sql, parameters);
     }
 
     /// <summary>
