@@ -109,24 +109,30 @@ internal static class MergeConflictFactory
             .SelectMany(ci => ci.Select(p => p.PropertyName))
             .Distinct();
 
-        var specificItems = conflict.ConflictItems
+        var builtItems = conflict.ConflictItems
             .Select(ci => createItemFunc(ci, configuration, conflict.TableName))
+            .ToList();
+        var specificItems = builtItems
             .OfType<TItem>()
             .ToList();
 
-        // The index is checked against the filtered list, so a row dropped for a missing order, id
-        // or key can push a valid-looking index out of range.
-        if (resolution.SelectedItemIndex is { } index
-            && (index < 0 || index >= specificItems.Count))
+        // The index refers to the unfiltered rows and is mapped onto the filtered list; a selected
+        // row dropped for a missing order, id or key yields null.
+        int? selectedItemIndex = null;
+        if (resolution.SelectedItemIndex is { } index)
         {
-            return null;
+            if (index < 0 || index >= builtItems.Count || builtItems[index] is not TItem)
+            {
+                return null;
+            }
+            selectedItemIndex = builtItems.Take(index).Count(i => i is TItem);
         }
         
 
         return new TConflict
         {
             SpecificItems = specificItems,
-            SelectedItemIndex = resolution.SelectedItemIndex,
+            SelectedItemIndex = selectedItemIndex,
             Columns = columns,
             TableName = conflict.TableName
         };
