@@ -18,8 +18,12 @@ internal static class MergeConflictItemFactory
         string? tableName)
     {
         ArgumentNullException.ThrowIfNull(configuration); 
-        // The result is discarded; the key is read again below.
-        _ = conflictItem.GetConflictKeyValue(tableName);
+        // A row without a key value is skipped.
+        var key = conflictItem.GetConflictKeyValue(tableName);
+        if (key is null)
+        {
+            return null;
+        }
 
         var item = GetTableConflict<KeyConflictItem>(conflictItem, configuration, tableName);
         if (item is null)
@@ -27,8 +31,8 @@ internal static class MergeConflictItemFactory
             return null;
         }
 
-        // The key may be null here, because only the target order and id were checked.
-        item.Key = conflictItem.GetConflictKeyValue(tableName)!;
+        // The key was checked above, together with the target order and id.
+        item.Key = key;
         return item;
     }
 
