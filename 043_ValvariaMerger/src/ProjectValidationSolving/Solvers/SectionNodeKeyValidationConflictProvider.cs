@@ -103,8 +103,8 @@ public class SectionNodeKeyValidationConflictProvider : IValidationConflictProvi
                 .ToDictionary(g => g.Key, g => g.SelectMany(td => td.Items).ToList());
 
         // Queries every project in parallel, one connection each, then appends the original
-        // validation duplicates before regrouping. The same record can therefore appear twice,
-        // once from validation and once from its own database.
+        // validation duplicates before regrouping. A record seen both from validation and from its
+        // own database is kept only once when the groups are recreated.
         List<DuplicateGroup> allDuplicates = (await Task.WhenAll(projects.Select((p) =>
                 GetProjectDuplicatesAsync(p, groupedTableDuplicates, cancellationToken))))
             .SelectMany(duplicates => duplicates)
@@ -126,7 +126,8 @@ public class SectionNodeKeyValidationConflictProvider : IValidationConflictProvi
             item
         }))
         .GroupBy(x => new { x.TableName, Key = x.item.Key?.Trim().ToLowerInvariant() })
-        .Select(g => new DuplicateGroup(g.Key.TableName, g.Select(x => x.item).ToList()))
+        .Select(g => new DuplicateGroup(g.Key.TableName,
+            g.Select(x => x.item).DistinctBy(i => (i.ProjectName, i.Id)).ToList()))
         .Where(group => group.Items.Count > 1)
         .ToList();
 
