@@ -103,7 +103,7 @@ internal class SmartDataManager
                                $" OR " +
                                $"({_temporaryDBModel.OrderColumn} > 0 AND {_temporaryDBModel.ModifiedColum} = {(int)ModificationType.MODIFIED})" +
                                $" OR " +
-                               $"({_temporaryDBModel.OrderColumn} = 0 AND {_temporaryDBModel.ModifiedColum} = {(int)ModificationType.UPDATED_GEOMETRY})";
+                               $"({_temporaryDBModel.OrderColumn} >= 0 AND {_temporaryDBModel.ModifiedColum} = {(int)ModificationType.UPDATED_GEOMETRY})";
             // The modified column is added to the select list so each row's modification type can
             // be read. Rows are ordered by TMP_ORDER, so updates run in that order.
             var updateSql =
