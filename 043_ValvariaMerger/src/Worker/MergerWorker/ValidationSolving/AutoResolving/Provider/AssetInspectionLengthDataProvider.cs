@@ -117,8 +117,8 @@ internal class AssetInspectionLengthDataProvider : IAssetInspectionLengthDataPro
         {
             Id = i.Id,
             ParentId = i.ParentId,
-            IsCompleted = (i.Control & INS_COMPLETED_BIT) != 0,
-            IsAbandoned = (i.Control & INS_ABANDONED_BIT) != 0,
+            IsCompleted = i.Control.HasValue ? (i.Control & INS_COMPLETED_BIT) != 0 : (bool?)null,
+            IsAbandoned = i.Control.HasValue ? (i.Control & INS_ABANDONED_BIT) != 0 : (bool?)null,
             InspectedLength = i.InspectedLength,
             StartDate = i.StartDate,
             StartTime = i.StartTime
