@@ -339,6 +339,9 @@ namespace TORLATIX.App.ValvaRia.VX.Tests
             WCProject project = OpenProject();
 
             Assert.Empty(ClickAndAnswer("DATAEXCHANGE_CONVERTER"));
+            // A started child names the converter only once it has exec'd it.
+            for (int i = 0; i < 50 && ChildProcesses("ValvaRia.V8ToVxConverter.exe").Count == 0; i++)
+                System.Threading.Thread.Sleep(100);
             int converter = Assert.Single(ChildProcesses("ValvaRia.V8ToVxConverter.exe"));
 
             // The converter writes a section meanwhile; when it ends, the sections grid lists it.
