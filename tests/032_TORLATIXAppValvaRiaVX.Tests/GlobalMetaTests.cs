@@ -82,6 +82,40 @@ namespace TORLATIX.App.ValvaRia.VX.Tests
                 Assert.False(reloaded.Entity.PARTICIPANT.Single().P_IsDefault);
         }
 
+        /// <summary>A participant copied to the project and linked to the given jobs; unassigned from J1; whether the project still holds it.</summary>
+        private bool KeptAfterUnassigningFromJ1(params JOB[] linkedJobs)
+        {
+            var client = new PARTICIPANT { P_PK = Guid.NewGuid(), P_Type = "CLI", P_Name1 = "City" };
+            _global.ExecuteAction(c => c.PARTICIPANT.AddObject(client));
+            _global.Commit();
+            _service.SynchronizeObject(client);
+            _project.UserDatabase.ExecuteAction(c =>
+            {
+                foreach (JOB job in linkedJobs)
+                    c.JOBPX.AddObject(new JOBPX { JPX_PK = Guid.NewGuid(), JPX_Job_FK = job.JOB_PK, JPX_Participant_REF = client.P_PK, JPX_Type = "CLI" });
+            });
+            _project.UserDatabase.Commit();
+
+            _service.UnAssignParticipant(client, _job);
+            _project.UserDatabase.Commit();
+            _project.MetaDatabase.Commit();
+
+            using (MetaDatabase reloaded = OpenMeta(_project.MetaDatabase.Connector.FileName, false))
+                return reloaded.Entity.PARTICIPANT.Any(p => p.P_PK == client.P_PK);
+        }
+
+        [Fact]
+        public void UnassigningKeepsAParticipantThatAnotherJobStillLinks()
+        {
+            var job2 = new JOB { JOB_PK = Guid.NewGuid(), JOB_Key = "J2" };
+            _project.UserDatabase.ExecuteAction(c => c.JOB.AddObject(job2));
+            _project.UserDatabase.Commit();
+
+            Assert.True(KeptAfterUnassigningFromJ1(job2));
+            Assert.True(KeptAfterUnassigningFromJ1(_job, job2));
+            Assert.False(KeptAfterUnassigningFromJ1(_job));
+        }
+
         [Fact]
         public void OpeningSyncDropsGlobalDuplicatesAndCopiesNewKeysBothWays()
         {
@@ -113,6 +147,45 @@ namespace TORLATIX.App.ValvaRia.VX.Tests
             }
             Assert.Equal(new[] { "G", "L" }, _global.Entity.OPERATOR.Select(o => o.OP_Key).OrderBy(k => k).ToArray());
             Assert.Equal("CAM", _global.Entity.EQUIPMENT.Single().EQ_Key);
+        }
+
+        /// <summary>A work procedure, a work group and their link (keys prefixed by name) in the database.</summary>
+        private static Guid AddLinkedPair(MetaDatabase meta, string name)
+        {
+            Guid wp = Guid.NewGuid(), wg = Guid.NewGuid(), link = Guid.NewGuid();
+            meta.ExecuteAction(c =>
+            {
+                c.WORKPROC.AddObject(new WORKPROC { WP_PK = wp, WP_Key = name + "P" });
+                c.WORKGROUP.AddObject(new WORKGROUP { WG_PK = wg, WG_Key = name + "G" });
+                c.WGWPX.AddObject(new WGWPX { WWX_PK = link, WWX_WorkProc_REF = wp, WWX_WorkGroup_REF = wg });
+            });
+            meta.Commit();
+            return link;
+        }
+
+        private static Guid[] Links(MetaDatabase meta) => meta.ExecuteFunc(c => c.WGWPX.Select(x => x.WWX_PK).ToArray());
+
+        [Fact]
+        public void GlobalToLocal_CopiesTheLinkOfNewProceduresAndGroups()
+        {
+            Guid localLink = AddLinkedPair(_project.MetaDatabase, "L");
+            Guid globalLink = AddLinkedPair(_global, "G");
+
+            new LOGIC.MetaCommonObjectsSynchronizer(_project, _global).AutoSyncGlobalToLocalMeta();
+
+            using (MetaDatabase reloaded = OpenMeta(_project.MetaDatabase.Connector.FileName, false))
+                Assert.Equal(new[] { localLink, globalLink }.OrderBy(g => g), Links(reloaded).OrderBy(g => g));
+        }
+
+        [Fact]
+        public void LocalToGlobal_CopiesTheLinkOfNewProceduresAndGroups()
+        {
+            Guid globalLink = AddLinkedPair(_global, "G");
+            Guid localLink = AddLinkedPair(_project.MetaDatabase, "L");
+
+            new LOGIC.MetaCommonObjectsSynchronizer(_project, _global).AutoSyncLocalMetaToGlobal();
+
+            Assert.Equal(new[] { localLink, globalLink }.OrderBy(g => g), Links(_global).OrderBy(g => g));
         }
 
         [Theory]

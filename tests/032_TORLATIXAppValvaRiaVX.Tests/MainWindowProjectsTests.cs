@@ -354,6 +354,34 @@ namespace TORLATIX.App.ValvaRia.VX.Tests
         private static string Metadata(string name, string folder) =>
             new PROJDIR { PDIR_PK = Guid.NewGuid(), PDIR_Name = name, PDIR_DbServerOrPath = folder, PDIR_Database = name + ".db3", PDIR_Added = DateTime.Now }.ToMetadata();
 
+        [Fact]
+        public void OpeningFillsTheAxialReferenceOnlyWhereANodeInspectionLacksIt()
+        {
+            // One of the node templates whose inspections get the axial reference from a single outlet.
+            Guid template = Guid.Parse("9511bd5b-4c04-4f0e-983f-f498cdbb22e8");
+            Guid missing = Guid.NewGuid(), set = Guid.NewGuid(), otherTemplate = Guid.NewGuid(), deleted = Guid.NewGuid();
+            WCProject project = WCProject.Create(Path.Combine(_root, "P1"), "P1");
+            project.UserDatabase.ExecuteAction(c =>
+            {
+                var node = new NODE { OBJ_PK = Guid.NewGuid(), OBJ_Project_FK = project.ThisProject.PRJ_PK, OBJ_Key = "M1", OBJ_SortOrder = 1 };
+                c.NODE.AddObject(node);
+                // A single outlet dropping 0.05 gives the axial reference "1".
+                c.NODENTRY.AddObject(new NODENTRY { NOE_PK = Guid.NewGuid(), NOE_Node_FK = node.OBJ_PK, NOE_Type = "OUL", NOE_Drop = 0.05m });
+                c.NODINSP.AddObject(new NODINSP { INS_PK = missing, INS_Node_FK = node.OBJ_PK, INS_Template_REF = template, INS_InspectionDir = 1 });
+                c.NODINSP.AddObject(new NODINSP { INS_PK = set, INS_Node_FK = node.OBJ_PK, INS_Template_REF = template, INS_InspectionDir = 1, INS_AxialRef = "2" });
+                c.NODINSP.AddObject(new NODINSP { INS_PK = otherTemplate, INS_Node_FK = node.OBJ_PK, INS_Template_REF = Guid.NewGuid(), INS_InspectionDir = 1, INS_AxialRef = "2" });
+                c.NODINSP.AddObject(new NODINSP { INS_PK = deleted, INS_Node_FK = node.OBJ_PK, INS_Template_REF = template, INS_InspectionDir = 1, INS_AxialRef = "2", INS_Deleted = new DateTime(2024, 1, 1) });
+            });
+            project.UserDatabase.Commit();
+            string file = project.UserDatabase.Connector.FileName;
+            project.UserDatabase.Dispose();
+
+            _form.ValvaRia_OpenProject(MainForm.RegisterProject(file));
+
+            WCProject.CurrentProject.UserDatabase.ExecuteAction(c =>
+                Assert.Equal(new[] { "1", "2", "2", "2" }, new[] { missing, set, otherTemplate, deleted }.Select(pk => c.NODINSP.Single(i => i.INS_PK == pk).INS_AxialRef).ToArray()));
+        }
+
         /// <summary>
         /// After a login, a project list that is empty while the registry holds projects is offered
         /// back; in viewer mode, without a user or with rows present nothing is offered.

@@ -77,6 +77,25 @@ namespace TORLATIX.App.ValvaRia.VX.Tests
         }
 
         [Theory]
+        [InlineData("SEC", "Related sections: #3")]
+        [InlineData("LAT", "Related laterals: #3")]
+        public void ANodeUsedByAKeylessSectionOrLateralCannotBeDeleted(string type, string related)
+        {
+            Guid prj = _project.ThisProject.PRJ_PK, node = Guid.NewGuid();
+            _project.UserDatabase.ExecuteAction(c =>
+            {
+                c.NODE.AddObject(new NODE { OBJ_PK = node, OBJ_Project_FK = prj, OBJ_Key = "N4" });
+                c.SECTION.AddObject(new SECTION { OBJ_PK = Guid.NewGuid(), OBJ_Project_FK = prj, OBJ_Type = type, OBJ_SortOrder = 3, OBJ_FromNode_REF = node });
+            });
+            _project.UserDatabase.Commit();
+            WCUSEREntities context = _project.UserDatabase.Entity;
+            var messages = new StringBuilder();
+
+            Assert.False(NodesControlService.CanDeleteNode(context, context.NODE.Single(n => n.OBJ_PK == node), messages));
+            Assert.Contains(related, messages.ToString());
+        }
+
+        [Theory]
         [InlineData(SewerItemType.SECTION, "S1", 2)]
         [InlineData(SewerItemType.SECTION, "S2", 0)]
         [InlineData(SewerItemType.LATERALS, "S2", 2)]

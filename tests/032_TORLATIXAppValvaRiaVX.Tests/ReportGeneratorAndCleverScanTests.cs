@@ -347,6 +347,23 @@ namespace TORLATIX.App.ValvaRia.VX.Tests
         }
 
         [Fact]
+        public void TheFirstNodeAScanAddsIsNumberedOne()
+        {
+            ObservationCatalogs.EnsureLoaded(_catalogKey);
+            _project.UserDatabase.ExecuteAction(c => c.JOB.AddObject(new JOB { JOB_PK = Guid.NewGuid(), JOB_Key = "J1", JOB_Type = "TVI", JOB_IsDefault = true, JOB_DefNodeCat_REF = _catalogKey }));
+            _project.UserDatabase.Commit();
+            string scan = Path.Combine(_root, "scans", "M1");
+            Directory.CreateDirectory(scan);
+            File.WriteAllText(Path.Combine(scan, "export.x3d"), "<X3D/>");
+
+            AttachScanResult result = new AttachScanService().AttachScan(new AttachScanMessage { ScanPath = scan, ScanName = "M1" });
+
+            Assert.True(result.IsSuccess());
+            Assert.True(result.WasNodeAdded);
+            Assert.Equal(1, _project.UserDatabase.ExecuteFunc(c => c.NODE.Single(n => n.OBJ_Key == "M1").OBJ_SortOrder));
+        }
+
+        [Fact]
         public void CleverScan_ScannerStartIsRefusedAndReportedWhenTheScannerProgramIsAbsent()
         {
             CleverscanStartResult result = CleverscanStartResult.Success;

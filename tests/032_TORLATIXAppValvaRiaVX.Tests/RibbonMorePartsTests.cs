@@ -188,6 +188,31 @@ namespace TORLATIX.App.ValvaRia.VX.Tests
                 Assert.Equal("BAB", editor.CatalogBase.Live("BASECODE").Single()["BC_Code"]);
             }
         }
+
+        [Fact]
+        public void ImportIgnoresAColumnTheTargetTableLacks()
+        {
+            string file = WriteCatalog();
+            using (var editor = new ObservationCatalogEditor())
+            {
+                var errors = new List<string>();
+                editor.OnError += (s, error, module, method) => errors.Add(error.Message);
+                Assert.True(editor.LoadCatalog(file));
+                string export = Path.Combine(_root, "export.xml");
+                Assert.True(editor.ExportCatalog(export));
+                // A catalog written by another version, with a column this one does not know.
+                var source = new DataSet();
+                source.ReadXml(export, XmlReadMode.ReadSchema);
+                source.Tables["BASECODE"].Columns.Add("BC_Extra", typeof(string));
+                foreach (DataRow row in source.Tables["BASECODE"].Rows)
+                    row["BC_Extra"] = "x";
+                source.WriteXml(export, XmlWriteMode.WriteSchema);
+
+                Assert.True(editor.ImportCatalogFile(export), string.Join(" | ", errors));
+                Assert.Empty(errors);
+                Assert.Equal("BAB", editor.CatalogBase.Live("BASECODE").Single()["BC_Code"]);
+            }
+        }
             private readonly Guid _from = Guid.NewGuid(), _to = Guid.NewGuid(), _measured = Guid.NewGuid();
 
         /// <summary>Nodes MH1 and MH2 and the section between them, whose inspection has a 3D measurement from MH1 (three points).</summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using TORLATIX.App.ValvaRia.VX.SpecialModules;
@@ -14,6 +15,7 @@ using TORLATIX.ValvaRiaCOMM_V4;
 using ValvaRia.VideoInterfaces;
 using Xunit;
 using Super = TORLATIX.App.ValvaRia.SHARED.Shared;
+using TORLATIXCommon = TORLATIX.ValvaRia.Database.TORLATIXCommon;
 
 namespace TORLATIX.App.ValvaRia.VX.Tests
 {
@@ -169,6 +171,40 @@ namespace TORLATIX.App.ValvaRia.VX.Tests
             {
                 project.UserDatabase.Dispose();
             }
+        }
+
+        [Fact]
+        public void ClickingTheCheckedOverlayItemAgainTurnsTheOverlayOffOnTheDevice()
+        {
+            var device = new DeviceRecorder();
+            TORLATIXCommon.Application.Environment.DataRoot = ProgramRun.NewFolder();
+            try
+            {
+                using (var host = new Form())
+                {
+                    VideoContainer pane = Super.CreateMainVideoContainer(host);
+                    Super.StartValvaRiaCOMM(device);
+                    try
+                    {
+                        var menu = (ContextMenu)typeof(VideoContainer).GetField("m_ContextMenuOSDMouseObjects", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(pane);
+                        MenuItem arrow = menu.MenuItems.Cast<MenuItem>().Single(m => (OSDObjects)m.Tag == OSDObjects.Arrow);
+                        arrow.PerformClick();
+                        arrow.PerformClick();
+                        Assert.False(arrow.Checked);
+                    }
+                    finally
+                    {
+                        Super.StopValvaRiaCOMM();
+                    }
+                    pane.Dispose();
+                }
+            }
+            finally
+            {
+                TORLATIXCommon.Application.Environment.DataRoot = null;
+            }
+
+            Assert.Equal(new[] { OSDObjects.Arrow, OSDObjects.None }, device.Calls.Where(c => c.f == Functions.fctOSD_MouseObject).Select(c => (OSDObjects)c.i1).ToArray());
         }
     }
 }

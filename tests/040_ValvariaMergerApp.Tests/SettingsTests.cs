@@ -40,6 +40,19 @@ public class SettingsTests : IDisposable
     }
 
     [Fact]
+    public void TurningRememberingOff_IsSaved_AndTheNextMergeStartsFromDefaults()
+    {
+        var service = NewService();
+        new OptionsViewModel(service) { RememberPreviousMerge = true, CopyMediaFiles = false }.SaveOptionsToSettings();
+
+        new OptionsViewModel(service) { RememberPreviousMerge = false }.SaveOptionsToSettings();
+
+        var next = new OptionsViewModel(service);
+        Assert.False(next.RememberPreviousMerge);
+        Assert.True(next.CopyMediaFiles);
+    }
+
+    [Fact]
     public void Presets_AreSavedAndLoaded_WithTheirPasswordEncrypted()
     {
         var merger = new ProjectMerger();

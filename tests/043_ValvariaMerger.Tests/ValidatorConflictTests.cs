@@ -1,10 +1,13 @@
 using Valvaria.Merger.Configuration;
+using Valvaria.Merger.ProjectMergeConflict;
 using Valvaria.Merger.ProjectValidation;
 using Valvaria.Merger.ProjectValidationSolving.Interfaces;
 using Valvaria.Merger.ProjectValidationSolving.Models;
+using Valvaria.Merger.ProjectValidationSolving.Services;
 using Valvaria.Merger.ProjectValidationSolving.Solvers;
 using Valvaria.Merger.ProjectValidators;
 using Valvaria.Project;
+using ConflictItem = Valvaria.Merger.ProjectValidationSolving.Models.ConflictItem;
 
 namespace Valvaria.Merger.Tests;
 
@@ -21,6 +24,34 @@ public class ValidatorConflictTests : MergeTestBase
 
     private void AddInspection(IValvariaProject project, Guid id, Guid sectionId) =>
         Execute(project, "INSERT INTO SECINSP (INS_PK, INS_Section_FK, INS_Key) VALUES (@id, @sectionId, 'I1')", new { id, sectionId });
+
+    private static ConflictItem Item(string project, Guid? id, string? key) =>
+        new(new[] { ("ShortName", project), ("OBJ_PK", id?.ToString()), ("OBJ_Key", key) }
+            .Where(p => p.Item2 is not null)
+            .Select(p => new ConflictProperty { PropertyName = p.Item1, PropertyValue = p.Item2!, IsConflict = p.Item1 == "OBJ_Key" }));
+
+    /// <summary>
+    /// A resolution of a section key conflict, turned into a merge conflict by the default solver.
+    /// </summary>
+    private IConflict Solve(ResolutionType resolutionType, int selectedItemIndex, params ConflictItem[] items)
+    {
+        var target = CreateProject("A");
+        var source = CreateProject("B");
+        var configuration = Configuration(target, [source], MergerTarget.NewProject, "M");
+        var resolution = new ValidationResolution
+        {
+            Conflict = new Conflict { TableName = "SECTION", ConflictItems = [.. items] },
+            SelectedItemIndex = selectedItemIndex,
+            ResolutionType = resolutionType,
+            ConflictSolvingTypes = [SolvingType.SectionNodeKey]
+        };
+
+        var result = new DefaultValidationSolver().Solve(new SolvingContext { Configuration = configuration },
+            new ValidationResultData(new SectionNodeKeyValidator()), [], [resolution]);
+
+        Assert.True(result.Resolved);
+        return Assert.Single(configuration.Options.MergeConflicts);
+    }
 
     /// <summary>
     /// Both projects hold section S1 (different rows, or one row copied); the case sets the field
@@ -125,5 +156,55 @@ public class ValidatorConflictTests : MergeTestBase
         var result = await ValidateAsync(new SectionNodeKeyValidator(MergerTarget.ExistingProject, MergerEfficiency.CopyDuplicatedDataOnly), target, source);
 
         Assert.Equal(["S1", "s1"], result.ValidationEntities.Select(e => (string)e.EntityKey));
+    }
+
+    [Fact]
+    public async Task KeyProvider_OffersEachClashingRowOnce()
+    {
+        var (idA, idB) = (Guid.NewGuid(), Guid.NewGuid());
+        var target = CreateProject("A", ("S1", idA));
+        var source = CreateProject("B", ("S1", idB));
+        var result = await ValidateAsync(new SectionNodeKeyValidator(), target, source);
+
+        var conflicts = await new SectionNodeKeyValidationConflictProvider().GetConflictsAsync(Configuration(target, [source], MergerTarget.NewProject, "M"), result, null, CancellationToken.None);
+
+        var conflict = Assert.Single(conflicts!).Conflict;
+        Assert.Equal(new[] { idA, idB }.Select(id => id.ToString()).Order(), conflict.ConflictItems.Select(i => i.Single(p => p.PropertyName == "OBJ_PK").PropertyValue).Order());
+    }
+
+    [Fact]
+    public void SelectedRow_AfterARowWithoutId_IsTheRowTheUserChose()
+    {
+        var (idA, idB) = (Guid.NewGuid(), Guid.NewGuid());
+
+        var conflict = (MergeConflict)Solve(ResolutionType.SelectSingleItem, 1,
+            Item("A.db3", null, "S1"), Item("A.db3", idA, "S1"), Item("B.db3", idB, "S1"));
+
+        Assert.Equal(idA, conflict.SpecificItems[conflict.SelectedItemIndex!.Value].Id);
+    }
+
+    [Fact]
+    public void AddOnlyKey_SkipsARowWithoutKey()
+    {
+        var (idA, idB) = (Guid.NewGuid(), Guid.NewGuid());
+
+        var conflict = (KeyConflict)Solve(ResolutionType.AddOnlyKey, 0,
+            Item("A.db3", idA, "S1"), Item("B.db3", idB, "S1"), Item("B.db3", Guid.NewGuid(), null));
+
+        Assert.Equal(["S1", "S1"], conflict.SpecificItems.Select(i => i.Key));
+    }
+
+    /// <summary>
+    /// A source whose short name ("North.db3") is part of the target's ("OldNorth.db3") is found as
+    /// itself, not as the earlier target.
+    /// </summary>
+    [Fact]
+    public void ProjectLookup_ByAShortNameContainedInAnEarlierProjects_FindsTheNamedProject()
+    {
+        var configuration = Configuration(CreateProject("OldNorth"), [CreateProject("North")], MergerTarget.NewProject, "M");
+        var item = new ConflictItem { new ConflictProperty { PropertyName = "ShortName", PropertyValue = "North.db3" } };
+
+        Assert.Equal(1, configuration.GetProjectTargetOrder("North.db3"));
+        Assert.Same(configuration.SourceProjects[0], new ProjectProviderService().GetItemProject(item, configuration.GetAllProjects()));
     }
 }
