@@ -151,8 +151,7 @@ namespace TORLATIX.App.ValvaRia.VX
             }
             // The index file shares the clip's name up to the first dot in the file name, in the
             // clip's folder.
-            string videoFileName = Path.GetFileName(fileFullName);
-            string videoIndexFileName = Path.Combine(Path.GetDirectoryName(fileFullName), (videoFileName.IndexOf(".") < 0 ? videoFileName : videoFileName.Substring(0, videoFileName.IndexOf("."))) + ".txt");
+            string videoIndexFileName = Path.Combine(Path.GetDirectoryName(fileFullName), Path.GetFileName(fileFullName).Split('.')[0] + ".txt");
             // An observation not yet flagged gets a new laser scan record pointing at the index
             // file before the tool starts.
             if (!isLazerScan)

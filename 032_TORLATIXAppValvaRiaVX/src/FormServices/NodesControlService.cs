@@ -72,14 +72,7 @@ namespace TORLATIX.App.ValvaRia.VX.FormServices
         /// </summary>
         internal static bool CanDeleteNode(WCUSEREntities context, NODE node, StringBuilder cantDeleteMessages)
         {
-            string usedBySections = string.Join(", ", context.SECTION
-                .Where(item => item.OBJ_Deleted == null && item.OBJ_Type != "LAT" && (item.OBJ_FromNode_REF == node.OBJ_PK || item.OBJ_ToNode_REF == node.OBJ_PK))
-                .Select(item => new { item.OBJ_Key, item.OBJ_SortOrder }).AsEnumerable()
-                .Select(item => item.OBJ_Key ?? "#" + System.Convert.ToString(item.OBJ_SortOrder)));
-            string usedByLaterals = string.Join(", ", context.SECTION
-                .Where(item => item.OBJ_Deleted == null && item.OBJ_Type == "LAT" && (item.OBJ_FromNode_REF == node.OBJ_PK || item.OBJ_ToNode_REF == node.OBJ_PK))
-                .Select(item => new { item.OBJ_Key, item.OBJ_SortOrder }).AsEnumerable()
-                .Select(item => item.OBJ_Key ?? "#" + System.Convert.ToString(item.OBJ_SortOrder)));
+            var (usedBySections, usedByLaterals) = GetNodeUsageInfo(context, node.OBJ_PK);
 
             // Deletion is refused as soon as any non-deleted section or lateral still references
             // the node at either end.

@@ -319,14 +319,15 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
             {
                 // This native error code is treated as a user cancel, for example when the elevation prompt
                 // is declined.
-                if (e is Win32Exception && ((Win32Exception)e).NativeErrorCode == 1223)
+                int? nativeErrorCode = (e as Win32Exception)?.NativeErrorCode;
+                if (nativeErrorCode == 1223)
                 {
                     return CleverscanStartResult.Cancelled;
                 }
 
                 // The exception's Win32 error (else the last Win32 error) tells elevation failures
                 // apart. Codes 740 and 1471 show the run as Administrator warning.
-                int errorCode = (e as Win32Exception)?.NativeErrorCode ?? Marshal.GetLastWin32Error();
+                int errorCode = nativeErrorCode ?? Marshal.GetLastWin32Error();
                 switch (errorCode)
                 {
                     // https://learn.microsoft.com/en-us/windows/win32/debug/system-error-codes--700-999-

@@ -27,8 +27,9 @@ namespace Valvaria.Merger.ProjectMerge.MergeCondition
             if (!mergeConstraints.All(m => string.IsNullOrEmpty(m.ColumnName) && m.Value == null))
             {
                 // Two conditions on the same column keep the first one for the constraint.
-                var constraintValues = mergeConstraints.GroupBy(m => m.ColumnName!).ToDictionary(g => g.Key, g => g.First().Value);
-                var comparisonTypes = mergeConstraints.GroupBy(m => m.ColumnName!).ToDictionary(g => g.Key, g => g.First().Type);
+                var firstPerColumn = mergeConstraints.DistinctBy(m => m.ColumnName).ToList();
+                var constraintValues = firstPerColumn.ToDictionary(m => m.ColumnName!, m => m.Value);
+                var comparisonTypes = firstPerColumn.ToDictionary(m => m.ColumnName!, m => m.Type);
 
                 return new ConstraintWrapper(constraintModel, constraintValues, comparisonTypes);
             }
