@@ -198,8 +198,8 @@ namespace ValvaRia.Spirallo
         }
 
         /// <summary>
-        /// Reports the exit code, detaches the handlers and clears the process reference, then
-        /// raises Exited.
+        /// Reports the exit code, detaches the exit handler and clears the process reference, then
+        /// raises Exited. The output handlers stay, since Exited can come before the last lines.
         /// </summary>
         private void OnExit(object sender, EventArgs args)
         {
@@ -207,8 +207,6 @@ namespace ValvaRia.Spirallo
             if (spirallo != null)
             {
                 ProcessInfo?.Invoke(this, spirallo.StartInfo.FileName, spirallo.StartInfo.Arguments, spirallo.ExitCode);
-                spirallo.ErrorDataReceived -= ErrorReceived;
-                spirallo.OutputDataReceived -= OutputDataReceived;
                 spirallo.Exited -= OnExit;
                 spirallo = null;
             }
