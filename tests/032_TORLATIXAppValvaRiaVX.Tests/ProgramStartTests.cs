@@ -35,8 +35,10 @@ namespace TORLATIX.App.ValvaRia.VX.Tests
             try
             {
                 // A ribbon tool ("MAIN_EXIT"), a docked pane and the URL the started RPC server publishes.
+                // The pane's window is made again during the start, so both windows are taken from one look.
                 var until = DateTime.UtcNow.AddSeconds(120);
-                while (!(ProgramRun.FindWindows("Main exit").Length > 0 && ProgramRun.FindWindows("Sections").Length > 0 && File.Exists(urlFile)) && DateTime.UtcNow < until && !program.HasExited)
+                bool shown;
+                while (!(shown = ProgramRun.FindWindows("Main exit").Length > 0 && ProgramRun.FindWindows("Sections").Length > 0 && File.Exists(urlFile)) && DateTime.UtcNow < until && !program.HasExited)
                     Thread.Sleep(1000);
                 // The servers this run started are those that inherited its XDG_DATA_HOME (others may end meanwhile).
                 string Environ(Process p) { try { return "\0" + File.ReadAllText("/proc/" + p.Id + "/environ"); } catch (IOException) { return ""; } }
@@ -44,8 +46,7 @@ namespace TORLATIX.App.ValvaRia.VX.Tests
                     .Where(p => Environ(p).Contains("\0XDG_DATA_HOME=" + Path.Combine(home, "data") + "\0")).ToArray();
 
                 Assert.False(program.HasExited);
-                Assert.NotEmpty(ProgramRun.FindWindows("Main exit"));
-                Assert.NotEmpty(ProgramRun.FindWindows("Sections"));
+                Assert.True(shown);
                 Assert.StartsWith("http://127.0.0.1:", File.ReadAllText(urlFile));
                 Assert.Single(servers);
             }
