@@ -42,7 +42,7 @@ internal class ItemPrimaryKeySubstitutionHandler : IItemHandler
         // A new random key per call; rows are matched on both key and order, so only the row at
         // item.TargetOrder moves.
         var newId = Guid.NewGuid();
-        var command = GetPrimaryKeyReplaceCommand(tableModel, newId, item.Id, item.TargetOrder);
+        var command = GetKeyReplaceCommand(tableModel.Name, tableModel.PrimaryKey.Columns.First().Name, newId, item.Id, item.TargetOrder);
         await database.Handler.ExecuteAsync(database.Connection, command.Sql, command.Parameters, token);
 
         // The parent row must be rekeyed first, because the child update writes the new parent key
@@ -50,20 +50,21 @@ internal class ItemPrimaryKeySubstitutionHandler : IItemHandler
         await UpdateRowChildrenReferenceAsync(tableModel, database, newId, item.Id, item.TargetOrder, token);
     }
 
-    private CommandWrapper GetPrimaryKeyReplaceCommand(TableModel tableModel, Guid replacementId, Guid currentId, int targetOrder)
+    /// <summary>
+    /// Replaces the key in one column (a row's own key, or a keyless child's foreign key) for the
+    /// rows at the target order.
+    /// </summary>
+    private CommandWrapper GetKeyReplaceCommand(string tableName, string keyColumnName, Guid replacementId, Guid currentId, int targetOrder)
     {
-        var primaryKeyConstraintName = tableModel.PrimaryKey.Columns.First().Name;
         var replacementIdParamName = $"{nameof(replacementId)}";
         var currentIdParamName = $"{nameof(currentId)}";
-
-        var tableName = tableModel.Name;
 
         // Setting the modified column to 1 flags the row as touched by the merge alongside the key
         // change.
         var sql = $"UPDATE {tableName} " +
-                  $"SET {primaryKeyConstraintName}=@{replacementIdParamName}," +
+                  $"SET {keyColumnName}=@{replacementIdParamName}," +
                   $" {_temporaryDBModel.ModifiedColum}=@{_temporaryDBModel.ModifiedColum} " +
-                  $"WHERE {primaryKeyConstraintName}=@{currentIdParamName} AND {_temporaryDBModel.OrderColumn}=@{_temporaryDBModel.OrderColumn}";
+                  $"WHERE {keyColumnName}=@{currentIdParamName} AND {_temporaryDBModel.OrderColumn}=@{_temporaryDBModel.OrderColumn}";
         var parameters = new Dictionary<string, object>
         {
             [$"@{replacementIdParamName}"] = replacementId,
@@ -105,7 +106,7 @@ internal class ItemPrimaryKeySubstitutionHandler : IItemHandler
                 // foreign key is repointed.
                 if (nextTableModel.PrimaryKey == null)
                 {
-                    var keylessCommand = GetKeylessForeignKeyUpdateCommand(referencingForeignKey.Model, currentOriginalId, currentReplacedId, targetOrder);
+                    var keylessCommand = GetKeyReplaceCommand(nextTableModel.Name, referencingForeignKey.Model.Column.Name, currentReplacedId, currentOriginalId, targetOrder);
                     await referencingForeignKey.Database.Handler.ExecuteAsync(referencingForeignKey.Database.Connection, keylessCommand.Sql, keylessCommand.Parameters, token);
                     continue;
                 }
@@ -138,26 +139,6 @@ internal class ItemPrimaryKeySubstitutionHandler : IItemHandler
                 }
             }
         }
-    }
-
-    private CommandWrapper GetKeylessForeignKeyUpdateCommand(ForeignKeyModel foreignKey, Guid currentFkId, Guid newFkId, int targetOrder)
-    {
-        var foreignKeyConstraintName = foreignKey.Column.Name;
-        var targetOrderParamName = $"{_temporaryDBModel.OrderColumn}";
-
-        var sql = $"UPDATE {foreignKey.Table.Name} " +
-                  $"SET {foreignKeyConstraintName}=@{nameof(newFkId)}, {_temporaryDBModel.ModifiedColum}=@{_temporaryDBModel.ModifiedColum} " +
-                  $"WHERE {foreignKeyConstraintName}=@{nameof(currentFkId)} AND {_temporaryDBModel.OrderColumn}=@{targetOrderParamName}";
-
-        var parameters = new Dictionary<string, object>
-        {
-            [$"@{nameof(currentFkId)}"] = currentFkId,
-            [$"@{nameof(newFkId)}"] = newFkId,
-            [$"@{targetOrderParamName}"] = targetOrder,
-            [$"@{_temporaryDBModel.ModifiedColum}"] = 1
-        };
-
-        return new(sql, parameters);
     }
 
     /// <summary>
