@@ -28,7 +28,7 @@ namespace OSD_Simulator
         private MqttServer _mqttServer; // Mock server
         private bool _disposed;
 
-        // Handshake state (issue #72). Both fields are written on MQTTnet's event-loop thread
+        // Handshake state. Both fields are written on MQTTnet's event-loop thread
         // (inside OnApplicationMessageReceivedAsync) and read on the UI thread inside
         // StartRecordingMacroAsync / ResumeRecordingMacroAsync, so they must be thread-safe.
         private volatile bool _sinkReceived;
@@ -43,7 +43,7 @@ namespace OSD_Simulator
         /// <summary>True once this session has observed a <c>spirallo_sink</c> registration. Test instrumentation.</summary>
         public bool HasReceivedSinkRegistration => _sinkReceived;
 
-        /// <summary>Test override forcing the Spirallo handshake mode (issue #72).</summary>
+        /// <summary>Test override forcing the Spirallo handshake mode.</summary>
         public SinkSimulationMode SinkOverride { get; set; }
 
         public event EventHandler<string> MessagePublished;
@@ -188,7 +188,7 @@ namespace OSD_Simulator
         }
 
         /// <summary>
-        /// Recording / resume want-macro orchestration (issue #72). Publishes
+        /// Recording / resume want-macro orchestration. Publishes
         /// <c>system/features/spirallo/state</c> with the supplied <paramref name="type"/> value.
         /// Against a Spirallo build that registered
         /// <c>spirallo_sink</c>, performs the handshake (publish the flow start state -> wait for
