@@ -216,13 +216,13 @@ namespace TORLATIX.App.ValvaRia.VX.DIALOGS.Settings
 
             // Display text is translated, while Value holds the enum name as stored in settings.
             // Keep Value equal to ToString() so SelectedValue can match it.
-            List<bf<string, string>> reportNamingFormats = new List<bf<string, string>>
+            List<DisplayValueItem<string, string>> reportNamingFormats = new List<DisplayValueItem<string, string>>
             {
-                new bf<string, string>(Translation.Txt(CLASS_NAME, "None", "None"), ReportNamingFormat.None.ToString()),
-                new bf<string, string>(Translation.Txt(CLASS_NAME, "DateContNumber", "Date + cont. number"), ReportNamingFormat.DateContNumber.ToString()),
-                new bf<string, string>(Translation.Txt(CLASS_NAME, "UpstreamManhole", "Upstream manhole"), ReportNamingFormat.UpstreamManhole.ToString()),
-                new bf<string, string>(Translation.Txt(CLASS_NAME, "ManholesDate", "DownstreamMH UpstreamMH Date"), ReportNamingFormat.ManholesDate.ToString()),
-                new bf<string, string>(Translation.Txt(CLASS_NAME, "ManholesInspectionDate", "DownstreamMH UpstreamMH Inspection Date"), ReportNamingFormat.ManholesInspectionDate.ToString()),
+                new DisplayValueItem<string, string>(Translation.Txt(CLASS_NAME, "None", "None"), ReportNamingFormat.None.ToString()),
+                new DisplayValueItem<string, string>(Translation.Txt(CLASS_NAME, "DateContNumber", "Date + cont. number"), ReportNamingFormat.DateContNumber.ToString()),
+                new DisplayValueItem<string, string>(Translation.Txt(CLASS_NAME, "UpstreamManhole", "Upstream manhole"), ReportNamingFormat.UpstreamManhole.ToString()),
+                new DisplayValueItem<string, string>(Translation.Txt(CLASS_NAME, "ManholesDate", "DownstreamMH UpstreamMH Date"), ReportNamingFormat.ManholesDate.ToString()),
+                new DisplayValueItem<string, string>(Translation.Txt(CLASS_NAME, "ManholesInspectionDate", "DownstreamMH UpstreamMH Inspection Date"), ReportNamingFormat.ManholesInspectionDate.ToString()),
             }.ToList();
 
             cb.BeginUpdate();

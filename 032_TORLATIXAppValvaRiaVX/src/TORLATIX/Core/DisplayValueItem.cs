@@ -1,9 +1,9 @@
 namespace TORLATIX.Core
 {
     /// <summary>An entry of a bound list: the text shown (Display) and the value kept (Value).</summary>
-    public class bf<TDisplay, TValue>
+    public class DisplayValueItem<TDisplay, TValue>
     {
-        public bf(TDisplay display, TValue value)
+        public DisplayValueItem(TDisplay display, TValue value)
         {
             Display = display;
             Value = value;
