@@ -12,7 +12,7 @@ using Xunit;
 
 namespace LorlaRel.Tests
 {
-  // Files of 031 that came in from the left-out list (issue 42), under Xvfb: the simple print
+  // Files of 031 that came in from the left-out list, under Xvfb: the simple print
   // preview (PVL wrapper, WinForms component, preview form), the legend tree list, the pipeline
   // parameters editor's pick lists, the grid overlay and the wait-for-not-busy thread.
   public class LeftOutFilesTests

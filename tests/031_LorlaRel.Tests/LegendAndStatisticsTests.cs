@@ -11,7 +11,7 @@ using Xunit;
 
 namespace LorlaRel.Tests
 {
-  // Issue 31, legend round: the thematic render section of vector params (colours by a field's
+  // Legend: the thematic render section of vector params (colours by a field's
   // value where the layer draws), layer statistics over a field.
   public class LegendAndStatisticsTests
   {
