@@ -16,7 +16,7 @@ namespace Internal
             #pragma warning disable 109
             public override System.Type ActualType() { return typeof(ArcEntity); }
             #pragma warning restore 109
-            public override Object @new( System.UInt64 _handle, ij3 _eType ) { return new ArcEntity( _handle, _eType ); }
+            public override Object @new( System.UInt64 _handle, EntityType _eType ) { return new ArcEntity( _handle, _eType ); }
         }
         public override Entity.MetaClass GetMetaClass() { return MetaClass.Instance; }
         public DRAROVEL_Point3D Center;
@@ -25,7 +25,7 @@ namespace Internal
         public System.Double Value3;
         public System.Boolean Flag;
         public DRAROVEL_Point3D Normal;
-        public ArcEntity( System.UInt64 handle, ij3 entityType ) : base( handle, entityType )
+        public ArcEntity( System.UInt64 handle, EntityType entityType ) : base( handle, entityType )
         {
         }
     }

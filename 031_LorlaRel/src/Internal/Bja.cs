@@ -4,7 +4,7 @@ namespace Internal
     /// Where an entity setting takes its value from: its own value, the drawing's colour table,
     /// the enclosing block, or the entity's texture.
     /// </summary>
-    internal enum Bja
+    internal enum StyleSource
     {
         Explicit,
         ByIndex,

@@ -16,13 +16,13 @@ namespace Internal
             #pragma warning disable 109
             public override System.Type ActualType() { return typeof(BlockEntity); }
             #pragma warning restore 109
-            public override Object @new( System.UInt64 _handle, ij3 _eType ) { return new BlockEntity( _handle, _eType ); }
+            public override Object @new( System.UInt64 _handle, EntityType _eType ) { return new BlockEntity( _handle, _eType ); }
         }
         public override Entity.MetaClass GetMetaClass() { return MetaClass.Instance; }
         public System.String Name;
         public DRAROVEL_Point3D BasePoint;
         public TList<Entity> Children;
-        public BlockEntity( System.UInt64 handle, ij3 entityType ) : base( handle, entityType )
+        public BlockEntity( System.UInt64 handle, EntityType entityType ) : base( handle, entityType )
         {
             Children = new TList<Entity>();
         }

@@ -16,13 +16,13 @@ namespace Internal
             #pragma warning disable 109
             public override System.Type ActualType() { return typeof(CircleEntity); }
             #pragma warning restore 109
-            public override Object @new( System.UInt64 _handle, ij3 _eType ) { return new CircleEntity( _handle, _eType ); }
+            public override Object @new( System.UInt64 _handle, EntityType _eType ) { return new CircleEntity( _handle, _eType ); }
         }
         public override Entity.MetaClass GetMetaClass() { return MetaClass.Instance; }
         public DRAROVEL_Point3D Center;
         public System.Double Radius;
         public DRAROVEL_Point3D Normal;
-        public CircleEntity( System.UInt64 handle, ij3 entityType ) : base( handle, entityType )
+        public CircleEntity( System.UInt64 handle, EntityType entityType ) : base( handle, entityType )
         {
         }
     }

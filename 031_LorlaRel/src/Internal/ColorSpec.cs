@@ -10,18 +10,18 @@ namespace Internal
     internal struct ColorSpec
     {
         public DRAROVEL_Color Color;
-        public Bja Mode;
+        public StyleSource Mode;
         public System.UInt32 Index;
         /// <summary>
         /// Index is 0 and Color is black until the caller fills them in.
         /// </summary>
-        public ColorSpec(Bja mode)
+        public ColorSpec(StyleSource mode)
         {
             Mode = mode;
             Color = LorlaRel.NDK.DRAROVEL_Color.Black;
             Index = 0;
         }
-        public ColorSpec(Bja mode, System.UInt32 index)
+        public ColorSpec(StyleSource mode, System.UInt32 index)
         {
             Mode = mode;
             Color = LorlaRel.NDK.DRAROVEL_Color.Black;
@@ -33,13 +33,13 @@ namespace Internal
         public ColorSpec(DRAROVEL_Color color)
         {
             Color = color;
-            Mode = Bja.Explicit;
+            Mode = StyleSource.Explicit;
             Index = 0;
         }
         public ColorSpec(System.Byte red, System.Byte green, System.Byte blue)
         {
             Color = LorlaRel.NDK.DRAROVEL_Color.FromRGB(red, green, blue);
-            Mode = Bja.Explicit;
+            Mode = StyleSource.Explicit;
             Index = 0;
         }
     }

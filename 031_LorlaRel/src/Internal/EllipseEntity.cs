@@ -16,7 +16,7 @@ namespace Internal
             #pragma warning disable 109
             public override System.Type ActualType() { return typeof(EllipseEntity); }
             #pragma warning restore 109
-            public override Object @new( System.UInt64 _handle, ij3 _eType ) { return new EllipseEntity( _handle, _eType ); }
+            public override Object @new( System.UInt64 _handle, EntityType _eType ) { return new EllipseEntity( _handle, _eType ); }
         }
         public override Entity.MetaClass GetMetaClass() { return MetaClass.Instance; }
         public DRAROVEL_Point3D Point1;
@@ -26,7 +26,7 @@ namespace Internal
         public System.Double Value2;
         public System.Double Value3;
         public System.Boolean Flag;
-        public EllipseEntity( System.UInt64 handle, ij3 entityType ) : base( handle, entityType )
+        public EllipseEntity( System.UInt64 handle, EntityType entityType ) : base( handle, entityType )
         {
         }
     }

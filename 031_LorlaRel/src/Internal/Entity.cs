@@ -18,16 +18,16 @@ namespace Internal
             public virtual System.Type ActualType() { return typeof(Entity); }
             public static implicit operator System.Type(MetaClass aInst){ return aInst.ActualType(); }
             #pragma warning restore 109
-            public virtual Object @new( System.UInt64 _handle, ij3 _eType ) { return new Entity( _handle, _eType ); }
+            public virtual Object @new( System.UInt64 _handle, EntityType _eType ) { return new Entity( _handle, _eType ); }
         }
         public virtual MetaClass GetMetaClass() { return MetaClass.Instance; }
         public System.UInt64 Handle;
-        public ij3 EntityType;
-        public wr2 Style;
+        public EntityType EntityType;
+        public EntityStyle Style;
         public TextureDef Texture;
         public Entity Parent;
         public TStringList Tags;
-        public Entity( System.UInt64 handle, ij3 entityType )
+        public Entity( System.UInt64 handle, EntityType entityType )
         {
             Handle = handle;
             EntityType = entityType;
@@ -40,13 +40,13 @@ namespace Internal
         /// Builds the final pen by resolving inherited settings. drawing must be a Drawing, because
         /// ByIndex colours are looked up through it.
         /// </summary>
-        public wrI ResolvePen(System.Object drawing)
+        public EntityPen ResolvePen(System.Object drawing)
         {
             Entity current;
             TextureDef texture;
             ColorSpec indexed;
             indexed = default(ColorSpec);
-            wr2 style;
+            EntityStyle style;
             // Only one level is checked: the entity's own texture, otherwise its direct parent's
             // texture, and never an ancestor's beyond that.
             if(Texture != null)
@@ -63,13 +63,13 @@ namespace Internal
             {
                 {
                     current = Parent;
-                    while(style.QZA3.Mode == Bja.ByParent)
+                    while(style.Color.Mode == StyleSource.ByParent)
                     {
                         // When the chain runs out, the setting stays ByParent and keeps whatever
                         // value it already held.
                         if(current != null)
                         {
-                            style.QZA3 = current.Style.QZA3;
+                            style.Color = current.Style.Color;
                             current = current.Parent;
                         }
                         else
@@ -81,11 +81,11 @@ namespace Internal
 
                 {
                     current = Parent;
-                    while(style.IZA7.Mode == Bja.ByParent)
+                    while(style.Width.Mode == StyleSource.ByParent)
                     {
                         if(current != null)
                         {
-                            style.IZA7 = current.Style.IZA7;
+                            style.Width = current.Style.Width;
                             current = current.Parent;
                         }
                         else
@@ -97,11 +97,11 @@ namespace Internal
 
                 {
                     current = Parent;
-                    while(style.DZAk.Mode == Bja.ByParent)
+                    while(style.Pen.Mode == StyleSource.ByParent)
                     {
                         if(current != null)
                         {
-                            style.DZAk = current.Style.DZAk;
+                            style.Pen = current.Style.Pen;
                             current = current.Parent;
                         }
                         else
@@ -115,29 +115,29 @@ namespace Internal
             // from an ancestor is also filled in here.
             if(texture != null)
             {
-                if(style.QZA3.Mode == Bja.ByTexture)
-                    style.QZA3 = texture.Style.QZA3;
-                if(style.IZA7.Mode == Bja.ByTexture)
-                    style.IZA7 = texture.Style.IZA7;
-                if(style.DZAk.Mode == Bja.ByTexture)
-                    style.DZAk = texture.Style.DZAk;
+                if(style.Color.Mode == StyleSource.ByTexture)
+                    style.Color = texture.Style.Color;
+                if(style.Width.Mode == StyleSource.ByTexture)
+                    style.Width = texture.Style.Width;
+                if(style.Pen.Mode == StyleSource.ByTexture)
+                    style.Pen = texture.Style.Pen;
             }
-            wrI pen = default(wrI);
+            EntityPen pen = default(EntityPen);
             // Fractional widths are truncated: 2.7 gives 2. A width of zero or less becomes 1.
-            if(style.IZA7.Width > 0)
-                pen.uZAF = (System.Int32)LorlaRel.RTL.__Global.TruncS(style.IZA7.Width);
+            if(style.Width.Width > 0)
+                pen.Width = (System.Int32)LorlaRel.RTL.__Global.TruncS(style.Width.Width);
             else
-                pen.uZAF = 1;
-            pen.QZAm = style.DZAk.PenStyle;
+                pen.Width = 1;
+            pen.Style = style.Pen.PenStyle;
             // If the index is not in the drawing's colour table, the pen keeps its default colour.
-            if(style.QZA3.Mode == Bja.ByIndex)
+            if(style.Color.Mode == StyleSource.ByIndex)
             {
-                if(( drawing as Drawing ).TryGetColor( style.QZA3.Index, ref indexed ))
-                    pen.DZAb = indexed.Color;
+                if(( drawing as Drawing ).TryGetColor( style.Color.Index, ref indexed ))
+                    pen.Color = indexed.Color;
             }
             else
             {
-                pen.DZAb = style.QZA3.Color;
+                pen.Color = style.Color.Color;
             }
             return pen;
         }

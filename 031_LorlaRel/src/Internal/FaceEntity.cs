@@ -16,7 +16,7 @@ namespace Internal
             #pragma warning disable 109
             public override System.Type ActualType() { return typeof(FaceEntity); }
             #pragma warning restore 109
-            public override Object @new( System.UInt64 _handle, ij3 _eType ) { return new FaceEntity( _handle, _eType ); }
+            public override Object @new( System.UInt64 _handle, EntityType _eType ) { return new FaceEntity( _handle, _eType ); }
         }
         public override Entity.MetaClass GetMetaClass() { return MetaClass.Instance; }
         public DRAROVEL_Point3D Point1;
@@ -24,6 +24,6 @@ namespace Internal
         public DRAROVEL_Point3D Point3;
         public DRAROVEL_Point3D Point4;
         public DRAROVEL_Point3D Point5;
-        public FaceEntity( System.UInt64 handle, ij3 entityType ) : base( handle, entityType ) { }
+        public FaceEntity( System.UInt64 handle, EntityType entityType ) : base( handle, entityType ) { }
     }
 }

@@ -17,10 +17,10 @@ namespace Internal
             #pragma warning disable 109
             public override System.Type ActualType() { return typeof(FlaggedFaceEntity); }
             #pragma warning restore 109
-            public override Object @new( System.UInt64 _handle, ij3 _eType ) { return new FlaggedFaceEntity( _handle, _eType ); }
+            public override Object @new( System.UInt64 _handle, EntityType _eType ) { return new FlaggedFaceEntity( _handle, _eType ); }
         }
         public override Entity.MetaClass GetMetaClass() { return MetaClass.Instance; }
         public System.Int32 Flags;
-        public FlaggedFaceEntity( System.UInt64 handle, ij3 entityType ) : base( handle, entityType ) { }
+        public FlaggedFaceEntity( System.UInt64 handle, EntityType entityType ) : base( handle, entityType ) { }
     }
 }

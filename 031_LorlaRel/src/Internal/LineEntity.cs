@@ -16,12 +16,12 @@ namespace Internal
             #pragma warning disable 109
             public override System.Type ActualType() { return typeof(LineEntity); }
             #pragma warning restore 109
-            public override Object @new( System.UInt64 _handle, ij3 _eType ) { return new LineEntity( _handle, _eType ); }
+            public override Object @new( System.UInt64 _handle, EntityType _eType ) { return new LineEntity( _handle, _eType ); }
         }
         public override Entity.MetaClass GetMetaClass() { return MetaClass.Instance; }
         public DRAROVEL_Point3D StartPoint;
         public DRAROVEL_Point3D EndPoint;
-        public LineEntity( System.UInt64 handle, ij3 entityType ) : base( handle, entityType )
+        public LineEntity( System.UInt64 handle, EntityType entityType ) : base( handle, entityType )
         {
         }
     }

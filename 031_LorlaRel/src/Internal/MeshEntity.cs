@@ -16,7 +16,7 @@ namespace Internal
             #pragma warning disable 109
             public override System.Type ActualType() { return typeof(MeshEntity); }
             #pragma warning restore 109
-            public override Object @new( System.UInt64 _handle, ij3 _eType ) { return new MeshEntity( _handle, _eType ); }
+            public override Object @new( System.UInt64 _handle, EntityType _eType ) { return new MeshEntity( _handle, _eType ); }
         }
         public override Entity.MetaClass GetMetaClass() { return MetaClass.Instance; }
         public DRAROVEL_Point3D Point;
@@ -26,12 +26,12 @@ namespace Internal
         public System.Int32 Value4;
         public System.Int32 Value5;
         public System.Int32 Value6;
-        public BrW Kind;
+        public MeshKind Kind;
         public System.Int32 Value7;
         public System.Int32 Value8;
         public TList<MeshVertex> Vertices;
         public TList<MeshFace> Faces;
-        public MeshEntity( System.UInt64 handle, ij3 entityType ) : base( handle, entityType )
+        public MeshEntity( System.UInt64 handle, EntityType entityType ) : base( handle, entityType )
         {
 
             Vertices = new LorlaRel.RTL.TList<MeshVertex>();

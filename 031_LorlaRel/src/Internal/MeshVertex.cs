@@ -12,8 +12,8 @@ namespace Internal
         public DRAROVEL_Point3D Position;
         public System.Int32 Flags;
         public System.Double Value;
-        public jrp Kind;
-        public MeshVertex(jrp kind)
+        public MeshVertexKind Kind;
+        public MeshVertex(MeshVertexKind kind)
         {
             Index = 0;
             Position = LorlaRel.NDK.__Global.GisPoint3D(0, 0, 0 );

@@ -8,8 +8,8 @@ namespace Internal
     internal struct PenSpec
     {
         public DRAROVEL_PenStyle PenStyle;
-        public Bja Mode;
-        public PenSpec(Bja mode)
+        public StyleSource Mode;
+        public PenSpec(StyleSource mode)
         {
             PenStyle = LorlaRel.NDK.DRAROVEL_PenStyle.Solid;
             Mode = mode;
@@ -17,7 +17,7 @@ namespace Internal
         public PenSpec(DRAROVEL_PenStyle penStyle)
         {
             PenStyle = penStyle;
-            Mode = Bja.Explicit;
+            Mode = StyleSource.Explicit;
         }
     }
 }

@@ -16,13 +16,13 @@ namespace Internal
             #pragma warning disable 109
             public override System.Type ActualType() { return typeof(PointListEntity); }
             #pragma warning restore 109
-            public override Object @new( System.UInt64 _handle, ij3 _eType ) { return new PointListEntity( _handle, _eType ); }
+            public override Object @new( System.UInt64 _handle, EntityType _eType ) { return new PointListEntity( _handle, _eType ); }
         }
         public override Entity.MetaClass GetMetaClass() { return MetaClass.Instance; }
         public DRAROVEL_Point3D Point;
         public System.Int32 Count;
         public TList<DRAROVEL_Point3D> Points;
-        public PointListEntity( System.UInt64 handle, ij3 entityType ) : base( handle, entityType )
+        public PointListEntity( System.UInt64 handle, EntityType entityType ) : base( handle, entityType )
         {
             Points = new LorlaRel.RTL.TList<DRAROVEL_Point3D>();
         }

@@ -16,7 +16,7 @@ namespace Internal
             #pragma warning disable 109
             public override System.Type ActualType() { return typeof(PolylineEntity); }
             #pragma warning restore 109
-            public override Object @new( System.UInt64 _handle, ij3 _eType ) { return new PolylineEntity( _handle, _eType ); }
+            public override Object @new( System.UInt64 _handle, EntityType _eType ) { return new PolylineEntity( _handle, _eType ); }
         }
         public override Entity.MetaClass GetMetaClass() { return MetaClass.Instance; }
         public System.Double Value1;
@@ -26,7 +26,7 @@ namespace Internal
         public System.Int32 Count2;
         public System.Int32 Count3;
         public TList<DRAROVEL_Point3D> Vertices;
-        public PolylineEntity( System.UInt64 handle, ij3 entityType ) : base( handle, entityType )
+        public PolylineEntity( System.UInt64 handle, EntityType entityType ) : base( handle, entityType )
         {
             Vertices = new LorlaRel.RTL.TList<DRAROVEL_Point3D>();
         }

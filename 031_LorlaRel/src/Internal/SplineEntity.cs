@@ -17,7 +17,7 @@ namespace Internal
             #pragma warning disable 109
             public override System.Type ActualType() { return typeof(SplineEntity); }
             #pragma warning restore 109
-            public override Object @new( System.UInt64 _handle, ij3 _eType ) { return new SplineEntity( _handle, _eType ); }
+            public override Object @new( System.UInt64 _handle, EntityType _eType ) { return new SplineEntity( _handle, _eType ); }
         }
         public override Entity.MetaClass GetMetaClass() { return MetaClass.Instance; }
         public DRAROVEL_Point3D Normal;
@@ -30,7 +30,7 @@ namespace Internal
         public TList<DRAROVEL_Point3D> FitPoints;
         public TList<System.Double> Knots;
         public TList<System.Double> Weights;
-        public SplineEntity( System.UInt64 handle, ij3 entityType ) : base( handle, entityType )
+        public SplineEntity( System.UInt64 handle, EntityType entityType ) : base( handle, entityType )
         {
             Value1 = 0;
             Value3 = 0;

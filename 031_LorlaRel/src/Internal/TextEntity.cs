@@ -16,7 +16,7 @@ namespace Internal
             #pragma warning disable 109
             public override System.Type ActualType() { return typeof(TextEntity); }
             #pragma warning restore 109
-            public override Object @new( System.UInt64 _handle, ij3 _eType ) { return new TextEntity( _handle, _eType ); }
+            public override Object @new( System.UInt64 _handle, EntityType _eType ) { return new TextEntity( _handle, _eType ); }
         }
         public override Entity.MetaClass GetMetaClass() { return MetaClass.Instance; }
         public DRAROVEL_Point3D Point1;
@@ -25,10 +25,10 @@ namespace Internal
         public System.Double Value1;
         public System.Double Value2;
         public System.Double Value3;
-        public grA Alignment;
-        public prD Placement;
+        public TextEntityAlignment Alignment;
+        public TextEntityPlacement Placement;
         public DRAROVEL_Point3D Normal;
-        public TextEntity( System.UInt64 handle, ij3 entityType ) : base( handle, entityType )
+        public TextEntity( System.UInt64 handle, EntityType entityType ) : base( handle, entityType )
         {
         }
     }

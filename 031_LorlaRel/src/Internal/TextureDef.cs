@@ -9,7 +9,7 @@ namespace Internal
     internal class TextureDef
     {
         public System.String Name;
-        public wr2 Style;
+        public EntityStyle Style;
         public System.Boolean Flag;
         public System.Object Data;
         public TextureDef()

@@ -16,13 +16,13 @@ namespace Internal
             #pragma warning disable 109
             public override System.Type ActualType() { return typeof(ThreePointEntity); }
             #pragma warning restore 109
-            public override Object @new( System.UInt64 _handle, ij3 _eType ) { return new ThreePointEntity( _handle, _eType ); }
+            public override Object @new( System.UInt64 _handle, EntityType _eType ) { return new ThreePointEntity( _handle, _eType ); }
         }
         public override Entity.MetaClass GetMetaClass() { return MetaClass.Instance; }
         public DRAROVEL_Point3D Point1;
         public DRAROVEL_Point3D Point2;
         public DRAROVEL_Point3D Point3;
-        public ThreePointEntity( System.UInt64 handle, ij3 entityType ) : base( handle, entityType )
+        public ThreePointEntity( System.UInt64 handle, EntityType entityType ) : base( handle, entityType )
         {
         }
     }

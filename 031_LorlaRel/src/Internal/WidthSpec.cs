@@ -10,8 +10,8 @@ namespace Internal
     internal struct WidthSpec
     {
         public System.Double Width;
-        public Bja Mode;
-        public WidthSpec(Bja mode)
+        public StyleSource Mode;
+        public WidthSpec(StyleSource mode)
         {
             Mode = mode;
             Width = 1;
@@ -19,7 +19,7 @@ namespace Internal
         public WidthSpec(System.Double width)
         {
             Width = width;
-            Mode = Bja.Explicit;
+            Mode = StyleSource.Explicit;
         }
     }
 }

@@ -3,7 +3,7 @@ namespace Internal
     /// <summary>
     /// Horizontal alignment of a text entity, as its stored number; no code names a value.
     /// </summary>
-    internal enum grA
+    internal enum TextEntityAlignment
     {
     }
 }

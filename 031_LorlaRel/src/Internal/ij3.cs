@@ -3,7 +3,7 @@ namespace Internal
     /// <summary>
     /// Kind of a drawing entity, one for each entity class.
     /// </summary>
-    internal enum ij3
+    internal enum EntityType
     {
         Unknown,
         Line,

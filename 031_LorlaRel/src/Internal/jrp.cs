@@ -3,7 +3,7 @@ namespace Internal
     /// <summary>
     /// Kind of a mesh vertex, as its stored number; no code names a value.
     /// </summary>
-    internal enum jrp
+    internal enum MeshVertexKind
     {
     }
 }

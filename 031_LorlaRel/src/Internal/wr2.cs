@@ -4,10 +4,10 @@ namespace Internal
     /// Style settings of an entity or texture: colour, width and pen style, each with its own
     /// mode.
     /// </summary>
-    internal struct wr2
+    internal struct EntityStyle
     {
-        public ColorSpec QZA3;
-        public WidthSpec IZA7;
-        public PenSpec DZAk;
+        public ColorSpec Color;
+        public WidthSpec Width;
+        public PenSpec Pen;
     }
 }

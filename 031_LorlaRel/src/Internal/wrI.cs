@@ -5,10 +5,10 @@ namespace Internal
     /// <summary>
     /// Pen resolved from an entity's style: width in whole units, pen style and colour.
     /// </summary>
-    internal struct wrI
+    internal struct EntityPen
     {
-        public System.Int32 uZAF;
-        public DRAROVEL_PenStyle QZAm;
-        public DRAROVEL_Color DZAb;
+        public System.Int32 Width;
+        public DRAROVEL_PenStyle Style;
+        public DRAROVEL_Color Color;
     }
 }
