@@ -8,10 +8,10 @@ namespace LorlaRel.Tests
 {
   public class DrawingRecordTests
   {
-    private static byte[] Write( lAp _record )
+    private static byte[] Write( DrawingRecord _record )
     {
       var ms = new MemoryStream() ;
-      _record.Pkei( new hAC( ms ) ) ;
+      _record.Write( new DrawingRecordWriter( ms ) ) ;
       return ms.ToArray() ;
     }
 
@@ -21,12 +21,12 @@ namespace LorlaRel.Tests
     [InlineData( 40000, 53 )]
     public void RecordsAreCompactWhenTheirBoxFits( int _right, int _length )
     {
-      var rec = new IAv { uZGV = 84, yuZa = new Point( 100, 50 ), JuZS = 120, uuZW = 60,
-                          xZGG = new yAB { cZEV = 100, fZEQ = 50, BZEG = _right, oZEE = 90 } } ;
+      var rec = new IAv { Kind = 84, BasePoint = new Point( 100, 50 ), JuZS = 120, uuZW = 60,
+                          Bounds = new RecordBounds { Left = 100, Top = 50, Right = _right, Bottom = 90 } } ;
       var bytes = Write( rec ) ;
       Assert.Equal( _length, bytes.Length ) ;
       Assert.Equal( 84, BitConverter.ToInt32( bytes, 0 ) ) ;
-      if ( _length == 49 ) Assert.Equal( 20, BitConverter.ToInt16( bytes, 29 ) ) ;   // JuZS - yuZa.X
+      if ( _length == 49 ) Assert.Equal( 20, BitConverter.ToInt16( bytes, 29 ) ) ;   // JuZS - BasePoint.X
       else                 Assert.Equal( 120, BitConverter.ToInt32( bytes, 29 ) ) ;
       Assert.Empty( Write( new MAl() ) ) ;
     }

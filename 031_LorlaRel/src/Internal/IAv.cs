@@ -3,58 +3,58 @@ using System.Drawing;
 
 namespace Internal {
     /// <summary>
-    /// Writes a record whose position and box are either 16-bit offsets from yuZa or full 32-bit
+    /// Writes a record whose position and box are either 16-bit offsets from BasePoint or full 32-bit
     /// values.
     /// </summary>
-    internal class IAv : LA5 {
+    internal class IAv : BoundedDrawingRecord {
         public int duZe;
-        public Point yuZa;
+        public Point BasePoint;
         public byte JuZT;
         public int JuZS;
         public int uuZW;
-        public override void Pkei(hAC writer) {
+        public override void Write(DrawingRecordWriter writer) {
             IAv record = this;
-            record.BZG4(writer);
-            writer.LZGz(zuZ3);
-            writer.LZGz(duZe);
+            record.WriteKind(writer);
+            writer.WriteInt32(zuZ3);
+            writer.WriteInt32(duZe);
             // These zero ints and bytes are constant padding. JuZT is the only varying byte among
             // them, and its position must be kept.
-            writer.LZGz(0);
-            writer.LZGz(0);
-            writer.LZGz(0);
-            writer.YZE9(0);
-            writer.YZE9(0);
-            writer.YZE9(0);
-            writer.YZE9(JuZT);
-            writer.YZE9(0);
-            // In compact form, the offsets of JuZS/uuZW precede the base yuZa, and the box follows
-            // as offsets from the same base. Example: JuZS 120 with yuZa.X 100 writes 20.
-            if (record.LZGK()) {
-                writer.mZEN((short)(JuZS - yuZa.X));
-                writer.mZEN((short)(uuZW - yuZa.Y));
-                writer.LZGz(yuZa.X);
-                writer.LZGz(yuZa.Y);
-                writer.mZEN((short)(xZGG.cZEV - yuZa.X));
-                writer.mZEN((short)(xZGG.fZEQ - yuZa.Y));
-                writer.mZEN((short)(xZGG.BZEG - yuZa.X));
-                writer.mZEN((short)(xZGG.oZEE - yuZa.Y));
+            writer.WriteInt32(0);
+            writer.WriteInt32(0);
+            writer.WriteInt32(0);
+            writer.WriteByte(0);
+            writer.WriteByte(0);
+            writer.WriteByte(0);
+            writer.WriteByte(JuZT);
+            writer.WriteByte(0);
+            // In compact form, the offsets of JuZS/uuZW precede the base BasePoint, and the box follows
+            // as offsets from the same base. Example: JuZS 120 with BasePoint.X 100 writes 20.
+            if (record.IsCompact()) {
+                writer.WriteInt16((short)(JuZS - BasePoint.X));
+                writer.WriteInt16((short)(uuZW - BasePoint.Y));
+                writer.WriteInt32(BasePoint.X);
+                writer.WriteInt32(BasePoint.Y);
+                writer.WriteInt16((short)(Bounds.Left - BasePoint.X));
+                writer.WriteInt16((short)(Bounds.Top - BasePoint.Y));
+                writer.WriteInt16((short)(Bounds.Right - BasePoint.X));
+                writer.WriteInt16((short)(Bounds.Bottom - BasePoint.Y));
             } else {
-                writer.LZGz(JuZS);
-                writer.LZGz(uuZW);
-                writer.LZGz(xZGG.cZEV);
-                writer.LZGz(xZGG.fZEQ);
-                writer.LZGz(xZGG.BZEG);
-                writer.LZGz(xZGG.oZEE);
+                writer.WriteInt32(JuZS);
+                writer.WriteInt32(uuZW);
+                writer.WriteInt32(Bounds.Left);
+                writer.WriteInt32(Bounds.Top);
+                writer.WriteInt32(Bounds.Right);
+                writer.WriteInt32(Bounds.Bottom);
             }
         }
-        public override lAp.MetaClass GetMetaClass() {
+        public override DrawingRecord.MetaClass GetMetaClass() {
             return IAv.MetaClass.Instance;
         }
         public IAv() {
             dz.M7xdy9o0nyDgeRAAAy();
             gSk.t6mT();
         }
-        public class MetaClass : LA5.MetaClass {
+        public class MetaClass : BoundedDrawingRecord.MetaClass {
             public static readonly IAv.MetaClass Instance;
             protected internal MetaClass() {
                 dz.M7xdy9o0nyDgeRAAAy();

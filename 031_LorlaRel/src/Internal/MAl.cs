@@ -2,13 +2,13 @@ using System;
 
 namespace Internal {
     /// <summary>
-    /// A record kind whose Pkei writes no bytes. Only its type identity matters when records are
+    /// A record kind whose Write writes no bytes. Only its type identity matters when records are
     /// written.
     /// </summary>
-    internal class MAl : lAp {
-        public override void Pkei(hAC writer) {
+    internal class MAl : DrawingRecord {
+        public override void Write(DrawingRecordWriter writer) {
         }
-        public override lAp.MetaClass GetMetaClass() {
+        public override DrawingRecord.MetaClass GetMetaClass() {
             return MAl.MetaClass.Instance;
         }
         public MAl() {
@@ -19,7 +19,7 @@ namespace Internal {
         /// The single shared Instance creates MAl objects and reports their type, for code that
         /// works from the meta class.
         /// </summary>
-        public class MetaClass : lAp.MetaClass {
+        public class MetaClass : DrawingRecord.MetaClass {
             public static readonly MAl.MetaClass Instance;
             protected internal MetaClass() {
                 dz.M7xdy9o0nyDgeRAAAy();

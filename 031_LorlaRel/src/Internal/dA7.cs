@@ -8,7 +8,7 @@ namespace Internal {
     /// A record written as a fixed sequence of fields. The field order here is the stream layout,
     /// so reordering breaks readers.
     /// </summary>
-    internal class dA7 : LA5 {
+    internal class dA7 : BoundedDrawingRecord {
         public short TuZp;
         public int puZR;
         public short wuZU;
@@ -23,44 +23,44 @@ namespace Internal {
         public int HuZw;
         public byte euZs;
         public byte yuZ8;
-        public override void Pkei(hAC writer) {
+        public override void Write(DrawingRecordWriter writer) {
             dA7 record = this;
-            BZG4(writer);
-            writer.LZGz(zuZ3);
+            WriteKind(writer);
+            writer.WriteInt32(zuZ3);
             // fuZ7 and puZR are cut to 16 bits here. Higher bits are dropped without any check.
-            writer.mZEN((short)fuZ7);
-            writer.mZEN(TuZp);
-            writer.mZEN((short)puZR);
-            writer.mZEN(wuZU);
-            writer.YZE9(fuZA);
-            writer.YZE9(RuZn);
-            writer.YZE9(wuZX);
-            writer.YZE9(CuZY);
-            writer.YZE9(buZv);
-            writer.YZE9(OuZx);
-            // The point and the box use the same LZGK() choice as HuZw, so the compact or full
+            writer.WriteInt16((short)fuZ7);
+            writer.WriteInt16(TuZp);
+            writer.WriteInt16((short)puZR);
+            writer.WriteInt16(wuZU);
+            writer.WriteByte(fuZA);
+            writer.WriteByte(RuZn);
+            writer.WriteByte(wuZX);
+            writer.WriteByte(CuZY);
+            writer.WriteByte(buZv);
+            writer.WriteByte(OuZx);
+            // The point and the box use the same IsCompact() choice as HuZw, so the compact or full
             // width is uniform across the record.
-            writer.huNR(__Global.Point(LuZM, TuZB), record.LZGK());
+            writer.WritePoint(__Global.Point(LuZM, TuZB), record.IsCompact());
             // HuZw is a short when compact and an int otherwise. In compact form, values outside
             // the short range wrap.
-            if (record.LZGK()) {
-                writer.mZEN((short)HuZw);
+            if (record.IsCompact()) {
+                writer.WriteInt16((short)HuZw);
             } else {
-                writer.LZGz(HuZw);
+                writer.WriteInt32(HuZw);
             }
 
-            writer.YZE9(euZs);
-            writer.duNU(xZGG, record.LZGK());
-            writer.YZE9(yuZ8);
+            writer.WriteByte(euZs);
+            writer.WriteBounds(Bounds, record.IsCompact());
+            writer.WriteByte(yuZ8);
         }
-        public override lAp.MetaClass GetMetaClass() {
+        public override DrawingRecord.MetaClass GetMetaClass() {
             return dA7.MetaClass.Instance;
         }
         public dA7() {
             dz.M7xdy9o0nyDgeRAAAy();
             gSk.t6mT();
         }
-        public class MetaClass : LA5.MetaClass {
+        public class MetaClass : BoundedDrawingRecord.MetaClass {
             public static readonly dA7.MetaClass Instance;
             protected internal MetaClass() {
                 dz.M7xdy9o0nyDgeRAAAy();

@@ -6,52 +6,52 @@ namespace Internal {
     /// <summary>
     /// Bounds of a drawing record: left, top, right, bottom.
     /// </summary>
-    internal struct yAB {
-        public int cZEV;
-        public int fZEQ;
-        public int BZEG;
-        public int oZEE;
+    internal struct RecordBounds {
+        public int Left;
+        public int Top;
+        public int Right;
+        public int Bottom;
     }
 
     /// <summary>
     /// Little-endian writer the drawing records write themselves through. Compact forms write
     /// 16-bit values, full forms 32-bit ones.
     /// </summary>
-    internal class hAC {
+    internal class DrawingRecordWriter {
         private readonly BinaryWriter writer;
-        public hAC(Stream stream) {
+        public DrawingRecordWriter(Stream stream) {
             writer = new BinaryWriter(stream);
         }
-        public void LZGz(int value) {
+        public void WriteInt32(int value) {
             writer.Write(value);
         }
-        public void mZEN(short value) {
+        public void WriteInt16(short value) {
             writer.Write(value);
         }
-        public void YZE9(byte value) {
+        public void WriteByte(byte value) {
             writer.Write(value);
         }
-        public void huNR(Point point, bool compact) {
+        public void WritePoint(Point point, bool compact) {
             if (compact) {
-                mZEN((short)point.X);
-                mZEN((short)point.Y);
+                WriteInt16((short)point.X);
+                WriteInt16((short)point.Y);
             } else {
-                LZGz(point.X);
-                LZGz(point.Y);
+                WriteInt32(point.X);
+                WriteInt32(point.Y);
             }
         }
-        public void duNU(yAB bounds, bool compact) {
-            huNR(new Point(bounds.cZEV, bounds.fZEQ), compact);
-            huNR(new Point(bounds.BZEG, bounds.oZEE), compact);
+        public void WriteBounds(RecordBounds bounds, bool compact) {
+            WritePoint(new Point(bounds.Left, bounds.Top), compact);
+            WritePoint(new Point(bounds.Right, bounds.Bottom), compact);
         }
     }
 
     /// <summary>
     /// A drawing record that writes its own bytes; the meta class creates records by kind.
     /// </summary>
-    internal abstract class lAp {
-        public abstract void Pkei(hAC writer);
-        public abstract lAp.MetaClass GetMetaClass();
+    internal abstract class DrawingRecord {
+        public abstract void Write(DrawingRecordWriter writer);
+        public abstract DrawingRecord.MetaClass GetMetaClass();
         public abstract class MetaClass {
             protected internal MetaClass() {
             }
@@ -64,18 +64,18 @@ namespace Internal {
     /// A drawing record with a kind, a flags value and a bounding box. Its header is the kind;
     /// it is written in compact form when the box fits 16-bit offsets.
     /// </summary>
-    internal abstract class LA5 : lAp {
-        public int uZGV;
+    internal abstract class BoundedDrawingRecord : DrawingRecord {
+        public int Kind;
         public int zuZ3;
         public uint fuZ7;
-        public yAB xZGG;
-        public void BZG4(hAC writer) {
-            writer.LZGz(uZGV);
+        public RecordBounds Bounds;
+        public void WriteKind(DrawingRecordWriter writer) {
+            writer.WriteInt32(Kind);
         }
-        public bool LZGK() {
-            return xZGG.BZEG - xZGG.cZEV <= short.MaxValue && xZGG.oZEE - xZGG.fZEQ <= short.MaxValue;
+        public bool IsCompact() {
+            return Bounds.Right - Bounds.Left <= short.MaxValue && Bounds.Bottom - Bounds.Top <= short.MaxValue;
         }
-        public new abstract class MetaClass : lAp.MetaClass {
+        public new abstract class MetaClass : DrawingRecord.MetaClass {
             protected internal MetaClass() {
             }
         }

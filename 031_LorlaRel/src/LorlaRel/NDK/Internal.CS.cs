@@ -1255,16 +1255,16 @@ namespace LorlaRel.NDK
          return result;
       }
 
-      internal static Internal.yAB MakeBounds( System.Int32 left, System.Int32 top, System.Int32 right, System.Int32 bottom )
+      internal static Internal.RecordBounds MakeBounds( System.Int32 left, System.Int32 top, System.Int32 right, System.Int32 bottom )
       {
-         Internal.yAB result;
+         Internal.RecordBounds result;
 
-         result = new Internal.yAB();
+         result = new Internal.RecordBounds();
 
-         result.cZEV = left;
-         result.fZEQ = top;
-         result.BZEG = right;
-         result.oZEE = bottom;
+         result.Left = left;
+         result.Top = top;
+         result.Right = right;
+         result.Bottom = bottom;
          return result;
       }
 
@@ -1288,7 +1288,7 @@ namespace LorlaRel.NDK
       /// Computes in 64-bit so that width times height cannot overflow Int32. Example: 100000 x
       /// 100000 gives 1E10.
       /// </summary>
-      internal static System.Double BoundsArea( Internal.yAB bounds )
+      internal static System.Double BoundsArea( Internal.RecordBounds bounds )
       {
          System.Int64 va_val;
          System.Int64 vc_val;
@@ -1296,10 +1296,10 @@ namespace LorlaRel.NDK
          System.Int64 vb_val;
          System.Double result;
 
-         va_val = (long)( bounds.cZEV );
-         vc_val = (long)( bounds.fZEQ );
-         vd_val = (long)( bounds.BZEG );
-         vb_val = (long)( bounds.oZEE );
+         va_val = (long)( bounds.Left );
+         vc_val = (long)( bounds.Top );
+         vd_val = (long)( bounds.Right );
+         vb_val = (long)( bounds.Bottom );
          result = (double)( ( vd_val - va_val ) * ( vb_val - vc_val ) );
          return result;
       }
