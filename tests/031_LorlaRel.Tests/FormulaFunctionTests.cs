@@ -7,7 +7,7 @@ namespace LorlaRel.Tests
   {
     private static float Run( FormulaFunction _fn, params float[] _args )
     {
-      var stack = new JnV() ;
+      var stack = new FormulaValueStack() ;
       foreach ( var a in _args )
         stack.Push( a ) ;
       return _fn.Execute( stack ) ;

@@ -55,7 +55,7 @@ namespace Internal
     /// <returns>
     ///   Function result.
     /// </returns>
-    public abstract float Execute( JnV stack );
+    public abstract float Execute( FormulaValueStack stack );
 
     #endregion Abstract
 

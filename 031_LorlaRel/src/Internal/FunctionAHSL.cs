@@ -19,13 +19,13 @@ namespace Internal
     /// <summary>
     ///   Encodes AHSL color numbers into single floating point number.
     /// </summary>
-    public override float Execute( JnV stack )
+    public override float Execute( FormulaValueStack stack )
     {
       // Values are read in reverse order: l, s, h, a.
-      float l = stack.q4e();
-      float s = stack.q4e();
-      float h = stack.q4e();
-      float a = stack.q4e();
+      float l = stack.PopOrNaN();
+      float s = stack.PopOrNaN();
+      float h = stack.PopOrNaN();
+      float a = stack.PopOrNaN();
 
       if( IsNan( l ) || IsNan( s ) || IsNan( h ) || IsNan( a ) )
         return Single.NaN;

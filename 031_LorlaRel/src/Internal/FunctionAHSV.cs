@@ -19,13 +19,13 @@ namespace Internal
     /// <summary>
     ///   Encodes AHSV color numbers into single floating point number.
     /// </summary>
-    public override float Execute( JnV stack )
+    public override float Execute( FormulaValueStack stack )
     {
       // Values are read in reverse order: v, s, h, a.
-      float v = stack.q4e();
-      float s = stack.q4e();
-      float h = stack.q4e();
-      float a = stack.q4e();
+      float v = stack.PopOrNaN();
+      float s = stack.PopOrNaN();
+      float h = stack.PopOrNaN();
+      float a = stack.PopOrNaN();
 
       if( IsNan( v ) || IsNan( s ) || IsNan( h ) || IsNan( a ) )
         return Single.NaN;

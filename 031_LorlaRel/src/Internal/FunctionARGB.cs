@@ -19,14 +19,14 @@ namespace Internal
     /// <summary>
     ///   Encodes ARGB color numbers into single floating point number.
     /// </summary>
-    public override float Execute( JnV stack )
+    public override float Execute( FormulaValueStack stack )
     {
       // Values are read in reverse order: a, b, g, r; a missing component makes the whole colour
       // missing.
-      float a = stack.q4e();
-      float b = stack.q4e();
-      float g = stack.q4e();
-      float r = stack.q4e();
+      float a = stack.PopOrNaN();
+      float b = stack.PopOrNaN();
+      float g = stack.PopOrNaN();
+      float r = stack.PopOrNaN();
       if( IsNan( r ) || IsNan( g ) || IsNan( b ) || IsNan( a ) )
         return Single.NaN;
 

@@ -19,9 +19,9 @@ namespace Internal
     /// <summary>
     ///   Absolute value of X.
     /// </summary>
-    public override float Execute( JnV stack )
+    public override float Execute( FormulaValueStack stack )
     {
-      float v = stack.q4e();
+      float v = stack.PopOrNaN();
       // A missing X passes through as NaN instead of reaching Math.Abs.
       return (float)( IsNan( v ) ? Single.NaN : Math.Abs( v ) );
     }

@@ -19,9 +19,9 @@ namespace Internal
     /// <summary>
     ///   Arcus cotangent of X.
     /// </summary>
-    public override float Execute( JnV stack )
+    public override float Execute( FormulaValueStack stack )
     {
-      float v = stack.q4e();
+      float v = stack.PopOrNaN();
       // No try block here; a missing X is passed through as NaN.
       return (float)( IsNan( v ) ? Single.NaN : ArcCot( v ) );
     }

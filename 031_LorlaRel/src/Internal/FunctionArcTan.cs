@@ -19,9 +19,9 @@ namespace Internal
     /// <summary>
     ///   Arcus tangent of X.
     /// </summary>
-    public override float Execute( JnV stack )
+    public override float Execute( FormulaValueStack stack )
     {
-      float v = stack.q4e();
+      float v = stack.PopOrNaN();
       // Defined for every real X, so there is no try block; only a missing value is passed
       // through.
       return (float)( IsNan( v ) ? Single.NaN : ArcTan( v ) );

@@ -19,11 +19,11 @@ namespace Internal
     /// <summary>
     ///   Arcus tangent(X/Y) of X, Y.
     /// </summary>
-    public override float Execute( JnV stack )
+    public override float Execute( FormulaValueStack stack )
     {
       // Values are read as x, then y, and handed to ArcTan2 in the order y, x.
-      float x = stack.q4e();
-      float y = stack.q4e();
+      float x = stack.PopOrNaN();
+      float y = stack.PopOrNaN();
       if( IsNan( y ) || IsNan( x ) )
         return Single.NaN;
 

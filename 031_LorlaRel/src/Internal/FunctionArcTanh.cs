@@ -19,9 +19,9 @@ namespace Internal
     /// <summary>
     ///   Arc hyperbolic tangent of X.
     /// </summary>
-    public override float Execute( JnV stack )
+    public override float Execute( FormulaValueStack stack )
     {
-      float v = stack.q4e();
+      float v = stack.PopOrNaN();
       if( IsNan( v ) )
         return Single.NaN;
 

@@ -19,9 +19,9 @@ namespace Internal
     /// <summary>
     ///   Cosine of X.
     /// </summary>
-    public override float Execute( JnV stack )
+    public override float Execute( FormulaValueStack stack )
     {
-      float v = stack.q4e();
+      float v = stack.PopOrNaN();
       // A missing X stays missing; X is in radians.
       return (float)( IsNan( v ) ? Single.NaN : Cos( v ) );
     }

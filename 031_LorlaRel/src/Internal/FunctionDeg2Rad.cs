@@ -20,9 +20,9 @@ namespace Internal
     /// <summary>
     ///   Degrees to radians.
     /// </summary>
-    public override float Execute( JnV stack )
+    public override float Execute( FormulaValueStack stack )
     {
-      float v = stack.q4e();
+      float v = stack.PopOrNaN();
       // A missing angle stays missing; the input is taken in degrees.
       return (float)( IsNan( v ) ? Single.NaN : DegToRad( v ) );
     }

@@ -19,9 +19,9 @@ namespace Internal
     /// <summary>
     ///   Exponent of X (base e).
     /// </summary>
-    public override float Execute( JnV stack )
+    public override float Execute( FormulaValueStack stack )
     {
-      float x = stack.q4e();
+      float x = stack.PopOrNaN();
       if( IsNan( x ) )
         return Single.NaN;
 

@@ -19,12 +19,12 @@ namespace Internal
     /// <summary>
     ///   Encodes HSV color numbers into single floating point number.
     /// </summary>
-    public override float Execute( JnV stack )
+    public override float Execute( FormulaValueStack stack )
     {
       // Values are read in reverse order: v, s, h.
-      float v = stack.q4e();
-      float s = stack.q4e();
-      float h = stack.q4e();
+      float v = stack.PopOrNaN();
+      float s = stack.PopOrNaN();
+      float h = stack.PopOrNaN();
       if( IsNan( v ) || IsNan( s ) || IsNan( h ) )
         return Single.NaN;
 

@@ -19,12 +19,12 @@ namespace Internal
     /// <summary>
     ///   Y is returned, if X is true; otherwise Z is returned.
     /// </summary>
-    public override float Execute( JnV stack )
+    public override float Execute( FormulaValueStack stack )
     {
       // Values are read in reverse order: z, then y, then the condition x.
-      float z = stack.q4e();
-      float y = stack.q4e();
-      float x = stack.q4e();
+      float z = stack.PopOrNaN();
+      float y = stack.PopOrNaN();
+      float x = stack.PopOrNaN();
       // Only a missing condition gives NaN; a missing chosen branch passes through as it is.
       if( IsNan( x ) )
         return Single.NaN;

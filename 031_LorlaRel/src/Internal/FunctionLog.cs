@@ -19,11 +19,11 @@ namespace Internal
     /// <summary>
     ///   Base Y logarithm of X.
     /// </summary>
-    public override float Execute( JnV stack )
+    public override float Execute( FormulaValueStack stack )
     {
       // x is the base, read first; v is the value whose logarithm is taken.
-      float x = stack.q4e();
-      float v = stack.q4e();
+      float x = stack.PopOrNaN();
+      float v = stack.PopOrNaN();
 
       if( IsNan( x ) || IsNan( v ) )
         return Single.NaN;

@@ -18,10 +18,10 @@ namespace Internal
     /// <summary>
     ///   Maximum value of X and Y.
     /// </summary>
-    public override float Execute( JnV stack )
+    public override float Execute( FormulaValueStack stack )
     {
-      float x = stack.q4e();
-      float y = stack.q4e();
+      float x = stack.PopOrNaN();
+      float y = stack.PopOrNaN();
       // When one argument is missing, the other is returned unchanged; only two missing arguments
       // give NaN.
       if( IsNan( y ) )

@@ -20,11 +20,11 @@ namespace Internal
     /// <summary>
     ///   Returns 1 if X is no data; otherwise 0.
     /// </summary>
-    public override float Execute( JnV stack )
+    public override float Execute( FormulaValueStack stack )
     {
       // A missing value gives 1 rather than being passed through, so NODATA is the one function
       // that never returns NaN.
-      return (float)( IsNan( stack.q4e() ) ? 1 : 0 );
+      return (float)( IsNan( stack.PopOrNaN() ) ? 1 : 0 );
     }
 
   } //==== End Class

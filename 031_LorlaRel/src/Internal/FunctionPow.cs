@@ -19,11 +19,11 @@ namespace Internal
     /// <summary>
     ///   X to the power Y.
     /// </summary>
-    public override float Execute( JnV stack )
+    public override float Execute( FormulaValueStack stack )
     {
       // The exponent is read first, then the base.
-      float y = stack.q4e();
-      float x = stack.q4e();
+      float y = stack.PopOrNaN();
+      float x = stack.PopOrNaN();
       if( IsNan( x ) || IsNan( y ) )
         return Single.NaN;
 

@@ -19,12 +19,12 @@ namespace Internal
     /// <summary>
     ///   Encodes RGB color numbers into single floating point number.
     /// </summary>
-    public override float Execute( JnV stack )
+    public override float Execute( FormulaValueStack stack )
     {
       // Values are read in reverse order: b, g, r.
-      float b = stack.q4e();
-      float g = stack.q4e();
-      float r = stack.q4e();
+      float b = stack.PopOrNaN();
+      float g = stack.PopOrNaN();
+      float r = stack.PopOrNaN();
       if( IsNan( r ) || IsNan( g ) || IsNan( b ) )
         return Single.NaN;
 

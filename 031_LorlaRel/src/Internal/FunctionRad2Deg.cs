@@ -19,9 +19,9 @@ namespace Internal
     /// <summary>
     ///   Radians to degrees.
     /// </summary>
-    public override float Execute( JnV stack )
+    public override float Execute( FormulaValueStack stack )
     {
-      float v = stack.q4e();
+      float v = stack.PopOrNaN();
       // A missing angle stays missing; the input is taken in radians.
       return (float)( IsNan( v ) ? Single.NaN : RadToDeg( v ) );
     }

@@ -19,11 +19,11 @@ namespace Internal
     /// <summary>
     ///   X root of Y.
     /// </summary>
-    public override float Execute( JnV stack )
+    public override float Execute( FormulaValueStack stack )
     {
       // q, read first, is the degree and x the radicand: 8 and 3 give 8^(1/3) = 2.
-      float q = stack.q4e();
-      float x = stack.q4e();
+      float q = stack.PopOrNaN();
+      float x = stack.PopOrNaN();
       if( IsNan( x ) || IsNan( q ) )
         return Single.NaN;
 

@@ -20,9 +20,9 @@ namespace Internal
     /// <summary>
     ///   Integer rounded part of X.
     /// </summary>
-    public override float Execute( JnV stack )
+    public override float Execute( FormulaValueStack stack )
     {
-      float v = stack.q4e();
+      float v = stack.PopOrNaN();
       // Multiplying by 1.0 turns the integer result into a floating value before the cast back to
       // float.
       return (float)( IsNan( v ) ? Single.NaN : 1.0 * RoundS( v ) );

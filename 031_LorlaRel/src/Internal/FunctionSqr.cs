@@ -20,9 +20,9 @@ namespace Internal
     /// <summary>
     ///   Square of X.
     /// </summary>
-    public override float Execute( JnV stack )
+    public override float Execute( FormulaValueStack stack )
     {
-      float x = stack.q4e();
+      float x = stack.PopOrNaN();
       // A missing X stays missing; a large X can overflow to infinity.
       return (float)( IsNan( x ) ? Single.NaN : x * x );
     }

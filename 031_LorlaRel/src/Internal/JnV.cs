@@ -6,12 +6,12 @@ namespace Internal
   ///   Value stack that formula functions take their arguments from; the last value pushed is
   ///   read first. A missing argument reads as NaN (no data).
   /// </summary>
-  internal class JnV : Stack<float>
+  internal class FormulaValueStack : Stack<float>
   {
     /// <summary>
     ///   Takes the top value off the stack; NaN when the stack is empty.
     /// </summary>
-    public float q4e()
+    public float PopOrNaN()
     {
       return Count > 0 ? Pop() : float.NaN;
     }
