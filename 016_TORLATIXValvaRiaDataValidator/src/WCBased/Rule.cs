@@ -1757,7 +1757,7 @@ namespace TORLATIX.ValvaRia.DataValidator.WCBased
                 if (this.m_ValueType == typeof(float) || this.m_ValueType == typeof(Single) || this.m_ValueType == typeof(double) || this.m_ValueType == typeof(decimal)
                     || this.m_ValueType == typeof(int) || this.m_ValueType == typeof(long))
                 {
-                    this.m_ValueSingle = (float)Convert.ToSingle(val);
+                    this.m_ValueSingle = Convert.ToSingle(val);
                     return;
                 }
 

@@ -52,8 +52,8 @@ namespace ValvaRia.Measurement3D.Commands
 			geoSensorWrapper.GetSensorOrientation(out var sensorHeading, out var sensorAngleZ);
 			// A side recorded from an observation wins; only when there is none is the side
 			// guessed from the sensor heading against the main pipe.
-			var side = (int)(viewModel.LateralStartSide
-				?? LateralStartAngleCalculator.GetSideFromSensor(mainPipeHeading, sensorHeading));
+			var side = viewModel.LateralStartSide
+				?? LateralStartAngleCalculator.GetSideFromSensor(mainPipeHeading, sensorHeading);
 			var lateralHeading = LateralStartAngleCalculator.GetLateralHeading(mainPipeHeading, viewModel.SelectedLateralStartAngle, side);
 			Logger.Get<ApplyFixedLateralStartAngleCommand>(VXComponent.MeasurementViews).Info(
 				$"Applying fixed lateral start angle. angle={viewModel.SelectedLateralStartAngle}, mainPipeHeading={mainPipeHeading}, " +
