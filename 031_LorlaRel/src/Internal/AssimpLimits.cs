@@ -55,7 +55,7 @@ namespace Internal {
 	internal struct AssimpNodeData
 	{
         internal AssimpString Name;
-        internal qoC Transformation;
+        internal AssimpMatrix4x4 Transformation;
         internal IntPtr Parent;
         internal uint ChildCount;
         internal IntPtr Children;
@@ -77,7 +77,7 @@ namespace Internal {
         internal IntPtr Armature;
         internal IntPtr Node;
         internal IntPtr Weights;
-        internal qoC OffsetMatrix;
+        internal AssimpMatrix4x4 OffsetMatrix;
 
         public AssimpBoneData()
         {

@@ -21,17 +21,17 @@ namespace Internal
         /// <summary>
         /// Diffuse color.
         /// </summary>
-        public wod DiffuseColor;
+        public AssimpVector3D DiffuseColor;
 
         /// <summary>
         /// Specular color.
         /// </summary>
-        public wod SpecularColor;
+        public AssimpVector3D SpecularColor;
 
         /// <summary>
         /// Ambient color.
         /// </summary>
-        public wod AmbientColor;
+        public AssimpVector3D AmbientColor;
 
         /// <summary>
         /// Shininess.

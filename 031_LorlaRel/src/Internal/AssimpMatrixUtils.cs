@@ -5,25 +5,25 @@ namespace Internal
 {
   internal class AssimpMatrixUtils
 	{
-		public static qoC Identity()
+		public static AssimpMatrix4x4 Identity()
         {
-            qoC result;
-            result.AZkF = 1.0f;
-            result.GZkm = 0;
-            result.XZkb = 0;
-            result.LZk1 = 0;
-            result.qZkI = 0;
-            result.mZkj = 1.0f;
-            result.YZk2 = 0;
-            result.uZki = 0;
-            result.nZkH = 0;
-            result.dZkC = 0;
-            result.RZkp = 1.0f;
-            result.dZkR = 0;
-            result.rZkU = 0;
-            result.wZkA = 0;
-            result.uZkn = 0;
-            result.mZkX = 1.0f;
+            AssimpMatrix4x4 result;
+            result.A1 = 1.0f;
+            result.A2 = 0;
+            result.A3 = 0;
+            result.A4 = 0;
+            result.B1 = 0;
+            result.B2 = 1.0f;
+            result.B3 = 0;
+            result.B4 = 0;
+            result.C1 = 0;
+            result.C2 = 0;
+            result.C3 = 1.0f;
+            result.C4 = 0;
+            result.D1 = 0;
+            result.D2 = 0;
+            result.D3 = 0;
+            result.D4 = 1.0f;
             return result;
         }
 
@@ -31,28 +31,28 @@ namespace Internal
 		/// Row-major 4x4 product. Each result element is the dot product of a row of left with a
 		/// column of right.
 		/// </summary>
-		public static qoC Multiply(qoC left, qoC right)
+		public static AssimpMatrix4x4 Multiply(AssimpMatrix4x4 left, AssimpMatrix4x4 right)
         {
-            qoC result;
-            result.AZkF = left.AZkF * right.AZkF + left.qZkI * right.GZkm + left.nZkH * right.XZkb + left.rZkU * right.LZk1;
-            result.GZkm = left.GZkm * right.AZkF + left.mZkj * right.GZkm + left.dZkC * right.XZkb + left.wZkA * right.LZk1;
-            result.XZkb = left.XZkb * right.AZkF + left.YZk2 * right.GZkm + left.RZkp * right.XZkb + left.uZkn * right.LZk1;
-            result.LZk1 = left.LZk1 * right.AZkF + left.uZki * right.GZkm + left.dZkR * right.XZkb + left.mZkX * right.LZk1;
+            AssimpMatrix4x4 result;
+            result.A1 = left.A1 * right.A1 + left.B1 * right.A2 + left.C1 * right.A3 + left.D1 * right.A4;
+            result.A2 = left.A2 * right.A1 + left.B2 * right.A2 + left.C2 * right.A3 + left.D2 * right.A4;
+            result.A3 = left.A3 * right.A1 + left.B3 * right.A2 + left.C3 * right.A3 + left.D3 * right.A4;
+            result.A4 = left.A4 * right.A1 + left.B4 * right.A2 + left.C4 * right.A3 + left.D4 * right.A4;
 
-            result.qZkI = left.AZkF * right.qZkI + left.qZkI * right.mZkj + left.nZkH * right.YZk2 + left.rZkU * right.uZki;
-            result.mZkj = left.GZkm * right.qZkI + left.mZkj * right.mZkj + left.dZkC * right.YZk2 + left.wZkA * right.uZki;
-            result.YZk2 = left.XZkb * right.qZkI + left.YZk2 * right.mZkj + left.RZkp * right.YZk2 + left.uZkn * right.uZki;
-            result.uZki = left.LZk1 * right.qZkI + left.uZki * right.mZkj + left.dZkR * right.YZk2 + left.mZkX * right.uZki;
+            result.B1 = left.A1 * right.B1 + left.B1 * right.B2 + left.C1 * right.B3 + left.D1 * right.B4;
+            result.B2 = left.A2 * right.B1 + left.B2 * right.B2 + left.C2 * right.B3 + left.D2 * right.B4;
+            result.B3 = left.A3 * right.B1 + left.B3 * right.B2 + left.C3 * right.B3 + left.D3 * right.B4;
+            result.B4 = left.A4 * right.B1 + left.B4 * right.B2 + left.C4 * right.B3 + left.D4 * right.B4;
 
-            result.nZkH = left.AZkF * right.nZkH + left.qZkI * right.dZkC + left.nZkH * right.RZkp + left.rZkU * right.dZkR;
-            result.dZkC = left.GZkm * right.nZkH + left.mZkj * right.dZkC + left.dZkC * right.RZkp + left.wZkA * right.dZkR;
-            result.RZkp = left.XZkb * right.nZkH + left.YZk2 * right.dZkC + left.RZkp * right.RZkp + left.uZkn * right.dZkR;
-            result.dZkR = left.LZk1 * right.nZkH + left.uZki * right.dZkC + left.dZkR * right.RZkp + left.mZkX * right.dZkR;
+            result.C1 = left.A1 * right.C1 + left.B1 * right.C2 + left.C1 * right.C3 + left.D1 * right.C4;
+            result.C2 = left.A2 * right.C1 + left.B2 * right.C2 + left.C2 * right.C3 + left.D2 * right.C4;
+            result.C3 = left.A3 * right.C1 + left.B3 * right.C2 + left.C3 * right.C3 + left.D3 * right.C4;
+            result.C4 = left.A4 * right.C1 + left.B4 * right.C2 + left.C4 * right.C3 + left.D4 * right.C4;
 
-            result.rZkU = left.AZkF * right.rZkU + left.qZkI * right.wZkA + left.nZkH * right.uZkn + left.rZkU * right.mZkX;
-            result.wZkA = left.GZkm * right.rZkU + left.mZkj * right.wZkA + left.dZkC * right.uZkn + left.wZkA * right.mZkX;
-            result.uZkn = left.XZkb * right.rZkU + left.YZk2 * right.wZkA + left.RZkp * right.uZkn + left.uZkn * right.mZkX;
-            result.mZkX = left.LZk1 * right.rZkU + left.uZki * right.wZkA + left.dZkR * right.uZkn + left.mZkX * right.mZkX;
+            result.D1 = left.A1 * right.D1 + left.B1 * right.D2 + left.C1 * right.D3 + left.D1 * right.D4;
+            result.D2 = left.A2 * right.D1 + left.B2 * right.D2 + left.C2 * right.D3 + left.D2 * right.D4;
+            result.D3 = left.A3 * right.D1 + left.B3 * right.D2 + left.C3 * right.D3 + left.D3 * right.D4;
+            result.D4 = left.A4 * right.D1 + left.B4 * right.D2 + left.C4 * right.D3 + left.D4 * right.D4;
 
             return result;
 
@@ -63,13 +63,13 @@ namespace Internal
 		/// Applies the upper 3x4 part of the matrix. The last column acts as translation, so w is
 		/// taken to be 1.
 		/// </summary>
-		public static wod Transform(qoC matrix, wod vector)
+		public static AssimpVector3D Transform(AssimpMatrix4x4 matrix, AssimpVector3D vector)
         {
-            wod result;
-            // For example, with the identity matrix and LZk1 = 5, x = 2 becomes 7.
-            result.EZkx = matrix.AZkF * vector.EZkx + matrix.GZkm * vector.nZkM + matrix.XZkb * vector.HZkB + matrix.LZk1;
-            result.nZkM = matrix.qZkI * vector.EZkx + matrix.mZkj * vector.nZkM + matrix.YZk2 * vector.HZkB + matrix.uZki;
-            result.HZkB = matrix.nZkH * vector.EZkx + matrix.dZkC * vector.nZkM + matrix.RZkp * vector.HZkB + matrix.dZkR;
+            AssimpVector3D result;
+            // For example, with the identity matrix and A4 = 5, x = 2 becomes 7.
+            result.X = matrix.A1 * vector.X + matrix.A2 * vector.Y + matrix.A3 * vector.Z + matrix.A4;
+            result.Y = matrix.B1 * vector.X + matrix.B2 * vector.Y + matrix.B3 * vector.Z + matrix.B4;
+            result.Z = matrix.C1 * vector.X + matrix.C2 * vector.Y + matrix.C3 * vector.Z + matrix.C4;
 
             return result;
 
@@ -79,29 +79,29 @@ namespace Internal
 		/// Angles go straight into Cos and Sin, so the same angle units must be used for all three
 		/// axes.
 		/// </summary>
-		public static qoC Rotation(LorlaRel.NDK.DRAROVEL_SingleVector angles)
+		public static AssimpMatrix4x4 Rotation(LorlaRel.NDK.DRAROVEL_SingleVector angles)
         {
-            qoC result = Identity();
-            result.mZkj = LorlaRel.RTL.__Global.Cos(angles.X);
-            result.RZkp = result.mZkj;
-            result.dZkC = LorlaRel.RTL.__Global.Sin(angles.X);
-            result.YZk2 = -result.dZkC;
+            AssimpMatrix4x4 result = Identity();
+            result.B2 = LorlaRel.RTL.__Global.Cos(angles.X);
+            result.C3 = result.B2;
+            result.C2 = LorlaRel.RTL.__Global.Sin(angles.X);
+            result.B3 = -result.C2;
 
-            qoC tmp0 = Identity();
-            tmp0.AZkF = LorlaRel.RTL.__Global.Cos(angles.Y);
-            tmp0.RZkp = tmp0.AZkF;
-            tmp0.XZkb = LorlaRel.RTL.__Global.Sin(angles.Y);
-            tmp0.nZkH = -tmp0.XZkb;
+            AssimpMatrix4x4 tmp0 = Identity();
+            tmp0.A1 = LorlaRel.RTL.__Global.Cos(angles.Y);
+            tmp0.C3 = tmp0.A1;
+            tmp0.A3 = LorlaRel.RTL.__Global.Sin(angles.Y);
+            tmp0.C1 = -tmp0.A3;
 
-            qoC tmp1 = Identity();
-            tmp1.AZkF = LorlaRel.RTL.__Global.Cos(angles.Z);
-            tmp1.mZkj = tmp1.AZkF;
-            tmp1.qZkI = LorlaRel.RTL.__Global.Sin(angles.Z);
-            tmp1.GZkm = -tmp1.qZkI;
+            AssimpMatrix4x4 tmp1 = Identity();
+            tmp1.A1 = LorlaRel.RTL.__Global.Cos(angles.Z);
+            tmp1.B2 = tmp1.A1;
+            tmp1.B1 = LorlaRel.RTL.__Global.Sin(angles.Z);
+            tmp1.A2 = -tmp1.B1;
 
             // Composes the Y rotation, then X, then Z. Changing this order changes the result for
             // any rotation about more than one axis.
-            qoC tmp2 = Identity();
+            AssimpMatrix4x4 tmp2 = Identity();
             tmp2 = Multiply(tmp2, tmp0);
             tmp2 = Multiply(tmp2, result);
             tmp2 = Multiply(tmp2, tmp1);

@@ -159,7 +159,7 @@ namespace Internal
 	internal class AssimpNode : AssimpObject
     {
         public string Name;
-        public qoC Transformation;
+        public AssimpMatrix4x4 Transformation;
         public AssimpNode Parent;
         public LorlaRel.RTL.TObjectList<AssimpNode> Children;
         public LorlaRel.RTL.TList<uint> Meshes;
@@ -237,7 +237,7 @@ namespace Internal
     {
         public string Name;
         public LorlaRel.RTL.TList<WoE> Weights;
-        public qoC OffsetMatrix;
+        public AssimpMatrix4x4 OffsetMatrix;
 
         protected internal override void doDestroy()
         {

@@ -7,11 +7,11 @@ namespace Internal
     /// column holds the translation.
     /// </summary>
     [StructLayout(LayoutKind.Sequential)]
-    internal struct qoC
+    internal struct AssimpMatrix4x4
     {
-        public float AZkF, GZkm, XZkb, LZk1;
-        public float qZkI, mZkj, YZk2, uZki;
-        public float nZkH, dZkC, RZkp, dZkR;
-        public float rZkU, wZkA, uZkn, mZkX;
+        public float A1, A2, A3, A4;
+        public float B1, B2, B3, B4;
+        public float C1, C2, C3, C4;
+        public float D1, D2, D3, D4;
     }
 }
