@@ -8,14 +8,14 @@ using LorlaRel.RTL;
 namespace Internal
 {
     // Do not change.
-	internal class FormWindow : U4I {
+	internal class FormWindow : PvlFormWindowBase {
         internal void DoDpiChanging(
           object _sender,
           int _oldDpi,
           int _newDpi
         ) {
           FormWindow __self = this;
-          O6u4 = _newDpi;
+          Ppi = _newDpi;
           BeforeDpiChange();
 		  __self.LockWindow();
         }
@@ -34,9 +34,9 @@ namespace Internal
         /// </summary>
         internal void LockWindow() {
             if (!Visible) return;
-            if (k6u0 == 0) // avoid redundant recursions
+            if (RedrawLockCount == 0) // avoid redundant recursions
                 LorlaRel.RTL.__Global.SendMessage(Handle, LorlaRel.RTL.__Global.WM_SETREDRAW, 0, 0);
-            k6u0++;
+            RedrawLockCount++;
         }
 
         /// <summary>
@@ -44,11 +44,11 @@ namespace Internal
         /// </summary>
         internal void UnlockWindow() {
             if (!Visible) return;
-            k6u0--;
-            if (k6u0 > 0) return; // avoid redundant recursions
+            RedrawLockCount--;
+            if (RedrawLockCount > 0) return; // avoid redundant recursions
             LorlaRel.RTL.__Global.SendMessage(Handle, LorlaRel.RTL.__Global.WM_SETREDRAW, 1, 0);
             Refresh();
-            k6u0 = 0;
+            RedrawLockCount = 0;
         }
 
         /// <summary>
@@ -70,11 +70,11 @@ namespace Internal
           EventArgs a
         ) {
           if (
-            ((M6u5 as LorlaRel.NDK.PVL.DRAROVEL_PvlForm
+            ((PvlForm as LorlaRel.NDK.PVL.DRAROVEL_PvlForm
             ).GenericFormInstance as LorlaRel.NDK.PVL.DRAROVEL_PvlForm
             ).OnShow != null
           ) {
-              ((M6u5 as LorlaRel.NDK.PVL.DRAROVEL_PvlForm
+              ((PvlForm as LorlaRel.NDK.PVL.DRAROVEL_PvlForm
             ).GenericFormInstance as LorlaRel.NDK.PVL.DRAROVEL_PvlForm
             ).OnShow(this);
           }
@@ -86,11 +86,11 @@ namespace Internal
           FormClosedEventArgs a
         ) {
           if (
-            ((M6u5 as LorlaRel.NDK.PVL.DRAROVEL_PvlForm
+            ((PvlForm as LorlaRel.NDK.PVL.DRAROVEL_PvlForm
             ).GenericFormInstance as LorlaRel.NDK.PVL.DRAROVEL_PvlForm
             ).OnClose != null
           ) {
-              ((M6u5 as LorlaRel.NDK.PVL.DRAROVEL_PvlForm
+              ((PvlForm as LorlaRel.NDK.PVL.DRAROVEL_PvlForm
             ).GenericFormInstance as LorlaRel.NDK.PVL.DRAROVEL_PvlForm
             ).OnClose(this);
           }
@@ -143,8 +143,8 @@ namespace Internal
           Control _owner,
           bool _sizeable
         ) {
-          H6uh = _owner;
-          M6u5 = _parent;
+          OwnerControl = _owner;
+          PvlForm = _parent;
           _parent.Content = this;
         }
 
@@ -157,7 +157,7 @@ namespace Internal
         public void InitializeForm(
           bool _sizeable
         ) {
-          k6u0 = 0;
+          RedrawLockCount = 0;
           SuspendLayout();
           this.Left = 0;
           this.Top = 0;
@@ -165,7 +165,7 @@ namespace Internal
           this.DoubleBuffered = true;
           this.ForeColor = System.Drawing.SystemColors.WindowText;
           KeyPreview = true;
-          Control c = H6uh;
+          Control c = OwnerControl;
           if ( _sizeable )
           {
               FormBorderStyle = FormBorderStyle.Sizable;
@@ -195,11 +195,11 @@ namespace Internal
           ResumeLayout(false);
 
           Graphics s = CreateGraphics();
-          O6u4 = int.Parse(s.DpiX.ToString());
+          Ppi = int.Parse(s.DpiX.ToString());
           s.Dispose();
 
-          d6uK = (float)(O6u4/96.0);
-          T6ug = true;
+          PpiFix = (float)(Ppi/96.0);
+          IsInitialized = true;
         }
 
         /// <summary>
@@ -445,7 +445,7 @@ namespace LorlaRel.NDK.PVL
       )
       {
         int result ;
-        result = (oForm as Internal.U4I).O6u4;
+        result = (oForm as Internal.PvlFormWindowBase).Ppi;
         return result;
       }
 
@@ -454,7 +454,7 @@ namespace LorlaRel.NDK.PVL
       )
       {
         float result ;
-        result = (oForm as Internal.U4I).d6uK;
+        result = (oForm as Internal.PvlFormWindowBase).PpiFix;
         return result;
       }
 
@@ -665,7 +665,7 @@ namespace LorlaRel.NDK.PVL
        )
          {
            var frm = oForm as Internal.ModalFormWindow ;
-           var res = DRAROVEL_Form.modalResult( frm.ShowDialog( frm.H6uh ) ) ;
+           var res = DRAROVEL_Form.modalResult( frm.ShowDialog( frm.OwnerControl ) ) ;
            oLastModalResult = res ;
            if ( ModalInstance != null )
              ModalInstance.oLastModalResult = res ;

@@ -13,7 +13,7 @@ namespace Internal
 	/// <summary>
 	/// Windows Forms group box whose caption is the GroupBox Text.
 	/// </summary>
-	internal class GroupBoxWin : w4Z, LorlaRel.NDK.PVL.IGIS_PvlGroupBox
+	internal class GroupBoxWin : PvlControlWinForms, LorlaRel.NDK.PVL.IGIS_PvlGroupBox
 	{
 		/// <summary>
 		/// The control is parented at once; the caption can be set any time after creation.
@@ -37,14 +37,14 @@ namespace Internal
 		void LorlaRel.NDK.PVL.IGIS_PvlGroupBox. fset_Caption (string value){
             this.fset_Caption( value);}
 
-		public override R4T.MetaClass GetMetaClass(){
+		public override PvlNativeWinForms.MetaClass GetMetaClass(){
 			return GroupBoxWin.MetaClass.Instance;
 		}
 		public GroupBoxWin( LorlaRel.NDK.PVL.DRAROVEL_PvlContext _context) : base( _context){
 			global::dz.M7xdy9o0nyDgeRAAAy();
 			global::Internal.gSk.t6mT();
 		}
-		new public class MetaClass : w4Z.MetaClass{
+		new public class MetaClass : PvlControlWinForms.MetaClass{
 			public static readonly GroupBoxWin.MetaClass Instance;
 			protected internal MetaClass()
 			{

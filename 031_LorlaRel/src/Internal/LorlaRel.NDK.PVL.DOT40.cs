@@ -10,7 +10,7 @@ namespace Internal {
 /// Plain string list backed by a WinForms ListBox held in nativeObject. Every accessor casts nativeObject, so
 /// doCreate must run before any of them.
 /// </summary>
-class DRAROVEL_PvlListBox : w4Z, LorlaRel.NDK.PVL.IGIS_PvlListBox {
+class DRAROVEL_PvlListBox : PvlControlWinForms, LorlaRel.NDK.PVL.IGIS_PvlListBox {
 
   #region private attributes
 
@@ -329,7 +329,7 @@ class DRAROVEL_PvlListBox : w4Z, LorlaRel.NDK.PVL.IGIS_PvlListBox {
   )
   { (nativeObject as ListBox).Focus();}
 
-  public override R4T.MetaClass GetMetaClass(
+  public override PvlNativeWinForms.MetaClass GetMetaClass(
   )
   { return DRAROVEL_PvlListBox.MetaClass.Instance;}
   
@@ -341,7 +341,7 @@ class DRAROVEL_PvlListBox : w4Z, LorlaRel.NDK.PVL.IGIS_PvlListBox {
 	/// <summary>
 	/// Factory that creates DRAROVEL_PvlListBox from a context; a single instance is shared.
 	/// </summary>
-	public new class MetaClass : w4Z.MetaClass
+	public new class MetaClass : PvlControlWinForms.MetaClass
 	{
 	  public static readonly new MetaClass Instance ;
 

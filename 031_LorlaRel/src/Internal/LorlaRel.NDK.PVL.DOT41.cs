@@ -2,7 +2,7 @@ using System ;
 using System.Windows.Forms;
 using System.Drawing;
 
-using R4T  ;
+using PvlNativeWinForms  ;
 using LorlaRel.RTL ;
 using LorlaRel.NDK ;
 using LorlaRel.NDK.PVL ;
@@ -363,7 +363,7 @@ class DRAROVEL_PvlSVGList : LorlaRel.NDK.PVL.DRAROVEL_PvlControl,
 	)
 	{ }
 
-	public override R4T.MetaClass GetMetaClass(
+	public override PvlNativeWinForms.MetaClass GetMetaClass(
 	)
 	{ return DRAROVEL_PvlSVGList.MetaClass.Instance; }
 	#endregion // public methods

@@ -7,14 +7,14 @@ using LorlaRel.RTL;
 namespace Internal
 {
     // Do not change.
-	internal class ModalFormWindow : U4I {
+	internal class ModalFormWindow : PvlFormWindowBase {
         internal void DoDpiChanging(
           object _sender,
           int _oldDpi,
           int _newDpi
         ) {
           ModalFormWindow __self = this;
-          O6u4 = _newDpi;
+          Ppi = _newDpi;
           BeforeDpiChange();
 		  __self.LockWindow();
         }
@@ -33,9 +33,9 @@ namespace Internal
         /// </summary>
         internal void LockWindow() {
             if (!Visible) return;
-            if (k6u0 == 0) // avoid redundant recursions
+            if (RedrawLockCount == 0) // avoid redundant recursions
                 LorlaRel.RTL.__Global.SendMessage(Handle, LorlaRel.RTL.__Global.WM_SETREDRAW, 0, 0);
-            k6u0++;
+            RedrawLockCount++;
         }
 
         /// <summary>
@@ -43,11 +43,11 @@ namespace Internal
         /// </summary>
         internal void UnlockWindow() {
             if (!Visible) return;
-            k6u0--;
-            if (k6u0 > 0) return; // avoid redundant recursions
+            RedrawLockCount--;
+            if (RedrawLockCount > 0) return; // avoid redundant recursions
             LorlaRel.RTL.__Global.SendMessage(Handle, LorlaRel.RTL.__Global.WM_SETREDRAW, 1, 0);
             Refresh();
-            k6u0 = 0;
+            RedrawLockCount = 0;
         }
 
         /// <summary>
@@ -78,7 +78,7 @@ namespace Internal
               ) {
                 return ;
               }
-              (M6u5 as
+              (PvlForm as
             LorlaRel.NDK.PVL.DRAROVEL_PvlInternalFormAbstract).btnCancel.OnClick(this)
             ;
             }
@@ -96,13 +96,13 @@ namespace Internal
               ) {
                 (ActiveControl as ComboBox).DroppedDown = false ;
               }
-              (M6u5 as
+              (PvlForm as
             LorlaRel.NDK.PVL.DRAROVEL_PvlInternalFormAbstract).btnOK.OnClick(this)
             ;
             }
           else if (a.KeyCode == Keys.F1)
             {
-              (M6u5 as
+              (PvlForm as
             LorlaRel.NDK.PVL.DRAROVEL_PvlInternalFormAbstract).btnHelp.OnClick(this)
             ;
             }
@@ -113,8 +113,8 @@ namespace Internal
           EventArgs a
         ) {
           base.OnShown(a);
-        (M6u5 as LorlaRel.NDK.PVL.DRAROVEL_ModalForm).DoShowForm();
-        (M6u5 as LorlaRel.NDK.PVL.DRAROVEL_ModalForm).DoPlaceButtons();
+        (PvlForm as LorlaRel.NDK.PVL.DRAROVEL_ModalForm).DoShowForm();
+        (PvlForm as LorlaRel.NDK.PVL.DRAROVEL_ModalForm).DoPlaceButtons();
         }
 
         /// <summary>
@@ -163,8 +163,8 @@ namespace Internal
           Control _owner,
           bool _sizeable
         ) {
-          H6uh = _owner;
-          M6u5 = _parent;
+          OwnerControl = _owner;
+          PvlForm = _parent;
           _parent.Content = this;
         }
 
@@ -177,7 +177,7 @@ namespace Internal
         public void InitializeForm(
           bool _sizeable
         ) {
-          k6u0 = 0;
+          RedrawLockCount = 0;
           SuspendLayout();
           this.Left = 0;
           this.Top = 0;
@@ -209,16 +209,16 @@ namespace Internal
           ResumeLayout(false);
 
           var g = this.CreateGraphics() ;
-          O6u4 = int.Parse(g.DpiX.ToString());
+          Ppi = int.Parse(g.DpiX.ToString());
           g.Dispose();
 
-          d6uK = (float)(O6u4/96.0);
-          ( M6u5 as LorlaRel.NDK.PVL.DRAROVEL_PvlModalForm).DoInitForm();
-          ( M6u5 as LorlaRel.NDK.PVL.DRAROVEL_PvlModalForm).DoInitContext();
-          ( M6u5 as LorlaRel.NDK.PVL.DRAROVEL_PvlModalForm).DoInitButtons();
-          ( M6u5 as LorlaRel.NDK.PVL.DRAROVEL_PvlModalForm).DoPlaceButtons();
-          ( M6u5 as LorlaRel.NDK.PVL.DRAROVEL_PvlModalForm).DoInitControls();
-          T6ug = true;
+          PpiFix = (float)(Ppi/96.0);
+          ( PvlForm as LorlaRel.NDK.PVL.DRAROVEL_PvlModalForm).DoInitForm();
+          ( PvlForm as LorlaRel.NDK.PVL.DRAROVEL_PvlModalForm).DoInitContext();
+          ( PvlForm as LorlaRel.NDK.PVL.DRAROVEL_PvlModalForm).DoInitButtons();
+          ( PvlForm as LorlaRel.NDK.PVL.DRAROVEL_PvlModalForm).DoPlaceButtons();
+          ( PvlForm as LorlaRel.NDK.PVL.DRAROVEL_PvlModalForm).DoInitControls();
+          IsInitialized = true;
         }
 
         /// <summary>

@@ -10,7 +10,7 @@ using RTL = LorlaRel.RTL;
 namespace Internal
 {
 /// <summary>   Windows Forms check box implementation.   </summary>
-internal class PvlCheckBoxWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlCheckBox
+internal class PvlCheckBoxWinForms : PvlControlWinForms, LorlaRel.NDK.PVL.IGIS_PvlCheckBox
 {
    protected LorlaRel.NDK.PVL.DRAROVEL_PvlEvent onClick;
 
@@ -255,7 +255,7 @@ internal class PvlCheckBoxWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlCheckBox
    /// <summary>
    /// All instances share one MetaClass singleton.
    /// </summary>
-   public override R4T.MetaClass GetMetaClass() { return PvlCheckBoxWinForms.MetaClass.Instance; }
+   public override PvlNativeWinForms.MetaClass GetMetaClass() { return PvlCheckBoxWinForms.MetaClass.Instance; }
 
    /// <summary>   Constructor.   </summary>
    ///
@@ -266,7 +266,7 @@ internal class PvlCheckBoxWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlCheckBox
    }
 
    /// <summary>   Meta class for the check box implementation.   </summary>
-   public class MetaClass : w4Z.MetaClass
+   public class MetaClass : PvlControlWinForms.MetaClass
    {
       /// <summary>   An instance of MetaClass class.   </summary>
       public static readonly MetaClass Instance = new MetaClass();
@@ -289,7 +289,7 @@ internal class PvlCheckBoxWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlCheckBox
 }
 
 /// <summary>   Windows Forms radio button implementation.   </summary>
-internal class PvlRadioButtonWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlRadioButton
+internal class PvlRadioButtonWinForms : PvlControlWinForms, LorlaRel.NDK.PVL.IGIS_PvlRadioButton
 {
    protected LorlaRel.NDK.PVL.DRAROVEL_PvlEvent onClick;
    /// <summary>
@@ -597,7 +597,7 @@ internal class PvlRadioButtonWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlRadioButto
    /// <summary>
    /// All instances share one MetaClass singleton.
    /// </summary>
-   public override R4T.MetaClass GetMetaClass() { return PvlRadioButtonWinForms.MetaClass.Instance; }
+   public override PvlNativeWinForms.MetaClass GetMetaClass() { return PvlRadioButtonWinForms.MetaClass.Instance; }
 
    /// <summary>   Constructor.   </summary>
    ///
@@ -608,7 +608,7 @@ internal class PvlRadioButtonWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlRadioButto
    }
 
    /// <summary>   Meta class for the radio button implementation.   </summary>
-   public class MetaClass : w4Z.MetaClass
+   public class MetaClass : PvlControlWinForms.MetaClass
    {
       /// <summary>   An instance of MetaClass class.   </summary>
       public static readonly MetaClass Instance = new MetaClass();
@@ -631,7 +631,7 @@ internal class PvlRadioButtonWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlRadioButto
 }
 
 /// <summary>   Windows Forms panel implementation.   </summary>
-internal class PvlPanelWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlPanel
+internal class PvlPanelWinForms : PvlControlWinForms, LorlaRel.NDK.PVL.IGIS_PvlPanel
 {
    /// <summary>
    /// Maps ids to controls added through the id overload of AddComponent. Each id appears at most
@@ -784,7 +784,7 @@ internal class PvlPanelWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlPanel
    /// <summary>
    /// All instances share one MetaClass singleton.
    /// </summary>
-   public override R4T.MetaClass GetMetaClass() { return PvlPanelWinForms.MetaClass.Instance; }
+   public override PvlNativeWinForms.MetaClass GetMetaClass() { return PvlPanelWinForms.MetaClass.Instance; }
 
    /// <summary>   Constructor.   </summary>
    ///
@@ -795,7 +795,7 @@ internal class PvlPanelWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlPanel
    }
 
    /// <summary>   Meta class for the panel implementation.   </summary>
-   public class MetaClass : w4Z.MetaClass
+   public class MetaClass : PvlControlWinForms.MetaClass
    {
       /// <summary>   An instance of MetaClass class.   </summary>
       public static readonly MetaClass Instance = new MetaClass();

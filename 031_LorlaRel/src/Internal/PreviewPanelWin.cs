@@ -15,7 +15,7 @@ namespace Internal
 	/// Windows Forms preview panel: a Panel holding a caption label and a picture box, of which
 	/// Invalidate shows only one at a time depending on whether a bitmap was set.
 	/// </summary>
-	internal class PreviewPanelWin : w4Z, LorlaRel.NDK.PVL.IGIS_PvlPreviewPanel
+	internal class PreviewPanelWin : PvlControlWinForms, LorlaRel.NDK.PVL.IGIS_PvlPreviewPanel
 	{
 		private LorlaRel.NDK.DRAROVEL_Color styledAreaColor;
 		private bool hasBitmap;
@@ -273,7 +273,7 @@ namespace Internal
 		{
 			(nativeObject as Panel).Focus();
 		}
-		public override R4T.MetaClass GetMetaClass(){
+		public override PvlNativeWinForms.MetaClass GetMetaClass(){
 			return PreviewPanelWin.MetaClass.Instance;
 		}
 		public PreviewPanelWin( LorlaRel.NDK.PVL.DRAROVEL_PvlContext _context) : base( _context){
@@ -282,7 +282,7 @@ namespace Internal
 			global::dz.M7xdy9o0nyDgeRAAAy();
 			global::Internal.gSk.t6mT();
 		}
-		new public class MetaClass : w4Z.MetaClass{
+		new public class MetaClass : PvlControlWinForms.MetaClass{
 			public static readonly PreviewPanelWin.MetaClass Instance;
 			protected internal MetaClass()
 			{

@@ -16,7 +16,7 @@ namespace Internal
     /// <summary>
     /// A plain push button mapped onto a Windows Forms Button.
     /// </summary>
-    internal class PvlButtonWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlButton
+    internal class PvlButtonWinForms : PvlControlWinForms, LorlaRel.NDK.PVL.IGIS_PvlButton
     {
         private LorlaRel.NDK.PVL.DRAROVEL_PvlEvent                   onClick      ;
         protected internal override void doCreate(DRAROVEL_PvlContext _context )
@@ -123,7 +123,7 @@ namespace Internal
             ((System.Windows.Forms.Control)((System.Windows.Forms.Button)nativeObject)).Focus();
         }
 
-        public override R4T.MetaClass GetMetaClass (  )
+        public override PvlNativeWinForms.MetaClass GetMetaClass (  )
         {
             return MetaClass.Instance ;
         }
@@ -131,7 +131,7 @@ namespace Internal
         /// <inheritdoc />
         public PvlButtonWinForms( DRAROVEL_PvlContext _context ) : base( _context ) { }
  
-        public new class MetaClass : w4Z.MetaClass
+        public new class MetaClass : PvlControlWinForms.MetaClass
         {
             /// <summary>
             /// Metaclass instance.

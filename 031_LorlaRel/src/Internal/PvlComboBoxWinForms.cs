@@ -9,7 +9,7 @@ namespace Internal
     /// A select-only list mapped onto a Windows Forms ComboBox (DropDownList). OnChange runs when
     /// the selected item changes, with the PVL control (master) as sender.
     /// </summary>
-    internal class PvlComboBoxWinForms : w4Z, IGIS_PvlComboBox
+    internal class PvlComboBoxWinForms : PvlControlWinForms, IGIS_PvlComboBox
     {
         private DRAROVEL_PvlEvent onChange ;
         private nint              tag      ;
@@ -55,14 +55,14 @@ namespace Internal
             combo.Focus() ;
         }
 
-        public override R4T.MetaClass GetMetaClass()
+        public override PvlNativeWinForms.MetaClass GetMetaClass()
         {
             return MetaClass.Instance ;
         }
 
         public PvlComboBoxWinForms( DRAROVEL_PvlContext _context ) : base( _context ) { }
 
-        public new class MetaClass : w4Z.MetaClass
+        public new class MetaClass : PvlControlWinForms.MetaClass
         {
             public static readonly new PvlComboBoxWinForms.MetaClass Instance = new PvlComboBoxWinForms.MetaClass() ;
 

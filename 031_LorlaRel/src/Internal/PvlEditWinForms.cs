@@ -9,7 +9,7 @@ namespace Internal
     /// A single-line edit mapped onto a Windows Forms TextBox. Events reach the PVL handlers with
     /// the PVL control (master) as sender.
     /// </summary>
-    internal class PvlEditWinForms : w4Z, IGIS_PvlEdit
+    internal class PvlEditWinForms : PvlControlWinForms, IGIS_PvlEdit
     {
         private DRAROVEL_PvlEvent         onChange   ;
         private DRAROVEL_PvlEvent         onClick    ;
@@ -81,14 +81,14 @@ namespace Internal
             edit.Focus() ;
         }
 
-        public override R4T.MetaClass GetMetaClass()
+        public override PvlNativeWinForms.MetaClass GetMetaClass()
         {
             return MetaClass.Instance ;
         }
 
         public PvlEditWinForms( DRAROVEL_PvlContext _context ) : base( _context ) { }
 
-        public new class MetaClass : w4Z.MetaClass
+        public new class MetaClass : PvlControlWinForms.MetaClass
         {
             public static readonly new PvlEditWinForms.MetaClass Instance = new PvlEditWinForms.MetaClass() ;
 

@@ -18,7 +18,7 @@ namespace Internal
     /// The icon toggle is a CheckBox drawn with button appearance, so its Checked state shows as
     /// pressed.
     /// </summary>
-    internal class PvlIconButtonWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlIconButton
+    internal class PvlIconButtonWinForms : PvlControlWinForms, LorlaRel.NDK.PVL.IGIS_PvlIconButton
     {
         private LorlaRel.NDK.PVL.DRAROVEL_PvlEvent                    onClick              ;
         protected internal override void doCreate(DRAROVEL_PvlContext _context )
@@ -135,7 +135,7 @@ namespace Internal
         {
         }
 
-        public override R4T.MetaClass GetMetaClass (  )
+        public override PvlNativeWinForms.MetaClass GetMetaClass (  )
         {
             return MetaClass.Instance ;
         }
@@ -143,7 +143,7 @@ namespace Internal
         /// <inheritdoc />
         public PvlIconButtonWinForms( DRAROVEL_PvlContext _context ) : base( _context ) { }
 
-        public new class MetaClass : w4Z.MetaClass
+        public new class MetaClass : PvlControlWinForms.MetaClass
         {
             /// <summary>
             /// Metaclass instance.

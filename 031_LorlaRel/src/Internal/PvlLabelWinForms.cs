@@ -18,7 +18,7 @@ namespace Internal
     /// Windows Forms label behind the toolkit label. Every member casts nativeObject to Label, so
     /// doCreate must have run before any property is read or set.
     /// </summary>
-    internal class PvlLabelWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlLabel
+    internal class PvlLabelWinForms : PvlControlWinForms, LorlaRel.NDK.PVL.IGIS_PvlLabel
     {
         private LorlaRel.NDK.PVL.DRAROVEL_PvlControl        focusControl                 ;
 
@@ -262,7 +262,7 @@ namespace Internal
         {
         }
 
-        public override R4T.MetaClass GetMetaClass (  )
+        public override PvlNativeWinForms.MetaClass GetMetaClass (  )
         {
             return MetaClass.Instance ;
         }
@@ -274,7 +274,7 @@ namespace Internal
         /// This is the type descriptor for the label: one shared Instance that reports the type and
         /// creates labels for a context.
         /// </summary>
-        public new class MetaClass : w4Z.MetaClass
+        public new class MetaClass : PvlControlWinForms.MetaClass
         {
             /// <summary>
             /// Metaclass instance.

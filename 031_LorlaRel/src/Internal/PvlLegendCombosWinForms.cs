@@ -12,7 +12,7 @@ namespace Internal
     /// PVL 'ComboEdit': an editable Windows Forms ComboBox (free text plus a list); with
     /// FilteredSearch the typed text completes from the list.
     /// </summary>
-    internal class PvlComboEditWinForms : w4Z, IGIS_PvlComboEdit
+    internal class PvlComboEditWinForms : PvlControlWinForms, IGIS_PvlComboEdit
     {
         private DRAROVEL_PvlEvent onChange ;
         private nint              tag      ;
@@ -58,11 +58,11 @@ namespace Internal
 
         public override void SetFocus() { combo.Focus() ; }
 
-        public override R4T.MetaClass GetMetaClass() { return MetaClass.Instance ; }
+        public override PvlNativeWinForms.MetaClass GetMetaClass() { return MetaClass.Instance ; }
 
         public PvlComboEditWinForms( DRAROVEL_PvlContext _context ) : base( _context ) { }
 
-        public new class MetaClass : w4Z.MetaClass
+        public new class MetaClass : PvlControlWinForms.MetaClass
         {
             public static readonly new PvlComboEditWinForms.MetaClass Instance = new PvlComboEditWinForms.MetaClass() ;
             protected internal MetaClass() {}
@@ -75,7 +75,7 @@ namespace Internal
     /// PVL 'ColorComboBox' over the WinForms DRAROVEL_ColorComboBox: Value is the colour as params
     /// text ("ARGB:FF0000FF", "RENDERER", "FIELD:name").
     /// </summary>
-    internal class PvlColorComboWinForms : w4Z, IGIS_PvlColorComboBox
+    internal class PvlColorComboWinForms : PvlControlWinForms, IGIS_PvlColorComboBox
     {
         private DRAROVEL_PvlEvent onChange ;
         private TStringList       fields = new TStringList() ;
@@ -105,11 +105,11 @@ namespace Internal
 
         public override void SetFocus() { combo.Focus() ; }
 
-        public override R4T.MetaClass GetMetaClass() { return MetaClass.Instance ; }
+        public override PvlNativeWinForms.MetaClass GetMetaClass() { return MetaClass.Instance ; }
 
         public PvlColorComboWinForms( DRAROVEL_PvlContext _context ) : base( _context ) { }
 
-        public new class MetaClass : w4Z.MetaClass
+        public new class MetaClass : PvlControlWinForms.MetaClass
         {
             public static readonly new PvlColorComboWinForms.MetaClass Instance = new PvlColorComboWinForms.MetaClass() ;
             protected internal MetaClass() {}
@@ -122,7 +122,7 @@ namespace Internal
     /// PVL 'SizeComboBox' over the WinForms DRAROVEL_SizeComboBox: Value is the size as params
     /// text ("SIZE:8 pt", "RENDERER", "FIELD:name:1 pt").
     /// </summary>
-    internal class PvlSizeComboWinForms : w4Z, IGIS_PvlSizeComboBox
+    internal class PvlSizeComboWinForms : PvlControlWinForms, IGIS_PvlSizeComboBox
     {
         private DRAROVEL_PvlEvent onChange ;
         private TStringList       fields = new TStringList() ;
@@ -149,11 +149,11 @@ namespace Internal
 
         public override void SetFocus() { combo.Focus() ; }
 
-        public override R4T.MetaClass GetMetaClass() { return MetaClass.Instance ; }
+        public override PvlNativeWinForms.MetaClass GetMetaClass() { return MetaClass.Instance ; }
 
         public PvlSizeComboWinForms( DRAROVEL_PvlContext _context ) : base( _context ) { }
 
-        public new class MetaClass : w4Z.MetaClass
+        public new class MetaClass : PvlControlWinForms.MetaClass
         {
             public static readonly new PvlSizeComboWinForms.MetaClass Instance = new PvlSizeComboWinForms.MetaClass() ;
             protected internal MetaClass() {}
@@ -166,7 +166,7 @@ namespace Internal
     /// PVL 'ColorRampComboBox': a list of the colour ramps of __Global.GisColorRampList() whose
     /// schema is among ColorSchemas; Value gives the chosen ramp's colours (Mode, Reverse).
     /// </summary>
-    internal class PvlColorRampComboWinForms : w4Z, IGIS_PvlColorRampComboBox
+    internal class PvlColorRampComboWinForms : PvlControlWinForms, IGIS_PvlColorRampComboBox
     {
         private DRAROVEL_PvlEvent     onChange ;
         private DRAROVEL_ColorMapMode mode = DRAROVEL_ColorMapMode.Continuous ;
@@ -233,11 +233,11 @@ namespace Internal
 
         public override void SetFocus() { combo.Focus() ; }
 
-        public override R4T.MetaClass GetMetaClass() { return MetaClass.Instance ; }
+        public override PvlNativeWinForms.MetaClass GetMetaClass() { return MetaClass.Instance ; }
 
         public PvlColorRampComboWinForms( DRAROVEL_PvlContext _context ) : base( _context ) { }
 
-        public new class MetaClass : w4Z.MetaClass
+        public new class MetaClass : PvlControlWinForms.MetaClass
         {
             public static readonly new PvlColorRampComboWinForms.MetaClass Instance = new PvlColorRampComboWinForms.MetaClass() ;
             protected internal MetaClass() {}

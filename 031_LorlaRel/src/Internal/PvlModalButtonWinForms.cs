@@ -17,7 +17,7 @@ namespace Internal
     /// The modal dialog button: a Windows Forms Button that also lets callers read and replace its
     /// native parent.
     /// </summary>
-    internal class PvlModalButtonWinForms : w4Z, LorlaRel.NDK.PVL.IGIS_PvlModalButton
+    internal class PvlModalButtonWinForms : PvlControlWinForms, LorlaRel.NDK.PVL.IGIS_PvlModalButton
     {
         private LorlaRel.NDK.PVL.DRAROVEL_PvlEvent onClick                     ;
         protected internal override void doCreate(DRAROVEL_PvlContext _context )
@@ -134,7 +134,7 @@ namespace Internal
             ((System.Windows.Forms.Control)((System.Windows.Forms.Button)nativeObject)).Focus();
         }
 
-        public override R4T.MetaClass GetMetaClass (  )
+        public override PvlNativeWinForms.MetaClass GetMetaClass (  )
         {
             return MetaClass.Instance ;
         }
@@ -146,7 +146,7 @@ namespace Internal
         /// This is the type descriptor that creates modal buttons for a context; a single Instance
         /// is shared.
         /// </summary>
-        public new class MetaClass : w4Z.MetaClass
+        public new class MetaClass : PvlControlWinForms.MetaClass
         {
             /// <summary>
             /// Metaclass instance.

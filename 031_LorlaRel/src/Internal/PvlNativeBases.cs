@@ -9,27 +9,27 @@ namespace Internal
     /// Base of the WinForms objects a PVL context creates by name (controls and tree nodes).
     /// nativeObject holds the WinForms object, master the portable PVL object it serves.
     /// </summary>
-    internal class R4T : NativeBase
+    internal class PvlNativeWinForms : NativeBase
     {
-        public R4T( DRAROVEL_PvlContext _context ) : base( _context )
+        public PvlNativeWinForms( DRAROVEL_PvlContext _context ) : base( _context )
         {
         }
 
         /// <summary>
-        /// Builds the native object; controls (w4Z) create their WinForms control here.
+        /// Builds the native object; controls (PvlControlWinForms) create their WinForms control here.
         /// </summary>
         protected internal virtual void doCreate( DRAROVEL_PvlContext _context )
         {
         }
 
-        public new virtual R4T.MetaClass GetMetaClass()
+        public new virtual PvlNativeWinForms.MetaClass GetMetaClass()
         {
-            return R4T.MetaClass.Instance ;
+            return PvlNativeWinForms.MetaClass.Instance ;
         }
 
         public new class MetaClass : NativeBase.MetaClass
         {
-            public static readonly new R4T.MetaClass Instance ;
+            public static readonly new PvlNativeWinForms.MetaClass Instance ;
 
             protected internal MetaClass()
             {
@@ -37,17 +37,17 @@ namespace Internal
 
             static MetaClass()
             {
-                Instance = new R4T.MetaClass() ;
+                Instance = new PvlNativeWinForms.MetaClass() ;
             }
 
             public override Type ActualType()
             {
-                return typeof( R4T ) ;
+                return typeof( PvlNativeWinForms ) ;
             }
 
             public override object @new( DRAROVEL_PvlContext _context )
             {
-                return new R4T( _context ) ;
+                return new PvlNativeWinForms( _context ) ;
             }
         }
     }
@@ -55,25 +55,25 @@ namespace Internal
     /// <summary>
     /// Base of the WinForms windows behind PVL forms (modal forms and wizards).
     /// </summary>
-    internal class U4I : Form
+    internal class PvlFormWindowBase : Form
     {
         /// <summary>Screen PPI of the window.</summary>
-        protected internal int O6u4 ;
+        protected internal int Ppi ;
         /// <summary>PPI fix: PPI / 96.</summary>
-        protected internal float d6uK ;
+        protected internal float PpiFix ;
         /// <summary>Nesting count of the redraw lock.</summary>
-        protected internal int k6u0 ;
+        protected internal int RedrawLockCount ;
         /// <summary>The PVL form this window serves.</summary>
-        protected internal DRAROVEL_PvlGenericFormAbstract M6u5 ;
+        protected internal DRAROVEL_PvlGenericFormAbstract PvlForm ;
         /// <summary>The owner (parent) control.</summary>
-        protected internal Control H6uh ;
+        protected internal Control OwnerControl ;
         /// <summary>True once the window is initialized.</summary>
-        protected internal bool T6ug ;
+        protected internal bool IsInitialized ;
 
-        public U4I()
+        public PvlFormWindowBase()
         {
-            O6u4 = 96 ;
-            d6uK = 1 ;
+            Ppi = 96 ;
+            PpiFix = 1 ;
         }
     }
 }

@@ -375,7 +375,7 @@ namespace Internal
             (nativeObject as ComboBox).Focus();
         }
         /// <inheritdoc/>
-        public override Internal.R4T.MetaClass GetMetaClass()
+        public override Internal.PvlNativeWinForms.MetaClass GetMetaClass()
         {
             // Returns the shared MetaClass instance rather than a new one per call.
             return Internal.PvlSizeComboBox.MetaClass.Instance;

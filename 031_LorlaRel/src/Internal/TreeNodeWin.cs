@@ -15,7 +15,7 @@ namespace Internal
 	/// Tree node. nativeObject holds the native TreeNode, or null for a node with no native counterpart;
 	/// for a root that null makes children go straight into the TreeView.
 	/// </summary>
-	internal class TreeNodeWin : R4T, LorlaRel.NDK.PVL.IGIS_PvlTreeNode
+	internal class TreeNodeWin : PvlNativeWinForms, LorlaRel.NDK.PVL.IGIS_PvlTreeNode
 	{
 		private bool nodeFlag;
 		private string caption;
@@ -150,10 +150,10 @@ namespace Internal
 		void LorlaRel.NDK.PVL.IGIS_PvlTreeNode. fset_Expanded (bool value){
             this.fset_Expanded( value);}
 
-		public override R4T.MetaClass GetMetaClass(){
+		public override PvlNativeWinForms.MetaClass GetMetaClass(){
 			return TreeNodeWin.MetaClass.Instance;
 		}
-		new public class MetaClass : R4T.MetaClass{
+		new public class MetaClass : PvlNativeWinForms.MetaClass{
 			public static readonly TreeNodeWin.MetaClass Instance;
 			protected internal MetaClass()
 			{

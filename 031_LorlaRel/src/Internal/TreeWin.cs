@@ -14,7 +14,7 @@ namespace Internal
 	/// Windows Forms tree. Each native TreeNode keeps its toolkit node in Tag, which lets selection
 	/// be mapped back.
 	/// </summary>
-	internal class TreeWin : w4Z, LorlaRel.NDK.PVL.IGIS_PvlTree
+	internal class TreeWin : PvlControlWinForms, LorlaRel.NDK.PVL.IGIS_PvlTree
 	{
 		protected LorlaRel.NDK.PVL.DRAROVEL_PvlEvent onClick;
 		protected LorlaRel.NDK.PVL.DRAROVEL_PvlEvent onSelectChange;
@@ -124,14 +124,14 @@ namespace Internal
 		{
 			base.SetFocus();
 		}
-		public override R4T.MetaClass GetMetaClass(){
+		public override PvlNativeWinForms.MetaClass GetMetaClass(){
 			return TreeWin.MetaClass.Instance;
 		}
 		public TreeWin( LorlaRel.NDK.PVL.DRAROVEL_PvlContext _context) : base( _context){
 			global::dz.M7xdy9o0nyDgeRAAAy();
 			global::Internal.gSk.t6mT();
 		}
-		new public class MetaClass : w4Z.MetaClass{
+		new public class MetaClass : PvlControlWinForms.MetaClass{
 			public static readonly TreeWin.MetaClass Instance;
 			protected internal MetaClass()
 			{

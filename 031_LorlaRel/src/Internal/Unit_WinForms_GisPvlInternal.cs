@@ -11,13 +11,13 @@ namespace Internal {
 
 	//////////////////////////////////////////////////////////////////////////
 
-	internal class gisModalWizardINTERNAL : U4I
+	internal class gisModalWizardINTERNAL : PvlFormWindowBase
 	{
 		internal void OnDpiChanged( object sender, int oldtControlDpi, int newDpi )
 		{
 			// The new DPI is stored before doDpiChanged so that overrides see it. The lock taken
 			// here is released in OnSizeChanged, which is expected to follow.
-			O6u4 = newDpi ;
+			Ppi = newDpi ;
 			doDpiChanged() ;
 			gisLockWindow() ;
 		}
@@ -38,10 +38,10 @@ namespace Internal {
 			if ( !this.Visible ) return ;
 
 			// Only the first nested lock turns redraw off; later locks only raise the count.
-			if ( k6u0 == 0 )
+			if ( RedrawLockCount == 0 )
 				LorlaRel.RTL.__Global.SendMessage( this.Handle, LorlaRel.RTL.__Global.WM_SETREDRAW, 0, 0 ) ;
 
-			k6u0 = k6u0 + 1;
+			RedrawLockCount = RedrawLockCount + 1;
 
 		}
 
@@ -53,15 +53,15 @@ namespace Internal {
 			if ( !this.Visible ) return ;
 
 			// Redraw is turned back on only when the last nested lock is released.
-			k6u0 = k6u0 - 1 ;
+			RedrawLockCount = RedrawLockCount - 1 ;
 
-			if( k6u0 > 0 )
+			if( RedrawLockCount > 0 )
 				return ;
 
 			LorlaRel.RTL.__Global.SendMessage( this.Handle, LorlaRel.RTL.__Global.WM_SETREDRAW, 1, 0 ) ;
 			this.Refresh() ;
 			// The count is reset to zero so that an extra unlock cannot leave it negative.
-			k6u0 = 0 ;
+			RedrawLockCount = 0 ;
 		}
 
 		/// <summary>
@@ -93,7 +93,7 @@ namespace Internal {
 				)
 					return ;
 
-				(this.M6u5 as DRAROVEL_PvlInternalFormAbstract ).btnCancel.OnClick( this ) ;
+				(this.PvlForm as DRAROVEL_PvlInternalFormAbstract ).btnCancel.OnClick( this ) ;
 			}
 			else if ( _e.KeyCode == Keys.Enter )
 			{
@@ -109,11 +109,11 @@ namespace Internal {
 				)
 					(this.ActiveControl as ComboBox).DroppedDown = false ;
 
-				(this.M6u5 as DRAROVEL_PvlInternalFormAbstract ).btnOK.OnClick( this);
+				(this.PvlForm as DRAROVEL_PvlInternalFormAbstract ).btnOK.OnClick( this);
 			}
 			else if ( _e.KeyCode == Keys.F1 )
 			{
-				(this.M6u5 as DRAROVEL_PvlInternalFormAbstract ).btnHelp.OnClick(this);
+				(this.PvlForm as DRAROVEL_PvlInternalFormAbstract ).btnHelp.OnClick(this);
 			}
 
 		}
@@ -123,8 +123,8 @@ namespace Internal {
 			// The buttons are placed again once the form is shown, because client size and DPI may
 			// differ from their values at build time.
 			base.OnShown( _e ) ;
-			(this.M6u5 as DRAROVEL_PvlModalWizard).DoShowForm() ;
-			(this.M6u5 as DRAROVEL_PvlModalWizard).DoPlaceButtons() ;
+			(this.PvlForm as DRAROVEL_PvlModalWizard).DoShowForm() ;
+			(this.PvlForm as DRAROVEL_PvlModalWizard).DoPlaceButtons() ;
 		}
 
 		public gisModalWizardINTERNAL( DRAROVEL_PvlGenericFormAbstract _parent, DRAROVEL_PvlGenericFormAbstract _self, Control _owner )
@@ -132,8 +132,8 @@ namespace Internal {
 
 		public gisModalWizardINTERNAL( DRAROVEL_PvlGenericFormAbstract _parent, DRAROVEL_PvlGenericFormAbstract _self, Control _owner, bool _sizeable )
 		{
-			this.H6uh = _owner;
-			this.M6u5 = _parent ;
+			this.OwnerControl = _owner;
+			this.PvlForm = _parent ;
 			// The wrapper's Content points at this form; DoInitContext relies on it to build the
 			// main context.
 			_parent.Content = this;
@@ -143,7 +143,7 @@ namespace Internal {
 		{
 			// The redraw-lock count starts at zero on every init, so a stale count cannot suppress
 			// painting.
-			k6u0 = 0;
+			RedrawLockCount = 0;
 
 			this.SuspendLayout();
 			this.Left = 0;
@@ -172,20 +172,20 @@ namespace Internal {
 			Graphics g = this.CreateGraphics() ;
 			// The screen DPI is read from a graphics context of this form; PPIFix is that DPI over
 			// 96, so 120 DPI gives 1.25.
-			O6u4 = int.Parse( g.DpiX.ToString() );
+			Ppi = int.Parse( g.DpiX.ToString() );
 			g.Dispose();
 			// PPIFix must be set before the Do* steps below, because they size the buttons and
 			// pages from it.
-			d6uK = (float)( O6u4 / 96d ) ;
+			PpiFix = (float)( Ppi / 96d ) ;
 
-			(this.M6u5 as DRAROVEL_PvlModalWizard).DoInitForm() ;
-			(this.M6u5 as DRAROVEL_PvlModalWizard).DoInitContext() ;
-			(this.M6u5 as DRAROVEL_PvlModalWizard).DoInitButtons() ;
-			(this.M6u5 as DRAROVEL_PvlModalWizard).DoPlaceButtons() ;
-			(this.M6u5 as DRAROVEL_PvlModalWizard).DoInitPages() ;
-			(this.M6u5 as DRAROVEL_PvlModalWizard).DoInitControls() ;
+			(this.PvlForm as DRAROVEL_PvlModalWizard).DoInitForm() ;
+			(this.PvlForm as DRAROVEL_PvlModalWizard).DoInitContext() ;
+			(this.PvlForm as DRAROVEL_PvlModalWizard).DoInitButtons() ;
+			(this.PvlForm as DRAROVEL_PvlModalWizard).DoPlaceButtons() ;
+			(this.PvlForm as DRAROVEL_PvlModalWizard).DoInitPages() ;
+			(this.PvlForm as DRAROVEL_PvlModalWizard).DoInitControls() ;
 
-			T6ug = true ;
+			IsInitialized = true ;
 		}
 
 		virtual public gisModalWizardINTERNAL.MetaClass GetMetaClass() {
@@ -232,12 +232,12 @@ namespace Internal {
 	/// <summary>
 	/// Base control implementing IGIS_PvlControl interface.
 	/// </summary>
-	internal abstract class w4Z : R4T, LorlaRel.NDK.PVL.IGIS_PvlControl
+	internal abstract class PvlControlWinForms : PvlNativeWinForms, LorlaRel.NDK.PVL.IGIS_PvlControl
 	{
 		/// <inheritdoc/>
 		protected internal new abstract void doCreate(LorlaRel.NDK.PVL.DRAROVEL_PvlContext _context);
 
-		public w4Z( LorlaRel.NDK.PVL.DRAROVEL_PvlContext _context ) : base( _context )
+		public PvlControlWinForms( LorlaRel.NDK.PVL.DRAROVEL_PvlContext _context ) : base( _context )
 		{
 			// The native control is created before it is registered, so the platform list never
 			// holds a control without its native part.
@@ -639,11 +639,11 @@ namespace Internal {
 		}
 
 		/// <inheritdoc/>
-		public override R4T.MetaClass GetMetaClass(){
+		public override PvlNativeWinForms.MetaClass GetMetaClass(){
 			return MetaClass.Instance ;
 		}
 
-		public new class MetaClass : R4T.MetaClass
+		public new class MetaClass : PvlNativeWinForms.MetaClass
 		{
 			/// <summary>
 			///   A singleton instance.
@@ -659,7 +659,7 @@ namespace Internal {
 
 			/// <inheritdoc/>
 			public override Type ActualType(){
-				return typeof( w4Z ) ;
+				return typeof( PvlControlWinForms ) ;
 			}
 			public override object @new(DRAROVEL_PvlContext _context){
 				// This type is abstract, so creation must go through a concrete subclass's

@@ -723,7 +723,7 @@ namespace Internal
     {
         protected internal WinFormsContext context;
         protected internal LorlaRel.NDK.PVL.DRAROVEL_PvlContext pvlContext;
-        protected internal LorlaRel.RTL.TObjectList<w4Z> items;
+        protected internal LorlaRel.RTL.TObjectList<PvlControlWinForms> items;
 
         /// <summary>
         /// The owner argument is not stored or passed on; the base Control is created without a
@@ -731,7 +731,7 @@ namespace Internal
         /// </summary>
         public ContextComponent(System.ComponentModel.Component _owner) : base()
         {
-            items = new LorlaRel.RTL.TObjectList<w4Z>();
+            items = new LorlaRel.RTL.TObjectList<PvlControlWinForms>();
         }
 
         /// <summary>
@@ -743,7 +743,7 @@ namespace Internal
         {
             object obj = items;
             LorlaRel.RTL.__Global.FreeObject(ref obj);
-            items = (LorlaRel.RTL.TObjectList<w4Z>)(obj);
+            items = (LorlaRel.RTL.TObjectList<PvlControlWinForms>)(obj);
             obj = context;
             LorlaRel.RTL.__Global.FreeObject(ref obj);
             context = (WinFormsContext)(obj);
@@ -755,7 +755,7 @@ namespace Internal
         /// <summary>
         /// Items are kept in an object list and freed together when Destroy runs.
         /// </summary>
-        public void AddItem(w4Z _item)
+        public void AddItem(PvlControlWinForms _item)
         {
             items.Add(_item);
         }

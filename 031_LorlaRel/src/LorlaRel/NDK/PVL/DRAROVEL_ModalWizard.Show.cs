@@ -12,7 +12,7 @@ namespace LorlaRel.NDK.PVL
 		public override DRAROVEL_PvlModalResult ShowModal( Action<DRAROVEL_PvlModalResult> _proc, bool _free )
 		{
 			var frm = oForm as Internal.gisModalWizardINTERNAL ;
-			var res = DRAROVEL_Form.modalResult( frm.ShowDialog( frm.H6uh ) ) ;
+			var res = DRAROVEL_Form.modalResult( frm.ShowDialog( frm.OwnerControl ) ) ;
 			oLastModalResult = res ;
 			if ( WizardInstance != null )
 				WizardInstance.oLastModalResult = res ;

@@ -107,14 +107,14 @@ namespace LorlaRel.NDK.PVL
 		override protected internal Int32 fget_PPI(
 		 )
 		{
-			return ( oForm as Internal.gisModalWizardINTERNAL ).O6u4;
+			return ( oForm as Internal.gisModalWizardINTERNAL ).Ppi;
 		}
 
 		/// <inheritdoc/>
 		override protected internal Single fget_PPIFix(
 		 )
 		{
-			return ( oForm as Internal.gisModalWizardINTERNAL ).d6uK;
+			return ( oForm as Internal.gisModalWizardINTERNAL ).PpiFix;
 		}
 
 		/// <inheritdoc/>

@@ -14,16 +14,16 @@ namespace LorlaRel.NDK.PVL
             Action<DRAROVEL_PvlModalResult> _proc,
             bool _free
         ) {
-            var frm = (Internal.U4I)oForm ;
+            var frm = (Internal.PvlFormWindowBase)oForm ;
             bFreeOnClose = _free ;
 
             if ( !bLastShowModal ) {
                 frm.FormClosed += ( _s, _e ) => closed( modalResult( frm.DialogResult ), _proc ) ;
-                frm.Show( frm.H6uh ) ;
+                frm.Show( frm.OwnerControl ) ;
                 return DRAROVEL_PvlModalResult.None ;
             }
 
-            var res = modalResult( frm.ShowDialog( frm.H6uh ) ) ;
+            var res = modalResult( frm.ShowDialog( frm.OwnerControl ) ) ;
             closed( res, _proc ) ;
             return res ;
         }

@@ -116,13 +116,13 @@ namespace LorlaRel.NDK.PVL
         protected internal override int fget_PPI(
         ) {
             checkForm();
-            return ((Internal.U4I)oForm).O6u4;
+            return ((Internal.PvlFormWindowBase)oForm).Ppi;
         }
 
         protected internal override float fget_PPIFix(
         ) {
             checkForm();
-            return ((Internal.U4I)oForm).d6uK;
+            return ((Internal.PvlFormWindowBase)oForm).PpiFix;
         }
 
         protected internal override bool fget_RightToLeft(

@@ -246,7 +246,7 @@ namespace LorlaRel.NDK.PVL {
     #endregion
 
     internal static void RegisterPVLPlatformControl( System.String _name,
-                                                     Internal.R4T.MetaClass _class
+                                                     Internal.PvlNativeWinForms.MetaClass _class
                                                    ) {
       if ( oControlDict == null ) {
         oControlDict = new LorlaRel.RTL.TDictionary<string, object>();
