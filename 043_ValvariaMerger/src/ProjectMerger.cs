@@ -225,8 +225,7 @@ public class ProjectMerger
         // selective manager.
         var dataManager = (DataManagerBase?)availableManagers.DataManager ?? availableManagers.SelectiveDataManager;
         if (dataManager == null) return new();
-        var currentSortOrders = await dataManager?.GetCurrentSortOrdersAsync(temporaryProject, token)!;
-        return currentSortOrders;
+        return await dataManager?.GetCurrentSortOrdersAsync(temporaryProject, token)!;
     }
 
     public DataManagersProvider GetAvailableProviders(MergerConfiguration configuration)

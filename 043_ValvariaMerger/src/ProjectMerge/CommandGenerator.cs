@@ -282,8 +282,7 @@ namespace Valvaria.Merger.ProjectMerge
         {
             var condition = GetConstraintInConditionStr(foreignKey.Column.Name, values.ToList());
 
-            var command = $"DELETE FROM {foreignKey.Table.Name} WHERE {condition}";
-            return command;
+            return $"DELETE FROM {foreignKey.Table.Name} WHERE {condition}";
         }
 
         public CommandWrapper GetChildPrimaryKeysFromForeignKey(ForeignKeyModel foreignKey, ConstraintWrapper constraint)
@@ -309,15 +308,13 @@ namespace Valvaria.Merger.ProjectMerge
             var condition = GetConstraintInConditionStr(foreignKey.Column.Name, ids.Select(v => v.ToString()).ToList());
 
             var columnsToSelect = string.Join(",", foreignKey.Table.PrimaryKey.Columns.Select(c => c.Name));
-            var command = $"SELECT {columnsToSelect} FROM {foreignKey.Table.Name} WHERE {condition}";
-            return command;
+            return $"SELECT {columnsToSelect} FROM {foreignKey.Table.Name} WHERE {condition}";
         }
 
         public string GetMasterPrimaryKeyCommand(TableModel table, int targetOrderNumber)
         {
             var columnsToSelect = string.Join(",", table.PrimaryKey.Columns.Select(c => c.Name));
-            var command = $"SELECT {columnsToSelect} FROM {table.Name} WHERE {_temporaryDBModel.OrderColumn}={targetOrderNumber}";
-            return command;
+            return $"SELECT {columnsToSelect} FROM {table.Name} WHERE {_temporaryDBModel.OrderColumn}={targetOrderNumber}";
         }
 
         public CommandWrapper GetRowCommand(ConstraintWrapper constraint, long? targetOrderNumber = null, IReadOnlyList<string> columnNames = null)
@@ -717,11 +714,10 @@ namespace Valvaria.Merger.ProjectMerge
 
             string innerCommand = GetRowsWithNoChildrenToDeleteCommandInnerQuery(primaryKey, foreignKeyColumn, childrenTables, orderColumnExpressions, rowConstraint);
 
-            var command = $"SELECT {primaryKeyColumn} FROM " +
-                          $"(SELECT {string.Join(", ", subQueryColumns)} " +
-                          $"FROM ({innerCommand}) innerSubQuery) subQuery " +
-                          $"WHERE {whereStr}";
-            return command;
+            return $"SELECT {primaryKeyColumn} FROM " +
+                   $"(SELECT {string.Join(", ", subQueryColumns)} " +
+                   $"FROM ({innerCommand}) innerSubQuery) subQuery " +
+                   $"WHERE {whereStr}";
         }
 
         private string GetRowsWithNoChildrenToDeleteCommandInnerQuery(
@@ -751,10 +747,9 @@ namespace Valvaria.Merger.ProjectMerge
                 $"FROM {ct.table} GROUP BY {ct.key}) AS {ct.table}_Count ON {ct.key}={pkColumn}"
             ));
 
-            var command = $"SELECT {string.Join(", ", subQueryInnerColumns)} " +
-                          $"FROM {primaryKey.ParentTable.Name} {childrenJoins} " +
-                          $"WHERE {deletedColumn} IS NULL";
-            return command;
+            return $"SELECT {string.Join(", ", subQueryInnerColumns)} " +
+                   $"FROM {primaryKey.ParentTable.Name} {childrenJoins} " +
+                   $"WHERE {deletedColumn} IS NULL";
         }
 
         private string BuildChildrenCountExpression(IEnumerable<(string table, string key)> childrenTables)

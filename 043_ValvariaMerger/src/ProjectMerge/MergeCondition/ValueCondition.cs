@@ -43,14 +43,12 @@ namespace Valvaria.Merger.ProjectMerge.MergeCondition
         {
             // Conditions on the same column are joined with AND, so "A = 1" and "A != 2" become "A
             // = 1 AND A != 2".
-            var expressions = mergeConstraints
+            return mergeConstraints
                             .Select(m => new { Column = m.ColumnName, Expression = m.GetConditionString() })
                             .Where(m => !string.IsNullOrEmpty(m.Expression))
                             .GroupBy(m => m.Column! )
                             .Select(g => new { Column = g.Key, Expressions = g.Select(gr => gr.Expression).ToArray() })
                             .ToDictionary(x => x.Column!, x => string.Join(" AND ", x.Expressions.Where(e => !string.IsNullOrEmpty(e))));
-
-            return expressions;
         }
     }
 }

@@ -131,8 +131,7 @@ namespace Valvaria.Merger.ProjectValidationSolving.Common
             {
                 if (typeof(IConvertible).IsAssignableFrom(effective))
                 {
-                    var converted = Convert.ChangeType(s, effective, culture);
-                    return (T?)converted;
+                    return (T?)Convert.ChangeType(s, effective, culture);
                 }
             }
             catch

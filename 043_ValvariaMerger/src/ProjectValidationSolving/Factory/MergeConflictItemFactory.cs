@@ -43,13 +43,11 @@ internal static class MergeConflictItemFactory
     {
         // Rows marked for primary key substitution get their own item type; every other row
         // becomes a plain conflict item.
-        ITableConflictItem? item = conflictItem.ResolutionType switch
+        return conflictItem.ResolutionType switch
         {
             ItemResolutionType.PrimaryKeySubstitution => GetTableConflict<PrimaryKeySubstitutionConflictItem>(conflictItem, configuration, tableName),
             _ => GetTableConflict<Valvaria.Merger.ProjectMergeConflict.ConflictItem>(conflictItem, configuration, tableName)
         };
-
-        return item;
     }
 
     public static SingletonTableConflictItem? CreateSingletonTableConflictItem(
@@ -92,13 +90,11 @@ internal static class MergeConflictItemFactory
             return null;
         }
 
-        var item = new T
+        return new T
         {
             Id = id,
             TargetOrder = targetOrder,
         };
-
-        return item;
     }
 
     /// <summary>

@@ -35,13 +35,11 @@ public class AggregateSolverHandler : ValidationSolverHandler
             throw new ArgumentNullException("Input arguments cannot be null.");
         }
 
-        var result = validationConflicts
+        return validationConflicts
             .Where(vc => vc?.Conflict != null)
             .GroupBy( x => new { x.Conflict.TableName, ConflictIDs = x.Conflict.GetConflictKeyValue() })
             .Select(GetAggregateValidationConflict)
             .ToList();
-
-        return result;
     }
 
     /// <summary>
@@ -85,13 +83,11 @@ public class AggregateSolverHandler : ValidationSolverHandler
             return null;
         }
 
-        var conflict = new Conflict
+        return new Conflict
         {
             TableName = conflicts.First().TableName,
             ConflictItems = conflictItems
         };
-
-        return conflict;
     }
 
     /// <summary>

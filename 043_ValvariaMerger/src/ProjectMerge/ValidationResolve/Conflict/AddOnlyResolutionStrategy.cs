@@ -156,11 +156,9 @@ internal class AddOnlyResolutionStrategy : BaseValidationResolveStrategy<KeyConf
 
         // The table name is put into the SQL text directly; only the key and primary key are
         // parameters.
-        var command = new CommandWrapper($"UPDATE {tableName} " +
+        return new CommandWrapper($"UPDATE {tableName} " +
             $"SET {setColumns} " +
             $"WHERE OBJ_PK=@OBJ_PK", parameters);
-
-        return command;
     }
     /// <summary>
     /// Compares keys ignoring surrounding spaces and case; two nulls are equal.

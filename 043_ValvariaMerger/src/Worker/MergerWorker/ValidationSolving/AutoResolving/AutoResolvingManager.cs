@@ -24,8 +24,7 @@ namespace Worker.MergerWorker.ValidationSolving.AutoResolving
 
         public Task<AutoResolvingResult> ResolveAsync(IReadOnlyList<IAutoResolver> resolversCollection, ValidationConflict validationConflict, SolvingContext solvingContext, CancellationToken cancellationToken)
         {
-            var autoResolvingContext = CreateAutoResolvingContext(validationConflict, solvingContext);
-            return ExecuteHandlerAsync(resolversCollection, autoResolvingContext, cancellationToken);
+            return ExecuteHandlerAsync(resolversCollection, CreateAutoResolvingContext(validationConflict, solvingContext), cancellationToken);
         }
 
         /// <summary>
@@ -60,9 +59,7 @@ namespace Worker.MergerWorker.ValidationSolving.AutoResolving
                 }
             }
 
-            var resolutionItem = CreateResolutionItem(context);
-
-            return resolutionItem;
+            return CreateResolutionItem(context);
         }
 
         private ResolvingContext CreateAutoResolvingContext(ValidationConflict validationConflict, SolvingContext solvingContext)

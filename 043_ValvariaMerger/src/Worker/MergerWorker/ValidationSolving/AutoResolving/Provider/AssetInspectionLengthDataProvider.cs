@@ -31,9 +31,7 @@ internal class AssetInspectionLengthDataProvider : IAssetInspectionLengthDataPro
     {
         var table = validationConflict.Conflict.TableName;
         var items = validationConflict.Conflict.ConflictItems;
-        var inspections = await GetItemInspectionsAsync(items, relevantProjects, table, cancellationToken);
-
-        return inspections;
+        return await GetItemInspectionsAsync(items, relevantProjects, table, cancellationToken);
     }
 
     /// <summary>
@@ -78,9 +76,7 @@ internal class AssetInspectionLengthDataProvider : IAssetInspectionLengthDataPro
 
         // Groups by asset across all projects, so the choice of inspection can come from any
         // project holding that asset.
-        var inspectionList = inspections.SelectMany(i => i).GroupBy(i => i.ParentId).Select(g => GetInspectionToTest(g)).ToList();
-
-        return inspectionList;
+        return inspections.SelectMany(i => i).GroupBy(i => i.ParentId).Select(g => GetInspectionToTest(g)).ToList();
     }
 
     /// <summary>
@@ -113,7 +109,7 @@ internal class AssetInspectionLengthDataProvider : IAssetInspectionLengthDataPro
         // StartTime is non-nullable here, so a NULL INS_StartTime in the database cannot map into
         // this tuple.
         var items = await project.UserDatabase.QueryAsync<(Guid Id, Guid ParentId, int? Control, double? InspectedLength, DateTime? StartDate, DateTime StartTime)>(connection, query.Sql, query.Parameters, cancellationToken);
-        var tested = items.Select(i => new InspectionData
+        return items.Select(i => new InspectionData
         {
             Id = i.Id,
             ParentId = i.ParentId,
@@ -123,8 +119,6 @@ internal class AssetInspectionLengthDataProvider : IAssetInspectionLengthDataPro
             StartDate = i.StartDate,
             StartTime = i.StartTime
         });
-
-        return tested;
     }
 
     private CommandWrapper GetInspectionData(string tableName, string relationColumn, IEnumerable<Guid> parentIds)

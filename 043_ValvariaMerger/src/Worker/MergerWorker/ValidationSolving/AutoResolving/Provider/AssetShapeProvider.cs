@@ -36,9 +36,7 @@ internal class AssetShapeProvider(IProjectProviderService projectProviderService
             });
 
         var results = await Task.WhenAll(tasks);
-        var final = results.SelectMany(s => s).ToList();
-
-        return final;
+        return results.SelectMany(s => s).ToList();
     }
 
     private async Task<IEnumerable<string>> GetItemShapeAsync(IValvariaProject project, IEnumerable<Guid> ids, string tableName, CancellationToken cancellationToken)
@@ -46,13 +44,11 @@ internal class AssetShapeProvider(IProjectProviderService projectProviderService
         var command = GetAssetShapeCommnad(ids, tableName);
 
         await using var connection = project.UserDatabase.CreateConnection();
-        var shapes = await project.UserDatabase.QueryAsync<string>(
+        return await project.UserDatabase.QueryAsync<string>(
             connection,
             command.Sql,
             command.Parameters,
             cancellationToken);
-
-        return shapes;
     }
 
     private CommandWrapper GetAssetShapeCommnad(IEnumerable<Guid> ids, string tableName)
