@@ -995,8 +995,7 @@ public class LaserScanReportEngine
         {
             // The bitmap is read from a copy of the bytes in memory, so the file itself is not
             // kept open by GDI+.
-            var bytes = File.ReadAllBytes(filePath);
-            return new Bitmap(new MemoryStream(bytes));
+            return new Bitmap(new MemoryStream(File.ReadAllBytes(filePath)));
         }
         catch (Exception gdiEx)
         {

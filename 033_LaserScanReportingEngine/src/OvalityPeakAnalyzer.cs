@@ -115,8 +115,7 @@ namespace LaserScan.Reporting.Engine
         /// </summary>
         public static List<PointF> GetOvalityPointsOverThreshold(ReportDataPoint[] scanData, float ovalityLimitPC, bool printAllPeaks)
         {
-            var allPeaks = GetOvalityPeaks(scanData);
-            return GetOvalityPointsOverThreshold(allPeaks, scanData, ovalityLimitPC, printAllPeaks);
+            return GetOvalityPointsOverThreshold(GetOvalityPeaks(scanData), scanData, ovalityLimitPC, printAllPeaks);
         }
 
         /// <summary>

@@ -188,10 +188,8 @@ namespace Web.WebDownloader.Service
 
                 // A missing Content-Length is treated as an error, so it passes through the retry
                 // pipeline like any other failure.
-                var size = response.Content.Headers.ContentLength
+                return response.Content.Headers.ContentLength
                     ?? throw new InvalidOperationException("Content length is not available.");
-
-                return size;
 
             }).AsTask();
         }

@@ -37,8 +37,7 @@ public static class ProjectService
         {
             var url = State.ValvaRiaWebUrl + "/api/Projects/" + State.ProjectId;
             using var client = WebClientCreator.CreateWebClient();
-            var responseString = await client.GetStringAsync(url, ct);
-            return JsonSerializer.Deserialize<ProjectData>(responseString, _jsonOptions);
+            return JsonSerializer.Deserialize<ProjectData>(await client.GetStringAsync(url, ct), _jsonOptions);
         });
     }
     
@@ -73,8 +72,7 @@ public static class ProjectService
         {
             var vxFileUrl = State.ValvaRiaWebUrl + "/api/Projects/" + State.ProjectId + "/VxFilesStream/";
             using var client = WebClientCreator.CreateWebClient();
-            var responseString = await client.GetStringAsync(vxFileUrl, ct);
-            return JsonSerializer.Deserialize<IEnumerable<StorageFile>>(responseString, _jsonOptions);
+            return JsonSerializer.Deserialize<IEnumerable<StorageFile>>(await client.GetStringAsync(vxFileUrl, ct), _jsonOptions);
         });
     }
     
