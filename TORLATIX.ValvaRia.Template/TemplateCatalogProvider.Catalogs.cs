@@ -27,8 +27,7 @@ namespace TORLATIX.ValvaRia.Template
 
         private static IReadOnlyList<CatalogHeader> CatalogsForFolder(string templateFolder)
         {
-            string folder = Path.Combine(FullPath(templateFolder), "Catalogs");
-            return CatalogsByFolder.GetOrAdd(folder, f => Directory.Exists(f)
+            return CatalogsByFolder.GetOrAdd(Path.Combine(FullPath(templateFolder), "Catalogs"), f => Directory.Exists(f)
                 ? Directory.GetFiles(f, "*.xml").Select(ReadCatalogFile).Where(c => c != null).ToList()
                 : new List<CatalogHeader>());
         }

@@ -47,8 +47,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         protected override DbCommandDefinition CreateDbCommandDefinition(DbProviderManifest providerManifest, DbCommandTree commandTree)
         {
-            DbCommand generated = _sqlGenerator.CreateCommandDefinition(providerManifest, commandTree).CreateCommand();
-            return CreateCommandDefinition(ToMonoCommand(generated));
+            return CreateCommandDefinition(ToMonoCommand(_sqlGenerator.CreateCommandDefinition(providerManifest, commandTree).CreateCommand()));
         }
 
         /// <summary>

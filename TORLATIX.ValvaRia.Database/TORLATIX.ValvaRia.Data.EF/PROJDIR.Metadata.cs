@@ -20,8 +20,7 @@ namespace TORLATIX.ValvaRia.Data.EF
         /// <summary>The row's columns as base64 encoded UTF-8 JSON, one member a column.</summary>
         public string ToMetadata()
         {
-            var values = s_columns.ToDictionary(p => p.Name, p => p.GetValue(this));
-            return Convert.ToBase64String(JsonSerializer.SerializeToUtf8Bytes(values));
+            return Convert.ToBase64String(JsonSerializer.SerializeToUtf8Bytes(s_columns.ToDictionary(p => p.Name, p => p.GetValue(this))));
         }
 
         /// <summary>

@@ -29,8 +29,7 @@ namespace TORLATIX.ValvaRia.Database.Filter
 
         public VxFilterQuery<T> PrepareQuery<T>(string tableName, VXFilterQueryDefinition definition, WCUSEREntities context) where T : EntityObject
         {
-            List<Guid> keys = GetFilteredKeys(tableName, definition, context);
-            return new VxFilterQuery<T>(context, keys, ParentKeyField(typeof(T), tableName));
+            return new VxFilterQuery<T>(context, GetFilteredKeys(tableName, definition, context), ParentKeyField(typeof(T), tableName));
         }
 
         /// <summary>
