@@ -211,8 +211,7 @@ namespace TORLATIX.ValvaRia.DataValidator.WCBased
                 }
             }
 
-            DataProvider dataProvider = new DataProvider(fieldNames, data);
-            return dataProvider;
+            return new DataProvider(fieldNames, data);
         }
 
         protected override String GetSqlQuery()

@@ -32,8 +32,7 @@ namespace ValvaRia.API.Data.ProjectDatabase.Helpers
 
         private static ValvaRiaDbConnectionInfo FindAndUpdateClosestMetaDatabaseSqlServer(IValvaRiaDataProvider projectDbProvider, ProjectData projectDataMetaInfo)
         {
-            var dataConnectionString = projectDbProvider.ConnectionString;
-            var dataConnectionStringBuilder = new DbConnectionStringBuilder() { ConnectionString = dataConnectionString };
+            var dataConnectionStringBuilder = new DbConnectionStringBuilder() { ConnectionString = projectDbProvider.ConnectionString };
 
             // The catalog may be named by either "Initial Catalog" or "Database". The key that was
             // found is remembered so the rewrite below replaces that same key.
@@ -121,8 +120,7 @@ namespace ValvaRia.API.Data.ProjectDatabase.Helpers
 
         private static ValvaRiaDbConnectionInfo FindAndUpdateClosestMetaDatabaseSQLite(IValvaRiaDataProvider projectDbProvider, ProjectData projectDataMetaInfo)
         {
-            var dataConnectionString = projectDbProvider.ConnectionString;
-            var dataConnectionStringBuilder = new DbConnectionStringBuilder() { ConnectionString = dataConnectionString };
+            var dataConnectionStringBuilder = new DbConnectionStringBuilder() { ConnectionString = projectDbProvider.ConnectionString };
 
             if (dataConnectionStringBuilder.TryGetValue("Data source", out object dataSource))
             {

@@ -162,8 +162,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor {
             // is used as given.
             if (startParams.IsForward) {
                 if (startParams.Direction.HasValue) {
-                    var pointWithAppliedDistance = startParams.StartPosition.AddDistanceToPoint(startParams.Direction.Value, startParams.DirectionZDeg, currentDistance);
-                    startParams.StartPosition = pointWithAppliedDistance;
+                    startParams.StartPosition = startParams.StartPosition.AddDistanceToPoint(startParams.Direction.Value, startParams.DirectionZDeg, currentDistance);
                 }
             }
 
