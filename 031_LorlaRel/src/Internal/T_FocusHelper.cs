@@ -13,8 +13,8 @@ namespace Internal {
         /// </summary>
         public static void RestoreActiveControl()
         {
-            if(LorlaRel.NDK.WinForms.__Global.Settings.p9zL.ActiveControl != LorlaRel.NDK.WinForms.__Global.Settings.F9zt) 
-                LorlaRel.NDK.WinForms.__Global.Settings.p9zL.ActiveControl= LorlaRel.NDK.WinForms.__Global.Settings.F9zt ;
+            if(LorlaRel.NDK.WinForms.__Global.Settings.DesignerForm.ActiveControl != LorlaRel.NDK.WinForms.__Global.Settings.FocusControl) 
+                LorlaRel.NDK.WinForms.__Global.Settings.DesignerForm.ActiveControl= LorlaRel.NDK.WinForms.__Global.Settings.FocusControl ;
         }
 
         public T_FocusHelper()

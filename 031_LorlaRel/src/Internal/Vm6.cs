@@ -4,21 +4,21 @@ namespace Internal
     /// Template designer paint settings (LorlaRel.NDK.WinForms.__Global.Settings) that the
     /// resizable template elements read before painting.
     /// </summary>
-    internal class Vm6
+    internal class TemplateDesignerSettings
     {
         /// <summary>Painting of the template elements is suspended: they draw nothing.</summary>
-        internal bool v9z6;
+        internal bool PaintingSuspended;
 
         /// <summary>Elements are drawn as placeholders only, without their content.</summary>
-        internal bool v9z9;
+        internal bool Wireframe;
 
         /// <summary>Viewers of the map elements are being prepared: template painting waits.</summary>
-        internal bool t9zP;
+        internal bool PreparingViewers;
 
         /// <summary>Control that gets the focus back after an edit (the designer's page control).</summary>
-        internal System.Windows.Forms.Control F9zt;
+        internal System.Windows.Forms.Control FocusControl;
 
-        /// <summary>The template designer form (it sets itself here): its ActiveControl gets F9zt back.</summary>
-        internal System.Windows.Forms.Form p9zL;
+        /// <summary>The template designer form (it sets itself here): its ActiveControl gets FocusControl back.</summary>
+        internal System.Windows.Forms.Form DesignerForm;
     }
 }

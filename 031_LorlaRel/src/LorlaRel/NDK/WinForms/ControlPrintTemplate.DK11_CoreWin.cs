@@ -79,7 +79,7 @@ namespace LorlaRel.NDK.WinForms
         {
             T_ControlPrintTemplate self = this ;
             // While this global setting is on, all mouse handling in the page is skipped.
-            if ( __Global.Settings.t9zP	)	return	;
+            if ( __Global.Settings.PreparingViewers	)	return	;
             if ( _e.Button == System.Windows.Forms.MouseButtons.Left )
             {
                 if ( this.creatingElement == true )
@@ -134,7 +134,7 @@ namespace LorlaRel.NDK.WinForms
           MouseEventArgs _e
         )
         {
-            if ( __Global.Settings.t9zP	)	return	;
+            if ( __Global.Settings.PreparingViewers	)	return	;
             if ( this.drawingElement == true )
             {
                 this.drawingElement = false ;
@@ -184,7 +184,7 @@ namespace LorlaRel.NDK.WinForms
           MouseEventArgs _e
         )
         {
-            if ( __Global.Settings.t9zP	)	return	;
+            if ( __Global.Settings.PreparingViewers	)	return	;
             if ( this.creatingElement == true )
             {
                 if ( this.drawingElement == true )

@@ -302,7 +302,7 @@ namespace LorlaRel.NDK.WinForms {
 			DRAROVEL_TemplatePrint _print,
 			string             _path
 		) {
-			Settings.p9zL    = this         ;
+			Settings.DesignerForm    = this         ;
 			refTemplate      = _print       ;
 			// All edits go to a copy of the template. refTemplate keeps the original values that
 			// restoreExtents and restoreControls copy back.
@@ -317,8 +317,8 @@ namespace LorlaRel.NDK.WinForms {
 			printManager     = new DRAROVEL_PrintManager()       ;
 			printManager.Template = template                 ;
 			 newElement.Created = false                      ;
-			 Settings.v9z9    = false                         ;
-			 Settings.v9z6    = false                         ;
+			 Settings.Wireframe    = false                         ;
+			 Settings.PaintingSuspended    = false                         ;
 			loadTemplate();
 
 			if ( currentPrinter.PageSize.X > currentPrinter.PageSize.Y ) {
@@ -517,7 +517,7 @@ namespace LorlaRel.NDK.WinForms {
 		) {
 			tmrPrepare.Enabled = false ;
 			try {
-				Settings.t9zP  = true ;
+				Settings.PreparingViewers  = true ;
 				Cursor = Cursors.AppStarting ;
 				prepareViewers        ()            ;
 				for ( int i = 0 ; i <= builder.ElementsCount-1 ; i++ ) {
@@ -532,7 +532,7 @@ namespace LorlaRel.NDK.WinForms {
 				}
 			}
 			finally {
-				Settings.t9zP  = false ;
+				Settings.PreparingViewers  = false ;
 				Cursor = Cursors.Default ;
 			}
 		}
@@ -543,7 +543,7 @@ namespace LorlaRel.NDK.WinForms {
 		) {
 			tmrResize.Enabled = false ;
 			// The flag set in pageChanged is cleared after the deferred resize has run.
-			Settings.v9z6  = false ;
+			Settings.PaintingSuspended  = false ;
 			updateBounds    () ;
 			templateView.InvalidateElements() ;
 		}
@@ -584,11 +584,11 @@ namespace LorlaRel.NDK.WinForms {
 			else {
 				// In wireframe mode elements resize immediately. Otherwise the resize is deferred
 				// to the 1 ms timer and the flag is set in the meantime.
-				if (Settings.v9z9) {
+				if (Settings.Wireframe) {
 					resizeElements    () ;
 				}
 				else {
-					Settings.v9z6  = true           ;
+					Settings.PaintingSuspended  = true           ;
 					if ( templateView.Visible )
 						templateView.OnResize( new EventArgs() );
 					tmrResize.Enabled  = true ;
@@ -1375,7 +1375,7 @@ namespace LorlaRel.NDK.WinForms {
 			object _sender ,
 			EventArgs _e
 		) {
-			Settings.v9z9 = chkWireframe.Checked ;
+			Settings.Wireframe = chkWireframe.Checked ;
 			templateView.InvalidateElements()   ;
 		}
 
@@ -2876,7 +2876,7 @@ namespace LorlaRel.NDK.WinForms {
 			// are switched only in code.
 			pageControl.ItemSize      = new Size( 0, 1 ) ;
 			pageControl.SizeMode      = TabSizeMode.Fixed ;
-			Settings.F9zt = pageControl ;
+			Settings.FocusControl = pageControl ;
 
 			tabModel.Text = _rsrc( GIS_RS_TPL_DESIGNER_MODEL ) ;
 			tabModel.Controls.Add( templateView ) ;

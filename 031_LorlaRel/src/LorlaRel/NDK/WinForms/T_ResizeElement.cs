@@ -766,7 +766,7 @@ namespace LorlaRel.NDK.WinForms
                 _params._e = _e ;
                 _params.owner = this ;
 
-                if ( (__Global.Settings.v9z6)  )
+                if ( (__Global.Settings.PaintingSuspended)  )
                     return ;
 
                 _params.ratio = _self.ControlParent.SizeRatio ;
@@ -779,7 +779,7 @@ namespace LorlaRel.NDK.WinForms
                 _params.w = Math.Abs(_self.Width);
                 _params.h = Math.Abs(_self.Height);
 
-                if ( ( __Global.Settings.v9z9 ) )
+                if ( ( __Global.Settings.Wireframe ) )
                 {
                     T_ResizeElement.DrawPlaceholder( ref _params ) ;
                     return ;

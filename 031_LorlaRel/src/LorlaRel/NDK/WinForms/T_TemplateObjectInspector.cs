@@ -170,8 +170,8 @@ public partial class T_TemplateObjectInspector : Panel
 
     // The settings lock is taken before building and released in finally, so it is released on the
     // early return for null and when any editor fails.
-    if (__Global.Settings.p9zL != null)
-      __Global.Settings.p9zL.Lock();
+    if (__Global.Settings.DesignerForm != null)
+      __Global.Settings.DesignerForm.Lock();
     try
     {
 
@@ -292,8 +292,8 @@ public partial class T_TemplateObjectInspector : Panel
     }
     finally
     {
-      if (__Global.Settings.p9zL != null)
-        __Global.Settings.p9zL.Unlock();
+      if (__Global.Settings.DesignerForm != null)
+        __Global.Settings.DesignerForm.Unlock();
     }
   }
 
