@@ -9,7 +9,7 @@ namespace Internal
     /// <summary>
     /// OpenCL Kernel pack.
     /// </summary>
-    internal class qq4 : LorlaRel.NDK.DRAROVEL_ObjectDisposable
+    internal class OpenCLKernelPack : LorlaRel.NDK.DRAROVEL_ObjectDisposable
     {
         #region Private
             #region Fields
@@ -51,7 +51,7 @@ namespace Internal
             /// <summary>
             /// Kernel pack constructor.
             /// </summary>
-            public  qq4()
+            public  OpenCLKernelPack()
             {
                
                 kernels = new TList<rqA>();
@@ -77,7 +77,7 @@ namespace Internal
             /// </summary>
             /// <param name="name">The name of the kernel</param>
             /// <returns>The task.</returns>
-            public rqA Vlb(string name)
+            public rqA GetKernel(string name)
             {
                 int i;
                 rqA result = null;
@@ -96,7 +96,7 @@ namespace Internal
             /// </summary>
             /// <param name="task">The parameter.</param>
             /// <param name="name">The name of the kernel.</param>
-            public void ll1(OqJ task, string name)
+            public void AddKernel(OqJ task, string name)
             {
                 // Names are not checked for duplicates; adding an existing name adds a second
                 // entry.
@@ -108,7 +108,7 @@ namespace Internal
             /// Deletes a kernel by name.
             /// </summary>
             /// <param name="name">The name of the kernel.</param>
-            public void DlI(string name)
+            public void DeleteKernel(string name)
             {
                 int i;                
                 i = indexOf(name);
@@ -122,7 +122,7 @@ namespace Internal
             /// <summary>
             /// Clears a list of kernels.
             /// </summary>
-            public void Plj()
+            public void ClearKernels()
             {
                 kernels.Clear();
             }
