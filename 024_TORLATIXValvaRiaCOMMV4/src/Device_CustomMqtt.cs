@@ -203,7 +203,7 @@ namespace TORLATIX.ValvaRiaCOMM_V4
             }
             isValid = false;
             // Sentinel for values never mapped in PreInit, always paired with isValid false.
-            return -999999;
+            return DeviceConstants.ERR_RETVALUE;
         }
 
         public MeasuringUnits GetValueUnit(Values valueID)
