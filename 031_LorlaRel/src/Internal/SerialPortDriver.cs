@@ -11,7 +11,7 @@ namespace Internal
     /// <summary>
     /// Serial Port Driver.
     /// </summary>
-    internal class Om4 : LorlaRel.NDK.DRAROVEL_BaseObjectDisposable
+    internal class SerialPortDriver : LorlaRel.NDK.DRAROVEL_BaseObjectDisposable
     {
         #region Private fields
 
@@ -19,7 +19,7 @@ namespace Internal
                private bool fRetry ;
                private int fLastComPort ;
                private int fComPort ;
-               private Imm fOnRead ;
+               private SerialDataEvent fOnRead ;
 
         #endregion
 
@@ -223,12 +223,12 @@ namespace Internal
         /// <summary>
         /// OnDataAvailable event.
         /// </summary>
-        public  event Imm OnDataAvailable
+        public  event SerialDataEvent OnDataAvailable
         {
             // Delegate.Combine and Remove accept null, so the first add and the last remove need
             // no special case.
-            add { fOnRead = Delegate.Combine( fOnRead, value ) as Imm; }
-            remove { fOnRead = Delegate.Remove( fOnRead, value ) as Imm; }
+            add { fOnRead = Delegate.Combine( fOnRead, value ) as SerialDataEvent; }
+            remove { fOnRead = Delegate.Remove( fOnRead, value ) as SerialDataEvent; }
         }
 
         #endregion
@@ -257,7 +257,7 @@ namespace Internal
         /// <summary>
         /// Public constructor.
         /// </summary>
-        public Om4(
+        public SerialPortDriver(
             )
         {
                 fRetry = false ;
