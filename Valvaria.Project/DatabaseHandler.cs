@@ -129,7 +129,7 @@ public class DatabaseHandler : IDatabaseHandler
     };
 
     public async Task<DbDataReader> ExecuteReaderAsync(DbConnection connection, string sql, object? parameters = null, int? commandTimeout = null, CancellationToken token = default) =>
-        (DbDataReader)await connection.ExecuteReaderAsync(new CommandDefinition(sql, parameters, commandTimeout: commandTimeout, cancellationToken: token));
+        await connection.ExecuteReaderAsync(new CommandDefinition(sql, parameters, commandTimeout: commandTimeout, cancellationToken: token));
 
     public T? ExecuteScalar<T>(DbConnection connection, string sql, object? parameters = null) =>
         connection.ExecuteScalar<T>(sql, parameters);

@@ -28,7 +28,7 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         private MonoSqliteProviderServices()
         {
-            _sqlGenerator = (DbProviderServices)((IServiceProvider)SQLiteProviderFactory.Instance).GetService(typeof(DbProviderServices));
+            _sqlGenerator = (DbProviderServices)SQLiteProviderFactory.Instance.GetService(typeof(DbProviderServices));
         }
 
         protected override string GetDbProviderManifestToken(DbConnection connection)

@@ -96,7 +96,7 @@ public class AggregateSolverHandler : ValidationSolverHandler
     /// </summary>
     private ConflictItem AggregateConflictItems(IEnumerable<ConflictItem> conflictItems)
     {
-        return new ConflictItem(conflictItems.SelectMany(c => (List<ConflictProperty>)c).ToList().GroupBy(p => p.PropertyName)
+        return new ConflictItem(conflictItems.SelectMany(c => c).ToList().GroupBy(p => p.PropertyName)
             .Select(g => g.First()));
     }
 }
