@@ -185,7 +185,7 @@ public class VideoGrabberServiceImpl : IApiVideoGrabberService, IApiVideoGrabber
         });
     }
 
-    #region Remote 2 - Repaint / RecordingTime / Overlay
+    #region Repaint / RecordingTime / Overlay
 
     public Task<VideoGrabberResponse> RepaintAsync(VideoGrabberRequest request)
     {
