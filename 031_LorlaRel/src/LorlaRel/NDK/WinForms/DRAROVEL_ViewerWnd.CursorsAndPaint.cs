@@ -28,15 +28,15 @@ namespace LorlaRel.NDK.WinForms
 		[System.ComponentModel.DefaultValue( typeof( Cursor ), "Default" )]
 		public Cursor CursorForSunPosition
 		{
-			get { return K6N0 ; }
-			set { K6N0 = value ; }
+			get { return cursorForSunPosition ; }
+			set { cursorForSunPosition = value ; }
 		}
 
 		[System.ComponentModel.DefaultValue( typeof( Cursor ), "Default" )]
 		public Cursor CursorFor3DSelect
 		{
-			get { return V6N4 ; }
-			set { V6N4 = value ; }
+			get { return cursorFor3DSelect ; }
+			set { cursorFor3DSelect = value ; }
 		}
 
 		[System.ComponentModel.DefaultValue( -10 )]
@@ -182,8 +182,8 @@ namespace LorlaRel.NDK.WinForms
 		[System.ComponentModel.DefaultValue( typeof( BorderStyle ), "Fixed3D" )]
 		public BorderStyle BorderStyle
 		{
-			get { return n6ZX ; }
-			set { n6ZX = value ; }
+			get { return borderStyle ; }
+			set { borderStyle = value ; }
 		}
 		#endregion
 
@@ -406,47 +406,47 @@ namespace LorlaRel.NDK.WinForms
 			ref cursorsData _context
 			)
 		{
-			_context.wnd.x6Zk       = loadCursor( ref _context, "HANDGRAB" ) ;
-			_context.wnd.l6ZF       = loadCursor( ref _context, "HANDPNT" ) ;
-			_context.wnd.G6Zm       = loadCursor( ref _context, "HANDZOOM" ) ;
+			_context.wnd.customCursorForDrag       = loadCursor( ref _context, "HANDGRAB" ) ;
+			_context.wnd.customCursorForSelect       = loadCursor( ref _context, "HANDPNT" ) ;
+			_context.wnd.customCursorForZoom       = loadCursor( ref _context, "HANDZOOM" ) ;
 			// The same resource is loaded twice, giving two separate Cursor objects.
-			_context.wnd.M6Zb       = loadCursor( ref _context, "HANDZOOM" ) ;
-			_context.wnd.l6Z1       = loadCursor( ref _context, "HANDEDIT" ) ;
-			_context.wnd.N6ZI       = loadCursor( ref _context, "HANDPNT" ) ;
-			_context.wnd.p6Zj       = loadCursor( ref _context, "CAMPOS" ) ;
-			_context.wnd.q6Z2       = loadCursor( ref _context, "CAMROT" ) ;
-			_context.wnd.J6Zi       = loadCursor( ref _context, "CAMXYZ" ) ;
-			_context.wnd.h6ZH       = loadCursor( ref _context, "CAMXY" ) ;
-			_context.wnd.R6ZC       = loadCursor( ref _context, "CAMZOOM" ) ;
-			_context.wnd.U6Zp       = loadCursor( ref _context, "SUNPOS" ) ;
-			_context.wnd.G6ZR       = loadCursor( ref _context, "HANDPNT" ) ;
+			_context.wnd.customCursorForZoomEx       = loadCursor( ref _context, "HANDZOOM" ) ;
+			_context.wnd.customCursorForEdit       = loadCursor( ref _context, "HANDEDIT" ) ;
+			_context.wnd.customCursorForUserDefined       = loadCursor( ref _context, "HANDPNT" ) ;
+			_context.wnd.customCursorForCameraPosition       = loadCursor( ref _context, "CAMPOS" ) ;
+			_context.wnd.customCursorForCameraRotation       = loadCursor( ref _context, "CAMROT" ) ;
+			_context.wnd.customCursorForCameraXYZ       = loadCursor( ref _context, "CAMXYZ" ) ;
+			_context.wnd.customCursorForCameraXY       = loadCursor( ref _context, "CAMXY" ) ;
+			_context.wnd.customCursorForCameraZoom       = loadCursor( ref _context, "CAMZOOM" ) ;
+			_context.wnd.customCursorForSunPosition       = loadCursor( ref _context, "SUNPOS" ) ;
+			_context.wnd.customCursorFor3DSelect       = loadCursor( ref _context, "HANDPNT" ) ;
 
 			if( isDefaultCursor( _context.wnd.CursorForDrag ) )
-				_context.wnd.z6N8    = _context.wnd.x6Zk ;
-			if( isDefaultCursor( _context.wnd.C6Ns ) )
-				_context.wnd.C6Ns    = _context.wnd.l6ZF ;
-			if( isDefaultCursor( _context.wnd.g6Ne ) )
-				_context.wnd.g6Ne    = _context.wnd.G6Zm ;
-			if( isDefaultCursor( _context.wnd.Q6Na ) )
-				_context.wnd.Q6Na    = _context.wnd.M6Zb ;
-			if( isDefaultCursor( _context.wnd.X6NT ) )
-				_context.wnd.X6NT    = _context.wnd.l6Z1 ;
-			if( isDefaultCursor( _context.wnd.j6NS ) )
-				_context.wnd.j6NS    = _context.wnd.N6ZI ;
-			if( isDefaultCursor( _context.wnd.B6NW ) )
-				_context.wnd.B6NW    = _context.wnd.p6Zj ;
-			if( isDefaultCursor( _context.wnd.a6Nq ) )
-				_context.wnd.a6Nq    = _context.wnd.q6Z2 ;
-			if( isDefaultCursor( _context.wnd.y6Nl ) )
-				_context.wnd.y6Nl    = _context.wnd.J6Zi ;
-			if( isDefaultCursor( _context.wnd.D6N5 ) )
-				_context.wnd.D6N5    = _context.wnd.h6ZH ;
-			if( isDefaultCursor( _context.wnd.I6Nh ) )
-				_context.wnd.I6Nh    = _context.wnd.R6ZC ;
-			if( isDefaultCursor( _context.wnd.K6N0 ) )
-				_context.wnd.K6N0    = _context.wnd.U6Zp ;
-			if( isDefaultCursor( _context.wnd.V6N4 ) )
-				_context.wnd.V6N4    = _context.wnd.G6ZR ;
+				_context.wnd.cursorForDrag    = _context.wnd.customCursorForDrag ;
+			if( isDefaultCursor( _context.wnd.cursorForSelect ) )
+				_context.wnd.cursorForSelect    = _context.wnd.customCursorForSelect ;
+			if( isDefaultCursor( _context.wnd.cursorForZoom ) )
+				_context.wnd.cursorForZoom    = _context.wnd.customCursorForZoom ;
+			if( isDefaultCursor( _context.wnd.cursorForZoomEx ) )
+				_context.wnd.cursorForZoomEx    = _context.wnd.customCursorForZoomEx ;
+			if( isDefaultCursor( _context.wnd.cursorForEdit ) )
+				_context.wnd.cursorForEdit    = _context.wnd.customCursorForEdit ;
+			if( isDefaultCursor( _context.wnd.cursorForUserDefined ) )
+				_context.wnd.cursorForUserDefined    = _context.wnd.customCursorForUserDefined ;
+			if( isDefaultCursor( _context.wnd.cursorForCameraPosition ) )
+				_context.wnd.cursorForCameraPosition    = _context.wnd.customCursorForCameraPosition ;
+			if( isDefaultCursor( _context.wnd.cursorForCameraRotation ) )
+				_context.wnd.cursorForCameraRotation    = _context.wnd.customCursorForCameraRotation ;
+			if( isDefaultCursor( _context.wnd.cursorForCameraXYZ ) )
+				_context.wnd.cursorForCameraXYZ    = _context.wnd.customCursorForCameraXYZ ;
+			if( isDefaultCursor( _context.wnd.cursorForCameraXY ) )
+				_context.wnd.cursorForCameraXY    = _context.wnd.customCursorForCameraXY ;
+			if( isDefaultCursor( _context.wnd.cursorForCameraZoom ) )
+				_context.wnd.cursorForCameraZoom    = _context.wnd.customCursorForCameraZoom ;
+			if( isDefaultCursor( _context.wnd.cursorForSunPosition ) )
+				_context.wnd.cursorForSunPosition    = _context.wnd.customCursorForSunPosition ;
+			if( isDefaultCursor( _context.wnd.cursorFor3DSelect ) )
+				_context.wnd.cursorFor3DSelect    = _context.wnd.customCursorFor3DSelect ;
 		}
 
 		internal global::SharpDX.Direct2D1.Bitmap convertBitmap(
@@ -458,7 +458,7 @@ namespace LorlaRel.NDK.WinForms
 
 			// Direct2D sizes are float, so width and height are rounded to whole pixels for the
 			// new bitmap.
-			var _bmp = new global::SharpDX.Direct2D1.Bitmap( T6Nf, new Size2( Convert.ToInt32( bmp.Size.Width ), Convert.ToInt32( bmp.Size.Height ) ), properties ) ;
+			var _bmp = new global::SharpDX.Direct2D1.Bitmap( dxTarget, new Size2( Convert.ToInt32( bmp.Size.Width ), Convert.ToInt32( bmp.Size.Height ) ), properties ) ;
 			_bmp.CopyFromBitmap( bmp ) ;
 
 			return _bmp ;
@@ -473,18 +473,18 @@ namespace LorlaRel.NDK.WinForms
 
 			// An empty viewer has nothing to paint, so the bitmap is left untouched and no lock is
 			// taken.
-			if( _context.wnd.l6JE.IsEmpty )
+			if( _context.wnd.oVwr.IsEmpty )
 				return ;
 
 			// Background work must finish before the bitmap is locked, or it could draw into the
 			// same bitmap during this paint.
 			_context.wnd.WaitForBackgroundProcesses() ;
-			_context.wnd.a6NN.LockBitmap() ;
+			_context.wnd.basemapHelper.LockBitmap() ;
 
 			// Incremental painting is switched off for this single full render and restored in the
 			// outer finally, so an exception cannot leave it disabled.
-			bool ip = _context.wnd.l6JE.IncrementalPaint;
-			_context.wnd.l6JE.IncrementalPaint = false;
+			bool ip = _context.wnd.oVwr.IncrementalPaint;
+			_context.wnd.oVwr.IncrementalPaint = false;
 
 			var _renCtx = new DRAROVEL_RendererContext();
 			try
@@ -503,15 +503,15 @@ namespace LorlaRel.NDK.WinForms
 
 				// Any context left from an earlier paint is released before a new one is created
 				// over this bitmap.
-				_context.wnd.n6Jz.ReleaseContext(  ) ;
+				_context.wnd.oRenderer.ReleaseContext(  ) ;
 
 				// User renderer and Graphics callbacks run only on a full paint; a partial paint
 				// draws the map and overlays only.
 				if( ( _context.full ) && ( _context.wnd.FOnBeforePaintRenderer != null ) )
 				{
-					_context.wnd.n6Jz.CreateContext(
+					_context.wnd.oRenderer.CreateContext(
 						_context.wnd as IGIS_ViewerParent,
-						_context.wnd.l6JE as IGIS_Viewer,
+						_context.wnd.oVwr as IGIS_Viewer,
 						_renCtx,
 						__Global.Point( 0, 0 ),
 						(int)__Global.RoundS( _context.bmp.Width ),
@@ -522,16 +522,16 @@ namespace LorlaRel.NDK.WinForms
 					// The end calls sit in finally so the renderer and viewer are closed even when
 					// a callback throws.
 					try {
-						_context.wnd.n6Jz.BeforeDraw() ;
-						_context.wnd.l6JE.BeginPaintInternal() ;
-						_context.wnd.n6Jz.PaintExtra( _context.wnd, null, _context.wnd.FOnBeforePaintRenderer ) ;
+						_context.wnd.oRenderer.BeforeDraw() ;
+						_context.wnd.oVwr.BeginPaintInternal() ;
+						_context.wnd.oRenderer.PaintExtra( _context.wnd, null, _context.wnd.FOnBeforePaintRenderer ) ;
 					}
 					finally {
-						_context.wnd.l6JE.EndPaintInternal() ;
-						_context.wnd.n6Jz.AfterDraw() ;
+						_context.wnd.oVwr.EndPaintInternal() ;
+						_context.wnd.oRenderer.AfterDraw() ;
 					}
 
-					_context.wnd.n6Jz.ReleaseContext(  ) ;
+					_context.wnd.oRenderer.ReleaseContext(  ) ;
 				}
 				if( ( _context.full ) && ( _context.wnd.FOnBeforePaint != null ) )
 				{
@@ -546,9 +546,9 @@ namespace LorlaRel.NDK.WinForms
 					}
 				}
 
-				_context.wnd.n6Jz.CreateContext(
+				_context.wnd.oRenderer.CreateContext(
 					_context.wnd as IGIS_ViewerParent,
-					_context.wnd.l6JE as IGIS_Viewer,
+					_context.wnd.oVwr as IGIS_Viewer,
 					_renCtx,
 					__Global.Point( 0, 0 ),
 					(int)__Global.RoundS( _context.bmp.Width ),
@@ -560,16 +560,16 @@ namespace LorlaRel.NDK.WinForms
 				try {
 					// Label registrations are reset before drawing so labels from the previous
 					// frame do not block placement in this one.
-					_context.wnd.l6JE.LabelsReg.Reset() ;
+					_context.wnd.oVwr.LabelsReg.Reset() ;
 
-					_context.wnd.n6Jz.BeforeDraw() ;
-					_context.wnd.l6JE.BeginPaintInternal() ;
-					_context.wnd.Draw( _context.wnd.n6Jz, DRAROVEL_DrawMode.All ) ;
+					_context.wnd.oRenderer.BeforeDraw() ;
+					_context.wnd.oVwr.BeginPaintInternal() ;
+					_context.wnd.Draw( _context.wnd.oRenderer, DRAROVEL_DrawMode.All ) ;
 				}
 				finally {
-					_context.wnd.l6JE.EndPaintInternal() ;
-					_context.wnd.n6Jz.AfterDraw() ;
-					_context.wnd.n6Jz.ReleaseContext(  ) ;
+					_context.wnd.oVwr.EndPaintInternal() ;
+					_context.wnd.oRenderer.AfterDraw() ;
+					_context.wnd.oRenderer.ReleaseContext(  ) ;
 
 					// Overlays are blended in the finally block, so whatever part of the map was
 					// drawn still gets its selection, charts and labels.
@@ -578,7 +578,7 @@ namespace LorlaRel.NDK.WinForms
 						// Selection uses the configured transparency; charts and labels are
 						// blended at 100.
 						if( _renCtx.Selection != null )
-							__Global.DrawRendererTransparentBitmap( _context.grph, _renCtx.Selection as System.Drawing.Bitmap, _context.wnd.l6JE.SelectionTransparency ) ;
+							__Global.DrawRendererTransparentBitmap( _context.grph, _renCtx.Selection as System.Drawing.Bitmap, _context.wnd.oVwr.SelectionTransparency ) ;
 
 						if( _renCtx.Charts != null )
 							__Global.DrawRendererTransparentBitmap( _context.grph, _renCtx.Charts as System.Drawing.Bitmap, 100 ) ;
@@ -594,9 +594,9 @@ namespace LorlaRel.NDK.WinForms
 					// AfterPaint, each over the already blended overlays.
 					if( ( _context.full ) && ( _context.wnd.FOnPaintExtra != null ) )
 					{
-						_context.wnd.n6Jz.CreateContext(
+						_context.wnd.oRenderer.CreateContext(
 							_context.wnd as IGIS_ViewerParent,
-							_context.wnd.l6JE as IGIS_Viewer,
+							_context.wnd.oVwr as IGIS_Viewer,
 							_renCtx,
 							__Global.Point( 0, 0 ),
 							(int)__Global.RoundS( _context.bmp.Width ),
@@ -605,15 +605,15 @@ namespace LorlaRel.NDK.WinForms
 							_context.wnd.FontScale
 						) ;
 						try {
-							_context.wnd.n6Jz.BeforeDraw() ;
-							_context.wnd.l6JE.BeginPaintInternal() ;
-							_context.wnd.n6Jz.PaintExtra( _context.wnd, null, _context.wnd.FOnPaintExtra ) ;
+							_context.wnd.oRenderer.BeforeDraw() ;
+							_context.wnd.oVwr.BeginPaintInternal() ;
+							_context.wnd.oRenderer.PaintExtra( _context.wnd, null, _context.wnd.FOnPaintExtra ) ;
 						}
 						finally {
-							_context.wnd.l6JE.EndPaintInternal() ;
-							_context.wnd.n6Jz.AfterDraw() ;
+							_context.wnd.oVwr.EndPaintInternal() ;
+							_context.wnd.oRenderer.AfterDraw() ;
 						}
-						_context.wnd.n6Jz.ReleaseContext(  ) ;
+						_context.wnd.oRenderer.ReleaseContext(  ) ;
 					}
 
 					if( ( _context.full ) && ( _context.wnd.FOnAfterPaint != null ) )
@@ -629,9 +629,9 @@ namespace LorlaRel.NDK.WinForms
 
 					if( ( _context.full ) && ( _context.wnd.FOnAfterPaintRenderer != null ) )
 					{
-						_context.wnd.n6Jz.CreateContext(
+						_context.wnd.oRenderer.CreateContext(
 							_context.wnd as IGIS_ViewerParent,
-							_context.wnd.l6JE as IGIS_Viewer,
+							_context.wnd.oVwr as IGIS_Viewer,
 							_renCtx,
 							__Global.Point( 0, 0 ),
 							(int)__Global.RoundS( _context.bmp.Width ),
@@ -640,15 +640,15 @@ namespace LorlaRel.NDK.WinForms
 							_context.wnd.FontScale
 						) ;
 						try {
-							_context.wnd.n6Jz.BeforeDraw() ;
-							_context.wnd.l6JE.BeginPaintInternal() ;
-							_context.wnd.n6Jz.PaintExtra( _context.wnd, null, _context.wnd.FOnAfterPaintRenderer ) ;
+							_context.wnd.oRenderer.BeforeDraw() ;
+							_context.wnd.oVwr.BeginPaintInternal() ;
+							_context.wnd.oRenderer.PaintExtra( _context.wnd, null, _context.wnd.FOnAfterPaintRenderer ) ;
 						}
 						finally {
-							_context.wnd.l6JE.EndPaintInternal() ;
-							_context.wnd.n6Jz.AfterDraw() ;
+							_context.wnd.oVwr.EndPaintInternal() ;
+							_context.wnd.oRenderer.AfterDraw() ;
 						}
-						_context.wnd.n6Jz.ReleaseContext(  ) ;
+						_context.wnd.oRenderer.ReleaseContext(  ) ;
 					}
 				}
 			}
@@ -660,10 +660,10 @@ namespace LorlaRel.NDK.WinForms
 				_renCtx = (DRAROVEL_RendererContext)ctx ;
 				restoreVisiblity( ref _context, ref store ) ;
 
-				_context.wnd.l6JE.IncrementalPaint = ip;
+				_context.wnd.oVwr.IncrementalPaint = ip;
 				// Unlocked last, after layer flags and incremental mode are back, so no other code
 				// sees the bitmap with temporary state.
-				_context.wnd.a6NN.UnlockBitmap() ;
+				_context.wnd.basemapHelper.UnlockBitmap() ;
 			}
 		}
 
@@ -673,17 +673,17 @@ namespace LorlaRel.NDK.WinForms
 		) {
 			int i ;
 
-			int count = _context.wnd.l6JE.Items.Count ;
+			int count = _context.wnd.oVwr.Items.Count ;
 			// The array matches the current layer count; restoreVisiblity indexes it by the same
 			// count, so layers must not be added or removed during the paint.
 			Array.Resize( ref store.basemap_store, count );
-			for( i = 0 ; i < _context.wnd.l6JE.Items.Count ; i++ )
+			for( i = 0 ; i < _context.wnd.oVwr.Items.Count ; i++ )
 			{
-				store.basemap_store[i] = ( _context.wnd.l6JE.Items[i] as DRAROVEL_Layer).Basemap ;
+				store.basemap_store[i] = ( _context.wnd.oVwr.Items[i] as DRAROVEL_Layer).Basemap ;
 				// Only layers that had the flag are changed, and restore sets the flag back only
 				// on those, leaving the others untouched.
 				if( store.basemap_store[i] )
-					( _context.wnd.l6JE.Items[i] as DRAROVEL_Layer).Basemap = false ;
+					( _context.wnd.oVwr.Items[i] as DRAROVEL_Layer).Basemap = false ;
 			}
 		}
 
@@ -696,10 +696,10 @@ namespace LorlaRel.NDK.WinForms
 			if( store.basemap_store == null )
 				return;
 
-			for( i = 0 ; i < _context.wnd.l6JE.Items.Count ; i++ )
+			for( i = 0 ; i < _context.wnd.oVwr.Items.Count ; i++ )
 			{
 				if( store.basemap_store[i] )
-					( _context.wnd.l6JE.Items[i] as DRAROVEL_Layer).Basemap = store.basemap_store[i] ;
+					( _context.wnd.oVwr.Items[i] as DRAROVEL_Layer).Basemap = store.basemap_store[i] ;
 			}
 		}
 
@@ -710,7 +710,7 @@ namespace LorlaRel.NDK.WinForms
 
 			// A running update is cancelled first so it does not paint over the gesture's
 			// feedback.
-			_context.wnd.U6NJ.UpdateCancel() ;
+			_context.wnd.helper.UpdateCancel() ;
 
 			// Gesture coordinates are in screen space; they are converted to client coordinates
 			// before tracking starts.
@@ -722,12 +722,12 @@ namespace LorlaRel.NDK.WinForms
 
 			// The gesture argument is stored as an int before the gesture starts, so the handlers
 			// read the value for this gesture.
-			_context.wnd.e6Z3 = (int)_context.gi.ullArguments ;
-			_context.wnd.U6NJ.GestureBegin() ;
+			_context.wnd.gestureDistance = (int)_context.gi.ullArguments ;
+			_context.wnd.helper.GestureBegin() ;
 
 			// In 3D view the 3D handler gets the gesture start too, after the 2D one.
 			if( _context.wnd.View3D )
-				_context.wnd.T6NV.GestureBegin() ;
+				_context.wnd.oViewer3D.GestureBegin() ;
 		}
 		#endregion
 	}

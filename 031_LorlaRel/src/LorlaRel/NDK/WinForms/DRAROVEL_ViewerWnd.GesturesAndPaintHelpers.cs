@@ -22,7 +22,7 @@ namespace LorlaRel.NDK.WinForms
             ref DRAROVEL_ViewerWnd.Fm7 _gesture
         ) {
              // Handles a zoom-and-pan gesture. gi.ullArguments carries the current finger
-             // distance; e6Z3 holds the distance from the previous message, so the ratio between
+             // distance; gestureDistance holds the distance from the previous message, so the ratio between
              // them is the step zoom factor.
              int dX, dY      ;
              double Z_Factor ;
@@ -30,7 +30,7 @@ namespace LorlaRel.NDK.WinForms
 
              // Messages that arrive while the viewer has no active gesture are dropped and leave
              // the stored points untouched.
-             if( !_gesture.ud.U6NJ.GestureActive() )
+             if( !_gesture.ud.helper.GestureActive() )
                  return;
 
              dX = 0;
@@ -41,31 +41,31 @@ namespace LorlaRel.NDK.WinForms
              // in client coordinates.
              ptclient = _gesture.ud.PointToClient( ptclient );
 
-            if ( (_gesture.ud.p6Zd.X != ptclient.X) || (_gesture.ud.p6Zd.Y != ptclient.Y) )
+            if ( (_gesture.ud.mousePosition.X != ptclient.X) || (_gesture.ud.mousePosition.Y != ptclient.Y) )
             {
                 // The pan delta is taken only while the point lies inside the canvas in unscaled
                 // units (size divided by ControlCanvasScale); outside it dX and dY stay 0, so only
                 // zoom applies.
                 if ( ptclient.X >= 0 && ptclient.Y >= 0 && ptclient.X <= (double)_gesture.ud.ControlCanvasWidth()  / (double)_gesture.ud.ControlCanvasScale() &&
                                                            ptclient.Y <= (double)_gesture.ud.ControlCanvasHeight() / (double)_gesture.ud.ControlCanvasScale()) {
-                    dX = _gesture.ud.p6Zd.X - ptclient.X;
-                    dY = _gesture.ud.p6Zd.Y - ptclient.Y;
+                    dX = _gesture.ud.mousePosition.X - ptclient.X;
+                    dY = _gesture.ud.mousePosition.Y - ptclient.Y;
                 }
             }
 
             // Any movement in this gesture must not later be reported as a long tap.
-            _gesture.ud.U6NJ.GestureCancelLongTap();
+            _gesture.ud.helper.GestureCancelLongTap();
 
 
-             // L6ZO set to int.MinValue marks that no earlier message exists in this gesture, so
+             // lastMousePosition set to int.MinValue marks that no earlier message exists in this gesture, so
              // the first message only records the start state.
-             if ( (_gesture.ud.L6ZO.X != int.MinValue) && (_gesture.ud.L6ZO.Y != int.MinValue) ) {
+             if ( (_gesture.ud.lastMousePosition.X != int.MinValue) && (_gesture.ud.lastMousePosition.Y != int.MinValue) ) {
 
                     if ( _gesture.ud.View3D )
                     {
                         // In 3D the raw distance ratio is passed on, e.g. 220 / 200 gives 1.1.
-                        Z_Factor = (uint)_gesture.gi.ullArguments / (double)_gesture.ud.e6Z3;
-                        _gesture.ud.T6NV.DoGesture(
+                        Z_Factor = (uint)_gesture.gi.ullArguments / (double)_gesture.ud.gestureDistance;
+                        _gesture.ud.oViewer3D.DoGesture(
                             (short)dX,
                             (short)dY,
                             (short)ptclient.X,
@@ -79,16 +79,16 @@ namespace LorlaRel.NDK.WinForms
                     else
                     {
                         if( ( dX!= 0 ) || ( dY != 0 ) )
-                            _gesture.ud.U6NJ.DoDrag(
+                            _gesture.ud.helper.DoDrag(
                                 RTL.__Global.RoundS(dX * _gesture.ud.ControlCanvasScale()),
                                 RTL.__Global.RoundS(dY * _gesture.ud.ControlCanvasScale())
                                                   );
                         // In 2D the ratio is squared before zooming, e.g. 220 / 200 = 1.1 gives a
                         // zoom of 1.21. A factor of exactly 1.0 skips the zoom call.
-                        Z_Factor = Math.Pow( (uint)_gesture.gi.ullArguments / (double)_gesture.ud.e6Z3,
+                        Z_Factor = Math.Pow( (uint)_gesture.gi.ullArguments / (double)_gesture.ud.gestureDistance,
                                   2) ;
                         if( Z_Factor != 1.0)
-                            _gesture.ud.U6NJ.DoZoom(
+                            _gesture.ud.helper.DoZoom(
                                 RTL.__Global.RoundS(ptclient.X * _gesture.ud.ControlCanvasScale()),
                                 RTL.__Global.RoundS(ptclient.Y * _gesture.ud.ControlCanvasScale()),
                                 Z_Factor,
@@ -98,18 +98,18 @@ namespace LorlaRel.NDK.WinForms
                     }
                 // Stores the current distance as the base for the next message's ratio. This
                 // happens only after a previous message exists.
-                _gesture.ud.e6Z3 = (int)_gesture.gi.ullArguments ;
+                _gesture.ud.gestureDistance = (int)_gesture.gi.ullArguments ;
             }
 
             // The previous point becomes the last point, which removes the int.MinValue "first
             // message" mark.
-            _gesture.ud.L6ZO.X = _gesture.ud.p6Zd.X ;
-            _gesture.ud.L6ZO.Y = _gesture.ud.p6Zd.Y ;
+            _gesture.ud.lastMousePosition.X = _gesture.ud.mousePosition.X ;
+            _gesture.ud.lastMousePosition.Y = _gesture.ud.mousePosition.Y ;
 
-            // Subtracting the delta moves p6Zd to the new client point. When the point was outside
-            // the canvas, p6Zd stays where it was.
-            _gesture.ud.p6Zd.X = _gesture.ud.p6Zd.X - dX ;
-            _gesture.ud.p6Zd.Y = _gesture.ud.p6Zd.Y - dY ;
+            // Subtracting the delta moves mousePosition to the new client point. When the point was outside
+            // the canvas, mousePosition stays where it was.
+            _gesture.ud.mousePosition.X = _gesture.ud.mousePosition.X - dX ;
+            _gesture.ud.mousePosition.Y = _gesture.ud.mousePosition.Y - dY ;
 
         }
 
@@ -125,7 +125,7 @@ namespace LorlaRel.NDK.WinForms
             Point  pt_curr ;
             Point ptclient = new Point();
 
-             if( !_gesture.ud.U6NJ.GestureActive() )
+             if( !_gesture.ud.helper.GestureActive() )
                  return;
 
             ptclient.X = (int)_gesture.gi.ptsLocation.x;
@@ -141,35 +141,35 @@ namespace LorlaRel.NDK.WinForms
                )
             return;
 
-            if ( (_gesture.ud.L6ZO.X != int.MinValue) && (_gesture.ud.L6ZO.Y != int.MinValue) ) {
+            if ( (_gesture.ud.lastMousePosition.X != int.MinValue) && (_gesture.ud.lastMousePosition.Y != int.MinValue) ) {
                 if ( _gesture.ud.View3D )
                 {
                     if ( _gesture.gi.ullArguments == 0 )
-                        _gesture.ud.T6NV.DoGesture(
-                            (short)(_gesture.ud.p6Zd.X - pt_curr.X),
-                            (short)(_gesture.ud.p6Zd.Y - pt_curr.Y),
+                        _gesture.ud.oViewer3D.DoGesture(
+                            (short)(_gesture.ud.mousePosition.X - pt_curr.X),
+                            (short)(_gesture.ud.mousePosition.Y - pt_curr.Y),
                             0,0,1.0,0,0,0
                         );
                     else
-                        _gesture.ud.T6NV.DoGesture(
+                        _gesture.ud.oViewer3D.DoGesture(
                             0,0,0,0,1.0,
-                            (short)(pt_curr.X - _gesture.ud.p6Zd.X),
-                            (short)(pt_curr.Y - _gesture.ud.p6Zd.Y),
+                            (short)(pt_curr.X - _gesture.ud.mousePosition.X),
+                            (short)(pt_curr.Y - _gesture.ud.mousePosition.Y),
                             1.0
                         );
                 }
                 else
-                    _gesture.ud.U6NJ.DoDrag(
-                            RTL.__Global.RoundS((_gesture.ud.p6Zd.X - pt_curr.X) * _gesture.ud.ControlCanvasScale()),
-                            RTL.__Global.RoundS((_gesture.ud.p6Zd.Y - pt_curr.Y) * _gesture.ud.ControlCanvasScale())
+                    _gesture.ud.helper.DoDrag(
+                            RTL.__Global.RoundS((_gesture.ud.mousePosition.X - pt_curr.X) * _gesture.ud.ControlCanvasScale()),
+                            RTL.__Global.RoundS((_gesture.ud.mousePosition.Y - pt_curr.Y) * _gesture.ud.ControlCanvasScale())
                     );
             }
 
-            _gesture.ud.L6ZO.X = _gesture.ud.p6Zd.X;
-            _gesture.ud.L6ZO.Y = _gesture.ud.p6Zd.Y;
+            _gesture.ud.lastMousePosition.X = _gesture.ud.mousePosition.X;
+            _gesture.ud.lastMousePosition.Y = _gesture.ud.mousePosition.Y;
 
-            _gesture.ud.p6Zd.X = pt_curr.X;
-            _gesture.ud.p6Zd.Y = pt_curr.Y;
+            _gesture.ud.mousePosition.X = pt_curr.X;
+            _gesture.ud.mousePosition.Y = pt_curr.Y;
 
         }
 
@@ -182,16 +182,16 @@ namespace LorlaRel.NDK.WinForms
         ) {
             // Ends the gesture. In 2D it then animates a fit to the screen and schedules a
             // repaint. Nothing happens when no gesture is active.
-            if ( _gesture.ud.U6NJ.GestureActive() )
+            if ( _gesture.ud.helper.GestureActive() )
             {
                 if ( _gesture.ud.View3D )
                 {
-                    _gesture.ud.T6NV.GestureEnd();
+                    _gesture.ud.oViewer3D.GestureEnd();
                 }
-                _gesture.ud.U6NJ.GestureEnd(true) ;
+                _gesture.ud.helper.GestureEnd(true) ;
                 if( !_gesture.ud.View3D ) {
-                    _gesture.ud.U6NJ.FitScreenAnimation() ;
-                    _gesture.ud.U6NJ.UpdateDelayed() ;
+                    _gesture.ud.helper.FitScreenAnimation() ;
+                    _gesture.ud.helper.UpdateDelayed() ;
                 }
             }
         }
@@ -239,12 +239,12 @@ namespace LorlaRel.NDK.WinForms
             }
 
             Internal.sma.I6Ze( this, x, y,
-                        width, height, t6ZA
+                        width, height, drawingColor1
                      );
         }
 
         /// <summary>
-        /// Draws an XOR line between two client points in colour t6ZA.
+        /// Draws an XOR line between two client points in colour drawingColor1.
         /// </summary>
         internal void j6Jq(
             int _x1,
@@ -254,7 +254,7 @@ namespace LorlaRel.NDK.WinForms
         )
         {
             Internal.sma.A6Za( this, _x1, _y1,
-                        _x2, _y2, t6ZA
+                        _x2, _y2, drawingColor1
                      );
         }
 
@@ -357,20 +357,20 @@ namespace LorlaRel.NDK.WinForms
                           ref DRAROVEL_ViewerWnd.vmv _paint
         ) {
             bool use_full = false;
-            // M6NA guards against running again while painting; B6Nn allows it.
-            if ( _paint.ue.M6NA && !_paint.ue.B6Nn )
+            // bInOwnPaint guards against running again while painting; bFlashing allows it.
+            if ( _paint.ue.bInOwnPaint && !_paint.ue.bFlashing )
                 return use_full;
-            _paint.ue.M6NA = true;
+            _paint.ue.bInOwnPaint = true;
 
-            if( ( _paint.ue.x6N9 && _paint.ue.K6N6 ) )
-                _paint.ue.Q6NF.AssignDrawContext(
-                    _paint.ue.q6NP,
+            if( ( _paint.ue.useDirectX && _paint.ue.bTopmostOnTarget ) )
+                _paint.ue.renderContextTopmost.AssignDrawContext(
+                    _paint.ue.d2dFactory,
                     _paint.rt,
                     null
                 );
             else
-            if( ( _paint.ue.S6NL && _paint.ue.k6Nt ) )
-                _paint.ue.Q6NF.AssignDrawContext(
+            if( ( _paint.ue.useSkia && _paint.ue.bTopmostOnCanvas ) )
+                _paint.ue.renderContextTopmost.AssignDrawContext(
                     null,
                     _paint.skcnv,
                     null
@@ -379,89 +379,89 @@ namespace LorlaRel.NDK.WinForms
             {
                 // A base map whose size no longer matches the viewer is cleared so that a
                 // correctly sized one is assigned below.
-                if( ( _paint.ue.Q6NF.BaseMap != null ) )
+                if( ( _paint.ue.renderContextTopmost.BaseMap != null ) )
                 {
-                    if( _paint.ue.Q6NF.BaseMap is global::SharpDX.Direct2D1.Bitmap )
+                    if( _paint.ue.renderContextTopmost.BaseMap is global::SharpDX.Direct2D1.Bitmap )
                     {
-                        if( ( ( _paint.ue.Q6NF.BaseMap as global::SharpDX.Direct2D1.Bitmap ).Size.Width  != _paint.ue.Width  ) ||
-                            ( ( _paint.ue.Q6NF.BaseMap as global::SharpDX.Direct2D1.Bitmap ).Size.Height != _paint.ue.Height )
+                        if( ( ( _paint.ue.renderContextTopmost.BaseMap as global::SharpDX.Direct2D1.Bitmap ).Size.Width  != _paint.ue.Width  ) ||
+                            ( ( _paint.ue.renderContextTopmost.BaseMap as global::SharpDX.Direct2D1.Bitmap ).Size.Height != _paint.ue.Height )
                           )
-                            _paint.ue.Q6NF.Clear();
+                            _paint.ue.renderContextTopmost.Clear();
                     }
                     else
                     if(
-                            !_paint.ue.n6Jz.OnPaintClearTopContextBaseMap(
-                                                _paint.ue.Q6NF,
+                            !_paint.ue.oRenderer.OnPaintClearTopContextBaseMap(
+                                                _paint.ue.renderContextTopmost,
                                                 _paint.ue.Width,
                                                 _paint.ue.Height
                                             )
                         )
-                    if( ( ( _paint.ue.Q6NF.BaseMap as System.Drawing.Bitmap ).Width  != _paint.ue.Width  ) ||
-                        ( ( _paint.ue.Q6NF.BaseMap as System.Drawing.Bitmap ).Height != _paint.ue.Height )
+                    if( ( ( _paint.ue.renderContextTopmost.BaseMap as System.Drawing.Bitmap ).Width  != _paint.ue.Width  ) ||
+                        ( ( _paint.ue.renderContextTopmost.BaseMap as System.Drawing.Bitmap ).Height != _paint.ue.Height )
                       )
-                        _paint.ue.Q6NF.Clear();
+                        _paint.ue.renderContextTopmost.Clear();
                 }
 
                 // An existing base map is reused but wiped, so stale pixels from the last pass do
                 // not show through.
-                if( _paint.ue.Q6NF.BaseMap == null )
-                    _paint.ue.Q6NF.AssignBaseMap(
+                if( _paint.ue.renderContextTopmost.BaseMap == null )
+                    _paint.ue.renderContextTopmost.AssignBaseMap(
                         null,
                         true
                     );
                 else
-                if( _paint.ue.Q6NF.BaseMap is global::SharpDX.Direct2D1.Bitmap )
+                if( _paint.ue.renderContextTopmost.BaseMap is global::SharpDX.Direct2D1.Bitmap )
                     t6JK( ref _paint,
-                                   _paint.ue.Q6NF.BaseMap as global::SharpDX.Direct2D1.Bitmap
+                                   _paint.ue.renderContextTopmost.BaseMap as global::SharpDX.Direct2D1.Bitmap
                     );
                 else
                 if(
-                    !_paint.ue.n6Jz.OnPaintClearBitmap(
-                        _paint.ue.Q6NF.BaseMap
+                    !_paint.ue.oRenderer.OnPaintClearBitmap(
+                        _paint.ue.renderContextTopmost.BaseMap
                     )
                 )
                     LorlaRel.RTL.__Global.ClearRendererTransparentBitmap(
-                        _paint.ue.Q6NF.BaseMap as System.Drawing.Bitmap
+                        _paint.ue.renderContextTopmost.BaseMap as System.Drawing.Bitmap
                     ) ;
 
-                if( _paint.ue.x6N9 )
-                    _paint.ue.Q6NF.AssignDrawContext(
-                        _paint.ue.q6NP,
+                if( _paint.ue.useDirectX )
+                    _paint.ue.renderContextTopmost.AssignDrawContext(
+                        _paint.ue.d2dFactory,
                         null,
                         _paint.rt
                     );
             }
 
-            if ( _paint.ue.C6ZZ )
-                _paint.ue.Q6NF.AssignLabels(
+            if ( _paint.ue.bTopmostLabels )
+                _paint.ue.renderContextTopmost.AssignLabels(
                     null,
                     true
                 );
             else
-                _paint.ue.Q6NF.AssignLabels( null, false );
+                _paint.ue.renderContextTopmost.AssignLabels( null, false );
 
             // The outer finally always clears the draw context and resets the reentry flag, even
             // if context creation or drawing throws.
             try
             {
-                _paint.ue.n6Jz.ReleaseContext() ;
+                _paint.ue.oRenderer.ReleaseContext() ;
 
-                if     ( _paint.ue.x6N9 )
-                    ( _paint.ue.n6Jz as LorlaRel.NDK.SharpDX.DRAROVEL_RendererSharpDX ).CreateContextEx(
+                if     ( _paint.ue.useDirectX )
+                    ( _paint.ue.oRenderer as LorlaRel.NDK.SharpDX.DRAROVEL_RendererSharpDX ).CreateContextEx(
                         _paint.ue as IGIS_ViewerParent,
-                        _paint.ue.l6JE as LorlaRel.NDK.IGIS_Viewer,
-                        _paint.ue.Q6NF,
+                        _paint.ue.oVwr as LorlaRel.NDK.IGIS_Viewer,
+                        _paint.ue.renderContextTopmost,
                         LorlaRel.RTL.__Global.Point(0, 0),
                         _paint.ue.Width,
                         _paint.ue.Height,
                         _paint.ue.PPI,
                         _paint.ue.FontScale
                     ) ;
-                else if( _paint.ue.S6NL )
-                        _paint.ue.n6Jz.OnPaintCreateContextEx(
+                else if( _paint.ue.useSkia )
+                        _paint.ue.oRenderer.OnPaintCreateContextEx(
                             _paint.ue as IGIS_ViewerParent,
-                            _paint.ue.l6JE as LorlaRel.NDK.IGIS_Viewer,
-                            _paint.ue.Q6NF,
+                            _paint.ue.oVwr as LorlaRel.NDK.IGIS_Viewer,
+                            _paint.ue.renderContextTopmost,
                             LorlaRel.RTL.__Global.Point(0, 0),
                             _paint.ue.Width,
                             _paint.ue.Height,
@@ -469,10 +469,10 @@ namespace LorlaRel.NDK.WinForms
                             _paint.ue.FontScale
                         ) ;
                 else
-                    _paint.ue.n6Jz.CreateContext(
+                    _paint.ue.oRenderer.CreateContext(
                         _paint.ue as IGIS_ViewerParent,
-                        _paint.ue.l6JE as LorlaRel.NDK.IGIS_Viewer,
-                        _paint.ue.Q6NF,
+                        _paint.ue.oVwr as LorlaRel.NDK.IGIS_Viewer,
+                        _paint.ue.renderContextTopmost,
                         LorlaRel.RTL.__Global.Point(0, 0),
                         _paint.ue.Width,
                         _paint.ue.Height,
@@ -485,28 +485,28 @@ namespace LorlaRel.NDK.WinForms
                 try
                 {
                     // Label collision registration is reset before each pass.
-                    _paint.ue.l6JE.LabelsReg.Reset();
+                    _paint.ue.oVwr.LabelsReg.Reset();
 
-                    _paint.ue.n6Jz.BeforeDraw() ;
+                    _paint.ue.oRenderer.BeforeDraw() ;
 
-                    _paint.ue.l6JE.BeginPaintInternal();
+                    _paint.ue.oVwr.BeginPaintInternal();
 
                     if ( _paint.ue.FOnBeforeUpdate != null )
                         _paint.ue.FOnBeforeUpdate(
                             _paint.ue as Object,
                             new DRAROVEL_RendererEventArgs(
-                                 _paint.ue.n6Jz, DRAROVEL_DrawMode.Top )
+                                 _paint.ue.oRenderer, DRAROVEL_DrawMode.Top )
                         );
 
                     if ( _paint.ue.FOnUpdate != null )
                         _paint.ue.FOnUpdate(
                            _paint.ue as Object,
                            new DRAROVEL_RendererEventArgs(
-                               _paint.ue.n6Jz, DRAROVEL_DrawMode.Top
+                               _paint.ue.oRenderer, DRAROVEL_DrawMode.Top
                            )
                        );
                     else
-                        _paint.ue.Draw( _paint.ue.n6Jz, DRAROVEL_DrawMode.Top ) ;
+                        _paint.ue.Draw( _paint.ue.oRenderer, DRAROVEL_DrawMode.Top ) ;
                 }
                 finally
                 {
@@ -514,22 +514,22 @@ namespace LorlaRel.NDK.WinForms
                         _paint.ue.FOnAfterUpdate(
                             _paint.ue as Object,
                             new DRAROVEL_RendererEventArgs(
-                                _paint.ue.n6Jz, DRAROVEL_DrawMode.Top
+                                _paint.ue.oRenderer, DRAROVEL_DrawMode.Top
                             )
                         );
-                    _paint.ue.l6JE.EndPaintInternal();
-                    _paint.ue.n6Jz.AfterDraw() ;
+                    _paint.ue.oVwr.EndPaintInternal();
+                    _paint.ue.oRenderer.AfterDraw() ;
 
-                    if ( !( _paint.ue.x6N9 && _paint.ue.K6N6 ) &&
-                         !( _paint.ue.S6NL && _paint.ue.k6Nt )
+                    if ( !( _paint.ue.useDirectX && _paint.ue.bTopmostOnTarget ) &&
+                         !( _paint.ue.useSkia && _paint.ue.bTopmostOnCanvas )
                        )
                         use_full = true ;
                 }
             }
             finally
             {
-                _paint.ue.Q6NF.ClearDrawContext() ;
-                _paint.ue.M6NA = false;
+                _paint.ue.renderContextTopmost.ClearDrawContext() ;
+                _paint.ue.bInOwnPaint = false;
             }
             return use_full;
         }

@@ -25,7 +25,7 @@ namespace LorlaRel.NDK.WinForms
 			int y      = _e.Y ;
 
 			if( InPaint ) {
-				U6NJ.UpdateCancelOptional() ;
+				helper.UpdateCancelOptional() ;
 				return ;
 			}
 
@@ -34,21 +34,21 @@ namespace LorlaRel.NDK.WinForms
 			if( IsEmpty )
 				return ;
 
-			if( U6NJ.GestureActive() )
+			if( helper.GestureActive() )
 				return;
 
 			ensurePointerMode() ;
 			// A press that cancels a pending optional update is consumed here, so it starts no
 			// drag, zoom or edit.
-			if( U6NJ.UpdateCancelOptional() ) return ;
+			if( helper.UpdateCancelOptional() ) return ;
 
 			var ptr = currentPointerMode() ;
 
 			// In 3D the 2D modes below are never entered; select mode feeds gesture tracking,
-			// other modes pass only the j6Nx button to the 3D view.
+			// other modes pass only the modeMouseButton button to the 3D view.
 			if( View3D == true ) {
-				if( T6NV.Mode == DRAROVEL_Viewer3DMode.Select ) {
-					U6NJ.GestureMouseDown( ( ( Control.ModifierKeys & Keys.Shift     ) != 0 ),
+				if( oViewer3D.Mode == DRAROVEL_Viewer3DMode.Select ) {
+					helper.GestureMouseDown( ( ( Control.ModifierKeys & Keys.Shift     ) != 0 ),
 					                       ( ( Control.ModifierKeys & Keys.Alt       ) != 0 ),
 					                       ( ( Control.ModifierKeys & Keys.Control   ) != 0 ),
 					                       ( ( Control.MouseButtons & MouseButtons.Left) != 0 ),
@@ -59,9 +59,9 @@ namespace LorlaRel.NDK.WinForms
 					                       x, y ) ;
 				}
 				else {
-					if( j6Nx == _e.Button ) {
+					if( modeMouseButton == _e.Button ) {
 						// Coordinates are cast to short, so values outside -32768..32767 wrap.
-						T6NV.DoMouseDown( (short)(x), (short)(y) );
+						oViewer3D.DoMouseDown( (short)(x), (short)(y) );
 					}
 				}
 				return ;
@@ -71,7 +71,7 @@ namespace LorlaRel.NDK.WinForms
 			// 2D gestures and modes.
 			if( IsBusy ) return ;
 
-			U6NJ.GestureMouseDown( ( ( Control.ModifierKeys  & Keys.Shift     ) != 0 ),
+			helper.GestureMouseDown( ( ( Control.ModifierKeys  & Keys.Shift     ) != 0 ),
 			                       ( ( Control.ModifierKeys  & Keys.Alt       ) != 0 ),
 			                       ( ( Control.ModifierKeys  & Keys.Control   ) != 0 ),
 			                       ( ( Control.MouseButtons  & MouseButtons.Left  ) != 0 ),
@@ -80,39 +80,39 @@ namespace LorlaRel.NDK.WinForms
 			                       ptr == DRAROVEL_PointerMode.Touch,
 			                       ptr == DRAROVEL_PointerMode.Pen,
 			                       x, y ) ;
-			// Gesture tracking has already seen every button; only the j6Nx button may go on to
+			// Gesture tracking has already seen every button; only the modeMouseButton button may go on to
 			// start a mode. Other buttons such as XButton1 fall through and are not filtered.
 			switch( _e.Button ){
 				case MouseButtons.Left:{
-					if ( j6Nx != MouseButtons.Left   ) return ;
+					if ( modeMouseButton != MouseButtons.Left   ) return ;
 					break ;
 				}
 				case MouseButtons.Middle:{
-					if ( j6Nx != MouseButtons.Middle ) return ;
+					if ( modeMouseButton != MouseButtons.Middle ) return ;
 					break ;
 				}
 				case MouseButtons.Right:{
-					if ( j6Nx != MouseButtons.Right  ) return ;
+					if ( modeMouseButton != MouseButtons.Right  ) return ;
 					break ;
 				}
 			}
 
 
-			switch( u6NY ){
+			switch( viewerMode ){
 				case DRAROVEL_ViewerMode.Drag: {
-					P6NM = true ;
+					bFlagDragging = true ;
 					setMouseStart( x, y ) ;
 					break ;
 				}
 
 				case DRAROVEL_ViewerMode.Zoom: {
-					l6NB = true ;
+					bFlagZooming = true ;
 					setMouseStart( x, y ) ;
 					break;
 				}
 
 				case DRAROVEL_ViewerMode.ZoomEx: {
-					l6NB = true ;
+					bFlagZooming = true ;
 					setMouseStart( x, y ) ;
 					break;
 				}
@@ -120,9 +120,9 @@ namespace LorlaRel.NDK.WinForms
 				case DRAROVEL_ViewerMode.Edit:{
 					// Editing starts only on the first contact, so a second finger or button does
 					// not restart the edit.
-					if( U6NJ.GestureState.DownCount == 1 )
+					if( helper.GestureState.DownCount == 1 )
 					{
-						E6Nw = true;
+						bFlagMouseDown = true;
 						setMouseStart( x, y ) ;
 						Editor.PointerMode = ptr ;
 						// The second argument is true only when Ctrl is not held.
@@ -144,7 +144,7 @@ namespace LorlaRel.NDK.WinForms
 			ensurePointerMode() ;
 			var ptr = currentPointerMode() ;
 
-			U6NJ.GestureMouseMove( ( ( Control.ModifierKeys & Keys.Shift     ) != 0 ) ,
+			helper.GestureMouseMove( ( ( Control.ModifierKeys & Keys.Shift     ) != 0 ) ,
 			                       ( ( Control.ModifierKeys & Keys.Alt       ) != 0 ) ,
 			                       ( ( Control.ModifierKeys & Keys.Control   ) != 0 ) ,
 			                       ( ( Control.MouseButtons & MouseButtons.Left  ) != 0 ) ,
@@ -163,14 +163,14 @@ namespace LorlaRel.NDK.WinForms
 			      (( Control.MouseButtons & MouseButtons.Right  ) != 0 )              ||
 			      (( Control.MouseButtons & MouseButtons.Middle ) != 0 ) ) )
 			{
-				if ( l6NB || P6NM ) {
+				if ( bFlagZooming || bFlagDragging ) {
 					return ;
 				}
 			}
 
 			if( View3D == true ) {
 				try{
-					if( j6Nx == _e.Button ) {
+					if( modeMouseButton == _e.Button ) {
 						Viewer3D.DoMouseMove( (short)(x), (short)(y) );
 					}
 				}
@@ -186,15 +186,15 @@ namespace LorlaRel.NDK.WinForms
 			{
 				// Once all buttons are up, every pending drag, zoom and edit flag is cleared, so a
 				// release missed outside the control cannot leave a mode stuck.
-				P6NM = false;
-				l6NB = false;
-				E6Nw = false;
+				bFlagDragging = false;
+				bFlagZooming = false;
+				bFlagMouseDown = false;
 			}
 
 			try{
-				switch( u6NY ){
+				switch( viewerMode ){
 					case DRAROVEL_ViewerMode.Drag: {
-						if( !P6NM )
+						if( !bFlagDragging )
 							return;
 
 						// Moves outside the client area are ignored rather than clamped, so the
@@ -204,13 +204,13 @@ namespace LorlaRel.NDK.WinForms
 						}
 						// The pan delta is start minus current, then the start moves to the
 						// current point, so each move pans only by its own step.
-						U6NJ.DoDrag( p6Zd.X - x, p6Zd.Y - y ) ;
+						helper.DoDrag( mousePosition.X - x, mousePosition.Y - y ) ;
 						setMouseStart( x, y );
 						break;
 					}
 
 					case DRAROVEL_ViewerMode.Zoom: {
-						if( !l6NB )
+						if( !bFlagZooming )
 							return;
 
 						if ( x < 0 )
@@ -222,75 +222,75 @@ namespace LorlaRel.NDK.WinForms
 						if ( y > this.Height )
 							y = (int)( __Global.RoundS( Height ) - 1 ) ;
 
-						// int.MinValue in L6ZO.X marks no previous frame; the old rectangle is
+						// int.MinValue in lastMousePosition.X marks no previous frame; the old rectangle is
 						// drawn again with the same arguments before the new one.
-						if( L6ZO.X != int.MinValue ) {
-							DrawFrame( L6ZO.X,
-							           L6ZO.Y,
-							           p6Zd.X - L6ZO.X,
-							           p6Zd.Y - L6ZO.Y );
-							setMouseStart( p6Zd.X, p6Zd.Y );
+						if( lastMousePosition.X != int.MinValue ) {
+							DrawFrame( lastMousePosition.X,
+							           lastMousePosition.Y,
+							           mousePosition.X - lastMousePosition.X,
+							           mousePosition.Y - lastMousePosition.Y );
+							setMouseStart( mousePosition.X, mousePosition.Y );
 						}
 
 						// Frames shorter than MinZoomSize, converted from twips to pixels, are not
 						// drawn.
-						if( __Global.Sqrt( __Global.Sqr( (double)( p6Zd.X - x ) ) + __Global.Sqr( (double)( p6Zd.Y - y ) ) ) < TwipsToPixels( MinZoomSize ) ) {
+						if( __Global.Sqrt( __Global.Sqr( (double)( mousePosition.X - x ) ) + __Global.Sqr( (double)( mousePosition.Y - y ) ) ) < TwipsToPixels( MinZoomSize ) ) {
 							return;
 						}
 
 						rnd = new Random();
-						t6ZA = System.Drawing.Color.FromArgb(rnd.Next( 0x00FFFFFF )) ;
+						drawingColor1 = System.Drawing.Color.FromArgb(rnd.Next( 0x00FFFFFF )) ;
 
 						DrawFrame( x, y,
-						           p6Zd.X - x, p6Zd.Y - y ) ;
-						L6ZO.X = x;
-						L6ZO.Y = y;
+						           mousePosition.X - x, mousePosition.Y - y ) ;
+						lastMousePosition.X = x;
+						lastMousePosition.Y = y;
 
 						break;
 					}
 					case DRAROVEL_ViewerMode.ZoomEx: {
-						if( !l6NB )
+						if( !bFlagZooming )
 							return;
-						if( L6ZO.X != int.MinValue ) {
+						if( lastMousePosition.X != int.MinValue ) {
 							// The factor grows with vertical travel relative to height: moving 10%
 							// of Height gives 1.1^10, about 2.59. Moving up inverts it.
-							zoom = (double)(__Global.Power( 1 + 1.0 * __Global.Abs( y - L6ZO.Y ) / Height, 10 ));
+							zoom = (double)(__Global.Power( 1 + 1.0 * __Global.Abs( y - lastMousePosition.Y ) / Height, 10 ));
 							// No vertical movement gives exactly 1, and then no zoom is applied.
 							if( zoom == 1 ) {
 								return;
 							}
-							if( L6ZO.Y > y ) zoom = 1/zoom ;
+							if( lastMousePosition.Y > y ) zoom = 1/zoom ;
 
-							U6NJ.DoZoom( (double)(p6Zd.X), (double)(p6Zd.Y),
+							helper.DoZoom( (double)(mousePosition.X), (double)(mousePosition.Y),
 							             zoom, false, false ) ;
 						}
 
 						// The last point is stored even on the first move, so the next move
 						// measures from here.
-						L6ZO.X = x;
-						L6ZO.Y = y;
+						lastMousePosition.X = x;
+						lastMousePosition.Y = y;
 						break;
 					}
 					case DRAROVEL_ViewerMode.Edit:{
-						if(!E6Nw)
+						if(!bFlagMouseDown)
 							return;
 
 						if( Editor.ShowDraggingTrack ) {
-							if ( L6ZO.X != int.MinValue ) {
+							if ( lastMousePosition.X != int.MinValue ) {
 								// When a previous track exists it is drawn once more before the
 								// new one, from the previous end point back to the start.
-								dragLine( L6ZO.X, L6ZO.Y, p6Zd.X, p6Zd.Y ) ;
-								setMouseStart( p6Zd.X, p6Zd.Y ) ;
+								dragLine( lastMousePosition.X, lastMousePosition.Y, mousePosition.X, mousePosition.Y ) ;
+								setMouseStart( mousePosition.X, mousePosition.Y ) ;
 							}
 
 							rnd = new Random();
-							t6ZA = System.Drawing.Color.FromArgb(rnd.Next( 0x00FFFFFF )) ;
+							drawingColor1 = System.Drawing.Color.FromArgb(rnd.Next( 0x00FFFFFF )) ;
 
-							dragLine( x, y, p6Zd.X, p6Zd.Y ) ;
+							dragLine( x, y, mousePosition.X, mousePosition.Y ) ;
 						}
 
-						L6ZO.X = x;
-						L6ZO.Y = y;
+						lastMousePosition.X = x;
+						lastMousePosition.Y = y;
 
 						Editor.MouseMove( __Global.Point(x, y) ) ;
 
@@ -320,13 +320,13 @@ namespace LorlaRel.NDK.WinForms
 				var ptr = currentPointerMode() ;
 
 				if( View3D == true ) {
-					if( T6NV.Mode == DRAROVEL_Viewer3DMode.Select ) {
+					if( oViewer3D.Mode == DRAROVEL_Viewer3DMode.Select ) {
 						// In 3D select mode a release during a recognised gesture is ignored and
 						// the gesture is not ended.
-						if( U6NJ.GestureState.GestureCnt > 0 ) 
+						if( helper.GestureState.GestureCnt > 0 ) 
 							return ;
 
-						U6NJ.GestureMouseUp( ( ( Control.ModifierKeys & Keys.Shift     ) != 0 ) ,
+						helper.GestureMouseUp( ( ( Control.ModifierKeys & Keys.Shift     ) != 0 ) ,
 						                     ( ( Control.ModifierKeys & Keys.Alt       ) != 0 ) ,
 						                     ( ( Control.ModifierKeys & Keys.Control   ) != 0 ) ,
 						                     ( ( Control.MouseButtons & MouseButtons.Left  ) != 0 ) ,
@@ -335,74 +335,74 @@ namespace LorlaRel.NDK.WinForms
 						                     ptr == DRAROVEL_PointerMode.Touch,
 						                     ptr == DRAROVEL_PointerMode.Pen,
 						                     x, y ) ;
-						U6NJ.GestureEnd( true ) ;
+						helper.GestureEnd( true ) ;
 					}
 					else {
-						if( j6Nx == _e.Button ) {
+						if( modeMouseButton == _e.Button ) {
 							Viewer3D.DoMouseUp() ;
 						}
 					}
 					return ;
 				}
 
-				if( j6Nx == _e.Button ) {
-					switch( u6NY ){
+				if( modeMouseButton == _e.Button ) {
+					switch( viewerMode ){
 						case DRAROVEL_ViewerMode.Select: {
-							if( c6NK ) {
-								// Only when c6NK is set does a click in select mode centre the map
+							if( bAutoCenter ) {
+								// Only when bAutoCenter is set does a click in select mode centre the map
 								// on the clicked point.
 								CenterViewport( ScreenToMap( __Global.Point( x, y ) ) ) ;
 							}
 							break ;
 						}
 						case DRAROVEL_ViewerMode.Drag: {
-							if( !P6NM )
+							if( !bFlagDragging )
 								return ;
 
-							P6NM = false ;
+							bFlagDragging = false ;
 
-							U6NJ.FitScreenAnimation() ;
-							U6NJ.UpdateDelayed() ;
+							helper.FitScreenAnimation() ;
+							helper.UpdateDelayed() ;
 							break ;
 						}
 						case DRAROVEL_ViewerMode.Zoom: {
-							if( !l6NB )
+							if( !bFlagZooming )
 								return ;
 
-							l6NB  = false ;
+							bFlagZooming  = false ;
 
 							// Zoom to a rectangle only when a frame was actually drawn; a click
-							// too short for MinZoomSize leaves L6ZO.X unchanged.
-							if( L6ZO.X != int.MinValue ) {
-								U6NJ.DoZoom( (double)(p6Zd.X), (double)(p6Zd.Y),
-								             (double)(L6ZO.X), (double)(L6ZO.Y) ) ;
-								U6NJ.UpdateDelayed() ;
+							// too short for MinZoomSize leaves lastMousePosition.X unchanged.
+							if( lastMousePosition.X != int.MinValue ) {
+								helper.DoZoom( (double)(mousePosition.X), (double)(mousePosition.Y),
+								             (double)(lastMousePosition.X), (double)(lastMousePosition.Y) ) ;
+								helper.UpdateDelayed() ;
 							}
 							break ;
 						}
 						case DRAROVEL_ViewerMode.ZoomEx: {
-							if( !l6NB )
+							if( !bFlagZooming )
 								return ;
 
-							l6NB = false ;
+							bFlagZooming = false ;
 
-							U6NJ.FitScreenAnimation() ;
-							U6NJ.UpdateDelayed() ;
+							helper.FitScreenAnimation() ;
+							helper.UpdateDelayed() ;
 							break ;
 						}
 						case DRAROVEL_ViewerMode.Edit:{
-							if(!E6Nw)
+							if(!bFlagMouseDown)
 								return ;
 
 							Editor.MouseEnd( __Global.Point( x, y ) ) ;
-							E6Nw = false;
+							bFlagMouseDown = false;
 							break;
 						}
 					}
 				}
 				// Gesture tracking gets the release even for other buttons, but not when a mode
 				// case returned early.
-				U6NJ.GestureMouseUp( ( ( Control.ModifierKeys & Keys.Shift     ) != 0 ) ,
+				helper.GestureMouseUp( ( ( Control.ModifierKeys & Keys.Shift     ) != 0 ) ,
 				                     ( ( Control.ModifierKeys & Keys.Alt       ) != 0 ) ,
 				                     ( ( Control.ModifierKeys & Keys.Control   ) != 0 ) ,
 				                     ( ( Control.MouseButtons & MouseButtons.Left  ) != 0 ) ,
@@ -411,7 +411,7 @@ namespace LorlaRel.NDK.WinForms
 				                     ptr == DRAROVEL_PointerMode.Touch,
 				                     ptr == DRAROVEL_PointerMode.Pen,
 				                     x, y ) ;
-				U6NJ.GestureEnd( true ) ;
+				helper.GestureEnd( true ) ;
 			} 
 			finally{
 				base.OnMouseUp( _e );
@@ -424,7 +424,7 @@ namespace LorlaRel.NDK.WinForms
 		protected override void OnPaintBackground(PaintEventArgs _e)
 		{
 			// The background is painted only in the designer or when both flags are false.
-			if( DesignMode || ( !x6N9 && !S6NL ) )
+			if( DesignMode || ( !useDirectX && !useSkia ) )
 				base.OnPaintBackground( _e );
 		}
 	}

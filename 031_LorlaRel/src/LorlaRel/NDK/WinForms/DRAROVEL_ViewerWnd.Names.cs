@@ -93,97 +93,27 @@ namespace LorlaRel.NDK.WinForms
 		#endregion
 
 		#region other names of the same fields
-
-		internal ref DRAROVEL_Viewer              l6JE         => ref oVwr ;
 		internal ref DRAROVEL_Viewer              rct          => ref oVwr ;
 		internal ref DRAROVEL_Viewer              m_background => ref oVwr ;
 		internal ref DRAROVEL_Viewer              m_display    => ref oVwr ;
-		internal ref DRAROVEL_RendererAbstract    n6Jz         => ref oRenderer ;
 		internal ref DRAROVEL_RendererAbstract    _renderer    => ref oRenderer ;
-		internal ref DRAROVEL_ViewerWndHelper     U6NJ         => ref helper ;
 		internal ref DRAROVEL_ViewerWndHelper     m_extent     => ref helper ;
-		internal ref DRAROVEL_BasemapHelper       a6NN         => ref basemapHelper ;
 		internal ref DRAROVEL_BasemapHelper       __locker     => ref basemapHelper ;
-		internal ref DRAROVEL_Graticule           E6Nu         => ref oGraticule ;
-		internal ref IGIS_Viewer3D                T6NV         => ref oViewer3D ;
 		internal ref IGIS_Viewer3D                m_viewer3D   => ref oViewer3D ;
-		internal ref DRAROVEL_RendererContext     Q6NF         => ref renderContextTopmost ;
 		internal ref DRAROVEL_RendererContext     _baseTopmost => ref renderContextTopmost ;
 		internal ref DRAROVEL_RendererContext     _base        => ref renderContextMain ;
-		internal ref DRAROVEL_RendererContext     V6Nb         => ref renderContextFinal ;
-		internal ref DRAROVEL_RendererContext     n6Nk         => ref renderContextProgressive ;
 		internal ref DRAROVEL_RendererContext     m_transientEditor => ref renderContextEditor ;
 		internal ref int                          m_transientEditorTransparency => ref editorTransparency ;
 		internal ref object                       m_backbuffer => ref paintBitmap ;
 		internal ref object                       imgProgress  => ref progressiveBitmap ;
-		internal ref bool                         x6N9         => ref useDirectX ;
 		internal ref bool                         use_directX  => ref useDirectX ;
 		internal ref bool                         bSharpDX     => ref useDirectX ;
-		internal ref bool                         S6NL         => ref useSkia ;
 		internal ref bool                         use_opengl   => ref useSkia ;
 		internal ref bool                         bPrimaryRenderer => ref useSkia ;
-		internal ref bool                         t6ND         => ref bSharpDXFull ;
-		internal ref bool                         K6N6         => ref bTopmostOnTarget ;
-		internal ref bool                         k6Nt         => ref bTopmostOnCanvas ;
-		internal ref bool                         C6ZZ         => ref bTopmostLabels ;
-		internal ref global::SharpDX.Direct2D1.Factory q6NP    => ref d2dFactory ;
-		internal ref global::SharpDX.Direct2D1.WindowRenderTarget T6Nf => ref dxTarget ;
 		internal ref global::SharpDX.Direct2D1.WindowRenderTarget camera => ref dxTarget ;
 		internal ref object                       GDICanvas    => ref skiaCanvas ;
-		internal ref DRAROVEL_ViewerMode          u6NY         => ref viewerMode ;
-		internal ref DRAROVEL_ViewerMode          N6Zy         => ref viewerModeSaved ;
-		internal ref DRAROVEL_Viewer3DMode        v6Nv         => ref viewer3DMode ;
-		internal ref MouseButtons                 j6Nx         => ref modeMouseButton ;
-		internal ref bool                         c6NK         => ref bAutoCenter ;
-		internal ref int                          C6NX         => ref minZoomSize ;
-		internal ref bool                         l6NB         => ref bFlagZooming ;
-		internal ref bool                         P6NM         => ref bFlagDragging ;
-		internal ref bool                         E6Nw         => ref bFlagMouseDown ;
-		internal ref bool                         M6NA         => ref bInOwnPaint ;
-		internal ref bool                         B6Nn         => ref bFlashing ;
-		internal ref int                          U6Nm         => ref flashTransparency ;
-		internal ref object                       w6NO         => ref oFlashRenderState1 ;
-		internal ref object                       W6N1         => ref oFlashRenderState2 ;
-		internal ref object                       o6N7         => ref oRendererState ;
-		internal ref Guid                         H6N2         => ref contextGuid ;
-		internal ref System.Drawing.Color         b6Ng         => ref backColorSaved ;
-		internal ref System.Drawing.Color         t6ZA         => ref drawingColor1 ;
-		internal ref Cursor                       r6ZU         => ref hourglassCursor ;
-		internal ref int                          n6JQ         => ref canvasWidth ;
-		internal ref int                          n6JG         => ref canvasHeight ;
-		internal ref int                          e6Z3         => ref gestureDistance ;
-		internal ref System.Drawing.Point         p6Zd         => ref mousePosition ;
-		internal ref System.Drawing.Point         L6ZO         => ref lastMousePosition ;
 		internal ref System.Drawing.Point         startMousePoint => ref mousePosition ;
 		internal ref System.Drawing.Point         lastMousePoint  => ref lastMousePosition ;
-
-		internal ref Cursor C6Ns => ref cursorForSelect ;
-		internal ref Cursor z6N8 => ref cursorForDrag ;
-		internal ref Cursor g6Ne => ref cursorForZoom ;
-		internal ref Cursor Q6Na => ref cursorForZoomEx ;
-		internal ref Cursor X6NT => ref cursorForEdit ;
-		internal ref Cursor j6NS => ref cursorForUserDefined ;
-		internal ref Cursor B6NW => ref cursorForCameraPosition ;
-		internal ref Cursor a6Nq => ref cursorForCameraRotation ;
-		internal ref Cursor y6Nl => ref cursorForCameraXYZ ;
-		internal ref Cursor D6N5 => ref cursorForCameraXY ;
-		internal ref Cursor I6Nh => ref cursorForCameraZoom ;
-		internal ref Cursor K6N0 => ref cursorForSunPosition ;
-		internal ref Cursor V6N4 => ref cursorFor3DSelect ;
-		internal ref Cursor l6ZF => ref customCursorForSelect ;
-		internal ref Cursor x6Zk => ref customCursorForDrag ;
-		internal ref Cursor G6Zm => ref customCursorForZoom ;
-		internal ref Cursor M6Zb => ref customCursorForZoomEx ;
-		internal ref Cursor l6Z1 => ref customCursorForEdit ;
-		internal ref Cursor N6ZI => ref customCursorForUserDefined ;
-		internal ref Cursor p6Zj => ref customCursorForCameraPosition ;
-		internal ref Cursor q6Z2 => ref customCursorForCameraRotation ;
-		internal ref Cursor J6Zi => ref customCursorForCameraXYZ ;
-		internal ref Cursor h6ZH => ref customCursorForCameraXY ;
-		internal ref Cursor R6ZC => ref customCursorForCameraZoom ;
-		internal ref Cursor U6Zp => ref customCursorForSunPosition ;
-		internal ref Cursor G6ZR => ref customCursorFor3DSelect ;
-
 		/// <summary>The GDI+ bitmap last painted (WinForms renderer).</summary>
 		internal System.Drawing.Bitmap N6NR => paintBitmap as System.Drawing.Bitmap ;
 
@@ -192,11 +122,7 @@ namespace LorlaRel.NDK.WinForms
 
 		/// <summary>The Direct2D bitmap last painted.</summary>
 		internal global::SharpDX.Direct2D1.Bitmap v6NH => paintBitmap as global::SharpDX.Direct2D1.Bitmap ;
-
-		internal ref global::SharpDX.Direct2D1.RenderTargetProperties K6No => ref dxTargetProperties ;
 		internal ref global::SharpDX.Direct2D1.RenderTargetProperties d2dRenderTargetProperties => ref dxTargetProperties ;
-		internal ref BorderStyle n6ZX => ref borderStyle ;
-
 		#endregion
 
 		#region other names of the same methods

@@ -18,7 +18,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal DRAROVEL_CSCoordinateSystem fget_CS()
         {
-            return l6JE.CS ;
+            return oVwr.CS ;
         }
 
         DRAROVEL_CSCoordinateSystem IGIS_Viewer.fget_CS()
@@ -28,7 +28,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal void fset_CS(DRAROVEL_CSCoordinateSystem _value)
         {
-            l6JE.CS = _value ;
+            oVwr.CS = _value ;
         }
 
         void IGIS_Viewer.fset_CS(DRAROVEL_CSCoordinateSystem _value)
@@ -38,7 +38,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal LorlaRel.RTL.TStringList fget_CustomData()
         {
-            return l6JE.CustomData ;
+            return oVwr.CustomData ;
         }
 
         LorlaRel.RTL.TStringList IGIS_Viewer.fget_CustomData()
@@ -48,7 +48,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal IGIS_Editor fget_Editor()
         {
-            return l6JE.Editor ;
+            return oVwr.Editor ;
         }
 
         IGIS_Editor IGIS_Viewer.fget_Editor()
@@ -63,7 +63,7 @@ namespace LorlaRel.NDK.WinForms
         internal void fset_Editor(IGIS_Editor _value)
         {
             if ( _value is DRAROVEL_Editor)
-              l6JE.Editor = (_value as DRAROVEL_Editor) as IGIS_Editor ;
+              oVwr.Editor = (_value as DRAROVEL_Editor) as IGIS_Editor ;
         }
 
         void IGIS_Viewer.fset_Editor(IGIS_Editor _value)
@@ -73,7 +73,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal DRAROVEL_Extent fget_Extent()
         {
-            return l6JE.Extent ;
+            return oVwr.Extent ;
         }
 
         DRAROVEL_Extent IGIS_Viewer.fget_Extent()
@@ -83,7 +83,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal string fget_FileCopyrights()
         {
-            return l6JE.FileCopyrights ;
+            return oVwr.FileCopyrights ;
         }
 
         string IGIS_Viewer.fget_FileCopyrights()
@@ -93,7 +93,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal int fget_FontScale()
         {
-            return l6JE.FontScale ;
+            return oVwr.FontScale ;
         }
 
         int IGIS_Viewer.fget_FontScale()
@@ -103,7 +103,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal void fset_FontScale(int _value)
         {
-            l6JE.FontScale = _value ;
+            oVwr.FontScale = _value ;
         }
 
         void IGIS_Viewer.fset_FontScale(int _value)
@@ -113,7 +113,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal DRAROVEL_Extent fget_FullDrawExtent()
         {
-            return l6JE.FullDrawExtent ;
+            return oVwr.FullDrawExtent ;
         }
 
         DRAROVEL_Extent IGIS_Viewer.fget_FullDrawExtent()
@@ -123,7 +123,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal IGIS_HierarchyManager fget_Hierarchy()
         {
-            return l6JE.Hierarchy ;
+            return oVwr.Hierarchy ;
         }
 
         IGIS_HierarchyManager IGIS_Viewer.fget_Hierarchy()
@@ -133,7 +133,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal bool fget_IncrementalPaint()
         {
-            return l6JE.IncrementalPaint ;
+            return oVwr.IncrementalPaint ;
         }
 
         bool IGIS_Viewer.fget_IncrementalPaint()
@@ -143,7 +143,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal void fset_IncrementalPaint(bool _value)
         {
-            l6JE.IncrementalPaint = _value ;
+            oVwr.IncrementalPaint = _value ;
         }
 
         void IGIS_Viewer.fset_IncrementalPaint(bool _value)
@@ -153,7 +153,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal bool fget_InPaint()
         {
-            return l6JE.InPaint ;
+            return oVwr.InPaint ;
         }
 
         bool IGIS_Viewer.fget_InPaint()
@@ -163,7 +163,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal bool fget_IsBusy()
         {
-            return l6JE.IsBusy ;
+            return oVwr.IsBusy ;
         }
 
         bool IGIS_Viewer.fget_IsBusy()
@@ -173,7 +173,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal bool fget_IsEmpty()
         {
-            return l6JE.IsEmpty ;
+            return oVwr.IsEmpty ;
         }
 
         bool IGIS_Viewer.fget_IsEmpty()
@@ -183,7 +183,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal bool fget_IsLocked()
         {
-            return l6JE.IsLocked ;
+            return oVwr.IsLocked ;
         }
 
         bool IGIS_Viewer.fget_IsLocked()
@@ -193,7 +193,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal bool fget_IsTopmost()
         {
-            return l6JE.IsTopmost ;
+            return oVwr.IsTopmost ;
         }
 
         bool IGIS_Viewer.fget_IsTopmost()
@@ -203,7 +203,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal LorlaRel.RTL.TObjectList<DRAROVEL_LayerAbstract> fget_Items()
         {
-            return l6JE.Items ;
+            return oVwr.Items ;
         }
 
         LorlaRel.RTL.TObjectList<DRAROVEL_LayerAbstract> IGIS_Viewer.fget_Items()
@@ -213,7 +213,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal DRAROVEL_LabelsAreaAbstract fget_LabelsReg()
         {
-            return l6JE.LabelsReg ;
+            return oVwr.LabelsReg ;
         }
 
         DRAROVEL_LabelsAreaAbstract IGIS_Viewer.fget_LabelsReg()
@@ -223,7 +223,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal double fget_Level()
         {
-            return l6JE.Level ;
+            return oVwr.Level ;
         }
 
         double IGIS_Viewer.fget_Level()
@@ -233,7 +233,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal void fset_Level(double _value)
         {
-            l6JE.Level = _value ;
+            oVwr.Level = _value ;
         }
 
         void IGIS_Viewer.fset_Level(double _value)
@@ -243,7 +243,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal DRAROVEL_MultiUser fget_MultiUserMode()
         {
-            return l6JE.MultiUserMode ;
+            return oVwr.MultiUserMode ;
         }
 
         DRAROVEL_MultiUser IGIS_Viewer.fget_MultiUserMode()
@@ -253,7 +253,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal void fset_MultiUserMode(DRAROVEL_MultiUser _value)
         {
-            l6JE.MultiUserMode = _value ;
+            oVwr.MultiUserMode = _value ;
         }
 
         void IGIS_Viewer.fset_MultiUserMode(DRAROVEL_MultiUser _value)
@@ -263,7 +263,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal int fget_OverlappedExtentMargin()
         {
-            return l6JE.OverlappedExtentMargin ;
+            return oVwr.OverlappedExtentMargin ;
         }
 
         int IGIS_Viewer.fget_OverlappedExtentMargin()
@@ -273,7 +273,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal void fset_OverlappedExtentMargin(int _value)
         {
-            l6JE.OverlappedExtentMargin = _value ;
+            oVwr.OverlappedExtentMargin = _value ;
         }
 
         void IGIS_Viewer.fset_OverlappedExtentMargin(int _value)
@@ -283,7 +283,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal int fget_PPI()
         {
-            return l6JE.PPI ;
+            return oVwr.PPI ;
         }
 
         int IGIS_Viewer.fget_PPI()
@@ -293,7 +293,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal int fget_DelayedUpdate()
         {
-            return l6JE.DelayedUpdate ;
+            return oVwr.DelayedUpdate ;
         }
 
         int IGIS_Viewer.fget_DelayedUpdate()
@@ -302,13 +302,13 @@ namespace LorlaRel.NDK.WinForms
         }
 
         /// <summary>
-        /// The delay is copied to the U6NJ timer as uint. A negative value turns into a very large
+        /// The delay is copied to the helper timer as uint. A negative value turns into a very large
         /// delay.
         /// </summary>
         internal void fset_DelayedUpdate(int _value)
         {
-            l6JE.DelayedUpdate = _value ;
-            U6NJ.DelayedTime     = (uint)l6JE.DelayedUpdate ;
+            oVwr.DelayedUpdate = _value ;
+            helper.DelayedTime     = (uint)oVwr.DelayedUpdate ;
         }
 
         void IGIS_Viewer.fset_DelayedUpdate(int _value)
@@ -318,7 +318,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal int fget_ProgressiveUpdate()
         {
-            return l6JE.ProgressiveUpdate ;
+            return oVwr.ProgressiveUpdate ;
         }
 
         int IGIS_Viewer.fget_ProgressiveUpdate()
@@ -328,7 +328,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal void fset_ProgressiveUpdate(int _value)
         {
-            l6JE.ProgressiveUpdate = _value ;
+            oVwr.ProgressiveUpdate = _value ;
         }
 
         void IGIS_Viewer.fset_ProgressiveUpdate(int _value)
@@ -338,7 +338,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal DRAROVEL_ConfigAbstract fget_ProjectFile()
         {
-            return l6JE.ProjectFile ;
+            return oVwr.ProjectFile ;
         }
 
         DRAROVEL_ConfigAbstract IGIS_Viewer.fget_ProjectFile()
@@ -348,7 +348,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal void fset_ProjectFile(DRAROVEL_ConfigAbstract _value)
         {
-            l6JE.ProjectFile = _value ;
+            oVwr.ProjectFile = _value ;
         }
 
         void IGIS_Viewer.fset_ProjectFile(DRAROVEL_ConfigAbstract _value)
@@ -358,7 +358,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal string fget_ProjectName()
         {
-            return l6JE.ProjectName ;
+            return oVwr.ProjectName ;
         }
 
         string IGIS_Viewer.fget_ProjectName()
@@ -368,7 +368,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal bool fget_RestrictedDrag()
         {
-            return l6JE.RestrictedDrag ;
+            return oVwr.RestrictedDrag ;
         }
 
         bool IGIS_Viewer.fget_RestrictedDrag()
@@ -378,7 +378,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal void fset_RestrictedDrag(bool _value)
         {
-            l6JE.RestrictedDrag = _value ;
+            oVwr.RestrictedDrag = _value ;
         }
 
         void IGIS_Viewer.fset_RestrictedDrag(bool _value)
@@ -388,7 +388,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal DRAROVEL_Extent fget_RestrictedExtent()
         {
-            return l6JE.RestrictedExtent ;
+            return oVwr.RestrictedExtent ;
         }
 
         DRAROVEL_Extent IGIS_Viewer.fget_RestrictedExtent()
@@ -398,7 +398,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal void fset_RestrictedExtent(DRAROVEL_Extent _value)
         {
-            l6JE.RestrictedExtent = _value  ;
+            oVwr.RestrictedExtent = _value  ;
         }
 
         void IGIS_Viewer.fset_RestrictedExtent(DRAROVEL_Extent _value)
@@ -408,7 +408,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal double fget_RotationAngle()
         {
-            return l6JE.RotationAngle ;
+            return oVwr.RotationAngle ;
         }
 
         double IGIS_Viewer.fget_RotationAngle()
@@ -418,7 +418,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal void fset_RotationAngle(double _value)
         {
-            l6JE.RotationAngle = _value ;
+            oVwr.RotationAngle = _value ;
         }
 
         void IGIS_Viewer.fset_RotationAngle(double _value)
@@ -428,7 +428,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal DRAROVEL_Point fget_RotationPoint()
         {
-            return l6JE.RotationPoint ;
+            return oVwr.RotationPoint ;
         }
 
         DRAROVEL_Point IGIS_Viewer.fget_RotationPoint()
@@ -438,7 +438,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal void fset_RotationPoint(DRAROVEL_Point _value)
         {
-            l6JE.RotationPoint = _value ;
+            oVwr.RotationPoint = _value ;
         }
 
         void IGIS_Viewer.fset_RotationPoint(DRAROVEL_Point _value)
@@ -448,7 +448,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal double fget_ScaleAsFloat()
         {
-            return l6JE.ScaleAsFloat ;
+            return oVwr.ScaleAsFloat ;
         }
 
         double IGIS_Viewer.fget_ScaleAsFloat()
@@ -458,7 +458,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal void fset_ScaleAsFloat(double _value)
         {
-            l6JE.ScaleAsFloat = _value ;
+            oVwr.ScaleAsFloat = _value ;
         }
 
         void IGIS_Viewer.fset_ScaleAsFloat(double _value)
@@ -468,7 +468,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal string fget_ScaleAsText()
         {
-            return l6JE.ScaleAsText ;
+            return oVwr.ScaleAsText ;
         }
 
         string IGIS_Viewer.fget_ScaleAsText()
@@ -478,7 +478,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal void fset_ScaleAsText(string _value)
         {
-            l6JE.ScaleAsText = _value ;
+            oVwr.ScaleAsText = _value ;
         }
 
         void IGIS_Viewer.fset_ScaleAsText(string _value)
@@ -488,7 +488,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal DRAROVEL_Color fget_SelectionGisColor()
         {
-            return l6JE.SelectionGisColor ;
+            return oVwr.SelectionGisColor ;
         }
 
         DRAROVEL_Color IGIS_Viewer.fget_SelectionGisColor()
@@ -498,7 +498,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal void fset_SelectionGisColor(DRAROVEL_Color _value)
         {
-            l6JE.SelectionGisColor = _value ;
+            oVwr.SelectionGisColor = _value ;
         }
 
         void IGIS_Viewer.fset_SelectionGisColor(DRAROVEL_Color _value)
@@ -508,7 +508,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal bool fget_SelectionOutlineOnly()
         {
-            return l6JE.SelectionOutlineOnly ;
+            return oVwr.SelectionOutlineOnly ;
         }
 
         bool IGIS_Viewer.fget_SelectionOutlineOnly()
@@ -518,7 +518,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal void fset_SelectionOutlineOnly(bool _value)
         {
-            l6JE.SelectionOutlineOnly = _value ;
+            oVwr.SelectionOutlineOnly = _value ;
         }
 
         void IGIS_Viewer.fset_SelectionOutlineOnly(bool _value)
@@ -528,7 +528,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal int fget_SelectionTransparency()
         {
-            return l6JE.SelectionTransparency ;
+            return oVwr.SelectionTransparency ;
         }
 
         int IGIS_Viewer.fget_SelectionTransparency()
@@ -538,7 +538,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal void fset_SelectionTransparency(int _value)
         {
-            l6JE.SelectionTransparency = _value ;
+            oVwr.SelectionTransparency = _value ;
         }
 
         void IGIS_Viewer.fset_SelectionTransparency(int _value)
@@ -548,7 +548,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal int fget_SelectionWidth()
         {
-            return l6JE.SelectionWidth ;
+            return oVwr.SelectionWidth ;
         }
 
         int IGIS_Viewer.fget_SelectionWidth()
@@ -558,7 +558,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal void fset_SelectionWidth(int _value)
         {
-            l6JE.SelectionWidth = _value ;
+            oVwr.SelectionWidth = _value ;
         }
 
         void IGIS_Viewer.fset_SelectionWidth(int _value)
@@ -568,7 +568,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal int fget_SystemPPI()
         {
-            return l6JE.SystemPPI ;
+            return oVwr.SystemPPI ;
         }
 
         int IGIS_Viewer.fget_SystemPPI()
@@ -578,7 +578,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal double fget_TemporaryScaleInternal()
         {
-            return l6JE.TemporaryScaleInternal ;
+            return oVwr.TemporaryScaleInternal ;
         }
 
         double IGIS_Viewer.fget_TemporaryScaleInternal()
@@ -588,7 +588,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal void fset_TemporaryScaleInternal(double _value)
         {
-            l6JE.TemporaryScaleInternal = _value ;
+            oVwr.TemporaryScaleInternal = _value ;
         }
 
         void IGIS_Viewer.fset_TemporaryScaleInternal(double _value)
@@ -598,7 +598,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal DRAROVEL_Extent fget_TemporaryVisibleExtent()
         {
-            return l6JE.TemporaryVisibleExtent ;
+            return oVwr.TemporaryVisibleExtent ;
         }
 
         DRAROVEL_Extent IGIS_Viewer.fget_TemporaryVisibleExtent()
@@ -608,7 +608,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal void fset_TemporaryVisibleExtent(DRAROVEL_Extent _value)
         {
-            l6JE.TemporaryVisibleExtent = _value ;
+            oVwr.TemporaryVisibleExtent = _value ;
         }
 
         void IGIS_Viewer.fset_TemporaryVisibleExtent(DRAROVEL_Extent _value)
@@ -618,7 +618,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal IGIS_ViewerParent fget_ViewerParent()
         {
-            return l6JE.ViewerParent ;
+            return oVwr.ViewerParent ;
         }
 
         IGIS_ViewerParent IGIS_Viewer.fget_ViewerParent()
@@ -628,7 +628,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal DRAROVEL_Point fget_Viewport()
         {
-            return l6JE.Viewport ;
+            return oVwr.Viewport ;
         }
 
         DRAROVEL_Point IGIS_Viewer.fget_Viewport()
@@ -638,7 +638,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal void fset_Viewport(DRAROVEL_Point _value)
         {
-            l6JE.Viewport = _value ;
+            oVwr.Viewport = _value ;
         }
 
         void IGIS_Viewer.fset_Viewport(DRAROVEL_Point _value)
@@ -648,7 +648,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal DRAROVEL_Extent fget_VisibleExtent()
         {
-            return l6JE.VisibleExtent ;
+            return oVwr.VisibleExtent ;
         }
 
         DRAROVEL_Extent IGIS_Viewer.fget_VisibleExtent()
@@ -658,7 +658,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal void fset_VisibleExtent(DRAROVEL_Extent _value)
         {
-            l6JE.VisibleExtent = _value ;
+            oVwr.VisibleExtent = _value ;
         }
 
         void IGIS_Viewer.fset_VisibleExtent(DRAROVEL_Extent _value)
@@ -668,7 +668,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal int fget_CustomPPI()
         {
-            return l6JE.CustomPPI ;
+            return oVwr.CustomPPI ;
         }
 
         int IGIS_Viewer.fget_CustomPPI()
@@ -678,7 +678,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal void fset_CustomPPI(int _value)
         {
-            l6JE.CustomPPI = _value ;
+            oVwr.CustomPPI = _value ;
         }
 
         void IGIS_Viewer.fset_CustomPPI(int _value)
@@ -688,7 +688,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal bool fget_UponDestroy()
         {
-            return l6JE.UponDestroy ;
+            return oVwr.UponDestroy ;
         }
 
         bool IGIS_Viewer.fget_UponDestroy()
@@ -698,7 +698,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal bool fget_UseAnimations()
         {
-            return l6JE.UseAnimations ;
+            return oVwr.UseAnimations ;
         }
 
         bool IGIS_Viewer.fget_UseAnimations()
@@ -708,7 +708,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal void fset_UseAnimations(bool _value)
         {
-            l6JE.UseAnimations = _value ;
+            oVwr.UseAnimations = _value ;
         }
 
         void IGIS_Viewer.fset_UseAnimations(bool _value)
@@ -718,7 +718,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal bool fget_UseRTree()
         {
-            return l6JE.UseRTree ;
+            return oVwr.UseRTree ;
         }
 
         bool IGIS_Viewer.fget_UseRTree()
@@ -728,7 +728,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal void fset_UseRTree(bool _value)
         {
-            l6JE.UseRTree = _value ;
+            oVwr.UseRTree = _value ;
         }
 
         void IGIS_Viewer.fset_UseRTree(bool _value)
@@ -738,7 +738,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal double fget_Zoom()
         {
-            return l6JE.Zoom ;
+            return oVwr.Zoom ;
         }
 
         double IGIS_Viewer.fget_Zoom()
@@ -760,10 +760,10 @@ namespace LorlaRel.NDK.WinForms
 
             // Read the old zoom before DoZoom runs, because the factor has to be relative to the
             // value in force before the change.
-            double lvl     = l6JE.Zoom ;
+            double lvl     = oVwr.Zoom ;
             System.Drawing.Point pt = MapToScreen ( CenterPtg ) ;
 
-            U6NJ.DoZoom(
+            helper.DoZoom(
               (double)pt.X,
               (double)pt.Y,
               _value/lvl,
@@ -773,7 +773,7 @@ namespace LorlaRel.NDK.WinForms
 
             // The engine value is written after DoZoom, so whatever DoZoom set there is replaced
             // by the exact requested value.
-            l6JE.Zoom = _value ;
+            oVwr.Zoom = _value ;
         }
 
         void IGIS_Viewer.fset_Zoom(double _value)
@@ -783,7 +783,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal double fget_ZoomEx()
         {
-            return l6JE.ZoomEx ;
+            return oVwr.ZoomEx ;
         }
 
         double IGIS_Viewer.fget_ZoomEx()
@@ -800,10 +800,10 @@ namespace LorlaRel.NDK.WinForms
             if ( IsEmpty ) return ;
             if ( !SynchronizePaint(true) ) return;
 
-            double lvl     = l6JE.ZoomEx ;
+            double lvl     = oVwr.ZoomEx ;
             System.Drawing.Point pt = MapToScreen ( CenterPtg ) ;
 
-            U6NJ.DoZoom(
+            helper.DoZoom(
               (double)pt.X,
               (double)pt.Y,
               _value/lvl,
@@ -812,7 +812,7 @@ namespace LorlaRel.NDK.WinForms
               ) ;
             // As in fset_Zoom, the requested value overwrites the engine's ZoomEx after the
             // ratio-based zoom has been applied.
-            l6JE.ZoomEx = _value ;
+            oVwr.ZoomEx = _value ;
         }
 
         void IGIS_Viewer.fset_ZoomEx(double _value)
@@ -822,27 +822,27 @@ namespace LorlaRel.NDK.WinForms
 
         internal bool                     fget_StateFlag(  )
         {
-            return c6NK ;
+            return bAutoCenter ;
         }
 
         internal void                     fset_StateFlag( bool _value )
         {
-            c6NK = _value ;
+            bAutoCenter = _value ;
         }
 
         internal int                      fget_StateValue(  )
         {
-            return C6NX ;
+            return minZoomSize ;
         }
 
         internal void                     fset_StateValue( int _value )
         {
-            C6NX = _value ;
+            minZoomSize = _value ;
         }
 
         internal DRAROVEL_ViewerMode          fget_Mode(  )
         {
-            return u6NY ;
+            return viewerMode ;
         }
 
         /// <summary>
@@ -853,20 +853,20 @@ namespace LorlaRel.NDK.WinForms
         {
             DRAROVEL_ViewerWnd viewer = this ;
 
-            bool editFlag = ( u6NY == DRAROVEL_ViewerMode.Edit ) ;
+            bool editFlag = ( viewerMode == DRAROVEL_ViewerMode.Edit ) ;
 
             // The new mode is stored before the follow-up calls and the editor enable flag, so
             // that they all see the new value.
-            u6NY = _value ;
+            viewerMode = _value ;
             viewer.E9zC(  ) ;
-            P6NM = false ;
-            l6NB = false ;
-            E6Nw = false ;
+            bFlagDragging = false ;
+            bFlagZooming = false ;
+            bFlagMouseDown = false ;
 
             viewer.m9zs(  ) ;
             // The editor accepts viewer input only while the mode is Edit. Every other mode
             // disables it.
-            viewer.Editor.ViewerEnabled = ( u6NY ==   DRAROVEL_ViewerMode.Edit ) ;
+            viewer.Editor.ViewerEnabled = ( viewerMode ==   DRAROVEL_ViewerMode.Edit ) ;
             // Handlers run after the mode and editor state are updated, so they observe the final
             // mode.
             if ( FOnModeChange != null ) FOnModeChange( this, new EventArgs() ) ;
@@ -874,7 +874,7 @@ namespace LorlaRel.NDK.WinForms
             // Repaint the editor in two cases: when leaving Edit mode with no edit in progress, or
             // when in Edit mode with tracking shown and a snap layer set.
             editFlag = ( !viewer.Editor.InEdit && editFlag ) ||
-                       ( u6NY == DRAROVEL_ViewerMode.Edit && viewer.Editor.ShowTracking &&
+                       ( viewerMode == DRAROVEL_ViewerMode.Edit && viewer.Editor.ShowTracking &&
                          viewer.Editor.SnapLayer != null ) ;
             if ( editFlag ) viewer.InvalidateEditor( true ) ;
         }
@@ -886,24 +886,24 @@ namespace LorlaRel.NDK.WinForms
         {
             DRAROVEL_ViewerWnd viewer = this ;
 
-            v6Nv = _value ;
+            viewer3DMode = _value ;
             viewer.U9zp(  ) ;
             viewer.x9z8(  ) ;
         }
 
         internal System.Windows.Forms.MouseButtons fget_MouseButtons(  )
         {
-            return j6Nx ;
+            return modeMouseButton ;
         }
 
         internal void                     fset_MouseButtons( System.Windows.Forms.MouseButtons _value )
         {
-            j6Nx = _value ;
+            modeMouseButton = _value ;
         }
 
         internal DRAROVEL_RendererAbstract    fget_Renderer(  )
         {
-            return n6Jz ;
+            return oRenderer ;
         }
 
         /// <summary>
@@ -913,51 +913,51 @@ namespace LorlaRel.NDK.WinForms
         internal void                     fset_Renderer( DRAROVEL_RendererAbstract _value )
         {
             DRAROVEL_ViewerWnd viewer = this ;
-            object obj = n6Jz ;
+            object obj = oRenderer ;
             LorlaRel.RTL.__Global.FreeObject( ref obj ) ;
-            n6Jz = (DRAROVEL_RendererAbstract)obj;
+            oRenderer = (DRAROVEL_RendererAbstract)obj;
 
-            n6Jz = _value ;
+            oRenderer = _value ;
 
             {
-                // Choose the paint path. SharpDX with t6ND set uses the x6N9 path. A renderer that
-                // paints itself on the handle uses the S6NL path. Otherwise WinForms double
+                // Choose the paint path. SharpDX with bSharpDXFull set uses the useDirectX path. A renderer that
+                // paints itself on the handle uses the useSkia path. Otherwise WinForms double
                 // buffering is used. Exactly one of the three options is active.
-                if ( n6Jz is LorlaRel.NDK.SharpDX.DRAROVEL_RendererSharpDX &&
-                    t6ND )
+                if ( oRenderer is LorlaRel.NDK.SharpDX.DRAROVEL_RendererSharpDX &&
+                    bSharpDXFull )
                 {
-                    x6N9 = true ;
-                    S6NL = false ;
+                    useDirectX = true ;
+                    useSkia = false ;
                     this.DoubleBuffered = false ;
                 }
                 else
-                if ( n6Jz.OnPaintIsActive( Handle ) )
+                if ( oRenderer.OnPaintIsActive( Handle ) )
                 {
-                    x6N9 = false ;
-                    S6NL = true ;
+                    useDirectX = false ;
+                    useSkia = true ;
                     this.DoubleBuffered = false ;
                 }
                 else
                 {
-                    x6N9 = false ;
-                    S6NL = false ;
+                    useDirectX = false ;
+                    useSkia = false ;
                     this.DoubleBuffered = true ;
                 }
             }
 
             // Cached state from the previous renderer is cleared and freed so nothing built for
             // the old renderer is reused with the new one.
-            Q6NF.Clear();
+            renderContextTopmost.Clear();
 
-            obj = w6NO;
+            obj = oFlashRenderState1;
             LorlaRel.RTL.__Global.FreeObject( ref obj ) ;
-            w6NO = obj;
-            obj = W6N1;
+            oFlashRenderState1 = obj;
+            obj = oFlashRenderState2;
             LorlaRel.RTL.__Global.FreeObject( ref obj ) ;
-            W6N1 = obj;
-            o6N7       = null ;
+            oFlashRenderState2 = obj;
+            oRendererState       = null ;
             // Guid.Empty marks that no cached identity is held.
-            H6N2       = Guid.Empty ;
+            contextGuid       = Guid.Empty ;
 
             viewer.V9z5(  ) ;
             viewer.y9zq(  ) ;
@@ -971,7 +971,7 @@ namespace LorlaRel.NDK.WinForms
         /// </summary>
         internal System.Drawing.Color     fget_SelectionColor(  )
         {
-            System.Drawing.Color color = System.Drawing.Color.FromArgb( (int)l6JE.SelectionGisColor.ARGB ) ;
+            System.Drawing.Color color = System.Drawing.Color.FromArgb( (int)oVwr.SelectionGisColor.ARGB ) ;
             return color ;
         }
 
@@ -979,7 +979,7 @@ namespace LorlaRel.NDK.WinForms
         {
             // ToArgb returns a signed int. The cast to uint keeps the bit pattern for the engine
             // colour.
-            l6JE.SelectionGisColor  = DRAROVEL_Color.FromARGB( (uint)_value.ToArgb()) ;
+            oVwr.SelectionGisColor  = DRAROVEL_Color.FromARGB( (uint)_value.ToArgb()) ;
         }
 
 
@@ -988,7 +988,7 @@ namespace LorlaRel.NDK.WinForms
         /// </summary>
         internal bool fget_View3D()
         {
-            bool result = T6NV != null ;
+            bool result = oViewer3D != null ;
             return result ;
         }
 
@@ -1005,9 +1005,9 @@ namespace LorlaRel.NDK.WinForms
         {
             DRAROVEL_ViewerWnd viewer = this;
 
-            if ( (_value) && (T6NV != null) )
+            if ( (_value) && (oViewer3D != null) )
                 return;
-            else if ((!_value) && (T6NV == null))
+            else if ((!_value) && (oViewer3D == null))
                 return;
 
             if (viewer.IsEmpty)
@@ -1020,11 +1020,11 @@ namespace LorlaRel.NDK.WinForms
                     return;
 
                 // The 2D mode is remembered so it can be restored when 3D is turned off.
-                N6Zy = viewer.Mode;
+                viewerModeSaved = viewer.Mode;
 
                 // switch to 3D mode
 
-                T6NV = new DRAROVEL_Viewer3DDirectX (
+                oViewer3D = new DRAROVEL_Viewer3DDirectX (
                     this.Handle, this as IGIS_Viewer,
                     LorlaRel.NDK.__Global.GisCommonExtent(viewer.VisibleExtent, viewer.Extent),
                     !viewer.IsLocked) as IGIS_Viewer3D;
@@ -1039,7 +1039,7 @@ namespace LorlaRel.NDK.WinForms
 
                 // The initial view is the part of the visible extent that lies inside the full map
                 // extent. Locking the viewer disables that initial redraw flag.
-                if ( !T6NV.InitialRedraw(
+                if ( !oViewer3D.InitialRedraw(
                         LorlaRel.NDK.__Global.GisCommonExtent( viewer.VisibleExtent, viewer.Extent ),
                         !viewer.IsLocked
                         )
@@ -1048,9 +1048,9 @@ namespace LorlaRel.NDK.WinForms
                     // On failure the hourglass is released and the half-built 3D viewer is freed
                     // before throwing, so fget_View3D reports false afterwards.
                     viewer.HourglassRelease();
-                    object obj = T6NV ;
+                    object obj = oViewer3D ;
                     LorlaRel.RTL.__Global.FreeObject( ref obj ) ;
-                    T6NV = (IGIS_Viewer3D)obj;
+                    oViewer3D = (IGIS_Viewer3D)obj;
                     throw new EGIS_Exception( LorlaRel.NDK.__Global._rsrc(
                                                     LorlaRel.NDK.__Global.GIS_RS_ERR_3D_FAIL ),
                                                     "InitD3D", 1 );
@@ -1064,24 +1064,24 @@ namespace LorlaRel.NDK.WinForms
             else {
                 // While the 3D viewer is busy, the request to leave 3D is ignored and 3D stays
                 // active.
-                if ( ( T6NV as DRAROVEL_Viewer3DBase ).IsBusy ) {
+                if ( ( oViewer3D as DRAROVEL_Viewer3DBase ).IsBusy ) {
                     return;
                 }
                 // The 3D visible extent is captured before the 3D viewer is freed, so the 2D view
                 // can continue from the same area.
                 DRAROVEL_Extent e = LorlaRel.NDK.__Global.GisExtent (
-                                                    T6NV.VisibleExtent3D.XMin,
-                                                    T6NV.VisibleExtent3D.YMin,
-                                                    T6NV.VisibleExtent3D.XMax,
-                                                    T6NV.VisibleExtent3D.YMax
+                                                    oViewer3D.VisibleExtent3D.XMin,
+                                                    oViewer3D.VisibleExtent3D.YMin,
+                                                    oViewer3D.VisibleExtent3D.XMax,
+                                                    oViewer3D.VisibleExtent3D.YMax
                                                     );
-                object obj = T6NV;
+                object obj = oViewer3D;
                 LorlaRel.RTL.__Global.FreeObject( ref obj ) ;
-                T6NV = (IGIS_Viewer3D)obj;
+                oViewer3D = (IGIS_Viewer3D)obj;
 
                 // Double buffering comes back only if the renderer setup did not select one of the
                 // two paint paths that need it off.
-                if (!x6N9 && !S6NL)
+                if (!useDirectX && !useSkia)
                     this.DoubleBuffered = true;
 
                 // Lock and Unlock bracket the extent change and invalidation so they run as a
@@ -1098,7 +1098,7 @@ namespace LorlaRel.NDK.WinForms
                 viewer.NotifySubscribers(1, null);
                 // The mode saved on entering 3D is restored last, after subscribers have been
                 // notified.
-                viewer.Mode = N6Zy;
+                viewer.Mode = viewerModeSaved;
             }
         }
 
@@ -1109,7 +1109,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal IGIS_Viewer3D fget_Viewer3D()
         {
-            IGIS_Viewer3D result = T6NV ;
+            IGIS_Viewer3D result = oViewer3D ;
             return result ;
         }
 
@@ -1124,7 +1124,7 @@ namespace LorlaRel.NDK.WinForms
         /// </summary>
         internal void fset_Viewer3D(IGIS_Viewer3D _viewer)
         {
-            T6NV = _viewer ;
+            oViewer3D = _viewer ;
         }
 
         void IGIS_ViewerWnd.fset_Viewer3D(IGIS_Viewer3D _viewer)
@@ -1135,7 +1135,7 @@ namespace LorlaRel.NDK.WinForms
 
         internal System.Drawing.Color fget_BackColor(  )
         {
-            System.Drawing.Color color = LorlaRel.RTL.__Global.WinFormsColor(l6JE.Color);
+            System.Drawing.Color color = LorlaRel.RTL.__Global.WinFormsColor(oVwr.Color);
             return color ;
         }
 
@@ -1146,11 +1146,11 @@ namespace LorlaRel.NDK.WinForms
         internal void                     fset_BackColor( System.Drawing.Color _value )
         {
             base.BackColor      = _value ;
-            l6JE.Color          = LorlaRel.RTL.__Global.GISColor(_value);
+            oVwr.Color          = LorlaRel.RTL.__Global.GISColor(_value);
 
-            if ( _value != b6Ng )
+            if ( _value != backColorSaved )
             {
-                b6Ng = _value ;
+                backColorSaved = _value ;
                 // Update processes pending paint at once instead of waiting for the message loop.
                 this.Update() ;
             }
@@ -1158,162 +1158,162 @@ namespace LorlaRel.NDK.WinForms
 
         internal void                     AddBusyEvent( DRAROVEL_BusyEvent _value )
         {
-            l6JE.BusyEvent += _value ;
+            oVwr.BusyEvent += _value ;
         }
 
         internal void                     RemoveBusyEvent( DRAROVEL_BusyEvent _value )
         {
-            l6JE.BusyEvent -= _value ;
+            oVwr.BusyEvent -= _value ;
         }
 
         internal void                     AddHelpEvent( DRAROVEL_HelpEvent _value )
         {
-            l6JE.HelpEvent += _value ;
+            oVwr.HelpEvent += _value ;
         }
 
         internal void                     RemoveHelpEvent( DRAROVEL_HelpEvent _value )
         {
-            l6JE.HelpEvent -= _value ;
+            oVwr.HelpEvent -= _value ;
         }
 
         internal void                     AddEditorSnapPointEvent(
                                              DRAROVEL_EditorSnapPointEvent _value
                                              )
         {
-            l6JE.EditorSnapPointEvent += _value ;
+            oVwr.EditorSnapPointEvent += _value ;
         }
 
         internal void                     RemoveEditorSnapPointEvent(
                                             DRAROVEL_EditorSnapPointEvent _value
                                             )
         {
-            l6JE.EditorSnapPointEvent -= _value ;
+            oVwr.EditorSnapPointEvent -= _value ;
         }
 
         internal void                     AddEditorPointChangeEvent(
                                              DRAROVEL_EditorPointChangeEvent _value
                                              )
         {
-            l6JE.EditorPointChangeEvent += _value ;
+            oVwr.EditorPointChangeEvent += _value ;
         }
 
         internal void                     RemoveEditorPointChangeEvent(
                                              DRAROVEL_EditorPointChangeEvent _value
                                              )
         {
-            l6JE.EditorPointChangeEvent -= _value ;
+            oVwr.EditorPointChangeEvent -= _value ;
         }
 
         internal void                     AddEditorPointMoveEvent(
                                              DRAROVEL_EditorPointMoveEvent _value
                                              )
         {
-            l6JE.EditorPointMoveEvent += _value ;
+            oVwr.EditorPointMoveEvent += _value ;
         }
 
         internal void                     RemoveEditorPointMoveEvent(
                                              DRAROVEL_EditorPointMoveEvent _value
                                              )
         {
-            l6JE.EditorPointMoveEvent -= _value ;
+            oVwr.EditorPointMoveEvent -= _value ;
         }
 
         internal void                     AddExtentChangeEvent( System.EventHandler _value )
         {
-            l6JE.ExtentChangeEvent += _value ;
+            oVwr.ExtentChangeEvent += _value ;
         }
 
         internal void                     RemoveExtentChangeEvent( System.EventHandler _value )
         {
-            l6JE.ExtentChangeEvent -= _value ;
+            oVwr.ExtentChangeEvent -= _value ;
         }
 
         internal void                     AddLayerAddEvent( DRAROVEL_LayerEvent _value )
         {
-            l6JE.LayerAddEvent += _value ;
+            oVwr.LayerAddEvent += _value ;
         }
 
         internal void                     RemoveLayerAddEvent( DRAROVEL_LayerEvent _value )
         {
-            l6JE.LayerAddEvent -= _value ;
+            oVwr.LayerAddEvent -= _value ;
         }
 
         internal void                     AddLayerDeleteEvent( DRAROVEL_LayerEvent _value )
         {
-            l6JE.LayerDeleteEvent += _value ;
+            oVwr.LayerDeleteEvent += _value ;
         }
 
         internal void                     RemoveLayerDeleteEvent( DRAROVEL_LayerEvent _value )
         {
-            l6JE.LayerDeleteEvent -= _value ;
+            oVwr.LayerDeleteEvent -= _value ;
         }
 
         internal void                     AddPaintExceptionEvent(
                                             DRAROVEL_PaintExceptionEvent _value
                                             )
         {
-            l6JE.PaintExceptionEvent += _value ;
+            oVwr.PaintExceptionEvent += _value ;
         }
 
         internal void                     RemovePaintExceptionEvent(
                                             DRAROVEL_PaintExceptionEvent _value
                                             )
         {
-            l6JE.PaintExceptionEvent -= _value ;
+            oVwr.PaintExceptionEvent -= _value ;
         }
 
         internal void                     AddPasswordEvent(
                                             DRAROVEL_TemplateProducerEvent _value
                                             )
         {
-            l6JE.PasswordEvent += _value ;
+            oVwr.PasswordEvent += _value ;
         }
 
         internal void                     RemovePasswordEvent(
                                              DRAROVEL_TemplateProducerEvent _value
                                              )
         {
-            l6JE.PasswordEvent -= _value ;
+            oVwr.PasswordEvent -= _value ;
         }
 
         internal void                     AddProjectCloseEvent( System.EventHandler _value )
         {
-            l6JE.ProjectCloseEvent += _value ;
+            oVwr.ProjectCloseEvent += _value ;
         }
 
         internal void                     RemoveProjectCloseEvent( System.EventHandler _value )
         {
-            l6JE.ProjectCloseEvent -= _value ;
+            oVwr.ProjectCloseEvent -= _value ;
         }
 
         internal void                     AddProjectOpenEvent( System.EventHandler _value )
         {
-            l6JE.ProjectOpenEvent += _value ;
+            oVwr.ProjectOpenEvent += _value ;
         }
 
         internal void                     RemoveProjectOpenEvent( System.EventHandler _value )
         {
-            l6JE.ProjectOpenEvent -= _value ;
+            oVwr.ProjectOpenEvent -= _value ;
         }
 
         internal void                     AddVisibleExtentChangeEvent( System.EventHandler _value )
         {
-            l6JE.VisibleExtentChangeEvent += _value ;
+            oVwr.VisibleExtentChangeEvent += _value ;
         }
 
         internal void                     RemoveVisibleExtentChangeEvent( System.EventHandler _value )
         {
-            l6JE.VisibleExtentChangeEvent -= _value ;
+            oVwr.VisibleExtentChangeEvent -= _value ;
         }
 
         internal void                     AddZoomChangeEvent( System.EventHandler _value )
         {
-            l6JE.ZoomChangeEvent += _value ;
+            oVwr.ZoomChangeEvent += _value ;
         }
 
         internal void                     RemoveZoomChangeEvent( System.EventHandler _value )
         {
-            l6JE.ZoomChangeEvent -= _value ;
+            oVwr.ZoomChangeEvent -= _value ;
         }
 
         #endregion Properties

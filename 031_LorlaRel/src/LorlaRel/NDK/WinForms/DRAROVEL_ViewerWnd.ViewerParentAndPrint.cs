@@ -33,10 +33,10 @@ namespace LorlaRel.NDK.WinForms
             try
             {
                 bmp = ( _bmp as DRAROVEL_Bitmap ).NativeBitmap as Bitmap;
-                // n6JQ and n6JG hold the target bitmap size only while this method runs; the outer
+                // canvasWidth and canvasHeight hold the target bitmap size only while this method runs; the outer
                 // finally resets both to 0.
-                n6JQ = (int)bmp.Width;
-                n6JG = (int)bmp.Height;
+                canvasWidth = (int)bmp.Width;
+                canvasHeight = (int)bmp.Height;
                 // RestrictedDrag is turned off before VisibleExtent is assigned, so the requested
                 // extent is set with no drag restriction in force.
                 RestrictedDrag = false; 
@@ -46,7 +46,7 @@ namespace LorlaRel.NDK.WinForms
                 {
                   // The bitmap is filled with the viewer colour before the IsEmpty check, so an
                   // empty viewer still returns a background-filled texture.
-                  gr.Clear( System.Drawing.Color.FromArgb( (int)l6JE.Color.ARGB ) );
+                  gr.Clear( System.Drawing.Color.FromArgb( (int)oVwr.Color.ARGB ) );
                 } finally { gr.Dispose(); }
 
                 if (IsEmpty)
@@ -66,15 +66,15 @@ namespace LorlaRel.NDK.WinForms
                     // Any earlier renderer context is released before a new one is bound to the
                     // texture bitmap. The finally below releases it again, so the renderer never
                     // keeps a reference to the caller's bitmap.
-                    n6Jz.ReleaseContext();
+                    oRenderer.ReleaseContext();
                     // The context uses the caller's _ppi rather than the control's PPI, so symbol
                     // sizes follow the texture resolution.
-                    n6Jz.CreateContext((IGIS_ViewerParent)this, (IGIS_Viewer)l6JE, rc, new Point(0, 0), (int)RoundS(((Image)bmp).Width), (int)RoundS(((Image)bmp).Height), _ppi, FontScale);
+                    oRenderer.CreateContext((IGIS_ViewerParent)this, (IGIS_Viewer)oVwr, rc, new Point(0, 0), (int)RoundS(((Image)bmp).Width), (int)RoundS(((Image)bmp).Height), _ppi, FontScale);
                     try
                     {
-                        l6JE.LabelsReg.Reset();
-                        n6Jz.BeforeDraw();
-                        l6JE.BeginPaintInternal();
+                        oVwr.LabelsReg.Reset();
+                        oRenderer.BeforeDraw();
+                        oVwr.BeginPaintInternal();
 
                         // With a layer given, only that layer is painted at its own transparency.
                         // With null, the whole map is drawn except 3D content.
@@ -83,12 +83,12 @@ namespace LorlaRel.NDK.WinForms
                             DRAROVEL_Layer lay = _layer as DRAROVEL_Layer;
                             // LockTransparent is always paired with UnlockTransparent in the
                             // finally, even when Paint throws.
-                            n6Jz.LockTransparent(lay.Transparency);
+                            oRenderer.LockTransparent(lay.Transparency);
                             try
                             {
                                 try
                                 {
-                                    lay.Renderer = n6Jz;
+                                    lay.Renderer = oRenderer;
                                     lay.Paint();
                                 }
                                 catch (Exception e)
@@ -99,15 +99,15 @@ namespace LorlaRel.NDK.WinForms
                                     if (!NotifyPaintException(lay.Name, e))
                                         throw;
                                 }
-                            } finally { n6Jz.UnlockTransparent(); }
+                            } finally { oRenderer.UnlockTransparent(); }
                         }
                         else
-                            l6JE.Draw(n6Jz, DRAROVEL_DrawMode.AllExcept3D);
+                            oVwr.Draw(oRenderer, DRAROVEL_DrawMode.AllExcept3D);
                     }
                     finally
                     {
-                        l6JE.EndPaintInternal();
-                        n6Jz.AfterDraw();
+                        oVwr.EndPaintInternal();
+                        oRenderer.AfterDraw();
 
                         // Compositing runs in the finally, so a partly painted map still gets its
                         // overlays. The order is selection, then charts, then labels, so labels
@@ -116,7 +116,7 @@ namespace LorlaRel.NDK.WinForms
                         try
                         {
                             if ( rc.Selection != null )
-                                DrawRendererTransparentBitmap(gr, rc.Selection as Bitmap, l6JE.SelectionTransparency);
+                                DrawRendererTransparentBitmap(gr, rc.Selection as Bitmap, oVwr.SelectionTransparency);
                             if ( rc.Charts != null )
                                 DrawRendererTransparentBitmap(gr, rc.Charts as Bitmap, 100);
                             if ( rc.Labels != null )
@@ -130,13 +130,13 @@ namespace LorlaRel.NDK.WinForms
                   // cast back.
                   FreeObject(ref obj);
                   rc = (DRAROVEL_RendererContext)obj;
-                  n6Jz.ReleaseContext();
+                  oRenderer.ReleaseContext();
                 }
             }
             finally
             {
-                n6JQ = 0;
-                n6JG = 0;
+                canvasWidth = 0;
+                canvasHeight = 0;
                 VisibleExtent = oldExtent;
                 RestrictedDrag = oldRestrictedDrag;
                 Unlock(false);
@@ -146,54 +146,54 @@ namespace LorlaRel.NDK.WinForms
         /// <inheritdoc />
         public void ControlFlash(int _times, int _delay)
         {
-            // Flashing does nothing in 3D mode, or when x6N9 is set and T6Nf is null. M6NA is the
+            // Flashing does nothing in 3D mode, or when useDirectX is set and dxTarget is null. bInOwnPaint is the
             // same re-entrancy flag used by ControlUpdateSelection and PrintBmp, so none of them
             // can nest inside another.
             if(View3D) return;
-            if(x6N9 && T6Nf == null) return;
-            if(M6NA ) return;
+            if(useDirectX && dxTarget == null) return;
+            if(bInOwnPaint ) return;
 
-            M6NA = true ;
+            bInOwnPaint = true ;
 
             // The current renderer is kept so it can be restored in the finally. The flash draws
             // through a separate instance, so the main renderer's context is not replaced.
-            DRAROVEL_RendererAbstract oldRenderer = n6Jz;
+            DRAROVEL_RendererAbstract oldRenderer = oRenderer;
             try
             {
-                if(x6N9) V6Nb.AssignDrawContext(q6NP, null, T6Nf );
-                V6Nb.AssignBaseMap(null, true);
+                if(useDirectX) renderContextFinal.AssignDrawContext(d2dFactory, null, dxTarget );
+                renderContextFinal.AssignBaseMap(null, true);
 
                 try
                 {
-                    n6Jz.ReleaseContext();
+                    oRenderer.ReleaseContext();
                     // The new instance comes from the current renderer. It is released and freed
                     // in the finally before oldRenderer is put back.
-                    n6Jz = n6Jz.CreateInstance();
-                    // Only the non-SharpDX branch whose S6NL flag is false rounds Width and
+                    oRenderer = oRenderer.CreateInstance();
+                    // Only the non-SharpDX branch whose useSkia flag is false rounds Width and
                     // Height; the other two pass them unchanged.
-                    if (x6N9)
-                        ((SharpDX.DRAROVEL_RendererSharpDX)n6Jz).CreateContextEx((IGIS_ViewerParent)this, (IGIS_Viewer)l6JE, V6Nb, LorlaRel.RTL.__Global.Point(0, 0), Width, Height, PPI, FontScale);
-                    else if (S6NL)
-                        n6Jz.CreateContext((IGIS_ViewerParent)this, (IGIS_Viewer)l6JE, V6Nb, LorlaRel.RTL.__Global.Point(0, 0), Width, Height, PPI, FontScale);
+                    if (useDirectX)
+                        ((SharpDX.DRAROVEL_RendererSharpDX)oRenderer).CreateContextEx((IGIS_ViewerParent)this, (IGIS_Viewer)oVwr, renderContextFinal, LorlaRel.RTL.__Global.Point(0, 0), Width, Height, PPI, FontScale);
+                    else if (useSkia)
+                        oRenderer.CreateContext((IGIS_ViewerParent)this, (IGIS_Viewer)oVwr, renderContextFinal, LorlaRel.RTL.__Global.Point(0, 0), Width, Height, PPI, FontScale);
                     else
-                        n6Jz.CreateContext((IGIS_ViewerParent)this, (IGIS_Viewer)l6JE, V6Nb, LorlaRel.RTL.__Global.Point(0, 0), (int)RoundS(Width), (int)RoundS(Height), PPI, FontScale);
+                        oRenderer.CreateContext((IGIS_ViewerParent)this, (IGIS_Viewer)oVwr, renderContextFinal, LorlaRel.RTL.__Global.Point(0, 0), (int)RoundS(Width), (int)RoundS(Height), PPI, FontScale);
 
                     try
                     {
-                        l6JE.LabelsReg.Reset();
-                        n6Jz.BeforeDraw();
-                        l6JE.BeginPaintInternal();
-                        Draw(n6Jz, DRAROVEL_DrawMode.Flash);
+                        oVwr.LabelsReg.Reset();
+                        oRenderer.BeforeDraw();
+                        oVwr.BeginPaintInternal();
+                        Draw(oRenderer, DRAROVEL_DrawMode.Flash);
                     }
                     finally
                     {
-                        l6JE.EndPaintInternal();
-                        n6Jz.AfterDraw();
+                        oVwr.EndPaintInternal();
+                        oRenderer.AfterDraw();
                     }
 
-                    // B6Nn is true only while the blink loop runs and is cleared in the finally
+                    // bFlashing is true only while the blink loop runs and is cleared in the finally
                     // even if a repaint throws.
-                    B6Nn = true ;
+                    bFlashing = true ;
                     try
                     {
                         int i;
@@ -205,13 +205,13 @@ namespace LorlaRel.NDK.WinForms
                             {
                                 // Invalidate only queues a paint, so DoEvents after each
                                 // ControlRepaint lets the paint run before the sleep. Each blink
-                                // shows U6Nm at SelectionTransparency, then at 0.
+                                // shows flashTransparency at SelectionTransparency, then at 0.
                                 Application.DoEvents();
-                                U6Nm = SelectionTransparency;
+                                flashTransparency = SelectionTransparency;
                                 ControlRepaint();
                                 Application.DoEvents();
                                 Sleep(_delay);
-                                U6Nm = 0;
+                                flashTransparency = 0;
                                 ControlRepaint();
                                 Application.DoEvents();
 
@@ -220,27 +220,27 @@ namespace LorlaRel.NDK.WinForms
                                 if (i != _times)
                                     Sleep(_delay);
                             }
-                    } finally { B6Nn = false ; }
+                    } finally { bFlashing = false ; }
                 } finally
                 {
                 }
             }
             finally
             {
-                // The guard is cleared first. Then the flash renderer releases its context, V6Nb
+                // The guard is cleared first. Then the flash renderer releases its context, renderContextFinal
                 // is cleared, and the flash renderer is freed. Only after that is the old renderer
                 // restored, its context re-established and a repaint queued.
-                M6NA = false;
-                n6Jz.ReleaseContext();
+                bInOwnPaint = false;
+                oRenderer.ReleaseContext();
 
-                V6Nb.Clear();
+                renderContextFinal.Clear();
 
-                object obj = n6Jz;
+                object obj = oRenderer;
                 FreeObject(ref obj);
-                n6Jz = (DRAROVEL_RendererAbstract)obj;
+                oRenderer = (DRAROVEL_RendererAbstract)obj;
 
-                n6Jz = oldRenderer;
-                n6Jz.RestoreContext();
+                oRenderer = oldRenderer;
+                oRenderer.RestoreContext();
                 ControlRepaint();
             }
         }
@@ -252,7 +252,7 @@ namespace LorlaRel.NDK.WinForms
                 return;
             // This restores the cursor saved by ControlHourglassShow. Calls from a non-UI thread
             // are ignored.
-            this.Cursor = r6ZU;
+            this.Cursor = hourglassCursor;
         }
 
         /// <inheritdoc />
@@ -274,7 +274,7 @@ namespace LorlaRel.NDK.WinForms
             if (this.InvokeRequired)
                 return;
             // This only records the current cursor so ControlHourglassHide can restore it.
-            r6ZU = this.Cursor;
+            hourglassCursor = this.Cursor;
         }
 
         /// <inheritdoc />
@@ -296,7 +296,7 @@ namespace LorlaRel.NDK.WinForms
         /// <inheritdoc />
         public object ControlRenderer()
         {
-            object result = n6Jz;
+            object result = oRenderer;
             return result;
         }
 
@@ -347,71 +347,71 @@ namespace LorlaRel.NDK.WinForms
         {
             if (this.InvokeRequired)
                 return;
-            n6Nk.DoProgressiveUpdate();
+            renderContextProgressive.DoProgressiveUpdate();
         }
 
         /// <inheritdoc />
         public void ControlUpdateSelection()
         {
             // Selection is not redrawn while any of these flags is set or a gesture is active.
-            if (l6NB || P6NM || E6Nw || U6NJ.GestureActive())
+            if (bFlagZooming || bFlagDragging || bFlagMouseDown || helper.GestureActive())
                 return;
 
             if (View3D) { Viewer3D.UpdateAllSelectedObjects(); return; }
 
-            if (x6N9 && T6Nf == null)
+            if (useDirectX && dxTarget == null)
                 return;
 
             // If the drawn extent no longer matches the visible one, a redraw of just the
             // selection would be misaligned, so a delayed full update is scheduled instead.
-            if (!GisIsSameExtent(U6NJ.ActualExtent(), VisibleExtent))
+            if (!GisIsSameExtent(helper.ActualExtent(), VisibleExtent))
             {
-                U6NJ.UpdateDelayed();
+                helper.UpdateDelayed();
                 return;
             }
 
-            // This returns if a flash or print already holds M6NA.
-            if (M6NA)
+            // This returns if a flash or print already holds bInOwnPaint.
+            if (bInOwnPaint)
                 return;
 
-            M6NA = true;
+            bInOwnPaint = true;
 
             try
             {
                 try
                 {
-                    if (x6N9)
-                        n6Nk.AssignDrawContext(q6NP, null, T6Nf);
+                    if (useDirectX)
+                        renderContextProgressive.AssignDrawContext(d2dFactory, null, dxTarget);
                     // Only the selection layer is reassigned, so the base map stays as it was.
-                    n6Nk.AssignSelection(null, true);
+                    renderContextProgressive.AssignSelection(null, true);
 
-                        n6Jz.ReleaseContext();
-                    if (x6N9)
-                        ((SharpDX.DRAROVEL_RendererSharpDX)n6Jz).CreateContextEx((IGIS_ViewerParent)this, (IGIS_Viewer)l6JE, n6Nk, LorlaRel.RTL.__Global.Point(0, 0), Width, Height, PPI, FontScale);
+                        oRenderer.ReleaseContext();
+                    if (useDirectX)
+                        ((SharpDX.DRAROVEL_RendererSharpDX)oRenderer).CreateContextEx((IGIS_ViewerParent)this, (IGIS_Viewer)oVwr, renderContextProgressive, LorlaRel.RTL.__Global.Point(0, 0), Width, Height, PPI, FontScale);
                     else
-                        n6Jz.CreateContext((IGIS_ViewerParent)this, (IGIS_Viewer)l6JE, n6Nk, LorlaRel.RTL.__Global.Point(0, 0), Width, Height, PPI, FontScale);
+                        oRenderer.CreateContext((IGIS_ViewerParent)this, (IGIS_Viewer)oVwr, renderContextProgressive, LorlaRel.RTL.__Global.Point(0, 0), Width, Height, PPI, FontScale);
 
                     try
                     {
-                            n6Jz.BeforeDraw();
-                            l6JE.BeginPaintInternal();
-                            Draw(n6Jz, DRAROVEL_DrawMode.OnlySelectedAllExceptTop);
+                            oRenderer.BeforeDraw();
+                            oVwr.BeginPaintInternal();
+                            Draw(oRenderer, DRAROVEL_DrawMode.OnlySelectedAllExceptTop);
                     } finally
                     {
-                            l6JE.EndPaintInternal();
-                            n6Jz.AfterDraw();
+                            oVwr.EndPaintInternal();
+                            oRenderer.AfterDraw();
                     };
                 }
                 finally
                 {
                 }
                 // The repaint comes after the draw's finally, so it runs only if drawing did not
-                // throw. M6NA is still cleared if it did.
+                // throw. bInOwnPaint is still cleared if it did.
                 ControlRepaint();
             }
             finally
             {
-                M6NA = false;
+                bInOwnPaint = false;
             }
         }
 
@@ -431,16 +431,16 @@ namespace LorlaRel.NDK.WinForms
         {
             // The topmost layer is not refreshed while any of these flags is set or a gesture is
             // active.
-            if (l6NB || P6NM || E6Nw || U6NJ.GestureActive())
+            if (bFlagZooming || bFlagDragging || bFlagMouseDown || helper.GestureActive())
               return ;
 
             if ( View3D ) Viewer3D.UpdateTopmost();
             else
-                if (!GisIsEmptyExtent(U6NJ.ActualExtent())
+                if (!GisIsEmptyExtent(helper.ActualExtent())
                 && !GisIsEmptyExtent(VisibleExtent)
-                && !GisIsSameExtent(U6NJ.ActualExtent(), VisibleExtent)
-                && !U6NJ.UpdatePending())
-                U6NJ.UpdateDelayed();
+                && !GisIsSameExtent(helper.ActualExtent(), VisibleExtent)
+                && !helper.UpdatePending())
+                helper.UpdateDelayed();
             else
                 ControlRepaint();
         }
@@ -449,33 +449,33 @@ namespace LorlaRel.NDK.WinForms
         public void ControlUpdateBasemap()
         {
             // In 3D mode this does nothing.
-            if (l6NB || P6NM || E6Nw || U6NJ.GestureActive())
+            if (bFlagZooming || bFlagDragging || bFlagMouseDown || helper.GestureActive())
               return ;
 
             if ( View3D )
             {}
             else
-                a6NN.Reset();
+                basemapHelper.Reset();
         }
 
         /// <inheritdoc />
         public void ControlUpdateWholeMap()
         {
-            if (l6NB || P6NM || E6Nw || U6NJ.GestureActive())
+            if (bFlagZooming || bFlagDragging || bFlagMouseDown || helper.GestureActive())
               return ;
 
             // In 3D mode ExtentChanged is sent to subscribers here. In 2D mode that is left to
             // UpdateImmediate.
             if ( View3D ) { Viewer3D.UpdateWholeMap(); NotifySubscribers((int)DRAROVEL_ViewerNotify.ExtentChanged, this); }
             else
-                U6NJ.UpdateImmediate();
+                helper.UpdateImmediate();
             ;
         }
 
         /// <inheritdoc />
         public object GetViewer()
         {
-            object result = l6JE;
+            object result = oVwr;
             return result;
         }
 
@@ -484,9 +484,9 @@ namespace LorlaRel.NDK.WinForms
         {
             // The previous viewer is returned. The new one is reparented to this control, so a
             // null _viewer fails on ReParent.
-            object result = l6JE;
-            l6JE = (DRAROVEL_Viewer)_viewer;
-                        l6JE.ReParent((IGIS_ViewerParent)this);
+            object result = oVwr;
+            oVwr = (DRAROVEL_Viewer)_viewer;
+                        oVwr.ReParent((IGIS_ViewerParent)this);
             return result;
         }
 
@@ -499,11 +499,11 @@ namespace LorlaRel.NDK.WinForms
         /// <inheritdoc />
         public void PrintBmp(ref DRAROVEL_Bitmap _bmp, bool _full)
         {
-            // If another M6NA operation is in progress, this returns without drawing and leaves
+            // If another bInOwnPaint operation is in progress, this returns without drawing and leaves
             // _bmp as it was, possibly null.
-            if (M6NA)
+            if (bInOwnPaint)
                 return;
-            M6NA = true;
+            bInOwnPaint = true;
 
             try
             {
@@ -522,7 +522,7 @@ namespace LorlaRel.NDK.WinForms
                 if (_bmp == null)
                     _bmp = bmp;
             }
-            finally { M6NA = false ; }
+            finally { bInOwnPaint = false ; }
         }
 
         /// <inheritdoc />
@@ -539,7 +539,7 @@ namespace LorlaRel.NDK.WinForms
           bool _full
         )
         {
-            // This overload does not take M6NA itself. The overload it calls does, and may return
+            // This overload does not take bInOwnPaint itself. The overload it calls does, and may return
             // without drawing, while the bitmap created here is still handed back.
             Bitmap bmp;
             if ( _bmp != null )
@@ -569,11 +569,11 @@ namespace LorlaRel.NDK.WinForms
           bool _full
         )
         {
-            // If another M6NA operation is in progress, this returns at once and _bmp stays
+            // If another bInOwnPaint operation is in progress, this returns at once and _bmp stays
             // unchanged.
-            if (M6NA)
+            if (bInOwnPaint)
                 return;
-            M6NA = true;
+            bInOwnPaint = true;
 
             try
             {
@@ -587,7 +587,7 @@ namespace LorlaRel.NDK.WinForms
                 if ( _bmp == null )
                     _bmp = bmp;
             }
-            finally { M6NA = false ; }
+            finally { bInOwnPaint = false ; }
         }
 
         /// <inheritdoc />
@@ -625,7 +625,7 @@ namespace LorlaRel.NDK.WinForms
             printManager = new DRAROVEL_PrintManager();
             try
             {
-                printManager.Print(l6JE as IGIS_Viewer, clsPrinter);
+                printManager.Print(oVwr as IGIS_Viewer, clsPrinter);
             }
             finally
             {
@@ -661,9 +661,9 @@ namespace LorlaRel.NDK.WinForms
             {
               // Any pending update is cancelled before zooming, and a single delayed update is
               // scheduled after it.
-              U6NJ.UpdateCancel();
-              U6NJ.DoZoom( _x, _y, _zm, true, true );
-              U6NJ.UpdateDelayed();
+              helper.UpdateCancel();
+              helper.DoZoom( _x, _y, _zm, true, true );
+              helper.UpdateDelayed();
             }
         }
 
@@ -679,11 +679,11 @@ namespace LorlaRel.NDK.WinForms
             // path has no cached image. A non-null result is a new bitmap that the caller owns and
             // must dispose.
             Bitmap result = null; 
-            if ( x6N9 && v6NH != null )
-                result = __Global.CreateWinFormsBitmap(q6NP, v6NH, K6No );
-            else if(S6NL && e6Np != null)
-                result = n6Jz.OnPaintFrameworkBitmapToBitmap(e6Np) as Bitmap;
-            else if ( !( S6NL || x6N9 ) && N6NR != null )
+            if ( useDirectX && v6NH != null )
+                result = __Global.CreateWinFormsBitmap(d2dFactory, v6NH, dxTargetProperties );
+            else if(useSkia && e6Np != null)
+                result = oRenderer.OnPaintFrameworkBitmapToBitmap(e6Np) as Bitmap;
+            else if ( !( useSkia || useDirectX ) && N6NR != null )
             {
                 // The plain GDI cache is composited over the viewer colour into a copy with the
                 // same size and pixel format.
@@ -691,7 +691,7 @@ namespace LorlaRel.NDK.WinForms
                 Graphics graph = Graphics.FromImage(result);
                 try
                 {
-                    graph.Clear( WinFormsColor( l6JE.Color ) );
+                    graph.Clear( WinFormsColor( oVwr.Color ) );
                     DrawRendererTransparentBitmap(graph, N6NR, 100);
                 }
                 finally { graph.Dispose(); }
@@ -718,7 +718,7 @@ namespace LorlaRel.NDK.WinForms
             Bitmap bmp = null ; 
             try
             {
-                // bmp may remain null if another operation holds M6NA, so the clipboard is set
+                // bmp may remain null if another operation holds bInOwnPaint, so the clipboard is set
                 // only when a bitmap came back. It is freed after copying either way.
                 this.PrintBmp(ref bmp, _full);
                 if (bmp != null)
@@ -1251,7 +1251,7 @@ namespace LorlaRel.NDK.WinForms
             get
             {
                 // This returns the stored graticule object itself; there is no setter.
-                return this.E6Nu;
+                return this.oGraticule;
             }
         }
 
@@ -1263,11 +1263,11 @@ namespace LorlaRel.NDK.WinForms
         {
             get
             {
-                return this.z6N8;
+                return this.cursorForDrag;
             }
             set
             {
-                this.z6N8 = value;
+                this.cursorForDrag = value;
             }
         }
 
@@ -1279,11 +1279,11 @@ namespace LorlaRel.NDK.WinForms
         {
             get
             {
-                return this.X6NT;
+                return this.cursorForEdit;
             }
             set
             {
-                this.X6NT = value;
+                this.cursorForEdit = value;
             }
         }
 
@@ -1295,11 +1295,11 @@ namespace LorlaRel.NDK.WinForms
         {
             get
             {
-                return this.C6Ns;
+                return this.cursorForSelect;
             }
             set
             {
-                this.C6Ns = value;
+                this.cursorForSelect = value;
             }
         }
 
@@ -1311,11 +1311,11 @@ namespace LorlaRel.NDK.WinForms
         {
             get
             {
-                return this.j6NS;
+                return this.cursorForUserDefined;
             }
             set
             {
-                this.j6NS = value;
+                this.cursorForUserDefined = value;
             }
         }
 
@@ -1327,11 +1327,11 @@ namespace LorlaRel.NDK.WinForms
         {
             get
             {
-                return this.g6Ne;
+                return this.cursorForZoom;
             }
             set
             {
-                this.g6Ne = value;
+                this.cursorForZoom = value;
             }
         }
 
@@ -1343,11 +1343,11 @@ namespace LorlaRel.NDK.WinForms
         {
             get
             {
-                return this.Q6Na;
+                return this.cursorForZoomEx;
             }
             set
             {
-                this.Q6Na = value;
+                this.cursorForZoomEx = value;
             }
         }
 
@@ -1359,11 +1359,11 @@ namespace LorlaRel.NDK.WinForms
         {
             get
             {
-                return this.B6NW;
+                return this.cursorForCameraPosition;
             }
             set
             {
-                this.B6NW = value;
+                this.cursorForCameraPosition = value;
             }
         }
 
@@ -1375,11 +1375,11 @@ namespace LorlaRel.NDK.WinForms
         {
             get
             {
-                return this.a6Nq;
+                return this.cursorForCameraRotation;
             }
             set
             {
-                this.a6Nq = value;
+                this.cursorForCameraRotation = value;
             }
         }
 
@@ -1391,11 +1391,11 @@ namespace LorlaRel.NDK.WinForms
         {
             get
             {
-                return this.y6Nl;
+                return this.cursorForCameraXYZ;
             }
             set
             {
-                this.y6Nl = value;
+                this.cursorForCameraXYZ = value;
             }
         }
 
@@ -1407,11 +1407,11 @@ namespace LorlaRel.NDK.WinForms
         {
             get
             {
-                return this.D6N5;
+                return this.cursorForCameraXY;
             }
             set
             {
-                this.D6N5 = value;
+                this.cursorForCameraXY = value;
             }
         }
 
@@ -1423,11 +1423,11 @@ namespace LorlaRel.NDK.WinForms
         {
             get
             {
-                return this.I6Nh;
+                return this.cursorForCameraZoom;
             }
             set
             {
-                this.I6Nh = value;
+                this.cursorForCameraZoom = value;
             }
         }
     }
