@@ -258,7 +258,7 @@ namespace ValvaRia.VideoOverlay
                 {
                     // The label shows the tick spacing in millimetres, placed just right of the
                     // first tick and 40 pixels above the centre line.
-                    gp.AddString(m_MarkerScale.ToString(), FontFamily.GenericMonospace, 1, fnt.Size + 4, new PointF(PosX + m_MarkerScale / scale_x, PosY - 40), m_StringFormat);
+                    gp.AddString(m_MarkerScale.ToString(), FontFamily.GenericMonospace, 1, fnt.Size + OUTLINE_FONT_INCREASE, new PointF(PosX + m_MarkerScale / scale_x, PosY - 40), m_StringFormat);
                     g.DrawPath(m_OutlinePenText, gp);
                     g.FillPath(m_DrawBrush, gp);
                 }
@@ -330,7 +330,7 @@ namespace ValvaRia.VideoOverlay
                 // Because the outline goes outside the bounding rect, we need to account for it
                 using (GraphicsPath gp = new GraphicsPath())
                 {
-                    gp.AddString(m_MarkerScale.ToString(), FontFamily.GenericMonospace, 1, fnt.Size + 4, new PointF(PosX + m_MarkerScale / scale_x, PosY - 40), m_StringFormat);
+                    gp.AddString(m_MarkerScale.ToString(), FontFamily.GenericMonospace, 1, fnt.Size + OUTLINE_FONT_INCREASE, new PointF(PosX + m_MarkerScale / scale_x, PosY - 40), m_StringFormat);
                     RectangleF rf = gp.GetBounds();
                     // Widens the text bounds by 4 on each side to cover the outline stroke, which
                     // extends past the glyph bounds.

@@ -315,7 +315,7 @@ namespace ValvaRia.VideoOverlay
                     {
                         // The path text is 4 px larger than m_fnt, so its bounds differ from
                         // TextSize. Remove uses the path bounds, not TextSize, when outline is on.
-                        path.AddString(Text.ToString(), FontFamily.GenericMonospace, 1, m_fnt.Size + 4, new PointF(TextX, TextY), m_StringFormat);
+                        path.AddString(Text.ToString(), FontFamily.GenericMonospace, 1, m_fnt.Size + OUTLINE_FONT_INCREASE, new PointF(TextX, TextY), m_StringFormat);
 
                         g.DrawPath(m_OutlinePenText, path);
                         g.FillPath(m_DrawBrush, path);
@@ -406,7 +406,7 @@ namespace ValvaRia.VideoOverlay
                 {
                     using (GraphicsPath path = new GraphicsPath())
                     {
-                        path.AddString(Text.ToString(), FontFamily.GenericMonospace, 1, m_fnt.Size + 4, new PointF(TextX, TextY), m_StringFormat);
+                        path.AddString(Text.ToString(), FontFamily.GenericMonospace, 1, m_fnt.Size + OUTLINE_FONT_INCREASE, new PointF(TextX, TextY), m_StringFormat);
 
                         RectangleF r = path.GetBounds();
                         // A 4 px margin covers the outline pen width, which extends beyond the
