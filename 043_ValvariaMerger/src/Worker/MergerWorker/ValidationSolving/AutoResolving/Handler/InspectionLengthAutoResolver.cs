@@ -111,9 +111,9 @@ namespace Worker.MergerWorker.ValidationSolving.AutoResolving.Handler
             // Boundaries: below 10 gives 0.30, 10 to 40 inclusive gives 0.12, above 40 gives 0.08.
             return length switch
             {
-                < 10 => 0.30, // 30 % max deviation
-                <= 40 => 0.12, // 12 % max deviation
-                > 40 => 0.08, // 8 % max deviation
+                < AutoResolvingConst.PIPE_SMALL_LENGTH_LIMIT => AutoResolvingConst.PIPE_SMALL_LENGTH_VARIANCE, // 30 % max deviation
+                <= AutoResolvingConst.PIPE_MEDIUM_LENGTH_LIMIT => AutoResolvingConst.PIPE_MEDIUM_LENGTH_VARIANCE, // 12 % max deviation
+                > AutoResolvingConst.PIPE_MEDIUM_LENGTH_LIMIT => AutoResolvingConst.PIPE_LARGE_LENGTH_VARIANCE, // 8 % max deviation
                 _ => throw new ArgumentOutOfRangeException(nameof(length), "Length must be a non-negative value.")
             };
         }
