@@ -93,27 +93,6 @@ namespace LorlaRel.NDK.WinForms
 		#endregion
 
 		#region other names of the same fields
-		internal ref DRAROVEL_Viewer              rct          => ref oVwr ;
-		internal ref DRAROVEL_Viewer              m_background => ref oVwr ;
-		internal ref DRAROVEL_Viewer              m_display    => ref oVwr ;
-		internal ref DRAROVEL_RendererAbstract    _renderer    => ref oRenderer ;
-		internal ref DRAROVEL_ViewerWndHelper     m_extent     => ref helper ;
-		internal ref DRAROVEL_BasemapHelper       __locker     => ref basemapHelper ;
-		internal ref IGIS_Viewer3D                m_viewer3D   => ref oViewer3D ;
-		internal ref DRAROVEL_RendererContext     _baseTopmost => ref renderContextTopmost ;
-		internal ref DRAROVEL_RendererContext     _base        => ref renderContextMain ;
-		internal ref DRAROVEL_RendererContext     m_transientEditor => ref renderContextEditor ;
-		internal ref int                          m_transientEditorTransparency => ref editorTransparency ;
-		internal ref object                       m_backbuffer => ref paintBitmap ;
-		internal ref object                       imgProgress  => ref progressiveBitmap ;
-		internal ref bool                         use_directX  => ref useDirectX ;
-		internal ref bool                         bSharpDX     => ref useDirectX ;
-		internal ref bool                         use_opengl   => ref useSkia ;
-		internal ref bool                         bPrimaryRenderer => ref useSkia ;
-		internal ref global::SharpDX.Direct2D1.WindowRenderTarget camera => ref dxTarget ;
-		internal ref object                       GDICanvas    => ref skiaCanvas ;
-		internal ref System.Drawing.Point         startMousePoint => ref mousePosition ;
-		internal ref System.Drawing.Point         lastMousePoint  => ref lastMousePosition ;
 		/// <summary>The GDI+ bitmap last painted (WinForms renderer).</summary>
 		internal System.Drawing.Bitmap N6NR => paintBitmap as System.Drawing.Bitmap ;
 
@@ -122,7 +101,6 @@ namespace LorlaRel.NDK.WinForms
 
 		/// <summary>The Direct2D bitmap last painted.</summary>
 		internal global::SharpDX.Direct2D1.Bitmap v6NH => paintBitmap as global::SharpDX.Direct2D1.Bitmap ;
-		internal ref global::SharpDX.Direct2D1.RenderTargetProperties d2dRenderTargetProperties => ref dxTargetProperties ;
 		#endregion
 
 		#region other names of the same methods

@@ -155,8 +155,8 @@ namespace LorlaRel.NDK.WinForms
 		  try
 		  {
 			oRenderer = createPrimaryRenderer() ;
-			bPrimaryRenderer = true ;
-			bSharpDX = false ;
+			useSkia = true ;
+			useDirectX = false ;
 		  }
 		  catch( Exception )
 		  {
@@ -170,10 +170,10 @@ namespace LorlaRel.NDK.WinForms
 			try
 			{
 			  oRenderer = createSharpDXRenderer() ;
-			  // bSharpDX follows the "Full" metadata flag, so a SharpDX renderer can be in use
+			  // useDirectX follows the "Full" metadata flag, so a SharpDX renderer can be in use
 			  // while full SharpDX painting is off.
-			  bSharpDX = bSharpDXFull ;
-			  bPrimaryRenderer = false ;
+			  useDirectX = bSharpDXFull ;
+			  useSkia = false ;
 			}
 			catch( Exception )
 			{
@@ -181,10 +181,10 @@ namespace LorlaRel.NDK.WinForms
 			  // Direct2D path with a WinForms renderer.
 			  oRenderer = new DRAROVEL_RendererWinForms() ;
 			  bSharpDXFull = false ;
-			  bSharpDX = false ;
+			  useDirectX = false ;
 			  bSharpDXFullActive = false ;
 			  bSharpDXSoftware = false ;
-			  bPrimaryRenderer = false ;
+			  useSkia = false ;
 			}
 		  }
 
@@ -197,8 +197,8 @@ namespace LorlaRel.NDK.WinForms
 		  // A software render target with GDI-compatible usage is requested only when SharpDX
 		  // painting is active and the software flag is set; otherwise default target properties
 		  // are used.
-		  if( bSharpDX && bSharpDXSoftware )
-			d2dRenderTargetProperties = new global::SharpDX.Direct2D1.RenderTargetProperties(
+		  if( useDirectX && bSharpDXSoftware )
+			dxTargetProperties = new global::SharpDX.Direct2D1.RenderTargetProperties(
 			  global::SharpDX.Direct2D1.RenderTargetType.Software,
 			  new global::SharpDX.Direct2D1.PixelFormat(
 				global::SharpDX.DXGI.Format.Unknown,
@@ -209,7 +209,7 @@ namespace LorlaRel.NDK.WinForms
 			  global::SharpDX.Direct2D1.FeatureLevel.Level_DEFAULT
 			) ;
 		  else
-			d2dRenderTargetProperties = new global::SharpDX.Direct2D1.RenderTargetProperties(
+			dxTargetProperties = new global::SharpDX.Direct2D1.RenderTargetProperties(
 			  new global::SharpDX.Direct2D1.PixelFormat(
 				global::SharpDX.DXGI.Format.Unknown,
 				global::SharpDX.Direct2D1.AlphaMode.Premultiplied
@@ -277,9 +277,9 @@ namespace LorlaRel.NDK.WinForms
 
 		  // Both the SharpDX and primary renderers leave DoubleBuffered off; only the WinForms
 		  // fallback relies on the control's own double buffering.
-		  if( bSharpDX )
+		  if( useDirectX )
 			this.DoubleBuffered = false ;
-		  else if( bPrimaryRenderer )
+		  else if( useSkia )
 			this.DoubleBuffered = false ;
 		  else
 			this.DoubleBuffered = true ;
@@ -289,8 +289,8 @@ namespace LorlaRel.NDK.WinForms
 		  // out.
 		  this.Size = new Size( 100, 100 ) ;
 
-		  lastMousePoint  = new Point( 0, 0 ) ;
-		  startMousePoint = new Point( 0, 0 ) ;
+		  lastMousePosition  = new Point( 0, 0 ) ;
+		  mousePosition = new Point( 0, 0 ) ;
 		  bDisposed = false ;
 		}
 
@@ -591,9 +591,9 @@ namespace LorlaRel.NDK.WinForms
 		  oVwr.AddHierarchy() ;
 		}
 
-		public void Draw( object _renderer, DRAROVEL_DrawMode _mode )
+		public void Draw( object oRenderer, DRAROVEL_DrawMode _mode )
 		{
-		  oVwr.Draw( _renderer, _mode ) ;
+		  oVwr.Draw( oRenderer, _mode ) ;
 		}
 
 		public bool GetGrid( DRAROVEL_Extent _extent, float[][] _grid )

@@ -737,7 +737,7 @@ namespace LorlaRel.NDK.WinForms
 		internal
 			bool configureGestures3D()
 		{
-			// Only 3D Select accepts all gestures by default; every camera, sun and zoom mode
+			// Only 3D Select accepts all gestures by default; every dxTarget, sun and zoom mode
 			// needs its metadata flag.
 			this.cameraPositionAllGestures = LorlaRel.NDK.__Global.GisMetadataAsBoolean("DRAROVEL_ViewerWnd.Viewer3D.Mode.CameraPosition.AllGestures",false);
 			this.cameraXYZAllGestures = LorlaRel.NDK.__Global.GisMetadataAsBoolean("DRAROVEL_ViewerWnd.Viewer3D.Mode.CameraXYZ.AllGestures",false)     ;

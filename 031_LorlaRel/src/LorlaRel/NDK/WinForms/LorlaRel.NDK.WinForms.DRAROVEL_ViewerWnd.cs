@@ -33,7 +33,7 @@ namespace LorlaRel.NDK.WinForms
             data = null;
 
             // prevent depending controls from painting
-            if( rct.ViewerParent != this )
+            if( oVwr.ViewerParent != this )
                 return;
 
             try
@@ -43,7 +43,7 @@ namespace LorlaRel.NDK.WinForms
 
                 if( viewer.View3D )
                 {
-                    m_viewer3D.ControlRepaint();
+                    oViewer3D.ControlRepaint();
                     return;
                 }
 
@@ -52,7 +52,7 @@ namespace LorlaRel.NDK.WinForms
                 full_navigate_feedback = LorlaRel.NDK.__Global.GisMetadataAsBoolean( "DRAROVEL_ViewerWnd.Paint.NavigateFeedback.FullCache", true );
                 // The OpenGL path never renders through the intermediate feedback bitmap, whatever
                 // the metadata says.
-                if( use_opengl )
+                if( useSkia )
                     full_navigate_feedback = false;
                 progressive_step = LorlaRel.NDK.__Global.GisMetadataAsInteger( "DRAROVEL_ViewerWnd.Paint.Progressive.Transparency", 60 );
                 // Clamped to 0..100 because it is later used as a percentage opacity; for example,
@@ -62,7 +62,7 @@ namespace LorlaRel.NDK.WinForms
                 use_labels_on_top = LorlaRel.NDK.__Global.GisMetadataAsBoolean( "DRAROVEL_ViewerWnd.Paint.LabelsOnTop", false );
                 g_topmost_labels_on_top = LorlaRel.NDK.__Global.GisMetadataAsBoolean( "DRAROVEL_ViewerWnd.Paint.Topmost.LabelsOnTop", false );
 
-                if( use_opengl )
+                if( useSkia )
                 {
                     // The OpenGL path draws into a back buffer obtained here and hands it back in
                     // GDIOGLEnd in the outer finally; without a buffer nothing can be drawn, so
@@ -72,33 +72,33 @@ namespace LorlaRel.NDK.WinForms
                         return;
                 }
 
-                if (use_directX)
+                if (useDirectX)
                 {
                     // Without a Direct2D target there is nothing to draw on; returning here skips
                     // BeginDraw, which keeps the EndDraw in the outer finally from being called
                     // for a draw that never began.
-                    if( camera == null )
+                    if( dxTarget == null )
                         return;
 
                     // Direct2D takes colour channels as floats in 0..1, so each byte is divided by
                     // 255; for example, R = 51 gives 0.2.
-                    color = new global::SharpDX.Color4((float)((uint)m_background.Color.R / 255d), (float)((uint)m_background.Color.G / 255d), (float)((uint)m_background.Color.B / 255d), (float)((uint)m_background.Color.A / 255d));
+                    color = new global::SharpDX.Color4((float)((uint)oVwr.Color.R / 255d), (float)((uint)oVwr.Color.G / 255d), (float)((uint)oVwr.Color.B / 255d), (float)((uint)oVwr.Color.A / 255d));
 
                     // Every path below that returns after this point still ends in the outer
                     // finally, which calls EndDraw to balance this BeginDraw.
-                    camera.BeginDraw();
-                    camera.Clear( color );
+                    dxTarget.BeginDraw();
+                    dxTarget.Clear( color );
                 }
                 else
-                    if (use_opengl)
-                    _renderer.OnPaintDrawBackground( GDICanvas, m_background.Color );
+                    if (useSkia)
+                    oRenderer.OnPaintDrawBackground( skiaCanvas, oVwr.Color );
                 else
                 {
                     // Speed is preferred over quality because the cached map bitmaps are copied at
                     // pixel scale and are not smoothed.
                     _e.Graphics.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighSpeed;
                     _e.Graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
-                    _e.Graphics.Clear( System.Drawing.Color.FromArgb( (int)m_background.Color.ARGB ) );
+                    _e.Graphics.Clear( System.Drawing.Color.FromArgb( (int)oVwr.Color.ARGB ) );
                 }
 
                 // Stays 0 when the viewer is empty, so subscribers are notified only after a full
@@ -109,22 +109,22 @@ namespace LorlaRel.NDK.WinForms
                 // content is drawn.
                 if( FOnBeforePaintRenderer != null )
                 {
-                    if( use_directX )
-                        _renderer.PaintExtra( this, camera, FOnBeforePaintRenderer );
+                    if( useDirectX )
+                        oRenderer.PaintExtra( this, dxTarget, FOnBeforePaintRenderer );
                     else
-                    if( use_opengl)
-                        _renderer.PaintExtra(this, GDICanvas, FOnBeforePaintRenderer);
+                    if( useSkia)
+                        oRenderer.PaintExtra(this, skiaCanvas, FOnBeforePaintRenderer);
                     else
-                        _renderer.PaintExtra( this, _e.Graphics, FOnBeforePaintRenderer );
+                        oRenderer.PaintExtra( this, _e.Graphics, FOnBeforePaintRenderer );
                 }
 
                 if( FOnBeforePaint != null )
                 {
-                    if( use_directX )
-                        ((_renderer as LorlaRel.NDK.SharpDX.DRAROVEL_RendererSharpDX)).PaintExtraEx(this, camera, FOnBeforePaint);
+                    if( useDirectX )
+                        ((oRenderer as LorlaRel.NDK.SharpDX.DRAROVEL_RendererSharpDX)).PaintExtraEx(this, dxTarget, FOnBeforePaint);
                     else
-                        if (use_opengl)
-                        _renderer.OnPaintPaintExtraEx(this, GDICanvas, FOnBeforePaint);
+                        if (useSkia)
+                        oRenderer.OnPaintPaintExtraEx(this, skiaCanvas, FOnBeforePaint);
                     else
                         FOnBeforePaint( this, new DRAROVEL_PaintEventArgs( _e.Graphics ) );
                 }
@@ -142,18 +142,18 @@ namespace LorlaRel.NDK.WinForms
                     // The cached back buffer is usable only when its size matches the current
                     // control canvas; after a resize it is stale and the scaled branch below is
                     // taken instead.
-                    if (use_directX)
-                        bmp_valid = (m_backbuffer != null && (m_backbuffer as global::SharpDX.Direct2D1.Bitmap).Size.Width == viewer.ControlCanvasWidth() && (m_backbuffer as global::SharpDX.Direct2D1.Bitmap).Size.Height == viewer.ControlCanvasHeight());
+                    if (useDirectX)
+                        bmp_valid = (paintBitmap != null && (paintBitmap as global::SharpDX.Direct2D1.Bitmap).Size.Width == viewer.ControlCanvasWidth() && (paintBitmap as global::SharpDX.Direct2D1.Bitmap).Size.Height == viewer.ControlCanvasHeight());
                     else 
-                        if (use_opengl)
-                            bmp_valid = m_backbuffer != null && this._renderer.OnPaintGetBitmapWidth(m_backbuffer) == viewer.ControlCanvasWidth() && this._renderer.OnPaintGetBitmapHeight(m_backbuffer) == viewer.ControlCanvasHeight();
+                        if (useSkia)
+                            bmp_valid = paintBitmap != null && this.oRenderer.OnPaintGetBitmapWidth(paintBitmap) == viewer.ControlCanvasWidth() && this.oRenderer.OnPaintGetBitmapHeight(paintBitmap) == viewer.ControlCanvasHeight();
                     else
-                        bmp_valid = m_backbuffer != null && (m_backbuffer as System.Drawing.Bitmap).Width == viewer.ControlCanvasWidth() && (m_backbuffer as System.Drawing.Bitmap).Height == viewer.ControlCanvasHeight();
+                        bmp_valid = paintBitmap != null && (paintBitmap as System.Drawing.Bitmap).Width == viewer.ControlCanvasWidth() && (paintBitmap as System.Drawing.Bitmap).Height == viewer.ControlCanvasHeight();
 
                     // The direct, full path is used only when the view is not scaled, the back
                     // buffer matches the canvas and no rendering progress image exists; otherwise
                     // the scaled preview branch draws the old image.
-                    if( !m_extent.IsScaled() && bmp_valid && ( imgProgress == null ) )
+                    if( !helper.IsScaled() && bmp_valid && ( progressiveBitmap == null ) )
                     {
                         // In full feedback mode every layer is first composed into the off-screen
                         // bmp1 and then copied to the screen in one step, so the screen never
@@ -163,7 +163,7 @@ namespace LorlaRel.NDK.WinForms
                             if( bmp1 != null )
                             {
                                 // A Direct2D render target is always freed and rebuilt, because it
-                                // is tied to the camera; a GDI+ or Skia bitmap is kept unless the
+                                // is tied to the dxTarget; a GDI+ or Skia bitmap is kept unless the
                                 // canvas size changed.
                                 if( bmp1 is global::SharpDX.Direct2D1.BitmapRenderTarget )
                                     LorlaRel.RTL.__Global.FreeObject( ref bmp1 );
@@ -174,17 +174,17 @@ namespace LorlaRel.NDK.WinForms
                                         LorlaRel.RTL.__Global.FreeObject( ref bmp1 );
                                 }
                                 else
-                                    if (this._renderer.OnPaintGetBitmapWidth(bmp1) != viewer.ControlCanvasWidth() || this._renderer.OnPaintGetBitmapHeight(bmp1) != viewer.ControlCanvasHeight())
+                                    if (this.oRenderer.OnPaintGetBitmapWidth(bmp1) != viewer.ControlCanvasWidth() || this.oRenderer.OnPaintGetBitmapHeight(bmp1) != viewer.ControlCanvasHeight())
                                     LorlaRel.RTL.__Global.FreeObject(ref bmp1);
                             }
 
-                            if( use_directX )
+                            if( useDirectX )
                             {
                                 // The compatible target is created at the canvas size in
                                 // device-independent units, matching the bounds used for the later
-                                // copy to the camera.
+                                // copy to the dxTarget.
                                 if( bmp1 == null )
-                                    bmp1 = new global::SharpDX.Direct2D1.BitmapRenderTarget((global::SharpDX.Direct2D1.RenderTarget)camera, global::SharpDX.Direct2D1.CompatibleRenderTargetOptions.None, new global::SharpDX.Size2F( viewer.ControlCanvasWidth(), viewer.ControlCanvasHeight() ) );
+                                    bmp1 = new global::SharpDX.Direct2D1.BitmapRenderTarget((global::SharpDX.Direct2D1.RenderTarget)dxTarget, global::SharpDX.Direct2D1.CompatibleRenderTargetOptions.None, new global::SharpDX.Size2F( viewer.ControlCanvasWidth(), viewer.ControlCanvasHeight() ) );
 
                                 adp.rt = (bmp1 as global::SharpDX.Direct2D1.BitmapRenderTarget);
 
@@ -194,14 +194,14 @@ namespace LorlaRel.NDK.WinForms
                                 adp.rt.Clear(color);
                             }
                             else
-                                if (use_opengl)
+                                if (useSkia)
                             {
                                 if (bmp1 == null)
-                                    bmp1 = this._renderer.OnPaintCreateBitmap(viewer.ControlCanvasWidth(), viewer.ControlCanvasHeight());
+                                    bmp1 = this.oRenderer.OnPaintCreateBitmap(viewer.ControlCanvasWidth(), viewer.ControlCanvasHeight());
 
                                 // The Skia canvas created here is freed once composing ends,
                                 // before bmp1 is drawn to the screen.
-                                adp.skcnv = this._renderer.OnPaintCreateCanvasForBitmap(bmp1, m_background.Color);
+                                adp.skcnv = this.oRenderer.OnPaintCreateCanvasForBitmap(bmp1, oVwr.Color);
                             }
                             else
                             {
@@ -213,17 +213,17 @@ namespace LorlaRel.NDK.WinForms
                                 // the screen; in non-feedback mode image_graphics is the paint
                                 // Graphics itself and is not disposed.
                                 image_graphics = System.Drawing.Graphics.FromImage((System.Drawing.Image)(bmp1 as System.Drawing.Bitmap));
-                                image_graphics.Clear(System.Drawing.Color.FromArgb((int)m_background.Color.ARGB));
+                                image_graphics.Clear(System.Drawing.Color.FromArgb((int)oVwr.Color.ARGB));
                             }
                         }
                         else
                         {
                             // Without feedback, layers are drawn straight onto the screen target.
-                            if (use_directX)
-                                adp.rt = camera;
+                            if (useDirectX)
+                                adp.rt = dxTarget;
                             else 
-                                if (use_opengl)
-                                    adp.skcnv = this.GDICanvas;
+                                if (useSkia)
+                                    adp.skcnv = this.skiaCanvas;
                             else
                                 image_graphics = _e.Graphics;
                         }
@@ -233,14 +233,14 @@ namespace LorlaRel.NDK.WinForms
                         // The locked bitmap is shared with the background renderer; it must be
                         // unlocked in the finally even if drawing throws, or later renders would
                         // block.
-                        __locker.LockBitmap();
+                        basemapHelper.LockBitmap();
 
                         try
                         {
                             // draw background map
-                            if( __locker.Active() && fullMap( ref adp, __locker.Bitmap ) && !LorlaRel.NDK.__Global.GisIsEmptyExtent( viewer.VisibleExtent ) )
+                            if( basemapHelper.Active() && fullMap( ref adp, basemapHelper.Bitmap ) && !LorlaRel.NDK.__Global.GisIsEmptyExtent( viewer.VisibleExtent ) )
                             {
-                                if (use_directX)
+                                if (useDirectX)
                                 { 
                                     psiz  = adp.rt.Size;
                                     rsiz = adp.rt.PixelSize;
@@ -248,41 +248,41 @@ namespace LorlaRel.NDK.WinForms
                                     // The last argument scales the target rectangle by the ratio
                                     // of device-independent size to pixel size; on a 150% display
                                     // with PixelSize 1500 and Size 1000 it is about 0.667.
-                                    r = m_extent.ScaledRect(__locker.Extent, __locker.Bitmap.Width, __locker.Bitmap.Height, psiz.Width / rsiz.Width);
+                                    r = helper.ScaledRect(basemapHelper.Extent, basemapHelper.Bitmap.Width, basemapHelper.Bitmap.Height, psiz.Width / rsiz.Width);
 
                                     // The native bitmap is converted to a GPU bitmap only when the
                                     // locker hash changes, so unchanged background content is not
                                     // uploaded again on each repaint.
-                                    if( __locker.Hash != full_cache_hash )
+                                    if( basemapHelper.Hash != full_cache_hash )
                                     {
                                         // FreeObject takes a ref object, so the typed field is
                                         // passed through tmp and read back after release.
                                         tmp = cachedSXBitmap;
                                         LorlaRel.RTL.__Global.FreeObject( ref tmp );
                                         cachedSXBitmap = (global::SharpDX.Direct2D1.Bitmap)tmp;
-                                        cachedSXBitmap = native_createBitmapFromImage( ref adp, camera, __locker.Bitmap.NativeBitmap as System.Drawing.Bitmap );
-                                        full_cache_hash = __locker.Hash;
+                                        cachedSXBitmap = native_createBitmapFromImage( ref adp, dxTarget, basemapHelper.Bitmap.NativeBitmap as System.Drawing.Bitmap );
+                                        full_cache_hash = basemapHelper.Hash;
                                     }
                                     adp.rt.DrawBitmap(this.cachedSXBitmap, new global::SharpDX.RectangleF(r.Left, r.Top, r.Width, r.Height), 1f, global::SharpDX.Direct2D1.BitmapInterpolationMode.NearestNeighbor, new global::SharpDX.RectangleF(0f, 0f, this.cachedSXBitmap.Size.Width, this.cachedSXBitmap.Size.Height));
                                 }
                                 else
-                                    if( use_opengl )
+                                    if( useSkia )
                                 {
-                                    r = m_extent.ScaledRect( __locker.Extent, __locker.Bitmap.Width, __locker.Bitmap.Height, 1.0f );
+                                    r = helper.ScaledRect( basemapHelper.Extent, basemapHelper.Bitmap.Width, basemapHelper.Bitmap.Height, 1.0f );
                    
-                                    if( __locker.Hash != full_cache_hash )
+                                    if( basemapHelper.Hash != full_cache_hash )
                                     {
                                         LorlaRel.RTL.__Global.FreeObject( ref cachedBitmap );
-                                        cachedBitmap = _renderer.OnPaintBitmapToFrameworkBitmap( __locker.Bitmap.NativeBitmap );
-                                        full_cache_hash = __locker.Hash;
+                                        cachedBitmap = oRenderer.OnPaintBitmapToFrameworkBitmap( basemapHelper.Bitmap.NativeBitmap );
+                                        full_cache_hash = basemapHelper.Hash;
                                     }
-                                    _renderer.OnPaintDrawBitmap( adp.skcnv, cachedBitmap , r );
+                                    oRenderer.OnPaintDrawBitmap( adp.skcnv, cachedBitmap , r );
                                 }
                                 else
                                 {
-                                    image_graphics.DrawImage(__locker.Bitmap.NativeBitmap as System.Drawing.Bitmap,
-                                                             m_extent.ScaledRect( __locker.Extent, __locker.Bitmap.Width, __locker.Bitmap.Height, 1.0f ),
-                                                             LorlaRel.RTL.__Global.RectF( 0f, 0f, __locker.Bitmap.Width, __locker.Bitmap.Height ),
+                                    image_graphics.DrawImage(basemapHelper.Bitmap.NativeBitmap as System.Drawing.Bitmap,
+                                                             helper.ScaledRect( basemapHelper.Extent, basemapHelper.Bitmap.Width, basemapHelper.Bitmap.Height, 1.0f ),
+                                                             LorlaRel.RTL.__Global.RectF( 0f, 0f, basemapHelper.Bitmap.Width, basemapHelper.Bitmap.Height ),
                                                              System.Drawing.GraphicsUnit.Pixel
                                                             );
                                 }
@@ -299,7 +299,7 @@ namespace LorlaRel.NDK.WinForms
 
                             // A new background render is requested for the current size, extent
                             // and rotation on every paint, whether or not one was drawn.
-                            __locker.Request( viewer.ControlCanvasWidth(),
+                            basemapHelper.Request( viewer.ControlCanvasWidth(),
                                               viewer.ControlCanvasHeight(),
                                               viewer.VisibleExtent,
                                               viewer.RotationPoint,
@@ -308,32 +308,32 @@ namespace LorlaRel.NDK.WinForms
                         }
                         finally
                         {
-                            __locker.UnlockBitmap();
+                            basemapHelper.UnlockBitmap();
                         }
 
-                        if( use_directX )
+                        if( useDirectX )
                         {
                             // The rendered back buffer is drawn over the background, and it is
                             // remembered as the last good frame for later scaled and progress
                             // previews.
-                            adp.rt.DrawBitmap( ( m_backbuffer as global::SharpDX.Direct2D1.Bitmap ), 1f, global::SharpDX.Direct2D1.BitmapInterpolationMode.NearestNeighbor );
-                            lastSXBitmap = (m_backbuffer as global::SharpDX.Direct2D1.Bitmap);
+                            adp.rt.DrawBitmap( ( paintBitmap as global::SharpDX.Direct2D1.Bitmap ), 1f, global::SharpDX.Direct2D1.BitmapInterpolationMode.NearestNeighbor );
+                            lastSXBitmap = (paintBitmap as global::SharpDX.Direct2D1.Bitmap);
                         }
                         else
-                            if( use_opengl )
+                            if( useSkia )
                         {
-                            _renderer.OnPaintDrawBitmap( adp.skcnv, m_backbuffer, bounds );
-                            lastCachedBitmap = m_backbuffer;
+                            oRenderer.OnPaintDrawBitmap( adp.skcnv, paintBitmap, bounds );
+                            lastCachedBitmap = paintBitmap;
                         }
                         else
                         {
-                            image_graphics.DrawImage(m_backbuffer as System.Drawing.Bitmap,
+                            image_graphics.DrawImage(paintBitmap as System.Drawing.Bitmap,
                                                      bounds,
-                                                     LorlaRel.RTL.__Global.RectF( 0f, 0f, ( m_backbuffer as System.Drawing.Bitmap ).Width, ( m_backbuffer as System.Drawing.Bitmap ).Height ),
+                                                     LorlaRel.RTL.__Global.RectF( 0f, 0f, ( paintBitmap as System.Drawing.Bitmap ).Width, ( paintBitmap as System.Drawing.Bitmap ).Height ),
                                                      System.Drawing.GraphicsUnit.Pixel
                                                     );
 
-                            lastBitmap = (m_backbuffer as System.Drawing.Bitmap);
+                            lastBitmap = (paintBitmap as System.Drawing.Bitmap);
                         }
 
                         // Overlays are skipped while an update is in progress, so partial overlay
@@ -341,97 +341,97 @@ namespace LorlaRel.NDK.WinForms
                         if( viewer.InPaint == false )
                         {
                             // draw selection if not in update
-                            if( _base.Selection != null )
+                            if( renderContextMain.Selection != null )
                             {
                                 // SelectionTransparency is a percentage; Direct2D takes it as a
                                 // 0..1 opacity, so 40 becomes 0.4.
-                                if (use_directX)
-                                    adp.rt.DrawBitmap(_base.Selection as global::SharpDX.Direct2D1.Bitmap, (float)(m_display.SelectionTransparency / 100d), global::SharpDX.Direct2D1.BitmapInterpolationMode.NearestNeighbor);
+                                if (useDirectX)
+                                    adp.rt.DrawBitmap(renderContextMain.Selection as global::SharpDX.Direct2D1.Bitmap, (float)(oVwr.SelectionTransparency / 100d), global::SharpDX.Direct2D1.BitmapInterpolationMode.NearestNeighbor);
                                 else
-                                    if (use_opengl)
-                                    _renderer.OnPaintDrawBitmap( adp.skcnv, _base.Selection, m_display.SelectionTransparency );
+                                    if (useSkia)
+                                    oRenderer.OnPaintDrawBitmap( adp.skcnv, renderContextMain.Selection, oVwr.SelectionTransparency );
                                 else
-                                    LorlaRel.RTL.__Global.DrawRendererTransparentBitmap(image_graphics, _base.Selection as System.Drawing.Bitmap, m_display.SelectionTransparency);
+                                    LorlaRel.RTL.__Global.DrawRendererTransparentBitmap(image_graphics, renderContextMain.Selection as System.Drawing.Bitmap, oVwr.SelectionTransparency);
                             }
 
                             // draw charts if not in update
-                            if( _base.Charts != null )
+                            if( renderContextMain.Charts != null )
                             {
-                                if (use_directX)
-                                    adp.rt.DrawBitmap(_base.Charts as global::SharpDX.Direct2D1.Bitmap, 1f, global::SharpDX.Direct2D1.BitmapInterpolationMode.NearestNeighbor);
+                                if (useDirectX)
+                                    adp.rt.DrawBitmap(renderContextMain.Charts as global::SharpDX.Direct2D1.Bitmap, 1f, global::SharpDX.Direct2D1.BitmapInterpolationMode.NearestNeighbor);
                                 else
-                                    if( use_opengl )
-                                    _renderer.OnPaintDrawBitmap( adp.skcnv, _base.Charts );
+                                    if( useSkia )
+                                    oRenderer.OnPaintDrawBitmap( adp.skcnv, renderContextMain.Charts );
                                 else
-                                    LorlaRel.RTL.__Global.DrawRendererTransparentBitmap( image_graphics, _base.Charts as System.Drawing.Bitmap, 100 );
+                                    LorlaRel.RTL.__Global.DrawRendererTransparentBitmap( image_graphics, renderContextMain.Charts as System.Drawing.Bitmap, 100 );
                             }
 
                             // draw labels if not in update
-                            if( !use_labels_on_top && _base.Labels != null )
+                            if( !use_labels_on_top && renderContextMain.Labels != null )
                             {
-                                if (use_directX)
-                                    adp.rt.DrawBitmap(_base.Labels as global::SharpDX.Direct2D1.Bitmap, 1f, global::SharpDX.Direct2D1.BitmapInterpolationMode.NearestNeighbor);
+                                if (useDirectX)
+                                    adp.rt.DrawBitmap(renderContextMain.Labels as global::SharpDX.Direct2D1.Bitmap, 1f, global::SharpDX.Direct2D1.BitmapInterpolationMode.NearestNeighbor);
                                 else
-                                    if( use_opengl )
-                                    _renderer.OnPaintDrawBitmap( adp.skcnv, _base.Labels );
+                                    if( useSkia )
+                                    oRenderer.OnPaintDrawBitmap( adp.skcnv, renderContextMain.Labels );
                                 else
-                                    LorlaRel.RTL.__Global.DrawRendererTransparentBitmap( image_graphics, _base.Labels as System.Drawing.Bitmap, 100 );
+                                    LorlaRel.RTL.__Global.DrawRendererTransparentBitmap( image_graphics, renderContextMain.Labels as System.Drawing.Bitmap, 100 );
                             }
 
                             // draw topmost layer if avaialble
-                            if( m_display.IsTopmost && fullTopmostMap( ref adp ) )
+                            if( oVwr.IsTopmost && fullTopmostMap( ref adp ) )
                             {
-                                if (use_directX)
-                                    adp.rt.DrawBitmap(_baseTopmost.BaseMap as global::SharpDX.Direct2D1.Bitmap, 1f, global::SharpDX.Direct2D1.BitmapInterpolationMode.NearestNeighbor);
+                                if (useDirectX)
+                                    adp.rt.DrawBitmap(renderContextTopmost.BaseMap as global::SharpDX.Direct2D1.Bitmap, 1f, global::SharpDX.Direct2D1.BitmapInterpolationMode.NearestNeighbor);
                                 else
-                                    if( use_opengl )
-                                    _renderer.OnPaintDrawBitmap( adp.skcnv, _baseTopmost.BaseMap );
+                                    if( useSkia )
+                                    oRenderer.OnPaintDrawBitmap( adp.skcnv, renderContextTopmost.BaseMap );
                                 else
-                                    LorlaRel.RTL.__Global.DrawRendererTransparentBitmap( image_graphics, _baseTopmost.BaseMap as System.Drawing.Bitmap, 100 );
+                                    LorlaRel.RTL.__Global.DrawRendererTransparentBitmap( image_graphics, renderContextTopmost.BaseMap as System.Drawing.Bitmap, 100 );
                             }
 
                             // draw topmost labels if available
-                            if( m_display.IsTopmost && ( _baseTopmost.Labels != null ) && !use_labels_on_top )
+                            if( oVwr.IsTopmost && ( renderContextTopmost.Labels != null ) && !use_labels_on_top )
                             {
-                                if (use_directX)
-                                    adp.rt.DrawBitmap(_baseTopmost.Labels as global::SharpDX.Direct2D1.Bitmap, 1f, global::SharpDX.Direct2D1.BitmapInterpolationMode.NearestNeighbor);
+                                if (useDirectX)
+                                    adp.rt.DrawBitmap(renderContextTopmost.Labels as global::SharpDX.Direct2D1.Bitmap, 1f, global::SharpDX.Direct2D1.BitmapInterpolationMode.NearestNeighbor);
                                 else
-                                    if( use_opengl )
-                                    _renderer.OnPaintDrawBitmap( adp.skcnv, _baseTopmost.Labels );
+                                    if( useSkia )
+                                    oRenderer.OnPaintDrawBitmap( adp.skcnv, renderContextTopmost.Labels );
                                 else
-                                    LorlaRel.RTL.__Global.DrawRendererTransparentBitmap( image_graphics, _baseTopmost.Labels as System.Drawing.Bitmap, 100 );
+                                    LorlaRel.RTL.__Global.DrawRendererTransparentBitmap( image_graphics, renderContextTopmost.Labels as System.Drawing.Bitmap, 100 );
                             }
 
                             // draw transient buffer if available
-                            if( m_transientEditor.BaseMap != null )
+                            if( renderContextEditor.BaseMap != null )
                             {
-                                if (use_directX)
-                                    adp.rt.DrawBitmap(m_transientEditor.BaseMap as global::SharpDX.Direct2D1.Bitmap, (float)(m_transientEditorTransparency / 100d), global::SharpDX.Direct2D1.BitmapInterpolationMode.NearestNeighbor);
+                                if (useDirectX)
+                                    adp.rt.DrawBitmap(renderContextEditor.BaseMap as global::SharpDX.Direct2D1.Bitmap, (float)(editorTransparency / 100d), global::SharpDX.Direct2D1.BitmapInterpolationMode.NearestNeighbor);
                                 else
-                                    if( use_opengl )
-                                    _renderer.OnPaintDrawBitmap( adp.skcnv, m_transientEditor.BaseMap, m_transientEditorTransparency );
+                                    if( useSkia )
+                                    oRenderer.OnPaintDrawBitmap( adp.skcnv, renderContextEditor.BaseMap, editorTransparency );
                                 else
-                                    LorlaRel.RTL.__Global.DrawRendererTransparentBitmap( image_graphics, m_transientEditor.BaseMap as System.Drawing.Bitmap, m_transientEditorTransparency );
+                                    LorlaRel.RTL.__Global.DrawRendererTransparentBitmap( image_graphics, renderContextEditor.BaseMap as System.Drawing.Bitmap, editorTransparency );
                             }
 
                             // draw vector editor
-                            if (use_directX)
-                                _renderer.RenderEditor(adp.rt);
+                            if (useDirectX)
+                                oRenderer.RenderEditor(adp.rt);
                             else
-                                if (use_opengl)
-                                _renderer.RenderEditor(adp.skcnv);
+                                if (useSkia)
+                                oRenderer.RenderEditor(adp.skcnv);
                             else
-                                _renderer.RenderEditor(image_graphics);
+                                oRenderer.RenderEditor(image_graphics);
 
                             if( this.FOnPaintExtra != null )
                             {
-                                if (use_directX)
-                                    _renderer.PaintExtra(this, adp.rt, FOnPaintExtra);
+                                if (useDirectX)
+                                    oRenderer.PaintExtra(this, adp.rt, FOnPaintExtra);
                                 else
-                                    if (use_opengl)
-                                    _renderer.PaintExtra(this, adp.skcnv, FOnPaintExtra);
+                                    if (useSkia)
+                                    oRenderer.PaintExtra(this, adp.skcnv, FOnPaintExtra);
                                 else
-                                    _renderer.PaintExtra(this, image_graphics, FOnPaintExtra);
+                                    oRenderer.PaintExtra(this, image_graphics, FOnPaintExtra);
                             }
 
                             // With labels on top, map and topmost labels are drawn after the
@@ -439,33 +439,33 @@ namespace LorlaRel.NDK.WinForms
                             if( use_labels_on_top )
                             {
                                 // draw map labels 
-                                if( _base.Labels != null )
+                                if( renderContextMain.Labels != null )
                                 {
-                                    if (use_directX)
-                                        adp.rt.DrawBitmap(_base.Labels as global::SharpDX.Direct2D1.Bitmap, 1f, global::SharpDX.Direct2D1.BitmapInterpolationMode.NearestNeighbor);
+                                    if (useDirectX)
+                                        adp.rt.DrawBitmap(renderContextMain.Labels as global::SharpDX.Direct2D1.Bitmap, 1f, global::SharpDX.Direct2D1.BitmapInterpolationMode.NearestNeighbor);
                                     else
-                                       if (use_opengl)
-                                        _renderer.OnPaintDrawBitmap( adp.skcnv, _base.Labels );
+                                       if (useSkia)
+                                        oRenderer.OnPaintDrawBitmap( adp.skcnv, renderContextMain.Labels );
                                     else
-                                        LorlaRel.RTL.__Global.DrawRendererTransparentBitmap(image_graphics, _base.Labels as System.Drawing.Bitmap, 100 );
+                                        LorlaRel.RTL.__Global.DrawRendererTransparentBitmap(image_graphics, renderContextMain.Labels as System.Drawing.Bitmap, 100 );
                                 }
 
                                 // draw topmost map labels 
-                                if( m_display.IsTopmost && ( _baseTopmost.Labels != null ) )
+                                if( oVwr.IsTopmost && ( renderContextTopmost.Labels != null ) )
                                 {
-                                    if (use_directX)
-                                        adp.rt.DrawBitmap(_baseTopmost.Labels as global::SharpDX.Direct2D1.Bitmap, 1f, global::SharpDX.Direct2D1.BitmapInterpolationMode.NearestNeighbor);
+                                    if (useDirectX)
+                                        adp.rt.DrawBitmap(renderContextTopmost.Labels as global::SharpDX.Direct2D1.Bitmap, 1f, global::SharpDX.Direct2D1.BitmapInterpolationMode.NearestNeighbor);
                                     else
-                                        if( use_opengl )
-                                        _renderer.OnPaintDrawBitmap( adp.skcnv, _baseTopmost.Labels );
+                                        if( useSkia )
+                                        oRenderer.OnPaintDrawBitmap( adp.skcnv, renderContextTopmost.Labels );
                                     else
-                                        LorlaRel.RTL.__Global.DrawRendererTransparentBitmap( image_graphics, _baseTopmost.Labels as System.Drawing.Bitmap, 100 );
+                                        LorlaRel.RTL.__Global.DrawRendererTransparentBitmap( image_graphics, renderContextTopmost.Labels as System.Drawing.Bitmap, 100 );
                                 }
                             }
                             // draw buffer to screen
                             if (full_navigate_feedback)
                             {
-                                if (use_directX)
+                                if (useDirectX)
                                 {
                                     // The bitmap of a render target may be read only after
                                     // EndDraw; reading it earlier would get an unfinished frame.
@@ -479,10 +479,10 @@ namespace LorlaRel.NDK.WinForms
                                     feedbackSXBitmap = (global::SharpDX.Direct2D1.Bitmap)tmp;
                                     feedbackSXBitmap = (bmp1 as global::SharpDX.Direct2D1.BitmapRenderTarget).Bitmap;
                                     lastSXBitmap = feedbackSXBitmap;
-                                    camera.DrawBitmap(lastSXBitmap, 1f, global::SharpDX.Direct2D1.BitmapInterpolationMode.NearestNeighbor);
+                                    dxTarget.DrawBitmap(lastSXBitmap, 1f, global::SharpDX.Direct2D1.BitmapInterpolationMode.NearestNeighbor);
                                 }
                                 else
-                                    if (use_opengl)
+                                    if (useSkia)
                                 {
                                     // The composing canvas must be released before bmp1 is drawn
                                     // to the screen and kept as the feedback bitmap.
@@ -494,7 +494,7 @@ namespace LorlaRel.NDK.WinForms
                                     feedbackBitmap = bmp1;
                                     lastCachedBitmap = feedbackBitmap;
 
-                                    _renderer.OnPaintDrawBitmap( GDICanvas, bmp1, bounds );
+                                    oRenderer.OnPaintDrawBitmap( skiaCanvas, bmp1, bounds );
                                 }
                                 else
                                 {
@@ -517,68 +517,68 @@ namespace LorlaRel.NDK.WinForms
                     }
                     else
                     {
-                        if (use_directX)
+                        if (useDirectX)
                         {
                             // When the last frame is forced valid, the current back buffer becomes
                             // the image used for the scaled preview even if its size changed.
                             if( m_forceValidLast )
-                                lastSXBitmap = (m_backbuffer as global::SharpDX.Direct2D1.Bitmap);
+                                lastSXBitmap = (paintBitmap as global::SharpDX.Direct2D1.Bitmap);
                         }
                         else
-                            if (use_opengl)
+                            if (useSkia)
                         {
                             if( m_forceValidLast )
-                                lastCachedBitmap = m_backbuffer;
+                                lastCachedBitmap = paintBitmap;
                         }
                         else
                         {
                             if( m_forceValidLast )
-                                lastBitmap = m_backbuffer as System.Drawing.Bitmap;
+                                lastBitmap = paintBitmap as System.Drawing.Bitmap;
                         }
 
-                        __locker.LockBitmap();
+                        basemapHelper.LockBitmap();
 
                         try
                         {
                             // draw background map
-                            if( __locker.Active() && fullMap( ref adp, __locker.Bitmap ) && !LorlaRel.NDK.__Global.GisIsEmptyExtent( viewer.VisibleExtent ) )
+                            if( basemapHelper.Active() && fullMap( ref adp, basemapHelper.Bitmap ) && !LorlaRel.NDK.__Global.GisIsEmptyExtent( viewer.VisibleExtent ) )
                             {
-                                if (use_directX)
+                                if (useDirectX)
                                 {
                                     // Unlike the full path, this scale factor is not adjusted for
                                     // display DPI.
-                                    r = m_extent.ScaledRect(__locker.Extent, __locker.Bitmap.Width, __locker.Bitmap.Height, 1.0f);
+                                    r = helper.ScaledRect(basemapHelper.Extent, basemapHelper.Bitmap.Width, basemapHelper.Bitmap.Height, 1.0f);
 
-                                    if (__locker.Hash != full_cache_hash)
+                                    if (basemapHelper.Hash != full_cache_hash)
                                     {
                                         tmp = cachedSXBitmap;
                                         LorlaRel.RTL.__Global.FreeObject(ref tmp);
                                         cachedSXBitmap = (global::SharpDX.Direct2D1.Bitmap)tmp;
-                                        cachedSXBitmap = native_createBitmapFromImage(ref adp, camera, __locker.Bitmap.NativeBitmap as System.Drawing.Bitmap);
-                                        full_cache_hash = __locker.Hash;
+                                        cachedSXBitmap = native_createBitmapFromImage(ref adp, dxTarget, basemapHelper.Bitmap.NativeBitmap as System.Drawing.Bitmap);
+                                        full_cache_hash = basemapHelper.Hash;
                                     }
 
-                                    camera.DrawBitmap(this.cachedSXBitmap, new global::SharpDX.RectangleF(r.Left, r.Top, r.Width, r.Height), 1f, global::SharpDX.Direct2D1.BitmapInterpolationMode.NearestNeighbor, new global::SharpDX.RectangleF(0f, 0f, this.cachedSXBitmap.Size.Width, this.cachedSXBitmap.Size.Height));
+                                    dxTarget.DrawBitmap(this.cachedSXBitmap, new global::SharpDX.RectangleF(r.Left, r.Top, r.Width, r.Height), 1f, global::SharpDX.Direct2D1.BitmapInterpolationMode.NearestNeighbor, new global::SharpDX.RectangleF(0f, 0f, this.cachedSXBitmap.Size.Width, this.cachedSXBitmap.Size.Height));
                                 }
                                 else
-                                    if( use_opengl )
+                                    if( useSkia )
                                 {
-                                    r = m_extent.ScaledRect( __locker.Extent, __locker.Bitmap.Width, __locker.Bitmap.Height, 1.0f );
+                                    r = helper.ScaledRect( basemapHelper.Extent, basemapHelper.Bitmap.Width, basemapHelper.Bitmap.Height, 1.0f );
                    
-                                    if( __locker.Hash != full_cache_hash )
+                                    if( basemapHelper.Hash != full_cache_hash )
                                     {
                                         LorlaRel.RTL.__Global.FreeObject( ref cachedBitmap );
-                                        cachedBitmap = _renderer.OnPaintBitmapToFrameworkBitmap( __locker.Bitmap.NativeBitmap );
-                                        full_cache_hash = __locker.Hash;
+                                        cachedBitmap = oRenderer.OnPaintBitmapToFrameworkBitmap( basemapHelper.Bitmap.NativeBitmap );
+                                        full_cache_hash = basemapHelper.Hash;
                                     }
-                                    _renderer.OnPaintDrawBitmap( GDICanvas, cachedBitmap, r );
+                                    oRenderer.OnPaintDrawBitmap( skiaCanvas, cachedBitmap, r );
                                 }
                                 else
-                                    _e.Graphics.DrawImage( __locker.Bitmap.NativeBitmap as System.Drawing.Bitmap, m_extent.ScaledRect( __locker.Extent,
-                                                         __locker.Bitmap.Width,
-                                                         __locker.Bitmap.Height,
+                                    _e.Graphics.DrawImage( basemapHelper.Bitmap.NativeBitmap as System.Drawing.Bitmap, helper.ScaledRect( basemapHelper.Extent,
+                                                         basemapHelper.Bitmap.Width,
+                                                         basemapHelper.Bitmap.Height,
                                                              1.0f ),
-                                                     LorlaRel.RTL.__Global.RectF( 0f, 0f, __locker.Bitmap.Width, __locker.Bitmap.Height ),
+                                                     LorlaRel.RTL.__Global.RectF( 0f, 0f, basemapHelper.Bitmap.Width, basemapHelper.Bitmap.Height ),
                                                      System.Drawing.GraphicsUnit.Pixel
                                                            );
                             }
@@ -593,27 +593,27 @@ namespace LorlaRel.NDK.WinForms
                             // Here the request uses the actual extent of the scaled view rather
                             // than the visible extent, so the new render matches where the view is
                             // moving.
-                            __locker.Request( viewer.ControlCanvasWidth(),
+                            basemapHelper.Request( viewer.ControlCanvasWidth(),
                                               viewer.ControlCanvasHeight(),
-                                              m_extent.ActualExtent(),
+                                              helper.ActualExtent(),
                                               viewer.RotationPoint,
                                               viewer.RotationAngle );
 
                         }
                         finally
                         {
-                            __locker.UnlockBitmap();
+                            basemapHelper.UnlockBitmap();
                         }
 
-                        if( imgProgress != null )
+                        if( progressiveBitmap != null )
                         {
-                            if (use_directX)
+                            if (useDirectX)
                             {
                                 // The area the rescaled old image will take is first cleared to
                                 // the background colour, so a partially transparent image does not
                                 // show whatever was drawn there before.
-                                r = m_extent.ScaledRect( 1.0f );
-                                camera.FillRectangle(new global::SharpDX.RectangleF( r.Left, r.Top, r.Width, r.Height ), new global::SharpDX.Direct2D1.SolidColorBrush(camera, color));
+                                r = helper.ScaledRect( 1.0f );
+                                dxTarget.FillRectangle(new global::SharpDX.RectangleF( r.Left, r.Top, r.Width, r.Height ), new global::SharpDX.Direct2D1.SolidColorBrush(dxTarget, color));
 
                                 // Full progressive mode fades in the last composed frame with
                                 // overlays; otherwise only the bare back buffer is faded in. Both
@@ -621,81 +621,81 @@ namespace LorlaRel.NDK.WinForms
                                 if ( use_full_progressive )
                                 {
                                     if (validateBitmap(ref adp, lastSXBitmap))
-                                        camera.DrawBitmap(lastSXBitmap, new global::SharpDX.RectangleF(r.Left, r.Top, r.Width, r.Height), (float)(progressive_step / 100d), global::SharpDX.Direct2D1.BitmapInterpolationMode.NearestNeighbor, new global::SharpDX.RectangleF(0f, 0f, lastSXBitmap.Size.Width, lastSXBitmap.Size.Height));
+                                        dxTarget.DrawBitmap(lastSXBitmap, new global::SharpDX.RectangleF(r.Left, r.Top, r.Width, r.Height), (float)(progressive_step / 100d), global::SharpDX.Direct2D1.BitmapInterpolationMode.NearestNeighbor, new global::SharpDX.RectangleF(0f, 0f, lastSXBitmap.Size.Width, lastSXBitmap.Size.Height));
                                 }
                                 else
-                                    if (validateBitmap(ref adp, m_backbuffer as global::SharpDX.Direct2D1.Bitmap))
-                                    camera.DrawBitmap((this.m_backbuffer as global::SharpDX.Direct2D1.Bitmap), new global::SharpDX.RectangleF(r.Left, r.Top, r.Width, r.Height), (float)(progressive_step / 100d), global::SharpDX.Direct2D1.BitmapInterpolationMode.NearestNeighbor, new global::SharpDX.RectangleF(0f, 0f, (this.m_backbuffer as global::SharpDX.Direct2D1.Bitmap).Size.Width, (this.m_backbuffer as global::SharpDX.Direct2D1.Bitmap).Size.Height));
+                                    if (validateBitmap(ref adp, paintBitmap as global::SharpDX.Direct2D1.Bitmap))
+                                    dxTarget.DrawBitmap((this.paintBitmap as global::SharpDX.Direct2D1.Bitmap), new global::SharpDX.RectangleF(r.Left, r.Top, r.Width, r.Height), (float)(progressive_step / 100d), global::SharpDX.Direct2D1.BitmapInterpolationMode.NearestNeighbor, new global::SharpDX.RectangleF(0f, 0f, (this.paintBitmap as global::SharpDX.Direct2D1.Bitmap).Size.Width, (this.paintBitmap as global::SharpDX.Direct2D1.Bitmap).Size.Height));
 
                                 // The progress image is stretched over the whole control area, on
                                 // top of the faded preview.
-                                camera.DrawBitmap((imgProgress as global::SharpDX.Direct2D1.Bitmap), new global::SharpDX.RectangleF(0f, 0f, (imgProgress as global::SharpDX.Direct2D1.Bitmap).Size.Width, (imgProgress as global::SharpDX.Direct2D1.Bitmap).Size.Height), 1f, global::SharpDX.Direct2D1.BitmapInterpolationMode.NearestNeighbor, new global::SharpDX.RectangleF(0f, 0f, this.Width, this.Height));
+                                dxTarget.DrawBitmap((progressiveBitmap as global::SharpDX.Direct2D1.Bitmap), new global::SharpDX.RectangleF(0f, 0f, (progressiveBitmap as global::SharpDX.Direct2D1.Bitmap).Size.Width, (progressiveBitmap as global::SharpDX.Direct2D1.Bitmap).Size.Height), 1f, global::SharpDX.Direct2D1.BitmapInterpolationMode.NearestNeighbor, new global::SharpDX.RectangleF(0f, 0f, this.Width, this.Height));
                             }
                             else
-                                if( use_opengl )
+                                if( useSkia )
                             {
-                                r = m_extent.ScaledRect( 1.0f );
+                                r = helper.ScaledRect( 1.0f );
 
-                                _renderer.OnPaintDrawBackground( GDICanvas, m_background.Color );
+                                oRenderer.OnPaintDrawBackground( skiaCanvas, oVwr.Color );
 
                                 if( use_full_progressive )
                                 {
-                                    if( this._renderer.OnPaintValidBitmap( lastCachedBitmap ) )
-                                        _renderer.OnPaintDrawBitmap( GDICanvas, lastCachedBitmap, progressive_step, r );
+                                    if( this.oRenderer.OnPaintValidBitmap( lastCachedBitmap ) )
+                                        oRenderer.OnPaintDrawBitmap( skiaCanvas, lastCachedBitmap, progressive_step, r );
                                 }
                                 else                               
                                     {
-                                    if( this._renderer.OnPaintValidBitmap( m_backbuffer ) )
-                                        _renderer.OnPaintDrawBitmap( GDICanvas, m_backbuffer, progressive_step, r );
+                                    if( this.oRenderer.OnPaintValidBitmap( paintBitmap ) )
+                                        oRenderer.OnPaintDrawBitmap( skiaCanvas, paintBitmap, progressive_step, r );
                                 }
 
-                                _renderer.OnPaintDrawBitmap( GDICanvas, imgProgress, LorlaRel.RTL.__Global.RectF( 0f, 0f, this.Width, this.Height ) );
+                                oRenderer.OnPaintDrawBitmap( skiaCanvas, progressiveBitmap, LorlaRel.RTL.__Global.RectF( 0f, 0f, this.Width, this.Height ) );
                             }
                             else
                             {
-                                LorlaRel.RTL.__Global.PrepareProgressBitmap(imgProgress as System.Drawing.Bitmap, System.Drawing.Color.FromArgb((int)m_background.Color.ARGB));
+                                LorlaRel.RTL.__Global.PrepareProgressBitmap(progressiveBitmap as System.Drawing.Bitmap, System.Drawing.Color.FromArgb((int)oVwr.Color.ARGB));
 
                                 if( use_full_progressive )
                                 {
                                     if( validateBitmap(ref adp,  lastBitmap ) )
-                                        LorlaRel.RTL.__Global.DrawRendererTransparentBitmap( _e.Graphics, this.lastBitmap, m_extent.ScaledRect(1.0f), LorlaRel.RTL.__Global.RectF( 0f, 0f, this.lastBitmap.Width, this.lastBitmap.Height ), progressive_step );
+                                        LorlaRel.RTL.__Global.DrawRendererTransparentBitmap( _e.Graphics, this.lastBitmap, helper.ScaledRect(1.0f), LorlaRel.RTL.__Global.RectF( 0f, 0f, this.lastBitmap.Width, this.lastBitmap.Height ), progressive_step );
                                 }
                                 else
-                                if( validateBitmap(ref adp,  m_backbuffer as System.Drawing.Bitmap ) )
-                                    LorlaRel.RTL.__Global.DrawRendererTransparentBitmap( _e.Graphics, (m_backbuffer as System.Drawing.Bitmap), m_extent.ScaledRect(1.0f), LorlaRel.RTL.__Global.RectF( 0f, 0f, (m_backbuffer as System.Drawing.Bitmap).Width, (m_backbuffer as System.Drawing.Bitmap).Height ), progressive_step );
+                                if( validateBitmap(ref adp,  paintBitmap as System.Drawing.Bitmap ) )
+                                    LorlaRel.RTL.__Global.DrawRendererTransparentBitmap( _e.Graphics, (paintBitmap as System.Drawing.Bitmap), helper.ScaledRect(1.0f), LorlaRel.RTL.__Global.RectF( 0f, 0f, (paintBitmap as System.Drawing.Bitmap).Width, (paintBitmap as System.Drawing.Bitmap).Height ), progressive_step );
 
-                                _e.Graphics.DrawImage(imgProgress as System.Drawing.Bitmap,
-                                                      LorlaRel.RTL.__Global.RectF( 0f, 0f, ( imgProgress as System.Drawing.Bitmap ).Width, ( imgProgress as System.Drawing.Bitmap ).Height ),
+                                _e.Graphics.DrawImage(progressiveBitmap as System.Drawing.Bitmap,
+                                                      LorlaRel.RTL.__Global.RectF( 0f, 0f, ( progressiveBitmap as System.Drawing.Bitmap ).Width, ( progressiveBitmap as System.Drawing.Bitmap ).Height ),
                                                       LorlaRel.RTL.__Global.RectF( 0f, 0f, this.Width, this.Height ),
                                                       System.Drawing.GraphicsUnit.Pixel
                                                     );
                             }
                         }
                         else
-                        if (use_directX)
+                        if (useDirectX)
                         {
                             // The last frame is shown rescaled only when both it and the back
                             // buffer are valid; otherwise only the background and locker image
                             // remain.
-                            if (validateBitmap(ref adp, lastSXBitmap) && validateBitmap(ref adp, m_backbuffer as global::SharpDX.Direct2D1.Bitmap))
+                            if (validateBitmap(ref adp, lastSXBitmap) && validateBitmap(ref adp, paintBitmap as global::SharpDX.Direct2D1.Bitmap))
                             {
-                                r = m_extent.ScaledRect(1.0f);
-                                camera.DrawBitmap(lastSXBitmap, new global::SharpDX.RectangleF(r.Left, r.Top, r.Width, r.Height), 1f, global::SharpDX.Direct2D1.BitmapInterpolationMode.NearestNeighbor, new global::SharpDX.RectangleF(0f, 0f, lastSXBitmap.Size.Width, lastSXBitmap.Size.Height));
+                                r = helper.ScaledRect(1.0f);
+                                dxTarget.DrawBitmap(lastSXBitmap, new global::SharpDX.RectangleF(r.Left, r.Top, r.Width, r.Height), 1f, global::SharpDX.Direct2D1.BitmapInterpolationMode.NearestNeighbor, new global::SharpDX.RectangleF(0f, 0f, lastSXBitmap.Size.Width, lastSXBitmap.Size.Height));
                             }
 
                         }
                         else
-                        if( use_opengl )
+                        if( useSkia )
                         {
-                            if( this._renderer.OnPaintValidBitmap( lastCachedBitmap ) && this._renderer.OnPaintValidBitmap( m_backbuffer ) )
+                            if( this.oRenderer.OnPaintValidBitmap( lastCachedBitmap ) && this.oRenderer.OnPaintValidBitmap( paintBitmap ) )
                             {
-                                r = m_extent.ScaledRect( 1.0f );
-                                _renderer.OnPaintDrawBitmap( GDICanvas, lastCachedBitmap, r );
+                                r = helper.ScaledRect( 1.0f );
+                                oRenderer.OnPaintDrawBitmap( skiaCanvas, lastCachedBitmap, r );
                             }
                         }
                         else
-                            if( validateBitmap(ref adp,  lastBitmap ) && validateBitmap(ref adp,  m_backbuffer as System.Drawing.Bitmap ) )
-                            _e.Graphics.DrawImage( lastBitmap, m_extent.ScaledRect(1.0f), LorlaRel.RTL.__Global.RectF( 0f, 0f, (m_backbuffer as System.Drawing.Bitmap).Width, (m_backbuffer as System.Drawing.Bitmap).Height ), System.Drawing.GraphicsUnit.Pixel );
+                            if( validateBitmap(ref adp,  lastBitmap ) && validateBitmap(ref adp,  paintBitmap as System.Drawing.Bitmap ) )
+                            _e.Graphics.DrawImage( lastBitmap, helper.ScaledRect(1.0f), LorlaRel.RTL.__Global.RectF( 0f, 0f, (paintBitmap as System.Drawing.Bitmap).Width, (paintBitmap as System.Drawing.Bitmap).Height ), System.Drawing.GraphicsUnit.Pixel );
 
                         notify_code = 6;
                     }
@@ -710,55 +710,55 @@ namespace LorlaRel.NDK.WinForms
                     // they also run for an empty viewer or after an exception in map drawing.
                     if( FOnAfterPaint != null )
                     {
-                        if (use_directX)
-                            ((_renderer as LorlaRel.NDK.SharpDX.DRAROVEL_RendererSharpDX)).PaintExtraEx(this, camera, FOnAfterPaint);
+                        if (useDirectX)
+                            ((oRenderer as LorlaRel.NDK.SharpDX.DRAROVEL_RendererSharpDX)).PaintExtraEx(this, dxTarget, FOnAfterPaint);
                         else
-                            if (use_opengl)
-                            _renderer.OnPaintPaintExtraEx(this, GDICanvas, FOnAfterPaint);
+                            if (useSkia)
+                            oRenderer.OnPaintPaintExtraEx(this, skiaCanvas, FOnAfterPaint);
                         else
                             FOnAfterPaint( this, new DRAROVEL_PaintEventArgs( _e.Graphics ) );
                     }
 
                     if( this.FOnAfterPaintRenderer != null )
                     {
-                        if (use_directX)
-                            _renderer.PaintExtra(this, camera, FOnAfterPaintRenderer);
+                        if (useDirectX)
+                            oRenderer.PaintExtra(this, dxTarget, FOnAfterPaintRenderer);
                         else
-                            if (use_opengl)
-                            _renderer.PaintExtra(this, GDICanvas, FOnAfterPaintRenderer);
+                            if (useSkia)
+                            oRenderer.PaintExtra(this, skiaCanvas, FOnAfterPaintRenderer);
                         else
-                            _renderer.PaintExtra( this, _e.Graphics, FOnAfterPaintRenderer );
+                            oRenderer.PaintExtra( this, _e.Graphics, FOnAfterPaintRenderer );
                     }
 
                     if ( viewer.Graticule.Enabled)
                     {
-                        if (use_directX)
-                            _renderer.PaintExtra(this, camera, new DRAROVEL_RendererEvent(_paintGraticule));
+                        if (useDirectX)
+                            oRenderer.PaintExtra(this, dxTarget, new DRAROVEL_RendererEvent(_paintGraticule));
                         else
-                            if (use_opengl)
-                            _renderer.PaintExtra(this, GDICanvas, new DRAROVEL_RendererEvent(_paintGraticule));
+                            if (useSkia)
+                            oRenderer.PaintExtra(this, skiaCanvas, new DRAROVEL_RendererEvent(_paintGraticule));
                         else
-                            _renderer.PaintExtra( this, _e.Graphics, new DRAROVEL_RendererEvent( _paintGraticule ) );
+                            oRenderer.PaintExtra( this, _e.Graphics, new DRAROVEL_RendererEvent( _paintGraticule ) );
                     }
 
                     if( notify_code != 0 )
                     {
-                        if (use_directX)
-                            viewer.NotifySubscribers(notify_code, camera);
+                        if (useDirectX)
+                            viewer.NotifySubscribers(notify_code, dxTarget);
                         else
-                            if (use_opengl)
-                            viewer.NotifySubscribers(notify_code, GDICanvas);
+                            if (useSkia)
+                            viewer.NotifySubscribers(notify_code, skiaCanvas);
                         else
                             viewer.NotifySubscribers(notify_code, _e.Graphics);
                     }
-                    // Balances camera.BeginDraw, and is reached on every return after BeginDraw
+                    // Balances dxTarget.BeginDraw, and is reached on every return after BeginDraw
                     // inside the outer try.
-                    if (use_directX)
-                        camera.EndDraw();
+                    if (useDirectX)
+                        dxTarget.EndDraw();
 
                     // Hands the OpenGL back buffer back so it appears on screen; this must come
-                    // after every drawing call on GDICanvas.
-                    if( use_opengl )
+                    // after every drawing call on skiaCanvas.
+                    if( useSkia )
                         viewer.GDIOGLEnd( _e.Graphics, data );
 
                     viewer.HourglassRestart();
