@@ -4,7 +4,7 @@ using Valvaria.Merger.ProjectValidators;
 
 namespace Valvaria.Merger.Tests;
 
-public class CrossStandardsAdapterMendTests
+public class CrossStandardsAdapterTests
 {
     private class NoRelation : TORLATIX.ValvaRia.Template.CrossStandards.Service.ICrossStandardsService
     {
