@@ -18,8 +18,8 @@ namespace LorlaRel.NDK.WinForms
         /// Handler for gestures.
         /// </summary>
         /// <param name="_gesture">gesture data</param>
-        internal static void K6Ja(
-            ref DRAROVEL_ViewerWnd.Fm7 _gesture
+        internal static void gestureZoom(
+            ref DRAROVEL_ViewerWnd.gestureStepData _gesture
         ) {
              // Handles a zoom-and-pan gesture. gi.ullArguments carries the current finger
              // distance; gestureDistance holds the distance from the previous message, so the ratio between
@@ -30,7 +30,7 @@ namespace LorlaRel.NDK.WinForms
 
              // Messages that arrive while the viewer has no active gesture are dropped and leave
              // the stored points untouched.
-             if( !_gesture.ud.helper.GestureActive() )
+             if( !_gesture.wnd.helper.GestureActive() )
                  return;
 
              dX = 0;
@@ -39,33 +39,33 @@ namespace LorlaRel.NDK.WinForms
              ptclient.Y = (int)_gesture.gi.ptsLocation.y;
              // ptsLocation is in screen coordinates, while the stored points and canvas bounds are
              // in client coordinates.
-             ptclient = _gesture.ud.PointToClient( ptclient );
+             ptclient = _gesture.wnd.PointToClient( ptclient );
 
-            if ( (_gesture.ud.mousePosition.X != ptclient.X) || (_gesture.ud.mousePosition.Y != ptclient.Y) )
+            if ( (_gesture.wnd.mousePosition.X != ptclient.X) || (_gesture.wnd.mousePosition.Y != ptclient.Y) )
             {
                 // The pan delta is taken only while the point lies inside the canvas in unscaled
                 // units (size divided by ControlCanvasScale); outside it dX and dY stay 0, so only
                 // zoom applies.
-                if ( ptclient.X >= 0 && ptclient.Y >= 0 && ptclient.X <= (double)_gesture.ud.ControlCanvasWidth()  / (double)_gesture.ud.ControlCanvasScale() &&
-                                                           ptclient.Y <= (double)_gesture.ud.ControlCanvasHeight() / (double)_gesture.ud.ControlCanvasScale()) {
-                    dX = _gesture.ud.mousePosition.X - ptclient.X;
-                    dY = _gesture.ud.mousePosition.Y - ptclient.Y;
+                if ( ptclient.X >= 0 && ptclient.Y >= 0 && ptclient.X <= (double)_gesture.wnd.ControlCanvasWidth()  / (double)_gesture.wnd.ControlCanvasScale() &&
+                                                           ptclient.Y <= (double)_gesture.wnd.ControlCanvasHeight() / (double)_gesture.wnd.ControlCanvasScale()) {
+                    dX = _gesture.wnd.mousePosition.X - ptclient.X;
+                    dY = _gesture.wnd.mousePosition.Y - ptclient.Y;
                 }
             }
 
             // Any movement in this gesture must not later be reported as a long tap.
-            _gesture.ud.helper.GestureCancelLongTap();
+            _gesture.wnd.helper.GestureCancelLongTap();
 
 
              // lastMousePosition set to int.MinValue marks that no earlier message exists in this gesture, so
              // the first message only records the start state.
-             if ( (_gesture.ud.lastMousePosition.X != int.MinValue) && (_gesture.ud.lastMousePosition.Y != int.MinValue) ) {
+             if ( (_gesture.wnd.lastMousePosition.X != int.MinValue) && (_gesture.wnd.lastMousePosition.Y != int.MinValue) ) {
 
-                    if ( _gesture.ud.View3D )
+                    if ( _gesture.wnd.View3D )
                     {
                         // In 3D the raw distance ratio is passed on, e.g. 220 / 200 gives 1.1.
-                        Z_Factor = (uint)_gesture.gi.ullArguments / (double)_gesture.ud.gestureDistance;
-                        _gesture.ud.oViewer3D.DoGesture(
+                        Z_Factor = (uint)_gesture.gi.ullArguments / (double)_gesture.wnd.gestureDistance;
+                        _gesture.wnd.oViewer3D.DoGesture(
                             (short)dX,
                             (short)dY,
                             (short)ptclient.X,
@@ -79,18 +79,18 @@ namespace LorlaRel.NDK.WinForms
                     else
                     {
                         if( ( dX!= 0 ) || ( dY != 0 ) )
-                            _gesture.ud.helper.DoDrag(
-                                RTL.__Global.RoundS(dX * _gesture.ud.ControlCanvasScale()),
-                                RTL.__Global.RoundS(dY * _gesture.ud.ControlCanvasScale())
+                            _gesture.wnd.helper.DoDrag(
+                                RTL.__Global.RoundS(dX * _gesture.wnd.ControlCanvasScale()),
+                                RTL.__Global.RoundS(dY * _gesture.wnd.ControlCanvasScale())
                                                   );
                         // In 2D the ratio is squared before zooming, e.g. 220 / 200 = 1.1 gives a
                         // zoom of 1.21. A factor of exactly 1.0 skips the zoom call.
-                        Z_Factor = Math.Pow( (uint)_gesture.gi.ullArguments / (double)_gesture.ud.gestureDistance,
+                        Z_Factor = Math.Pow( (uint)_gesture.gi.ullArguments / (double)_gesture.wnd.gestureDistance,
                                   2) ;
                         if( Z_Factor != 1.0)
-                            _gesture.ud.helper.DoZoom(
-                                RTL.__Global.RoundS(ptclient.X * _gesture.ud.ControlCanvasScale()),
-                                RTL.__Global.RoundS(ptclient.Y * _gesture.ud.ControlCanvasScale()),
+                            _gesture.wnd.helper.DoZoom(
+                                RTL.__Global.RoundS(ptclient.X * _gesture.wnd.ControlCanvasScale()),
+                                RTL.__Global.RoundS(ptclient.Y * _gesture.wnd.ControlCanvasScale()),
                                 Z_Factor,
                                 false,
                                 true
@@ -98,18 +98,18 @@ namespace LorlaRel.NDK.WinForms
                     }
                 // Stores the current distance as the base for the next message's ratio. This
                 // happens only after a previous message exists.
-                _gesture.ud.gestureDistance = (int)_gesture.gi.ullArguments ;
+                _gesture.wnd.gestureDistance = (int)_gesture.gi.ullArguments ;
             }
 
             // The previous point becomes the last point, which removes the int.MinValue "first
             // message" mark.
-            _gesture.ud.lastMousePosition.X = _gesture.ud.mousePosition.X ;
-            _gesture.ud.lastMousePosition.Y = _gesture.ud.mousePosition.Y ;
+            _gesture.wnd.lastMousePosition.X = _gesture.wnd.mousePosition.X ;
+            _gesture.wnd.lastMousePosition.Y = _gesture.wnd.mousePosition.Y ;
 
             // Subtracting the delta moves mousePosition to the new client point. When the point was outside
             // the canvas, mousePosition stays where it was.
-            _gesture.ud.mousePosition.X = _gesture.ud.mousePosition.X - dX ;
-            _gesture.ud.mousePosition.Y = _gesture.ud.mousePosition.Y - dY ;
+            _gesture.wnd.mousePosition.X = _gesture.wnd.mousePosition.X - dX ;
+            _gesture.wnd.mousePosition.Y = _gesture.wnd.mousePosition.Y - dY ;
 
         }
 
@@ -117,59 +117,59 @@ namespace LorlaRel.NDK.WinForms
         /// Handler for gestures.
         /// </summary>
         /// <param name="_gesture">gesture data</param>
-        internal static void M6JT(
-            ref DRAROVEL_ViewerWnd.Fm7 _gesture
+        internal static void gesturePan(
+            ref DRAROVEL_ViewerWnd.gestureStepData _gesture
         ) {
             // Handles a pan gesture. In 3D, an ullArguments of 0 sends the move as a drag; any
             // other value sends it in the rotation slots of DoGesture.
             Point  pt_curr ;
             Point ptclient = new Point();
 
-             if( !_gesture.ud.helper.GestureActive() )
+             if( !_gesture.wnd.helper.GestureActive() )
                  return;
 
             ptclient.X = (int)_gesture.gi.ptsLocation.x;
             ptclient.Y = (int)_gesture.gi.ptsLocation.y;
 
-            pt_curr = _gesture.ud.PointToClient( ptclient ) ;
+            pt_curr = _gesture.wnd.PointToClient( ptclient ) ;
 
             // A point outside the canvas ends the handler early and updates none of the stored
             // points.
             if ( !( pt_curr.X >= 0 && pt_curr.Y >= 0 &&
-                    pt_curr.X <= (double)_gesture.ud.ControlCanvasWidth()  / (double)_gesture.ud.ControlCanvasScale() &&
-                    pt_curr.Y <= (double)_gesture.ud.ControlCanvasHeight() / (double)_gesture.ud.ControlCanvasScale() )
+                    pt_curr.X <= (double)_gesture.wnd.ControlCanvasWidth()  / (double)_gesture.wnd.ControlCanvasScale() &&
+                    pt_curr.Y <= (double)_gesture.wnd.ControlCanvasHeight() / (double)_gesture.wnd.ControlCanvasScale() )
                )
             return;
 
-            if ( (_gesture.ud.lastMousePosition.X != int.MinValue) && (_gesture.ud.lastMousePosition.Y != int.MinValue) ) {
-                if ( _gesture.ud.View3D )
+            if ( (_gesture.wnd.lastMousePosition.X != int.MinValue) && (_gesture.wnd.lastMousePosition.Y != int.MinValue) ) {
+                if ( _gesture.wnd.View3D )
                 {
                     if ( _gesture.gi.ullArguments == 0 )
-                        _gesture.ud.oViewer3D.DoGesture(
-                            (short)(_gesture.ud.mousePosition.X - pt_curr.X),
-                            (short)(_gesture.ud.mousePosition.Y - pt_curr.Y),
+                        _gesture.wnd.oViewer3D.DoGesture(
+                            (short)(_gesture.wnd.mousePosition.X - pt_curr.X),
+                            (short)(_gesture.wnd.mousePosition.Y - pt_curr.Y),
                             0,0,1.0,0,0,0
                         );
                     else
-                        _gesture.ud.oViewer3D.DoGesture(
+                        _gesture.wnd.oViewer3D.DoGesture(
                             0,0,0,0,1.0,
-                            (short)(pt_curr.X - _gesture.ud.mousePosition.X),
-                            (short)(pt_curr.Y - _gesture.ud.mousePosition.Y),
+                            (short)(pt_curr.X - _gesture.wnd.mousePosition.X),
+                            (short)(pt_curr.Y - _gesture.wnd.mousePosition.Y),
                             1.0
                         );
                 }
                 else
-                    _gesture.ud.helper.DoDrag(
-                            RTL.__Global.RoundS((_gesture.ud.mousePosition.X - pt_curr.X) * _gesture.ud.ControlCanvasScale()),
-                            RTL.__Global.RoundS((_gesture.ud.mousePosition.Y - pt_curr.Y) * _gesture.ud.ControlCanvasScale())
+                    _gesture.wnd.helper.DoDrag(
+                            RTL.__Global.RoundS((_gesture.wnd.mousePosition.X - pt_curr.X) * _gesture.wnd.ControlCanvasScale()),
+                            RTL.__Global.RoundS((_gesture.wnd.mousePosition.Y - pt_curr.Y) * _gesture.wnd.ControlCanvasScale())
                     );
             }
 
-            _gesture.ud.lastMousePosition.X = _gesture.ud.mousePosition.X;
-            _gesture.ud.lastMousePosition.Y = _gesture.ud.mousePosition.Y;
+            _gesture.wnd.lastMousePosition.X = _gesture.wnd.mousePosition.X;
+            _gesture.wnd.lastMousePosition.Y = _gesture.wnd.mousePosition.Y;
 
-            _gesture.ud.mousePosition.X = pt_curr.X;
-            _gesture.ud.mousePosition.Y = pt_curr.Y;
+            _gesture.wnd.mousePosition.X = pt_curr.X;
+            _gesture.wnd.mousePosition.Y = pt_curr.Y;
 
         }
 
@@ -177,21 +177,21 @@ namespace LorlaRel.NDK.WinForms
         /// Handler for gestures.
         /// </summary>
         /// <param name="_gesture">gesture data</param>
-        internal static void d6JS(
-            ref DRAROVEL_ViewerWnd.Fm7 _gesture
+        internal static void gestureEnd(
+            ref DRAROVEL_ViewerWnd.gestureStepData _gesture
         ) {
             // Ends the gesture. In 2D it then animates a fit to the screen and schedules a
             // repaint. Nothing happens when no gesture is active.
-            if ( _gesture.ud.helper.GestureActive() )
+            if ( _gesture.wnd.helper.GestureActive() )
             {
-                if ( _gesture.ud.View3D )
+                if ( _gesture.wnd.View3D )
                 {
-                    _gesture.ud.oViewer3D.GestureEnd();
+                    _gesture.wnd.oViewer3D.GestureEnd();
                 }
-                _gesture.ud.helper.GestureEnd(true) ;
-                if( !_gesture.ud.View3D ) {
-                    _gesture.ud.helper.FitScreenAnimation() ;
-                    _gesture.ud.helper.UpdateDelayed() ;
+                _gesture.wnd.helper.GestureEnd(true) ;
+                if( !_gesture.wnd.View3D ) {
+                    _gesture.wnd.helper.FitScreenAnimation() ;
+                    _gesture.wnd.helper.UpdateDelayed() ;
                 }
             }
         }
@@ -200,7 +200,7 @@ namespace LorlaRel.NDK.WinForms
         /// Draws an XOR rubber-band rectangle. Width and height may be negative when the drag went
         /// left or up; they are normalized so x,y is the top-left corner.
         /// </summary>
-        internal void F6JW(
+        internal void drawXorFrame(
             int x,
             int y,
             int width,
@@ -246,7 +246,7 @@ namespace LorlaRel.NDK.WinForms
         /// <summary>
         /// Draws an XOR line between two client points in colour drawingColor1.
         /// </summary>
-        internal void j6Jq(
+        internal void drawXorLine(
             int _x1,
             int _y1,
             int _x2,
@@ -261,8 +261,8 @@ namespace LorlaRel.NDK.WinForms
         /// <summary>
         /// True only for a live Direct2D bitmap with a positive size.
         /// </summary>
-        internal static bool j6Jl(
-                          ref DRAROVEL_ViewerWnd.vmv _paint,
+        internal static bool isValidBitmap(
+                          ref DRAROVEL_ViewerWnd.PaintAdapter _paint,
                           global::SharpDX.Direct2D1.Bitmap _bitmap
         ) {
             return
@@ -272,8 +272,8 @@ namespace LorlaRel.NDK.WinForms
 
         }
 
-        internal static bool L6J5(
-                          ref DRAROVEL_ViewerWnd.vmv _paint,
+        internal static bool isValidBitmap(
+                          ref DRAROVEL_ViewerWnd.PaintAdapter _paint,
                           System.Drawing.Bitmap _bitmap
         ) {
             return
@@ -281,8 +281,8 @@ namespace LorlaRel.NDK.WinForms
                 _bitmap.Width > 0 && _bitmap.Height > 0 ;
         }
 
-        internal static bool G6Jh(
-                          ref DRAROVEL_ViewerWnd.vmv _paint,
+        internal static bool isValidBitmap(
+                          ref DRAROVEL_ViewerWnd.PaintAdapter _paint,
                           DRAROVEL_Bitmap _bitmap
         ) {
             return
@@ -294,8 +294,8 @@ namespace LorlaRel.NDK.WinForms
         /// Builds a Direct2D bitmap from a GDI+ bitmap. Pixels are first converted to premultiplied
         /// 32bpp ARGB to match B8G8R8A8 with premultiplied alpha.
         /// </summary>
-        internal static global::SharpDX.Direct2D1.Bitmap E6J0(
-                          ref DRAROVEL_ViewerWnd.vmv _paint,
+        internal static global::SharpDX.Direct2D1.Bitmap createD2DBitmap(
+                          ref DRAROVEL_ViewerWnd.PaintAdapter _paint,
                           global::SharpDX.Direct2D1.RenderTarget _target,
                           System.Drawing.Bitmap _bitmap
         ) {
@@ -353,24 +353,24 @@ namespace LorlaRel.NDK.WinForms
         /// present the full bitmap, which is when neither the direct DirectX nor the direct Skia
         /// mode was used.
         /// </summary>
-        internal static bool D6J4(
-                          ref DRAROVEL_ViewerWnd.vmv _paint
+        internal static bool paintTopmost(
+                          ref DRAROVEL_ViewerWnd.PaintAdapter _paint
         ) {
             bool use_full = false;
             // bInOwnPaint guards against running again while painting; bFlashing allows it.
-            if ( _paint.ue.bInOwnPaint && !_paint.ue.bFlashing )
+            if ( _paint.wnd.bInOwnPaint && !_paint.wnd.bFlashing )
                 return use_full;
-            _paint.ue.bInOwnPaint = true;
+            _paint.wnd.bInOwnPaint = true;
 
-            if( ( _paint.ue.useDirectX && _paint.ue.bTopmostOnTarget ) )
-                _paint.ue.renderContextTopmost.AssignDrawContext(
-                    _paint.ue.d2dFactory,
+            if( ( _paint.wnd.useDirectX && _paint.wnd.bTopmostOnTarget ) )
+                _paint.wnd.renderContextTopmost.AssignDrawContext(
+                    _paint.wnd.d2dFactory,
                     _paint.rt,
                     null
                 );
             else
-            if( ( _paint.ue.useSkia && _paint.ue.bTopmostOnCanvas ) )
-                _paint.ue.renderContextTopmost.AssignDrawContext(
+            if( ( _paint.wnd.useSkia && _paint.wnd.bTopmostOnCanvas ) )
+                _paint.wnd.renderContextTopmost.AssignDrawContext(
                     null,
                     _paint.skcnv,
                     null
@@ -379,105 +379,105 @@ namespace LorlaRel.NDK.WinForms
             {
                 // A base map whose size no longer matches the viewer is cleared so that a
                 // correctly sized one is assigned below.
-                if( ( _paint.ue.renderContextTopmost.BaseMap != null ) )
+                if( ( _paint.wnd.renderContextTopmost.BaseMap != null ) )
                 {
-                    if( _paint.ue.renderContextTopmost.BaseMap is global::SharpDX.Direct2D1.Bitmap )
+                    if( _paint.wnd.renderContextTopmost.BaseMap is global::SharpDX.Direct2D1.Bitmap )
                     {
-                        if( ( ( _paint.ue.renderContextTopmost.BaseMap as global::SharpDX.Direct2D1.Bitmap ).Size.Width  != _paint.ue.Width  ) ||
-                            ( ( _paint.ue.renderContextTopmost.BaseMap as global::SharpDX.Direct2D1.Bitmap ).Size.Height != _paint.ue.Height )
+                        if( ( ( _paint.wnd.renderContextTopmost.BaseMap as global::SharpDX.Direct2D1.Bitmap ).Size.Width  != _paint.wnd.Width  ) ||
+                            ( ( _paint.wnd.renderContextTopmost.BaseMap as global::SharpDX.Direct2D1.Bitmap ).Size.Height != _paint.wnd.Height )
                           )
-                            _paint.ue.renderContextTopmost.Clear();
+                            _paint.wnd.renderContextTopmost.Clear();
                     }
                     else
                     if(
-                            !_paint.ue.oRenderer.OnPaintClearTopContextBaseMap(
-                                                _paint.ue.renderContextTopmost,
-                                                _paint.ue.Width,
-                                                _paint.ue.Height
+                            !_paint.wnd.oRenderer.OnPaintClearTopContextBaseMap(
+                                                _paint.wnd.renderContextTopmost,
+                                                _paint.wnd.Width,
+                                                _paint.wnd.Height
                                             )
                         )
-                    if( ( ( _paint.ue.renderContextTopmost.BaseMap as System.Drawing.Bitmap ).Width  != _paint.ue.Width  ) ||
-                        ( ( _paint.ue.renderContextTopmost.BaseMap as System.Drawing.Bitmap ).Height != _paint.ue.Height )
+                    if( ( ( _paint.wnd.renderContextTopmost.BaseMap as System.Drawing.Bitmap ).Width  != _paint.wnd.Width  ) ||
+                        ( ( _paint.wnd.renderContextTopmost.BaseMap as System.Drawing.Bitmap ).Height != _paint.wnd.Height )
                       )
-                        _paint.ue.renderContextTopmost.Clear();
+                        _paint.wnd.renderContextTopmost.Clear();
                 }
 
                 // An existing base map is reused but wiped, so stale pixels from the last pass do
                 // not show through.
-                if( _paint.ue.renderContextTopmost.BaseMap == null )
-                    _paint.ue.renderContextTopmost.AssignBaseMap(
+                if( _paint.wnd.renderContextTopmost.BaseMap == null )
+                    _paint.wnd.renderContextTopmost.AssignBaseMap(
                         null,
                         true
                     );
                 else
-                if( _paint.ue.renderContextTopmost.BaseMap is global::SharpDX.Direct2D1.Bitmap )
-                    t6JK( ref _paint,
-                                   _paint.ue.renderContextTopmost.BaseMap as global::SharpDX.Direct2D1.Bitmap
+                if( _paint.wnd.renderContextTopmost.BaseMap is global::SharpDX.Direct2D1.Bitmap )
+                    clearD2DBitmap( ref _paint,
+                                   _paint.wnd.renderContextTopmost.BaseMap as global::SharpDX.Direct2D1.Bitmap
                     );
                 else
                 if(
-                    !_paint.ue.oRenderer.OnPaintClearBitmap(
-                        _paint.ue.renderContextTopmost.BaseMap
+                    !_paint.wnd.oRenderer.OnPaintClearBitmap(
+                        _paint.wnd.renderContextTopmost.BaseMap
                     )
                 )
                     LorlaRel.RTL.__Global.ClearRendererTransparentBitmap(
-                        _paint.ue.renderContextTopmost.BaseMap as System.Drawing.Bitmap
+                        _paint.wnd.renderContextTopmost.BaseMap as System.Drawing.Bitmap
                     ) ;
 
-                if( _paint.ue.useDirectX )
-                    _paint.ue.renderContextTopmost.AssignDrawContext(
-                        _paint.ue.d2dFactory,
+                if( _paint.wnd.useDirectX )
+                    _paint.wnd.renderContextTopmost.AssignDrawContext(
+                        _paint.wnd.d2dFactory,
                         null,
                         _paint.rt
                     );
             }
 
-            if ( _paint.ue.bTopmostLabels )
-                _paint.ue.renderContextTopmost.AssignLabels(
+            if ( _paint.wnd.bTopmostLabels )
+                _paint.wnd.renderContextTopmost.AssignLabels(
                     null,
                     true
                 );
             else
-                _paint.ue.renderContextTopmost.AssignLabels( null, false );
+                _paint.wnd.renderContextTopmost.AssignLabels( null, false );
 
             // The outer finally always clears the draw context and resets the reentry flag, even
             // if context creation or drawing throws.
             try
             {
-                _paint.ue.oRenderer.ReleaseContext() ;
+                _paint.wnd.oRenderer.ReleaseContext() ;
 
-                if     ( _paint.ue.useDirectX )
-                    ( _paint.ue.oRenderer as LorlaRel.NDK.SharpDX.DRAROVEL_RendererSharpDX ).CreateContextEx(
-                        _paint.ue as IGIS_ViewerParent,
-                        _paint.ue.oVwr as LorlaRel.NDK.IGIS_Viewer,
-                        _paint.ue.renderContextTopmost,
+                if     ( _paint.wnd.useDirectX )
+                    ( _paint.wnd.oRenderer as LorlaRel.NDK.SharpDX.DRAROVEL_RendererSharpDX ).CreateContextEx(
+                        _paint.wnd as IGIS_ViewerParent,
+                        _paint.wnd.oVwr as LorlaRel.NDK.IGIS_Viewer,
+                        _paint.wnd.renderContextTopmost,
                         LorlaRel.RTL.__Global.Point(0, 0),
-                        _paint.ue.Width,
-                        _paint.ue.Height,
-                        _paint.ue.PPI,
-                        _paint.ue.FontScale
+                        _paint.wnd.Width,
+                        _paint.wnd.Height,
+                        _paint.wnd.PPI,
+                        _paint.wnd.FontScale
                     ) ;
-                else if( _paint.ue.useSkia )
-                        _paint.ue.oRenderer.OnPaintCreateContextEx(
-                            _paint.ue as IGIS_ViewerParent,
-                            _paint.ue.oVwr as LorlaRel.NDK.IGIS_Viewer,
-                            _paint.ue.renderContextTopmost,
+                else if( _paint.wnd.useSkia )
+                        _paint.wnd.oRenderer.OnPaintCreateContextEx(
+                            _paint.wnd as IGIS_ViewerParent,
+                            _paint.wnd.oVwr as LorlaRel.NDK.IGIS_Viewer,
+                            _paint.wnd.renderContextTopmost,
                             LorlaRel.RTL.__Global.Point(0, 0),
-                            _paint.ue.Width,
-                            _paint.ue.Height,
-                            _paint.ue.PPI,
-                            _paint.ue.FontScale
+                            _paint.wnd.Width,
+                            _paint.wnd.Height,
+                            _paint.wnd.PPI,
+                            _paint.wnd.FontScale
                         ) ;
                 else
-                    _paint.ue.oRenderer.CreateContext(
-                        _paint.ue as IGIS_ViewerParent,
-                        _paint.ue.oVwr as LorlaRel.NDK.IGIS_Viewer,
-                        _paint.ue.renderContextTopmost,
+                    _paint.wnd.oRenderer.CreateContext(
+                        _paint.wnd as IGIS_ViewerParent,
+                        _paint.wnd.oVwr as LorlaRel.NDK.IGIS_Viewer,
+                        _paint.wnd.renderContextTopmost,
                         LorlaRel.RTL.__Global.Point(0, 0),
-                        _paint.ue.Width,
-                        _paint.ue.Height,
-                        _paint.ue.PPI,
-                        _paint.ue.FontScale
+                        _paint.wnd.Width,
+                        _paint.wnd.Height,
+                        _paint.wnd.PPI,
+                        _paint.wnd.FontScale
                     ) ;
 
                 // The inner finally runs FOnAfterUpdate and EndPaintInternal even when drawing
@@ -485,51 +485,51 @@ namespace LorlaRel.NDK.WinForms
                 try
                 {
                     // Label collision registration is reset before each pass.
-                    _paint.ue.oVwr.LabelsReg.Reset();
+                    _paint.wnd.oVwr.LabelsReg.Reset();
 
-                    _paint.ue.oRenderer.BeforeDraw() ;
+                    _paint.wnd.oRenderer.BeforeDraw() ;
 
-                    _paint.ue.oVwr.BeginPaintInternal();
+                    _paint.wnd.oVwr.BeginPaintInternal();
 
-                    if ( _paint.ue.FOnBeforeUpdate != null )
-                        _paint.ue.FOnBeforeUpdate(
-                            _paint.ue as Object,
+                    if ( _paint.wnd.FOnBeforeUpdate != null )
+                        _paint.wnd.FOnBeforeUpdate(
+                            _paint.wnd as Object,
                             new DRAROVEL_RendererEventArgs(
-                                 _paint.ue.oRenderer, DRAROVEL_DrawMode.Top )
+                                 _paint.wnd.oRenderer, DRAROVEL_DrawMode.Top )
                         );
 
-                    if ( _paint.ue.FOnUpdate != null )
-                        _paint.ue.FOnUpdate(
-                           _paint.ue as Object,
+                    if ( _paint.wnd.FOnUpdate != null )
+                        _paint.wnd.FOnUpdate(
+                           _paint.wnd as Object,
                            new DRAROVEL_RendererEventArgs(
-                               _paint.ue.oRenderer, DRAROVEL_DrawMode.Top
+                               _paint.wnd.oRenderer, DRAROVEL_DrawMode.Top
                            )
                        );
                     else
-                        _paint.ue.Draw( _paint.ue.oRenderer, DRAROVEL_DrawMode.Top ) ;
+                        _paint.wnd.Draw( _paint.wnd.oRenderer, DRAROVEL_DrawMode.Top ) ;
                 }
                 finally
                 {
-                    if ( _paint.ue.FOnAfterUpdate != null )
-                        _paint.ue.FOnAfterUpdate(
-                            _paint.ue as Object,
+                    if ( _paint.wnd.FOnAfterUpdate != null )
+                        _paint.wnd.FOnAfterUpdate(
+                            _paint.wnd as Object,
                             new DRAROVEL_RendererEventArgs(
-                                _paint.ue.oRenderer, DRAROVEL_DrawMode.Top
+                                _paint.wnd.oRenderer, DRAROVEL_DrawMode.Top
                             )
                         );
-                    _paint.ue.oVwr.EndPaintInternal();
-                    _paint.ue.oRenderer.AfterDraw() ;
+                    _paint.wnd.oVwr.EndPaintInternal();
+                    _paint.wnd.oRenderer.AfterDraw() ;
 
-                    if ( !( _paint.ue.useDirectX && _paint.ue.bTopmostOnTarget ) &&
-                         !( _paint.ue.useSkia && _paint.ue.bTopmostOnCanvas )
+                    if ( !( _paint.wnd.useDirectX && _paint.wnd.bTopmostOnTarget ) &&
+                         !( _paint.wnd.useSkia && _paint.wnd.bTopmostOnCanvas )
                        )
                         use_full = true ;
                 }
             }
             finally
             {
-                _paint.ue.renderContextTopmost.ClearDrawContext() ;
-                _paint.ue.bInOwnPaint = false;
+                _paint.wnd.renderContextTopmost.ClearDrawContext() ;
+                _paint.wnd.bInOwnPaint = false;
             }
             return use_full;
         }
@@ -537,8 +537,8 @@ namespace LorlaRel.NDK.WinForms
         /// <summary>
         /// Clears a Direct2D bitmap by copying an all-zero buffer of Width*Height*4 bytes over it.
         /// </summary>
-        internal static void t6JK(
-                          ref DRAROVEL_ViewerWnd.vmv _paint,
+        internal static void clearD2DBitmap(
+                          ref DRAROVEL_ViewerWnd.PaintAdapter _paint,
                           global::SharpDX.Direct2D1.Bitmap _bitmap
         ) {
             byte[] pallette = null ;
@@ -555,14 +555,14 @@ namespace LorlaRel.NDK.WinForms
             }
         }
 
-        internal static DRAROVEL_RendererAbstract q6Jg(
+        internal static DRAROVEL_RendererAbstract newSkiaSharpRenderer(
         ) {
             DRAROVEL_RendererAbstract rendererSkiaSharp = new DRAROVEL_RendererSkiaSharp();
 
             return rendererSkiaSharp;
         }
 
-        internal static DRAROVEL_RendererAbstract M6JV(
+        internal static DRAROVEL_RendererAbstract newSharpDXRenderer(
         ) {
             DRAROVEL_RendererAbstract renderer = new DRAROVEL_RendererSharpDX();
 
@@ -572,9 +572,9 @@ namespace LorlaRel.NDK.WinForms
         /// <summary>
         /// Gesture handler data.
         /// </summary>
-        internal struct Fm7
+        internal struct gestureStepData
         {
-            public DRAROVEL_ViewerWnd ud;
+            public DRAROVEL_ViewerWnd wnd;
             public GESTUREINFO gi;
         }
 
@@ -609,9 +609,9 @@ namespace LorlaRel.NDK.WinForms
         /// <summary>
         /// Paint data for the renderer path.
         /// </summary>
-        internal struct vmv
+        internal struct PaintAdapter
         {
-            public DRAROVEL_ViewerWnd ue;
+            public DRAROVEL_ViewerWnd wnd;
             public global::SharpDX.Direct2D1.RenderTarget rt;
             public object skcnv;
         }

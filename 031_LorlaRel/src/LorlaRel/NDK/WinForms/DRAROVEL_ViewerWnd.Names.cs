@@ -94,13 +94,13 @@ namespace LorlaRel.NDK.WinForms
 
 		#region other names of the same fields
 		/// <summary>The GDI+ bitmap last painted (WinForms renderer).</summary>
-		internal System.Drawing.Bitmap N6NR => paintBitmap as System.Drawing.Bitmap ;
+		internal System.Drawing.Bitmap paintedGdiBitmap => paintBitmap as System.Drawing.Bitmap ;
 
 		/// <summary>The SkiaSharp bitmap last painted.</summary>
-		internal object e6Np => useSkia ? paintBitmap : null ;
+		internal object paintedSkiaBitmap => useSkia ? paintBitmap : null ;
 
 		/// <summary>The Direct2D bitmap last painted.</summary>
-		internal global::SharpDX.Direct2D1.Bitmap v6NH => paintBitmap as global::SharpDX.Direct2D1.Bitmap ;
+		internal global::SharpDX.Direct2D1.Bitmap paintedD2DBitmap => paintBitmap as global::SharpDX.Direct2D1.Bitmap ;
 		#endregion
 
 		#region other names of the same methods
@@ -121,14 +121,14 @@ namespace LorlaRel.NDK.WinForms
 		internal void FControl_Set3DMode( DRAROVEL_Viewer3DMode _mode ) { fset_View3DMode( _mode ) ; }
 
 		// after a mode change: gestures and cursor follow the mode
-		internal void E9zC() { tryConfigureGestures( false ) ; }
-		internal void m9zs() { updateCursor() ; }
+		internal void modeChangedGestures() { tryConfigureGestures( false ) ; }
+		internal void modeChangedCursor() { updateCursor() ; }
 		// after a 3D mode change
-		internal void U9zp() { tryConfigureGestures( true ) ; }
-		internal void x9z8() { updateCursor() ; }
+		internal void mode3DChangedGestures() { tryConfigureGestures( true ) ; }
+		internal void mode3DChangedCursor() { updateCursor() ; }
 		// after a renderer change: the render targets are made anew for it
-		internal void V9z5() { destroyRenderTargets() ; }
-		internal void y9zq() { if ( IsHandleCreated ) createRenderTargets() ; }
+		internal void rendererChangedDestroyTargets() { destroyRenderTargets() ; }
+		internal void rendererChangedCreateTargets() { if ( IsHandleCreated ) createRenderTargets() ; }
 		internal void freeRenderTargets() { destroyRenderTargets() ; }
 		internal void updateRects() { resizeRenderTargets() ; }
 		internal void gestureNotify() { tryConfigureGestures( false ) ; }
@@ -152,8 +152,8 @@ namespace LorlaRel.NDK.WinForms
 		internal void setMouseStart( int _x, int _y ) { setMousePosition( _x, _y ) ; }
 		internal void trackGestureStart( int _x, int _y ) { setMousePosition( _x, _y ) ; }
 
-		internal void DrawFrame( int _x, int _y, int _width, int _height ) { F6JW( _x, _y, _width, _height ) ; }
-		internal void dragLine( int _x1, int _y1, int _x2, int _y2 ) { j6Jq( _x1, _y1, _x2, _y2 ) ; }
+		internal void DrawFrame( int _x, int _y, int _width, int _height ) { drawXorFrame( _x, _y, _width, _height ) ; }
+		internal void dragLine( int _x1, int _y1, int _x2, int _y2 ) { drawXorLine( _x1, _y1, _x2, _y2 ) ; }
 
 		/// <summary>Reads what the current pointer message came from (mouse where that cannot be told).</summary>
 		internal void ensurePointerMode()
@@ -183,8 +183,8 @@ namespace LorlaRel.NDK.WinForms
 			}
 		}
 
-		internal DRAROVEL_RendererAbstract createPrimaryRenderer() { return q6Jg() ; }
-		internal DRAROVEL_RendererAbstract createSharpDXRenderer() { return M6JV() ; }
+		internal DRAROVEL_RendererAbstract createPrimaryRenderer() { return newSkiaSharpRenderer() ; }
+		internal DRAROVEL_RendererAbstract createSharpDXRenderer() { return newSharpDXRenderer() ; }
 
 		internal global::SharpDX.Direct2D1.Bitmap copyBitmapSharpDX( global::SharpDX.Direct2D1.Bitmap _bmp ) { return convertBitmap( _bmp ) ; }
 
@@ -193,13 +193,13 @@ namespace LorlaRel.NDK.WinForms
 
 		internal void _paintGraticule( object _sender, DRAROVEL_RendererEventArgs _e ) { doGraticuleDraw( _sender, _e ) ; }
 
-		internal static bool fullMap( ref vmv _paint, DRAROVEL_Bitmap _bitmap ) { return G6Jh( ref _paint, _bitmap ) ; }
-		internal static bool fullTopmostMap( ref vmv _paint ) { return D6J4( ref _paint ) ; }
-		internal static bool validateBitmap( ref vmv _paint, System.Drawing.Bitmap _bitmap ) { return L6J5( ref _paint, _bitmap ) ; }
-		internal static bool validateBitmap( ref vmv _paint, global::SharpDX.Direct2D1.Bitmap _bitmap ) { return j6Jl( ref _paint, _bitmap ) ; }
-		internal static global::SharpDX.Direct2D1.Bitmap native_createBitmapFromImage( ref vmv _paint, global::SharpDX.Direct2D1.RenderTarget _target, System.Drawing.Bitmap _bitmap )
+		internal static bool fullMap( ref PaintAdapter _paint, DRAROVEL_Bitmap _bitmap ) { return isValidBitmap( ref _paint, _bitmap ) ; }
+		internal static bool fullTopmostMap( ref PaintAdapter _paint ) { return paintTopmost( ref _paint ) ; }
+		internal static bool validateBitmap( ref PaintAdapter _paint, System.Drawing.Bitmap _bitmap ) { return isValidBitmap( ref _paint, _bitmap ) ; }
+		internal static bool validateBitmap( ref PaintAdapter _paint, global::SharpDX.Direct2D1.Bitmap _bitmap ) { return isValidBitmap( ref _paint, _bitmap ) ; }
+		internal static global::SharpDX.Direct2D1.Bitmap native_createBitmapFromImage( ref PaintAdapter _paint, global::SharpDX.Direct2D1.RenderTarget _target, System.Drawing.Bitmap _bitmap )
 		{
-			return E6J0( ref _paint, _target, _bitmap ) ;
+			return createD2DBitmap( ref _paint, _target, _bitmap ) ;
 		}
 
 		/// <summary>Loads the built-in cursors of the modes (kept as they are where the cursor images are not embedded).</summary>
@@ -229,20 +229,20 @@ namespace LorlaRel.NDK.WinForms
 
 		internal void gestureZoom( ref GESTUREINFO _gi )
 		{
-			var ctx = new Fm7 { ud = this, gi = _gi } ;
-			K6Ja( ref ctx ) ;
+			var ctx = new gestureStepData { wnd = this, gi = _gi } ;
+			gestureZoom( ref ctx ) ;
 		}
 
 		internal void gesturePan( ref GESTUREINFO _gi )
 		{
-			var ctx = new Fm7 { ud = this, gi = _gi } ;
-			M6JT( ref ctx ) ;
+			var ctx = new gestureStepData { wnd = this, gi = _gi } ;
+			gesturePan( ref ctx ) ;
 		}
 
 		internal void gestureEnd( ref GESTUREINFO _gi )
 		{
-			var ctx = new Fm7 { ud = this, gi = _gi } ;
-			d6JS( ref ctx ) ;
+			var ctx = new gestureStepData { wnd = this, gi = _gi } ;
+			gestureEnd( ref ctx ) ;
 		}
 
 		#endregion

@@ -858,12 +858,12 @@ namespace LorlaRel.NDK.WinForms
             // The new mode is stored before the follow-up calls and the editor enable flag, so
             // that they all see the new value.
             viewerMode = _value ;
-            viewer.E9zC(  ) ;
+            viewer.modeChangedGestures(  ) ;
             bFlagDragging = false ;
             bFlagZooming = false ;
             bFlagMouseDown = false ;
 
-            viewer.m9zs(  ) ;
+            viewer.modeChangedCursor(  ) ;
             // The editor accepts viewer input only while the mode is Edit. Every other mode
             // disables it.
             viewer.Editor.ViewerEnabled = ( viewerMode ==   DRAROVEL_ViewerMode.Edit ) ;
@@ -887,8 +887,8 @@ namespace LorlaRel.NDK.WinForms
             DRAROVEL_ViewerWnd viewer = this ;
 
             viewer3DMode = _value ;
-            viewer.U9zp(  ) ;
-            viewer.x9z8(  ) ;
+            viewer.mode3DChangedGestures(  ) ;
+            viewer.mode3DChangedCursor(  ) ;
         }
 
         internal System.Windows.Forms.MouseButtons fget_MouseButtons(  )
@@ -959,8 +959,8 @@ namespace LorlaRel.NDK.WinForms
             // Guid.Empty marks that no cached identity is held.
             contextGuid       = Guid.Empty ;
 
-            viewer.V9z5(  ) ;
-            viewer.y9zq(  ) ;
+            viewer.rendererChangedDestroyTargets(  ) ;
+            viewer.rendererChangedCreateTargets(  ) ;
             // The whole map is repainted with the new renderer once the caches have been reset.
             viewer.ControlUpdateWholeMap(  );
         }
@@ -1033,7 +1033,7 @@ namespace LorlaRel.NDK.WinForms
                 // is switched off.
                 this.DoubleBuffered = false ;
 
-                viewer.x9z8 (  ) ;
+                viewer.mode3DChangedCursor (  ) ;
 
                 viewer.HourglassPrepare();
 

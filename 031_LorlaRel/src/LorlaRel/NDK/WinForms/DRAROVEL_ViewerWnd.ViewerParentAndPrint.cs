@@ -679,20 +679,20 @@ namespace LorlaRel.NDK.WinForms
             // path has no cached image. A non-null result is a new bitmap that the caller owns and
             // must dispose.
             Bitmap result = null; 
-            if ( useDirectX && v6NH != null )
-                result = __Global.CreateWinFormsBitmap(d2dFactory, v6NH, dxTargetProperties );
-            else if(useSkia && e6Np != null)
-                result = oRenderer.OnPaintFrameworkBitmapToBitmap(e6Np) as Bitmap;
-            else if ( !( useSkia || useDirectX ) && N6NR != null )
+            if ( useDirectX && paintedD2DBitmap != null )
+                result = __Global.CreateWinFormsBitmap(d2dFactory, paintedD2DBitmap, dxTargetProperties );
+            else if(useSkia && paintedSkiaBitmap != null)
+                result = oRenderer.OnPaintFrameworkBitmapToBitmap(paintedSkiaBitmap) as Bitmap;
+            else if ( !( useSkia || useDirectX ) && paintedGdiBitmap != null )
             {
                 // The plain GDI cache is composited over the viewer colour into a copy with the
                 // same size and pixel format.
-                result = new Bitmap( N6NR.Width, N6NR.Height, N6NR.PixelFormat);
+                result = new Bitmap( paintedGdiBitmap.Width, paintedGdiBitmap.Height, paintedGdiBitmap.PixelFormat);
                 Graphics graph = Graphics.FromImage(result);
                 try
                 {
                     graph.Clear( WinFormsColor( oVwr.Color ) );
-                    DrawRendererTransparentBitmap(graph, N6NR, 100);
+                    DrawRendererTransparentBitmap(graph, paintedGdiBitmap, 100);
                 }
                 finally { graph.Dispose(); }
             }

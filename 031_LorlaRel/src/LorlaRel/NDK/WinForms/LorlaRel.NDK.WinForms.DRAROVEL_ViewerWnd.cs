@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using PaintAdapter = LorlaRel.NDK.WinForms.DRAROVEL_ViewerWnd.vmv;
 
 namespace LorlaRel.NDK.WinForms
 {
@@ -26,7 +25,7 @@ namespace LorlaRel.NDK.WinForms
             System.Drawing.Imaging.BitmapData data;
             object tmp;
 
-            adp.ue = this;
+            adp.wnd = this;
             image_graphics = null;
 
             color = default(global::SharpDX.Color4 );
