@@ -603,16 +603,16 @@ public class LaserScanReportEngine
         };
 
         // Four half-height rows: labels, values, labels, values. Label rows are bold. The index
-        // jJ*6 + column-2 walks the 24 header entries in that order.
-        for (int jJ = 0; jJ < 4; jJ++)
+        // row*6 + column-2 walks the 24 header entries in that order.
+        for (int row = 0; row < 4; row++)
         {
-            using var colFont = (jJ % 2 == 0) ? new Font("Arial", regularFontSize, FontStyle.Bold) : new Font("Arial", regularFontSize, FontStyle.Regular);
+            using var colFont = (row % 2 == 0) ? new Font("Arial", regularFontSize, FontStyle.Bold) : new Font("Arial", regularFontSize, FontStyle.Regular);
             format.Alignment = StringAlignment.Center;
             format.LineAlignment = StringAlignment.Center;
             for (int x = 2; x < 8; x++)
             {
-                string text = headerValues[jJ * 6 + x - 2];
-                var rect = new RectangleF(reportL + x * headerCellW + 0.5f, reportT + titleCellH + jJ * (headerCellH / 2f), headerCellW - 1, headerCellH / 2f);
+                string text = headerValues[row * 6 + x - 2];
+                var rect = new RectangleF(reportL + x * headerCellW + 0.5f, reportT + titleCellH + row * (headerCellH / 2f), headerCellW - 1, headerCellH / 2f);
                 DrawStringAndShrinkToFit(g, text, colFont, Brushes.Black, rect, format);
             }
         }
@@ -1117,10 +1117,10 @@ public class LaserScanReportEngine
         // The image height is split into 12 hour positions, with 13 ticks including both edges.
         // Labels count down from StartClockH and wrap to 12 when they reach 0. Example: starting
         // at 3 gives 3, 2, 1, 12, 11.
-        float aINCREMENT = picRect.Height / 12f;
+        float hourStep = picRect.Height / 12f;
         for (int x = 0; x <= 12; x++)
         {
-            float y = picRect.Top + x * aINCREMENT;
+            float y = picRect.Top + x * hourStep;
             g.DrawLine(penBlack, picRect.Left, y, picRect.Left + 1, y);
             g.DrawLine(penBlack, picRect.Right - 1, y, picRect.Right, y);
 
