@@ -12,8 +12,7 @@ namespace Accord.Math.Decompositions
         public SingularValueDecomposition(double[,] value, bool computeLeftSingularVectors, bool computeRightSingularVectors, bool autoTranspose)
         {
             var matrix = Matrix<double>.Build.DenseOfArray(value);
-            bool computeVectors = computeLeftSingularVectors || computeRightSingularVectors;
-            var svd = matrix.Svd(computeVectors);
+            var svd = matrix.Svd(computeLeftSingularVectors || computeRightSingularVectors);
             Diagonal = svd.S.ToArray();
             if (computeLeftSingularVectors)
             {

@@ -109,8 +109,7 @@ namespace Infragistics.Win.UltraWinGrid
 			_dropDown = new ContextMenuStrip();
 			foreach (ValueListItem item in list.ValueListItems)
 			{
-				ValueListItem chosen = item;
-				_dropDown.Items.Add(item.DisplayText, null, (s, a) => cell.Value = chosen.DataValue);
+				_dropDown.Items.Add(item.DisplayText, null, (s, a) => cell.Value = item.DataValue);
 			}
 			Rectangle bounds = GetCellDisplayRectangle(cell.ColumnIndex, cell.RowIndex, false);
 			_dropDown.Show(this, new Point(bounds.Left, bounds.Bottom));

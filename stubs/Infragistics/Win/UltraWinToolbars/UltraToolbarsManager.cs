@@ -278,8 +278,7 @@ namespace Infragistics.Win.UltraWinToolbars
 					Enabled = tool.SharedProps.Enabled,
 					Visible = tool.SharedProps.Visible,
 				};
-				var clicked = tool;
-				item.Click += (s, e) => _manager.OnToolClick(clicked);
+				item.Click += (s, e) => _manager.OnToolClick(tool);
 				menu.Items.Add(item);
 			}
 			menu.Closed += (s, e) => menu.BeginInvoke((Action)menu.Dispose);
