@@ -750,7 +750,7 @@ namespace LorlaRel.NDK
 		    addLine( ref ctx ) ;
 
 		    int state = 0 ;
-		    Internal.ocU T = null ;
+		    Internal.HtmlLabelToken T = null ;
 		    bool done = false ;
 
 		    ctx.i = 0 ;
@@ -771,56 +771,56 @@ namespace LorlaRel.NDK
                         break;
                     }
 
-                    if (T.aNj7)
+                    if (T.IsLineBreak)
                         state = 4;
-                    else if (T.SNj3)
+                    else if (T.IsRule)
                         state = 5;
-                    else if ((ctx.lin.Width + T.PNjf.X <= width) ||
-                             (!ctx.lin.TNjH()))
+                    else if ((ctx.lin.Width + T.Extent.X <= width) ||
+                             (!ctx.lin.HasTokens()))
                         state = 2;
                     else
                         state = 3;
                     break;
 
                 case 2:
-                    if (ctx.lin.MNjp + T.PNjf.X > width)
-                        FRenderer.CanvasFont.Assign(T.SNjc);
+                    if (ctx.lin.NextX + T.Extent.X > width)
+                        FRenderer.CanvasFont.Assign(T.Font);
 
                     // A token wider than the space left is cut one character at a time and
                     // measured again after each cut. An empty string gets width 0 so the loop
                     // always ends.
-                    while (ctx.lin.Width + T.PNjf.X > width)
+                    while (ctx.lin.Width + T.Extent.X > width)
                     {
-                        RTL.__Global.SetLengthStr(ref T.MNjo, ( T.MNjo == null ? 0 : T.MNjo.Length ) - 1) ;
+                        RTL.__Global.SetLengthStr(ref T.Text, ( T.Text == null ? 0 : T.Text.Length ) - 1) ;
 
-                        if (RTL.__Global.IsStringEmpty(T.MNjo))
-                            T.PNjf.X = 0;
+                        if (RTL.__Global.IsStringEmpty(T.Text))
+                            T.Extent.X = 0;
                         else
-                            T.PNjf = FRenderer.CanvasTextExtent(T.MNjo);
+                            T.Extent = FRenderer.CanvasTextExtent(T.Text);
                     }
 
-                    ctx.lin.DNjb(T);
+                    ctx.lin.Add(T);
 
                     state = 1;
                     break;
 
                 case 3:
-                    if (!ctx.lin.yNjj())
+                    if (!ctx.lin.IsEmpty())
                         addLine(ref ctx);
 
                     // The token's own font is applied before measuring, because the canvas font
                     // may have been left at a later token's style.
-                    if (ctx.lin.MNjp + T.PNjf.X > width)
-                        FRenderer.CanvasFont.Assign(T.SNjc);
+                    if (ctx.lin.NextX + T.Extent.X > width)
+                        FRenderer.CanvasFont.Assign(T.Font);
 
-                    while (ctx.lin.MNjp + T.PNjf.X > width)
+                    while (ctx.lin.NextX + T.Extent.X > width)
                     {
-                        RTL.__Global.SetLengthStr( ref T.MNjo, ( T.MNjo == null ? 0 : T.MNjo.Length ) - 1 ) ;
+                        RTL.__Global.SetLengthStr( ref T.Text, ( T.Text == null ? 0 : T.Text.Length ) - 1 ) ;
 
-                        T.PNjf = FRenderer.CanvasTextExtent(T.MNjo);
+                        T.Extent = FRenderer.CanvasTextExtent(T.Text);
                     }
 
-                    ctx.lin.DNjb(T);
+                    ctx.lin.Add(T);
                     state = 1;
                     break;
 
@@ -833,7 +833,7 @@ namespace LorlaRel.NDK
                     // This token is put on a line by itself, with a new line opened before it and
                     // after it.
                     addLine(ref ctx);
-                    ctx.lin.DNjb(T);
+                    ctx.lin.Add(T);
                     addLine(ref ctx);
                     state = 1;
                     break;
@@ -844,8 +844,8 @@ namespace LorlaRel.NDK
             // Remove lines which doesn't fit into height
 			for ( ctx.i = lines.Count - 1 ; ctx.i >= 0 ; ctx.i-- )
 			{
-			    ctx.lin = lines[ctx.i] as Internal.ucw ;
-				if ( ctx.lin.INjn + ctx.lin.cNjY > height )
+			    ctx.lin = lines[ctx.i] as Internal.HtmlLabelLine ;
+				if ( ctx.lin.Height + ctx.lin.Top > height )
 					lines.Delete(ctx.i);
 				else
 					break;
@@ -862,7 +862,7 @@ namespace LorlaRel.NDK
 		{
 			int i, cnt;
 
-			Internal.ucw oline ;
+			Internal.HtmlLabelLine oline ;
 
 			tokenswidth = 0;
 			tokenshight = 0;
@@ -887,10 +887,10 @@ namespace LorlaRel.NDK
 
 			for( i = 0 ; i <= cnt - 1 ; i++ )
     		{
-				oline = lines[i] as Internal.ucw;
-				tokenswidth = LorlaRel.RTL.__Global.Max( tokenswidth, oline.MNjR + oline.fNjU );
+				oline = lines[i] as Internal.HtmlLabelLine;
+				tokenswidth = LorlaRel.RTL.__Global.Max( tokenswidth, oline.TextWidth + oline.LeftMargin );
 
-				tokenshight += oline.INjn;
+				tokenshight += oline.Height;
 			}
 
 			// The rectangle is inclusive: content 120 wide and 30 high gives Right 119 and Bottom
@@ -1096,14 +1096,14 @@ namespace LorlaRel.NDK
 			{
 				for( i = this.tokens.Count - 1 ; 0 <= i ; i-- )
 				{
-					if ((this.tokens[i] as Internal.ocU).VNjk)
+					if ((this.tokens[i] as Internal.HtmlLabelToken).IsSpace)
 					    this.tokens.Delete(i);
 					else
 					    break;
 				}
 				i = this.tokens.Count - 1;
-				if ((i >= 0) && (!(this.tokens[i] as Internal.ocU).aNj7))
-				    this.tokens.Add(new Internal.ocU(FRenderer, new String((char)0x20, 1)));
+				if ((i >= 0) && (!(this.tokens[i] as Internal.HtmlLabelToken).IsLineBreak))
+				    this.tokens.Add(new Internal.HtmlLabelToken(FRenderer, new String((char)0x20, 1)));
 			}
 
 			else if (_value == new String((char)0xD, 1))
@@ -1112,16 +1112,16 @@ namespace LorlaRel.NDK
 				// the break itself is always added.
 				for( i = this.tokens.Count - 1 ; 0 <= i ; i-- )
 				{
-					if ((this.tokens[i] as Internal.ocU).VNjk)
+					if ((this.tokens[i] as Internal.HtmlLabelToken).IsSpace)
 					    this.tokens.Delete(i);
 					else
 					    break;
 				}
-				this.tokens.Add(new Internal.ocU(FRenderer, new String((char)0xD, 1)));
+				this.tokens.Add(new Internal.HtmlLabelToken(FRenderer, new String((char)0xD, 1)));
 			}
 
 			else
-			    this.tokens.Add(new Internal.ocU(FRenderer, _value));
+			    this.tokens.Add(new Internal.HtmlLabelToken(FRenderer, _value));
 		}
 
 		/// <summary>
@@ -1323,11 +1323,11 @@ namespace LorlaRel.NDK
 		/// <summary>
 		/// Returns tokens in order and null after the last one, which ends the layout loop.
 		/// </summary>
-		internal static Internal.ocU nextToken( ref DRAROVEL_HtmlLabel.LayoutContext _ctx ) {
-		    Internal.ocU Result;
+		internal static Internal.HtmlLabelToken nextToken( ref DRAROVEL_HtmlLabel.LayoutContext _ctx ) {
+		    Internal.HtmlLabelToken Result;
 			if (_ctx.i < _ctx.owner.tokens.Count)
 			{
-				Result = _ctx.owner.tokens[_ctx.i] as Internal.ocU;
+				Result = _ctx.owner.tokens[_ctx.i] as Internal.HtmlLabelToken;
 				_ctx.i = (_ctx.i) + 1;
 			}
 			else
@@ -1344,12 +1344,12 @@ namespace LorlaRel.NDK
 			// Each new line starts right below the previous one: its top is the previous top plus
 			// that line's height.
 			if (_ctx.lin != null)
-				y = _ctx.lin.cNjY + _ctx.lin.INjn;
+				y = _ctx.lin.Top + _ctx.lin.Height;
 			else
 				y = 0;
 
-			_ctx.lin = new Internal.ucw();
-			_ctx.lin.cNjY = y;
+			_ctx.lin = new Internal.HtmlLabelLine();
+			_ctx.lin.Top = y;
 			_ctx.owner.lines.Add(_ctx.lin);
 		}
 
@@ -1357,7 +1357,7 @@ namespace LorlaRel.NDK
 		{
 		    public int i;
 		    public DRAROVEL_HtmlLabel owner;
-		    public Internal.ucw lin;
+		    public Internal.HtmlLabelLine lin;
 		}
 
 		internal struct DrawContext
@@ -1377,9 +1377,9 @@ namespace LorlaRel.NDK
 		)
 		{
 			if (_ctx._force_color)
-				(_ctx.owner.lines[_ctx.i] as Internal.ucw).rNjI( _ctx.x, _ctx.y, _ctx.xoff, _ctx.w, _ctx._forced_color);
+				(_ctx.owner.lines[_ctx.i] as Internal.HtmlLabelLine).DrawInColor( _ctx.x, _ctx.y, _ctx.xoff, _ctx.w, _ctx._forced_color);
 			else
-				(_ctx.owner.lines[_ctx.i] as Internal.ucw).WNj1(_ctx.x, _ctx.y, _ctx.xoff, _ctx.w);
+				(_ctx.owner.lines[_ctx.i] as Internal.HtmlLabelLine).Draw(_ctx.x, _ctx.y, _ctx.xoff, _ctx.w);
 		}
 
 		/// <summary>
@@ -1470,7 +1470,7 @@ namespace LorlaRel.NDK
 						{
 							// Centre offset is half the free space, rounded: width 101 with a
 							// 60-pixel line gives 20.5, which is rounded to a whole pixel.
-							ctx.xoff = (int )RTL.__Global.RoundS((ctx.w - (lines[ctx.i] as Internal.ucw).MNjR) / 2.0);
+							ctx.xoff = (int )RTL.__Global.RoundS((ctx.w - (lines[ctx.i] as Internal.HtmlLabelLine).TextWidth) / 2.0);
 
 							drawLine( ref ctx );
 						}
@@ -1478,7 +1478,7 @@ namespace LorlaRel.NDK
 
 					case DRAROVEL_LabelAlignment.RightJustify :
 						{
-							ctx.xoff = ( int )( ctx.w - (lines[ctx.i] as Internal.ucw).MNjR );
+							ctx.xoff = ( int )( ctx.w - (lines[ctx.i] as Internal.HtmlLabelLine).TextWidth );
 
 							drawLine( ref ctx );
 						}
