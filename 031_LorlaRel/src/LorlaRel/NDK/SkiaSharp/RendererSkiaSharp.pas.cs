@@ -347,15 +347,15 @@ namespace LorlaRel.NDK.SkiaSharp
 
 		internal SKPathEffect getPenPathEffect(DRAROVEL_PenStyle _style, int _width)
 		{
-			SKPathEffect result = (penEffectCache as Internal.TXo)
-				.a9Ox(_style, _width);
+			SKPathEffect result = (penEffectCache as Internal.PenDashCache)
+				.GetDashEffect(_style, _width);
 			return result;
 		}
 
 		internal SKBitmap getBrushPattern(DRAROVEL_BrushStyle _style, DRAROVEL_Color _color)
 		{
-			SKBitmap result = (brushPatternCache as Internal.wXj)
-				.n9O5(_style, _color);
+			SKBitmap result = (brushPatternCache as Internal.BrushHatchCache)
+				.GetHatchBitmap(_style, _color);
 			return result;
 		}
 
@@ -1035,12 +1035,12 @@ namespace LorlaRel.NDK.SkiaSharp
 			// The native context is released first and then the surface, and each handle is zeroed
 			// so a second destroy does nothing.
 			if (nativeContext != IntPtr.Zero) {
-				Internal.qXO.f9Op(IntPtr.Zero, IntPtr.Zero);
+				Internal.EglRelease.MakeCurrent(IntPtr.Zero, IntPtr.Zero);
 
-				Internal.qXO.I9OR(nativeContext);
+				Internal.EglRelease.DestroyContext(nativeContext);
 				nativeContext = IntPtr.Zero;
 
-				Internal.qXO.z9O2(nativeDisplay, nativeSurface);
+				Internal.EglRelease.DestroySurface(nativeDisplay, nativeSurface);
 				nativeSurface = IntPtr.Zero;
 			}
 
@@ -1054,8 +1054,8 @@ namespace LorlaRel.NDK.SkiaSharp
 		{
 			dz.M7xdy9o0nyDgeRAAAy();
 			Internal.gSk.t6mT();
-			penEffectCache = new Internal.TXo();
-			brushPatternCache = new Internal.wXj();
+			penEffectCache = new Internal.PenDashCache();
+			brushPatternCache = new Internal.BrushHatchCache();
 			flashMode = false;
 			inPaintExtra = false;
 			bitmapFlag = false;
@@ -1479,7 +1479,7 @@ namespace LorlaRel.NDK.SkiaSharp
 			} finally {
 				bmp.UnlockPixels();
 			}
-			(result as DRAROVEL_RendererSkiaSharpCache).C9dE = bmp;
+			(result as DRAROVEL_RendererSkiaSharpCache).Bitmap = bmp;
 			return result;
 		}
 
@@ -1497,7 +1497,7 @@ namespace LorlaRel.NDK.SkiaSharp
 			// The cached bitmap is sampled from its top-left corner, with the destination size
 			// used as the source size.
 			canvas.DrawBitmap(
-				(_cache as DRAROVEL_RendererSkiaSharpCache).C9dE.NativeBitmap as SKBitmap,
+				(_cache as DRAROVEL_RendererSkiaSharpCache).Bitmap.NativeBitmap as SKBitmap,
 				new SKRect(0, 0, _dst.Width, _dst.Height),
 				new SKRect(_dst.Left, _dst.Top, _dst.Right, _dst.Bottom));
 		}

@@ -251,12 +251,12 @@ namespace Internal
   }
 
   /// <summary>Dash patterns of the pen styles by width, made once each.</summary>
-  internal class TXo : LorlaRel.RTL.DRAROVEL_ObjectDisposable
+  internal class PenDashCache : LorlaRel.RTL.DRAROVEL_ObjectDisposable
   {
     private readonly Dictionary<long, SKPathEffect> cache = new Dictionary<long, SKPathEffect>() ;
 
     /// <summary>The dash effect of _style at _width pixels; null for solid and clear.</summary>
-    public SKPathEffect a9Ox( DRAROVEL_PenStyle _style, int _width )
+    public SKPathEffect GetDashEffect( DRAROVEL_PenStyle _style, int _width )
     {
       float w = Math.Max( 1, _width ) ;
       float[] intervals ;
@@ -287,11 +287,11 @@ namespace Internal
   }
 
   /// <summary>8x8 hatch bitmaps of the brush styles by colour, made once each.</summary>
-  internal class wXj : LorlaRel.RTL.DRAROVEL_ObjectDisposable
+  internal class BrushHatchCache : LorlaRel.RTL.DRAROVEL_ObjectDisposable
   {
     private readonly Dictionary<string, SKBitmap> cache = new Dictionary<string, SKBitmap>() ;
 
-    public SKBitmap n9O5( DRAROVEL_BrushStyle _style, DRAROVEL_Color _color )
+    public SKBitmap GetHatchBitmap( DRAROVEL_BrushStyle _style, DRAROVEL_Color _color )
     {
       string key = (int)_style + ":" + _color.ARGB ;
       SKBitmap b ;
@@ -328,7 +328,7 @@ namespace Internal
   }
 
   /// <summary>The EGL calls that release an OpenGL context and surface the renderer drew into.</summary>
-  internal static class qXO
+  internal static class EglRelease
   {
     [DllImport( "libEGL.so.1", EntryPoint = "eglGetCurrentDisplay" )]
     private static extern IntPtr eglGetCurrentDisplay() ;
@@ -343,21 +343,21 @@ namespace Internal
     private static extern bool eglDestroySurface( IntPtr _display, IntPtr _surface ) ;
 
     /// <summary>Makes _surface with _context current (zeros: none).</summary>
-    public static void f9Op( IntPtr _surface, IntPtr _context )
+    public static void MakeCurrent( IntPtr _surface, IntPtr _context )
     {
       IntPtr d = eglGetCurrentDisplay() ;
       if ( d != IntPtr.Zero ) eglMakeCurrent( d, _surface, _surface, _context ) ;
     }
 
     /// <summary>Destroys _context.</summary>
-    public static void I9OR( IntPtr _context )
+    public static void DestroyContext( IntPtr _context )
     {
       IntPtr d = eglGetCurrentDisplay() ;
       if ( d != IntPtr.Zero ) eglDestroyContext( d, _context ) ;
     }
 
     /// <summary>Destroys _surface of _display.</summary>
-    public static void z9O2( IntPtr _display, IntPtr _surface )
+    public static void DestroySurface( IntPtr _display, IntPtr _surface )
     {
       if ( _display != IntPtr.Zero ) eglDestroySurface( _display, _surface ) ;
     }
@@ -371,7 +371,7 @@ namespace LorlaRel.NDK.SkiaSharp
   /// </summary>
   public class DRAROVEL_RendererSkiaSharpCache : DRAROVEL_RendererAbstractCache
   {
-    internal DRAROVEL_Bitmap C9dE ;
+    internal DRAROVEL_Bitmap Bitmap ;
 
     public DRAROVEL_RendererSkiaSharpCache( DRAROVEL_Extent _extent, Point _size, int _serial )
       : base( _extent, _size, _serial )
@@ -380,7 +380,7 @@ namespace LorlaRel.NDK.SkiaSharp
 
     protected internal override void doDestroy()
     {
-      LorlaRel.RTL.__Global.FreeObject( ref C9dE ) ;
+      LorlaRel.RTL.__Global.FreeObject( ref Bitmap ) ;
       base.doDestroy() ;
     }
   }
