@@ -58,7 +58,7 @@ namespace Internal
 	   Label	lblSmartSize	;
 	   DRAROVEL_SizeComboBox	cmbSmartSize	;
 	   Label	lblPosition	;
-	   YXb		fldPosition			;
+	   LabelFieldPanel		fldPosition			;
 	   DRAROVEL_FieldButton	btnPositionField	;
 	   MXF		btnUpLeft		;
 	   MXF		btnUpCenter		;
@@ -472,7 +472,7 @@ namespace Internal
 			btnDownLeft 		                            = new MXF();
 			btnDownCenter 		                            = new MXF();
 			btnDownRight 		                            = new MXF();
-			fldPosition		                            = new YXb ();
+			fldPosition		                            = new LabelFieldPanel ();
 			gpbPosition.SuspendLayout();
 				gpbPosition.Controls.Add(lblAlignment);
 				gpbPosition.Controls.Add(lblRotation);

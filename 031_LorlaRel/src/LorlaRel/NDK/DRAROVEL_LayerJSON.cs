@@ -2081,7 +2081,7 @@ namespace LorlaRel.NDK
         protected internal void writeShape( DRAROVEL_Stream _file,
                                            DRAROVEL_Shape  _shp
                     ) {
-            Wkq utf8encoder = new Wkq() ;
+            Utf8EncodeBuffer utf8encoder = new Utf8EncodeBuffer() ;
 
             _file.WriteString( LorlaRel.RTL.__Global.Format("{\"type\":\"Feature\",\"id\":\"%d\",\"geometry\":",
                                     new object [] {
@@ -2604,14 +2604,14 @@ namespace LorlaRel.NDK
         }
 #endregion
 
-        internal struct Wkq
+        internal struct Utf8EncodeBuffer
         {
             public StringBuilder sb;
         }
 
 
         internal static String StringEncodeUtf8( 
-                                         ref Wkq _red,
+                                         ref Utf8EncodeBuffer _red,
                                          string _val
                                        )
         {

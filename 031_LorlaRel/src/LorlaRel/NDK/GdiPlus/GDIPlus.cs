@@ -618,7 +618,7 @@ namespace Internal
         public System.Drawing.Pen GetNativePen( DRAROVEL_HashBrushList _cache )
         {
             // h carries this pen and the cache into the static PrepareStyle.
-            Tmpr h = new Tmpr() ;
+            PrepareStyleData h = new PrepareStyleData() ;
             h.m_tmp = this ;
             h._cache = _cache ;
 
@@ -658,7 +658,7 @@ namespace Internal
        /// Prepare pen style.
        /// </summary>
        internal static void PrepareStyle(
-        ref Tmpr h
+        ref PrepareStyleData h
        )
        {
             float[]     Arr = null ;
@@ -746,7 +746,7 @@ namespace Internal
             h.m_tmp.m_Pen.StartCap =  h.m_tmp.m_Pen.EndCap ;
         } // PrepareStyle
 
-        internal struct Tmpr{
+        internal struct PrepareStyleData{
             public DRAROVEL_XPen m_tmp ;
             public System.Drawing.Brush br ;
             public DRAROVEL_HashBrushList _cache ;
@@ -983,7 +983,7 @@ namespace Internal
         public System.Drawing.Brush GetNativeBrush( 	DRAROVEL_HashBrushList                   _cache
         )
         {
-            Tmpr h = new Tmpr() ;
+            PrepareStyleData h = new PrepareStyleData() ;
             h.m_tmp = this ;
             h._cache = _cache ;
 
@@ -1023,7 +1023,7 @@ namespace Internal
         /// Prepare brush style.
         /// </summary>
         internal static void PrepareStyle(
-           ref Tmpr h
+           ref PrepareStyleData h
         )
         {
             // Clear gives a null brush, and GetNativeBrush then returns null. Callers must treat
@@ -1056,7 +1056,7 @@ namespace Internal
             }
         } // PrepareStyle
 
-        internal struct Tmpr{
+        internal struct PrepareStyleData{
             public DRAROVEL_XBrush m_tmp ;
             public DRAROVEL_HashBrushList _cache ;
         } ;

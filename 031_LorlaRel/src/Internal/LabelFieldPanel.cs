@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace Internal
 {
     [global::System.ComponentModel.ToolboxItem(false)]
-    internal class YXb : global::System.Windows.Forms.Panel
+    internal class LabelFieldPanel : global::System.Windows.Forms.Panel
     {
         private global::System.Windows.Forms.Label label;
         
@@ -28,7 +28,7 @@ namespace Internal
             label.Enabled = Enabled;
         }
         
-        public YXb()
+        public LabelFieldPanel()
         {
             dz.M7xdy9o0nyDgeRAAAy();
             gSk.t6mT();
@@ -51,12 +51,10 @@ namespace Internal
         /// </summary>
         public string Field {
             get {
-                YXb self = this;
-                return self.GetField();
+                return GetField();
             }
             set {
-                YXb self = this;
-                self.SetField(value);
+                SetField(value);
             }
         }
     }

@@ -5,7 +5,7 @@ namespace Internal
 	/// <summary>
 	/// Pipeline step that converts a pixel grid layer into polygon shapes in a vector layer.
 	/// </summary>
-	internal class CTL: LorlaRel.NDK.DRAROVEL_PipelineOperationExtendedAbstract
+	internal class PipelineGridToPolygon: LorlaRel.NDK.DRAROVEL_PipelineOperationExtendedAbstract
 	{
 		public override void Initialize() {
 			base.Initialize();
@@ -50,7 +50,7 @@ namespace Internal
 			base.Execute();
 		}
 		
-		public CTL(LorlaRel.NDK.DRAROVEL_Pipeline _pipeline, string _name, int _line):base(_pipeline, _name, _line)
+		public PipelineGridToPolygon(LorlaRel.NDK.DRAROVEL_Pipeline _pipeline, string _name, int _line):base(_pipeline, _name, _line)
         {
 		}
 		
@@ -65,11 +65,11 @@ namespace Internal
             protected internal MetaClass() : base() {}
 			
 			public override System.Type ActualType() {
-				return typeof(CTL);
+				return typeof(PipelineGridToPolygon);
 			}
 			
 			public object @new(LorlaRel.NDK.DRAROVEL_Pipeline _pipeline, string _name, int _line) {
-				return new CTL(_pipeline, _name, _line);
+				return new PipelineGridToPolygon(_pipeline, _name, _line);
 			}
 		}
 
