@@ -162,8 +162,7 @@ namespace TORLATIX.App.ValvaRia.VX
             {
                 var codeList = _model.Template.ValueLists.FirstOrDefault(t => t.Name == participantCodeTemplateColumn.ValueListName);
                 if (codeList == null) return null;
-                var allCodes = codeList.Items.Where(i => i.Key != "UKN").Select(i => i.Key).ToArray();
-                return allCodes;
+                return codeList.Items.Where(i => i.Key != "UKN").Select(i => i.Key).ToArray();
             }
 
             _logger.Warning("Can not get participant codes from template.");

@@ -204,13 +204,13 @@ namespace TORLATIX.App.ValvaRia.VX
                     // notch, so 240 sends 30.
                     m_ValvaRiaCOMM.GraObjExecuteFunction(
                         global::ValvaRia.VideoInterfaces.Functions.FUNC_GRAOBJ_SET_WHEEL, m_MouseObject,
-                        (float)((int)(e.Delta / 120) * 15), null);
+                        (float)((e.Delta / 120) * 15), null);
                 }
                 else
                 {
                     // Every other object gets the plain notch count, so 240 sends 2.
                     m_ValvaRiaCOMM.GraObjExecuteFunction(global::ValvaRia.VideoInterfaces.Functions.FUNC_GRAOBJ_SET_WHEEL,
-                        m_MouseObject, (float)((int)(e.Delta / 120)), null);
+                        m_MouseObject, (float)(e.Delta / 120), null);
                 }
             }
         }

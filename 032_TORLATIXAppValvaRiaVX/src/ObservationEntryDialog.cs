@@ -1568,7 +1568,7 @@ namespace TORLATIX.App.ValvaRia.VX
             observation.OBS_OpCode = m_ObsControl.TheOpCode;
             observation.OBS_Code_REF = m_ObsControl.TheOpCodePK;
             observation.OBS_Class_REF = m_ObsControl.TheCodeClass.Key;
-            observation.OBS_CodeTypeFlags = (long)m_ObsControl.CurrentOpCode.TypeFlags;
+            observation.OBS_CodeTypeFlags = m_ObsControl.CurrentOpCode.TypeFlags;
             observation.OBS_Observation = m_ObsControl.TheOpText;
             observation.OBS_CD_Code1 = null;
             observation.OBS_CD_Code2 = null;
@@ -1912,7 +1912,7 @@ namespace TORLATIX.App.ValvaRia.VX
             observation.OBS_OpCode = m_ObsControl.TheOpCode;
             observation.OBS_Code_REF = m_ObsControl.TheOpCodePK;
             observation.OBS_Class_REF = m_ObsControl.TheCodeClass.Key;
-            observation.OBS_CodeTypeFlags = (long)m_ObsControl.CurrentOpCode.TypeFlags;
+            observation.OBS_CodeTypeFlags = m_ObsControl.CurrentOpCode.TypeFlags;
             observation.OBS_Observation = m_ObsControl.TheOpText;
             observation.OBS_CD_Code1 = null;
             observation.OBS_CD_Code2 = null;

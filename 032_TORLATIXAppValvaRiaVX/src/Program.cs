@@ -365,8 +365,7 @@ namespace TORLATIX.App.ValvaRia.VX
                 // argument.
                 TORLATIX.ValvaRia.Database.RpcImplementation.RpcFeatures.SetDefaultRpcClient(() =>
                     {
-                        var cl = new CalveFen.Rpc.ClientNet48.ValvaRiaRpcClient(null);
-                        return cl;
+                        return new CalveFen.Rpc.ClientNet48.ValvaRiaRpcClient(null);
                     });
 
                 var license = ValvaRiaCommon.Application.Environment.CurrentLicense;

@@ -331,7 +331,7 @@ namespace TORLATIX.App.ValvaRia.VX
         int sortOrder;
         // New positions continue after the highest sort order among non-deleted positions. For
         // example, a maximum of 41 gives 42, 43 and so on, and no positions gives 0.
-        var sortOrderHelper = this.m_WCProject.UserDatabase.Entity.JOBPOS.Where(x => x.POS_Deleted == null).Max(x => (int?)x.POS_SortOrder);
+        var sortOrderHelper = this.m_WCProject.UserDatabase.Entity.JOBPOS.Where(x => x.POS_Deleted == null).Max(x => x.POS_SortOrder);
         sortOrder = (sortOrderHelper == null) ? 0 : 1 + (int)sortOrderHelper;
 
         foreach (var s in sectionQuery)

@@ -132,13 +132,11 @@ namespace ValvaRia.Spirallo2.Features
 			var outputPath = measurement.Paths?.OutputDirectory
 				?? Path.Combine(Path.GetDirectoryName(videoFilePath) ?? string.Empty, "Output");
 
-			var runResult = await ProcessAndValidateAsync(
+			return await ProcessAndValidateAsync(
 				videoFilePath,
 				outputPath,
 				measurement.Paths,
 				updateProgressPercent);
-
-			return runResult;
 		}
 
 		/// <summary>

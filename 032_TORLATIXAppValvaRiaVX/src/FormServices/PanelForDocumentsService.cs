@@ -246,7 +246,7 @@ namespace TORLATIX.App.ValvaRia.VX.FormServices
             // Past that check, args must hold at least two items and the second must be a
             // VXFilterQueryDefinition, or the cast or index throws.
             var filterDef = (VXFilterQueryDefinition)args[1];
-            var filterOption = filterDef.Conditions.FirstOrDefault() as VXFilterQueryCondition;
+            var filterOption = filterDef.Conditions.FirstOrDefault();
             if (filterOption == null)
                 return null;
 

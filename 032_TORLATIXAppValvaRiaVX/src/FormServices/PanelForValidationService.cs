@@ -249,7 +249,7 @@ namespace TORLATIX.App.ValvaRia.VX.FormServices
                                                   string dataRoot)
         {
             //ricerco il file di default
-            string defaultFile = ((object[])TORLATIXCommon.Application.Configuration.Get("[Validator]", settingKey)).FirstOrDefault()?.ToString() ?? string.Empty;
+            string defaultFile = TORLATIXCommon.Application.Configuration.Get("[Validator]", settingKey).FirstOrDefault()?.ToString() ?? string.Empty;
             // The stored value is a file name without extension, so ".xml" is appended here; the
             // match below compares it against ValidationFile.Name, not the full path.
             string defaultFilePath = Path.Combine(dataRoot, "Common\\DataValidator", defaultFile + ".xml");
@@ -276,7 +276,7 @@ namespace TORLATIX.App.ValvaRia.VX.FormServices
         {
             // Returns null, not an empty string, when nothing is configured or the configured file
             // is missing from disk.
-            string defaultFile = ((object[])TORLATIXCommon.Application.Configuration.Get("[Validator]", settingKey)).FirstOrDefault()?.ToString() ?? string.Empty;
+            string defaultFile = TORLATIXCommon.Application.Configuration.Get("[Validator]", settingKey).FirstOrDefault()?.ToString() ?? string.Empty;
             if (string.IsNullOrEmpty(defaultFile))
                 return null;
             string defaultFilePath = Path.Combine(dataRoot, "Common\\DataValidator", defaultFile + ".xml");
@@ -359,8 +359,7 @@ namespace TORLATIX.App.ValvaRia.VX.FormServices
                 }
             }
 
-            var sortedTable = tbl.AsEnumerable().OrderBy(r => r.Field<int>(columnRuleId)).CopyToDataTable();
-            return sortedTable;
+            return tbl.AsEnumerable().OrderBy(r => r.Field<int>(columnRuleId)).CopyToDataTable();
         }
 
         /// <summary>

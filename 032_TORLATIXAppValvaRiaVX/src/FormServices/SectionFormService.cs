@@ -92,7 +92,7 @@ namespace TORLATIX.App.ValvaRia.VX.FormServices
             {
                 result = context.SECINSP
                     .Where(insp => insp.INS_Deleted == null && insp.INS_Section_FK == sectionPk)
-                    .OrderByDescending(insp => (DateTime?)insp.INS_StartDate)
+                    .OrderByDescending(insp => insp.INS_StartDate)
                     .FirstOrDefault();
             });
 

@@ -21,21 +21,20 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
         /// </summary>
         private static List<KeyValuePair<string, string>> GetTableFieldsMetaOperator()
         {
-            List<KeyValuePair<string, string>> tableFields = new List<KeyValuePair<string, string>>()
+            return new List<KeyValuePair<string, string>>()
             {
                 new KeyValuePair<string, string> ("EQUIPMENT"   , "EQ_Responsible_REF"),
                 new KeyValuePair<string, string> ("WORKGROUP"   , "WG_Operator_REF"   ),
                 new KeyValuePair<string, string> ("SINGLEMETHOD", "SM_Operator_REF"    ),
                 new KeyValuePair<string, string> ("WGOPX"       , "WGOPX_Operator_FK"  )
             };
-            return tableFields;
         }
         /// <summary>
         /// KEY: název tabulky, VALUE: název sloupce s PK OPERATORa
         /// </summary>
         private static List<KeyValuePair<string, string>> GetTableFieldsUserOperator()
         {
-            List<KeyValuePair<string, string>> tableFields = new List<KeyValuePair<string, string>>()
+            return new List<KeyValuePair<string, string>>()
             {
                 new KeyValuePair<string, string> ("SECINSP"   , "INS_Operator_REF"   ),
                 new KeyValuePair<string, string> ("SECINSP"   , "INS_Present_REF"    ),
@@ -54,28 +53,26 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
                 new KeyValuePair<string, string> ("SECREP"    , "REP_Operator_REF"   ),
                 new KeyValuePair<string, string> ("NODREP"    , "REP_Operator_REF"   )
             };
-            return tableFields;
         }
         /// <summary>
         /// KEY: název tabulky, VALUE: název sloupce s PK EQUIPMENTu
         /// </summary>
         private static List<KeyValuePair<string, string>> GetTableFieldsMetaEquipment()
         {
-            List<KeyValuePair<string, string>> tableFields = new List<KeyValuePair<string, string>>()
+            return new List<KeyValuePair<string, string>>()
             {
                 new KeyValuePair<string, string> ("EQUIPMENT"   , "EQ_Equipment_REF"),
                 new KeyValuePair<string, string> ("WORKGROUP"   , "WG_Equipment_REF"),
                 new KeyValuePair<string, string> ("SINGLEMETHOD", "SM_Equipment_REF"),
                 new KeyValuePair<string, string> ("WGEQX"       , "WGEQX_Equipment_FK")
             };
-            return tableFields;
         }
         /// <summary>
         /// KEY: název tabulky, VALUE: název sloupce s PK EQUIPMENTu
         /// </summary>
         private static List<KeyValuePair<string, string>> GetTableFieldsUserEquipment()
         {
-            List<KeyValuePair<string, string>> tableFields = new List<KeyValuePair<string, string>>()
+            return new List<KeyValuePair<string, string>>()
             {
                 new KeyValuePair<string, string> ("SECINSP"   , "INS_Camera_REF"   ),
                 new KeyValuePair<string, string> ("SECINSP"   , "INS_Equipment_REF"    ),
@@ -96,7 +93,6 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC
                 new KeyValuePair<string, string> ("SECREP"    , "REP_Equipment_REF"   ),
                 new KeyValuePair<string, string> ("NODREP"    , "REP_Equipment_REF"   )
             };
-            return tableFields;
         }
 
         public MetaCommonObjectsSynchronizer(WCProject localWcProject, MetaDatabase globalMeta)

@@ -394,8 +394,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
         {
             var currentProcessId = Process.GetCurrentProcess().Id;
             // A viewer counts as ours only when its parent process id equals this process id.
-            var isStartedFromThisVX = Process.GetProcessesByName(CleverScanProcessName).Any(p => p.GetParentProcessId() == currentProcessId);
-            return isStartedFromThisVX;
+            return Process.GetProcessesByName(CleverScanProcessName).Any(p => p.GetParentProcessId() == currentProcessId);
         }
         
         private Version GetCleverScanVersion(string path)

@@ -260,15 +260,13 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView
         {
             // The request carries all three database connections, and the service decides which
             // one the global view reads.
-            var request = new DataGetViewItemsRequest()
+            return new DataGetViewItemsRequest()
             {
                 ProjectDbConnectionInfo = _userDb.Connector.Connector.Information.ToApiConnectionInfo(),
                 ProjectMetaDbConnectionInfo = _metaDb.Connector.Connector.Information.ToApiConnectionInfo(),
                 GlobalMetaDbConnectionInfo = _globalMetaDb.Connector.Connector.Information.ToApiConnectionInfo(),
                 PropertyNames = propertyNames.ToArray(),
             };
-
-            return request;
         }
 
         private static void Delete<T>(MetaDatabase metaDb, Func<T, bool> predicate, Action<T> deletedTimestamp)

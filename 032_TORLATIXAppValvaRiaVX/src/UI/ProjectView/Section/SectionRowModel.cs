@@ -885,8 +885,8 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section
                 _mainLineSection = _dataProvider.GetSection(referenceId);
                 // If the main line has not been loaded, GetSection returning null makes this line
                 // throw.
-                _mainLineFromNodeKey = _mainLineSection.OBJ_FromNode_REF.HasValue ? (((NODE)_dataProvider.GetNode(_mainLineSection.OBJ_FromNode_REF.Value))?.GetKey()) : null;
-                _mainLineToNodeKey = _mainLineSection.OBJ_ToNode_REF.HasValue ? (((NODE)_dataProvider.GetNode(_mainLineSection.OBJ_ToNode_REF.Value))?.GetKey()) : null;
+                _mainLineFromNodeKey = _mainLineSection.OBJ_FromNode_REF.HasValue ? (_dataProvider.GetNode(_mainLineSection.OBJ_FromNode_REF.Value)?.GetKey()) : null;
+                _mainLineToNodeKey = _mainLineSection.OBJ_ToNode_REF.HasValue ? (_dataProvider.GetNode(_mainLineSection.OBJ_ToNode_REF.Value)?.GetKey()) : null;
             }
         }        
 
@@ -1018,7 +1018,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Section
             // the from-node and 43 to the to-node. An empty table starts at 1.
             int sortOrder = WCProject.CurrentProject.UserDatabase.ExecuteFunc(context => context.NODE
                     .Where(nod => nod.OBJ_Deleted == null)
-                    .Select(nod => (int?)nod.OBJ_SortOrder).Max()
+                    .Select(nod => nod.OBJ_SortOrder).Max()
                 .GetValueOrDefault() + 1);
 
             if (_createdReferences.TryGetValue(nameof(SECTION.OBJ_FromNode_REF), out var createdReferenceFromNode))
