@@ -474,7 +474,7 @@ namespace TORLATIX.App.ValvaRia.VX
 		}
 
 
-		#region VX-3072
+		#region Project model
 		private ProjectModel _projectModel;
 
 		internal ProjectModel ProjectModel
@@ -651,7 +651,7 @@ namespace TORLATIX.App.ValvaRia.VX
 				Messaging.NewMessage += Messaging_NewMessage;
 				picPhotoVideo.MouseDoubleClick += MaximizeMinimizeClick;
 				photoControl1.MouseDoubleClick += MaximizeMinimizeClick;
-				picVideoPlayback.MouseDoubleClick += MaximizeMinimizeClick; // SWIMS-1861, bug #2
+				picVideoPlayback.MouseDoubleClick += MaximizeMinimizeClick;
 				trackBarPlaybackSpeed.ValueChanged += new System.EventHandler(trackBarPlaybackSpeed_ValueChanged);
 				trackBarPlaybackCurrentPosition.ValueChanged += new System.EventHandler(trackBarPlaybackCurrentPosition_ValueChanged);
 				trackBarPlaybackCurrentPosition.MouseDown += new System.Windows.Forms.MouseEventHandler(trackBarPlaybackCurrentPosition_MouseDown);
@@ -667,7 +667,7 @@ namespace TORLATIX.App.ValvaRia.VX
 				Messaging.NewMessage -= Messaging_NewMessage;
 				picPhotoVideo.MouseDoubleClick -= MaximizeMinimizeClick;
 				photoControl1.MouseDoubleClick -= MaximizeMinimizeClick;
-				picVideoPlayback.MouseDoubleClick -= MaximizeMinimizeClick; // SWIMS-1861, bug #2
+				picVideoPlayback.MouseDoubleClick -= MaximizeMinimizeClick;
 				trackBarPlaybackSpeed.ValueChanged -= new System.EventHandler(trackBarPlaybackSpeed_ValueChanged);
 				trackBarPlaybackCurrentPosition.ValueChanged -= new System.EventHandler(trackBarPlaybackCurrentPosition_ValueChanged);
 				trackBarPlaybackCurrentPosition.MouseDown -= new System.Windows.Forms.MouseEventHandler(trackBarPlaybackCurrentPosition_MouseDown);

@@ -189,7 +189,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.NodeEntry
         /// <returns>if an entry is selected.</returns>
         private bool AttachReferenceNodeEntry()
         {
-            // RM-20011214-1 check if active row is a node entry row, if not, do not close the form
+            // check if active row is a node entry row, if not, do not close the form
             if (NodeEntryGrid.ActiveRow != null)
             {
                 var activeRowListObject = NodeEntryGrid.ActiveRow.ListObject;

@@ -5,7 +5,7 @@ using OSDObjects = ValvaRia.VideoInterfaces.OSDObjects;
 namespace TORLATIX.App.ValvaRia.VX.Tests
 {
     /// <summary>The live video picture box the video pane's overlay menu picks a mouse object for.</summary>
-    public class LiveVideoPictureBoxMendTests
+    public class LiveVideoPictureBoxTests
     {
         private sealed class PressablePictureBox : LiveVideoPictureBox
         {
