@@ -798,7 +798,7 @@ namespace TORLATIX.App.ValvaRia.VX
                     }
                     else
                     {
-                        Super.MainVideoContainer.ResumeShowingVideoReasumeMessage();
+                        Super.MainVideoContainer.ResumeShowingVideoResumeMessage();
                     }
                 }
             }

@@ -307,7 +307,7 @@ namespace TORLATIX.App.ValvaRia.VX
 			m_SuspendResumeVideoRecordingQuestion = true;
 		}
 
-		public void ResumeShowingVideoReasumeMessage()
+		public void ResumeShowingVideoResumeMessage()
 		{
 			m_SuspendResumeVideoRecordingQuestion = false;
 		}

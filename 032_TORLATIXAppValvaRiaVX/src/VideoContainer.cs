@@ -209,7 +209,7 @@ namespace TORLATIX.App.ValvaRia.VX
 		private double m_DistanceCounter;
 
 		private System.Timers.Timer m_DistanceCounterTimer;
-		private System.Timers.Timer m_AudioMEterTimer;
+		private System.Timers.Timer m_AudioMeterTimer;
 
 		private bool m_stopVideoOnObservationDialogClose = false;  // This field is used only to determine if the video should stop when the dialog closes.
 		/// <summary>

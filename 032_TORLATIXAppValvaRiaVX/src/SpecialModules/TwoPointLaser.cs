@@ -63,7 +63,7 @@ namespace TORLATIX.App.ValvaRia.VX.SpecialModules
               foreach (var data in dialog.LaserScanResult)
               {
                 // The time is cast to int, which truncates any fraction.
-                result.MesaurementData.Add(new ParallelLaserMesaurementData(data.rad, data.angle, (int) data.time));
+                result.MeasurementData.Add(new ParallelLaserMeasurementData(data.rad, data.angle, (int) data.time));
               }
               OnDiameterMeasurementResult(result);
             }

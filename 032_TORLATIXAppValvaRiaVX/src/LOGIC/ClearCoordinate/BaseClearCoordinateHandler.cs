@@ -42,7 +42,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.ClearCoordinate
         public virtual void ClearCoordinates()
         {
             PrepareConditions();
-            string sql = AddConditionsToStatemnet(BaseSql);
+            string sql = AddConditionsToStatement(BaseSql);
             _database.Entity.ExecuteStoreCommand(sql, _parameters.ToArray());
         }
 
@@ -54,7 +54,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.ClearCoordinate
 
         protected abstract void PrepareConditions();
 
-        protected string AddConditionsToStatemnet(string sql)
+        protected string AddConditionsToStatement(string sql)
         {
             var sb = new StringBuilder(sql);
             // Despite its name, this flag is true until the first WHERE has been written. Empty

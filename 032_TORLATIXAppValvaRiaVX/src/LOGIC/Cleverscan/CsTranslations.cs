@@ -123,7 +123,7 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
                  nodeKey, oldPointText, newPointText);
         }
 
-        public static string UpdateCoordiantesReceived(string coordinates)
+        public static string UpdateCoordinatesReceived(string coordinates)
         {
             return Translation.Msg(CLASS_NAME, "CleverScanInterface_UpdateCoordinates", "Received and updated coordinates from {0}.", coordinates);
         }

@@ -17,15 +17,15 @@ namespace TORLATIX.LaserScan
 		public double AreaLoss { get; set; }
 		public double Ovality { get; set; }
 		public Bitmap ScanImage { get; set; }
-		public List<ParallelLaserMesaurementData> MesaurementData { get; } = new List<ParallelLaserMesaurementData>();
+		public List<ParallelLaserMeasurementData> MeasurementData { get; } = new List<ParallelLaserMeasurementData>();
 	}
 
 	/// <summary>
 	/// One scanned point: radius in mm at an angle in degrees, time in ms since the scan started.
 	/// </summary>
-	public class ParallelLaserMesaurementData
+	public class ParallelLaserMeasurementData
 	{
-		public ParallelLaserMesaurementData(double radius, double angle, int time)
+		public ParallelLaserMeasurementData(double radius, double angle, int time)
 		{
 			Radius = radius;
 			Angle = angle;

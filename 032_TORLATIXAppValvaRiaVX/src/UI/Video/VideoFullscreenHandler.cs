@@ -24,7 +24,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.Video
         private readonly PictureBox _videoPlaybackControl;
         private readonly UltraToolTipManager _ultraToolTipManager;
         private Label _fullscreenLabel;
-        private Color _previousPlaybakcBackColor;
+        private Color _previousPlaybackBackColor;
         private bool _isDisposed;
 
         public VideoFullscreenHandler(
@@ -152,7 +152,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.Video
             _videoContainerPanel.Controls.Remove(_videoPlaybackControl);
 
             // Saved so the original background can be restored when playback comes back.
-            _previousPlaybakcBackColor = _videoPlaybackControl.BackColor;
+            _previousPlaybackBackColor = _videoPlaybackControl.BackColor;
             _videoPlaybackControl.BackColor = Color.Black;
             // Subscribed before the transfer, so a close that happens during the transfer still
             // brings the box back.
@@ -172,7 +172,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.Video
         {
             // Each form is used only once, so the handler is removed and the reference dropped.
             _fullscreenVideoForm.OnTransferRequestedBack -= FullscreenVideoForm_OnTransferRequestedBack;
-            _videoPlaybackControl.BackColor = _previousPlaybakcBackColor;
+            _videoPlaybackControl.BackColor = _previousPlaybackBackColor;
             _videoContainerPanel.Controls.Add(_videoPlaybackControl);
             _fullscreenVideoForm = null;
             _isFullscreenMode = false;

@@ -135,7 +135,7 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.NodeEntry
         }
         #endregion
 
-        #region Buidling
+        #region Building
 
         private void OnGridListFontChanged(object sender, FontData e)
         {
