@@ -208,7 +208,7 @@ namespace ValvaRia.Spirallo2.Controls
             var mapped = _positions.Select(p => (p.Position, p.Color)).ToList();
             var pal = _gradientBitmap.Palette;
             for (int i = 0; i < BitmapWidth; i++)
-                pal.Entries[i] = ColorMapService.InterpolateFromStops(mapped, i / 256f);
+                pal.Entries[i] = ColorMapService.InterpolateFromStops(mapped, i / (float)BitmapWidth);
             _gradientBitmap.Palette = pal;
             // The bitmap object is the same, so the picture has to be repainted for the new
             // palette to show.

@@ -356,9 +356,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Spirallo
             // Flow direction 2 counts as against the flow, and the start and end manholes are
             // swapped; an inspection direction of 2 swaps them as well. A missing inspection keeps
             // the from and to order.
-            var inFlowDirection = section.OBJ_FlowDir != 2;
+            var inFlowDirection = section.OBJ_FlowDir != WCFlowDirection.NodeStart;
 
-            if (inFlowDirection && inspection?.INS_InspectionDir != 2)
+            if (inFlowDirection && inspection?.INS_InspectionDir != WCInspectionDirection.Reversed)
             {
                 settings.SpiralloApplication.MhStartName = WCProject.CurrentProject.UserDatabase.ExecuteFunc(ctx =>
                 {
