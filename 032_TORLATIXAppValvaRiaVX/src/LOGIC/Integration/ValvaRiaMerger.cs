@@ -67,10 +67,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Integration
             // readiness.
             OpenLoadingBoxGatewayAndCloseAfter(3000);
 
-            var port = defaultPort;
             // Every start uses the same fixed port 5555, whether or not another merge tool
             // instance is already running.
-            ExternalApplicationProxy.Initalize(executionFilePath, port, HandleExtenalAppMessage);
+            ExternalApplicationProxy.Initalize(executionFilePath, defaultPort, HandleExtenalAppMessage);
         }
 
         /// <summary>
