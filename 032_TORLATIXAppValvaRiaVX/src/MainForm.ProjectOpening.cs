@@ -46,15 +46,13 @@ namespace TORLATIX.App.ValvaRia.VX
 						select t.PDIR_PK).ToList<Guid>());
 						await rpcFeatures.InitialRegisterProjects(accessibleProjects, repository);
 					}
-					PROJDIR arg = projDir;
 					PROJECT thisProject = WCProject.CurrentProject.ThisProject;
-					string repository2 = repository;
-					WC_DATABASE information = ((TORLATIX.ValvaRia.Database.Database)WCProject.CurrentProject.UserDatabase).Connector.Connector.InformationEx;
-					WC_DATABASE information2 = ((TORLATIX.ValvaRia.Database.Database)WCProject.CurrentProject.UserDatabase.MetaDatabase).Connector.Connector.InformationEx;
-					string text = (WCProject.CurrentProject.CurrentTemplateSection != null) ? WCProject.CurrentProject.CurrentTemplateSection.Name : null;
+					WC_DATABASE userDatabase = ((TORLATIX.ValvaRia.Database.Database)WCProject.CurrentProject.UserDatabase).Connector.Connector.InformationEx;
+					WC_DATABASE metaDatabase = ((TORLATIX.ValvaRia.Database.Database)WCProject.CurrentProject.UserDatabase.MetaDatabase).Connector.Connector.InformationEx;
+					string templateName = (WCProject.CurrentProject.CurrentTemplateSection != null) ? WCProject.CurrentProject.CurrentTemplateSection.Name : null;
 					CatalogCountry? country = WCProject.CurrentProject.DefaultCatalogSection?.Catalog.Country;
 					CatalogLanguage? language = WCProject.CurrentProject.DefaultCatalogSection?.Catalog.Language;
-					await rpcFeatures.RegisterProjectOpen(arg, thisProject, repository2, information, information2, text, country, language);
+					await rpcFeatures.RegisterProjectOpen(projDir, thisProject, repository, userDatabase, metaDatabase, templateName, country, language);
 				}
 				catch (Exception ex)
 				{
@@ -87,7 +85,7 @@ namespace TORLATIX.App.ValvaRia.VX
 			where t.CAT_CustomType == "VSA-2019"
 			select t.CAT_PK);
 			// Collects every default catalog any job refers to. Nulls are filtered just below.
-			Guid?[] array = (from t in wcProject.UserDatabase.Entity.JOB
+			Guid?[] jobDefaultCatalogs = (from t in wcProject.UserDatabase.Entity.JOB
 			from Guid? item in new Guid?[]
 			{
 				t.JOB_DefSectionCat_REF,
@@ -95,16 +93,16 @@ namespace TORLATIX.App.ValvaRia.VX
 				t.JOB_DefNodeCat_REF
 			}
 			select item).Distinct<Guid?>().ToArray<Guid?>();
-			bool flag = false;
-			foreach (Guid? guid in array.Where((Guid? t) => t != null))
+			bool usesScoringCatalog = false;
+			foreach (Guid? guid in jobDefaultCatalogs.Where((Guid? t) => t != null))
 			{
 				if (scoringCatalogGuids.Contains(guid.Value))
 				{
-					flag = true;
+					usesScoringCatalog = true;
 					break;
 				}
 			}
-			if (!flag)
+			if (!usesScoringCatalog)
 			{
 				return;
 			}

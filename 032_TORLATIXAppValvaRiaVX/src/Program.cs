@@ -164,7 +164,7 @@ namespace TORLATIX.App.ValvaRia.VX
                     // On read-only media the process PATH and GStreamer root are pointed at the
                     // bundled gstreamer folder, and the license switches to the VIEWER key in
                     // try-cycle mode before any module starts.
-                    SetupGStramer();
+                    SetupGStreamer();
                     Net.Net.VXKeyMode = LicMode.lmTryCycle;
                     Net.Net.VXKeyId = "VIEWER";
                     readOnlyMode = true;
@@ -227,18 +227,18 @@ namespace TORLATIX.App.ValvaRia.VX
             }
         }
 
-        static void SetupGStramer()
+        static void SetupGStreamer()
         {
             // The path goes one level above the base directory into Assemblies\gstreamer; the
             // directory is prepended to PATH only when PATH exists and does not already contain
             // it, so repeated calls do not grow it.
             string absolutePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..\\", "Assemblies", "gstreamer");
             Environment.SetEnvironmentVariable("GSTREAMER_1_0_ROOT_X86", absolutePath, EnvironmentVariableTarget.Process);
-            string text = Environment.GetEnvironmentVariable("PATH");
-            if (text != null && !text.Contains(absolutePath))
+            string path = Environment.GetEnvironmentVariable("PATH");
+            if (path != null && !path.Contains(absolutePath))
             {
-                text = absolutePath + ";" + text;
-                Environment.SetEnvironmentVariable("PATH", text, EnvironmentVariableTarget.Process);
+                path = absolutePath + ";" + path;
+                Environment.SetEnvironmentVariable("PATH", path, EnvironmentVariableTarget.Process);
             }
         }
 

@@ -346,14 +346,14 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
                                     {
                                         if (col.ColumnName == "CAT_Check")
                                         {
-                                            var value2 = row[col.ColumnName];
+                                            var checkValue = row[col.ColumnName];
                                             // A "CPX=" marker in CAT_Check sets decrypt to false.
                                             // Because decrypt is passed by ref, this switches off
                                             // decryption for this table and for every table
                                             // imported after it in ImportCatalog. CATALOG is
                                             // imported before all tables except CATVER, so the
                                             // order of the import calls matters.
-                                            if ((value2?.ToString() ?? "").StartsWith("CPX="))
+                                            if ((checkValue?.ToString() ?? "").StartsWith("CPX="))
                                                 // Sonderzeichen in den kryptischen Texten können den Import blockieren
                                                 decrypt = false;
                                         }

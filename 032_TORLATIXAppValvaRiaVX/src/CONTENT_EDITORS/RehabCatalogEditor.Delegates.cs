@@ -29,5 +29,5 @@ namespace TORLATIX.App.ValvaRia.VX.CONTENT_EDITORS
     /// Reports progress with a status text and a numeric value; the range of the value is left to
     /// the raiser.
     /// </summary>
-    public delegate void RehabCatalogEditor_OnUpdateProgress(object sender, string text1, int value);
+    public delegate void RehabCatalogEditor_OnUpdateProgress(object sender, string text, int value);
 }

@@ -162,11 +162,11 @@ internal sealed class PipeMeshBuilder
                             : vertices[i3Ref].Degree - vertices[i2].Degree;
                     if (deltaDegA > vertices[i2].Delta)
                     {
-                        int num = (int)(deltaDegA / vertices[i2].Delta);
+                        int gapSteps = (int)(deltaDegA / vertices[i2].Delta);
 
-                        if (num > extraTop)
+                        if (gapSteps > extraTop)
                         {
-                            extraTop = num;
+                            extraTop = gapSteps;
                             eopIncrease = true;
                         }
 
@@ -211,10 +211,10 @@ internal sealed class PipeMeshBuilder
                             : vertices[i1].Degree - vertices[i4].Degree;
                     if (deltaDegA > vertices[i4].Delta)
                     {
-                        int num2 = (int)(deltaDegA / vertices[i4].Delta);
-                        if (num2 > extraBottom)
+                        int gapSteps = (int)(deltaDegA / vertices[i4].Delta);
+                        if (gapSteps > extraBottom)
                         {
-                            extraBottom = num2;
+                            extraBottom = gapSteps;
                             boIncrease = true;
                         }
 

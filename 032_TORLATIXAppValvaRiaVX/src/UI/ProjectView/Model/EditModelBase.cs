@@ -348,8 +348,8 @@ namespace TORLATIX.App.ValvaRia.VX.UI.ProjectView.Model
         {
             if (string.IsNullOrEmpty(column.RefersTo) || column.IsReferenceSelection)
             {
-                object value2 = GetValue(column);
-                if (!IsBeforeFieldValueChangedCancelled(column, value2, value))
+                object oldValue = GetValue(column);
+                if (!IsBeforeFieldValueChangedCancelled(column, oldValue, value))
                 {
                     SetModifiedValue(column, value);
                 }
