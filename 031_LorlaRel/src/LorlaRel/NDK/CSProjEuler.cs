@@ -68,7 +68,7 @@ using static LorlaRel.RTL.__Global;
 			{
 				FError = 101;
 
-				cNPb = false;
+				FParametersValid = false;
 
 				return;
 			}
@@ -86,14 +86,14 @@ using static LorlaRel.RTL.__Global;
 					// alpha is 8 degrees. That gives coneConstant ≈ 0.6088, pp_ ≈ 0.9903 and
 					// rhoBase ≈ 0.6148 + 1.6267 ≈ 2.2415.
 					rhoBase = coneConstant / pp_ + pp_ / coneConstant;
-					rhoOrigin = Sqrt((rhoBase - 2 * Sin(UNPU)) / coneConstant);
+					rhoOrigin = Sqrt((rhoBase - 2 * Sin(FLatitudeOfOrigin)) / coneConstant);
 
 					break;
 
 				case 1:  // Murdoch I
 
 					rhoBase = Sin(alpha) / (alpha * Tan(meanParallel)) + meanParallel;
-					rhoOrigin = rhoBase - UNPU;
+					rhoOrigin = rhoBase - FLatitudeOfOrigin;
 					coneConstant = Sin(meanParallel);
 
 					break;
@@ -102,7 +102,7 @@ using static LorlaRel.RTL.__Global;
 
 					pp_ = Sqrt(Cos(alpha));
 					rhoBase = pp_ / Tan(meanParallel);
-					rhoOrigin = rhoBase + Tan(meanParallel - UNPU);
+					rhoOrigin = rhoBase + Tan(meanParallel - FLatitudeOfOrigin);
 					coneConstant = Sin(meanParallel) * pp_;
 
 					break;
@@ -110,7 +110,7 @@ using static LorlaRel.RTL.__Global;
 				case 3:  // Murdoch III
 
 					rhoBase = alpha / (Tan(meanParallel) * Tan(alpha)) + meanParallel;
-					rhoOrigin = rhoBase - UNPU;
+					rhoOrigin = rhoBase - FLatitudeOfOrigin;
 					coneConstant = Sin(meanParallel) * Sin(alpha) * Tan(alpha) / (alpha * alpha);
 
 					break;
@@ -122,7 +122,7 @@ using static LorlaRel.RTL.__Global;
 					// below use the half angle, so moving this line changes the cone constant.
 					alpha *= .5;
 					rhoBase = alpha / (Tan(alpha) * Tan(meanParallel)) + meanParallel;
-					rhoOrigin = rhoBase - UNPU;
+					rhoOrigin = rhoBase - FLatitudeOfOrigin;
 
 					break;
 
@@ -131,16 +131,16 @@ using static LorlaRel.RTL.__Global;
 					coneConstant = Sin(meanParallel);
 					cosHalfDelta = Cos(alpha);
 					cotMeanParallel = 1 / Tan(meanParallel);
-					alpha = UNPU - meanParallel;
+					alpha = FLatitudeOfOrigin - meanParallel;
 
 					// At |alpha| of a right angle or more, Tan(alpha) below has no finite value.
-					// Clearing cNPb makes Project3D_Ref return the 1.7e+308 sentinel for every
+					// Clearing FParametersValid makes Project3D_Ref return the 1.7e+308 sentinel for every
 					// point instead of projecting.
 					if (Abs(alpha) - 1E-10 >= 1.5707963267948966)
 					{
 						FError = 101;
 
-						cNPb = false;
+						FParametersValid = false;
 
 						return;
 					}
@@ -153,7 +153,7 @@ using static LorlaRel.RTL.__Global;
 					pp_ = Tan(alpha);
 					coneConstant = pp_ * Sin(meanParallel) / alpha;
 					rhoBase = alpha / (pp_ * Tan(meanParallel)) + meanParallel;
-					rhoOrigin = rhoBase - UNPU;
+					rhoOrigin = rhoBase - FLatitudeOfOrigin;
 
 					break;
 			}
@@ -218,7 +218,7 @@ using static LorlaRel.RTL.__Global;
 
 			// Set to false when datumChanged rejects the parameters. Every point then maps to the
 			// 1.7e+308 sentinel pair.
-			if (!cNPb)
+			if (!FParametersValid)
 			{
 				projectPost(ref _coords, 1.7e+308, 1.7e+308);
 				return;

@@ -381,14 +381,14 @@ namespace LorlaRel.NDK
 		protected internal override void datumChanged()
 		{
 			base.datumChanged() ;
-			en  = ENP6( iNPi ) ;
+			en  = ENP6( FEccentricitySq ) ;
 			ml0 = zNPL( FParameters.LatitudeOfOrigin, Math.Sin( FParameters.LatitudeOfOrigin ), Math.Cos( FParameters.LatitudeOfOrigin ), en ) ;
 		}
 
 		public override DRAROVEL_CSProjAbstract CreateCopy()
 		{
 			var copy = new DRAROVEL_CSProjTransverseMercator( FEPSG, FWKT ) ;
-			copy.SetEllipsoid( FSemiMajor, iNPi == 0 ? 0 : 1 / ( 1 - Math.Sqrt( 1 - iNPi ) ) ) ;
+			copy.SetEllipsoid( FSemiMajor, FEccentricitySq == 0 ? 0 : 1 / ( 1 - Math.Sqrt( 1 - FEccentricitySq ) ) ) ;
 			copy.Parameters = FParameters.Copy() ;
 			return copy ;
 		}
@@ -402,8 +402,8 @@ namespace LorlaRel.NDK
 			t *= t ;
 			double al = cosphi * lam ;
 			double als = al * al ;
-			al /= Math.Sqrt( 1 - iNPi * sinphi * sinphi ) ;
-			double n = iNPi / hNPC * cosphi * cosphi ;
+			al /= Math.Sqrt( 1 - FEccentricitySq * sinphi * sinphi ) ;
+			double n = FEccentricitySq / FOneMinusEccentricitySq * cosphi * cosphi ;
 			double k0 = FParameters.ScaleFactor ;
 			double x = k0 * al * ( 1 + als / 6 * ( 1 - t + n + als / 20 * ( 5 + t * ( t - 18 ) + n * ( 14 - 58 * t ) + als / 42 * ( 61 + t * ( t * ( 179 - t ) - 479 ) ) ) ) ) ;
 			double y = k0 * ( zNPL( phi, sinphi, cosphi, en ) - ml0 + sinphi * al * lam / 2 * ( 1 + als / 12 * ( 5 - t + n * ( 9 + 4 * n ) + als / 30 * ( 61 + t * ( t - 58 ) + n * ( 270 - 330 * t ) + als / 56 * ( 1385 + t * ( t * ( 543 - t ) - 3111 ) ) ) ) ) ) ;
@@ -422,13 +422,13 @@ namespace LorlaRel.NDK
 			{
 				double sinphi = Math.Sin( phi ), cosphi = Math.Cos( phi ) ;
 				double t = Math.Abs( cosphi ) > 1e-10 ? sinphi / cosphi : 0 ;
-				double n = iNPi / hNPC * cosphi * cosphi ;
-				double con = 1 - iNPi * sinphi * sinphi ;
+				double n = FEccentricitySq / FOneMinusEccentricitySq * cosphi * cosphi ;
+				double con = 1 - FEccentricitySq * sinphi * sinphi ;
 				double d = x * Math.Sqrt( con ) / k0 ;
 				con *= t ;
 				t *= t ;
 				double ds = d * d ;
-				phi -= ( con * ds / hNPC ) * 0.5 * ( 1 - ds / 12 * ( 5 + t * ( 3 - 9 * n ) + n * ( 1 - 4 * n ) - ds / 30 * ( 61 + t * ( 90 - 252 * n + 45 * t ) + 46 * n - ds / 56 * ( 1385 + t * ( 3633 + t * ( 4095 + 1575 * t ) ) ) ) ) ) ;
+				phi -= ( con * ds / FOneMinusEccentricitySq ) * 0.5 * ( 1 - ds / 12 * ( 5 + t * ( 3 - 9 * n ) + n * ( 1 - 4 * n ) - ds / 30 * ( 61 + t * ( 90 - 252 * n + 45 * t ) + 46 * n - ds / 56 * ( 1385 + t * ( 3633 + t * ( 4095 + 1575 * t ) ) ) ) ) ) ;
 				lam = d * ( 1 - ds / 6 * ( 1 + 2 * t + n - ds / 20 * ( 5 + t * ( 28 + 24 * t + 8 * n ) + 6 * n - ds / 42 * ( 61 + t * ( 662 + t * ( 1320 + 720 * t ) ) ) ) ) ) / cosphi ;
 			}
 			_coords.X = lam + FParameters.CentralMeridian ;
@@ -437,12 +437,12 @@ namespace LorlaRel.NDK
 
 		private double invMlfn( double _arg )
 		{
-			double k = 1 / ( 1 - iNPi ) ;
+			double k = 1 / ( 1 - FEccentricitySq ) ;
 			double phi = _arg ;
 			for ( int i = 0 ; i < 10 ; i++ )
 			{
 				double s = Math.Sin( phi ) ;
-				double t = 1 - iNPi * s * s ;
+				double t = 1 - FEccentricitySq * s * s ;
 				t = ( zNPL( phi, s, Math.Cos( phi ), en ) - _arg ) * ( t * Math.Sqrt( t ) ) * k ;
 				phi -= t ;
 				if ( Math.Abs( t ) < 1e-11 )

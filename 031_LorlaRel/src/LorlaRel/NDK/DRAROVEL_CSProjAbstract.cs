@@ -37,32 +37,32 @@ namespace LorlaRel.NDK
 		/// <summary>
 		///   Squared eccentricity of the ellipsoid (0 on a sphere).
 		/// </summary>
-		protected internal double iNPi;
+		protected internal double FEccentricitySq;
 
 		/// <summary>
 		///   Eccentricity of the ellipsoid.
 		/// </summary>
-		protected internal double nNP2;
+		protected internal double FEccentricity;
 
 		/// <summary>
 		///   1 - squared eccentricity.
 		/// </summary>
-		protected internal double hNPC;
+		protected internal double FOneMinusEccentricitySq;
 
 		/// <summary>
 		///   Latitude of origin in radians.
 		/// </summary>
-		protected internal double UNPU;
+		protected internal double FLatitudeOfOrigin;
 
 		/// <summary>
 		///   Scale factor a projection applies itself.
 		/// </summary>
-		protected internal double QNPX;
+		protected internal double FScaleFactor;
 
 		/// <summary>
 		///   Parameters are usable; cleared by a projection whose datumChanged rejects them.
 		/// </summary>
-		protected internal bool cNPb;
+		protected internal bool FParametersValid;
 
 		/// <summary>
 		///   Area (radians) where the projection gives usable results.
@@ -83,9 +83,9 @@ namespace LorlaRel.NDK
 		{
 			FSemiMajor = _semiMajor;
 			double f = _inverseFlattening == 0 ? 0 : 1 / _inverseFlattening;
-			iNPi = f * ( 2 - f );
-			nNP2 = Math.Sqrt( iNPi );
-			hNPC = 1 - iNPi;
+			FEccentricitySq = f * ( 2 - f );
+			FEccentricity = Math.Sqrt( FEccentricitySq );
+			FOneMinusEccentricitySq = 1 - FEccentricitySq;
 		}
 
 		/// <summary>
@@ -94,10 +94,10 @@ namespace LorlaRel.NDK
 		/// </summary>
 		protected internal virtual void datumChanged()
 		{
-			cNPb = true;
+			FParametersValid = true;
 			FError = 0;
-			UNPU = FParameters.LatitudeOfOrigin;
-			QNPX = FParameters.ScaleFactor;
+			FLatitudeOfOrigin = FParameters.LatitudeOfOrigin;
+			FScaleFactor = FParameters.ScaleFactor;
 		}
 
 		/// <summary>

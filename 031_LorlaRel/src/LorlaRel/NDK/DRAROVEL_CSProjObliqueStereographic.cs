@@ -43,10 +43,10 @@ namespace LorlaRel.NDK
 		{
 			var self = this;double radius = default(double);
 			
-			base.datumChanged();QNPX = FParameters.ScaleFactor;
+			base.datumChanged();FScaleFactor = FParameters.ScaleFactor;
 			// initGauss must run first because it fills conformalLatOrigin and radius, which
 			// sinChi0, cosChi0 and twoR are derived from.
-			self.initGauss(nNP2,UNPU,ref conformalLatOrigin,ref radius);LorlaRel.RTL.__Global.SinCos(conformalLatOrigin,ref sinChi0,ref cosChi0);twoR = 2*radius;
+			self.initGauss(FEccentricity,FLatitudeOfOrigin,ref conformalLatOrigin,ref radius);LorlaRel.RTL.__Global.SinCos(conformalLatOrigin,ref sinChi0,ref cosChi0);twoR = 2*radius;
 			self.set_Validity(FParameters.CentralMeridian,1.570621793869697,-3.141418120664594,3.141418120664594,0,1.570621793869697,-3.141418120664594,3.141418120664594);
 			
 		}
@@ -80,12 +80,12 @@ namespace LorlaRel.NDK
 			lambda = 0,phi = 0;
 			self.projectPre(_coords,ref lambda,ref phi);
 			// Points that cannot be projected are flagged by writing 1.7e+308 to both coordinates.
-			if(!cNPb){self.projectPost(ref _coords, 1.7e+308,1.7e+308);return;}
+			if(!FParametersValid){self.projectPost(ref _coords, 1.7e+308,1.7e+308);return;}
 			self.gauss(ref lambda,ref phi);
 			LorlaRel.RTL.__Global.SinCos(phi,ref sinChi,ref cosChi);
 			// The denominator reaches zero at the antipode of the origin, where sinChi0*sinChi +
 			// cosChi0*cosChi*cosLambda = -1, and k grows without bound as points approach it.
-			cosLambda = LorlaRel.RTL.__Global.Cos(lambda);k = QNPX*twoR/(1 + sinChi0*sinChi + cosChi0*cosChi*cosLambda);
+			cosLambda = LorlaRel.RTL.__Global.Cos(lambda);k = FScaleFactor*twoR/(1 + sinChi0*sinChi + cosChi0*cosChi*cosLambda);
 			double x = k*cosChi*LorlaRel.RTL.__Global.Sin(lambda);
 			double y = k*(cosChi0*sinChi - sinChi0*cosChi*cosLambda);self.projectPost(ref _coords, x, y);
 		}
@@ -103,7 +103,7 @@ namespace LorlaRel.NDK
 			{
 				double rho,c,sinC = default(double),cosC = default(double),lambda,chi,
 					x = 0,y = 0;
-				self.unprojectPre(locals._coords,ref x,ref y);x /= QNPX;y /= QNPX;
+				self.unprojectPre(locals._coords,ref x,ref y);x /= FScaleFactor;y /= FScaleFactor;
 				rho = LorlaRel.RTL.__Global.Hypot(x,y);
 				// The inverse formulas divide by rho, so the projection centre maps directly to
 				// the origin's conformal latitude with zero longitude.

@@ -16,15 +16,15 @@ namespace LorlaRel.NDK
 			// The mode is 0 at the north pole, 1 at the south pole, 2 for an equatorial origin and
 			// 3 for any other origin. The comparisons use a 1e-10 tolerance, and sinPhi0 and
 			// cosPhi0 are set only in mode 3.
-			if(LorlaRel.RTL.__Global.Abs(LorlaRel.RTL.__Global.Abs(UNPU) - 1.5707963267948966) <= 1e-10)
+			if(LorlaRel.RTL.__Global.Abs(LorlaRel.RTL.__Global.Abs(FLatitudeOfOrigin) - 1.5707963267948966) <= 1e-10)
 			{
-				if(UNPU < 0)mode = 1;
+				if(FLatitudeOfOrigin < 0)mode = 1;
 				 
 				else mode = 0;
 			
 				
 			}
-			else if(LorlaRel.RTL.__Global.Abs(UNPU) > 1e-10){mode = 3;LorlaRel.RTL.__Global.SinCos(UNPU,ref sinPhi0,ref cosPhi0);}
+			else if(LorlaRel.RTL.__Global.Abs(FLatitudeOfOrigin) > 1e-10){mode = 3;LorlaRel.RTL.__Global.SinCos(FLatitudeOfOrigin,ref sinPhi0,ref cosPhi0);}
 			
 			 
 			else mode = 2;self.set_Validity(FParameters.CentralMeridian,1.570621793869697,FParameters.LatitudeOfOrigin,1.570621793869697);
@@ -60,7 +60,7 @@ namespace LorlaRel.NDK
 			double cosLambda,cosPhi,northing,
 			lambda = 0,phi = 0;
 			self.projectPre(_coords,ref lambda,ref phi);
-			if(!cNPb){self.projectPost(ref _coords, 1.7e+308,1.7e+308);return;}
+			if(!FParametersValid){self.projectPost(ref _coords, 1.7e+308,1.7e+308);return;}
 			cosPhi = LorlaRel.RTL.__Global.Cos(phi);cosLambda = LorlaRel.RTL.__Global.Cos(lambda);
 			switch(mode)
 			{
@@ -98,7 +98,7 @@ namespace LorlaRel.NDK
 					if(mode == 0)cosLambda = -cosLambda;
 					// Points more than 90 degrees from the pole, plus a 1e-10 tolerance, cannot be
 					// seen and are flagged.
-					if(LorlaRel.RTL.__Global.Abs(phi - UNPU) - 1e-10 > 1.5707963267948966)
+					if(LorlaRel.RTL.__Global.Abs(phi - FLatitudeOfOrigin) - 1e-10 > 1.5707963267948966)
 					{
 						FError = 100;
 						self.projectPost(ref _coords, 1.7e+308,1.7e+308); return;
@@ -136,7 +136,7 @@ namespace LorlaRel.NDK
 			cosC = LorlaRel.RTL.__Global.Sqrt(1 - sinC*sinC);
 			// At the centre both ArcTan2 and the division by rho are undefined, so the origin is
 			// returned directly.
-			if(LorlaRel.RTL.__Global.Abs(rho) <= 1e-10){phi = UNPU;lambda = 0;}
+			if(LorlaRel.RTL.__Global.Abs(rho) <= 1e-10){phi = FLatitudeOfOrigin;lambda = 0;}
 			else
 			{
 				switch(mode)

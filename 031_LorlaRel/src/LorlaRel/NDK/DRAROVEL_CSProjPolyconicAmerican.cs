@@ -16,16 +16,16 @@ namespace LorlaRel.NDK
 			
 			base.datumChanged();
 			
-			// A nonzero iNPi selects the ellipsoidal formulas and zero selects the spherical ones.
+			// A nonzero FEccentricitySq selects the ellipsoidal formulas and zero selects the spherical ones.
 			// Project and unproject branch the same way.
-			if(iNPi != 0)
+			if(FEccentricitySq != 0)
 			{
-				enFactors = self.ENP6(iNPi);
+				enFactors = self.ENP6(FEccentricitySq);
 				
-				ml0 = self.zNPL(UNPU,LorlaRel.RTL.__Global.Sin(UNPU),LorlaRel.RTL.__Global.Cos(UNPU),enFactors);
+				ml0 = self.zNPL(FLatitudeOfOrigin,LorlaRel.RTL.__Global.Sin(FLatitudeOfOrigin),LorlaRel.RTL.__Global.Cos(FLatitudeOfOrigin),enFactors);
 				
 			}
-			else  ml0 = -UNPU;
+			else  ml0 = -FLatitudeOfOrigin;
 			
 			self.set_Validity(FParameters.CentralMeridian,1.0470230182713982,0,1.570621793869697);
 			
@@ -60,8 +60,8 @@ namespace LorlaRel.NDK
 			double ms,sinPhi = default(double),cosPhi = default(double),cotPhi,angle,x,y,
 			lambda = 0,phi = 0;
 			self.projectPre(_coords,ref lambda,ref phi);
-			if(!cNPb){self.projectPost(ref _coords, 1.7e+308,1.7e+308);return;}
-			if(iNPi != 0.0)
+			if(!FParametersValid){self.projectPost(ref _coords, 1.7e+308,1.7e+308);return;}
+			if(FEccentricitySq != 0.0)
 			{
 				// On the equator cot(phi) is infinite. The limit is x = lambda, with y taken from
 				// the origin's meridian distance.
@@ -71,7 +71,7 @@ namespace LorlaRel.NDK
 					LorlaRel.RTL.__Global.SinCos(phi,ref sinPhi,ref cosPhi);
 					// Near the poles cosPhi reaches zero and ms is set to 0 to avoid dividing by
 					// it.
-					if(LorlaRel.RTL.__Global.Abs(cosPhi) > 1e-10){ms = self.CNPP(sinPhi,cosPhi,iNPi)/sinPhi;}
+					if(LorlaRel.RTL.__Global.Abs(cosPhi) > 1e-10){ms = self.CNPP(sinPhi,cosPhi,FEccentricitySq)/sinPhi;}
 					else ms = 0;
 					
 					// lambda is reused to hold lambda*sinPhi, the angle along the parallel's cone.
@@ -91,7 +91,7 @@ namespace LorlaRel.NDK
 					
 					x = LorlaRel.RTL.__Global.Sin(angle)*cotPhi;
 					
-					y = phi - UNPU + cotPhi*(1 - LorlaRel.RTL.__Global.Cos(angle));
+					y = phi - FLatitudeOfOrigin + cotPhi*(1 - LorlaRel.RTL.__Global.Cos(angle));
 				}
 			}self.projectPost(ref _coords, x,y );
 		}
@@ -105,7 +105,7 @@ namespace LorlaRel.NDK
 				iterations;double lambda,phi,
 				x = 0,y = 0;
 			self.unprojectPre(_coords,ref x,ref y);
-			if(iNPi != 0 )
+			if(FEccentricitySq != 0 )
 			{
 				// The origin offset subtracted during projection is added back before the latitude
 				// is solved for.
@@ -126,9 +126,9 @@ namespace LorlaRel.NDK
 							self.unprojectPost(ref _coords, 1.7e+308,1.7e+308);
 							return;
 						}
-						mlp = LorlaRel.RTL.__Global.Sqrt(1 - iNPi*sinPhi*sinPhi);cFactor = sinPhi*mlp/cosPhi;
-						ml = self.zNPL(phi,sinPhi,cosPhi,enFactors);mlb = ml*ml + distSquared;mlp = hNPC/(mlp*mlp*mlp);
-						delta = (ml + ml + cFactor*mlb - 2*y*(cFactor*ml + 1))/(iNPi*sinCosPhi*(mlb - 2*y*ml)/cFactor +
+						mlp = LorlaRel.RTL.__Global.Sqrt(1 - FEccentricitySq*sinPhi*sinPhi);cFactor = sinPhi*mlp/cosPhi;
+						ml = self.zNPL(phi,sinPhi,cosPhi,enFactors);mlb = ml*ml + distSquared;mlp = FOneMinusEccentricitySq/(mlp*mlp*mlp);
+						delta = (ml + ml + cFactor*mlb - 2*y*(cFactor*ml + 1))/(FEccentricitySq*sinCosPhi*(mlb - 2*y*ml)/cFactor +
 							2*(y - ml)*(cFactor*mlp - 1/sinCosPhi) - mlp - mlp);phi += delta;
 						if(LorlaRel.RTL.__Global.Abs(delta) <= 1e-12)break;
 					}
@@ -140,12 +140,12 @@ namespace LorlaRel.NDK
 					}
 					sinPhi = LorlaRel.RTL.__Global.Sin(phi);
 					// This inverts x = ms*sin(lambda*sinPhi) once phi is known.
-					lambda = LorlaRel.RTL.__Global.ArcSin(x*LorlaRel.RTL.__Global.Tan(phi)*LorlaRel.RTL.__Global.Sqrt(1 - iNPi*sinPhi*sinPhi))/LorlaRel.RTL.__Global.Sin(phi);
+					lambda = LorlaRel.RTL.__Global.ArcSin(x*LorlaRel.RTL.__Global.Tan(phi)*LorlaRel.RTL.__Global.Sqrt(1 - FEccentricitySq*sinPhi*sinPhi))/LorlaRel.RTL.__Global.Sin(phi);
 				}
 			}
 			else
 			{
-				y = UNPU + y;
+				y = FLatitudeOfOrigin + y;
 				if(LorlaRel.RTL.__Global.Abs(y) <= 1e-10){lambda = (x);phi = 0;}
 				else
 				{

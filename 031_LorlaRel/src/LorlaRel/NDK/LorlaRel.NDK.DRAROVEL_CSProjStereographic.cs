@@ -41,19 +41,19 @@ namespace LorlaRel.NDK
             ksp = 0;
             cosb = 0;
 
-            // The base call must run first because it refreshes the ellipsoid values (iNPi, nNP2,
-            // UNPU) read below.
+            // The base call must run first because it refreshes the ellipsoid values (FEccentricitySq, FEccentricity,
+            // FLatitudeOfOrigin) read below.
             base.datumChanged();
 
-            QNPX = FParameters.ScaleFactor ;
+            FScaleFactor = FParameters.ScaleFactor ;
             latTrueScale = FParameters.StandardParallel_1 ;
 
-            absLat = Math.Abs( UNPU );
-            // mode is chosen from the origin latitude UNPU with a 1e-10 rad tolerance. 0 is the
-            // north pole, 1 the south pole, 2 equatorial (|UNPU| ≤ 1e-10), and 3 oblique.
+            absLat = Math.Abs( FLatitudeOfOrigin );
+            // mode is chosen from the origin latitude FLatitudeOfOrigin with a 1e-10 rad tolerance. 0 is the
+            // north pole, 1 the south pole, 2 equatorial (|FLatitudeOfOrigin| ≤ 1e-10), and 3 oblique.
             if ( Math.Abs( absLat - Consts.HALF_PI ) < 1.0e-10 )
             {
-                if ( UNPU < 0 )
+                if ( FLatitudeOfOrigin < 0 )
                     mode = 1;
                 else
                     mode = 0;
@@ -66,16 +66,16 @@ namespace LorlaRel.NDK
             // Only the magnitude of the true-scale latitude is used, since the polar formulas
             // mirror the south pole onto the north.
             latTrueScale = Math.Abs( latTrueScale );
-            if ( iNPi != 0 )
+            if ( FEccentricitySq != 0 )
             {
                 switch (mode)
                 {
                     case 2: // Oblique Stereographic 
                     case 3:
-                        sinb = Math.Sin( UNPU );
-                        b = 2 * Math.Atan( conformalFactor( UNPU, sinb, nNP2 ) ) - Consts.HALF_PI ;
-                        sinb *= nNP2;
-                        radiusFactor = 2 * QNPX * Math.Cos( UNPU ) / Math.Sqrt( 1 - sinb * sinb );
+                        sinb = Math.Sin( FLatitudeOfOrigin );
+                        b = 2 * Math.Atan( conformalFactor( FLatitudeOfOrigin, sinb, FEccentricity ) ) - Consts.HALF_PI ;
+                        sinb *= FEccentricity;
+                        radiusFactor = 2 * FScaleFactor * Math.Cos( FLatitudeOfOrigin ) / Math.Sqrt( 1 - sinb * sinb );
                         __Global.SinCos( b, ref sinX1, ref cosX1 );
                         break;
                     case 0: // north Polar Stereographic 
@@ -87,23 +87,23 @@ namespace LorlaRel.NDK
                         // recomputation.
                         if ( polarOffset != 0 )
                         {
-                            polarOffset = cosb / Math.Sqrt( 1 - nNP2 * nNP2 * ksp * ksp );
+                            polarOffset = cosb / Math.Sqrt( 1 - FEccentricity * FEccentricity * ksp * ksp );
                         }
                         // When the true-scale latitude is the pole itself, the general formula
                         // degenerates. The closed form 2k/sqrt((1+e)^(1+e)(1-e)^(1-e)) is used
                         // instead.
                         if ( Math.Abs( latTrueScale - Consts.HALF_PI ) < 1.0e-10 )
                         {
-                            radiusFactor = 2 * QNPX
+                            radiusFactor = 2 * FScaleFactor
                                  / Math.Sqrt
-                                      ( Math.Pow( 1 + nNP2, 1 + nNP2 ) * Math.Pow( 1 - nNP2, 1 - nNP2 ) )
+                                      ( Math.Pow( 1 + FEccentricity, 1 + FEccentricity ) * Math.Pow( 1 - FEccentricity, 1 - FEccentricity ) )
                                  ;
                         }
                         else
                         {
                             sinb = ksp ;
-                            radiusFactor = cosb / LNPc( latTrueScale, sinb, nNP2 );
-                            sinb *= nNP2;
+                            radiusFactor = cosb / LNPc( latTrueScale, sinb, FEccentricity );
+                            sinb *= FEccentricity;
                             radiusFactor /= Math.Sqrt( 1 - sinb * sinb );
                         }
                         break;
@@ -115,20 +115,20 @@ namespace LorlaRel.NDK
                 {
                     case 2 : // Equatorial
                     {
-                        radiusFactor = 2 * QNPX;
+                        radiusFactor = 2 * FScaleFactor;
                         break;
                     }
                     case 3 : // Oblique
                     {
-                        __Global.SinCos( UNPU, ref sinX1, ref cosX1 );
-                        radiusFactor = 2 * QNPX;
+                        __Global.SinCos( FLatitudeOfOrigin, ref sinX1, ref cosX1 );
+                        radiusFactor = 2 * FScaleFactor;
                         break;
                     }
                     case 0 : // North Pole
                     case 1 :
                     {
                         // On the sphere, true scale away from the pole uses cos(phi)/tan(pi/4 -
-                        // phi/2). Note that ScaleFactor (QNPX) is not applied in this branch.
+                        // phi/2). Note that ScaleFactor (FScaleFactor) is not applied in this branch.
                         if ( Math.Abs( latTrueScale - Consts.HALF_PI ) >= 1.0e-10 )
                         {
                             radiusFactor = Math.Cos( latTrueScale )
@@ -136,7 +136,7 @@ namespace LorlaRel.NDK
                         }
                         else
                         {
-                            radiusFactor = 2 * QNPX;
+                            radiusFactor = 2 * FScaleFactor;
                         }
                         break;
                     }
@@ -248,21 +248,21 @@ namespace LorlaRel.NDK
             double lat = 0;
 
             projectPre(_coords, ref lam, ref lat);
-            if (!cNPb ) {
-                // When projectPre rejects the input (cNPb false), the point is returned as the
+            if (!FParametersValid ) {
+                // When projectPre rejects the input (FParametersValid false), the point is returned as the
                 // 1.7e+308 sentinel without projecting.
                 projectPost(ref _coords, 1.7e+308, 1.7e+308);
                 return;
             }
 
-            if (iNPi != 0)
+            if (FEccentricitySq != 0)
             {
                 __Global.SinCos(lam, ref sinlam, ref coslam);
                 lon = Math.Sin(lat);
                 if ((mode == 3) || (mode == 2)) {
                     // Only the equatorial and oblique modes need the conformal latitude. For the
                     // polar modes sinc and cosc stay 0 and are not read.
-                    dif = 2 * Math.Atan( conformalFactor( lat, lon, nNP2 ) ) - Consts.HALF_PI ;
+                    dif = 2 * Math.Atan( conformalFactor( lat, lon, FEccentricity ) ) - Consts.HALF_PI ;
                     __Global.SinCos( dif, ref sinc, ref cosc );
                 } else {
                     sinc = 0;
@@ -296,7 +296,7 @@ namespace LorlaRel.NDK
                             coslam = -coslam;
                             lon = -lon;
                         }
-                        y = radiusFactor * LNPc( lat, lon, nNP2 );
+                        y = radiusFactor * LNPc( lat, lon, FEccentricity );
                         // polarOffset shifts the origin only for the offset-origin variant;
                         // otherwise it is 0.
                         x = -(y * coslam + polarOffset) ;
@@ -389,7 +389,7 @@ namespace LorlaRel.NDK
 
             unprojectPre(_coords, ref x, ref y); 
 
-            if (iNPi != 0)
+            if (FEccentricitySq != 0)
             {
                 // polarOffset is 0 except for the offset-origin variant, so this is a no-op for
                 // all other modes. For that variant it undoes the shift applied to x in the
@@ -419,7 +419,7 @@ namespace LorlaRel.NDK
                         x *= sinphi;
                         y = tp * cosX1 * cosphi - y * sinX1 * sinphi;
                         num = Consts.HALF_PI;
-                        pc = 0.5 * nNP2;
+                        pc = 0.5 * FEccentricity;
                         break;
                     }
                     case 0: // North Pole
@@ -433,7 +433,7 @@ namespace LorlaRel.NDK
                         cosc = -tp / radiusFactor;
                         linvtmpd1 = Consts.HALF_PI - 2 * Math.Atan(cosc);
                         num = -Consts.HALF_PI;
-                        pc = -0.5 * nNP2;
+                        pc = -0.5 * FEccentricity;
                         break;
                     }
                     default:
@@ -452,7 +452,7 @@ namespace LorlaRel.NDK
                 while ( i > 0 )
                 {
                     i--;
-                    cosphi = nNP2 * Math.Sin(linvtmpd1);
+                    cosphi = FEccentricity * Math.Sin(linvtmpd1);
 
                     // Fixed-point step for the ellipsoidal latitude, with cosphi holding
                     // e·sin(previous estimate). The result is compared against the previous
@@ -503,7 +503,7 @@ namespace LorlaRel.NDK
                     case 2 :
                     {	/* Equatorial */
                         // At the centre the division by rho would be 0/0, so the latitude is taken
-                        // directly: 0 on the equator and UNPU in the oblique and polar cases.
+                        // directly: 0 on the equator and FLatitudeOfOrigin in the oblique and polar cases.
                         if (Math.Abs(linvTrsPhi) <= 1e-10)
                             phi = 0.0;
                         else
@@ -517,7 +517,7 @@ namespace LorlaRel.NDK
                     case 3 :
                     {	/* Oblique */
                         if (Math.Abs(linvTrsPhi) <= 1e-10)
-                            phi = UNPU;
+                            phi = FLatitudeOfOrigin;
                         else
                             phi = __Global.ArcSin(cosphi * sinX1 + y * sinphi * cosX1 / linvTrsPhi);
 
@@ -534,7 +534,7 @@ namespace LorlaRel.NDK
                             y = -y ;
 
                         if (Math.Abs(linvTrsPhi) <= 1e-10) 
-                            phi = UNPU;
+                            phi = FLatitudeOfOrigin;
                         else if (mode == 1)
                             phi = __Global.ArcSin(-cosphi);
                         else
