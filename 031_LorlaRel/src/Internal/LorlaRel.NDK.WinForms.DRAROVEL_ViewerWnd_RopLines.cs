@@ -9,7 +9,7 @@ namespace Internal
     /// <summary>
     /// Class to provide access to desktop GDI.
     /// </summary>
-    internal class sma
+    internal class XorDrawing
     {    /// <summary>
         /// Set draw mode code.
         /// </summary>
@@ -169,7 +169,7 @@ namespace Internal
         /// Draws a rectangle outline with the pen combined into the screen. Drawing the same
         /// rectangle twice restores the pixels, which is how the rubber band is erased.
         /// </summary>
-        public static void I6Ze(
+        public static void DrawXorRectangle(
             LorlaRel.NDK.WinForms.DRAROVEL_ViewerWnd _viewer,
             int _x,
             int _y,
@@ -207,7 +207,7 @@ namespace Internal
         /// Draws an XOR line with the same pen and mode setup as the rectangle. Drawing it again
         /// erases it.
         /// </summary>
-        public static void A6Za(
+        public static void DrawXorLine(
             LorlaRel.NDK.WinForms.DRAROVEL_ViewerWnd _viewer,
             int _x1,
             int _y1,

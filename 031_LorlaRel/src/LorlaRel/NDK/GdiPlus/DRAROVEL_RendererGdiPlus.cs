@@ -1826,47 +1826,47 @@ namespace LorlaRel.NDK.GdiPlus
                 // below, then the corners.
                 bool hasToAll = ( placementPoints & DRAROVEL_LabelPosition.MiddleCenter)!= 0;
 
-                if (hasToAll && P9LH (ref mtrx, DRAROVEL_LabelPosition.MiddleCenter))
+                if (hasToAll && tryLabelPosition (ref mtrx, DRAROVEL_LabelPosition.MiddleCenter))
                     return;
 
                 hasToAll = ( placementPoints & DRAROVEL_LabelPosition.MiddleRight)!= 0;
 
-                if (hasToAll && P9LH(ref mtrx, DRAROVEL_LabelPosition.MiddleRight))
+                if (hasToAll && tryLabelPosition(ref mtrx, DRAROVEL_LabelPosition.MiddleRight))
                     return;
 
                 hasToAll = ( placementPoints & DRAROVEL_LabelPosition.MiddleLeft)!= 0;
 
-                if (hasToAll && P9LH(ref mtrx, DRAROVEL_LabelPosition.MiddleLeft))
+                if (hasToAll && tryLabelPosition(ref mtrx, DRAROVEL_LabelPosition.MiddleLeft))
                     return;
 
                 hasToAll = ( placementPoints & DRAROVEL_LabelPosition.UpCenter)!= 0;
 
-                if (hasToAll &&P9LH(ref mtrx, DRAROVEL_LabelPosition.UpCenter))
+                if (hasToAll &&tryLabelPosition(ref mtrx, DRAROVEL_LabelPosition.UpCenter))
                     return;
 
                 hasToAll = ( placementPoints & DRAROVEL_LabelPosition.DownCenter)!= 0;
 
-                if (hasToAll && P9LH(ref mtrx, DRAROVEL_LabelPosition.DownCenter))
+                if (hasToAll && tryLabelPosition(ref mtrx, DRAROVEL_LabelPosition.DownCenter))
                     return;
 
                 hasToAll = ( placementPoints & DRAROVEL_LabelPosition.UpRight)!= 0;
 
-                if (hasToAll && P9LH(ref mtrx, DRAROVEL_LabelPosition.UpRight))
+                if (hasToAll && tryLabelPosition(ref mtrx, DRAROVEL_LabelPosition.UpRight))
                     return;
 
                 hasToAll = ( placementPoints & DRAROVEL_LabelPosition.UpLeft)!= 0;
 
-                if (hasToAll && P9LH(ref mtrx, DRAROVEL_LabelPosition.UpLeft))
+                if (hasToAll && tryLabelPosition(ref mtrx, DRAROVEL_LabelPosition.UpLeft))
                     return;
 
                 hasToAll = ( placementPoints & DRAROVEL_LabelPosition.DownRight)!= 0;
 
-                if (hasToAll && P9LH(ref mtrx, DRAROVEL_LabelPosition.DownRight))
+                if (hasToAll && tryLabelPosition(ref mtrx, DRAROVEL_LabelPosition.DownRight))
                     return;
 
                 hasToAll = ( placementPoints & DRAROVEL_LabelPosition.DownLeft)!= 0;
 
-                if (hasToAll && P9LH(ref mtrx, DRAROVEL_LabelPosition.DownLeft))
+                if (hasToAll && tryLabelPosition(ref mtrx, DRAROVEL_LabelPosition.DownLeft))
                     return;
             }
             finally
@@ -2528,7 +2528,7 @@ namespace LorlaRel.NDK.GdiPlus
             DRAROVEL_CanvasInternal  prevCanvas = currentCanvas ;
             try {
                 currentCanvas = chartsCanvas ;
-                W9Lu (_shp as DRAROVEL_Shape);
+                renderChart (_shp as DRAROVEL_Shape);
             } finally {
                 currentCanvas = prevCanvas ;
             }

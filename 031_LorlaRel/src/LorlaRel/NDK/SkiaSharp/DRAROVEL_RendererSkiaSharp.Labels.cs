@@ -12,7 +12,7 @@ namespace LorlaRel.NDK.SkiaSharp
     public partial class DRAROVEL_RendererSkiaSharp
     {
         /// <summary>Tries the label of the context at _position (see CalculateLabelPosition).</summary>
-        internal bool i9d9( ref LabelParams _ctx, DRAROVEL_LabelPosition _position )
+        internal bool tryLabelPosition( ref LabelParams _ctx, DRAROVEL_LabelPosition _position )
         {
             return CalculateLabelPosition( _position, _ctx._shp, _ctx.params_label, _ctx.txt, _ctx.label_color,
                                            _ctx.label_alignment, _ctx.rct, _ctx.angle, _ctx.pt_origin_x, _ctx.pt_origin_y,
@@ -20,7 +20,7 @@ namespace LorlaRel.NDK.SkiaSharp
         }
 
         /// <summary>Draws the chart of _shp on the current canvas.</summary>
-        internal void B9y8( DRAROVEL_Shape _shp )
+        internal void renderChart( DRAROVEL_Shape _shp )
         {
             renderChartInternal( _shp );
         }

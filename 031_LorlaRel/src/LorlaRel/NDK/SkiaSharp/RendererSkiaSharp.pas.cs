@@ -710,31 +710,31 @@ namespace LorlaRel.NDK.SkiaSharp
 				// Positions are tried in this fixed order and the first one accepted ends the
 				// search, so order sets the placement priority.
 				if ((label_position & DRAROVEL_LabelPosition.MiddleCenter) != 0)
-					if (i9d9(ref params_, DRAROVEL_LabelPosition.MiddleCenter))
+					if (tryLabelPosition(ref params_, DRAROVEL_LabelPosition.MiddleCenter))
 						return;
 				if ((label_position & DRAROVEL_LabelPosition.MiddleRight) != 0)
-					if (i9d9(ref params_, DRAROVEL_LabelPosition.MiddleRight))
+					if (tryLabelPosition(ref params_, DRAROVEL_LabelPosition.MiddleRight))
 						return;
 				if ((label_position & DRAROVEL_LabelPosition.MiddleLeft) != 0)
-					if (i9d9(ref params_, DRAROVEL_LabelPosition.MiddleLeft))
+					if (tryLabelPosition(ref params_, DRAROVEL_LabelPosition.MiddleLeft))
 						return;
 				if ((label_position & DRAROVEL_LabelPosition.UpCenter) != 0)
-					if (i9d9(ref params_, DRAROVEL_LabelPosition.UpCenter))
+					if (tryLabelPosition(ref params_, DRAROVEL_LabelPosition.UpCenter))
 						return;
 				if ((label_position & DRAROVEL_LabelPosition.DownCenter) != 0)
-					if (i9d9(ref params_, DRAROVEL_LabelPosition.DownCenter))
+					if (tryLabelPosition(ref params_, DRAROVEL_LabelPosition.DownCenter))
 						return;
 				if ((label_position & DRAROVEL_LabelPosition.UpRight) != 0)
-					if (i9d9(ref params_, DRAROVEL_LabelPosition.UpRight))
+					if (tryLabelPosition(ref params_, DRAROVEL_LabelPosition.UpRight))
 						return;
 				if ((label_position & DRAROVEL_LabelPosition.UpLeft) != 0)
-					if (i9d9(ref params_, DRAROVEL_LabelPosition.UpLeft))
+					if (tryLabelPosition(ref params_, DRAROVEL_LabelPosition.UpLeft))
 						return;
 				if ((label_position & DRAROVEL_LabelPosition.DownRight) != 0)
-					if (i9d9(ref params_, DRAROVEL_LabelPosition.DownRight))
+					if (tryLabelPosition(ref params_, DRAROVEL_LabelPosition.DownRight))
 						return;
 				if ((label_position & DRAROVEL_LabelPosition.DownLeft) != 0)
-					if (i9d9(ref params_, DRAROVEL_LabelPosition.DownLeft))
+					if (tryLabelPosition(ref params_, DRAROVEL_LabelPosition.DownLeft))
 						return;
 			} finally {
 				if (params_.angle != 0)
@@ -1381,7 +1381,7 @@ namespace LorlaRel.NDK.SkiaSharp
 			T_CanvasEncapsulation old_canvas = currentCanvas;
 			try {
 				currentCanvas = chartsCanvas;
-				B9y8(_shp as DRAROVEL_Shape);
+				renderChart(_shp as DRAROVEL_Shape);
 			} finally {
 				currentCanvas = old_canvas;
 			}

@@ -238,7 +238,7 @@ namespace LorlaRel.NDK.WinForms
                 height = LorlaRel.RTL.__Global.Abs(height) ;
             }
 
-            Internal.sma.I6Ze( this, x, y,
+            Internal.XorDrawing.DrawXorRectangle( this, x, y,
                         width, height, drawingColor1
                      );
         }
@@ -253,7 +253,7 @@ namespace LorlaRel.NDK.WinForms
             int _y2
         )
         {
-            Internal.sma.A6Za( this, _x1, _y1,
+            Internal.XorDrawing.DrawXorLine( this, _x1, _y1,
                         _x2, _y2, drawingColor1
                      );
         }
