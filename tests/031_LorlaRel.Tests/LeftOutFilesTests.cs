@@ -185,13 +185,13 @@ namespace LorlaRel.Tests
         var th = new WaitForNotBusyThread( true ) { Viewer = vwr, Context = "ctx", Proc = c => { got = c ; done.Set() ; } } ;
         th.Start() ;
         Assert.False( done.Wait( 200 ) ) ;                        // waits while busy
-        Assert.Equal( 1, vwr.gZy1 ) ;
+        Assert.Equal( 1, vwr.waitForNotBusyRuns ) ;
         vwr.BusyRelease( null ) ;
         Assert.True( done.Wait( 5000 ) ) ;
         th.thnd.Join( 5000 ) ;
       }
       Assert.Equal( "ctx", got ) ;
-      Assert.Equal( 0, vwr.gZy1 ) ;
+      Assert.Equal( 0, vwr.waitForNotBusyRuns ) ;
     }
   }
 }

@@ -18,11 +18,11 @@ namespace Internal
 		protected internal override void Execute()
 		{
 			// Skips the callback when the counter is already above zero.
-			if (this.Viewer.gZy1 > 0)
+			if (this.Viewer.waitForNotBusyRuns > 0)
 			{
 				return;
 			}
-			this.Viewer.gZy1 = this.Viewer.gZy1 + 1;
+			this.Viewer.waitForNotBusyRuns = this.Viewer.waitForNotBusyRuns + 1;
 			try
 			{
 				// Polls every 10 ms while painting or busy.
@@ -35,7 +35,7 @@ namespace Internal
 			finally
 			{
 				// Runs even if the callback throws.
-				this.Viewer.gZy1 = this.Viewer.gZy1 - 1;
+				this.Viewer.waitForNotBusyRuns = this.Viewer.waitForNotBusyRuns - 1;
 			}
 		}
 	}

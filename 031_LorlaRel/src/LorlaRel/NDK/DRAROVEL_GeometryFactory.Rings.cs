@@ -6,7 +6,7 @@ namespace LorlaRel.NDK
     ///   True when ring _next belongs to the polygon opened by ring _start: a hole turns the other
     ///   way round than its outer ring.
     /// </summary>
-    internal static bool eN13( ref RingFrame _frame, int _start, int _next )
+    internal static bool ringBelongsToPolygon( ref RingFrame _frame, int _start, int _next )
     {
       return isPartClockwise( ref _frame, _start ) != isPartClockwise( ref _frame, _next ) ;
     }

@@ -21,9 +21,9 @@ namespace LorlaRel.NDK
         }
         /// <summary>
         /// Rings are split into runs of consecutive rings. Each run opens at some ring, and the
-        /// next ring joins that run only when eN13 returns true for the run's opening ring and that
-        /// ring. With zero rings the count stays 0. For example, with 3 rings, eN13(0,1) true and
-        /// eN13(0,2) false gives the groups {0,1} and {2}, so the count is 2.
+        /// next ring joins that run only when ringBelongsToPolygon returns true for the run's opening ring and that
+        /// ring. With zero rings the count stays 0. For example, with 3 rings, ringBelongsToPolygon(0,1) true and
+        /// ringBelongsToPolygon(0,2) false gives the groups {0,1} and {2}, so the count is 2.
         /// </summary>
         internal static void countRingGroups(ref RingFrame _frame , ref int _count ) {
             int i ;
@@ -45,7 +45,7 @@ namespace LorlaRel.NDK
                     }
                     // The last ring has no successor to test, so newGroup is left unchanged there.
                     if( ( i )  < _frame.rings       - 1) {
-                        newGroup = !eN13(ref _frame, start, i  + 1) ;
+                        newGroup = !ringBelongsToPolygon(ref _frame, start, i  + 1) ;
                     }
                     i++;
                 } while (i != last);

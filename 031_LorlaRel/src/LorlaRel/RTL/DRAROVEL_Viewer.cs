@@ -36,7 +36,7 @@ namespace LorlaRel.NDK
     }
 
     /// <summary>Number of WaitForNotBusyThread runs in progress on this viewer (a run starts only when none is).</summary>
-    internal int gZy1 ;
+    internal int waitForNotBusyRuns ;
   }
 }
 #pragma warning restore 1591

@@ -280,7 +280,7 @@ namespace LorlaRel.NDK.PVL
             // This runs after base.doDestroy, so the parent's reference is cleared only once this
             // context is fully torn down.
             DRAROVEL_PvlContext self = this;
-            if(self.Parent is not null) self.Parent.h9IH = null;
+            if(self.Parent is not null) self.Parent.oChildContext = null;
         }
 
         /// <summary>

@@ -15,7 +15,7 @@ namespace LorlaRel.NDK.PVL
         /// <summary>
         /// Context a container control (panel, group box) builds for its children.
         /// </summary>
-        internal DRAROVEL_PvlContext h9IH;
+        internal DRAROVEL_PvlContext oChildContext;
 
         /// <summary>
         /// The order matters. doCreate runs first so that oPlatform exists before the control is

@@ -127,14 +127,14 @@ namespace LorlaRel.NDK.PVL
 		) {
 			// Cleared before any child can ask for the context, so fget_Context below always
 			// builds a fresh one for this panel.
-			this.h9IH = null ;
+			this.oChildContext = null ;
 			this.oPlatform = _context.oPlatform.CreateObject( this, "Panel" ) ;
 		}
 		protected internal override void doDestroy() {
 			object __disp;
 			 // Frees the context that this panel created for its children in fget_Context. It is
 			 // freed before base.doDestroy runs.
-			 __disp = this.h9IH; LorlaRel.RTL.__Global.FreeObject(ref __disp); this.h9IH = (DRAROVEL_PvlContext)__disp;
+			 __disp = this.oChildContext; LorlaRel.RTL.__Global.FreeObject(ref __disp); this.oChildContext = (DRAROVEL_PvlContext)__disp;
 			base.doDestroy();
 		}
 		
@@ -152,8 +152,8 @@ namespace LorlaRel.NDK.PVL
 			// Created lazily, once per panel, and chained to the parent context. Controls created
 			// inside this panel therefore get a context that points back to it. Later calls return
 			// the same instance.
-			if( this.h9IH == null ) this.h9IH = new DRAROVEL_PvlContext( this, base.fget_Context() ) ;
-			return this.h9IH;
+			if( this.oChildContext == null ) this.oChildContext = new DRAROVEL_PvlContext( this, base.fget_Context() ) ;
+			return this.oChildContext;
 		}
 		
 		protected internal bool fget_Scrollable(                  ) {
@@ -842,12 +842,12 @@ namespace LorlaRel.NDK.PVL
 			DRAROVEL_PvlContext  _context
 		) {
 			// Cleared so that fget_Context builds this group box's own context on first use.
-			this.h9IH = null ;
+			this.oChildContext = null ;
 			this.oPlatform = _context.oPlatform.CreateObject( this, "GroupBox" ) ;
 		}
 		protected internal override void doDestroy() {
 			object __disp;
-			 __disp = this.h9IH; LorlaRel.RTL.__Global.FreeObject(ref __disp); this.h9IH = (DRAROVEL_PvlContext)__disp;
+			 __disp = this.oChildContext; LorlaRel.RTL.__Global.FreeObject(ref __disp); this.oChildContext = (DRAROVEL_PvlContext)__disp;
 			base.doDestroy();
 		}
 		
@@ -864,15 +864,15 @@ namespace LorlaRel.NDK.PVL
 		) {
 			// The child context is built only once. Its margins are copied at that moment, so
 			// later changes to the outer context do not reach it.
-			if( this.h9IH == null ) {
-				this.h9IH = new DRAROVEL_PvlContext( this, base.fget_Context()  ) ;
+			if( this.oChildContext == null ) {
+				this.oChildContext = new DRAROVEL_PvlContext( this, base.fget_Context()  ) ;
 				// The vertical margin is doubled and then rounded to an int, while the horizontal
 				// margin is kept as it is. For example, an outer VMargin of 4 and HMargin of 6
 				// give the children 8 and 6.
-				this.h9IH.VMargin = (int)(LorlaRel.RTL.__Global.RoundS( 2 * this.oContext.VMargin ));
-				this.h9IH.HMargin = this.oContext.HMargin;
+				this.oChildContext.VMargin = (int)(LorlaRel.RTL.__Global.RoundS( 2 * this.oContext.VMargin ));
+				this.oChildContext.HMargin = this.oContext.HMargin;
 			}
-			return this.h9IH;
+			return this.oChildContext;
 		}
 		
 		protected internal string fget_Caption(            ) {
