@@ -9,10 +9,10 @@ namespace LorlaRel.NDK
 		/// Loads the first half of the area catalogue into the registry's _cs store, one call per
 		/// area. Each entry takes a numeric code, a name, then the bounding box as west longitude,
 		/// south latitude, east longitude, north latitude, all in decimal degrees. The registry is
-		/// passed by ref, so if rYg is a struct the additions land in the caller's copy and not in
+		/// passed by ref, so if AreaSliceContext is a struct the additions land in the caller's copy and not in
 		/// a local one.
 		/// </summary>
-		internal static void AddAreasArgentinaToAustralia(ref rYg registry)
+		internal static void AddAreasArgentinaToAustralia(ref AreaSliceContext registry)
 		{
 			// Codes are not in ascending order across the file. Entries are grouped by area name,
 			// so a lookup must go by code and must not assume a sorted insertion sequence.
@@ -152,7 +152,7 @@ namespace LorlaRel.NDK
 		/// not repeat those from AddAreasArgentinaToAustralia, because both methods write to the
 		/// same store keyed by code.
 		/// </summary>
-		internal static void AddAreasAustraliaToBrazil(ref rYg registry)
+		internal static void AddAreasAustraliaToBrazil(ref AreaSliceContext registry)
 		{
 			// These Western Australia local areas continue the series started at the end of the
 			// first method. Codes 4436, 4444 and others of that series appear further down this

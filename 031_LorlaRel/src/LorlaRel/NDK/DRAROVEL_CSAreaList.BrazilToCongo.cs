@@ -13,7 +13,7 @@ namespace LorlaRel.NDK
         /// code order, so nothing here depends on sorting.
         /// </summary>
         internal static void fNDK(
-           ref DRAROVEL_CSAreaList.rYg areas
+           ref DRAROVEL_CSAreaList.AreaSliceContext areas
        )
         {
             // Each box is a plain rectangle in longitude and latitude, so a narrow local area such
@@ -146,7 +146,7 @@ namespace LorlaRel.NDK
         /// so each code appears in only one of them.
         /// </summary>
         internal static void UNDg(
-            ref DRAROVEL_CSAreaList.rYg areas
+            ref DRAROVEL_CSAreaList.AreaSliceContext areas
         )
         {
             areas._cs.Add(4535, "Canada - British Columbia - mainland", -139.04, 48.99, -114.08, 60.01);

@@ -10,7 +10,7 @@ public partial class DRAROVEL_CSAreaList : DRAROVEL_CSAbstractList
     /// third values are longitudes and the second and fourth are latitudes. The method only appends
     /// and never clears or checks for an existing code, so calling it twice adds every entry again.
     /// </summary>
-    internal static void AddAreasChinaToEgypt( ref rYg list )
+    internal static void AddAreasChinaToEgypt( ref AreaSliceContext list )
     {
         // Every box in this method is written as west, south, east, north. For 1598 that gives a
         // box 3.52 degrees wide (-79.1 to -75.58) and 10.18 degrees tall (0.03 to 10.21). Swapping
@@ -157,7 +157,7 @@ public partial class DRAROVEL_CSAreaList : DRAROVEL_CSAbstractList
     /// This is the second batch, appended after the first, with the same argument order and the
     /// same append-only behaviour.
     /// </summary>
-    internal static void AddAreasCubaToEurope( ref rYg list )
+    internal static void AddAreasCubaToEurope( ref AreaSliceContext list )
     {
         list._cs.Add( 1487, "Cuba - onshore north of 21�30'N", ( double )( -85.01 ), ( double )( 21.38 ), ( double )( -76.91 ), ( double )( 23.25 ) );
         list._cs.Add( 1488, "Cuba - onshore south of 21�30'N", ( double )( -78.69 ), ( double )( 19.77 ), ( double )( -74.07 ), ( double )( 21.5 ) );

@@ -12,7 +12,7 @@ namespace LorlaRel.NDK
         /// catalogue. Each call passes the code, the name, then the box as west longitude, south
         /// latitude, east longitude, north latitude, in degrees.
         /// </summary>
-        internal static void AddAreasEuropeToFrance( ref DRAROVEL_CSAreaList.rYg a )
+        internal static void AddAreasEuropeToFrance( ref DRAROVEL_CSAreaList.AreaSliceContext a )
         {
 			a._cs.Add(1631, "Europe - 18°W to 12°W and ED50 by country", -16.1, 48.43, -12.0, 56.57);
 			a._cs.Add(1632, "Europe - 12°W to 6°W and ED50 by country", -12.0, 36.13, -6.0, 62.41);
@@ -137,7 +137,7 @@ namespace LorlaRel.NDK
         /// Germany. The entries use the same argument order and deprecation chaining as
         /// AddAreasEuropeToFrance.
         /// </summary>
-        internal static void AddAreasFinlandToFrenchPolynesia( ref DRAROVEL_CSAreaList.rYg a )
+        internal static void AddAreasFinlandToFrenchPolynesia( ref DRAROVEL_CSAreaList.AreaSliceContext a )
         {
 			a._cs.Add(3092, "Finland - west of 19.5°E onshore", 19.24, 60.08, 19.5, 60.34);
 			a._cs.Add(3093, "Finland - 19.5°E to 20.5°E onshore", 19.5, 59.92, 20.5, 60.48);

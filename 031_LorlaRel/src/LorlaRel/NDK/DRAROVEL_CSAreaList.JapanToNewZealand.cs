@@ -11,7 +11,7 @@ namespace LorlaRel.NDK {
 		/// not added in ascending order. Anything that needs them sorted must not rely on insertion
 		/// order.
 		/// </summary>
-		internal static void AddAreasJapanToMorocco(ref DRAROVEL_CSAreaList.rYg areas ) {
+		internal static void AddAreasJapanToMorocco(ref DRAROVEL_CSAreaList.AreaSliceContext areas ) {
 			areas._cs.Add( 1857, "Japan - zone IV", 131.95, 32.69, 134.81, 34.45);
 			areas._cs.Add( 1858, "Japan - zone V", 133.13, 34.13, 135.47, 35.71);
 			areas._cs.Add( 1859, "Japan - zone VI", 134.86, 33.4, 136.99, 36.33);
@@ -143,7 +143,7 @@ namespace LorlaRel.NDK {
 		/// not a negative span. Any consumer comparing xmin against xmax directly must allow for
 		/// this.
 		/// </summary>
-		internal static void AddAreasMozambiqueToNewZealand(ref DRAROVEL_CSAreaList.rYg areas ) {
+		internal static void AddAreasMozambiqueToNewZealand(ref DRAROVEL_CSAreaList.AreaSliceContext areas ) {
 			areas._cs.Add( 1726, "Mozambique - offshore", 32.64, -27.71, 43.03, -10.09);
 			areas._cs.Add( 1848, "Madagascar - nearshore - west of 48?E", 42.53, -26.59, 48.0, -13.0);
 			areas._cs.Add( 1849, "Madagascar - nearshore - east of 48?E", 48.0, -24.21, 51.03, -11.69);

@@ -11,7 +11,7 @@ namespace LorlaRel.NDK
 		/// are not in ascending order here, so nothing in this method relies on insertion order
 		/// matching code order.
 		/// </summary>
-		internal static void cN9L(ref rYg list)
+		internal static void AddAreasNewZealandToNorway(ref AreaSliceContext list)
 		{
 			// The spaced minus in "- 42.95" is the ordinary unary minus. All South Island boxes
 			// sit in the southern hemisphere, so both latitudes are negative and south is the more
@@ -148,7 +148,7 @@ namespace LorlaRel.NDK
 		/// Registers the second block of areas into the same list. It uses the same argument order
 		/// and the same west, south, east, north box layout as the first block.
 		/// </summary>
-		internal static void uN9t(ref rYg list)
+		internal static void AddAreasNewZealandToPoland(ref AreaSliceContext list)
 		{
 			// Code 3793 fills the gap left between 3792 and 3794 in the first block. Splitting
 			// entries across methods does not follow code order.

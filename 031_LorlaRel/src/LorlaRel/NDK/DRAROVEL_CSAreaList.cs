@@ -217,11 +217,11 @@ namespace LorlaRel.NDK {
 		/// </summary>
 		internal void __init( DRAROVEL_CSAreaList _cs )
 		{
-			rYg _cs1 ;
+			AreaSliceContext _cs1 ;
 
-			// One rYg value is set up once and passed by reference to every chunk, so all chunks
+			// One AreaSliceContext value is set up once and passed by reference to every chunk, so all chunks
 			// write into the same target list.
-			_cs1 = default(rYg) ;
+			_cs1 = default(AreaSliceContext) ;
 
 			_cs1._cs = _cs ;
 
@@ -271,7 +271,7 @@ namespace LorlaRel.NDK {
 		/// WKT), then xmin, ymin, xmax and ymax in degrees of longitude and latitude. For example,
 		/// Andorra spans 1.42 to 1.79 in longitude and 42.43 to 42.66 in latitude.
 		/// </summary>
-		internal static void __base1( ref rYg _cs )
+		internal static void __base1( ref AreaSliceContext _cs )
 		{
 			_cs._cs.Add( 1024, "Afghanistan", 60.5, 29.4, 74.92, 38.48 ) ;
 			_cs._cs.Add( 1025, "Albania", 18.46, 39.63, 21.06, 42.67 ) ;
@@ -384,7 +384,7 @@ namespace LorlaRel.NDK {
 		/// Adds entries whose names come from the resource strings through _rsrc. These go through
 		/// the two-argument Add, so they get the default extent rather than a box of their own.
 		/// </summary>
-		internal static void __epsg907024( ref iYq _cs )
+		internal static void __epsg907024( ref EpsgNamesContext _cs )
 		{
 			_cs._cs.Add( 907024, __Global._rsrc( __Global.GIS_RS_EPSG_907024 ) ) ;
 			_cs._cs.Add( 907025, __Global._rsrc( __Global.GIS_RS_EPSG_907025 ) ) ;

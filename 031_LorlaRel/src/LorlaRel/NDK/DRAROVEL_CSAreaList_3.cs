@@ -9,7 +9,7 @@ namespace LorlaRel.NDK
         /// degrees. For Serbia that gives 18.81..23.01°E and 41.85..46.19°N. The lines are not in
         /// code order, so nothing may rely on their position to find an entry by code.
         /// </summary>
-        internal static void CN9o( ref rYg list )
+        internal static void AddAreasSerbiaToSlovenia( ref AreaSliceContext list )
         {
             // The bounds use two decimals. Degree values round slightly outward, for example 23.01
             // rather than 23.0, so band edges can overlap by about 0.01°.
@@ -142,7 +142,7 @@ namespace LorlaRel.NDK
         /// through the United Kingdom. It uses the same argument order and the same kind of chained
         /// deprecation marking.
         /// </summary>
-        internal static void KN9f( ref rYg list )
+        internal static void AddAreasSouthAmericaToTunisia( ref AreaSliceContext list )
         {
             // This box reaches 1.45°N even though the description says southern hemisphere. The
             // bounds are kept exactly as given, so they should not be adjusted to match the

@@ -12,7 +12,7 @@ namespace LorlaRel.NDK
 		/// north latitude, in degrees. The method does no checking of its own, so the order of the
 		/// four numbers must be kept exactly when editing entries.
 		/// </summary>
-		internal static void AddAreasAntarcticaArctic( ref rYg list )
+		internal static void AddAreasAntarcticaArctic( ref AreaSliceContext list )
 		{
 			// Codes are not added in numeric order: this entry and the next precede the Antarctic
 			// ones, so nothing here may assume that codes ascend.
@@ -155,7 +155,7 @@ namespace LorlaRel.NDK
         /// using the same argument order: code, name, then west, south, east and north bounds in
         /// degrees.
         /// </summary>
-        internal static void AddAreasArcticArgentinaAsia( ref rYg list )
+        internal static void AddAreasArcticArgentinaAsia( ref AreaSliceContext list )
 		{
 			// The Arctic bands from 77°50'N to 72°50'N continue here in 24-degree or 25-degree
 			// steps. For example, -26 to -2 is 24 degrees wide.
