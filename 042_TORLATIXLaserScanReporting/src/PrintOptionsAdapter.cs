@@ -121,8 +121,7 @@ namespace TORLATIX.LaserScan.Reporting
         {
             set
             {
-                string section = VideoConfigSectionName;
-                m_configVideo.Set(section, "PdfReportFile", value);
+                m_configVideo.Set(VideoConfigSectionName, "PdfReportFile", value);
             }
         }
         public LaserData[] LaserData

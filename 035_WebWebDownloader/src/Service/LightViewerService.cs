@@ -45,8 +45,7 @@ namespace Web.WebDownloader.Service
                     // CleverScan; otherwise it is skipped without any error.
                     if (await ProjectService.CheckHasCleverScan(companyId, projectId))
                     {
-                        var cleverScanArchivePath = cleverScanArchiveName;
-                        var cleverScanArchiveUrl = await DownloadService.GetSystemDownloadPreSignedUrl(cleverScanArchivePath);
+                        var cleverScanArchiveUrl = await DownloadService.GetSystemDownloadPreSignedUrl(cleverScanArchiveName);
                         toolFiles.Add(await CreateToolFileAsync(cleverScanArchiveName, cleverScanArchiveUrl, FileType.ToolFile));
                     }
                 }
@@ -55,8 +54,7 @@ namespace Web.WebDownloader.Service
                 const string lightViewerArchiveName = "LightViewer.zip";
                 if (!File.Exists(Path.Combine(locationText, lightViewerArchiveName)))
                 {                   
-                    var lightViewerArchivePath = lightViewerArchiveName;
-                    var lightViewerArchiveUrl = await DownloadService.GetSystemDownloadPreSignedUrl(lightViewerArchivePath);
+                    var lightViewerArchiveUrl = await DownloadService.GetSystemDownloadPreSignedUrl(lightViewerArchiveName);
                     toolFiles.Add(await CreateToolFileAsync(lightViewerArchiveName, lightViewerArchiveUrl, FileType.ToolFile));
                 }
 
