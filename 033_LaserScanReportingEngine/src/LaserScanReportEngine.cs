@@ -947,17 +947,17 @@ public class LaserScanReportEngine
     /// </summary>
     private static void CalculatePictureSizeWithAspect(Bitmap bitmap, ref float printW, ref float printH, float videoAspect)
     {
-        float temp1 = bitmap.Width / printW;
-        float temp2 = bitmap.Height / printH;
-        float temp3 = temp1 > temp2 ? temp1 : temp2;
+        float widthScale = bitmap.Width / printW;
+        float heightScale = bitmap.Height / printH;
+        float scale = widthScale > heightScale ? widthScale : heightScale;
 
         if (videoAspect < 0.8f || videoAspect > 1.3f)
         {
             videoAspect = 1.095933f;
         }
 
-        printW = bitmap.Width / temp3;
-        printH = bitmap.Height / temp3 * (1.0f / videoAspect);
+        printW = bitmap.Width / scale;
+        printH = bitmap.Height / scale * (1.0f / videoAspect);
     }
 
     private static void DrawStringAndShrinkToFit(Graphics g, string text, Font font, Brush brush, RectangleF rect, StringFormat format)

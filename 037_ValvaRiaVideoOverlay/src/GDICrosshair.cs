@@ -115,18 +115,18 @@ namespace ValvaRia.VideoOverlay
                 int N = 0;
                 // Only section names that start with "Cam" count as cameras; the rest are set to
                 // null and skipped, and the sorted order is kept.
-                string[] tmp = m_cfg.GetSectionNames(true); // sorted
+                string[] sectionNames = m_cfg.GetSectionNames(true); // sorted
                 // Returns an empty array, not null, when the store gives no sections.
-                if (tmp == null) return new string[]{};
+                if (sectionNames == null) return new string[]{};
 
-                for (int i = 0; i < tmp.Length; i++)
+                for (int i = 0; i < sectionNames.Length; i++)
                 {
-                    if (tmp[i].StartsWith("Cam")) N++;
-                    else tmp[i] = null;
+                    if (sectionNames[i].StartsWith("Cam")) N++;
+                    else sectionNames[i] = null;
                 }
                 string[] Cams = new string[N];
                 N = 0;
-                foreach (string s in tmp) if (s != null) Cams[N++] = s;
+                foreach (string s in sectionNames) if (s != null) Cams[N++] = s;
 
                 return Cams;
             }

@@ -165,8 +165,8 @@ namespace Valvaria.Merger
                     bool isTargetDeleted = QueryHelper.IsRowDeleted(tableModel, sourceRow);
 
                     var sourcePrimaryKey = new ConstraintWrapper(context.mergedWithConstraint.Model, sourceRow);
-                    var sourceUniqueKey_ = tableModel.PrimaryKey.Columns.ToDictionary(c => c.Name, c => sourceRow.First(kv => kv.Key.Equals(c.Name, StringComparison.OrdinalIgnoreCase)).Value);
-                    var sourceUniqueKey = new ConstraintWrapper(tableModel.PrimaryKey, sourceUniqueKey_);
+                    var sourceUniqueKeyValues = tableModel.PrimaryKey.Columns.ToDictionary(c => c.Name, c => sourceRow.First(kv => kv.Key.Equals(c.Name, StringComparison.OrdinalIgnoreCase)).Value);
+                    var sourceUniqueKey = new ConstraintWrapper(tableModel.PrimaryKey, sourceUniqueKeyValues);
 
                     int sourceOrderNumber = Convert.ToInt32(sourceRow.GetValueOrDefault(_temporaryDBModel.OrderColumn));
 

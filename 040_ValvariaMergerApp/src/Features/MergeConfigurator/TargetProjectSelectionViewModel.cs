@@ -217,9 +217,9 @@ namespace Valvaria.Merger.App.Features.MergeConfigurator
         {
             await Task.Factory.StartNew(() =>
             {
-                var tmp = _settingsService.Get();
-                tmp.Presets = new List<Settings.Model.PresetModel>(tmp.Presets.Where(x => x.Id != SelectedPreset.Id)) { SelectedPreset.ToModel() };
-                _settingsService.Set(tmp);
+                var settings = _settingsService.Get();
+                settings.Presets = new List<Settings.Model.PresetModel>(settings.Presets.Where(x => x.Id != SelectedPreset.Id)) { SelectedPreset.ToModel() };
+                _settingsService.Set(settings);
             });
 
         }
@@ -253,9 +253,9 @@ namespace Valvaria.Merger.App.Features.MergeConfigurator
 
             await Task.Factory.StartNew(() =>
             {
-                var tmp = _settingsService.Get();
-                tmp.Presets = new List<Settings.Model.PresetModel>(tmp.Presets.Where(x => x.Id != SelectedPreset.Id).OrderBy(x => x.Name));
-                _settingsService.Set(tmp);
+                var settings = _settingsService.Get();
+                settings.Presets = new List<Settings.Model.PresetModel>(settings.Presets.Where(x => x.Id != SelectedPreset.Id).OrderBy(x => x.Name));
+                _settingsService.Set(settings);
             });
             // Removed from the list only after the settings write finishes.
             Presets.Remove(SelectedPreset);
