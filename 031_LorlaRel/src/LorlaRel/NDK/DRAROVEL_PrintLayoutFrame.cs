@@ -8,8 +8,8 @@ namespace LorlaRel.NDK
 	public class DRAROVEL_PrintLayoutFrame : DRAROVEL_PrintLayoutElement
 	{
 		#region Private
-		 internal DRAROVEL_Color HNWC;
-		 internal DRAROVEL_PrintLayoutWidth bNWp;
+		 internal DRAROVEL_Color FColor;
+		 internal DRAROVEL_PrintLayoutWidth FWidth;
 		#endregion
 
 		/// <summary>
@@ -112,12 +112,12 @@ namespace LorlaRel.NDK
 		/// <summary>
 		/// Frame color.
 		/// </summary>
-		public DRAROVEL_Color Color { get{ return HNWC ; } set{ HNWC = value ; } }
+		public DRAROVEL_Color Color { get{ return FColor ; } set{ FColor = value ; } }
 	
 		/// <summary>
 		/// Frame width. <see cref="DRAROVEL_PrintLayoutWidth">DRAROVEL_PrintLayoutWidth</see>
 		/// </summary>
-		public DRAROVEL_PrintLayoutWidth Width { get{ return bNWp ; } set{ bNWp = value ; } }
+		public DRAROVEL_PrintLayoutWidth Width { get{ return FWidth ; } set{ FWidth = value ; } }
 				
 		/// <summary>
 		/// Initialize an instance of DRAROVEL_PrintLayoutFrame.
@@ -136,8 +136,8 @@ namespace LorlaRel.NDK
 		 ) 
 		{
 			// Color and width are kept as given, with no check on the width value or its unit.
-			HNWC    = _color;
-			bNWp    = _width;
+			FColor    = _color;
+			FWidth    = _width;
 			FName     = "frame";
 		}
 	}

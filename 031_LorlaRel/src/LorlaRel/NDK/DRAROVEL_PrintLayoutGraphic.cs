@@ -8,8 +8,8 @@ namespace LorlaRel.NDK
 	public class DRAROVEL_PrintLayoutGraphic : DRAROVEL_PrintLayoutElement
 	{
 		#region Private
-		 internal DRAROVEL_TemplateGraphic hNWk;
-		 internal string CNWF;
+		 internal DRAROVEL_TemplateGraphic FGraphic;
+		 internal string FPath;
 		#endregion
 
 		/// <summary>
@@ -110,12 +110,12 @@ namespace LorlaRel.NDK
 		/// <summary>
 		/// BMP graphic.
 		/// </summary>
-		public DRAROVEL_TemplateGraphic Graphic { get{ return hNWk ; } set{ hNWk = value ; } }
+		public DRAROVEL_TemplateGraphic Graphic { get{ return FGraphic ; } set{ FGraphic = value ; } }
 	
 		/// <summary>
 		/// Path to an image on disk.
 		/// </summary>
-		public string Path { get{ return CNWF ; } set{ CNWF = value ; } }
+		public string Path { get{ return FPath ; } set{ FPath = value ; } }
 				
 		/// <summary>
 		/// Initialize an instance of DRAROVEL_PrintLayoutGraphic.
@@ -135,8 +135,8 @@ namespace LorlaRel.NDK
 		{
 			// Path and graphic are kept as given, with no check that either is set or that the
 			// file exists.
-			CNWF = _path;
-			hNWk = _graphic;
+			FPath = _path;
+			FGraphic = _graphic;
 			FName = "graphic";
 		}
 	}

@@ -11,20 +11,20 @@ namespace LorlaRel.NDK
 		 /// <summary>
 		 /// Read-only through Control; set only here or through this internal field.
 		 /// </summary>
-		 internal IGIS_PrintableControl FNWt;
-		 internal double wNWP;
+		 internal IGIS_PrintableControl FControl;
+		 internal double FScale;
 		 /// <summary>
 		 /// Not assigned in the constructor, so it holds the enum default.
 		 /// </summary>
-		 internal DRAROVEL_PrintLayoutControlType vNWc;
-		 internal DRAROVEL_Color JNWo;
-		 internal DRAROVEL_Color vNWf;
-		 internal DRAROVEL_ControlNorthArrowStyle kNWr;
-		 internal string vNWy;
-		 internal string lNWd;
-		 internal string tNWO;
-		 internal string oNW3;
-		 internal string fNW7;
+		 internal DRAROVEL_PrintLayoutControlType FCType;
+		 internal DRAROVEL_Color FColor1;
+		 internal DRAROVEL_Color FColor2;
+		 internal DRAROVEL_ControlNorthArrowStyle FStyle;
+		 internal string FPath;
+		 internal string FStyleStr;
+		 internal string FColor1Str;
+		 internal string FColor2Str;
+		 internal string FPathStr;
 		#endregion
 
 		/// <summary>
@@ -125,57 +125,57 @@ namespace LorlaRel.NDK
 		/// <summary>
 		/// Printable control.
 		/// </summary>
-		public IGIS_PrintableControl Control { get{ return FNWt ; } }
+		public IGIS_PrintableControl Control { get{ return FControl ; } }
 	
 		/// <summary>
 		/// Scale type.
 		/// </summary>
-		public double Scale { get{ return wNWP ; } set{ wNWP = value ; } }
+		public double Scale { get{ return FScale ; } set{ FScale = value ; } }
 	
 		/// <summary>
 		/// Template control type. <see cref="DRAROVEL_PrintLayoutControlType">DRAROVEL_PrintLayoutControlType</see>
 		/// </summary>
-		public DRAROVEL_PrintLayoutControlType CType{ get{ return vNWc ; } }
+		public DRAROVEL_PrintLayoutControlType CType{ get{ return FCType ; } }
 	
 		/// <summary>
 		/// Indicates color 1.
 		/// </summary>
-		public DRAROVEL_Color Color1 { get{ return JNWo ; } set{ JNWo = value ; } }
+		public DRAROVEL_Color Color1 { get{ return FColor1 ; } set{ FColor1 = value ; } }
 	
 		/// <summary>
 		/// Indicates color 2.
 		/// </summary>
-		public DRAROVEL_Color Color2 { get{ return vNWf ; } set{ vNWf = value ; } }
+		public DRAROVEL_Color Color2 { get{ return FColor2 ; } set{ FColor2 = value ; } }
 	
 		/// <summary>
 		/// Indicates North Arrow style.
 		/// </summary>
-		public DRAROVEL_ControlNorthArrowStyle Style { get{ return kNWr ; } set{ kNWr = value ; } }
+		public DRAROVEL_ControlNorthArrowStyle Style { get{ return FStyle ; } set{ FStyle = value ; } }
 	
 		/// <summary>
 		/// Path for bitmap file.
 		/// </summary>
-		public string Path { get{ return vNWy ; } set{ vNWy = value ; } }
+		public string Path { get{ return FPath ; } set{ FPath = value ; } }
 	
 		/// <summary>
 		/// Indicates color 1.
 		/// </summary>
-		public string Color1Str { get{ return tNWO ; } set{ tNWO = value ; } }
+		public string Color1Str { get{ return FColor1Str ; } set{ FColor1Str = value ; } }
 	
 		/// <summary>
 		/// Indicates color 2.
 		/// </summary>
-		public string Color2Str { get{ return oNW3 ; } set{ oNW3 = value ; } }
+		public string Color2Str { get{ return FColor2Str ; } set{ FColor2Str = value ; } }
 	
 		/// <summary>
 		/// Indicates North Arrow style.
 		/// </summary>
-		public string StyleStr { get{ return lNWd ; } set{ lNWd = value ; } }
+		public string StyleStr { get{ return FStyleStr ; } set{ FStyleStr = value ; } }
 	
 		/// <summary>
 		/// Path for bitmap file.
 		/// </summary>
-		public string PathStr { get{ return fNW7 ; } set{ fNW7 = value ; } }
+		public string PathStr { get{ return FPathStr ; } set{ FPathStr = value ; } }
 				
 		/// <summary>
 		/// Initialize an instance of DRAROVEL_PrintLayoutNorthArrow.
@@ -187,21 +187,21 @@ namespace LorlaRel.NDK
 		public DRAROVEL_PrintLayoutNorthArrow(DRAROVEL_PrintLayoutLocation _location, IGIS_PrintableControl _control, double _scale, int _index ) : 
 		 base( _location, DRAROVEL_PrintLayoutElementType.NorthArrow, _index ) 
 		{
-			FNWt = _control;
-			wNWP = _scale;
+			FControl = _control;
+			FScale = _scale;
 			FName  = "northArrow";
-			JNWo  = DRAROVEL_Color.Black;
-			vNWf = DRAROVEL_Color.Black;
-			kNWr  = DRAROVEL_ControlNorthArrowStyle.Arrow1;
+			FColor1  = DRAROVEL_Color.Black;
+			FColor2 = DRAROVEL_Color.Black;
+			FStyle  = DRAROVEL_ControlNorthArrowStyle.Arrow1;
 			// The bitmap path starts empty, unlike PathStr, which starts as "nil".
-			vNWy = "";
+			FPath = "";
 	
 			// String twins start as the literal "nil" to mark them as unset, apart from an empty
 			// value.
-			lNWd  = "nil";
-			tNWO = "nil";
-			oNW3 = "nil";
-			fNW7  = "nil";
+			FStyleStr  = "nil";
+			FColor1Str = "nil";
+			FColor2Str = "nil";
+			FPathStr  = "nil";
 		}
 	}
 }

@@ -8,8 +8,8 @@ namespace LorlaRel.NDK
 	public class DRAROVEL_PrintLayoutPage : DRAROVEL_PrintLayoutElement
 	{
 		#region Private
-		 internal DRAROVEL_PrintLayoutWidth kNWR;
-		 internal DRAROVEL_PrintLayoutWidth LNWU;
+		 internal DRAROVEL_PrintLayoutWidth FWidth;
+		 internal DRAROVEL_PrintLayoutWidth FHeight;
 		#endregion
 
 		/// <summary>
@@ -113,12 +113,12 @@ namespace LorlaRel.NDK
 		/// <summary>
 		/// Page width. <see cref="DRAROVEL_PrintLayoutWidth">DRAROVEL_PrintLayoutWidth</see>
 		/// </summary>
-		public DRAROVEL_PrintLayoutWidth Width { get{ return kNWR ; } set{ kNWR = value ; } }
+		public DRAROVEL_PrintLayoutWidth Width { get{ return FWidth ; } set{ FWidth = value ; } }
 	
 		/// <summary>
 		/// Page height. <see cref="DRAROVEL_PrintLayoutWidth">DRAROVEL_PrintLayoutWidth</see>
 		/// </summary>
-		public DRAROVEL_PrintLayoutWidth Height { get{ return LNWU ; } set{ LNWU = value ; } }
+		public DRAROVEL_PrintLayoutWidth Height { get{ return FHeight ; } set{ FHeight = value ; } }
 				
 		/// <summary>
 		/// Initialize an instance of DRAROVEL_PrintLayoutPage.
@@ -136,8 +136,8 @@ namespace LorlaRel.NDK
 		{
 			// Width and height are kept as given, with no check that they are positive or share a
 			// unit.
-			kNWR = _width;
-			LNWU = _height;
+			FWidth = _width;
+			FHeight = _height;
 			// FName is set after the base constructor, so it replaces any name the base gave.
 			FName  = "page";
 		}

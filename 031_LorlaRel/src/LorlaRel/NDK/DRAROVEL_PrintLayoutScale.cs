@@ -23,14 +23,14 @@ namespace LorlaRel.NDK
 		 internal DRAROVEL_Color ONSG;
 		 internal DRAROVEL_Color CNSE;
 		 internal string JNSz;
-		 internal int hNWJ;
-		 internal DRAROVEL_Color RNWN;
-		 internal string LNWZ;
-		 internal string sNWu;
-		 internal string xNWD;
-		 internal string dNW9;
-		 internal string mNW6;
-		 internal string qNWL;
+		 internal int FFontSize;
+		 internal DRAROVEL_Color FFontColor;
+		 internal string FDividersStr;
+		 internal string FDividerColor1Str;
+		 internal string FDividerColor2Str;
+		 internal string FFontStr;
+		 internal string FFontSizeStr;
+		 internal string FFontColorStr;
 		#endregion
 
 		/// <summary>
@@ -171,42 +171,42 @@ namespace LorlaRel.NDK
 		/// <summary>
 		/// Indicates font size.
 		/// </summary>
-		public int FontSize { get{ return hNWJ ; } set{ hNWJ = value ; } }
+		public int FontSize { get{ return FFontSize ; } set{ FFontSize = value ; } }
 
 		/// <summary>
 		/// Indicates font color.
 		/// </summary>
-		public DRAROVEL_Color FontColor { get{ return RNWN ; } set{ RNWN = value ; } }
+		public DRAROVEL_Color FontColor { get{ return FFontColor ; } set{ FFontColor = value ; } }
 
 		/// <summary>
 		/// Indicates a number of dividers will be printed.
 		/// </summary>
-		public string DividersStr { get{ return LNWZ ; } set{ LNWZ = value ; } }
+		public string DividersStr { get{ return FDividersStr ; } set{ FDividersStr = value ; } }
 
 		/// <summary>
 		/// Indicates a color of odd divider.
 		/// </summary>
-		public string DividerColor1Str { get{ return sNWu ; } set{ sNWu = value ; } }
+		public string DividerColor1Str { get{ return FDividerColor1Str ; } set{ FDividerColor1Str = value ; } }
 
 		/// <summary>
 		/// Indicates a color of even divider.
 		/// </summary>
-		public string DividerColor2Str { get{ return xNWD ; } set{ xNWD = value ; } }
+		public string DividerColor2Str { get{ return FDividerColor2Str ; } set{ FDividerColor2Str = value ; } }
 
 		/// <summary>
 		/// Indicates font name.
 		/// </summary>
-		public string FontStr{ get{ return dNW9 ; } set{ dNW9 = value ; } }
+		public string FontStr{ get{ return FFontStr ; } set{ FFontStr = value ; } }
 
 		/// <summary>
 		/// Indicates font size
 		/// </summary>
-		public string FontSizeStr{ get{ return mNW6 ; } set{ mNW6 = value ; } }
+		public string FontSizeStr{ get{ return FFontSizeStr ; } set{ FFontSizeStr = value ; } }
 
 		/// <summary>
 		/// Indicates font color.
 		/// </summary>
-		public string FontColorStr { get{ return qNWL ; } set{ qNWL = value ; } }
+		public string FontColorStr { get{ return FFontColorStr ; } set{ FFontColorStr = value ; } }
 			
 		/// <summary>
 		/// Initialize an instance of DRAROVEL_PrintLayoutScale.
@@ -229,18 +229,18 @@ namespace LorlaRel.NDK
 			ONSG = DRAROVEL_Color.Black;
 			CNSE  = DRAROVEL_Color.White;
 			JNSz   = "Arial";
-			hNWJ   = 8;
-			RNWN = DRAROVEL_Color.Black;
+			FFontSize   = 8;
+			FFontColor = DRAROVEL_Color.Black;
 	
 			// The string twins of the typed settings start as the literal "nil", which stands
 			// apart from an empty string; code reading templates can test for it to tell an unset
 			// value.
-			LNWZ   = "nil";
-			sNWu = "nil";
-			xNWD  = "nil";
-			dNW9   = "nil";
-			mNW6   = "nil";
-			qNWL = "nil";
+			FDividersStr   = "nil";
+			FDividerColor1Str = "nil";
+			FDividerColor2Str  = "nil";
+			FFontStr   = "nil";
+			FFontSizeStr   = "nil";
+			FFontColorStr = "nil";
 		}
 	}
 }

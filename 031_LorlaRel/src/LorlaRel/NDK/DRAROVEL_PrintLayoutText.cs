@@ -8,14 +8,14 @@ namespace LorlaRel.NDK
 	public class DRAROVEL_PrintLayoutText : DRAROVEL_PrintLayoutElement
 	{
 		#region Private
-		 internal string KNWm;
-		 internal string cNWb;
-		 internal DRAROVEL_FontStyle iNW1;
-		 internal int cNWI;
-		 internal DRAROVEL_Color KNWj;
-		 internal DRAROVEL_LabelAlignment sNW2;
-		 internal DRAROVEL_Color MNWi;
-		 internal DRAROVEL_PrintLayoutWidth zNWH;
+		 internal string FText;
+		 internal string FFont;
+		 internal DRAROVEL_FontStyle FStyle;
+		 internal int FSize;
+		 internal DRAROVEL_Color FColor;
+		 internal DRAROVEL_LabelAlignment FAlign;
+		 internal DRAROVEL_Color FBackgroundColor;
+		 internal DRAROVEL_PrintLayoutWidth FBackgroundWidth;
 		#endregion
 
 		/// <summary>
@@ -134,42 +134,42 @@ namespace LorlaRel.NDK
 		/// <summary>
 		/// Text.
 		/// </summary>
-		public string Text { get{ return KNWm ; } set{ KNWm = value ; } }
+		public string Text { get{ return FText ; } set{ FText = value ; } }
 	
 		/// <summary>
 		/// Font name.
 		/// </summary>
-		public string Font { get{ return cNWb ; } set{ cNWb = value ; } }
+		public string Font { get{ return FFont ; } set{ FFont = value ; } }
 	
 		/// <summary>
 		/// Font style. <see cref="DRAROVEL_FontStyle">DRAROVEL_FontStyle</see>
 		/// </summary>
-		public DRAROVEL_FontStyle Style { get{ return iNW1 ; } set{ iNW1 = value ; } }
+		public DRAROVEL_FontStyle Style { get{ return FStyle ; } set{ FStyle = value ; } }
 	
 		/// <summary>
 		/// Font size.
 		/// </summary>
-		public int Size { get{ return cNWI ; } set{ cNWI = value ; } }
+		public int Size { get{ return FSize ; } set{ FSize = value ; } }
 	
 		/// <summary>
 		/// Font color.
 		/// </summary>
-		public DRAROVEL_Color Color { get{ return KNWj ; } set{ KNWj = value ; } }
+		public DRAROVEL_Color Color { get{ return FColor ; } set{ FColor = value ; } }
 	
 		/// <summary>
 		/// Text alignment. <see cref="DRAROVEL_LabelAlignment">DRAROVEL_LabelAlignment</see>
 		/// </summary>
-		public DRAROVEL_LabelAlignment Align { get{ return sNW2 ; } set{ sNW2 = value ; } }
+		public DRAROVEL_LabelAlignment Align { get{ return FAlign ; } set{ FAlign = value ; } }
 	
 		/// <summary>
 		/// Background color.
 		/// </summary>
-		public DRAROVEL_Color BackgroundColor { get{ return MNWi ; } set{ MNWi = value ; } }
+		public DRAROVEL_Color BackgroundColor { get{ return FBackgroundColor ; } set{ FBackgroundColor = value ; } }
 	
 		/// <summary>
 		/// Background width. <see cref="DRAROVEL_PrintLayoutWidth">DRAROVEL_PrintLayoutWidth</see>
 		/// </summary>
-		public DRAROVEL_PrintLayoutWidth BackgroundWidth { get{ return zNWH ; } set{ zNWH = value ; } }
+		public DRAROVEL_PrintLayoutWidth BackgroundWidth { get{ return FBackgroundWidth ; } set{ FBackgroundWidth = value ; } }
 				
 		/// <summary>
 		/// Initialize an instance of DRAROVEL_PrintLayoutText.
@@ -201,16 +201,16 @@ namespace LorlaRel.NDK
 		{
 			// All values are kept as given, with no checks, so a null text or font, or a size of
 			// zero or less, is stored as it is.
-			KNWm      = _text;
-			cNWb      = _font;
-			iNW1     = _style;
-			cNWI = _size;
-			KNWj     = _color;
-			sNW2     = _align;
+			FText      = _text;
+			FFont      = _font;
+			FStyle     = _style;
+			FSize = _size;
+			FColor     = _color;
+			FAlign     = _align;
 			// FName is set after the base constructor, so it replaces any name the base gave.
 			FName      = "text";
-			MNWi = _bgColor;
-			zNWH = _bgWidth;
+			FBackgroundColor = _bgColor;
+			FBackgroundWidth = _bgWidth;
 		}
 	}
 }
