@@ -381,7 +381,7 @@ namespace LorlaRel.NDK
 		protected internal override void datumChanged()
 		{
 			base.datumChanged() ;
-			en  = ENP6( FEccentricitySq ) ;
+			en  = meridianDistanceFactors( FEccentricitySq ) ;
 			ml0 = zNPL( FParameters.LatitudeOfOrigin, Math.Sin( FParameters.LatitudeOfOrigin ), Math.Cos( FParameters.LatitudeOfOrigin ), en ) ;
 		}
 

@@ -182,7 +182,7 @@ namespace LorlaRel.NDK
 		/// <summary>
 		///   Coefficients of the meridian distance for squared eccentricity _es.
 		/// </summary>
-		protected internal double[] ENP6( double _es )
+		protected internal double[] meridianDistanceFactors( double _es )
 		{
 			double[] en = new double[ 5 ];
 			en[ 0 ] = 1 - _es * ( .25 + _es * ( .046875 + _es * ( .01953125 + _es * .01068115234375 ) ) );

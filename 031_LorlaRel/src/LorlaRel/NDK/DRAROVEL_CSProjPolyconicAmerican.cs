@@ -20,7 +20,7 @@ namespace LorlaRel.NDK
 			// Project and unproject branch the same way.
 			if(FEccentricitySq != 0)
 			{
-				enFactors = self.ENP6(FEccentricitySq);
+				enFactors = self.meridianDistanceFactors(FEccentricitySq);
 				
 				ml0 = self.zNPL(FLatitudeOfOrigin,LorlaRel.RTL.__Global.Sin(FLatitudeOfOrigin),LorlaRel.RTL.__Global.Cos(FLatitudeOfOrigin),enFactors);
 				
