@@ -149,7 +149,7 @@ namespace TORLATIX.App.ValvaRia.VX.Tests
                 var codeEditor = (CatalogEditor)dialog.Controls.Find("editorObsBC", true).Single();
                 ((Button)codeEditor.Controls.Find("buttonNew", true).Single()).PerformClick();
                 codeEditor.CurrentRow["BC_Code"] = "BAC";
-                ((ToolStrip)dialog.Controls.OfType<ToolStrip>().First(t => !(t is StatusStrip))).Items["buttonSave"].PerformClick();
+                dialog.Controls.OfType<ToolStrip>().First(t => !(t is StatusStrip)).Items["buttonSave"].PerformClick();
                 dialog.DialogResult = DialogResult.OK;
                 return true;
             });
