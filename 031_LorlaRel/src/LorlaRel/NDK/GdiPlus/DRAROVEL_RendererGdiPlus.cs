@@ -300,11 +300,11 @@ namespace LorlaRel.NDK.GdiPlus
             if ( !_onBaseCanvas && (Context.Selection!= null) ) {
                
                 selectionCanvas = new DRAROVEL_CanvasInternal ( Context.Selection as Image ) ;
-                selectionCanvas.c967.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-                selectionCanvas.c967.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
+                selectionCanvas.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+                selectionCanvas.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
                 // Clipping to the renderer size keeps drawing inside the bitmap that was assigned.
-                selectionCanvas.c967.SetClip(new Rectangle (0,0,Width,Height));
-                selectionCanvas.c967.PageUnit  = GraphicsUnit.Pixel;
+                selectionCanvas.Graphics.SetClip(new Rectangle (0,0,Width,Height));
+                selectionCanvas.Graphics.PageUnit  = GraphicsUnit.Pixel;
             }
             else
             {
@@ -336,10 +336,10 @@ namespace LorlaRel.NDK.GdiPlus
             if ( (Context.Charts!= null) )  {
 
                 chartsCanvas = new DRAROVEL_CanvasInternal ( Context.Charts as Image ) ;
-                chartsCanvas.c967.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-                chartsCanvas.c967.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
-                chartsCanvas.c967.SetClip( new Rectangle (0,0,Width,Height));
-                chartsCanvas.c967.PageUnit  = GraphicsUnit.Pixel;
+                chartsCanvas.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+                chartsCanvas.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
+                chartsCanvas.Graphics.SetClip( new Rectangle (0,0,Width,Height));
+                chartsCanvas.Graphics.PageUnit  = GraphicsUnit.Pixel;
             }
             else
                 chartsCanvas = baseCanvas ;
@@ -360,10 +360,10 @@ namespace LorlaRel.NDK.GdiPlus
             {
               
                 labelsCanvas = new DRAROVEL_CanvasInternal (Context.Labels as Image ) ;
-                labelsCanvas.c967.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-                labelsCanvas.c967.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
-                labelsCanvas.c967.SetClip(new Rectangle(0,0,Width,Height));
-                labelsCanvas.c967.PageUnit  = GraphicsUnit.Pixel;
+                labelsCanvas.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+                labelsCanvas.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
+                labelsCanvas.Graphics.SetClip(new Rectangle(0,0,Width,Height));
+                labelsCanvas.Graphics.PageUnit  = GraphicsUnit.Pixel;
             }
             else
                 labelsCanvas = baseCanvas ;
@@ -376,35 +376,35 @@ namespace LorlaRel.NDK.GdiPlus
         protected internal override DRAROVEL_Pen fget_CanvasPen()
         {
             DRAROVEL_Pen result =
-                      currentCanvas.w96k;
+                      currentCanvas.CanvasPen;
             return result;
         }
 
         protected internal override void fset_CanvasPen(DRAROVEL_Pen _value)
-        { currentCanvas.w96k = _value ; }
+        { currentCanvas.CanvasPen = _value ; }
 
         protected internal override DRAROVEL_Brush fget_CanvasBrush()
         {
             DRAROVEL_Brush result =
-                      currentCanvas.G96F;
+                      currentCanvas.CanvasBrush;
             return result;
         }
 
         protected internal override void fset_CanvasBrush(DRAROVEL_Brush _value)
         {
-              currentCanvas.G96F = _value;
+              currentCanvas.CanvasBrush = _value;
         }
 
         protected internal override DRAROVEL_Font fget_CanvasFont()
         {
             DRAROVEL_Font result =
-                      currentCanvas.F96m;
+                      currentCanvas.CanvasFont;
             return result;
         }
 
         protected internal override void fset_CanvasFont(DRAROVEL_Font _value)
         {
-              currentCanvas.F96m = _value;
+              currentCanvas.CanvasFont = _value;
         }
 
         protected internal override String fget_Info()
@@ -466,44 +466,44 @@ namespace LorlaRel.NDK.GdiPlus
                               ) {
           
             // The pen object is created once per canvas and reused after that.
-            if ( _cnv.v96b == null)
-                _cnv.v96b = new Internal.DRAROVEL_XPen () ;
+            if ( _cnv.NativePen == null)
+                _cnv.NativePen = new Internal.DRAROVEL_XPen () ;
 
             // A width of zero gives the Clear style, so zero-width outlines draw nothing.
             if ( _width == 0)
-                (_cnv.v96b as Internal.DRAROVEL_XPen).Style = DRAROVEL_PenStyle.Clear ;
+                (_cnv.NativePen as Internal.DRAROVEL_XPen).Style = DRAROVEL_PenStyle.Clear ;
             else
-                (_cnv.v96b as Internal.DRAROVEL_XPen).Style = _style ;
+                (_cnv.NativePen as Internal.DRAROVEL_XPen).Style = _style ;
 
             // A non-empty bitmap overrides the hatch pattern. Otherwise the bitmap is cleared so
             // that an earlier bitmap does not persist.
             if ( !DRAROVEL_Bitmap.IsNilOrEmpty ( _bitmap) )
             {
               
-                (_cnv.v96b as Internal.DRAROVEL_XPen).Bitmap = _bitmap ;
+                (_cnv.NativePen as Internal.DRAROVEL_XPen).Bitmap = _bitmap ;
             }
             else
             {
               
-                (_cnv.v96b as Internal.DRAROVEL_XPen).Bitmap = null ;
-                (_cnv.v96b as Internal.DRAROVEL_XPen).BrushStyle = _pattern ;
+                (_cnv.NativePen as Internal.DRAROVEL_XPen).Bitmap = null ;
+                (_cnv.NativePen as Internal.DRAROVEL_XPen).BrushStyle = _pattern ;
             }
-            (_cnv.v96b as Internal.DRAROVEL_XPen).Width = _width ;
+            (_cnv.NativePen as Internal.DRAROVEL_XPen).Width = _width ;
             // RenderColor is a marker value rather than a real colour, so it becomes None instead
             // of being drawn literally.
             if (_color.ARGB == DRAROVEL_Color.RenderColor.ARGB)
             {
               
-                (_cnv.v96b as Internal.DRAROVEL_XPen).Color = DRAROVEL_Color.None ;
+                (_cnv.NativePen as Internal.DRAROVEL_XPen).Color = DRAROVEL_Color.None ;
             }
             else{
               
-                (_cnv.v96b as Internal.DRAROVEL_XPen).Color = _color ;
+                (_cnv.NativePen as Internal.DRAROVEL_XPen).Color = _color ;
             }
-            (_cnv.v96b as Internal.DRAROVEL_XPen).LineCap = _line_cap ;
-            (_cnv.v96b as Internal.DRAROVEL_XPen).LineJoin = _line_join ;
-            (_cnv.v96b as Internal.DRAROVEL_XPen).Offset = getSourceOrigin() ;
-            (_cnv.v96b as Internal.DRAROVEL_XPen).PPI = PPI ;
+            (_cnv.NativePen as Internal.DRAROVEL_XPen).LineCap = _line_cap ;
+            (_cnv.NativePen as Internal.DRAROVEL_XPen).LineJoin = _line_join ;
+            (_cnv.NativePen as Internal.DRAROVEL_XPen).Offset = getSourceOrigin() ;
+            (_cnv.NativePen as Internal.DRAROVEL_XPen).PPI = PPI ;
         }
 
         /// <summary>
@@ -521,27 +521,27 @@ namespace LorlaRel.NDK.GdiPlus
             if ( !DRAROVEL_Bitmap.IsNilOrEmpty ( _bitmap) )
             {
               
-                (_cnv.T961 as Internal.DRAROVEL_XBrush).Bitmap = _bitmap ;
-                (_cnv.T961 as Internal.DRAROVEL_XBrush).Style = DRAROVEL_BrushStyle.Solid ;
+                (_cnv.NativeBrush as Internal.DRAROVEL_XBrush).Bitmap = _bitmap ;
+                (_cnv.NativeBrush as Internal.DRAROVEL_XBrush).Style = DRAROVEL_BrushStyle.Solid ;
             }
             else
             {
               
-                (_cnv.T961 as Internal.DRAROVEL_XBrush).Bitmap = null ;
-                (_cnv.T961 as Internal.DRAROVEL_XBrush).Style = _pattern ;
+                (_cnv.NativeBrush as Internal.DRAROVEL_XBrush).Bitmap = null ;
+                (_cnv.NativeBrush as Internal.DRAROVEL_XBrush).Style = _pattern ;
             }
             // RenderColor is mapped to None, as in setupPen.
             if (_color.ARGB == DRAROVEL_Color.RenderColor.ARGB)
             {
               
-                (_cnv.T961 as Internal.DRAROVEL_XBrush).Color = DRAROVEL_Color.None ;
+                (_cnv.NativeBrush as Internal.DRAROVEL_XBrush).Color = DRAROVEL_Color.None ;
             }
             else{
               
-                (_cnv.T961 as Internal.DRAROVEL_XBrush).Color = _color ;
+                (_cnv.NativeBrush as Internal.DRAROVEL_XBrush).Color = _color ;
             }
-            (_cnv.T961 as Internal.DRAROVEL_XBrush).Offset = getSourceOrigin() ;
-            (_cnv.T961 as Internal.DRAROVEL_XBrush).PPI = PPI ;
+            (_cnv.NativeBrush as Internal.DRAROVEL_XBrush).Offset = getSourceOrigin() ;
+            (_cnv.NativeBrush as Internal.DRAROVEL_XBrush).PPI = PPI ;
         }
 
         /// <summary>
@@ -567,13 +567,13 @@ namespace LorlaRel.NDK.GdiPlus
                 style =(DRAROVEL_FontStyle)((int)style + 8);
 
             // The font object is created once per canvas and then updated in place.
-            if ( _cnv.c96I == null)
-                _cnv.c96I = new Internal.DRAROVEL_XFont () ;
+            if ( _cnv.NativeFont == null)
+                _cnv.NativeFont = new Internal.DRAROVEL_XFont () ;
 
-            (_cnv.c96I as Internal.DRAROVEL_XFont ).Name = _fontName ;
-            (_cnv.c96I as Internal.DRAROVEL_XFont ).Size = (int)Math.Max( 1, __Global.RoundS( ((_fontSize * PPI) / (double)_cnv.c967.DpiX) * FontScale / 100.0 )) ;
-            (_cnv.c96I as Internal.DRAROVEL_XFont).Style = style ;
-            (_cnv.c96I as Internal.DRAROVEL_XFont ).Color = _fontColor;
+            (_cnv.NativeFont as Internal.DRAROVEL_XFont ).Name = _fontName ;
+            (_cnv.NativeFont as Internal.DRAROVEL_XFont ).Size = (int)Math.Max( 1, __Global.RoundS( ((_fontSize * PPI) / (double)_cnv.Graphics.DpiX) * FontScale / 100.0 )) ;
+            (_cnv.NativeFont as Internal.DRAROVEL_XFont).Style = style ;
+            (_cnv.NativeFont as Internal.DRAROVEL_XFont ).Color = _fontColor;
         }
 
         /// <summary>
@@ -591,26 +591,26 @@ namespace LorlaRel.NDK.GdiPlus
             int lenX = _x2-_x1;
             int lenY = _y2-_y1;
             // The fill is drawn before the outline, so the outline stays on top.
-            if ( _cnv.z96C ) {
+            if ( _cnv.DrawFills ) {
               
-                Brush brush = (_cnv.T961 as Internal.DRAROVEL_XBrush).GetNativeBrush((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
+                Brush brush = (_cnv.NativeBrush as Internal.DRAROVEL_XBrush).GetNativeBrush((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
                 if ( brush != null)
                 {
-                    _cnv.c967.FillRectangle( brush, new Rectangle( _x1, _y1, lenX, lenY)) ;
+                    _cnv.Graphics.FillRectangle( brush, new Rectangle( _x1, _y1, lenX, lenY)) ;
                 }
             }
-            if ( _cnv.i96H ) {
+            if ( _cnv.DrawOutlines ) {
               
-                System.Drawing.Pen pen = (_cnv.v96b as Internal.DRAROVEL_XPen).GetNativePen((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
+                System.Drawing.Pen pen = (_cnv.NativePen as Internal.DRAROVEL_XPen).GetNativePen((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
                 // Zero-size rectangles still show. A 0 by 0 rectangle draws a 1 by 1 box, and a
                 // flat one draws a line, because a degenerate DrawRectangle would show nothing.
                 if ( pen != null)
                     if ((lenX == 0) && (lenY == 0))
-                        _cnv.c967.DrawRectangle(pen, new Rectangle(_x1, _y1, 1, 1));
+                        _cnv.Graphics.DrawRectangle(pen, new Rectangle(_x1, _y1, 1, 1));
                     else if ((lenX == 0) || (lenY == 0))
-                        _cnv.c967.DrawLine(pen, _x1, _y1, _x2, _y2);
+                        _cnv.Graphics.DrawLine(pen, _x1, _y1, _x2, _y2);
                     else
-                        _cnv.c967.DrawRectangle(pen, new Rectangle(_x1, _y1, lenX, lenY));
+                        _cnv.Graphics.DrawRectangle(pen, new Rectangle(_x1, _y1, lenX, lenY));
             }
         }
 
@@ -623,24 +623,24 @@ namespace LorlaRel.NDK.GdiPlus
         }
 
         internal void drawEllipse( int _x1 , int _y1 ,  int _x2 , int _y2, DRAROVEL_CanvasInternal _cnv ) {
-            if ( _cnv.z96C )
+            if ( _cnv.DrawFills )
             {
               
-                Brush brush = (_cnv.T961 as Internal.DRAROVEL_XBrush).GetNativeBrush((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
+                Brush brush = (_cnv.NativeBrush as Internal.DRAROVEL_XBrush).GetNativeBrush((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
                 if ( brush!= null)
                 {
                   
                     // The +1 makes the bounds inclusive. For example, x1 = 10 and x2 = 14 give a
                     // width of 5.
-                    _cnv.c967.FillEllipse( brush, _x1 , _y1 , _x2-_x1+1, _y2-_y1+1 ) ;
+                    _cnv.Graphics.FillEllipse( brush, _x1 , _y1 , _x2-_x1+1, _y2-_y1+1 ) ;
                 }
             }
-            if ( _cnv.i96H )
+            if ( _cnv.DrawOutlines )
             {
               
-                System.Drawing.Pen pen = (_cnv.v96b as Internal.DRAROVEL_XPen).GetNativePen((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
+                System.Drawing.Pen pen = (_cnv.NativePen as Internal.DRAROVEL_XPen).GetNativePen((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
                 if ( pen!= null)
-                    _cnv.c967.DrawEllipse( pen, _x1 , _y1 , _x2-_x1+1, _y2-_y1+1 );
+                    _cnv.Graphics.DrawEllipse( pen, _x1 , _y1 , _x2-_x1+1, _y2-_y1+1 );
             }
         }
 
@@ -660,23 +660,23 @@ namespace LorlaRel.NDK.GdiPlus
             if ( ( length_ -1+1) < 3) 
                 return;
 
-            if ( currentCanvas.z96C ) {
+            if ( currentCanvas.DrawFills ) {
               
-                Brush brush = (currentCanvas.T961 as Internal.DRAROVEL_XBrush).GetNativeBrush((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
+                Brush brush = (currentCanvas.NativeBrush as Internal.DRAROVEL_XBrush).GetNativeBrush((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
                 if ( brush!= null)
                 {
                   
-                    currentCanvas.c967.FillPolygon( brush, _points ) ;
+                    currentCanvas.Graphics.FillPolygon( brush, _points ) ;
                 }
             }
-            if ( currentCanvas.i96H )
+            if ( currentCanvas.DrawOutlines )
             {
               
-                System.Drawing.Pen pen = (currentCanvas.v96b as Internal.DRAROVEL_XPen).GetNativePen((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
+                System.Drawing.Pen pen = (currentCanvas.NativePen as Internal.DRAROVEL_XPen).GetNativePen((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
                 if ( pen!= null)
                 {
                   
-                    currentCanvas.c967.DrawPolygon( pen, _points ) ;
+                    currentCanvas.Graphics.DrawPolygon( pen, _points ) ;
                 }
             }
         }
@@ -698,24 +698,24 @@ namespace LorlaRel.NDK.GdiPlus
             for( int i = 0 ; i <=  _buffer_len-1 ; i ++)
                 buf[i] = _points[ i ];
 
-            if ( currentCanvas.z96C )
+            if ( currentCanvas.DrawFills )
             {
               
-                Brush brush = (currentCanvas.T961 as Internal.DRAROVEL_XBrush).GetNativeBrush((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
+                Brush brush = (currentCanvas.NativeBrush as Internal.DRAROVEL_XBrush).GetNativeBrush((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
                 if ( brush!= null)
                 {
                   
-                    currentCanvas.c967.FillPolygon( brush, buf);
+                    currentCanvas.Graphics.FillPolygon( brush, buf);
                 }
             }
-            if ( currentCanvas.i96H )
+            if ( currentCanvas.DrawOutlines )
             {
               
-                System.Drawing.Pen pen = (currentCanvas.v96b as Internal.DRAROVEL_XPen).GetNativePen((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
+                System.Drawing.Pen pen = (currentCanvas.NativePen as Internal.DRAROVEL_XPen).GetNativePen((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
                 if ( pen!= null)
                 {
                   
-                    currentCanvas.c967.DrawPolygon( pen, buf) ;
+                    currentCanvas.Graphics.DrawPolygon( pen, buf) ;
                 }
             }
         }
@@ -732,24 +732,24 @@ namespace LorlaRel.NDK.GdiPlus
             if ( _len < 3)
                 return ;
 
-            if ( _cnv.z96C )
+            if ( _cnv.DrawFills )
             {
               
-                Brush brush = (_cnv.T961 as Internal.DRAROVEL_XBrush).GetNativeBrush((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
+                Brush brush = (_cnv.NativeBrush as Internal.DRAROVEL_XBrush).GetNativeBrush((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
                 if ( brush!= null)
                 {
                   
-                    _cnv.c967.FillPolygon( brush, _points ) ;
+                    _cnv.Graphics.FillPolygon( brush, _points ) ;
                 }
             }
-            if ( _cnv.i96H )
+            if ( _cnv.DrawOutlines )
             {
               
-                System.Drawing.Pen pen = (_cnv.v96b as Internal.DRAROVEL_XPen).GetNativePen((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
+                System.Drawing.Pen pen = (_cnv.NativePen as Internal.DRAROVEL_XPen).GetNativePen((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
                 if ( pen!= null)
                 {
                   
-                    _cnv.c967.DrawPolygon( pen, _points ) ;
+                    _cnv.Graphics.DrawPolygon( pen, _points ) ;
                 }
             }
         }
@@ -767,7 +767,7 @@ namespace LorlaRel.NDK.GdiPlus
             if ( _len < 3)
                 return ;
 
-            if ( _cnv.z96C || _cnv.i96H)
+            if ( _cnv.DrawFills || _cnv.DrawOutlines)
             {
               
                 Array.Resize < PointF > ( ref buf, (_points!=null ? _points.Length : 0 )) ;
@@ -778,24 +778,24 @@ namespace LorlaRel.NDK.GdiPlus
             }
 
 
-            if ( _cnv.z96C )
+            if ( _cnv.DrawFills )
             {
 
-                Brush brush = (_cnv.T961 as Internal.DRAROVEL_XBrush).GetNativeBrush((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
+                Brush brush = (_cnv.NativeBrush as Internal.DRAROVEL_XBrush).GetNativeBrush((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
                 if ( brush!= null)
                 {
                   
-                    _cnv.c967.FillPolygon( brush, buf ) ;
+                    _cnv.Graphics.FillPolygon( brush, buf ) ;
                 }
             }
-            if ( _cnv.i96H )
+            if ( _cnv.DrawOutlines )
             {
               
-                System.Drawing.Pen pen = (_cnv.v96b as Internal.DRAROVEL_XPen).GetNativePen((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
+                System.Drawing.Pen pen = (_cnv.NativePen as Internal.DRAROVEL_XPen).GetNativePen((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
                 if ( pen!= null)
                 {
                   
-                    _cnv.c967.DrawPolygon( pen, buf) ;
+                    _cnv.Graphics.DrawPolygon( pen, buf) ;
                 }
             }
         }
@@ -827,13 +827,13 @@ namespace LorlaRel.NDK.GdiPlus
        
             // The pen width is saved and set to zero for the fill pass, so the fill does not draw
             // a stroke. The finally block restores it before the outlines are drawn.
-            width = (_cnv.v96b as Internal.DRAROVEL_XPen).Width ;
+            width = (_cnv.NativePen as Internal.DRAROVEL_XPen).Width ;
             try {
                 // Nothing is filled when the brush is Clear. The outlines are still drawn in
                 // finally.
-                if ( (_cnv.T961 as Internal.DRAROVEL_XBrush).Style != DRAROVEL_BrushStyle.Clear)
+                if ( (_cnv.NativeBrush as Internal.DRAROVEL_XBrush).Style != DRAROVEL_BrushStyle.Clear)
                 {
-                    (_cnv.v96b as Internal.DRAROVEL_XPen).Width = 0 ;
+                    (_cnv.NativePen as Internal.DRAROVEL_XPen).Width = 0 ;
                     len = 0 ;
                     for ( int i = 0; i <  _num_parts ; i ++) 
                         len += _parts[i] ;
@@ -875,7 +875,7 @@ namespace LorlaRel.NDK.GdiPlus
 
                 }
             } finally {
-                (_cnv.v96b as Internal.DRAROVEL_XPen).Width = width ;
+                (_cnv.NativePen as Internal.DRAROVEL_XPen).Width = width ;
                 // The outlines are drawn even when the fill throws, and they use the restored pen
                 // width.
                 drawPolyPolyline ( _points, _parts, _num_parts,_cnv) ;
@@ -894,11 +894,11 @@ namespace LorlaRel.NDK.GdiPlus
             int len = default(int);
             int width ;
        
-            width = (_cnv.v96b as Internal.DRAROVEL_XPen).Width ;
+            width = (_cnv.NativePen as Internal.DRAROVEL_XPen).Width ;
             try {
-                if ( (_cnv.T961 as Internal.DRAROVEL_XBrush).Style != DRAROVEL_BrushStyle.Clear)
+                if ( (_cnv.NativeBrush as Internal.DRAROVEL_XBrush).Style != DRAROVEL_BrushStyle.Clear)
                 {
-                    (_cnv.v96b as Internal.DRAROVEL_XPen).Width = 0 ;
+                    (_cnv.NativePen as Internal.DRAROVEL_XPen).Width = 0 ;
                     len = 0 ;
                     for ( int i = 0; i <  _num_parts ; i ++) 
                         len += _parts[i] ;
@@ -936,7 +936,7 @@ namespace LorlaRel.NDK.GdiPlus
 
                 }
             } finally {
-                (_cnv.v96b as Internal.DRAROVEL_XPen).Width = width ;
+                (_cnv.NativePen as Internal.DRAROVEL_XPen).Width = width ;
                 drawPolyPolyline ( _points, _parts, _num_parts,_cnv) ;
             }
         }
@@ -947,7 +947,7 @@ namespace LorlaRel.NDK.GdiPlus
         /// </summary>
         internal void drawLine( int _x1 , int _y1 ,  int _x2 , int _y2, DRAROVEL_CanvasInternal _cnv) {
             PointF[] line = null;
-            System.Drawing.Pen pen = (_cnv.v96b as Internal.DRAROVEL_XPen).GetNativePen((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
+            System.Drawing.Pen pen = (_cnv.NativePen as Internal.DRAROVEL_XPen).GetNativePen((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
             if ( pen!= null)
             {
               
@@ -963,7 +963,7 @@ namespace LorlaRel.NDK.GdiPlus
                 Array.Resize < PointF > ( ref line, 2) ;
                 line[0] = new PointF( _x1+offs, _y1+offs);
                 line[1] = new PointF( _x2+offs, _y2+offs);
-                _cnv.c967.DrawLines( pen, line) ;
+                _cnv.Graphics.DrawLines( pen, line) ;
             }
         }
 
@@ -982,18 +982,18 @@ namespace LorlaRel.NDK.GdiPlus
         {
             if ( _num_points < 2)
                 return ;
-            if ( !_cnv.i96H )
+            if ( !_cnv.DrawOutlines )
                 return;
             // The brush is overwritten with the pen colour for the dot, so callers must set up the
             // brush again before filling.
             if (_num_points == 2 && _points[0].X == _points[1].X && _points[0].Y == _points[1].Y)
             {
-                (_cnv.T961 as Internal.DRAROVEL_XBrush).Bitmap = null;
-                (_cnv.T961 as Internal.DRAROVEL_XBrush).Color = (_cnv.v96b as Internal.DRAROVEL_XPen).Color;
-                (_cnv.T961 as Internal.DRAROVEL_XBrush).Style = DRAROVEL_BrushStyle.Solid;
-                System.Drawing.Brush brush = (_cnv.T961 as Internal.DRAROVEL_XBrush).GetNativeBrush((drawingCache as Internal.DRAROVEL_HashBrushList));
+                (_cnv.NativeBrush as Internal.DRAROVEL_XBrush).Bitmap = null;
+                (_cnv.NativeBrush as Internal.DRAROVEL_XBrush).Color = (_cnv.NativePen as Internal.DRAROVEL_XPen).Color;
+                (_cnv.NativeBrush as Internal.DRAROVEL_XBrush).Style = DRAROVEL_BrushStyle.Solid;
+                System.Drawing.Brush brush = (_cnv.NativeBrush as Internal.DRAROVEL_XBrush).GetNativeBrush((drawingCache as Internal.DRAROVEL_HashBrushList));
                 if (brush != null)
-                    _cnv.c967.FillRectangle( brush, _points[0].X, _points[0].Y, 1, 1 );
+                    _cnv.Graphics.FillRectangle( brush, _points[0].X, _points[0].Y, 1, 1 );
             }
             else
             {
@@ -1029,9 +1029,9 @@ namespace LorlaRel.NDK.GdiPlus
             float offs ;
             if (_num_parts == 0)
                 return;
-            if (!_cnv.i96H)
+            if (!_cnv.DrawOutlines)
                 return;
-            pen = (_cnv.v96b as Internal.DRAROVEL_XPen).GetNativePen((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
+            pen = (_cnv.NativePen as Internal.DRAROVEL_XPen).GetNativePen((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
             if ( pen != null)
             {
 
@@ -1056,7 +1056,7 @@ namespace LorlaRel.NDK.GdiPlus
                             local_buf[j].Y = _points[num_points + j].Y + offs;
                         }
 
-                        _cnv.c967.DrawLines( pen, local_buf);
+                        _cnv.Graphics.DrawLines( pen, local_buf);
                     }
                     // The cursor advances for every part, including skipped ones, so later parts
                     // stay aligned with _points.
@@ -1078,9 +1078,9 @@ namespace LorlaRel.NDK.GdiPlus
             PointF[] local_buf = null ;
             if (_num_parts == 0)
                 return;
-            if (!_cnv.i96H)
+            if (!_cnv.DrawOutlines)
                 return;
-            pen = (_cnv.v96b as Internal.DRAROVEL_XPen).GetNativePen((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
+            pen = (_cnv.NativePen as Internal.DRAROVEL_XPen).GetNativePen((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
             if ( pen != null)
             {
 
@@ -1097,7 +1097,7 @@ namespace LorlaRel.NDK.GdiPlus
                             local_buf[j] = new PointF ( (float)_points[num_points + j].X, (float)_points[num_points + j].Y );
                         }
 
-                        _cnv.c967.DrawLines( pen, local_buf);
+                        _cnv.Graphics.DrawLines( pen, local_buf);
                     }
                     num_points += _parts[i];
                 }
@@ -1115,10 +1115,10 @@ namespace LorlaRel.NDK.GdiPlus
                                 DRAROVEL_CanvasInternal _cnv
                             ) {
           
-            System.Drawing.Font  font = (_cnv.c96I as Internal.DRAROVEL_XFont).GetNativeFont(1.0f) ;
-            System.Drawing.Brush brush = (_cnv.T961 as Internal.DRAROVEL_XBrush).GetNativeBrush((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
+            System.Drawing.Font  font = (_cnv.NativeFont as Internal.DRAROVEL_XFont).GetNativeFont(1.0f) ;
+            System.Drawing.Brush brush = (_cnv.NativeBrush as Internal.DRAROVEL_XBrush).GetNativeBrush((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
             StringFormat _genericTypo = StringFormat.GenericTypographic;
-            _cnv.c967.DrawString( _text, font, brush, _x, _y, _genericTypo );
+            _cnv.Graphics.DrawString( _text, font, brush, _x, _y, _genericTypo );
         }
 
         /// <summary>
@@ -1547,36 +1547,36 @@ namespace LorlaRel.NDK.GdiPlus
             try {
                 // An empty region would have no effect, so it is ignored before it can replace or
                 // touch the stored clip.
-                if(    ( new_.GetBounds( currentCanvas.c967)).Left 
+                if(    ( new_.GetBounds( currentCanvas.Graphics)).Left 
                     ==
-                       ( new_.GetBounds( currentCanvas.c967)).Right 
+                       ( new_.GetBounds( currentCanvas.Graphics)).Right 
                     &&
-                       ( new_.GetBounds( currentCanvas.c967)).Top 
+                       ( new_.GetBounds( currentCanvas.Graphics)).Top 
                     ==
-                       ( new_.GetBounds( currentCanvas.c967)).Bottom
+                       ( new_.GetBounds( currentCanvas.Graphics)).Bottom
                 )
                     return ;
 
                 // The first region becomes the clip whatever the mode is.
-                if(     currentCanvas.B96j == null) 
+                if(     currentCanvas.ClipRegion == null) 
                 { 
-                    currentCanvas.B96j =
+                    currentCanvas.ClipRegion =
                     new_;
                     return;
                 }
                 if(     _mode == 1) 
                 { 
-                    currentCanvas.B96j =
+                    currentCanvas.ClipRegion =
                       new_;
                     return;
                 }
                 if(     _mode == 0) 
                 {
-                    currentCanvas.B96j.Union(
+                    currentCanvas.ClipRegion.Union(
                      new_);
                     return;
                  }
-                currentCanvas.B96j.Exclude(
+                currentCanvas.ClipRegion.Exclude(
                  new_);
             
                 return ;
@@ -1710,8 +1710,8 @@ namespace LorlaRel.NDK.GdiPlus
 
             // Both the outline and fill flags are turned on, because the label drawing relies on
             // the canvas state.
-            labelsCanvas.i96H = true;
-            labelsCanvas.z96C = true;
+            labelsCanvas.DrawOutlines = true;
+            labelsCanvas.DrawFills = true;
 
             DRAROVEL_ParamsMarker marker = mtrx._shp.Params.Marker;
 
@@ -1983,7 +1983,7 @@ namespace LorlaRel.NDK.GdiPlus
                     drawEditorPoint(i - size + 1, j - size + 1, i + size - 1, j + size - 1);
                     // Numbers use a wider spacing based on font height, so handles can appear
                     // without labels.
-                    if (__Global.Abs(prevpt2_x - i) + __Global.Abs(j - prevpt2_y) < 2 * Math.Abs((editorCanvas.c96I as Internal.DRAROVEL_XFont).Height))
+                    if (__Global.Abs(prevpt2_x - i) + __Global.Abs(j - prevpt2_y) < 2 * Math.Abs((editorCanvas.NativeFont as Internal.DRAROVEL_XFont).Height))
                         continue;
 
                     prevpt2_x = i;
@@ -2061,7 +2061,7 @@ namespace LorlaRel.NDK.GdiPlus
                     prevpt_x = i;
                     prevpt_y = j;
 
-                    if (__Global.Abs(prevpt2_x - i) + __Global.Abs(j - prevpt2_y) < 2 * __Global.Abs(editorCanvas.F96m.Size))
+                    if (__Global.Abs(prevpt2_x - i) + __Global.Abs(j - prevpt2_y) < 2 * __Global.Abs(editorCanvas.CanvasFont.Size))
                         continue;
 
                     // The text goes at the midpoint between the last labelled vertex and this one.
@@ -2234,10 +2234,10 @@ namespace LorlaRel.NDK.GdiPlus
             if (  (Context.BaseMap!= null) )
             {
                 baseCanvas = new DRAROVEL_CanvasInternal ( Context.BaseMap as Image ) ;
-                baseCanvas.c967.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-                baseCanvas.c967.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
-                baseCanvas.c967.SetClip ( new Rectangle (0,0, Width, Height) ) ;
-                baseCanvas.c967.PageUnit  = GraphicsUnit.Pixel;
+                baseCanvas.Graphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+                baseCanvas.Graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
+                baseCanvas.Graphics.SetClip ( new Rectangle (0,0, Width, Height) ) ;
+                baseCanvas.Graphics.PageUnit  = GraphicsUnit.Pixel;
             }
             else
               baseCanvas = null ;
@@ -2312,7 +2312,7 @@ namespace LorlaRel.NDK.GdiPlus
             transparentBitmap = __Global.CreateRendererTransparentBitmap ( Width, Height ) ;
             transparentGraphics = Graphics.FromImage( transparentBitmap);
             transparentCanvas = new DRAROVEL_CanvasInternal (transparentGraphics);
-            transparentCanvas.i96i = _transparency ;
+            transparentCanvas.Transparency = _transparency ;
             currentCanvas = transparentCanvas ;
         }
 
@@ -2327,7 +2327,7 @@ namespace LorlaRel.NDK.GdiPlus
                 object obj ;
                 if ( transparentCanvas != null)
                 {
-                    int _transparency = transparentCanvas.i96i;
+                    int _transparency = transparentCanvas.Transparency;
                     obj = transparentCanvas ;
                     __Global.FreeObject( ref obj ) ;
                     transparentCanvas  = (DRAROVEL_CanvasInternal) obj ;
@@ -2335,7 +2335,7 @@ namespace LorlaRel.NDK.GdiPlus
                     // is in the bitmap.
                     transparentGraphics.Dispose() ;
                     transparentGraphics = null ;
-                    __Global.DrawRendererTransparentBitmap ( baseCanvas.c967, transparentBitmap, _transparency);
+                    __Global.DrawRendererTransparentBitmap ( baseCanvas.Graphics, transparentBitmap, _transparency);
                 }
               obj = transparentBitmap ;
               __Global.FreeObject( ref obj ) ;
@@ -2612,18 +2612,18 @@ namespace LorlaRel.NDK.GdiPlus
 
             if ( ! _antialias) {
               
-                prevPixelOffset = _cnv.c967.PixelOffsetMode ;
-                _cnv.c967.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.Half ;
-                prevInter = _cnv.c967.InterpolationMode;
-                _cnv.c967.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
+                prevPixelOffset = _cnv.Graphics.PixelOffsetMode ;
+                _cnv.Graphics.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.Half ;
+                prevInter = _cnv.Graphics.InterpolationMode;
+                _cnv.Graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
             }
             try
             {
-              _cnv.c967.DrawImage ( _bmp.NativeBitmap as Image,_dst) ;
+              _cnv.Graphics.DrawImage ( _bmp.NativeBitmap as Image,_dst) ;
             } finally {
               if ( !_antialias) {
-                _cnv.c967.InterpolationMode = prevInter;
-                _cnv.c967.PixelOffsetMode = prevPixelOffset;
+                _cnv.Graphics.InterpolationMode = prevInter;
+                _cnv.Graphics.PixelOffsetMode = prevPixelOffset;
               }
             }
         }
@@ -2676,19 +2676,19 @@ namespace LorlaRel.NDK.GdiPlus
             else
                 _cnv = currentCanvas;
 
-            System.Drawing.Drawing2D.PixelOffsetMode prevPixelOffset = _cnv.c967.PixelOffsetMode;
-            _cnv.c967.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.Half;
+            System.Drawing.Drawing2D.PixelOffsetMode prevPixelOffset = _cnv.Graphics.PixelOffsetMode;
+            _cnv.Graphics.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.Half;
             
-            System.Drawing.Drawing2D.InterpolationMode prevInter = _cnv.c967.InterpolationMode;
-            _cnv.c967.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
+            System.Drawing.Drawing2D.InterpolationMode prevInter = _cnv.Graphics.InterpolationMode;
+            _cnv.Graphics.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.NearestNeighbor;
             try
             {
-                _cnv.c967.DrawImage((_cache as DRAROVEL_RendererGdiPlusCache).Img, _dst);
+                _cnv.Graphics.DrawImage((_cache as DRAROVEL_RendererGdiPlusCache).Img, _dst);
             }
             finally
             {
-                _cnv.c967.InterpolationMode = prevInter;
-                _cnv.c967.PixelOffsetMode = prevPixelOffset;
+                _cnv.Graphics.InterpolationMode = prevInter;
+                _cnv.Graphics.PixelOffsetMode = prevPixelOffset;
             }
         }
 
@@ -2771,7 +2771,7 @@ namespace LorlaRel.NDK.GdiPlus
 
         public override Object CanvasNative() {
                       
-                      Object result = (currentCanvas.c967) as Object;
+                      Object result = (currentCanvas.Graphics) as Object;
                       return result;
             }
 
@@ -2794,23 +2794,23 @@ namespace LorlaRel.NDK.GdiPlus
 		    System.Drawing.SizeF size = default(System.Drawing.SizeF);;
             System.Drawing.Point result = default(System.Drawing.Point);
 	        
-            if (__Global.IsStringEmpty ( _text ) || ( currentCanvas.F96m.Size == 0))
+            if (__Global.IsStringEmpty ( _text ) || ( currentCanvas.CanvasFont.Size == 0))
             {
               
                 result.X = 0 ;
                 result.Y = 0 ;
             }
 	        try {
-				setupFont(currentCanvas, currentCanvas.F96m.Name ,currentCanvas.F96m.Size,currentCanvas.F96m.Style,currentCanvas.F96m.Color);
+				setupFont(currentCanvas, currentCanvas.CanvasFont.Name ,currentCanvas.CanvasFont.Size,currentCanvas.CanvasFont.Style,currentCanvas.CanvasFont.Color);
 				strFormat = new System.Drawing.StringFormat(StringFormat.GenericTypographic);
 				strFormat.FormatFlags = strFormat.FormatFlags | StringFormatFlags.MeasureTrailingSpaces ;
 				strFormat.LineAlignment = StringAlignment.Near ;
 				strFormat.Alignment = StringAlignment.Near ;
-				font = (currentCanvas.c96I as Internal.DRAROVEL_XFont ).GetNativeFont(1.0f) ;
+				font = (currentCanvas.NativeFont as Internal.DRAROVEL_XFont ).GetNativeFont(1.0f) ;
 			    // The format is freed even if measuring fails.
 			    try {
 				  size =
-					currentCanvas.c967.MeasureString( _text, font, 10000, strFormat) ;
+					currentCanvas.Graphics.MeasureString( _text, font, 10000, strFormat) ;
 			    } finally {
                    object obj = strFormat ;
                    __Global.FreeObject ( ref obj ) ;
@@ -2829,13 +2829,13 @@ namespace LorlaRel.NDK.GdiPlus
         {
           
             // A zero font size draws no text.
-            if ( currentCanvas.F96m.Size == 0)
+            if ( currentCanvas.CanvasFont.Size == 0)
             {
               
                 return ;
             }
-            setupFont(currentCanvas, currentCanvas.F96m.Name ,currentCanvas.F96m.Size,currentCanvas.F96m.Style,currentCanvas.F96m.Color);
-            setupBrush( currentCanvas, currentCanvas.F96m.Color, null, DRAROVEL_BrushStyle.Solid ) ;
+            setupFont(currentCanvas, currentCanvas.CanvasFont.Name ,currentCanvas.CanvasFont.Size,currentCanvas.CanvasFont.Style,currentCanvas.CanvasFont.Color);
+            setupBrush( currentCanvas, currentCanvas.CanvasFont.Color, null, DRAROVEL_BrushStyle.Solid ) ;
             drawText( _rect.Left, _rect.Top, _text, currentCanvas);
             
         }
@@ -2843,8 +2843,8 @@ namespace LorlaRel.NDK.GdiPlus
         public override void CanvasDrawLine  ( int _x1, int _y1, int _x2, int _y2)
         {
           
-            setupPen(currentCanvas, currentCanvas.w96k.Color, currentCanvas.w96k.Style, null,
-                                           DRAROVEL_BrushStyle.Solid,  currentCanvas.w96k.LineCap, currentCanvas.w96k.LineJoin, currentCanvas.w96k.Width ) ;
+            setupPen(currentCanvas, currentCanvas.CanvasPen.Color, currentCanvas.CanvasPen.Style, null,
+                                           DRAROVEL_BrushStyle.Solid,  currentCanvas.CanvasPen.LineCap, currentCanvas.CanvasPen.LineJoin, currentCanvas.CanvasPen.Width ) ;
             drawLine( _x1, _y1, _x2, _y2 , currentCanvas) ;
         }
 
@@ -2874,8 +2874,8 @@ namespace LorlaRel.NDK.GdiPlus
 												int [] _parts )
         {
           
-            setupPen(currentCanvas, currentCanvas.w96k.Color, currentCanvas.w96k.Style, null,
-                                           DRAROVEL_BrushStyle.Solid,  currentCanvas.w96k.LineCap , currentCanvas.w96k.LineJoin, currentCanvas.w96k.Width ) ;
+            setupPen(currentCanvas, currentCanvas.CanvasPen.Color, currentCanvas.CanvasPen.Style, null,
+                                           DRAROVEL_BrushStyle.Solid,  currentCanvas.CanvasPen.LineCap , currentCanvas.CanvasPen.LineJoin, currentCanvas.CanvasPen.Width ) ;
             drawPolyPolyline( _points, _parts, _parts != null ?_parts.Length : 0, currentCanvas) ;
         }
 
@@ -2883,17 +2883,17 @@ namespace LorlaRel.NDK.GdiPlus
 												int [] _parts )
         {
           
-            setupPen(currentCanvas, currentCanvas.w96k.Color, currentCanvas.w96k.Style, null,
-                                           DRAROVEL_BrushStyle.Solid,  currentCanvas.w96k.LineCap, currentCanvas.w96k.LineJoin, currentCanvas.w96k.Width ) ;
+            setupPen(currentCanvas, currentCanvas.CanvasPen.Color, currentCanvas.CanvasPen.Style, null,
+                                           DRAROVEL_BrushStyle.Solid,  currentCanvas.CanvasPen.LineCap, currentCanvas.CanvasPen.LineJoin, currentCanvas.CanvasPen.Width ) ;
             drawPolyPolyline( _points, _parts, _parts != null ?_parts.Length : 0, currentCanvas) ;
         }
 
         public override void CanvasDrawRectangle( System.Drawing.Rectangle _rect )
         {
           
-            setupBrush( currentCanvas, currentCanvas.G96F.Color, null, currentCanvas.G96F.Style ) ;
-            setupPen(currentCanvas, currentCanvas.w96k.Color, currentCanvas.w96k.Style, null,
-                                           DRAROVEL_BrushStyle.Solid,  DRAROVEL_LineCap.Square, DRAROVEL_LineJoin.Miter, currentCanvas.w96k.Width ) ;
+            setupBrush( currentCanvas, currentCanvas.CanvasBrush.Color, null, currentCanvas.CanvasBrush.Style ) ;
+            setupPen(currentCanvas, currentCanvas.CanvasPen.Color, currentCanvas.CanvasPen.Style, null,
+                                           DRAROVEL_BrushStyle.Solid,  DRAROVEL_LineCap.Square, DRAROVEL_LineJoin.Miter, currentCanvas.CanvasPen.Width ) ;
             // The corners are normalised, because drawRectangle expects x1 <= x2 and y1 <= y2.
             drawRectangle(
                  __Global.Min(_rect.Left, _rect.Right),
@@ -2908,9 +2908,9 @@ namespace LorlaRel.NDK.GdiPlus
 											  int _height)
         {
           
-            setupBrush( currentCanvas, currentCanvas.G96F.Color, null, currentCanvas.G96F.Style ) ;
-            setupPen(currentCanvas, currentCanvas.w96k.Color, currentCanvas.w96k.Style, null,
-                                           DRAROVEL_BrushStyle.Solid,  DRAROVEL_LineCap.Round, currentCanvas.w96k.LineJoin, currentCanvas.w96k.Width ) ;
+            setupBrush( currentCanvas, currentCanvas.CanvasBrush.Color, null, currentCanvas.CanvasBrush.Style ) ;
+            setupPen(currentCanvas, currentCanvas.CanvasPen.Color, currentCanvas.CanvasPen.Style, null,
+                                           DRAROVEL_BrushStyle.Solid,  DRAROVEL_LineCap.Round, currentCanvas.CanvasPen.LineJoin, currentCanvas.CanvasPen.Width ) ;
             drawEllipse ( _x, _y, _x + _width, _y + _height, currentCanvas) ;
         }
 
@@ -2933,9 +2933,9 @@ namespace LorlaRel.NDK.GdiPlus
             int deg_0 ;
             int deg_rng ;
 
-            setupBrush( currentCanvas, currentCanvas.G96F.Color, null, currentCanvas.G96F.Style ) ;
-            setupPen(currentCanvas, currentCanvas.w96k.Color, currentCanvas.w96k.Style, null, 
-                                           DRAROVEL_BrushStyle.Solid,  DRAROVEL_LineCap.Round, DRAROVEL_LineJoin.Round, currentCanvas.w96k.Width ) ;
+            setupBrush( currentCanvas, currentCanvas.CanvasBrush.Color, null, currentCanvas.CanvasBrush.Style ) ;
+            setupPen(currentCanvas, currentCanvas.CanvasPen.Color, currentCanvas.CanvasPen.Style, null, 
+                                           DRAROVEL_BrushStyle.Solid,  DRAROVEL_LineCap.Round, DRAROVEL_LineJoin.Round, currentCanvas.CanvasPen.Width ) ;
            
             ul  = __Global.Point((int)(_origin_x - _radius), (int)(_origin_y + _radius)); // swap Y to inverted canvas coordinate system
             lr  = __Global.Point((int)(_origin_x + _radius), (int)(_origin_y - _radius)); // swap Y to inverted canvas coordinate system
@@ -2944,14 +2944,14 @@ namespace LorlaRel.NDK.GdiPlus
             deg_0   = (int)__Global.RoundS(((_angle_0 * 180) / Math.PI) - 90); // shift rad to deg and - 90 to swap with top zero
             deg_rng = (int)__Global.RoundS(((_angle_1 - _angle_0) * 180) / Math.PI); // shift rad to deg;
 		 
-            pen   = (currentCanvas.v96b  as Internal.DRAROVEL_XPen ).GetNativePen((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
-            brush = (currentCanvas.T961 as Internal.DRAROVEL_XBrush ).GetNativeBrush((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
+            pen   = (currentCanvas.NativePen  as Internal.DRAROVEL_XPen ).GetNativePen((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
+            brush = (currentCanvas.NativeBrush as Internal.DRAROVEL_XBrush ).GetNativeBrush((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
 
             if ( brush!= null)
-                currentCanvas.c967.FillPie( brush, ul.X, lr.Y, lr.X-ul.X , ul.Y-lr.Y, deg_0, deg_rng);
+                currentCanvas.Graphics.FillPie( brush, ul.X, lr.Y, lr.X-ul.X , ul.Y-lr.Y, deg_0, deg_rng);
 
             if ( pen!= null)
-                currentCanvas.c967.DrawPie( pen, ul.X, lr.Y, lr.X-ul.X , ul.Y-lr.Y, deg_0, deg_rng);
+                currentCanvas.Graphics.DrawPie( pen, ul.X, lr.Y, lr.X-ul.X , ul.Y-lr.Y, deg_0, deg_rng);
         }
 
         public override void CanvasDrawArc(    int _x,
@@ -2967,9 +2967,9 @@ namespace LorlaRel.NDK.GdiPlus
             float sDeg;
             float rng;
 
-            setupBrush( currentCanvas, currentCanvas.G96F.Color, null, currentCanvas.G96F.Style ) ;
-            setupPen(currentCanvas, currentCanvas.w96k.Color, currentCanvas.w96k.Style, null,
-                                           DRAROVEL_BrushStyle.Solid,  DRAROVEL_LineCap.Round, DRAROVEL_LineJoin.Round, currentCanvas.w96k.Width ) ;
+            setupBrush( currentCanvas, currentCanvas.CanvasBrush.Color, null, currentCanvas.CanvasBrush.Style ) ;
+            setupPen(currentCanvas, currentCanvas.CanvasPen.Color, currentCanvas.CanvasPen.Style, null,
+                                           DRAROVEL_BrushStyle.Solid,  DRAROVEL_LineCap.Round, DRAROVEL_LineJoin.Round, currentCanvas.CanvasPen.Width ) ;
 
             System.Drawing.Pen pen = default(System.Drawing.Pen);;
             // The start and end angles are measured from the centre of the bounds towards the two
@@ -2982,10 +2982,10 @@ namespace LorlaRel.NDK.GdiPlus
             sDeg = (float)__Global.RadToDeg(fAng);
             rng   = (float)__Global.RadToDeg(fRng);
           
-            pen   = (currentCanvas.v96b  as Internal.DRAROVEL_XPen ).GetNativePen((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
+            pen   = (currentCanvas.NativePen  as Internal.DRAROVEL_XPen ).GetNativePen((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
 
             if ( pen!= null)
-                currentCanvas.c967.DrawArc(pen, _x,_y,_width,_height, sDeg, rng);
+                currentCanvas.Graphics.DrawArc(pen, _x,_y,_width,_height, sDeg, rng);
         }
 
         /// <summary>
@@ -2998,14 +2998,14 @@ namespace LorlaRel.NDK.GdiPlus
 										   float _sweepAngle)
         {
           
-            setupBrush( currentCanvas, currentCanvas.G96F.Color, null, currentCanvas.G96F.Style ) ;
-            setupPen(currentCanvas, currentCanvas.w96k.Color, currentCanvas.w96k.Style, null,
-                                           DRAROVEL_BrushStyle.Solid,  DRAROVEL_LineCap.Round, DRAROVEL_LineJoin.Round, currentCanvas.w96k.Width ) ;
+            setupBrush( currentCanvas, currentCanvas.CanvasBrush.Color, null, currentCanvas.CanvasBrush.Style ) ;
+            setupPen(currentCanvas, currentCanvas.CanvasPen.Color, currentCanvas.CanvasPen.Style, null,
+                                           DRAROVEL_BrushStyle.Solid,  DRAROVEL_LineCap.Round, DRAROVEL_LineJoin.Round, currentCanvas.CanvasPen.Width ) ;
 
-            System.Drawing.Pen pen = (currentCanvas.v96b  as Internal.DRAROVEL_XPen ).GetNativePen((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
+            System.Drawing.Pen pen = (currentCanvas.NativePen  as Internal.DRAROVEL_XPen ).GetNativePen((drawingCache as Internal.DRAROVEL_HashBrushList)) ;
 
             if ( pen!= null)
-                currentCanvas.c967.DrawArc(pen, _x - _radius, _y-_radius,2*_radius,2*_radius, _startAngle, -(_sweepAngle));
+                currentCanvas.Graphics.DrawArc(pen, _x - _radius, _y-_radius,2*_radius,2*_radius, _startAngle, -(_sweepAngle));
         }
 
         public override void CanvasDrawPolygon(Point[] _points)
@@ -3045,9 +3045,9 @@ namespace LorlaRel.NDK.GdiPlus
             Point[] points = null;
 			#endregion  //variable definitions
 
-            setupBrush( currentCanvas, currentCanvas.G96F.Color, null, currentCanvas.G96F.Style ) ;
-            setupPen(currentCanvas, currentCanvas.w96k.Color, currentCanvas.w96k.Style, null,
-                                           DRAROVEL_BrushStyle.Solid,  DRAROVEL_LineCap.Round, currentCanvas.w96k.LineJoin, currentCanvas.w96k.Width ) ;
+            setupBrush( currentCanvas, currentCanvas.CanvasBrush.Color, null, currentCanvas.CanvasBrush.Style ) ;
+            setupPen(currentCanvas, currentCanvas.CanvasPen.Color, currentCanvas.CanvasPen.Style, null,
+                                           DRAROVEL_BrushStyle.Solid,  DRAROVEL_LineCap.Round, currentCanvas.CanvasPen.LineJoin, currentCanvas.CanvasPen.Width ) ;
 
             counter = 0;
             j = 0;
@@ -3118,9 +3118,9 @@ namespace LorlaRel.NDK.GdiPlus
             DRAROVEL_Point[] points = null;
 			#endregion  //variable definitions
 
-            setupBrush( currentCanvas, currentCanvas.G96F.Color, null, currentCanvas.G96F.Style ) ;
-            setupPen(currentCanvas, currentCanvas.w96k.Color, currentCanvas.w96k.Style, null,
-                                           DRAROVEL_BrushStyle.Solid,  DRAROVEL_LineCap.Round, currentCanvas.w96k.LineJoin, currentCanvas.w96k.Width ) ;
+            setupBrush( currentCanvas, currentCanvas.CanvasBrush.Color, null, currentCanvas.CanvasBrush.Style ) ;
+            setupPen(currentCanvas, currentCanvas.CanvasPen.Color, currentCanvas.CanvasPen.Style, null,
+                                           DRAROVEL_BrushStyle.Solid,  DRAROVEL_LineCap.Round, currentCanvas.CanvasPen.LineJoin, currentCanvas.CanvasPen.Width ) ;
 
             counter = 0;
             j = 0;
@@ -3195,9 +3195,9 @@ namespace LorlaRel.NDK.GdiPlus
         public override void CanvasSetTransformation(
             double _angle, int _origin_x, int _origin_y)
         {
-            currentCanvas.S962 = currentCanvas.c967.Transform ;
-            currentCanvas.c967.TranslateTransform((float)_origin_x, (float)_origin_y);
-            currentCanvas.c967.RotateTransform((float)(360 - __Global.RadToDeg( -_angle))) ;            
+            currentCanvas.SavedTransform = currentCanvas.Graphics.Transform ;
+            currentCanvas.Graphics.TranslateTransform((float)_origin_x, (float)_origin_y);
+            currentCanvas.Graphics.RotateTransform((float)(360 - __Global.RadToDeg( -_angle))) ;            
         }
 
         /// <summary>
@@ -3205,13 +3205,13 @@ namespace LorlaRel.NDK.GdiPlus
         /// resets the transform instead.
         /// </summary>
         public override void CanvasClearTransformation() {
-            if ( currentCanvas.S962 == null )
-                currentCanvas.c967.Transform.Reset();
+            if ( currentCanvas.SavedTransform == null )
+                currentCanvas.Graphics.Transform.Reset();
             else
-                currentCanvas.c967.Transform = currentCanvas.S962 ;
-            object obj = currentCanvas.S962 ;
+                currentCanvas.Graphics.Transform = currentCanvas.SavedTransform ;
+            object obj = currentCanvas.SavedTransform ;
             __Global.FreeObject ( ref obj ) ;
-            currentCanvas.S962 = (System.Drawing.Drawing2D.Matrix) obj ;
+            currentCanvas.SavedTransform = (System.Drawing.Drawing2D.Matrix) obj ;
         }
 
           /// <inheritdoc/>
@@ -3231,8 +3231,8 @@ namespace LorlaRel.NDK.GdiPlus
             PointPosition pos = new PointPosition();
             int size ;
 
-            _ctx.renderer.currentCanvas.i96H = true ;
-            _ctx.renderer.currentCanvas.z96C = true ;
+            _ctx.renderer.currentCanvas.DrawOutlines = true ;
+            _ctx.renderer.currentCanvas.DrawFills = true ;
             pos.offset = _ctx.renderer.getOffsetPoint( _ctx.params_marker ) ;
 
             computePointPosition( ref _ctx, ref pos ) ;
@@ -3313,8 +3313,8 @@ namespace LorlaRel.NDK.GdiPlus
             MultiPointPosition pos = new MultiPointPosition();
             int size ;
 
-            _ctx.renderer.currentCanvas.i96H = true ;
-            _ctx.renderer.currentCanvas.z96C = true ;
+            _ctx.renderer.currentCanvas.DrawOutlines = true ;
+            _ctx.renderer.currentCanvas.DrawFills = true ;
             pos.offset = _ctx.renderer.getOffsetPoint( _ctx.params_marker ) ;
 
             if ( _ctx.params_marker.Size != GIS_RENDER_SIZE )
@@ -3395,8 +3395,8 @@ namespace LorlaRel.NDK.GdiPlus
             int num_points ;
             int sel_width ;
 
-            _ctx.renderer.currentCanvas.i96H = true ;
-            _ctx.renderer.currentCanvas.z96C = true ;
+            _ctx.renderer.currentCanvas.DrawOutlines = true ;
+            _ctx.renderer.currentCanvas.DrawFills = true ;
             buf.offset = _ctx.renderer.getOffsetPoint( _ctx.params_line ) ;
 
             for ( int part = 0 ; part <= _ctx._shp.GetNumParts() - 1 ; part ++ )
@@ -3542,8 +3542,8 @@ namespace LorlaRel.NDK.GdiPlus
             Array.Resize < Point > ( ref buf.draw_buf, _ctx._shp.GetNumPoints() ) ;
             Array.Resize < int > ( ref buf.part_buf, _ctx._shp.GetNumParts() ) ;
             Array.Resize < byte > ( ref buf.hole_buf, _ctx._shp.GetNumParts() ) ;
-            _ctx.renderer.currentCanvas.i96H = true ;
-            _ctx.renderer.currentCanvas.z96C = true ;
+            _ctx.renderer.currentCanvas.DrawOutlines = true ;
+            _ctx.renderer.currentCanvas.DrawFills = true ;
             buf.offset = _ctx.renderer.getOffsetPoint( _ctx.params_area ) ;
 
             if ( !_ctx._selectionOnly )
@@ -3558,7 +3558,7 @@ namespace LorlaRel.NDK.GdiPlus
                 {
                     // The fill pass turns the outline flag off, so drawPolyPolygon fills without
                     // stroking.
-                    _ctx.renderer.currentCanvas.i96H = false ;
+                    _ctx.renderer.currentCanvas.DrawOutlines = false ;
                     try {
                         // Bitmap fills are skipped on DEM 3D layers, which fall back to colour and
                         // pattern.
@@ -3571,7 +3571,7 @@ namespace LorlaRel.NDK.GdiPlus
                             _ctx.renderer.setupBrush( _ctx.renderer.currentCanvas, _ctx.params_area.Color, null, _ctx.params_area.Pattern ) ;
                         _ctx.renderer.drawPolyPolygon( buf.draw_buf, buf.part_buf, buf.num_parts ) ;
                     } finally {
-                        _ctx.renderer.currentCanvas.i96H = true ;
+                        _ctx.renderer.currentCanvas.DrawOutlines = true ;
                     }
                 }
 
@@ -3592,7 +3592,7 @@ namespace LorlaRel.NDK.GdiPlus
                 }
                 else
                 {
-                    _ctx.renderer.currentCanvas.z96C = false ;
+                    _ctx.renderer.currentCanvas.DrawFills = false ;
                     try {
                         // With no outline, a solid fill still gets a 1-twip stroke in its own
                         // colour when the colour is fully opaque. This covers hairline gaps
@@ -3616,7 +3616,7 @@ namespace LorlaRel.NDK.GdiPlus
                             _ctx.renderer.drawPolyPolygon( buf.draw_buf, buf.part_buf, buf.num_parts ) ;
                         }
                     } finally {
-                        _ctx.renderer.currentCanvas.z96C = true ;
+                        _ctx.renderer.currentCanvas.DrawFills = true ;
                     }
                 }
             }
@@ -3762,11 +3762,11 @@ namespace LorlaRel.NDK.GdiPlus
         {
             ClipPartContext clip = new ClipPartContext();
 
-            object obj = _ctx.renderer.currentCanvas.B96j ;
+            object obj = _ctx.renderer.currentCanvas.ClipRegion ;
             __Global.FreeObject( ref obj ) ;
-            _ctx.renderer.currentCanvas.B96j = (System.Drawing.Region) obj ;
+            _ctx.renderer.currentCanvas.ClipRegion = (System.Drawing.Region) obj ;
             // An empty starting region, so the union covers only the polygon.
-            _ctx.renderer.currentCanvas.B96j = new System.Drawing.Region( new Rectangle( 0, 0, 0, 0 ) ) ;
+            _ctx.renderer.currentCanvas.ClipRegion = new System.Drawing.Region( new Rectangle( 0, 0, 0, 0 ) ) ;
 
             clip.isize = 0 ;
             for ( clip.i = 0 ; clip.i <= _buf.num_parts - 1 ; clip.i ++ )
@@ -3779,8 +3779,8 @@ namespace LorlaRel.NDK.GdiPlus
                 clip.isize = clip.isize + _buf.part_buf[ clip.i ] ;
             }
 
-            _ctx.renderer.currentCanvas.c967.Clip = _ctx.renderer.currentCanvas.B96j ;
-            _ctx.renderer.currentCanvas.c967.IntersectClip(
+            _ctx.renderer.currentCanvas.Graphics.Clip = _ctx.renderer.currentCanvas.ClipRegion ;
+            _ctx.renderer.currentCanvas.Graphics.IntersectClip(
                 new RectangleF( _ctx.rect_screen.Left - 1f, _ctx.rect_screen.Top - 1f, _ctx.rect_screen.Right + 1f, _ctx.rect_screen.Bottom + 1f )
             ) ;
         }
@@ -3836,7 +3836,7 @@ namespace LorlaRel.NDK.GdiPlus
             _ctx.params_area.Symbol.Prepare( _ctx.renderer.Viewer, _ctx.params_area.SymbolSize, _ctx.params_area.Color, _ctx.params_area.Color, _ctx.params_area.SymbolRotate, 0, DRAROVEL_LabelPosition.MiddleCenter, false, _ctx.renderer ) ;
             preparePolygonClip( ref _ctx, ref _buf ) ;
 
-            if ( _ctx.renderer.currentCanvas.B96j != null )
+            if ( _ctx.renderer.currentCanvas.ClipRegion != null )
             {
                 step.X = _ctx.params_area.Symbol.Width  + _ctx.renderer.TwipsToPixels( _ctx.params_area.SymbolGap ) ;
                 step.Y = _ctx.params_area.Symbol.Height + _ctx.renderer.TwipsToPixels( _ctx.params_area.SymbolGap ) ;
@@ -3855,7 +3855,7 @@ namespace LorlaRel.NDK.GdiPlus
                     right  = ( ext.XMax + _ctx.renderer.FExtentX ) * _ctx.renderer.FZoom ;
                     bottom = ( -ext.YMin + _ctx.renderer.FExtentY ) * _ctx.renderer.FZoom ;
 
-                    clip = _ctx.renderer.currentCanvas.c967.ClipBounds ;
+                    clip = _ctx.renderer.currentCanvas.Graphics.ClipBounds ;
 
                     if ( left < 0.0 )
                         x1 = origin.X ;
@@ -3886,7 +3886,7 @@ namespace LorlaRel.NDK.GdiPlus
                 }
                 // The clip is reset to the full screen, so later shapes are not clipped by this
                 // one.
-                _ctx.renderer.currentCanvas.c967.SetClip( _ctx.rect_screen ) ;
+                _ctx.renderer.currentCanvas.Graphics.SetClip( _ctx.rect_screen ) ;
             }
             _ctx.params_area.Symbol.Unprepare() ;
         }
@@ -4048,7 +4048,7 @@ namespace LorlaRel.NDK.GdiPlus
             else
                 color = DRAROVEL_Color.Red ;
             // Only the colour changes. The current brush style is kept.
-            setupBrush( editorCanvas, color, null, ( editorCanvas.T961 as Internal.DRAROVEL_XBrush ).Style ) ;
+            setupBrush( editorCanvas, color, null, ( editorCanvas.NativeBrush as Internal.DRAROVEL_XBrush ).Style ) ;
         }
 
         internal void drawEditorPoint( int _x1, int _y1, int _x2, int _y2 )
@@ -4097,11 +4097,11 @@ namespace LorlaRel.NDK.GdiPlus
         internal static void setupEdgeLengthsFont( ref EdgeLengthsContext _ctx )
         {
             DRAROVEL_RendererGdiPlus rnd = _ctx.renderer ;
-            rnd.editorCanvas.F96m.Name  = rnd.Viewer.Editor.EditingEdgeLengthsStyle.Font.Name ;
-            rnd.editorCanvas.F96m.Size  = rnd.Viewer.Editor.EditingEdgeLengthsStyle.Font.Size ;
-            rnd.editorCanvas.F96m.Style = rnd.Viewer.Editor.EditingEdgeLengthsStyle.Font.Style ;
-            rnd.editorCanvas.F96m.Color = rnd.Viewer.Editor.EditingEdgeLengthsStyle.Font.Color ;
-            rnd.setupFont( rnd.editorCanvas, rnd.editorCanvas.F96m.Name, rnd.editorCanvas.F96m.Size, rnd.editorCanvas.F96m.Style, rnd.editorCanvas.F96m.Color ) ;
+            rnd.editorCanvas.CanvasFont.Name  = rnd.Viewer.Editor.EditingEdgeLengthsStyle.Font.Name ;
+            rnd.editorCanvas.CanvasFont.Size  = rnd.Viewer.Editor.EditingEdgeLengthsStyle.Font.Size ;
+            rnd.editorCanvas.CanvasFont.Style = rnd.Viewer.Editor.EditingEdgeLengthsStyle.Font.Style ;
+            rnd.editorCanvas.CanvasFont.Color = rnd.Viewer.Editor.EditingEdgeLengthsStyle.Font.Color ;
+            rnd.setupFont( rnd.editorCanvas, rnd.editorCanvas.CanvasFont.Name, rnd.editorCanvas.CanvasFont.Size, rnd.editorCanvas.CanvasFont.Style, rnd.editorCanvas.CanvasFont.Color ) ;
         }
 
         internal static int measureEdgeLengthText( ref EdgeLengthsContext _ctx, String _text )
