@@ -13,7 +13,7 @@ namespace LorlaRel.NDK
 		 /// only way to change it afterwards.
 		 /// </summary>
 		 internal IGIS_PrintableControl CNSK;
-		 internal double bNSg;
+		 internal double FScale;
 		 /// <summary>
 		 /// Never assigned in the shown constructor, so it keeps the enum's default value unless
 		 /// set through this internal field.
@@ -141,7 +141,7 @@ namespace LorlaRel.NDK
 		/// <summary>
 		/// Scale type.
 		/// </summary>
-		public double Scale { get{ return bNSg ; } set{ bNSg = value ; } }
+		public double Scale { get{ return FScale ; } set{ FScale = value ; } }
 
 		/// <summary>
 		/// Template control type. <see cref="DRAROVEL_PrintLayoutControlType">DRAROVEL_PrintLayoutControlType</see>
@@ -220,7 +220,7 @@ namespace LorlaRel.NDK
 		{
 			// The control may be null, as the default factory passes null here.
 			CNSK = _control;
-			bNSg = _scale;
+			FScale = _scale;
 			FName = "scale";
 	
 			// Five dividers alternate between the two divider colors below, black for odd and
