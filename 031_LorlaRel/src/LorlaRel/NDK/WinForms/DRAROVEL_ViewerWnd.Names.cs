@@ -7,9 +7,8 @@ using LorlaRel.RTL;
 namespace LorlaRel.NDK.WinForms
 {
 	/// <summary>
-	///   The state of the window shared by its partial files, which name the same field in
-	///   different ways: each other name refers to the one field (ref properties), and the
-	///   helpers that one file calls under another name than the one another file wrote.
+	///   The state of the window shared by its partial files, and the helpers that one file
+	///   calls under another name than the one another file wrote.
 	/// </summary>
 	public partial class DRAROVEL_ViewerWnd
 	{
@@ -92,7 +91,7 @@ namespace LorlaRel.NDK.WinForms
 
 		#endregion
 
-		#region other names of the same fields
+		#region the painted bitmap by its kind
 		/// <summary>The GDI+ bitmap last painted (WinForms renderer).</summary>
 		internal System.Drawing.Bitmap paintedGdiBitmap => paintBitmap as System.Drawing.Bitmap ;
 
