@@ -12,20 +12,20 @@ internal class FastFileCopy
         var bufferSize = (int)Math.Pow(2, 19);
         var buffer = new byte[bufferSize];
         using (var sourceStream = new FileStream(source, FileMode.Open, FileAccess.Read, FileShare.None, bufferSize))
-        using (var source1 = new BinaryReader(sourceStream))
+        using (var reader = new BinaryReader(sourceStream))
         {
             using (var destinationStream =
                    new FileStream(destination, FileMode.Create, FileAccess.Write, FileShare.None, bufferSize))
-            using (var destination1 = new BinaryWriter(destinationStream))
+            using (var writer = new BinaryWriter(destinationStream))
             {
                 while (true)
                 {
-                    var num = source1.Read(buffer, 0, bufferSize);
+                    var num = reader.Read(buffer, 0, bufferSize);
                     // A read of zero bytes means end of file; shorter reads are written with their
                     // actual length.
                     if (num == 0)
                         break;
-                    destination1.Write(buffer, 0, num);
+                    writer.Write(buffer, 0, num);
                 }
             }
         }

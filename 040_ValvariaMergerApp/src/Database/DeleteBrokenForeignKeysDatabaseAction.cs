@@ -44,9 +44,9 @@ internal class DeleteBrokenForeignKeysDatabaseAction : IPreValidateAction
 			// Quotes the table name and doubles any embedded quote, so names with spaces or quotes
 			// still delete the right rows.
 			string DeleteSql = $"DELETE FROM \"{tableName.Replace("\"", "\"\"")}\" WHERE rowid = {rowId}";
-			using DbCommand cmd2 = connection.CreateCommand();
-			cmd2.CommandText = DeleteSql;
-			cmd2.ExecuteNonQuery();
+			using DbCommand deleteCommand = connection.CreateCommand();
+			deleteCommand.CommandText = DeleteSql;
+			deleteCommand.ExecuteNonQuery();
 		}
 	}
 }
