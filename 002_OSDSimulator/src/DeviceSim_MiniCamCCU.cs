@@ -379,7 +379,7 @@ namespace OSD_Simulator
                 case 0:     // get length
                     // Data length is the length byte minus one for the command. A length byte of 0
                     // behaves like 1, with no data.
-                    this.m_RecDataLen = Math.Max(0, (int)(bin - 1));
+                    this.m_RecDataLen = Math.Max(0, bin - 1);
                     this.m_RecIndex = 0;
                     this.m_Thread.SetTimeout(cTimeoutReceiver);
                     this.m_RecState = 1;

@@ -181,8 +181,8 @@ namespace ValvaRia.Draw
             var canvas = grid.GetCanvas();
             // Example: a 3200 px wide image on an 800 wide canvas gives a ratio of 4. A canvas
             // with zero size gives infinity, which the clamp limits to MaxScale.
-            double widthRatio = (double)bitmap.Width / canvas.ActualWidth;
-            double heightRatio = (double)bitmap.Height / canvas.ActualHeight;
+            double widthRatio = bitmap.Width / canvas.ActualWidth;
+            double heightRatio = bitmap.Height / canvas.ActualHeight;
 
             // Use the larger ratio to ensure high quality, but cap it
             double scale = Math.Max(widthRatio, heightRatio);

@@ -373,7 +373,7 @@ namespace ValvaRia.Measurement3D.VX
                                 Inspection = Inspection
                             }
                         )
-                       .OrderByDescending(pair => (DateTime?) pair.Inspection.INS_StartDate ?? DateTime.MinValue)
+                       .OrderByDescending(pair => pair.Inspection.INS_StartDate ?? DateTime.MinValue)
                        .Select(pair => pair.Observation)
                        .ToArray();
                 })

@@ -27,7 +27,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
             {
                 // The cast matches the generic type argument; the two must be changed together if
                 // the column type changes.
-                return (System.Guid)GetPropertyValue<System.Guid>();
+                return GetPropertyValue<System.Guid>();
             }
             set
             {
@@ -43,7 +43,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (System.Guid)GetPropertyValue<System.Guid>();
+                return GetPropertyValue<System.Guid>();
             }
             set
             {
@@ -55,7 +55,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (string)GetPropertyValue<string>();
+                return GetPropertyValue<string>();
             }
             set
             {
@@ -67,7 +67,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (string)GetPropertyValue<string>();
+                return GetPropertyValue<string>();
             }
             set
             {
@@ -79,7 +79,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (string)GetPropertyValue<string>();
+                return GetPropertyValue<string>();
             }
             set
             {
@@ -91,7 +91,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (string)GetPropertyValue<string>();
+                return GetPropertyValue<string>();
             }
             set
             {
@@ -107,7 +107,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (System.Nullable<int>)GetPropertyValue<System.Nullable<int>>();
+                return GetPropertyValue<System.Nullable<int>>();
             }
             set
             {
@@ -119,7 +119,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (string)GetPropertyValue<string>();
+                return GetPropertyValue<string>();
             }
             set
             {
@@ -131,7 +131,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (string)GetPropertyValue<string>();
+                return GetPropertyValue<string>();
             }
             set
             {
@@ -147,7 +147,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (System.Nullable<decimal>)GetPropertyValue<System.Nullable<decimal>>();
+                return GetPropertyValue<System.Nullable<decimal>>();
             }
             set
             {
@@ -159,7 +159,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (System.Nullable<decimal>)GetPropertyValue<System.Nullable<decimal>>();
+                return GetPropertyValue<System.Nullable<decimal>>();
             }
             set
             {
@@ -171,7 +171,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (System.Nullable<decimal>)GetPropertyValue<System.Nullable<decimal>>();
+                return GetPropertyValue<System.Nullable<decimal>>();
             }
             set
             {
@@ -183,7 +183,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (string)GetPropertyValue<string>();
+                return GetPropertyValue<string>();
             }
             set
             {
@@ -199,7 +199,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (System.Nullable<decimal>)GetPropertyValue<System.Nullable<decimal>>();
+                return GetPropertyValue<System.Nullable<decimal>>();
             }
             set
             {
@@ -211,7 +211,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (System.Nullable<decimal>)GetPropertyValue<System.Nullable<decimal>>();
+                return GetPropertyValue<System.Nullable<decimal>>();
             }
             set
             {
@@ -223,7 +223,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (System.Nullable<decimal>)GetPropertyValue<System.Nullable<decimal>>();
+                return GetPropertyValue<System.Nullable<decimal>>();
             }
             set
             {
@@ -235,7 +235,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (System.Nullable<decimal>)GetPropertyValue<System.Nullable<decimal>>();
+                return GetPropertyValue<System.Nullable<decimal>>();
             }
             set
             {
@@ -247,7 +247,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (System.Nullable<decimal>)GetPropertyValue<System.Nullable<decimal>>();
+                return GetPropertyValue<System.Nullable<decimal>>();
             }
             set
             {
@@ -263,7 +263,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (string)GetPropertyValue<string>();
+                return GetPropertyValue<string>();
             }
             set
             {
@@ -275,7 +275,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (string)GetPropertyValue<string>();
+                return GetPropertyValue<string>();
             }
             set
             {
@@ -291,7 +291,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (System.Nullable<System.Guid>)GetPropertyValue<System.Nullable<System.Guid>>();
+                return GetPropertyValue<System.Nullable<System.Guid>>();
             }
             set
             {
@@ -303,7 +303,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (string)GetPropertyValue<string>();
+                return GetPropertyValue<string>();
             }
             set
             {
@@ -315,7 +315,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (string)GetPropertyValue<string>();
+                return GetPropertyValue<string>();
             }
             set
             {
@@ -327,7 +327,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (string)GetPropertyValue<string>();
+                return GetPropertyValue<string>();
             }
             set
             {
@@ -339,7 +339,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (string)GetPropertyValue<string>();
+                return GetPropertyValue<string>();
             }
             set
             {
@@ -351,7 +351,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (string)GetPropertyValue<string>();
+                return GetPropertyValue<string>();
             }
             set
             {
@@ -363,7 +363,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (string)GetPropertyValue<string>();
+                return GetPropertyValue<string>();
             }
             set
             {
@@ -375,7 +375,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (string)GetPropertyValue<string>();
+                return GetPropertyValue<string>();
             }
             set
             {
@@ -391,7 +391,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (string)GetPropertyValue<string>();
+                return GetPropertyValue<string>();
             }
             set
             {
@@ -403,7 +403,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (string)GetPropertyValue<string>();
+                return GetPropertyValue<string>();
             }
             set
             {
@@ -415,7 +415,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (System.Nullable<decimal>)GetPropertyValue<System.Nullable<decimal>>();
+                return GetPropertyValue<System.Nullable<decimal>>();
             }
             set
             {
@@ -427,7 +427,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (System.Nullable<decimal>)GetPropertyValue<System.Nullable<decimal>>();
+                return GetPropertyValue<System.Nullable<decimal>>();
             }
             set
             {
@@ -439,7 +439,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (string)GetPropertyValue<string>();
+                return GetPropertyValue<string>();
             }
             set
             {
@@ -451,7 +451,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (string)GetPropertyValue<string>();
+                return GetPropertyValue<string>();
             }
             set
             {
@@ -463,7 +463,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (string)GetPropertyValue<string>();
+                return GetPropertyValue<string>();
             }
             set
             {
@@ -475,7 +475,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (System.Nullable<decimal>)GetPropertyValue<System.Nullable<decimal>>();
+                return GetPropertyValue<System.Nullable<decimal>>();
             }
             set
             {
@@ -487,7 +487,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (string)GetPropertyValue<string>();
+                return GetPropertyValue<string>();
             }
             set
             {
@@ -503,7 +503,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (System.Nullable<int>)GetPropertyValue<System.Nullable<int>>();
+                return GetPropertyValue<System.Nullable<int>>();
             }
             set
             {
@@ -515,7 +515,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (string)GetPropertyValue<string>();
+                return GetPropertyValue<string>();
             }
             set
             {
@@ -527,7 +527,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (System.Nullable<decimal>)GetPropertyValue<System.Nullable<decimal>>();
+                return GetPropertyValue<System.Nullable<decimal>>();
             }
             set
             {
@@ -539,7 +539,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (string)GetPropertyValue<string>();
+                return GetPropertyValue<string>();
             }
             set
             {
@@ -551,7 +551,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (string)GetPropertyValue<string>();
+                return GetPropertyValue<string>();
             }
             set
             {
@@ -567,7 +567,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (System.Nullable<int>)GetPropertyValue<System.Nullable<int>>();
+                return GetPropertyValue<System.Nullable<int>>();
             }
             set
             {
@@ -579,7 +579,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (System.Nullable<decimal>)GetPropertyValue<System.Nullable<decimal>>();
+                return GetPropertyValue<System.Nullable<decimal>>();
             }
             set
             {
@@ -595,7 +595,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (System.Nullable<System.DateTime>)GetPropertyValue<System.Nullable<System.DateTime>>();
+                return GetPropertyValue<System.Nullable<System.DateTime>>();
             }
             set
             {
@@ -611,7 +611,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (System.Nullable<System.DateTime>)GetPropertyValue<System.Nullable<System.DateTime>>();
+                return GetPropertyValue<System.Nullable<System.DateTime>>();
             }
             set
             {

@@ -20,7 +20,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (System.Guid)GetPropertyValue<System.Guid>();
+                return GetPropertyValue<System.Guid>();
             }
             set
             {
@@ -35,7 +35,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (System.Guid)GetPropertyValue<System.Guid>();
+                return GetPropertyValue<System.Guid>();
             }
             set
             {
@@ -51,7 +51,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (int)GetPropertyValue<int>();
+                return GetPropertyValue<int>();
             }
             set
             {
@@ -63,7 +63,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (int)GetPropertyValue<int>();
+                return GetPropertyValue<int>();
             }
             set
             {
@@ -78,7 +78,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (string)GetPropertyValue<string>();
+                return GetPropertyValue<string>();
             }
             set
             {

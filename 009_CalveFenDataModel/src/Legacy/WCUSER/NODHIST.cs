@@ -24,7 +24,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (System.Guid)GetPropertyValue<System.Guid>();
+                return GetPropertyValue<System.Guid>();
             }
             set
             {
@@ -39,7 +39,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (System.Guid)GetPropertyValue<System.Guid>();
+                return GetPropertyValue<System.Guid>();
             }
             set
             {
@@ -51,7 +51,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (string)GetPropertyValue<string>();
+                return GetPropertyValue<string>();
             }
             set
             {
@@ -63,7 +63,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (string)GetPropertyValue<string>();
+                return GetPropertyValue<string>();
             }
             set
             {
@@ -75,7 +75,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (string)GetPropertyValue<string>();
+                return GetPropertyValue<string>();
             }
             set
             {
@@ -91,7 +91,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (System.Nullable<System.DateTime>)GetPropertyValue<System.Nullable<System.DateTime>>();
+                return GetPropertyValue<System.Nullable<System.DateTime>>();
             }
             set
             {
@@ -103,7 +103,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (string)GetPropertyValue<string>();
+                return GetPropertyValue<string>();
             }
             set
             {
@@ -115,7 +115,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (string)GetPropertyValue<string>();
+                return GetPropertyValue<string>();
             }
             set
             {
@@ -127,7 +127,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (string)GetPropertyValue<string>();
+                return GetPropertyValue<string>();
             }
             set
             {
@@ -143,7 +143,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (System.Nullable<System.Guid>)GetPropertyValue<System.Nullable<System.Guid>>();
+                return GetPropertyValue<System.Nullable<System.Guid>>();
             }
             set
             {
@@ -155,7 +155,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (string)GetPropertyValue<string>();
+                return GetPropertyValue<string>();
             }
             set
             {
@@ -171,7 +171,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (System.Nullable<System.DateTime>)GetPropertyValue<System.Nullable<System.DateTime>>();
+                return GetPropertyValue<System.Nullable<System.DateTime>>();
             }
             set
             {
@@ -183,7 +183,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (System.Nullable<int>)GetPropertyValue<System.Nullable<int>>();
+                return GetPropertyValue<System.Nullable<int>>();
             }
             set
             {
@@ -195,7 +195,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (System.Nullable<decimal>)GetPropertyValue<System.Nullable<decimal>>();
+                return GetPropertyValue<System.Nullable<decimal>>();
             }
             set
             {
@@ -211,7 +211,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (System.Nullable<System.DateTime>)GetPropertyValue<System.Nullable<System.DateTime>>();
+                return GetPropertyValue<System.Nullable<System.DateTime>>();
             }
             set
             {
@@ -223,7 +223,7 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                return (System.Nullable<System.DateTime>)GetPropertyValue<System.Nullable<System.DateTime>>();
+                return GetPropertyValue<System.Nullable<System.DateTime>>();
             }
             set
             {
