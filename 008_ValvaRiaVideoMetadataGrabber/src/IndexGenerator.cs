@@ -124,8 +124,7 @@ namespace ValvaRia.VideoMetadataGrabber
             val &= 0xFFFF; // mask
             if (val >= 0x8000) val -= 0x10000; // sign
             // This only stays within 0..359 for inputs from -360 to 360.
-            int pm20 = (360 - (val < 0 ? val + 360 : val)) % 360;
-            return pm20;
+            return (360 - (val < 0 ? val + 360 : val)) % 360;
         }
 
         public static float DecodeMeterCount(string dataHex)
@@ -134,8 +133,7 @@ namespace ValvaRia.VideoMetadataGrabber
             var tmp = Convert.FromHexString(dataHex);
             var slice = new byte[] { tmp[4], tmp[5], tmp[6], tmp[7] };
             Array.Reverse(slice);
-            float val = BitConverter.ToSingle(slice, 0);
-            return val;
+            return BitConverter.ToSingle(slice, 0);
         }
 
         private static long ParsePts(string value)

@@ -46,8 +46,7 @@ namespace ValvaRia.Draw.ViewModel
                 XmlSerializer x = new XmlSerializer(typeof(ApplicationSettings));
                 using (FileStream fs = new FileStream(SettingsFileName, FileMode.Open, FileAccess.Read, FileShare.Read))
                 {
-                    ApplicationSettings settings = (ApplicationSettings)x.Deserialize(fs);
-                    return settings;
+                    return (ApplicationSettings)x.Deserialize(fs);
                 }
             }
             catch (System.Exception e)

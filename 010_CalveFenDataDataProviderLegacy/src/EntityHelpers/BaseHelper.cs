@@ -111,8 +111,7 @@ namespace CalveFen.Data.DataProvider.Legacy.EntityHelpers
         public override List<LegacyEntityDataInfo> GetLegacyEntityInfos()
         {
             var properties = typeof(TLegacy).GetProperties(BindingFlags.Public | BindingFlags.Instance);
-            var legacyProperties = properties.Select(p => new LegacyEntityDataInfo { Name = p.Name, DataType = p.PropertyType }).ToList();
-            return legacyProperties;
+            return properties.Select(p => new LegacyEntityDataInfo { Name = p.Name, DataType = p.PropertyType }).ToList();
         }
     }
 }
