@@ -305,10 +305,10 @@ namespace OSD_Simulator
                         SendAck();
                         break;
                     }
-                case 0x50:      // CCU_DISTMAIN_GET:
+                case CMD_DISTMAIN_GET:      // CCU_DISTMAIN_GET:
                     SendDistanceMain();
                     break;
-                case 0x51:      // CCU_DISTMAIN_SET:
+                case CMD_DISTMAIN_SET:      // CCU_DISTMAIN_SET:
                     // The distance arrives big-endian in centimetres. Example: 00 00 04 D2 gives
                     // 1234, which shows as "12.34".
                     Int32 tmpDist = m_RecData[0] << 24 | m_RecData[1] << 16 | m_RecData[2] << 8 | m_RecData[3];
@@ -316,10 +316,10 @@ namespace OSD_Simulator
                     m_Caller.ooDistMain.sValue = m_Caller.valDistanceMain.ToString("0.00");
                     SendAck();
                     break;
-                case 0x5A:      // CCU_DISTSAT_GET:
+                case CMD_DISTSAT_GET:      // CCU_DISTSAT_GET:
                     SendDistanceSat();
                     break;
-                case 0x5B:      // CCU_DISTSAT_SET:
+                case CMD_DISTSAT_SET:      // CCU_DISTSAT_SET:
                     tmpDist = m_RecData[0] << 24 | m_RecData[1] << 16 | m_RecData[2] << 8 | m_RecData[3];
                     m_Caller.valDistanceLat = ((double)tmpDist) / 100;
                     m_Caller.ooDistSat.sValue = m_Caller.valDistanceLat.ToString("0.00");

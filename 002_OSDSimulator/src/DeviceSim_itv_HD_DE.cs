@@ -146,7 +146,7 @@ namespace OSD_Simulator
             // Reply layout is STX, code, length 4, the value in little-endian order, 0xFF in place
             // of a check byte, then ETX. Example: 12.34 m scales to 1234, which is 0xD2 0x04 0x00
             // 0x00.
-            byte[] arrSend = new byte[] { 0x02, code, 0x04, buf[0], buf[1], buf[2], buf[3], 0xFF, 0x03 };
+            byte[] arrSend = new byte[] { STX, code, 0x04, buf[0], buf[1], buf[2], buf[3], 0xFF, ETX };
             this.cs.AddTelegramToQueue(arrSend, 0, 0, (int)code, this.m_TelNo++);
         }
 
@@ -166,7 +166,7 @@ namespace OSD_Simulator
                 buf = BitConverter.GetBytes((short)(m_Caller.m_valInclinationL * 10));
                 code = 0x05;
             }
-            byte[] arrSend = new byte[] { 0x02, code, 0x02, buf[0], buf[1], 0xFF, 0x03 };
+            byte[] arrSend = new byte[] { STX, code, 0x02, buf[0], buf[1], 0xFF, ETX };
             this.cs.AddTelegramToQueue(arrSend, 0, 0, (int)code, this.m_TelNo++);
         }
 
@@ -175,14 +175,14 @@ namespace OSD_Simulator
             // Rotation is sent as whole units with the fraction truncated. The short cast wraps
             // outside -32768..32767.
             byte[] buf = BitConverter.GetBytes((short)m_Caller.m_valRotation);
-            byte[] arrSend = new byte[] { 0x02, 0x07, 0x02, buf[0], buf[1], 0xFF, 0x03 };
+            byte[] arrSend = new byte[] { STX, 0x07, 0x02, buf[0], buf[1], 0xFF, ETX };
             this.cs.AddTelegramToQueue(arrSend, 0, 0, 0x07, this.m_TelNo++);
         }
 
         private void SendPan()
         {
             byte[] buf = BitConverter.GetBytes((short)m_Caller.m_valPan);
-            byte[] arrSend = new byte[] { 0x02, 0x08, 0x02, buf[0], buf[1], 0xFF, 0x03 };
+            byte[] arrSend = new byte[] { STX, 0x08, 0x02, buf[0], buf[1], 0xFF, ETX };
             this.cs.AddTelegramToQueue(arrSend, 0, 0, 0x08, this.m_TelNo++);
         }
 
@@ -190,7 +190,7 @@ namespace OSD_Simulator
         {
             // Pressure is divided by 100 before sending, so 101325 sends 1013.
             byte[] buf = BitConverter.GetBytes((short)(m_Caller.m_valPressure / 100.0));
-            byte[] arrSend = new byte[] { 0x02, 0x0A, 0x02, buf[0], buf[1], 0xFF, 0x03 };
+            byte[] arrSend = new byte[] { STX, 0x0A, 0x02, buf[0], buf[1], 0xFF, ETX };
             this.cs.AddTelegramToQueue(arrSend, 0, 0, 0x0A, this.m_TelNo++);
         }
 
@@ -198,7 +198,7 @@ namespace OSD_Simulator
         {
             // Temperature goes out in tenths, so 21.5 sends 215.
             byte[] buf = BitConverter.GetBytes((short)(m_Caller.m_valTemperature * 10));
-            byte[] arrSend = new byte[] { 0x02, 0x0C, 0x02, buf[0], buf[1], 0xFF, 0x03 };
+            byte[] arrSend = new byte[] { STX, 0x0C, 0x02, buf[0], buf[1], 0xFF, ETX };
             this.cs.AddTelegramToQueue(arrSend, 0, 0, 0x0C, this.m_TelNo++);
         }
 
@@ -206,7 +206,7 @@ namespace OSD_Simulator
         {
             // Crawler height is always the fixed value 1234 and does not come from the form.
             byte[] buf = BitConverter.GetBytes((short)1234);
-            byte[] arrSend = new byte[] { 0x02, 0x0E, 0x02, buf[0], buf[1], 0xFF, 0x03 };
+            byte[] arrSend = new byte[] { STX, 0x0E, 0x02, buf[0], buf[1], 0xFF, ETX };
             this.cs.AddTelegramToQueue(arrSend, 0, 0, 0x0E, this.m_TelNo++);
         }
 
@@ -215,7 +215,7 @@ namespace OSD_Simulator
             // The version reply is always 1.2.3, one byte per part, with length byte 3.
             Version v = new Version(1, 2, 3);
 
-            byte[] arrSend = new byte[] { 0x02, 0x11, 0x03, (byte)v.Major, (byte)v.Minor, (byte)v.Build, 0xFF, 0x03 };
+            byte[] arrSend = new byte[] { STX, 0x11, 0x03, (byte)v.Major, (byte)v.Minor, (byte)v.Build, 0xFF, ETX };
             this.cs.AddTelegramToQueue(arrSend, 0, 0, 0x11, this.m_TelNo++);
         }
         #endregion private methods
@@ -246,7 +246,7 @@ namespace OSD_Simulator
             switch (this.m_RecState)
             {
                 case 0:     // wait for STX
-                    if (bin == 0x02)
+                    if (bin == STX)
                     {
                         // A frame that stalls after STX trips the receive timeout after 500 ms.
                         // The timeout handler counts it but leaves the receive state unchanged.
@@ -304,7 +304,7 @@ namespace OSD_Simulator
                 case 7:     // get ETX
                     // A frame whose last byte is not ETX is dropped silently, but ResponseFound is
                     // still set below.
-                    if (bin == 0x03)
+                    if (bin == ETX)
                     {
                         this.m_Thread.StopTimeout();
                         lock (m_locker)
