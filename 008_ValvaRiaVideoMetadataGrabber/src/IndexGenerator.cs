@@ -308,8 +308,7 @@ namespace ValvaRia.VideoMetadataGrabber
         private static string CreateIndexFileText(List<IndexData> groupedData, Action<IndexData>? diagnosticCallback)
         {
             var sb = new StringBuilder();
-            string first_line_mark = "[Indexing]";
-            sb.AppendLine(first_line_mark);
+            sb.AppendLine("[Indexing]");
             int filenum = 0;
             foreach (var entry in groupedData)
             {
@@ -320,8 +319,7 @@ namespace ValvaRia.VideoMetadataGrabber
                 $"{entry.Pan.ToString("0", CultureInfo.InvariantCulture)};90\"";
                 // The decimal point is swapped for a comma for this index format; this also
                 // changes any dot elsewhere in the line.
-                string data_for_german = data.Replace('.', ',');
-                sb.AppendLine(data_for_german);
+                sb.AppendLine(data.Replace('.', ','));
                 diagnosticCallback?.Invoke(entry);
                 filenum++;
             }

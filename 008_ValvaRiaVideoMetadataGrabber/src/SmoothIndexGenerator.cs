@@ -121,8 +121,7 @@ public static class SmoothIndexGenerator
             int pan360 = ConvertTo360Deg(pan);
             string line = $"Val{valueIndex:00000}=\"{pts:F3};{mc:F3};0;{pan360};{valueEnd}\"";
             // Swaps every dot for a comma, so the decimals use a comma separator.
-            string linedot = line.Replace('.', ',');
-            sb.Add(linedot);
+            sb.Add(line.Replace('.', ','));
             valueIndex++;
         }
         var seiOutput = new StringBuilder();

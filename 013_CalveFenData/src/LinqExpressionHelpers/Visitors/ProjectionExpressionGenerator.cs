@@ -56,8 +56,7 @@ public static class ProjectionExpressionGenerator<T> where T : class
             // same-named field, and typeFieldsInfo follows the caller's order.
             FieldInfo fieldInfo = anonymousType.GetField(propertyName);
             typeFieldsInfo.Add(fieldInfo);
-            MemberExpression membgerExpression = Expression.Property(parameter, propertyInfo);
-            memberAssignments[i] = Expression.Bind(fieldInfo, membgerExpression);
+            memberAssignments[i] = Expression.Bind(fieldInfo, Expression.Property(parameter, propertyInfo));
         }
 
         NewExpression newExpression = Expression.New(anonymousType);
@@ -92,9 +91,7 @@ public static class ProjectionExpressionGenerator<T> where T : class
         // Run access creates an assembly that is executable but cannot be saved or unloaded.
         AssemblyBuilder assemblyBuilder = AssemblyBuilder.DefineDynamicAssembly(assemblyName, AssemblyBuilderAccess.Run);
         ModuleBuilder moduleBuilder = assemblyBuilder.DefineDynamicModule(typeName);
-        TypeBuilder tb = moduleBuilder.DefineType(typeName, TypeAttributes.Public);
-
-        return tb;
+        return moduleBuilder.DefineType(typeName, TypeAttributes.Public);
     }
 
     private static void GenerateField(TypeBuilder typeBuilder, string fieldName, Type fieldType) => typeBuilder.DefineField(fieldName, fieldType, FieldAttributes.Public);
