@@ -37,10 +37,10 @@ namespace ValvaRia.Draw
             {
                 throw new Exception("Working elements cannot be null!");
             }
-            await ChangeBackgroudAsync(imageToChange, canvas);
+            await ChangeBackgroundAsync(imageToChange, canvas);
         }
 
-        private async Task ChangeBackgroudAsync(Image imageToChange, DrawingCanvas canvas)
+        private async Task ChangeBackgroundAsync(Image imageToChange, DrawingCanvas canvas)
         {
             OpenFileDialog dlg = new OpenFileDialog();
             dlg.InitialDirectory = ViewModelData.Settings.InitialDirectory;

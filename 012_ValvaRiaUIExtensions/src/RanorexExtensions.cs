@@ -125,7 +125,7 @@ namespace ValvaRia.UIExtensions
             if (control == null)
                 return;
 
-            SetAccesibilityProperties(control,
+            SetAccessibilityProperties(control,
                 translatedText,
                 translationClassName,
                 translationMethodName,
@@ -191,7 +191,7 @@ namespace ValvaRia.UIExtensions
         /// <summary>
         /// Sets the accessible name and value of a generic control
         /// </summary>
-        private static void SetAccesibilityProperties<T>(
+        private static void SetAccessibilityProperties<T>(
             T control,
             string translatedText,
             string translationClassName,

@@ -146,11 +146,11 @@ namespace ValvaRia.Spirallo
         /// Points every static path at the tool's subfolder of the given root when that root
         /// exists, otherwise keeps the defaults. This changes the paths for all instances.
         /// </summary>
-        public static bool SpiralloAvailable(string actualRootDerictory)
+        public static bool SpiralloAvailable(string actualRootDirectory)
         {
-            if (Directory.Exists(actualRootDerictory))
+            if (Directory.Exists(actualRootDirectory))
             {
-                spiralloDirectory = Path.Combine(actualRootDerictory, "Spirallo");
+                spiralloDirectory = Path.Combine(actualRootDirectory, "Spirallo");
                 spiralloExePath = Path.Combine(spiralloDirectory, "ValvariaSpirallo.exe");
                 CameraPresetsPath = Path.Combine(spiralloDirectory, "ParallelLaserPresets 1.json");
                 DevicesConfigPath = Path.Combine(spiralloDirectory, "ParallelLaserDevices 1.json");

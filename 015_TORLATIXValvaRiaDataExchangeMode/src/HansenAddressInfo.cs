@@ -32,7 +32,7 @@ namespace TORLATIX.ValvaRia.DataExchange.Models.Hansen.Entities
         /// All three parts are cleared first, so a null input leaves the address empty. City and
         /// District are not touched.
         /// </summary>
-        public void SetFromFullStreetName(string? fullStreetName, int? suffixLenght)
+        public void SetFromFullStreetName(string? fullStreetName, int? suffixLength)
         {
             HouseNumber = null;
             Street = null;
@@ -51,9 +51,9 @@ namespace TORLATIX.ValvaRia.DataExchange.Models.Hansen.Entities
 
                 // The suffix is shortened only when a limit is given and the last word is longer
                 // than it. For example, "Avenue" with limit 3 becomes "Ave".
-                if (suffixLenght.HasValue && values[values.Length - 1].Length > suffixLenght)
+                if (suffixLength.HasValue && values[values.Length - 1].Length > suffixLength)
                 {
-                    SuffixOrStreetType = GetSuffix(values[values.Length - 1], suffixLenght.Value);
+                    SuffixOrStreetType = GetSuffix(values[values.Length - 1], suffixLength.Value);
                 }
                 else
                 {
