@@ -309,11 +309,11 @@ namespace ValvaRia.VideoMetadataGrabber
         {
             var sb = new StringBuilder();
             sb.AppendLine("[Indexing]");
-            int filenum = 0;
+            int valueIndex = 0;
             foreach (var entry in groupedData)
             {
                 string data =
-                $"Val{filenum:D5}=\"{entry.Ts.ToString("0.000", CultureInfo.InvariantCulture)};" +
+                $"Val{valueIndex:D5}=\"{entry.Ts.ToString("0.000", CultureInfo.InvariantCulture)};" +
                 $"{entry.Mc.ToString("0.000", CultureInfo.InvariantCulture)};" +
                 $"0;" +
                 $"{entry.Pan.ToString("0", CultureInfo.InvariantCulture)};90\"";
@@ -321,7 +321,7 @@ namespace ValvaRia.VideoMetadataGrabber
                 // changes any dot elsewhere in the line.
                 sb.AppendLine(data.Replace('.', ','));
                 diagnosticCallback?.Invoke(entry);
-                filenum++;
+                valueIndex++;
             }
             return sb.ToString();
         }

@@ -49,20 +49,20 @@ public static class SmoothIndexGenerator
                 }
             }
         }
-        long[] pstarr = ptss.ToArray();
+        long[] ptsarr = ptss.ToArray();
         long[] tsarr = tss.ToArray();
         long[] canidarr = canids.ToArray();
         string[] datarr = datas.ToArray();
 
         // Records with id 0 pair device time with media time for the time spline.
         bool[] maskZero = canidarr.Select((id, index) => id == 0x000).ToArray();
-        long[] tss1 = pstarr.Where((_, index) => maskZero[index]).ToArray();
+        long[] framePts = ptsarr.Where((_, index) => maskZero[index]).ToArray();
         var splineTsToPts = CubicSpline.InterpolateNatural(
             tsarr.Where((_, index) => maskZero[index])
                  .ToArray()
                  .Select(x => (double)x)
                  .ToArray(),
-            tss1.Select(x => (double)x)
+            framePts.Select(x => (double)x)
                 .ToArray());
 
         bool[] mask6B2 = canidarr.Select((id, index) => id == 0x6B2).ToArray();

@@ -264,9 +264,9 @@ namespace ValvaRia.Draw.ViewModel
                 // Goes through the Height and Width setters instead of the model so that
                 // CalibrationHeight is re-notified. Example: 600 x 800 switched from Portrait to
                 // Landscape becomes 800 x 600.
-                var wHeak = this.Height;
+                var oldHeight = this.Height;
                 this.Height = this.Width;
-                this.Width = wHeak;
+                this.Width = oldHeight;
             }
         }
         #endregion
