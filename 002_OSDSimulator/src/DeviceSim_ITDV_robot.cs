@@ -207,7 +207,7 @@ namespace OSD_Simulator
                 0 // CheckSum
             };
             // The telegram id is fixed at 0xFF for every status block.
-            cs.AddTelegramToQueue(sndTel, 0, 0, 0xFF, m_TelNo++);
+            cs.AddTelegramToQueue(sndTel, clsSerial.WAIT_NONE, 0, 0xFF, m_TelNo++);
         }
 
         #region Events

@@ -213,7 +213,7 @@ namespace OSD_Simulator
 
             // The telegram id is the command plus 0x100, the same scheme SendVersion and
             // SendLaserCalibration use.
-            cs.AddTelegramToQueue(sndTel, 0, 0, cmd + 0x100, m_TelNo++);
+            cs.AddTelegramToQueue(sndTel, clsSerial.WAIT_NONE, 0, cmd + 0x100, m_TelNo++);
         }
 
         /// <summary>
@@ -247,7 +247,7 @@ namespace OSD_Simulator
             System.Buffer.BlockCopy(bbText, 0, dsndTel, sndTel.Length, bbText.Length);
             System.Buffer.BlockCopy(sndTelEnd, 0, dsndTel, sndTel.Length + bbText.Length, sndTelEnd.Length);
 
-            cs.AddTelegramToQueue(dsndTel, 0, 0, cmd + 0x100, m_TelNo++);
+            cs.AddTelegramToQueue(dsndTel, clsSerial.WAIT_NONE, 0, cmd + 0x100, m_TelNo++);
         }
 
         /// <summary>
@@ -291,7 +291,7 @@ namespace OSD_Simulator
             Buffer.BlockCopy(btValueReversed, 0, dsndTel, sndTelBegin.Length, btValueReversed.Length);
             Buffer.BlockCopy(sndTelEnd, 0, dsndTel, sndTelBegin.Length + btValueReversed.Length, sndTelEnd.Length);
 
-            cs.AddTelegramToQueue(dsndTel, 0, 0, 0x1FD, m_TelNo++);
+            cs.AddTelegramToQueue(dsndTel, clsSerial.WAIT_NONE, 0, 0x1FD, m_TelNo++);
         }
 
         /// <summary>
@@ -317,7 +317,7 @@ namespace OSD_Simulator
             };
 
             // send over com
-            cs.AddTelegramToQueue(sndTel, 0, 0, 0x170, m_TelNo++);
+            cs.AddTelegramToQueue(sndTel, clsSerial.WAIT_NONE, 0, 0x170, m_TelNo++);
         }
 
         #endregion

@@ -141,13 +141,13 @@ namespace OSD_Simulator
                 // 12.34 m gives "W0;01234". The value rounds, unlike the itv simulator. Values of
                 // 1000 m or more exceed five digits, and negative values carry a minus sign.
                 byte[] arrSend = m_encoding.GetBytes(string.Format("{0}W0;{1:00000}{2}", (char)STX, intVal, (char)ETX));
-                this.cs.AddTelegramToQueue(arrSend, 0, 0, 0x01, this.m_TelNo++);
+                this.cs.AddTelegramToQueue(arrSend, clsSerial.WAIT_NONE, 0, 0x01, this.m_TelNo++);
             }
             {
                 int intVal = Convert.ToInt32(m_Caller.valDistanceLat * 100);
                 // "W3;" carries the lateral distance in the same format.
                 byte[] arrSend = m_encoding.GetBytes(string.Format("{0}W3;{1:00000}{2}", (char)STX, intVal, (char)ETX));
-                this.cs.AddTelegramToQueue(arrSend, 0, 0, 0x02, this.m_TelNo++);
+                this.cs.AddTelegramToQueue(arrSend, clsSerial.WAIT_NONE, 0, 0x02, this.m_TelNo++);
             }
         }
         private void SendInclinationL()
@@ -155,27 +155,27 @@ namespace OSD_Simulator
             int intVal = Convert.ToInt32(m_Caller.m_valInclinationL * 10);
             // Inclination is in tenths, padded to four digits. Example: 3.5 gives "N0;0035".
             byte[] arrSend = m_encoding.GetBytes(string.Format("{0}N0;{1:0000}{2}", (char)STX, intVal, (char)ETX));
-            this.cs.AddTelegramToQueue(arrSend, 0, 0, 0xD0, this.m_TelNo++);
+            this.cs.AddTelegramToQueue(arrSend, clsSerial.WAIT_NONE, 0, 0xD0, this.m_TelNo++);
         }
 
         private void SendPanAndRotation()
         {
             int intVal = Convert.ToInt32(m_Caller.m_valPan * 10);
             byte[] arrSend = m_encoding.GetBytes(string.Format("{0}S0;{1:0000}{2}", (char)STX, intVal, (char)ETX));
-            this.cs.AddTelegramToQueue(arrSend, 0, 0, 0x01, this.m_TelNo++);
+            this.cs.AddTelegramToQueue(arrSend, clsSerial.WAIT_NONE, 0, 0x01, this.m_TelNo++);
 
             intVal = Convert.ToInt32(m_Caller.m_valRotation * 10);
             arrSend = m_encoding.GetBytes(string.Format("{0}K0;{1:0000}{2}", (char)STX, intVal, (char)ETX));
-            this.cs.AddTelegramToQueue(arrSend, 0, 0, 0x01, this.m_TelNo++);
+            this.cs.AddTelegramToQueue(arrSend, clsSerial.WAIT_NONE, 0, 0x01, this.m_TelNo++);
 
             // Pressure is sent unscaled, rounded to an integer.
             intVal = Convert.ToInt32(m_Caller.m_valPressure);
             arrSend = m_encoding.GetBytes(string.Format("{0}D0;{1:0000}{2}", (char)STX, intVal, (char)ETX));
-            this.cs.AddTelegramToQueue(arrSend, 0, 0, 0x01, this.m_TelNo++);
+            this.cs.AddTelegramToQueue(arrSend, clsSerial.WAIT_NONE, 0, 0x01, this.m_TelNo++);
 
             intVal = Convert.ToInt32(m_Caller.m_valTemperature * 10);
             arrSend = m_encoding.GetBytes(string.Format("{0}T0;{1:0000}{2}", (char)STX, intVal, (char)ETX));
-            this.cs.AddTelegramToQueue(arrSend, 0, 0, 0x01, this.m_TelNo++);
+            this.cs.AddTelegramToQueue(arrSend, clsSerial.WAIT_NONE, 0, 0x01, this.m_TelNo++);
         }
         #endregion private methods
 

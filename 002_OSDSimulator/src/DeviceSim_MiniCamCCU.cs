@@ -185,21 +185,21 @@ namespace OSD_Simulator
             // Reply frames use the same layout: length 1, checksum 0, then ACK as the command. The
             // checksum is not computed.
             byte[] arrSend = new byte[] { 0x01, 0x00, ACK };
-            this.cs.AddTelegramToQueue(arrSend, 0, 0, ACK, this.m_TelNo++);
+            this.cs.AddTelegramToQueue(arrSend, clsSerial.WAIT_NONE, 0, ACK, this.m_TelNo++);
         }
 
         private void SendScreenDimensions()
         {
             // Length is 4: the command plus three dimension bytes.
             byte[] arrSend = new byte[] { 0x04, 0x00, 0x30, 0x00, 0x10, 0x25 };
-            this.cs.AddTelegramToQueue(arrSend, 0, 0, 0x30, this.m_TelNo++);
+            this.cs.AddTelegramToQueue(arrSend, clsSerial.WAIT_NONE, 0, 0x30, this.m_TelNo++);
         }
 
         private void SendVersion()
         {
             // The length of 5 covers the command plus the four ASCII bytes of the version string.
             byte[] arrSend = new byte[] { 0x05, 0x00, 0x40, 0x56, 0x33, 0x2e, 0x33 };
-            this.cs.AddTelegramToQueue(arrSend, 0, 0, 0x40, this.m_TelNo++);
+            this.cs.AddTelegramToQueue(arrSend, clsSerial.WAIT_NONE, 0, 0x40, this.m_TelNo++);
         }
 
         private void SendDistanceMain()
@@ -215,7 +215,7 @@ namespace OSD_Simulator
             byte[] arrSend = new byte[] { 0x07, 0x00, CMD_DISTMAIN_GET,
                                             dist[3], dist[2], dist[1], dist[0],
                                             inc[1], inc[0] };
-            this.cs.AddTelegramToQueue(arrSend, 0, 0, CMD_DISTMAIN_GET, this.m_TelNo++);
+            this.cs.AddTelegramToQueue(arrSend, clsSerial.WAIT_NONE, 0, CMD_DISTMAIN_GET, this.m_TelNo++);
         }
 
         private void SendDistanceSat()
@@ -224,7 +224,7 @@ namespace OSD_Simulator
             byte[] dist = BitConverter.GetBytes(tmpDist);
             byte[] arrSend = new byte[] { 0x05, 0x00, CMD_DISTSAT_GET,
                                             dist[3], dist[2], dist[1], dist[0] };
-            this.cs.AddTelegramToQueue(arrSend, 0, 0, CMD_DISTSAT_GET, this.m_TelNo++);
+            this.cs.AddTelegramToQueue(arrSend, clsSerial.WAIT_NONE, 0, CMD_DISTSAT_GET, this.m_TelNo++);
         }
 
         private void DispatchCommand()

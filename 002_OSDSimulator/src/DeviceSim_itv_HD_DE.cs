@@ -147,7 +147,7 @@ namespace OSD_Simulator
             // of a check byte, then ETX. Example: 12.34 m scales to 1234, which is 0xD2 0x04 0x00
             // 0x00.
             byte[] arrSend = new byte[] { STX, code, 0x04, buf[0], buf[1], buf[2], buf[3], 0xFF, ETX };
-            this.cs.AddTelegramToQueue(arrSend, 0, 0, (int)code, this.m_TelNo++);
+            this.cs.AddTelegramToQueue(arrSend, clsSerial.WAIT_NONE, 0, (int)code, this.m_TelNo++);
         }
 
         private void SendInclination(bool isLatTraversal)
@@ -167,7 +167,7 @@ namespace OSD_Simulator
                 code = 0x05;
             }
             byte[] arrSend = new byte[] { STX, code, 0x02, buf[0], buf[1], 0xFF, ETX };
-            this.cs.AddTelegramToQueue(arrSend, 0, 0, (int)code, this.m_TelNo++);
+            this.cs.AddTelegramToQueue(arrSend, clsSerial.WAIT_NONE, 0, (int)code, this.m_TelNo++);
         }
 
         private void SendRotation()
@@ -176,14 +176,14 @@ namespace OSD_Simulator
             // outside -32768..32767.
             byte[] buf = BitConverter.GetBytes((short)m_Caller.m_valRotation);
             byte[] arrSend = new byte[] { STX, 0x07, 0x02, buf[0], buf[1], 0xFF, ETX };
-            this.cs.AddTelegramToQueue(arrSend, 0, 0, 0x07, this.m_TelNo++);
+            this.cs.AddTelegramToQueue(arrSend, clsSerial.WAIT_NONE, 0, 0x07, this.m_TelNo++);
         }
 
         private void SendPan()
         {
             byte[] buf = BitConverter.GetBytes((short)m_Caller.m_valPan);
             byte[] arrSend = new byte[] { STX, 0x08, 0x02, buf[0], buf[1], 0xFF, ETX };
-            this.cs.AddTelegramToQueue(arrSend, 0, 0, 0x08, this.m_TelNo++);
+            this.cs.AddTelegramToQueue(arrSend, clsSerial.WAIT_NONE, 0, 0x08, this.m_TelNo++);
         }
 
         private void SendPressure()
@@ -191,7 +191,7 @@ namespace OSD_Simulator
             // Pressure is divided by 100 before sending, so 101325 sends 1013.
             byte[] buf = BitConverter.GetBytes((short)(m_Caller.m_valPressure / 100.0));
             byte[] arrSend = new byte[] { STX, 0x0A, 0x02, buf[0], buf[1], 0xFF, ETX };
-            this.cs.AddTelegramToQueue(arrSend, 0, 0, 0x0A, this.m_TelNo++);
+            this.cs.AddTelegramToQueue(arrSend, clsSerial.WAIT_NONE, 0, 0x0A, this.m_TelNo++);
         }
 
         private void SendTemperature()
@@ -199,7 +199,7 @@ namespace OSD_Simulator
             // Temperature goes out in tenths, so 21.5 sends 215.
             byte[] buf = BitConverter.GetBytes((short)(m_Caller.m_valTemperature * 10));
             byte[] arrSend = new byte[] { STX, 0x0C, 0x02, buf[0], buf[1], 0xFF, ETX };
-            this.cs.AddTelegramToQueue(arrSend, 0, 0, 0x0C, this.m_TelNo++);
+            this.cs.AddTelegramToQueue(arrSend, clsSerial.WAIT_NONE, 0, 0x0C, this.m_TelNo++);
         }
 
         private void SendCrawlerHeight()
@@ -207,7 +207,7 @@ namespace OSD_Simulator
             // Crawler height is always the fixed value 1234 and does not come from the form.
             byte[] buf = BitConverter.GetBytes((short)1234);
             byte[] arrSend = new byte[] { STX, 0x0E, 0x02, buf[0], buf[1], 0xFF, ETX };
-            this.cs.AddTelegramToQueue(arrSend, 0, 0, 0x0E, this.m_TelNo++);
+            this.cs.AddTelegramToQueue(arrSend, clsSerial.WAIT_NONE, 0, 0x0E, this.m_TelNo++);
         }
 
         private void SendVersion()
@@ -216,7 +216,7 @@ namespace OSD_Simulator
             Version v = new Version(1, 2, 3);
 
             byte[] arrSend = new byte[] { STX, 0x11, 0x03, (byte)v.Major, (byte)v.Minor, (byte)v.Build, 0xFF, ETX };
-            this.cs.AddTelegramToQueue(arrSend, 0, 0, 0x11, this.m_TelNo++);
+            this.cs.AddTelegramToQueue(arrSend, clsSerial.WAIT_NONE, 0, 0x11, this.m_TelNo++);
         }
         #endregion private methods
 
