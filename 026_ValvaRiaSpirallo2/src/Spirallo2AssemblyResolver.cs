@@ -35,7 +35,7 @@ namespace ValvaRia.Spirallo2
         /// An <see cref="Assembly"/> instance representing the loaded assembly if found at one of the defined paths, or
         /// <see langword="null"/> if no matching assembly file is found or loading fails.
         /// </returns>
-        protected override Assembly? LoadFromAplicationSpecifiedPaths(string assemblyName)
+        protected override Assembly? LoadFromApplicationSpecifiedPaths(string assemblyName)
         {
             var is64Bit = Environment.Is64BitProcess;
             // Managed lookups always start under the net8.0-windows folder, unlike native lookups,

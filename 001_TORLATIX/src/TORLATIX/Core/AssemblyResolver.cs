@@ -25,7 +25,7 @@ public abstract class AssemblyResolver
 			if (string.Equals(loaded.GetName().Name, name, StringComparison.OrdinalIgnoreCase))
 				return loaded;
 		}
-		return LoadFromAplicationSpecifiedPaths(name);
+		return LoadFromApplicationSpecifiedPaths(name);
 	}
 
 	/// <summary>
@@ -36,7 +36,7 @@ public abstract class AssemblyResolver
 	/// <summary>
 	/// Loads the named assembly from the program's own folders, or returns null.
 	/// </summary>
-	protected abstract Assembly LoadFromAplicationSpecifiedPaths(string assemblyName);
+	protected abstract Assembly LoadFromApplicationSpecifiedPaths(string assemblyName);
 
 	/// <summary>
 	/// The Assemblies folder beside the program.
