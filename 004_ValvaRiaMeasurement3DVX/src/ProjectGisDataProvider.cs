@@ -79,7 +79,7 @@ namespace ValvaRia.Measurement3D.VX
         }
 
         /// <summary>No observations bend the path on this map: a straight line over the section's length.</summary>
-        public ILineShape GetInspectionShapeBasedOnObervations(Guid sectionPk, Point3D startingPoint, Vector3D startingDirection) =>
+        public ILineShape GetInspectionShapeBasedOnObservations(Guid sectionPk, Point3D startingPoint, Vector3D startingDirection) =>
             LineStringShape.Create(new[] { startingPoint, startingPoint + startingDirection * GetSectionLength(sectionPk) });
     }
 }

@@ -51,7 +51,7 @@ namespace ValvaRia.Measurement3D.Tests
             p = nodePk == DownstreamPk ? new Point3D(0, 10, 100) : new Point3D(0, 0, 100);
             return true;
         }
-        public ILineShape GetInspectionShapeBasedOnObervations(Guid sectionPk, Point3D startingPoint, Vector3D startingDirection) => throw new NotSupportedException();
+        public ILineShape GetInspectionShapeBasedOnObservations(Guid sectionPk, Point3D startingPoint, Vector3D startingDirection) => throw new NotSupportedException();
     }
 
     internal class RecordingMessageHandler : IVxMessageHandler

@@ -25,6 +25,6 @@ namespace ValvaRia.Measurement3D.Interfaces
 		bool TryGetSectionStartingPoint(
 			Guid sectionPk, Guid nodePk, bool measurementForward, double distance, out Point3D sectionStartingPoint);
 
-		ILineShape GetInspectionShapeBasedOnObervations(Guid sectionPk, Point3D startingPoint, Vector3D startingDirection);
+		ILineShape GetInspectionShapeBasedOnObservations(Guid sectionPk, Point3D startingPoint, Vector3D startingDirection);
 	}
 }

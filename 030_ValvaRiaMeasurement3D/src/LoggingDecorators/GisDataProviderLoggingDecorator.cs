@@ -68,10 +68,10 @@ namespace ValvaRia.Measurement3D.LoggingDecorators
             return found;
         }
 
-        public ILineShape GetInspectionShapeBasedOnObervations(Guid sectionPk, Point3D startingPoint, Vector3D startingDirection)
+        public ILineShape GetInspectionShapeBasedOnObservations(Guid sectionPk, Point3D startingPoint, Vector3D startingDirection)
         {
-            _logger.Debug($"GetInspectionShapeBasedOnObervations({sectionPk}, {startingPoint}, {startingDirection})");
-            return inner.GetInspectionShapeBasedOnObervations(sectionPk, startingPoint, startingDirection);
+            _logger.Debug($"GetInspectionShapeBasedOnObservations({sectionPk}, {startingPoint}, {startingDirection})");
+            return inner.GetInspectionShapeBasedOnObservations(sectionPk, startingPoint, startingDirection);
         }
     }
 }

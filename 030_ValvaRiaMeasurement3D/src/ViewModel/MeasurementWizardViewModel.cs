@@ -531,7 +531,7 @@ namespace ValvaRia.Measurement3D.ViewModel
             // from observations. Otherwise an inspection change leaves the points alone.
             if (this.geoSensorWrapper != null && this.geoSensorWrapper.DeviceCalculatesPathFromObservations && this.IsMeasurementInProgress)
             {
-                var existingPoints = ((LineStringShape)this.gisDataProvider.GetInspectionShapeBasedOnObervations(this.Section.PK, measurement3D.StartPoint, measurement3D.Direction)).Points;
+                var existingPoints = ((LineStringShape)this.gisDataProvider.GetInspectionShapeBasedOnObservations(this.Section.PK, measurement3D.StartPoint, measurement3D.Direction)).Points;
                 Point3D newPoint;
 
                 // This builds the cumulative path length at every point of the observation-based
