@@ -27,7 +27,8 @@ namespace TORLATIX.ValvaRia.Template
 
         private static IReadOnlyList<CatalogHeader> CatalogsForFolder(string templateFolder)
         {
-            return CatalogsByFolder.GetOrAdd(Path.Combine(FullPath(templateFolder), "Catalogs"), f => Directory.Exists(f)
+            string folder = Path.Combine(FullPath(templateFolder), "Catalogs");
+            return CatalogsByFolder.GetOrAdd(folder, f => Directory.Exists(f)
                 ? Directory.GetFiles(f, "*.xml").Select(ReadCatalogFile).Where(c => c != null).ToList()
                 : new List<CatalogHeader>());
         }

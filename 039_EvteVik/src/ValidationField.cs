@@ -244,7 +244,8 @@ namespace EvteVik
         /// </summary>
         internal static int CountDecimals(decimal value)
         {
-            return (decimal.GetBits(value / 1.000000000000000000000000000000000m)[3] >> 16) & 0x7F;
+            var normalized = value / 1.000000000000000000000000000000000m;
+            return (decimal.GetBits(normalized)[3] >> 16) & 0x7F;
         }
 
         private static string ValueText(JToken token)

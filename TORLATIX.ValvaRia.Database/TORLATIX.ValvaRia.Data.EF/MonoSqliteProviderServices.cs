@@ -47,7 +47,8 @@ namespace TORLATIX.ValvaRia.Data.EF
 
         protected override DbCommandDefinition CreateDbCommandDefinition(DbProviderManifest providerManifest, DbCommandTree commandTree)
         {
-            return CreateCommandDefinition(ToMonoCommand(_sqlGenerator.CreateCommandDefinition(providerManifest, commandTree).CreateCommand()));
+            DbCommand generated = _sqlGenerator.CreateCommandDefinition(providerManifest, commandTree).CreateCommand();
+            return CreateCommandDefinition(ToMonoCommand(generated));
         }
 
         /// <summary>

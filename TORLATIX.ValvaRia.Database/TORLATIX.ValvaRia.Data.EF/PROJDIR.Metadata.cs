@@ -20,7 +20,8 @@ namespace TORLATIX.ValvaRia.Data.EF
         /// <summary>The row's columns as base64 encoded UTF-8 JSON, one member a column.</summary>
         public string ToMetadata()
         {
-            return Convert.ToBase64String(JsonSerializer.SerializeToUtf8Bytes(s_columns.ToDictionary(p => p.Name, p => p.GetValue(this))));
+            var values = s_columns.ToDictionary(p => p.Name, p => p.GetValue(this));
+            return Convert.ToBase64String(JsonSerializer.SerializeToUtf8Bytes(values));
         }
 
         /// <summary>

@@ -37,7 +37,8 @@ public static class ProjectService
         {
             var url = State.ValvaRiaWebUrl + "/api/Projects/" + State.ProjectId;
             using var client = WebClientCreator.CreateWebClient();
-            return JsonSerializer.Deserialize<ProjectData>(await client.GetStringAsync(url, ct), _jsonOptions);
+            var responseString = await client.GetStringAsync(url, ct);
+            return JsonSerializer.Deserialize<ProjectData>(responseString, _jsonOptions);
         });
     }
     
@@ -72,7 +73,8 @@ public static class ProjectService
         {
             var vxFileUrl = State.ValvaRiaWebUrl + "/api/Projects/" + State.ProjectId + "/VxFilesStream/";
             using var client = WebClientCreator.CreateWebClient();
-            return JsonSerializer.Deserialize<IEnumerable<StorageFile>>(await client.GetStringAsync(vxFileUrl, ct), _jsonOptions);
+            var responseString = await client.GetStringAsync(vxFileUrl, ct);
+            return JsonSerializer.Deserialize<IEnumerable<StorageFile>>(responseString, _jsonOptions);
         });
     }
     

@@ -55,7 +55,8 @@ namespace TORLATIX.ValvaRia.SDK.GIS.Infrastructure.Dimension
                 return 0;
             }
 
-            return Math.Acos(Math.Max(-1, Math.Min(1, DotProduct(a, b) / lengths))) * 180 / Math.PI;
+            var cos = Math.Max(-1, Math.Min(1, DotProduct(a, b) / lengths));
+            return Math.Acos(cos) * 180 / Math.PI;
         }
 
         public static Vector3D operator +(Vector3D a, Vector3D b) => new Vector3D(a.X + b.X, a.Y + b.Y, a.Z + b.Z);

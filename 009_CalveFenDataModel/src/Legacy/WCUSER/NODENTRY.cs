@@ -25,8 +25,6 @@ namespace CalveFen.Data.Model.Legacy.WCUSER
         {
             get
             {
-                // The cast matches the generic type argument; the two must be changed together if
-                // the column type changes.
                 return GetPropertyValue<System.Guid>();
             }
             set
