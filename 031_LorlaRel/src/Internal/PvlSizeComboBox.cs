@@ -234,6 +234,7 @@ namespace Internal
         public void Fill(bool showPixels, bool showTenth, bool byField, bool byRenderer)
         {
             (nativeObject as ComboBox).Items.Clear();
+            a69x = 0;
             (nativeObject as ComboBox).BeginUpdate();
             // showPixels takes priority over showTenth. When neither is set, the list starts at 0
             // pt.
@@ -323,6 +324,7 @@ namespace Internal
         {
 
             (nativeObject as ComboBox).Items.Clear();
+            a69x = 0;
             (nativeObject as ComboBox).BeginUpdate();
             (nativeObject as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
                 "20 pt", LorlaRel.NDK.__Global.ConstructParamAsText("SIZE", "20 pt", "")));
@@ -347,6 +349,7 @@ namespace Internal
         public void FillRealWorldUnits(bool byField)
         {
             (nativeObject as ComboBox).Items.Clear();
+            a69x = 0;
             (nativeObject as ComboBox).BeginUpdate();
 
             (nativeObject as ComboBox).Items.Add(LorlaRel.NDK.PVL.__Global.PrepareComboBoxItem(false, 's', LorlaRel.NDK.PVL.DRAROVEL_PvlComboBoxHelperPosition.Top,
