@@ -238,7 +238,7 @@ namespace LorlaRel.NDK.CUDA
         ///   Return an UUID for the device.
         /// </summary>
         /// <param name="_uuid">
-        ///   Returned UUID.
+        ///   Returned UUID; Guid.ToByteArray gives its 16 bytes in the order the driver writes them.
         /// </param>
         /// <param name="_dev">
         ///   Device to get identifier string for.
@@ -250,7 +250,7 @@ namespace LorlaRel.NDK.CUDA
         [SuppressUnmanagedCodeSecurity]
         internal static extern int cuDeviceGetUuid
             (
-                out nuint _uuid,
+                out Guid _uuid,
                 nint _dev
             );
 
