@@ -140,6 +140,25 @@ namespace LorlaRel.Tests
       }
     }
 
+    // A PVL form and a PVL wizard opened over a PVL modal dialog take the dialog's window as
+    // their owner.
+    [Fact]
+    public void FormAndWizardOpenedOverAModalDialogAreOwnedByItsWindow()
+    {
+      using ( var form = new Form() )
+      {
+        form.Show() ;
+        var dlg = new LorlaRel.NDK.PVL.DRAROVEL_ControlSizeForm( form ) ;
+        var window = (Form)dlg.GenericFormInstance.oForm ;
+
+        var frm = new LorlaRel.NDK.PVL.DRAROVEL_PvlForm( dlg ) ;
+        var wiz = new LorlaRel.NDK.PVL.DRAROVEL_PvlControlLegendVectorWiz( dlg ) ;
+
+        Assert.Same( window, ( (Internal.PvlFormWindowBase)frm.GenericFormInstance.oForm ).OwnerControl ) ;
+        Assert.Same( window, ( (Internal.PvlFormWindowBase)wiz.GenericFormInstance.oForm ).OwnerControl ) ;
+      }
+    }
+
     // PVL validator over a plain text, as its edit helpers see it.
     private class PvlTextValidator : LorlaRel.NDK.PVL.DRAROVEL_ValueValidator
     {

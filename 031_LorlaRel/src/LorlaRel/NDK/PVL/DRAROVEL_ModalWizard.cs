@@ -223,7 +223,7 @@ namespace LorlaRel.NDK.PVL
 			// The native owner is taken from the owning form's or wizard's Windows form, so a
 			// nested dialog is parented to its form and not to the wrapper object.
 			if ( _owner is DRAROVEL_PvlModalForm )
-				oForm = new Internal.gisModalWizardINTERNAL( this, _self, ((_owner as DRAROVEL_PvlGenericFormAbstract).GenericFormInstance as DRAROVEL_ModalWizard).oForm as Control ) ;
+				oForm = new Internal.gisModalWizardINTERNAL( this, _self, ((_owner as DRAROVEL_PvlGenericFormAbstract).GenericFormInstance as DRAROVEL_ModalForm).oForm as Control ) ;
 			else if ( _owner is DRAROVEL_PvlModalWizard )
 				oForm = new Internal.gisModalWizardINTERNAL( this, _self, ((_owner as DRAROVEL_PvlModalWizard).WizardInstance as DRAROVEL_ModalWizard).oForm as Control ) ;
 			else

@@ -160,8 +160,8 @@ namespace LorlaRel.NDK.PVL
             // parent.
             if (_owner is DRAROVEL_PvlModalForm)
                 oForm = new Internal.FormWindow( this,
-                    _self as DRAROVEL_PvlModalForm,
-                    ((_owner as DRAROVEL_PvlGenericFormAbstract).GenericFormInstance as DRAROVEL_Form).oForm as System.Windows.Forms.Control
+                    _self,
+                    ((_owner as DRAROVEL_PvlGenericFormAbstract).GenericFormInstance as DRAROVEL_ModalForm).oForm as System.Windows.Forms.Control
                 );
             else 
             if (_owner is DRAROVEL_PvlModalWizard)
