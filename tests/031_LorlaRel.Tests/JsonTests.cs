@@ -32,6 +32,20 @@ namespace LorlaRel.Tests
       Assert.Contains( "ok", keys );
     }
 
+    [Fact]
+    public void CloneOfAnObjectCopiesItsMembers()
+    {
+      var json = DRAROVEL_JSONObject.ParseJSON( "{ \"a\": 1, \"b\": { \"c\": \"x\" }, \"d\": [ 2, 3 ] }" );
+
+      var copy = json.Clone();
+
+      Assert.Equal( 3, copy.AsObject.Count );
+      Assert.Equal( 1, copy.GetValue<int>( "a" ) );
+      Assert.Equal( "x", copy.GetValue<string>( "b.c" ) );
+      Assert.Equal( 3, copy["d"][1].AsInteger() );
+      Assert.NotSame( json["b"], copy["b"] );
+    }
+
     [Theory]
     [InlineData( "{ \"a\": 1" )]
     [InlineData( "[1, 2] x" )]

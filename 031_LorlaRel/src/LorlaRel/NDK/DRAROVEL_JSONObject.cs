@@ -620,6 +620,11 @@ namespace LorlaRel.NDK
                     break;
                 case DRAROVEL_JSONType.Object:
                     result = new DRAROVEL_JSONObject( DRAROVEL_JSONType.Object );
+                    {
+                        var iter = new DRAROVEL_JSONIterator( Payload.asObj );
+                        for ( iter.First(); iter.GetIter() != null; iter.Next() )
+                            result.AsObject.Add( iter.GetIter().Name, iter.GetIter().Value.Clone() );
+                    }
                     break;
                 case DRAROVEL_JSONType.Array:
                     result = new DRAROVEL_JSONObject( DRAROVEL_JSONType.Array );
