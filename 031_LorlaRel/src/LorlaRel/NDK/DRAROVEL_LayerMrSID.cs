@@ -869,9 +869,9 @@ namespace LorlaRel.NDK
                                                              _keys.keyProjNatOriginLat
                                                        )
                                                       ;
-                    // Running calcKeyR again on a value that is already in radians converts it a
-                    // second time.
-                    prj.prm.StandardParallel_1 = calcKeyR(
+                    // The value is already in radians, so it goes through calcKey, which keeps it
+                    // as it is.
+                    prj.prm.StandardParallel_1 = calcKey(
                                                              ref _keys,
                                                              0,
                                                              prj.prm.StandardParallel_1
