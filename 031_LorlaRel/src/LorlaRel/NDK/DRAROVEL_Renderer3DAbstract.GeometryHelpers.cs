@@ -407,8 +407,8 @@ namespace LorlaRel.NDK
                 else
                 {
                     a.tbuffer[0].N = a.eg.triangleNormal( a.v2, a.v1, a.v0 );
-                    // The textured path mirrors Y while the coloured path below mirrors X; the two
-                    // branches are not interchangeable.
+                    // Y is mirrored, as the vertex positions are for this renderer; the coloured
+                    // path below does the same.
                     a.tbuffer[0].N.Y = -a.tbuffer[0].N.Y;
                     a.tbuffer[1].N = a.tbuffer[0].N;
                     a.tbuffer[2].N = a.tbuffer[0].N;
@@ -428,7 +428,7 @@ namespace LorlaRel.NDK
                 else
                 {
                     a.cbuffer[0].N = a.eg.triangleNormal( a.v2, a.v1, a.v0 );
-                    a.cbuffer[0].N.X = -a.cbuffer[0].N.X;
+                    a.cbuffer[0].N.Y = -a.cbuffer[0].N.Y;
                     a.cbuffer[1].N = a.cbuffer[0].N;
                     a.cbuffer[2].N = a.cbuffer[0].N;
                 }
