@@ -347,8 +347,8 @@ namespace LorlaRel.NDK.SkiaSharp
         {
             Internal.SkiaGlobal.emptyCreate();
 
-            // With OpenGL the GDI bitmap is converted into a temporary SKBitmap, drawn onto the
-            // GPU surface and freed at once; Bitmap is not assigned on this branch.
+            // With OpenGL the GDI bitmap is converted into an SKBitmap, drawn onto the GPU
+            // surface and kept as Bitmap, which Flush copies the surface back into.
             if ( _useOpenGL ) {
                 var glInterface = global::SkiaSharp.GRGlInterface.Create();
                 var context = global::SkiaSharp.GRContext.CreateGl( glInterface );
@@ -361,7 +361,7 @@ namespace LorlaRel.NDK.SkiaSharp
 
                 var tmp = Internal.SkiaHelper.GDIImageToSKBitmap( _bitmap );
                 Canvas.DrawBitmap( tmp, 0, 0 );
-                freeObject( ref tmp );
+                Bitmap = tmp;
             }
             else {
                 // Without OpenGL the canvas draws into a converted copy, so the System.Drawing
