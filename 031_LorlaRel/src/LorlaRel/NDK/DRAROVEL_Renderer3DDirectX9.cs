@@ -651,6 +651,7 @@ namespace LorlaRel.NDK {
 
         bool _rule_false;
         bool result;
+        bool paintSet = false;
         DRAROVEL_Renderer3DDirectX9 __inst = this;
 
         if ( NFd == null )
@@ -664,12 +665,13 @@ namespace LorlaRel.NDK {
           // setting elevation for D3D camera
           __inst.setDefaultZ();
           iFps = 0;
-          // Guards against a nested call during painting. The finally block below always clears
-          // the flag.
+          // Guards against a nested call during painting. The finally block below clears the
+          // flag only in the call that set it, so a nested return leaves the outer call's flags.
           if ( inPaint1 ) {
             return;        //Re-entrant procedure
           }
           inPaint1 = true;
+          paintSet = true;
           reRenderCall = true;
           lockReadingData = 0;
           if ( enDemCachedSize == DRAROVEL_Viewer3DDemCacheSize.Window ) {
@@ -852,8 +854,10 @@ namespace LorlaRel.NDK {
             iFps = (int)(LorlaRel.RTL.__Global.TruncS( 1000.0 / ( timeEnd - tt1 ) ));
         }
         finally {
-          inPaint1 = false;
-          reRenderCall = false;
+          if ( paintSet ) {
+            inPaint1 = false;
+            reRenderCall = false;
+          }
         }
 
         firstScene = false;
