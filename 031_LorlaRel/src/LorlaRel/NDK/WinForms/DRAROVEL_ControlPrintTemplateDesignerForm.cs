@@ -3359,9 +3359,9 @@ namespace LorlaRel.NDK.WinForms {
 			// Only the larger dimension is kept and the smaller is zeroed. Build is then left to
 			// derive the zeroed side from the extent's aspect ratio.
 			if ( w < h )
-				h = 0;
-			else
 				w = 0;
+			else
+				h = 0;
 
 			_layer.Build( _layer.Path, false, _viewer.CS, virtualExtent, w, h, subFormat );
 
