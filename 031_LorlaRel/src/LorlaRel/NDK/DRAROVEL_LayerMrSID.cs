@@ -1199,8 +1199,9 @@ namespace LorlaRel.NDK
                                                              _keys.keyProjNatOriginLong
                                                         )
                                                   ;
-                    // CentralMeridian is converted from degrees to radians twice here.
-                    prj.prm.CentralMeridian   = calcKeyR(
+                    // CentralMeridian is already in radians, so it goes through calcKey, which
+                    // keeps it as it is.
+                    prj.prm.CentralMeridian   = calcKey(
                                                              ref _keys,
                                                              0,
                                                              prj.prm.CentralMeridian

@@ -289,7 +289,7 @@ namespace LorlaRel.NDK
           prj.prm.StandardParallel_1 =
             AngularParameter( ref geoKeys, 0, geoKeys.keyProjCenterLat, geoKeys.keyProjNatOriginLat, Double.NaN ) ;
           prj.prm.StandardParallel_1 =
-            AngularParameter( ref geoKeys, 0, prj.prm.StandardParallel_1, Double.NaN, Double.NaN  ) ;
+            ProjectionParameter( ref geoKeys, 0, prj.prm.StandardParallel_1, Double.NaN, Double.NaN  ) ;
           prj.prm.ScaleFactor =
             ProjectionParameter( ref geoKeys, 1, geoKeys.keyProjScaleAtNatOrigin, Double.NaN, Double.NaN  ) ;
           prj.prm.FalseEasting =
@@ -437,7 +437,7 @@ namespace LorlaRel.NDK
           prj.prm.CentralMeridian =
             AngularParameter( ref geoKeys, 0, geoKeys.keyProjCenterLong, geoKeys.keyProjNatOriginLong, Double.NaN ) ;
           prj.prm.CentralMeridian =
-            AngularParameter( ref geoKeys, 0, prj.prm.CentralMeridian, Double.NaN, Double.NaN  ) ;
+            ProjectionParameter( ref geoKeys, 0, prj.prm.CentralMeridian, Double.NaN, Double.NaN  ) ;
           prj.prm.FalseEasting =
             ProjectionParameter( ref geoKeys, 0, geoKeys.keyProjFalseEasting, Double.NaN, Double.NaN  ) ;
           prj.prm.FalseNorthing =
