@@ -45,6 +45,15 @@ public class ExpressionBuilderTests
 			new DataPredicateBuilder<Section>().WithCondition("Name", ExpressionType.GreaterThan, "A").Build());
 	}
 
+	[Theory]
+	[InlineData("InspectionId", "M1")]
+	[InlineData("Date", "yesterday")]
+	public void PredicateBuilderRejectsAValueThePropertyTypeCannotRead(string propertyName, string value)
+	{
+		Assert.Throws<ArgumentException>(() =>
+			new DataPredicateBuilder<SectionMeasurement>().WithCondition(propertyName, ExpressionType.Equal, value).Build());
+	}
+
 	[Fact]
 	public void ProjectionBuilderSelectsTheNamedPropertiesIntoAnEmittedType()
 	{

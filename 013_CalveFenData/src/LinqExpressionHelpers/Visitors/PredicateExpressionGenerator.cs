@@ -59,20 +59,15 @@ namespace CalveFen.Data.LinqExpressionHelpers.Visitors
                     // whatever the machine's culture.
                     return converter.ConvertFrom(null, cultureInfo ?? CultureInfo.InvariantCulture, value);
                 }
-                catch (FormatException)
+                catch (FormatException exception)
                 {
-                    // Return null if parsing fails and type is nullable
-                    if (isNullable || !targetType.IsValueType)
-                        return null;
-                    // A value that cannot be parsed turns into null or the default, so "abc"
-                    // compared against an int field becomes 0 with no error.
-                    return Activator.CreateInstance(targetType);
+                    // A value that cannot be parsed is reported, not turned into null or the
+                    // default, so "abc" compared against an int field fails instead of matching 0.
+                    throw new ArgumentException($"Value '{value}' cannot be converted to type '{(Nullable.GetUnderlyingType(targetType) ?? targetType).Name}'.", exception);
                 }
-                catch (Exception)
+                catch (Exception exception)
                 {
-                    if (isNullable || !targetType.IsValueType)
-                        return null;
-                    return Activator.CreateInstance(targetType);
+                    throw new ArgumentException($"Value '{value}' cannot be converted to type '{(Nullable.GetUnderlyingType(targetType) ?? targetType).Name}'.", exception);
                 }
             }
 
