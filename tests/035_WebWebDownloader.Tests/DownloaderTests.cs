@@ -194,6 +194,27 @@ public class DownloaderTests : IAsyncLifetime
         Assert.Equal(new StatusMessage("Download complete", StatusSeverity.Success), download.Status);
     }
 
+    [AvaloniaFact]
+    public async Task Download_keeps_project_files_of_one_name_in_their_own_folders()
+    {
+        WriteInfo(new { ProjectName = "P" });
+        var paths = new[] { "Picture/Nod/1.jpg", "Picture/Sec/1.jpg" };
+        AddFile(paths[0], 1000);
+        AddFile(paths[1], 1001);
+        await OpenProject();
+        var target = Path.Combine(Downloads, "P");
+        Directory.CreateDirectory(target);
+        // files named by their file name alone, as the portal lists them
+        var files = paths.Select(p => new StorageFile { Name = "1.jpg", RelativePath = p, Size = new FileInfo(PortalFile(p)).Length }).ToList();
+
+        var (error, _) = await new BatchDownloader(target, target, new ProgressReporter(() => 2001, (_, _) => { }), new DownloadProgressFileManager(), CancellationToken.None)
+            .DownloadAsync(files, new ProgressState());
+
+        Assert.Null(error);
+        foreach (var path in paths)
+            Assert.Equal(File.ReadAllBytes(PortalFile(path)), File.ReadAllBytes(Path.Combine(target, path)));
+    }
+
     private (MainWindowViewModel Main, LoginViewModel Login) ShowLogin()
     {
         var main = new MainWindowViewModel();

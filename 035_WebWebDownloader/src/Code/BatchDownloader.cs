@@ -58,10 +58,10 @@ namespace Web.WebDownloader.Code
                         {
                             try
                             {
-                                // Tool files keep their relative path under the downloader folder;
-                                // other files go flat into the project folder by name, so two
-                                // files with the same name share one target path.
-                                var validPath = file.FileType == FileType.ToolFile ? StorageService.GetValidPath(file.RelativePath) : file.Name;
+                                // Tool files keep their relative path under the downloader folder and
+                                // project files under the project folder; tool data archives go into
+                                // the project folder by name.
+                                var validPath = file.FileType == FileType.ToolDataFile ? file.Name : StorageService.GetValidPath(file.RelativePath);
                                 var downloadPath = file.FileType == FileType.ToolFile ? Path.Combine(projectDownloaderPath, validPath) : Path.Combine(projectPath, validPath);
                                 var targetFile = new FileInfo(downloadPath);
 
