@@ -50,6 +50,23 @@ public class ProtobufConfigTests
 	}
 
 	[Fact]
+	public void CreateMeasurementRequestCarriesSectionAndGlobalConnection()
+	{
+		ProtobufNetConfig.ConfigureDataContractTypes(ProtobufConfig.GetDataContractTypePropertyMappings());
+		var section = System.Guid.NewGuid();
+		var request = new CalveFen.Api.FeatureInterfaces.Data.Repositories.CreateMeasurementRequest
+		{
+			GlobalMetaDbConnectionInfo = new CalveFen.Api.FeatureInterfaces.Types.DataConnectionInfo { Datasource = "global" },
+			SectionId = section
+		};
+
+		var copy = RuntimeTypeModel.Default.DeepClone(request);
+
+		Assert.Equal(section, copy.SectionId);
+		Assert.Equal("global", copy.GlobalMetaDbConnectionInfo?.Datasource);
+	}
+
+	[Fact]
 	public void NumbersFollowAttributesNamesOrDeclarationByKindOfType()
 	{
 		var mappings = ProtobufConfig.GetDataContractTypePropertyMappings();

@@ -14,7 +14,7 @@ namespace CalveFen.Api.FeatureInterfaces.Data.Repositories
 		/// <summary>
 		/// Section to which the measurement belongs.
 		/// </summary>
-		[ApiDataMember(4)] public Guid SectionId { get; set; }
+		[ApiDataMember(7)] public Guid SectionId { get; set; }
 
 		/// <summary>
 		/// Optional inspection to which the measurement belongs.
