@@ -46,6 +46,9 @@ public sealed class VxFileReference
         {KnownAppDataPath.ValvaRiaVXConfigPresets, ["ValvaRiaVX","Config","Presets"]},
         {KnownAppDataPath.ValvaRiaVXConfigProfiles, ["ValvaRiaVX","Config","Profiles"]},
         {KnownAppDataPath.ValvaRiaVXConfigReporting, ["ValvaRiaVX","Config","Reporting"]},
+        {KnownAppDataPath.ValvaRiaVXConfigRibbon, ["ValvaRiaVX","Config","Ribbon"]},
+        {KnownAppDataPath.ValvaRiaVXConfigTransfer, ["ValvaRiaVX","Config","Transfer"]},
+        {KnownAppDataPath.ValvaRiaVXReporting, ["ValvaRiaVX","Reporting"]},
     };
 
     /// <summary>
