@@ -388,5 +388,14 @@ namespace TORLATIX.App.ValvaRia.VX.Tests
             Assert.Equal(CleverscanStartResult.UnsupportedVersion, result);
             Assert.False(runner.IsStarting);
         }
+
+        [Fact]
+        public void CleverScan_ACancelledViewerStartIsNoLoadedScan()
+        {
+            LoadScanResult result = LoadScanResult.Cancelled();
+
+            Assert.NotEqual(LoadScanResultType.Success, result.Type);
+            Assert.Equal(CleverscanStartResult.Cancelled, result.CleverscanStartResult);
+        }
     }
 }

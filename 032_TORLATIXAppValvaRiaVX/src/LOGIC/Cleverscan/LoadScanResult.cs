@@ -24,9 +24,9 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan
 
         public static LoadScanResult Cancelled()
         {
-            // Cancelled carries Type Success, so callers must check CleverscanStartResult to see
-            // that it was cancelled.
-            return new LoadScanResult(LoadScanResultType.Success, string.Empty, string.Empty, string.Empty, global::TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan.CleverscanStartResult.Cancelled);
+            // A cancelled viewer start counts as a failed start; CleverscanStartResult tells that it
+            // was cancelled.
+            return new LoadScanResult(LoadScanResultType.FailedToStartCleverScan, string.Empty, string.Empty, string.Empty, global::TORLATIX.App.ValvaRia.VX.LOGIC.Cleverscan.CleverscanStartResult.Cancelled);
         }
 
         public static LoadScanResult Success(string fullScanPath, string scanDirectoryName)
