@@ -108,11 +108,14 @@ namespace TORLATIX.App.ValvaRia.VX.Tests
                 Assert.True(inspection.V_INS_Started && !inspection.V_INS_Abandoned && !inspection.V_INS_Completed);
         }
 
-        [Fact]
-        public void WaterLevelsFollowTheLastMarkerObservation()
+        [Theory]
+        [InlineData(new[] { 0, 1, 2, 3, 4 })]
+        [InlineData(new[] { 4, 2, 0, 3, 1 })] // saved out of distance order
+        public void WaterLevelsFollowTheLastMarkerObservation(int[] saveOrder)
         {
-            // Saved one by one: the rule runs in the order the database lists them.
-            foreach (var (distance, code, level) in new (decimal, string, decimal?)[] { (0m, "BAB", 7m), (1m, "SI", 5m), (2m, "BAB", 9m), (3m, "VN", null), (4m, "BAB", null) })
+            // Saved one by one in the given order: the rule runs along the distances, whatever order the database lists them in.
+            var observations = new (decimal, string, decimal?)[] { (0m, "BAB", 7m), (1m, "SI", 5m), (2m, "BAB", 9m), (3m, "VN", null), (4m, "BAB", null) };
+            foreach (var (distance, code, level) in saveOrder.Select(i => observations[i]))
             {
                 _project.UserDatabase.ExecuteAction(c =>
                 {

@@ -109,12 +109,13 @@ namespace TORLATIX.App.ValvaRia.VX.LOGIC.ObservationWindow
 
 		public static void UpdateWaterLevels(WCUSEREntities dbContext, IObjectInspection inspection)
 		{
-			var activeObservations = dbContext.SECOBS.Where(obs => obs.OBS_Inspection_FK == inspection.INS_PK && obs.OBS_Deleted == null);
+			var activeObservations = dbContext.SECOBS.Where(obs => obs.OBS_Inspection_FK == inspection.INS_PK && obs.OBS_Deleted == null)
+				.OrderBy(obs => obs.OBS_Distance).ThenBy(obs => obs.OBS_SortOrder);
 			activeObservations.ForEach(obs => dbContext.AttachIfDetached(obs));
 
 			decimal waterLevel = default(decimal);
 
-			// Runs in query order; each "SI" or "VN" observation sets the level carried onto every
+			// Runs in distance order; each "SI" or "VN" observation sets the level carried onto every
 			// later observation until the next marker. A marker with no level keeps the previous
 			// value, and observations before any marker get zero.
 			activeObservations.ForEach(obs =>
