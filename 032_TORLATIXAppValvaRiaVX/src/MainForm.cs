@@ -160,6 +160,35 @@ namespace TORLATIX.App.ValvaRia.VX
 
 		private void MainForm_FormClosing(object sender, FormClosingEventArgs e)
 		{
+			if (UploadManager.Instance.UploadProcessInProgress || DownloadManager.Instance.DownloadProcessInProgress)
+			{
+				string message = Translation.Txt("TORLATIX.App.ValvaRia.VX.MainForm", "UploadDownloadInProgressConfirmCloseApplication",
+					"Upload and/or download projects processes are in progress. \n" +
+					"If you close Application now processes will be terminated.\n" +
+					"Do you want to close application?");
+				string caption = Translation.Txt("TORLATIX.App.ValvaRia.VX.MainForm", "ConfirmCloseApplicationTitle", "Closing ValvaRia VX");
+
+				DialogResult result = VXMessageBox.Show(message, caption, MessageBoxButtons.OKCancel);
+
+				// Anything other than OK cancels the close, before the project is closed and the
+				// pipe server and monitoring are stopped.
+				if (result != DialogResult.OK)
+				{
+					e.Cancel = true;
+					return;
+				}
+			}
+
+			// An empty recorded video name means no recording is running, so no warning is needed.
+			if (Super.HasActiveVideoContainer && Super.MainVideoContainer.CurrentMode == VideoContainer.ContainerMode.LiveVideo && Super.MainVideoContainer.CurrentRecordedVideo != "")
+			{
+				if (VXMessageBox.Show(Translation.Msg("TORLATIX.App.ValvaRia.VX.MainForm", "MainForm_QuitApplicationMessage", "Quitting ValvaRia VX will also stop video recording. Do you want to close ValvaRia VX anyway?"), "ValvaRia VX", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) != DialogResult.Yes)
+				{
+					e.Cancel = true;
+					return;
+				}
+			}
+
 			// Closing the current project also covers pending work; with no project open,
 			// background meta sync is awaited before services stop.
 			if (WCProject.CurrentProject != null)
@@ -188,25 +217,6 @@ namespace TORLATIX.App.ValvaRia.VX
 
 			clsScreenSettingsHelper.SaveScreenSettings(this, TORLATIXCommon.Application.Environment.ScreenSettingsPath);
 
-			if (UploadManager.Instance.UploadProcessInProgress || DownloadManager.Instance.DownloadProcessInProgress)
-			{
-				string message = Translation.Txt("TORLATIX.App.ValvaRia.VX.MainForm", "UploadDownloadInProgressConfirmCloseApplication",
-					"Upload and/or download projects processes are in progress. \n" +
-					"If you close Application now processes will be terminated.\n" +
-					"Do you want to close application?");
-				string caption = Translation.Txt("TORLATIX.App.ValvaRia.VX.MainForm", "ConfirmCloseApplicationTitle", "Closing ValvaRia VX");
-
-				DialogResult result = VXMessageBox.Show(message, caption, MessageBoxButtons.OKCancel);
-
-				// Anything other than OK cancels the close; earlier steps such as stopping the
-				// pipe server and monitoring have already run by then.
-				if (result != DialogResult.OK)
-				{
-					e.Cancel = true;
-					return;
-				}
-			}
-
 			this.LongAction(() => UploadManager.Instance.LogOut(),
 				caption: Translation.Txt("TORLATIX.App.ValvaRia.VX.MainForm", "CancelingAllUploadProcesses", "Canceling upload processes"));
 			this.LongAction(() => DownloadManager.Instance.LogOut(),
@@ -219,16 +229,6 @@ namespace TORLATIX.App.ValvaRia.VX
 				// Close can be refused by the editor; a field still set means it stayed open, so
 				// the application close is cancelled too.
 				if (m_catalogEditor != null)
-				{
-					e.Cancel = true;
-					return;
-				}
-			}
-
-			// An empty recorded video name means no recording is running, so no warning is needed.
-			if (Super.HasActiveVideoContainer && Super.MainVideoContainer.CurrentMode == VideoContainer.ContainerMode.LiveVideo && Super.MainVideoContainer.CurrentRecordedVideo != "")
-			{
-				if (VXMessageBox.Show(Translation.Msg("TORLATIX.App.ValvaRia.VX.MainForm", "MainForm_QuitApplicationMessage", "Quitting ValvaRia VX will also stop video recording. Do you want to close ValvaRia VX anyway?"), "ValvaRia VX", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) != DialogResult.Yes)
 				{
 					e.Cancel = true;
 					return;

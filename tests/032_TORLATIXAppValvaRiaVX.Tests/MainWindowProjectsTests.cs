@@ -318,6 +318,27 @@ namespace TORLATIX.App.ValvaRia.VX.Tests
         }
 
         [Fact]
+        public void MainExit_AnsweredNoWhileRecording_KeepsTheProjectOpenAndTheWindow()
+        {
+            Guid p1 = MainForm.RegisterProject(MakeProject("X2"));
+            ShowAndAnswer(() => _form.ValvaRia_OpenProject(p1));
+            // The pane as a running recording leaves it (the recorder needs a device).
+            VideoContainer pane = Super.MainVideoContainer;
+            FieldInfo recordFile = typeof(VideoContainer).GetField("m_RecordFile", BindingFlags.Instance | BindingFlags.NonPublic);
+            MethodInfo setMode = typeof(VideoContainer).GetMethod("SetMode", BindingFlags.Instance | BindingFlags.NonPublic);
+            setMode.Invoke(pane, new object[] { VideoContainer.ContainerMode.LiveVideo });
+            recordFile.SetValue(pane, "run.mp4");
+
+            var shown = ShowAndAnswer(() => Click("MAIN_EXIT"), dialog => { dialog.DialogResult = DialogResult.No; return true; });
+            recordFile.SetValue(pane, "");
+            setMode.Invoke(pane, new object[] { VideoContainer.ContainerMode.None });
+
+            Assert.Contains(shown, s => s.Contains("stop video recording"));
+            Assert.False(_form.IsDisposed);
+            Assert.NotNull(WCProject.CurrentProject);
+        }
+
+        [Fact]
         public void AModuleOfTheLargerProgramSaysItIsNotPartOfThisProgram()
         {
             var shown = ShowAndAnswer(() => Click("MISC_PHOTORESIZE"));
