@@ -51,7 +51,41 @@ namespace ValvaRia.Measurement3D.Tests
             p = nodePk == DownstreamPk ? new Point3D(0, 10, 100) : new Point3D(0, 0, 100);
             return true;
         }
-        public ILineShape GetInspectionShapeBasedOnObservations(Guid sectionPk, Point3D startingPoint, Vector3D startingDirection) => throw new NotSupportedException();
+        public Point3D[] ObservationPath;
+        public ILineShape GetInspectionShapeBasedOnObservations(Guid sectionPk, Point3D startingPoint, Vector3D startingDirection) => new LineStringShape(ObservationPath ?? throw new NotSupportedException());
+    }
+
+    /// <summary>
+    /// The real wrapper, which can be made to act as a device that derives its path from the
+    /// observations and whose coordinate lookups fail.
+    /// </summary>
+    internal class ObservationPathSensor : IGeoSensorWrapper
+    {
+        private readonly IGeoSensorWrapper inner;
+        public bool FromObservations, LookupsFail;
+        public ObservationPathSensor(IGeoSensorWrapper inner) => this.inner = inner;
+        public event GeoSensorWrapper.OnDistanceUpdated OnDistanceUpdatedCallback { add => inner.OnDistanceUpdatedCallback += value; remove => inner.OnDistanceUpdatedCallback -= value; }
+        public string LateralNearbyMessage => inner.LateralNearbyMessage;
+        public bool DeviceReady => inner.DeviceReady;
+        public bool DeviceSelected => inner.DeviceSelected;
+        public bool IsCalibrationAvailable => inner.IsCalibrationAvailable;
+        public bool DeviceRequiresZDirection => inner.DeviceRequiresZDirection;
+        public bool DeviceSupportsSensorOrientation => inner.DeviceSupportsSensorOrientation;
+        public bool DeviceCalculatesPathFromObservations => FromObservations;
+        public bool OSDConnected => inner.OSDConnected;
+        public void AttachValvaRiaCOMMHandler() => inner.AttachValvaRiaCOMMHandler();
+        public void StopMeasurement() => inner.StopMeasurement();
+        public bool Start(string sectionKey, string usNodeKey, string dsNodeKey, TORLATIX.App.ValvaRia.VX.LOGIC.GeoSensor.Configuration.MeasurementStartParams startParams, double currentDistance, out string error) =>
+            inner.Start(sectionKey, usNodeKey, dsNodeKey, startParams, currentDistance, out error);
+        public bool TryGetInclination(out double inclination) => inner.TryGetInclination(out inclination);
+        public bool TryUpdateCoordinates(ref double distance, out Point3D point)
+        {
+            point = default;
+            return !LookupsFail && inner.TryUpdateCoordinates(ref distance, out point);
+        }
+        public void GetSensorOrientation(out double angleXY, out double angleZ) => inner.GetSensorOrientation(out angleXY, out angleZ);
+        public void Calibrate(double calibratedAngle) => inner.Calibrate(calibratedAngle);
+        public void Reinitialize(IVxMessageHandler messageHandler, IMeasurement3DDatabaseHandler dbHandler, IGisDataProvider gisDataProvider) => inner.Reinitialize(messageHandler, dbHandler, gisDataProvider);
     }
 
     internal class RecordingMessageHandler : IVxMessageHandler

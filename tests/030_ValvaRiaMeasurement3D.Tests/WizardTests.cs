@@ -39,6 +39,7 @@ namespace ValvaRia.Measurement3D.Tests
         private readonly StraightSectionGis gis = new StraightSectionGis();
         private readonly Node upstream, downstream;
         private readonly MeasurementWizardViewModel vm;
+        private readonly ObservationPathSensor sensorPath;
 
         public WizardTests()
         {
@@ -54,7 +55,8 @@ namespace ValvaRia.Measurement3D.Tests
             DeviceInterfaceFactory.SelectedDevice = ValvaRiaCOMM.Devices.Simulator;
             DeviceInterfaceFactory.SimulatedSensor = sensor;
             var wrapper = GeoSensorWrapper.Reinitialize(Logger.Get<WizardTests>(), new ValvaRiaCOMM(osd), messages, db, gis);
-            vm = MeasurementWizardViewModel.Reinitialize(db, messages, wrapper, gis, new NoValidation(), new IdentityTemplate(), new Settings());
+            sensorPath = new ObservationPathSensor(wrapper);
+            vm = MeasurementWizardViewModel.Reinitialize(db, messages, sensorPath, gis, new NoValidation(), new IdentityTemplate(), new Settings());
             vm.Section = db.Section;
         }
 
@@ -84,7 +86,7 @@ namespace ValvaRia.Measurement3D.Tests
             Assert.Equal(expected, vm.CurrentStep);
         }
 
-        private Guid MeasureForward()
+        private Guid MeasureForward(bool stop = true)
         {
             var insertion = vm.GetInsertionViewModel();
             insertion.IsInsertedAtDownstreamNode = false;
@@ -102,7 +104,8 @@ namespace ValvaRia.Measurement3D.Tests
             MoveTo(4, 2);
             sensor.Heading = 90;
             MoveTo(6, 3);
-            vm.stopMeasurementCommand.Execute(null);
+            if (stop)
+                vm.stopMeasurementCommand.Execute(null);
             return pk;
         }
 
@@ -146,6 +149,22 @@ namespace ValvaRia.Measurement3D.Tests
             Assert.Contains("SetNodeSize MH2 0.8", db.Calls);
             Assert.Contains("SelectShape " + pk, messages.Calls);
             Assert.Equal(Step.MakeBackwardsMeasurementQuestion, vm.CurrentStep);
+        }
+
+        [Fact]
+        public void InspectionChange_RebuildsAnObservationPathWithoutTheLookupsThatFailed()
+        {
+            var pk = MeasureForward(stop: false);
+            var measured = db.Points[pk].ToList();
+            // The observations lie at 0, 3 and 5 along the path; 5 and the current 6 are looked up
+            // again, and the device cannot place either.
+            gis.ObservationPath = new[] { new Point3D(0, 0.5, 100), new Point3D(0, 3.5, 100), new Point3D(0, 5.5, 100) };
+            sensorPath.FromObservations = true;
+            sensorPath.LookupsFail = true;
+
+            vm.Inspection = db.Inspection;
+
+            Assert.Equal(measured, db.Points[pk]);
         }
 
         [Fact]

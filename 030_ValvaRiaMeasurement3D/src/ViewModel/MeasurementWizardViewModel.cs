@@ -553,15 +553,19 @@ namespace ValvaRia.Measurement3D.ViewModel
                 {
                     var referenceDistance = distance;
                     // TryUpdateCoordinates may change the distance through ref, so Update gets the
-                    // adjusted distance. Its return value is ignored here, so newPoint is used
-                    // even when the call reports failure.
-                    this.geoSensorWrapper.TryUpdateCoordinates(ref referenceDistance, out newPoint);
-                    this.measurement3D.Update(referenceDistance, newPoint);
+                    // adjusted distance. A distance whose lookup fails is skipped, so no invalid
+                    // point enters the path.
+                    if (this.geoSensorWrapper.TryUpdateCoordinates(ref referenceDistance, out newPoint))
+                    {
+                        this.measurement3D.Update(referenceDistance, newPoint);
+                    }
                 }
 
                 var currentDistance = this.CurrentDistance;
-                this.geoSensorWrapper.TryUpdateCoordinates(ref currentDistance, out newPoint);
-                this.measurement3D.Update(currentDistance, newPoint);
+                if (this.geoSensorWrapper.TryUpdateCoordinates(ref currentDistance, out newPoint))
+                {
+                    this.measurement3D.Update(currentDistance, newPoint);
+                }
 
                 // After the whole path is rebuilt, it is persisted so the stored points match the
                 // changed observations.
