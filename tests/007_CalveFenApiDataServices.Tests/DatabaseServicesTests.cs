@@ -1,9 +1,14 @@
+using System.Data;
+using System.Data.Common;
 using System.Xml.Linq;
+using CalveFen.Api.DataServices.DatabaseReader;
 using CalveFen.Api.FeatureInterfaces.Database;
 using CalveFen.Api.FeatureInterfaces.Services;
 using CalveFen.Api.FeatureInterfaces.Types;
 using CalveFen.Data.Interfaces;
 using CalveFen.Data.Model.Legacy.WCMETA;
+using Microsoft.Data.Sqlite;
+using Microsoft.Extensions.Logging.Abstractions;
 using Xunit;
 
 namespace CalveFen.Api.DataServices.Tests;
@@ -59,6 +64,27 @@ public class DatabaseServicesTests : IDisposable
     }
 
     [Fact]
+    public async Task ExportToXml_ReadsEachTableFromItsOwnSchema()
+    {
+        foreach (var (file, rows) in new[] { ("main.db", 1), ("sales.db", 2) })
+        {
+            using var db = new SqliteConnection($"Data Source={Path.Combine(_db.Folder, file)}");
+            db.Open();
+            using var command = db.CreateCommand();
+            command.CommandText = "CREATE TABLE ITEM (ID INTEGER);" + string.Concat(Enumerable.Repeat("INSERT INTO ITEM VALUES (1);", rows));
+            command.ExecuteNonQuery();
+        }
+        var reader = new GenericDatabaseReader(NullLogger<GenericDatabaseReader>.Instance, new TwoSchemaConnectionFactory(_db.Folder));
+
+        var response = await new DatabaseReaderService(NullLogger<DatabaseReaderService>.Instance, reader).ExportToXmlAsync(
+            new DatabaseExportToXmlRequest { XmlFilePath = Path.Combine(_db.Folder, "schemas.xml") });
+
+        Assert.True(response.ApiCall.IsSuccess, response.ApiCall.Message);
+        Assert.Equal(2, response.TablesExported);
+        Assert.Equal(3, response.RowsExported);
+    }
+
+    [Fact]
     public async Task Write_CommitsAllStatementsTogether()
     {
         var response = await _db.Get<IApiDatabaseWriterService>().WriteAsync(new DatabaseWriteRequest
@@ -97,6 +123,58 @@ public class DatabaseServicesTests : IDisposable
         Assert.Equal(["EQ_PK", "EQ_Brand"], response.Tables["EQUIPMENT"].Take(2));
         Assert.Contains("WORKGROUP", response.Tables.Keys);
         Assert.DoesNotContain(response.Tables.Keys, t => t.StartsWith("sqlite_"));
+    }
+
+    /// <summary>
+    /// main.db with sales.db attached as schema "sales", both holding a table ITEM, listed with
+    /// their schemas as SQL Server lists its tables.
+    /// </summary>
+    private sealed class TwoSchemaConnectionFactory(string folder) : IDbConnectionFactory
+    {
+        public DbConnection Create(DataConnectionInfo connection) => new TwoSchemaConnection(folder);
+
+        public T Create<T>(DataConnectionInfo connection) where T : DbConnection => (T)Create(connection);
+    }
+
+    private sealed class TwoSchemaConnection(string folder) : DbConnection
+    {
+        private readonly SqliteConnection _inner = new($"Data Source={Path.Combine(folder, "main.db")}");
+
+        public override string ConnectionString { get => _inner.ConnectionString; set => _inner.ConnectionString = value; }
+        public override string Database => _inner.Database;
+        public override string DataSource => _inner.DataSource;
+        public override string ServerVersion => _inner.ServerVersion;
+        public override ConnectionState State => _inner.State;
+        public override void ChangeDatabase(string databaseName) => _inner.ChangeDatabase(databaseName);
+        public override void Close() => _inner.Close();
+        protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel) => _inner.BeginTransaction(isolationLevel);
+        protected override DbCommand CreateDbCommand() => _inner.CreateCommand();
+
+        public override void Open()
+        {
+            _inner.Open();
+            using var command = _inner.CreateCommand();
+            command.CommandText = $"ATTACH DATABASE '{Path.Combine(folder, "sales.db")}' AS sales";
+            command.ExecuteNonQuery();
+        }
+
+        public override DataTable GetSchema(string collectionName)
+        {
+            var tables = new DataTable(collectionName);
+            tables.Columns.Add("TABLE_SCHEMA");
+            tables.Columns.Add("TABLE_NAME");
+            tables.Columns.Add("TABLE_TYPE");
+            tables.Rows.Add("main", "ITEM", "BASE TABLE");
+            tables.Rows.Add("sales", "ITEM", "BASE TABLE");
+            return tables;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                _inner.Dispose();
+            base.Dispose(disposing);
+        }
     }
 
     private async Task<long> CountAsync(string sql)

@@ -56,20 +56,25 @@ public sealed class GenericDatabaseReader(ILogger<GenericDatabaseReader> logger,
         var dataSet = new DataSet();
         var tableNames = GetUserTableNames(connection);
 
-        foreach (var tableName in tableNames)
+        foreach (var (schemaName, tableName) in tableNames)
         {
             // Cancellation is checked between tables only. A table load already running is cut
             // short only through the token passed to ExecuteReaderAsync.
             cancellationToken.ThrowIfCancellationRequested();
 
             using var command = connection.CreateCommand();
-            // Closing brackets in the name are doubled so a table name containing "]" stays a
-            // single bracketed identifier. For example, a]b becomes [a]]b].
-            command.CommandText = $"SELECT * FROM [{tableName.Replace("]", "]]")}]";
+            // Closing brackets in the names are doubled so a name containing "]" stays a single
+            // bracketed identifier. For example, a]b becomes [a]]b]. The schema, where the
+            // provider names one, keeps a table from resolving to the default schema's.
+            command.CommandText = schemaName is null
+                ? $"SELECT * FROM [{tableName.Replace("]", "]]")}]"
+                : $"SELECT * FROM [{schemaName.Replace("]", "]]")}].[{tableName.Replace("]", "]]")}]";
             command.CommandTimeout = commandTimeoutSeconds;
 
             using var reader = await command.ExecuteReaderAsync(cancellationToken).ConfigureAwait(false);
-            var table = new DataTable(tableName);
+            // A name already taken by a table of another schema gets that schema as its
+            // namespace, under which the data set holds both.
+            var table = dataSet.Tables.Contains(tableName, dataSet.Namespace) ? new DataTable(tableName, schemaName) : new DataTable(tableName);
             // Each table is loaded fully into memory before the next query starts, so the whole
             // database is held in the data set at once.
             table.Load(reader);
@@ -87,12 +92,13 @@ public sealed class GenericDatabaseReader(ILogger<GenericDatabaseReader> logger,
 
     /// <summary>
     /// Providers report schema columns differently. A row with no TABLE_TYPE column or value is
-    /// kept, and a row without TABLE_NAME is skipped.
+    /// kept, and a row without TABLE_NAME is skipped. The schema is null where the provider reports
+    /// no TABLE_SCHEMA.
     /// </summary>
-    private static IEnumerable<string> GetUserTableNames(DbConnection connection)
+    private static IEnumerable<(string? SchemaName, string TableName)> GetUserTableNames(DbConnection connection)
     {
         var table = DbSchemaCollections.GetSchema(connection, "Tables");
-        var result = new List<string>();
+        var result = new List<(string?, string)>();
 
         foreach (DataRow row in table.Rows)
         {
@@ -107,7 +113,10 @@ public sealed class GenericDatabaseReader(ILogger<GenericDatabaseReader> logger,
 
             if (row.Table.Columns.Contains("TABLE_NAME") && row["TABLE_NAME"] != DBNull.Value)
             {
-                result.Add(row["TABLE_NAME"].ToString()!);
+                var schemaName = row.Table.Columns.Contains("TABLE_SCHEMA") && row["TABLE_SCHEMA"] != DBNull.Value
+                    ? row["TABLE_SCHEMA"].ToString()
+                    : null;
+                result.Add((schemaName, row["TABLE_NAME"].ToString()!));
             }
         }
 
