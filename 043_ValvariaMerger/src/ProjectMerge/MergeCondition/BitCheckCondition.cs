@@ -10,5 +10,10 @@ namespace Valvaria.Merger.ProjectMerge.MergeCondition
             // column value of 7 but not 5.
             return $"{Value} {conditionType} ({ColumnName} & {Value})";
         }
+
+        /// <summary>
+        /// The bit mask is a number written into the condition, so there are no parameters.
+        /// </summary>
+        public override IDictionary<string, object> Parameters => new Dictionary<string, object>();
     }
 }

@@ -10,9 +10,17 @@ namespace Valvaria.Merger.ProjectMerge.MergeCondition
         {
             // Any comparison type other than Equals is written as "!=".
             var conditionType = Type == ComparisonType.Equal ? "=" : "!=";
-            // Value is inserted as it stands, without quoting or parameters.
-            return $"{ColumnName} {conditionType} {Value}";
+            // Value is passed as a parameter (see Parameters), named apart from the column's own
+            // parameter that row comparisons use.
+            return $"{ColumnName} {conditionType} @{ParameterName}";
         }
+
+        /// <summary>
+        /// The parameters the condition string refers to; they go with the command that uses it.
+        /// </summary>
+        public virtual IDictionary<string, object> Parameters => new Dictionary<string, object> { [ParameterName] = Value! };
+
+        private string ParameterName => ColumnName + (Type == ComparisonType.Equal ? "Equal" : "NotEqual");
 
         internal static ConstraintWrapper? ToConstraintWrapper(IEnumerable<ValueCondition> mergeConstraints, Project.Database.TableModel tableModel)
         {
@@ -42,7 +50,7 @@ namespace Valvaria.Merger.ProjectMerge.MergeCondition
         internal static IDictionary<string, string> GetConstaintExpresssions(IEnumerable<ValueCondition> mergeConstraints)
         {
             // Conditions on the same column are joined with AND, so "A = 1" and "A != 2" become "A
-            // = 1 AND A != 2".
+            // = @AEqual AND A != @ANotEqual", with 1 and 2 in the conditions' Parameters.
             return mergeConstraints
                             .Select(m => new { Column = m.ColumnName, Expression = m.GetConditionString() })
                             .Where(m => !string.IsNullOrEmpty(m.Expression))
