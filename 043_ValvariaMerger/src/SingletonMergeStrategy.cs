@@ -50,7 +50,7 @@ public class SingletonMergeStrategy : IMergeStrategy
             return null;
         }
 
-        return new CommandWrapper(string.Join(" AND ", _uniqueColumns.Select(c => CommandGenerator.GetColumnCompare(table[c])).Append(_condition.GetConditionString())));
+        return new CommandWrapper(string.Join(" AND ", _uniqueColumns.Select(c => CommandGenerator.GetColumnCompare(table[c])).Append(_condition.GetConditionString())), _condition.Parameters);
     }
 
     public async Task RemoveDuplicatesAsync(ProjectWrapper temporaryProject, TemporaryDatabaseModel temporaryDBModel, MergerConfiguration configuration, CancellationToken token)
@@ -68,7 +68,7 @@ public class SingletonMergeStrategy : IMergeStrategy
         var command = _commandGenerator.GetRowsIfMoreThanSingleCommand(table, _uniqueColumns, _orderColumns, ValueCondition.GetConstaintExpresssions([_condition]));
         var primaryKeyColumn = table.PrimaryKey!.Columns.Single().Name;
         IReadOnlyList<IDictionary<string, object?>> rows;
-        using (var reader = await database.Handler.ExecuteReaderAsync(database.Connection, command.Sql, command.Parameters, token: token))
+        using (var reader = await database.Handler.ExecuteReaderAsync(database.Connection, command.Sql, _condition.Parameters, token: token))
         {
             rows = await QueryHelper.ReadAllDataAsync(reader, token);
         }

@@ -103,4 +103,19 @@ public class CustomStrategyTests : MergeTestBase
 
         Assert.Equal(["I1", "U0", "U1"], Query<string>(merged, "SELECT INS_Key FROM SECINSP WHERE INS_Deleted IS NULL ORDER BY INS_Key"));
     }
+
+    [Fact]
+    public async Task Singleton_WithATextCondition_KeepsOnlyTheNewestMatchingInspectionOfASection()
+    {
+        var merged = await MergeAsync((p, i) =>
+            {
+                Execute(p, "INSERT INTO SECINSP (INS_PK, INS_Section_FK, INS_Key, INS_State, INS_StartDate) VALUES (@id, @SectionId, @key, 'Final', @date)",
+                    new { id = Guid.NewGuid(), SectionId, key = "F" + i, date = new DateTime(2020 + i, 1, 1) });
+                Execute(p, "INSERT INTO SECINSP (INS_PK, INS_Section_FK, INS_Key, INS_State, INS_StartDate) VALUES (@id, @SectionId, @key, 'Draft', @date)",
+                    new { id = Guid.NewGuid(), SectionId, key = "D" + i, date = new DateTime(2020 + i, 1, 1) });
+            },
+            new SingletonMergeStrategy("SECINSP", ["INS_StartDate", "INS_StartTime"], ["INS_State", "INS_Section_FK"], new ValueCondition { ColumnName = "INS_State", Value = "Final" }));
+
+        Assert.Equal(["D0", "D1", "F1"], Query<string>(merged, "SELECT INS_Key FROM SECINSP WHERE INS_Deleted IS NULL ORDER BY INS_Key"));
+    }
 }
