@@ -97,7 +97,7 @@ public sealed class Portal : IAsyncDisposable
             var folder = ProjectFolder(projectId);
             if (!Directory.Exists(folder))
                 return Results.NotFound();
-            // Name carries the file's path within the project too: the downloader stores each file under its Name.
+            // Name carries the file's path within the project too, as RelativePath, under which the downloader stores each file.
             var files = Directory.EnumerateFiles(folder, "*", SearchOption.AllDirectories).Select(file => new FileInfo(file)).Select(file => new
             {
                 Name = Path.GetRelativePath(folder, file.FullName).Replace(Path.DirectorySeparatorChar, '/'),
