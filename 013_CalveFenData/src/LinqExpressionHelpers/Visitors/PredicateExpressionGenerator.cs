@@ -59,14 +59,10 @@ namespace CalveFen.Data.LinqExpressionHelpers.Visitors
                     // whatever the machine's culture.
                     return converter.ConvertFrom(null, cultureInfo ?? CultureInfo.InvariantCulture, value);
                 }
-                catch (FormatException exception)
+                catch (Exception exception)
                 {
                     // A value that cannot be parsed is reported, not turned into null or the
                     // default, so "abc" compared against an int field fails instead of matching 0.
-                    throw new ArgumentException($"Value '{value}' cannot be converted to type '{(Nullable.GetUnderlyingType(targetType) ?? targetType).Name}'.", exception);
-                }
-                catch (Exception exception)
-                {
                     throw new ArgumentException($"Value '{value}' cannot be converted to type '{(Nullable.GetUnderlyingType(targetType) ?? targetType).Name}'.", exception);
                 }
             }
