@@ -102,6 +102,9 @@ namespace TORLATIX.ValvaRia.Data.EF
         public bool V_POS_Clip2 { get => HasMedia("CL2"); set => _mediaFlags["CL2"] = value; }
         public bool V_POS_Clip3 { get => HasMedia("CL3"); set => _mediaFlags["CL3"] = value; }
 
+        /// <summary>Clears the flag of the media type.</summary>
+        public void ClearMediaFlag(string mmType) => _mediaFlags[mmType] = false;
+
         private bool HasMedia(string mmType)
         {
             if (_mediaFlags.TryGetValue(mmType, out bool flag))

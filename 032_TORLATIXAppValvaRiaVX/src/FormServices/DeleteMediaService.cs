@@ -352,18 +352,7 @@ namespace TORLATIX.App.ValvaRia.VX.FormServices
             }
             else if (observation is JOBPOS jobPos)
             {
-                switch (mmType)
-                {
-                    case "PI1": jobPos.V_POS_Picture1 = false; break;
-                    case "PI2": jobPos.V_POS_Picture2 = false; break;
-                    case "PI3": jobPos.V_POS_Picture3 = false; break;
-                    case "PI4": jobPos.V_POS_Picture4 = false; break;
-                    case "PI5": jobPos.V_POS_Picture5 = false; break;
-                    case "PI6": jobPos.V_POS_Picture6 = false; break;
-                    case "CLI": jobPos.V_POS_Clip = false; break;
-                    case "CL2": jobPos.V_POS_Clip2 = false; break;
-                    case "CL3": jobPos.V_POS_Clip3 = false; break;
-                }
+                jobPos.ClearMediaFlag(mmType);
             }
         }
 
