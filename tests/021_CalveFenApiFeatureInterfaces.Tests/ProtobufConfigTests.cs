@@ -67,6 +67,40 @@ public class ProtobufConfigTests
 	}
 
 	[Fact]
+	public void DeleteMeasurementRequestCarriesMeasurementIdAndConnection()
+	{
+		ProtobufNetConfig.ConfigureDataContractTypes(ProtobufConfig.GetDataContractTypePropertyMappings());
+		var measurement = System.Guid.NewGuid();
+		var request = new CalveFen.Api.FeatureInterfaces.Data.Repositories.DeleteMeasurementRequest
+		{
+			ProjectDbConnectionInfo = new CalveFen.Api.FeatureInterfaces.Types.DataConnectionInfo { Datasource = "db1" },
+			MeasurementId = measurement
+		};
+
+		var copy = RuntimeTypeModel.Default.DeepClone(request);
+
+		Assert.Equal(measurement, copy.MeasurementId);
+		Assert.Equal("db1", copy.ProjectDbConnectionInfo?.Datasource);
+	}
+
+	[Fact]
+	public void RestoreMeasurementRequestCarriesMeasurementIdAndConnection()
+	{
+		ProtobufNetConfig.ConfigureDataContractTypes(ProtobufConfig.GetDataContractTypePropertyMappings());
+		var measurement = System.Guid.NewGuid();
+		var request = new CalveFen.Api.FeatureInterfaces.Data.Repositories.RestoreMeasurementRequest
+		{
+			ProjectDbConnectionInfo = new CalveFen.Api.FeatureInterfaces.Types.DataConnectionInfo { Datasource = "db1" },
+			MeasurementId = measurement
+		};
+
+		var copy = RuntimeTypeModel.Default.DeepClone(request);
+
+		Assert.Equal(measurement, copy.MeasurementId);
+		Assert.Equal("db1", copy.ProjectDbConnectionInfo?.Datasource);
+	}
+
+	[Fact]
 	public void NumbersFollowAttributesNamesOrDeclarationByKindOfType()
 	{
 		var mappings = ProtobufConfig.GetDataContractTypePropertyMappings();

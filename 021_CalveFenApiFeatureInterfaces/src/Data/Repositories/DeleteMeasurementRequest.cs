@@ -11,6 +11,6 @@ namespace CalveFen.Api.FeatureInterfaces.Data.Repositories
 		/// <summary>
 		/// Unique section measurement identifier.
 		/// </summary>
-		[ApiDataMember(2)] public Guid MeasurementId { get; set; }
+		[ApiDataMember(5)] public Guid MeasurementId { get; set; }
 	}
 }
