@@ -64,17 +64,18 @@ namespace TORLATIX.ValvaRia.DataValidator
 
         /// <summary>
         /// A new Definition is read from the file on every call. If validation throws, the error is
-        /// logged, the previous result is kept and the flags are not reset.
+        /// logged, the result is left null and both flags false.
         /// </summary>
         public void Validate(Guid? inspectionId = null, bool sectionOnly = false, bool lateralOnly = false, bool nodeOnly = false, bool jobPosOnly = false)
         {
             _definition = new Definition(_validationFile.FullName);
+            _lastValidationResult = null;
+            _hasErrors = false;
+            _hasWarnings = false;
 
             try
             {
                 _lastValidationResult = _definition.DataFromDbConnection(_userDbConnection, sectionOnly, lateralOnly, nodeOnly, inspectionId, _metaDbConnection, jobPosOnly);
-                _hasErrors = false;
-                _hasWarnings = false;
             }
             catch (Exception ex)
             {

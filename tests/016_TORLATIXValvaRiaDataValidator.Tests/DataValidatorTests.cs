@@ -54,6 +54,25 @@ namespace TORLATIX.ValvaRia.DataValidator.Tests
             }
         }
 
+        [Fact]
+        public void ProjectValidatorClearsTheResultAndFlagsWhenTheDatabaseCannotBeRead()
+        {
+            using (var project = new TestProject())
+            {
+                project.AddSections("Z", "S2-TOO-LONG", 3m);
+                var validator = new ProjectValidator(project.Open(), new FileInfo(project.WriteFile("Validation_SEC.xml", Rules)), project.Open());
+                validator.Validate();
+                Assert.True(validator.HasErrors);
+                project.Execute("DROP TABLE SECINSP");
+
+                validator.Validate();
+
+                Assert.Null(validator.LastValidationResult);
+                Assert.False(validator.HasErrors);
+                Assert.False(validator.HasWarnings);
+            }
+        }
+
         [Theory]
         [InlineData("compare='IN' value='A,B'", "B", true)]
         [InlineData("compare='IN' value='A,B'", "C", false)]
