@@ -73,6 +73,23 @@ namespace TORLATIX.ValvaRia.DataValidator.Tests
             }
         }
 
+        [Fact]
+        public void RepeatedChecksOnOneFieldWithDifferentComparesEachKeepTheirCompare()
+        {
+            using (var project = new TestProject())
+            {
+                project.AddSections("B", "S2-TOO-LONG", 10m);
+                string rules = @"<wcvalidation>
+  <rules scope=""sec""><rule id=""101"" description=""Key""><check field=""OBJ_Key"" compare=""NOTEMPTY""/><check field=""OBJ_Key"" compare=""LEN"" from=""1"" to=""4""/><fail level=""warning"">Key too long</fail></rule></rules>
+</wcvalidation>";
+                var definition = new Definition(project.WriteFile("Validation_SEC.xml", rules));
+
+                DatasetResult result = definition.DataFromDbConnection(project.Open(), metaConnection: project.Open());
+
+                Assert.Equal(TestProject.Inspection2, Assert.Single(result.Failures).MainObjectId);
+            }
+        }
+
         [Theory]
         [InlineData("compare='IN' value='A,B'", "B", true)]
         [InlineData("compare='IN' value='A,B'", "C", false)]

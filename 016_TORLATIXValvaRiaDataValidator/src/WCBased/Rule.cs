@@ -283,8 +283,8 @@ namespace TORLATIX.ValvaRia.DataValidator.WCBased
 
         /// <summary>
         /// This builds a rule from its XML element. An attribute that is missing reads as "", so an
-        /// unknown or missing operator leaves Unknown, which makes repeated fields merge into OR
-        /// alternatives. The "id" attribute must be a valid integer, otherwise XmlConvert throws.
+        /// unknown or missing operator leaves Unknown, which makes repeated fields with the same
+        /// compare merge into OR alternatives. The "id" attribute must be a valid integer, otherwise XmlConvert throws.
         /// </summary>
         public Rule(Scope scope, XmlElement ele)
         {
@@ -379,10 +379,10 @@ namespace TORLATIX.ValvaRia.DataValidator.WCBased
                 // to handle it differently:
                 cF.IsCodeSequenceProperty = cF.Field?.ToUpper() == "$CODESEQUENCE";
 
-                CheckField nR = m_CheckFields.Where(item => (item.Field == cF.Field)).FirstOrDefault();
+                CheckField nR = m_CheckFields.Where(item => (item.Field == cF.Field) && (item.Compare == cF.Compare)).FirstOrDefault();
 
-                // With no checkoperator, repeated checks on a field become OR alternatives of the
-                // first check. The compare is not part of the match here, unlike for conditions.
+                // With no checkoperator, repeated checks on a field and compare become OR
+                // alternatives of the first check, as for conditions.
                 if (nR == null || m_checkOperator != RuleRelationOperator.Unknown)
                 {
                     m_CheckFields.Add(cF);
