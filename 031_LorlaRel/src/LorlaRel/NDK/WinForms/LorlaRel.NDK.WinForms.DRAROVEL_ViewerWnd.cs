@@ -461,58 +461,58 @@ namespace LorlaRel.NDK.WinForms
                                         LorlaRel.RTL.__Global.DrawRendererTransparentBitmap( image_graphics, renderContextTopmost.Labels as System.Drawing.Bitmap, 100 );
                                 }
                             }
-                            // draw buffer to screen
-                            if (full_navigate_feedback)
-                            {
-                                if (useDirectX)
-                                {
-                                    // The bitmap of a render target may be read only after
-                                    // EndDraw; reading it earlier would get an unfinished frame.
-                                    adp.rt.EndDraw();
-
-                                    // The previous feedback bitmap is released before the target's
-                                    // new bitmap replaces it, so each frame leaves only one
-                                    // feedback bitmap held.
-                                    tmp = feedbackSXBitmap;
-                                    LorlaRel.RTL.__Global.FreeObject(ref tmp);
-                                    feedbackSXBitmap = (global::SharpDX.Direct2D1.Bitmap)tmp;
-                                    feedbackSXBitmap = (bmp1 as global::SharpDX.Direct2D1.BitmapRenderTarget).Bitmap;
-                                    lastSXBitmap = feedbackSXBitmap;
-                                    dxTarget.DrawBitmap(lastSXBitmap, 1f, global::SharpDX.Direct2D1.BitmapInterpolationMode.NearestNeighbor);
-                                }
-                                else
-                                    if (useSkia)
-                                {
-                                    // The composing canvas must be released before bmp1 is drawn
-                                    // to the screen and kept as the feedback bitmap.
-                                    LorlaRel.RTL.__Global.FreeObject( ref adp.skcnv );
-
-                                    LorlaRel.RTL.__Global.FreeObject( ref feedbackBitmap );
-                                    // bmp1 stays held in bmp1 and in feedbackBitmap, and the
-                                    // previous feedback bitmap is freed first.
-                                    feedbackBitmap = bmp1;
-                                    lastCachedBitmap = feedbackBitmap;
-
-                                    oRenderer.OnPaintDrawBitmap( skiaCanvas, bmp1, bounds );
-                                }
-                                else
-                                {
-                                    // The composing Graphics is disposed before bmp1 is drawn, so
-                                    // all its drawing is complete in the bitmap.
-                                    image_graphics.Dispose();
-                                    _e.Graphics.DrawImage( ( bmp1 as System.Drawing.Bitmap ), bounds,
-                                                           LorlaRel.RTL.__Global.RectF( 0f, 0f, ( bmp1 as System.Drawing.Bitmap ).Width, ( bmp1 as System.Drawing.Bitmap ).Height ),
-                                                           System.Drawing.GraphicsUnit.Pixel
-                                                         );
-
-                                    lastBitmap = (bmp1 as System.Drawing.Bitmap);
-                                }
-                            }
-                        
-                            // 7 marks a full frame, 6 a scaled or progress frame; subscribers are
-                            // notified with this code in the finally.
-                            notify_code = 7;
                         }
+                        // draw buffer to screen
+                        if (full_navigate_feedback)
+                        {
+                            if (useDirectX)
+                            {
+                                // The bitmap of a render target may be read only after
+                                // EndDraw; reading it earlier would get an unfinished frame.
+                                adp.rt.EndDraw();
+
+                                // The previous feedback bitmap is released before the target's
+                                // new bitmap replaces it, so each frame leaves only one
+                                // feedback bitmap held.
+                                tmp = feedbackSXBitmap;
+                                LorlaRel.RTL.__Global.FreeObject(ref tmp);
+                                feedbackSXBitmap = (global::SharpDX.Direct2D1.Bitmap)tmp;
+                                feedbackSXBitmap = (bmp1 as global::SharpDX.Direct2D1.BitmapRenderTarget).Bitmap;
+                                lastSXBitmap = feedbackSXBitmap;
+                                dxTarget.DrawBitmap(lastSXBitmap, 1f, global::SharpDX.Direct2D1.BitmapInterpolationMode.NearestNeighbor);
+                            }
+                            else
+                                if (useSkia)
+                            {
+                                // The composing canvas must be released before bmp1 is drawn
+                                // to the screen and kept as the feedback bitmap.
+                                LorlaRel.RTL.__Global.FreeObject( ref adp.skcnv );
+
+                                LorlaRel.RTL.__Global.FreeObject( ref feedbackBitmap );
+                                // bmp1 stays held in bmp1 and in feedbackBitmap, and the
+                                // previous feedback bitmap is freed first.
+                                feedbackBitmap = bmp1;
+                                lastCachedBitmap = feedbackBitmap;
+
+                                oRenderer.OnPaintDrawBitmap( skiaCanvas, bmp1, bounds );
+                            }
+                            else
+                            {
+                                // The composing Graphics is disposed before bmp1 is drawn, so
+                                // all its drawing is complete in the bitmap.
+                                image_graphics.Dispose();
+                                _e.Graphics.DrawImage( ( bmp1 as System.Drawing.Bitmap ), bounds,
+                                                       LorlaRel.RTL.__Global.RectF( 0f, 0f, ( bmp1 as System.Drawing.Bitmap ).Width, ( bmp1 as System.Drawing.Bitmap ).Height ),
+                                                       System.Drawing.GraphicsUnit.Pixel
+                                                     );
+
+                                lastBitmap = (bmp1 as System.Drawing.Bitmap);
+                            }
+                        }
+                    
+                        // 7 marks a full frame, 6 a scaled or progress frame; subscribers are
+                        // notified with this code in the finally.
+                        notify_code = 7;
                     }
                     else
                     {
