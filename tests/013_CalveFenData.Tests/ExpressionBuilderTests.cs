@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Linq.Expressions;
 using CalveFen.Data.LinqExpressionHelpers;
+using CalveFen.Data.LinqExpressionHelpers.Visitors;
 using CalveFen.Data.Model.Abstracts;
 using CalveFen.Data.Model.Project.MasterData;
 using CalveFen.Data.PredicateBuilder;
@@ -52,6 +53,19 @@ public class ExpressionBuilderTests
 	{
 		Assert.Throws<ArgumentException>(() =>
 			new DataPredicateBuilder<SectionMeasurement>().WithCondition(propertyName, ExpressionType.Equal, value).Build());
+	}
+
+	[Fact]
+	public void PredicateVisitorReadsACapturedVariableOnTheLeftAsTheValue()
+	{
+		string name = "M2";
+		Expression<Func<SectionMeasurement, bool>> predicate = m => name == m.Name;
+
+		var parsed = Assert.Single(PredicateExpressionVisitor.Evaluate(predicate).Predicates);
+
+		Assert.Equal("Name", parsed.PropertyName);
+		Assert.Equal("M2", parsed.Value);
+		Assert.True(parsed.IsValueLeft);
 	}
 
 	[Fact]
