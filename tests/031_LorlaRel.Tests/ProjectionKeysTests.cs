@@ -36,5 +36,17 @@ namespace LorlaRel.Tests
 
       Assert.Equal( 71 * Deg, cs.Projection.Parameters.StandardParallel_1, 9 ) ;
     }
+
+    [Fact]
+    public void MrSIDSouthOrientedTransverseMercatorKeysAreNotTakenAsObliqueStereographic()
+    {
+      var keys = new DRAROVEL_LayerMrSID.MrSIDKeys {
+        keyProjCoordTrans = 27, keyProjNatOriginLong = 25, keyProjNatOriginLat = 0, keyProjScaleAtNatOrigin = 1 } ;
+
+      var cs = DRAROVEL_LayerMrSID.prepareProjectedCsFromParams( ref keys, wgs(), DRAROVEL_Utils.CSUnitsList.ByEPSG( 9001 ) ) ;
+
+      Assert.NotNull( cs ) ;
+      Assert.NotEqual( 9809, cs.Projection?.EPSG ?? 0 ) ;
+    }
   }
 }

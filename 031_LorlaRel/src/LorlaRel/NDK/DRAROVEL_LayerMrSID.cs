@@ -1252,23 +1252,23 @@ namespace LorlaRel.NDK
                     break;
 
                 case 27 :
-                    prj.prj                = 9809 ;
+                    prj.prj                = 9808 ;
                     projName            = @"CT_TransvMercator_SouthOrientated";
                     prj.prm                = __Global.CSProjectedCoordinateSystemList().DefaultParams( prj.prj);
-                    // This case uses calcKey, so its angles are passed unconverted.
-                    prj.prm.CentralMeridian   = calcKey(
+                    // Angles go through calcKeyR, which converts degrees to radians.
+                    prj.prm.CentralMeridian   = calcKeyR(
                                                              ref _keys,
                                                              0,
                                                              _keys.keyProjNatOriginLong
                                                         )
                                                   ;
-                    prj.prm.LatitudeOfOrigin   = calcKey(
+                    prj.prm.LatitudeOfOrigin   = calcKeyR(
                                                              ref _keys,
                                                              0,
                                                              _keys.keyProjNatOriginLat
                                                         )
                                                   ;
-                    prj.prm.LatitudeOfOrigin   = calcKey(
+                    prj.prm.LatitudeOfOrigin   = calcKeyR(
                                                              ref _keys,
                                                              0,
                                                              _keys.keyProjNatOriginLat
