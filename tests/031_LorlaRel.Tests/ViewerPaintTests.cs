@@ -39,5 +39,30 @@ namespace LorlaRel.Tests
         }
       }
     }
+
+    [Fact]
+    public void BeforePaintHandlerThrowingLeavesBackBufferForNextPaint()
+    {
+      var (form, wnd) = ViewerWindowTests.Window() ;
+      using ( form )
+      {
+        wnd.Color = DRAROVEL_Color.White ;
+        wnd.Add( ViewerWindowTests.Square( "sq", 0, 0, 100, 100, DRAROVEL_Color.Blue ) ) ;
+        wnd.VisibleExtent = new DRAROVEL_Extent( -100, 0, 300, 100 ) ;
+        wnd.ControlUpdateWholeMap() ;
+        Application.DoEvents() ;
+        Assert.True( wnd.useSkia ) ;                          // the Skia path over the locked back buffer
+        int calls = 0 ;
+        wnd.BeforePaintEvent += ( s, e ) => { if ( calls++ == 0 ) throw new System.InvalidOperationException( "first paint" ) ; } ;
+        ViewerWindowTests.Screen( wnd ).Dispose() ;           // the handler throws; the paint reports it
+        using ( var bmp = ViewerWindowTests.Screen( wnd ) )
+        {
+          // the back buffer was handed back after the failed paint, so the next paint draws the map
+          Assert.Equal( 2, calls ) ;
+          Assert.Equal( Color.Blue.ToArgb(), ViewerWindowTests.Pixel( bmp, 75, 50 ).ToArgb() ) ;
+          Assert.Equal( Color.White.ToArgb(), ViewerWindowTests.Pixel( bmp, 25, 50 ).ToArgb() ) ;
+        }
+      }
+    }
   }
 }

@@ -104,32 +104,32 @@ namespace LorlaRel.NDK.WinForms
                 // draw (7) or a scaled or progress draw (6).
                 notify_code = 0;
 
-                // Renderer-based before-paint handlers run on the bare background, before any map
-                // content is drawn.
-                if( FOnBeforePaintRenderer != null )
-                {
-                    if( useDirectX )
-                        oRenderer.PaintExtra( this, dxTarget, FOnBeforePaintRenderer );
-                    else
-                    if( useSkia)
-                        oRenderer.PaintExtra(this, skiaCanvas, FOnBeforePaintRenderer);
-                    else
-                        oRenderer.PaintExtra( this, _e.Graphics, FOnBeforePaintRenderer );
-                }
-
-                if( FOnBeforePaint != null )
-                {
-                    if( useDirectX )
-                        ((oRenderer as LorlaRel.NDK.SharpDX.DRAROVEL_RendererSharpDX)).PaintExtraEx(this, dxTarget, FOnBeforePaint);
-                    else
-                        if (useSkia)
-                        oRenderer.OnPaintPaintExtraEx(this, skiaCanvas, FOnBeforePaint);
-                    else
-                        FOnBeforePaint( this, new DRAROVEL_PaintEventArgs( _e.Graphics ) );
-                }
-
                 try
                 {
+                    // Renderer-based before-paint handlers run on the bare background, before any map
+                    // content is drawn.
+                    if( FOnBeforePaintRenderer != null )
+                    {
+                        if( useDirectX )
+                            oRenderer.PaintExtra( this, dxTarget, FOnBeforePaintRenderer );
+                        else
+                        if( useSkia)
+                            oRenderer.PaintExtra(this, skiaCanvas, FOnBeforePaintRenderer);
+                        else
+                            oRenderer.PaintExtra( this, _e.Graphics, FOnBeforePaintRenderer );
+                    }
+
+                    if( FOnBeforePaint != null )
+                    {
+                        if( useDirectX )
+                            ((oRenderer as LorlaRel.NDK.SharpDX.DRAROVEL_RendererSharpDX)).PaintExtraEx(this, dxTarget, FOnBeforePaint);
+                        else
+                            if (useSkia)
+                            oRenderer.OnPaintPaintExtraEx(this, skiaCanvas, FOnBeforePaint);
+                        else
+                            FOnBeforePaint( this, new DRAROVEL_PaintEventArgs( _e.Graphics ) );
+                    }
+
                     // An empty viewer keeps only the background and the before-paint drawing; the
                     // return still passes through the finally, so after-paint handlers, the
                     // graticule and EndDraw still run.
