@@ -779,7 +779,7 @@ namespace LorlaRel.NDK.WinForms {
 						DRAROVEL_ControlLegend l = template.get_GIS_Legend(index) as DRAROVEL_ControlLegend ;
 						// While printing, the legend uses the map's scale adjusted from 96 to the
 						// printer PPI. The finally block resets it to 0.
-						if ( viewerBmps != null && viewerBmps[index] != null )
+						if ( viewerBmps != null && index < viewerBmps.Length && viewerBmps[index] != null )
 							l.GIS_Viewer.TemporaryScaleInternal = viewerBmps[index].ScaleAsFloat * currentPrinter.PPI / ppiFix(96) ;
 						try {
 							l.CompactView  = ( _e.Element as DRAROVEL_PrintLayoutLegend ).CompactView                 ;
@@ -795,7 +795,7 @@ namespace LorlaRel.NDK.WinForms {
 					break;
 				case DRAROVEL_PrintLayoutElementType.Scale:
 					DRAROVEL_ControlScale s = template.get_GIS_Scale(index) as DRAROVEL_ControlScale ;
-					if ( viewerBmps != null && viewerBmps[index] != null )
+					if ( viewerBmps != null && index < viewerBmps.Length && viewerBmps[index] != null )
 						s.GIS_Viewer.TemporaryScaleInternal = viewerBmps[index].ScaleAsFloat * currentPrinter.PPI / ppiFix(96) ;
 					try {
 						s.Dividers      = ( _e.Element as DRAROVEL_PrintLayoutScale ).Dividers                 ;
