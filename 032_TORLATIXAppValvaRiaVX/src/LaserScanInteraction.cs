@@ -285,15 +285,14 @@ namespace TORLATIX.App.ValvaRia.VX
                 string[] rowValues = values[i].Split(';');
                 if (rowValues.Length > 4)
                 {
-                    // A row ends the scan only when its temperature field fails to parse and the
-                    // out value, then 0, is below 80, so any unparsable temperature returns false.
-                    if (!int.TryParse(rowValues[4], out int temperature) && temperature < 80)
+                    // A row ends the scan when its temperature field fails to parse or is below 80.
+                    if (!int.TryParse(rowValues[4], out int temperature) || temperature < 80)
                     {
                         return false;
                     }
-                    // Because the out value is 0 when parsing fails, this only returns false for
-                    // an unparsable distance when the start distance is negative.
-                    if (!double.TryParse(rowValues[1], out double currentDistance) && currentDistance > initialDistance)
+                    // A parsed distance above the start distance ends the scan; an unparsable one
+                    // does not.
+                    if (double.TryParse(rowValues[1], out double currentDistance) && currentDistance > initialDistance)
                     {
                         //in case of Spirallo LX Duo inspection must not return to zero
                         return false;

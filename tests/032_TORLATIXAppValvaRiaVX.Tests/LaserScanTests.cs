@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using TORLATIX.Core;
@@ -75,6 +76,22 @@ namespace TORLATIX.App.ValvaRia.VX.Tests
             Assert.Equal("Pipe Works", company.CompanyName);
             Assert.Equal("12345 Town", company.PLZ_City);
             Assert.Equal("info@pipe.works", company.Email);
+        }
+
+        /// <summary>
+        /// An index whose pan falls in three runs reads as a spiral scan, unless a row's distance
+        /// goes back toward zero from the first row's (-5) or its temperature field is below 80.
+        /// </summary>
+        [Theory]
+        [InlineData("-5", "90", true)]
+        [InlineData("-4", "90", false)]
+        [InlineData("-5", "0", false)]
+        public void SpiralIndex_IsRefusedWhenARowReturnsTowardZeroOrIsBelow80(string distance, string temperature, bool spiral)
+        {
+            int[] pans = { 10, 9, 8, 7, 10, 9, 8, 7, 10, 9, 8, 7, 10 };
+            string[] rows = pans.Select((pan, i) => $"{i};{(i == 2 ? distance : "-5")};0;{pan};{(i == 2 ? temperature : "90")}").ToArray();
+
+            Assert.Equal(spiral, LaserScanInteraction.CheckRecords(rows));
         }
     }
 }
