@@ -1,6 +1,8 @@
 using Valvaria.Merger.Configuration;
 using Valvaria.Merger.ProjectMergeConflict;
 using Valvaria.Merger.ProjectValidation;
+using Valvaria.Merger.ProjectValidationSolving.AutoResolving.Interfaces;
+using Valvaria.Merger.ProjectValidationSolving.Factory;
 using Valvaria.Merger.ProjectValidationSolving.Interfaces;
 using Valvaria.Merger.ProjectValidationSolving.Models;
 using Valvaria.Merger.ProjectValidationSolving.Services;
@@ -206,5 +208,27 @@ public class ValidatorConflictTests : MergeTestBase
 
         Assert.Equal(1, configuration.GetProjectTargetOrder("North.db3"));
         Assert.Same(configuration.SourceProjects[0], new ProjectProviderService().GetItemProject(item, configuration.GetAllProjects()));
+    }
+
+    /// <summary>
+    /// The inspection length provider finds the project of an item whose name ("a.db3") differs
+    /// in case from the project's short name ("A.db3").
+    /// </summary>
+    [Fact]
+    public async Task InspectionLengthProvider_FindsAProjectNamedInAnotherCase()
+    {
+        var (idA, idB) = (Guid.NewGuid(), Guid.NewGuid());
+        var target = CreateProject("A", ("S1", idA));
+        var source = CreateProject("B", ("S1", idB));
+        Execute(target, "INSERT INTO SECINSP (INS_PK, INS_Section_FK, INS_Key, INS_InspectedLength, INS_StartTime) VALUES (@id, @idA, 'I1', 20, '2024-05-01 10:00:00')", new { id = Guid.NewGuid(), idA });
+        Execute(source, "INSERT INTO SECINSP (INS_PK, INS_Section_FK, INS_Key, INS_InspectedLength, INS_StartTime) VALUES (@id, @idB, 'I1', 30, '2024-05-01 10:00:00')", new { id = Guid.NewGuid(), idB });
+        var provider = (IAssetInspectionLengthDataProvider)Activator.CreateInstance(typeof(AutoResolverFactory).Assembly
+            .GetType("Worker.MergerWorker.ValidationSolving.AutoResolving.Provider.AssetInspectionLengthDataProvider")!)!;
+        var conflict = new ValidationConflict { Conflict = new Conflict { TableName = "SECTION", ConflictItems = [Item("a.db3", idA, "S1"), Item("B.db3", idB, "S1")] } };
+
+        var inspections = await provider.GetRelevantInspectionDataAsync(conflict, [target, source],
+            new SolvingContext { Configuration = Configuration(target, [source], MergerTarget.NewProject, "M") }, CancellationToken.None);
+
+        Assert.Equal([20d, 30d], inspections.Select(i => i.InspectedLength!.Value).Order());
     }
 }

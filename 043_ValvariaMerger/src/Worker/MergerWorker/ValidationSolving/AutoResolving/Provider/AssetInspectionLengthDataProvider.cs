@@ -68,7 +68,7 @@ internal class AssetInspectionLengthDataProvider : IAssetInspectionLengthDataPro
                 var projectName = p.Key;
                 // If no project has a matching short name, itemProject is null and the query step
                 // dereferences it.
-                var itemProject = projects.FirstOrDefault(p => p.UserDatabase.Address.ShortName.Equals(projectName));
+                var itemProject = projects.FirstOrDefault(p => p.UserDatabase.Address.ShortName.Equals(projectName, StringComparison.OrdinalIgnoreCase));
 
                 // Get
                 return await GetProjectInspectionDataAsync(ids, itemProject, relationTable, relationColumn, cancellationToken);
