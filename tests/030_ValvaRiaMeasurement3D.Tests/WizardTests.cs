@@ -204,6 +204,38 @@ namespace ValvaRia.Measurement3D.Tests
         }
 
         [Fact]
+        public void BackwardRunBackAtZeroWithoutLength_IsCancelledOnTheWindowsThread()
+        {
+            using (var form = new MeasurementWizardForm(vm, new Settings(), new LicensingLibraryProvider()))
+            {
+                form.Show();
+                var insertion = vm.GetInsertionViewModel();
+                insertion.IsInsertedAtDownstreamNode = false;
+                insertion.IsForward = false;
+                Next(Step.Validation);
+                Next(Step.OffsetAndPreset);
+                Next(Step.DirectionClock);
+                vm.GetDirectionClockViewModel();
+                Next(Step.Measurement);
+                osd.Distance = 3;
+                WaitFor(() => vm.CurrentDistance == 3);
+                var stepThreads = new System.Collections.Concurrent.ConcurrentBag<int>();
+                vm.PropertyChanged += (s, e) => { if (e.PropertyName == nameof(vm.CurrentStep)) stepThreads.Add(Thread.CurrentThread.ManagedThreadId); };
+
+                // The device places no point on the way back, so the run ends at 0 with a path of
+                // no length, on the poll's thread.
+                vm.startMeasurementCommand.Execute(null);
+                var pk = vm.MeasurementPK.Value;
+                sensorPath.LookupsFail = true;
+                osd.Distance = 0;
+                WaitFor(() => { Application.DoEvents(); return vm.CurrentStep == Step.InsertionPreview; });
+
+                Assert.False(db.Points.ContainsKey(pk));
+                Assert.Equal(Thread.CurrentThread.ManagedThreadId, Assert.Single(stepThreads));
+            }
+        }
+
+        [Fact]
         public void BackwardMeasurement_AndItsCombinationWithTheForwardOne()
         {
             var forwardPk = MeasureForward();

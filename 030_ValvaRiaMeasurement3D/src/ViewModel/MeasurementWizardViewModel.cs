@@ -1176,22 +1176,22 @@ namespace ValvaRia.Measurement3D.ViewModel
                     return;
                 }
 
-                var points = this.viewModel.Measurement3D.GetCurrentMeasurementPoints().Values.ToList();
-                // A path with no length has nothing worth keeping, so it is cancelled, which
-                // deletes it, instead of being stopped.
-                if (points.GetShapeLength() <= 0d)
-                {
-                    this.viewModel.cancelMeasurementCommand?.Execute(null);
-                    return;
-                }
                 // Stopping can be triggered from a device callback thread. When that happens the
-                // whole stop is sent to the UI thread, and the checks above run again there.
+                // whole stop is sent to the UI thread, and the check above runs again there.
                 if (this.ControlToSynchroniseWith != null && this.ControlToSynchroniseWith.InvokeRequired)
                 {
                     this.ControlToSynchroniseWith?.BeginInvoke(new Action(() =>
                     {
                         this.StopMeasurement(nullableDbContext);
                     }));
+                    return;
+                }
+                var points = this.viewModel.Measurement3D.GetCurrentMeasurementPoints().Values.ToList();
+                // A path with no length has nothing worth keeping, so it is cancelled, which
+                // deletes it, instead of being stopped.
+                if (points.GetShapeLength() <= 0d)
+                {
+                    this.viewModel.cancelMeasurementCommand?.Execute(null);
                     return;
                 }
 
