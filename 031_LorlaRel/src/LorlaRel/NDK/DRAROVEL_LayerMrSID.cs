@@ -629,13 +629,13 @@ namespace LorlaRel.NDK
                     prj.prj            = 9801;
                     projName           = @"CT_LambertConfConic_1SP";
                     prj.prm            = __Global.CSProjectedCoordinateSystemList().DefaultParams( prj.prj);
-                    prj.prm.CentralMeridian = calcKey(
+                    prj.prm.CentralMeridian = calcKeyR(
                                                          ref _keys,
                                                          0,
                                                          _keys.keyProjNatOriginLong
                                                       )
                                               ;
-                    prj.prm.LatitudeOfOrigin = calcKey(
+                    prj.prm.LatitudeOfOrigin = calcKeyR(
                                                          ref _keys,
                                                          0,
                                                          _keys.keyProjNatOriginLat

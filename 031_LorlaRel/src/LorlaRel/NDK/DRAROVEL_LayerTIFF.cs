@@ -178,9 +178,9 @@ namespace LorlaRel.NDK
           prj.prm = __Global.CSProjectedCoordinateSystemList().DefaultParams(prj.prj) ;
 
           prj.prm.CentralMeridian =
-            ProjectionParameter( ref geoKeys, 0, geoKeys.keyProjNatOriginLong, Double.NaN, Double.NaN  ) ;
+            AngularParameter( ref geoKeys, 0, geoKeys.keyProjNatOriginLong, Double.NaN, Double.NaN  ) ;
           prj.prm.LatitudeOfOrigin =
-            ProjectionParameter( ref geoKeys, 0, geoKeys.keyProjNatOriginLat, Double.NaN, Double.NaN  ) ;
+            AngularParameter( ref geoKeys, 0, geoKeys.keyProjNatOriginLat, Double.NaN, Double.NaN  ) ;
           prj.prm.ScaleFactor =
             ProjectionParameter( ref geoKeys, 1, geoKeys.keyProjScaleAtNatOrigin, Double.NaN, Double.NaN  ) ;
           prj.prm.FalseEasting =
