@@ -48,5 +48,14 @@ namespace LorlaRel.Tests
       Assert.NotNull( cs ) ;
       Assert.NotEqual( 9809, cs.Projection?.EPSG ?? 0 ) ;
     }
+
+    [Fact]
+    public void MrSIDCassiniKeysGiveASystem()
+    {
+      var keys = new DRAROVEL_LayerMrSID.MrSIDKeys {
+        keyProjCoordTrans = 18, keyProjNatOriginLong = 25, keyProjNatOriginLat = 10, keyProjScaleAtNatOrigin = 1 } ;
+
+      Assert.NotNull( DRAROVEL_LayerMrSID.prepareProjectedCsFromParams( ref keys, wgs(), DRAROVEL_Utils.CSUnitsList.ByEPSG( 9001 ) ) ) ;
+    }
   }
 }

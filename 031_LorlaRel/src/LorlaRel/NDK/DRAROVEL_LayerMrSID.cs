@@ -972,7 +972,7 @@ namespace LorlaRel.NDK
                 case 18 :
                     prj.prj                = 9806 ;
                     projName            = @"CT_CassiniSoldner";
-                    // This case sets fields on prj.prm without first loading DefaultParams.
+                    prj.prm                = __Global.CSProjectedCoordinateSystemList().DefaultParams( prj.prj);
                     prj.prm.CentralMeridian   = calcKeyR(
                                                              ref _keys,
                                                              0,
