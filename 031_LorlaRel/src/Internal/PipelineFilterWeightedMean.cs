@@ -20,9 +20,9 @@ namespace Internal {
 			// BlockSize is the neighbourhood width; the default 3 gives a 3 by 3 window of 9
 			// pixels.
 			defineParam("BlockSize", LorlaRel.NDK.DRAROVEL_PipelineParameterType.Int, 3, double.NaN, false, new string('3', 1), "");
-			// The default mask is a comma separated list of 25 weights, 5 rows of 5, rising from 1
-			// at the rim to 3 at the centre.
-			defineParam("WeightMask", LorlaRel.NDK.DRAROVEL_PipelineParameterType.String, double.NaN, double.NaN, false, "1,1,1,1,1,1,2,2,2,1,1,2,3,2,1,1,2,2,2,1,1,1,1,1,1", "");
+			// The default mask is a comma separated list of 9 weights, 3 rows of 3 to fit the
+			// default block, 1 at the rim and 2 at the centre.
+			defineParam("WeightMask", LorlaRel.NDK.DRAROVEL_PipelineParameterType.String, double.NaN, double.NaN, false, "1,1,1,1,2,1,1,1,1", "");
 		}
 
 		/************************************************/
