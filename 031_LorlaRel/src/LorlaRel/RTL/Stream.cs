@@ -534,11 +534,12 @@ namespace LorlaRel.RTL
             try
             {
                 // Reads _count bytes, but only the first is kept. Array.Resize pads with zero, so
-                // an empty read yields 0 and still reports 1.
+                // an empty read yields 0 and reports 0 bytes read.
                 byte[] tmp = FBinReader.ReadBytes( _count ) ;
+                int read = tmp.Length ;
                 Array.Resize<byte>( ref tmp, 1 );
                 _buffer = tmp[0] ;
-                return 1;
+                return read ;
             }
             catch( Exception )
             {
@@ -615,9 +616,10 @@ namespace LorlaRel.RTL
                 // BitConverter.ToBoolean treats any nonzero first byte as true. Fewer than _count
                 // bytes at end of stream are zero-padded rather than failing.
                 byte[] rd = FBinReader.ReadBytes(_count) ;
+                int read = rd.Length ;
                 Array.Resize<byte>( ref rd, 1 );
                 _buffer = BitConverter.ToBoolean( rd, 0 ) ;
-                return 1;
+                return read ;
             }
             catch( Exception )
             {
@@ -696,9 +698,10 @@ namespace LorlaRel.RTL
                 // Reads _count raw bytes as a UTF-16 code unit from the first two, zero-padded.
                 // This bypasses the reader's encoding, unlike ReadChar.
                 byte[] rd = FBinReader.ReadBytes(_count) ;
+                int read = rd.Length ;
                 Array.Resize<byte>( ref rd, 2 );
                 _buffer = BitConverter.ToChar( rd, 0 ) ;
-                return 2;
+                return read ;
             }
             catch( Exception )
             {
@@ -777,9 +780,10 @@ namespace LorlaRel.RTL
                 // value. For example, 0x7F gives 127. Larger counts consume the extra bytes and
                 // discard them.
                 byte[] rd = FBinReader.ReadBytes(_count) ;
+                int read = rd.Length ;
                 Array.Resize<byte>( ref rd, 2 );
                 _buffer = BitConverter.ToInt16( rd, 0 ) ;
-                return 2;
+                return read ;
             }
             catch( Exception )
             {
@@ -854,10 +858,11 @@ namespace LorlaRel.RTL
             try
             {
                 byte[] rd = FBinReader.ReadBytes(_count) ;
+                int read = rd.Length ;
                 Array.Resize<byte>( ref rd, 1 );
                 // The bits of the byte are reinterpreted, so bytes above 127 give negative values.
                 _buffer = unchecked( (sbyte)rd[0] ) ;
-                return 1;
+                return read ;
             }
             catch( Exception )
             {
@@ -912,9 +917,10 @@ namespace LorlaRel.RTL
                 // The first two bytes are taken little-endian on little-endian hosts, zero-padded
                 // if fewer are read.
                 byte[] rd = FBinReader.ReadBytes(_count) ;
+                int read = rd.Length ;
                 Array.Resize<byte>( ref rd, 2 );
                 _buffer = BitConverter.ToUInt16(rd, 0) ;
-                return 2;
+                return read ;
             }
             catch( Exception )
             {
@@ -990,11 +996,12 @@ namespace LorlaRel.RTL
             try
             {
                 byte[] rd = FBinReader.ReadBytes(_count) ;
+                int read = rd.Length ;
                 // With _count 3, for example bytes 01 02 03 give 0x030201. The missing high byte
                 // is zero, so no sign extension takes place.
                 Array.Resize<byte>( ref rd, 4 );
                 _buffer = BitConverter.ToInt32(rd, 0) ;
-                return 4;
+                return read ;
             }
             catch( Exception )
             {
@@ -1070,11 +1077,12 @@ namespace LorlaRel.RTL
             try
             {
                 byte[] rd = FBinReader.ReadBytes(_count) ;
+                int read = rd.Length ;
                 // Fewer than 4 bytes are zero-padded at the high end on little-endian hosts. Extra
                 // bytes beyond 4 are consumed and dropped.
                 Array.Resize<byte>( ref rd, 4 );
                 _buffer = BitConverter.ToUInt32(rd, 0) ;
-                return 4;
+                return read ;
             }
             catch( Exception )
             {
@@ -1150,11 +1158,12 @@ namespace LorlaRel.RTL
             try
             {
                 byte[] rd = FBinReader.ReadBytes(_count) ;
-                // Short input is zero-padded to 8 bytes, so a truncated value still reports 8
-                // bytes read.
+                int read = rd.Length ;
+                // Short input is zero-padded to 8 bytes; the count returned is the number of bytes
+                // actually read.
                 Array.Resize<byte>( ref rd, 8 );
                 _buffer = BitConverter.ToInt64(rd, 0) ;
-                return 8;
+                return read ;
             }
             catch( Exception )
             {
@@ -1230,11 +1239,12 @@ namespace LorlaRel.RTL
             try
             {
                 byte[] rd = FBinReader.ReadBytes(_count) ;
+                int read = rd.Length ;
                 // The same padding and truncation rule applies as for the signed 64-bit buffer
                 // read.
                 Array.Resize<byte>( ref rd, 8 );
                 _buffer = BitConverter.ToUInt64(rd, 0) ;
-                return 8;
+                return read ;
             }
             catch( Exception )
             {
@@ -1310,11 +1320,12 @@ namespace LorlaRel.RTL
             try
             {
                 byte[] rd = FBinReader.ReadBytes( _count ) ;
+                int read = rd.Length ;
                 // Zero-padding supplies low-order bytes of the float bit pattern on little-endian
                 // hosts. A short read therefore yields a value near zero rather than an error.
                 Array.Resize<byte>( ref rd, 4 );
                 _buffer = BitConverter.ToSingle( rd, 0 ) ;
-                return 4;
+                return read ;
             }
             catch( Exception )
             {
@@ -1419,11 +1430,12 @@ namespace LorlaRel.RTL
                 doReadBin() ;
             try
             {
-                // Reports 8 even when fewer bytes were available. Missing bytes are zero.
+                // Missing bytes are zero; the count returned is the number of bytes actually read.
                 byte[] rd = FBinReader.ReadBytes( _count ) ;
+                int read = rd.Length ;
                 Array.Resize<byte>( ref rd, 8 );
                 _buffer = BitConverter.ToDouble( rd, 0 ) ;
-                return 8;
+                return read ;
             }
             catch( Exception )
             {
