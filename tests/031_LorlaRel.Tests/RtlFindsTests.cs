@@ -1,4 +1,5 @@
 using System.IO;
+using System.Threading;
 using LorlaRel.RTL;
 using Xunit;
 
@@ -6,6 +7,35 @@ namespace LorlaRel.Tests
 {
   public class RtlFindsTests
   {
+    /// <summary>Thread whose constructor sets a field only after the base constructor has run.</summary>
+    private class ProbeThread : TThread
+    {
+      private readonly int FValue ;
+      public int Seen = -1 ;
+      public readonly ManualResetEventSlim Done = new ManualResetEventSlim() ;
+
+      public ProbeThread( int _value ) : base( false )
+      {
+        Thread.Sleep( 100 ) ;                                     // time for a thread started early
+        FValue = _value ;
+        AfterConstruction() ;
+      }
+
+      protected internal override void Execute()
+      {
+        Seen = FValue ;
+        Done.Set() ;
+      }
+    }
+
+    [Fact]
+    public void ThreadNotCreatedSuspendedRunsAfterItsSubclassConstructor()
+    {
+      var th = new ProbeThread( 7 ) ;
+      Assert.True( th.Done.Wait( 5000 ) ) ;
+      Assert.Equal( 7, th.Seen ) ;
+    }
+
     [Fact]
     public void BufferReadAtTheEndReportsTheBytesItGot()
     {

@@ -16,8 +16,8 @@ namespace LorlaRel.RTL
         /// </summary>
         internal Thread thnd ;
         /// <summary>
-        /// Remembers whether the thread was created suspended, meaning it was not started by the
-        /// constructor.
+        /// Remembers whether the thread was created suspended, meaning AfterConstruction does not
+        /// start it.
         /// </summary>
         internal bool c_frFlag ;
         internal bool f_termint ;
@@ -94,19 +94,25 @@ namespace LorlaRel.RTL
         /// Initializes a new instance of TThread.
         /// </summary>
         /// <param name="_boo">If true, thread will be suspended immediately after creation.
-        /// If false, thread will be started immediately.</param>
+        /// If false, thread will be started by AfterConstruction.</param>
         public TThread( bool _boo )
         {
             // Execute is bound here, during construction, while a subclass constructor has not run
-            // yet. If the thread starts at once, Execute can see fields the subclass has not
-            // initialised.
+            // yet, so the thread is not started here but in AfterConstruction.
             thnd            = new Thread( Execute );
             // As a background thread it does not keep the process alive when the foreground
             // threads exit.
             thnd.IsBackground = true ;
             c_frFlag = _boo ;
-            // When not suspended the thread starts right away, so calling Start afterwards throws
-            // because a thread can be started only once.
+        }
+
+        /// <summary>
+        /// Starts a thread not created suspended. The constructor of the most derived class calls
+        /// it last, as Delphi does after construction, so Execute sees the subclass initialised;
+        /// calling Start afterwards throws because a thread can be started only once.
+        /// </summary>
+        public void AfterConstruction()
+        {
             if( ! c_frFlag ) thnd.Start( ) ;
         }
 
