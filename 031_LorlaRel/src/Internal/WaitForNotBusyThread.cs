@@ -13,6 +13,7 @@ namespace Internal
 
 		public WaitForNotBusyThread(bool createSuspended) : base(createSuspended)
 		{
+			AfterConstruction();
 		}
 
 		protected internal override void Execute()
