@@ -1494,12 +1494,19 @@ namespace LorlaRel.NDK.SkiaSharp
 			else
 				canvas = currentCanvas;
 
-			// The cached bitmap is sampled from its top-left corner, with the destination size
-			// used as the source size.
-			canvas.DrawBitmap(
-				(_cache as DRAROVEL_RendererSkiaSharpCache).Bitmap.NativeBitmap as SKBitmap,
-				new SKRect(0, 0, _dst.Width, _dst.Height),
-				new SKRect(_dst.Left, _dst.Top, _dst.Right, _dst.Bottom));
+			// The cached bitmap holds a System.Drawing bitmap; a SkiaSharp copy of it is scaled
+			// whole into the destination rectangle.
+			SKBitmap bmp = Internal.SkiaHelper.GDIImageToSKBitmap(
+				(_cache as DRAROVEL_RendererSkiaSharpCache).Bitmap.NativeBitmap as System.Drawing.Bitmap);
+			try {
+				canvas.DrawBitmap(bmp,
+					new SKRect(0, 0, bmp.Width, bmp.Height),
+					new SKRect(_dst.Left, _dst.Top, _dst.Right, _dst.Bottom));
+			} finally {
+				object obj = bmp;
+				LorlaRel.RTL.__Global.FreeObject(ref obj);
+				bmp = obj as SKBitmap;
+			}
 		}
 
 		/// <inheritdoc/>
