@@ -63,6 +63,27 @@ namespace LorlaRel.Tests
       return bmp ;
     }
 
+    // A selected point gets a square in the selection colour (red) over its blue marker.
+    [Fact]
+    public void SelectedPointIsHighlighted()
+    {
+      var renderer = new DRAROVEL_RendererSkiaSharp() ;
+      SKBitmap bmp = DrawToSkia( Viewer( renderer, false, 50, 50 ), renderer ) ;
+      Assert.Equal( Red, bmp.GetPixel( 50, 50 ) ) ;
+      Assert.Equal( SKColors.White, bmp.GetPixel( 80, 50 ) ) ;
+    }
+
+    // A selected multipoint gets the selection square at each of its points, in red.
+    [Fact]
+    public void SelectedMultiPointIsHighlightedAtEachPoint()
+    {
+      var renderer = new DRAROVEL_RendererSkiaSharp() ;
+      SKBitmap bmp = DrawToSkia( Viewer( renderer, true, 50, 50, 150, 30 ), renderer ) ;
+      Assert.Equal( Red, bmp.GetPixel( 50, 50 ) ) ;
+      Assert.Equal( Red, bmp.GetPixel( 150, 70 ) ) ;
+      Assert.Equal( SKColors.White, bmp.GetPixel( 100, 50 ) ) ;
+    }
+
     // A topmost raster (4 x 2 pixels, left half red, right half blue) keeps its drawn image as a
     // cache; the next draw of the same view paints that cache over the whole view.
     [Fact]

@@ -453,6 +453,8 @@ namespace LorlaRel.NDK.SkiaSharp
 			MarkerParams params_ = new MarkerParams();
 			params_._pt = _pt;
 			params_._style = _style;
+			// The selection square goes onto the selection canvas, with its brush and pen.
+			T_CanvasEncapsulation canvas = _selection ? selectionCanvas : currentCanvas;
 
 			// A size of zero draws nothing.
 			if (_size == 0) return;
@@ -468,15 +470,15 @@ namespace LorlaRel.NDK.SkiaSharp
 						params_._pt.Y - params_.isize / 2,
 						params_._pt.X + params_.isize / 2,
 						params_._pt.Y + params_.isize / 2), SKPathDirection.Clockwise);
-				if (currentCanvas.useBrush) {
-					(currentCanvas.SkiaBrush as Internal.SkiaBrush)
-						.Prepare(this, currentCanvas, _shp);
-					currentCanvas.FillPath(params_.path);
+				if (canvas.useBrush) {
+					(canvas.SkiaBrush as Internal.SkiaBrush)
+						.Prepare(this, canvas, _shp);
+					canvas.FillPath(params_.path);
 				}
-				if (currentCanvas.usePen) {
-					(currentCanvas.SkiaPen as Internal.SkiaPen).Prepare(
-						this, currentCanvas, _shp);
-					currentCanvas.DrawPath(params_.path);
+				if (canvas.usePen) {
+					(canvas.SkiaPen as Internal.SkiaPen).Prepare(
+						this, canvas, _shp);
+					canvas.DrawPath(params_.path);
 				}
 			} finally {
 				object obj = params_.path;
@@ -2408,6 +2410,8 @@ namespace LorlaRel.NDK.SkiaSharp
 					DRAROVEL_LineJoin.Miter, a.renderer.TwipsToPixels(a.renderer.Viewer.SelectionWidth));
 				(a.renderer.selectionCanvas.SkiaPen as Internal.SkiaPen).Prepare(a.renderer,
 					a.renderer.selectionCanvas, a._shp);
+
+				a.renderer.drawMarker(position.pt, a.params_marker.Style, size, a._shp, true);
 			}
 		}
 
@@ -2496,8 +2500,8 @@ namespace LorlaRel.NDK.SkiaSharp
 
 					for (int a_point = 0, tmp_3 = a._shp.GetNumPoints() - 1; a_point <= tmp_3; a_point++) {
 						computeMultiPointPosition(ref a, ref position, a_point);
-						a.renderer.drawMarker(position.pt, a.params_marker.Style, size, a
-							._shp, true);
+						path.AddRect(new SKRect(position.pt.X - size / 2, position.pt.Y - size / 2,
+							position.pt.X + size / 2, position.pt.Y + size / 2), SKPathDirection.Clockwise);
 					}
 					if (a.renderer.Viewer.SelectionOutlineOnly)
 						a.renderer.setupBrush(a.renderer.selectionCanvas, a.renderer.selectionColor, null, DRAROVEL_BrushStyle.Clear, new Point(0, 0));
