@@ -67,37 +67,17 @@ public class ProtobufConfigTests
 	}
 
 	[Fact]
-	public void DeleteMeasurementRequestCarriesMeasurementIdAndConnection()
+	public void DeleteAndRestoreMeasurementRequestsCarryMeasurementIdAndConnection()
 	{
 		ProtobufNetConfig.ConfigureDataContractTypes(ProtobufConfig.GetDataContractTypePropertyMappings());
 		var measurement = System.Guid.NewGuid();
-		var request = new CalveFen.Api.FeatureInterfaces.Data.Repositories.DeleteMeasurementRequest
-		{
-			ProjectDbConnectionInfo = new CalveFen.Api.FeatureInterfaces.Types.DataConnectionInfo { Datasource = "db1" },
-			MeasurementId = measurement
-		};
+		var connection = new CalveFen.Api.FeatureInterfaces.Types.DataConnectionInfo { Datasource = "db1" };
 
-		var copy = RuntimeTypeModel.Default.DeepClone(request);
+		var delete = RuntimeTypeModel.Default.DeepClone(new CalveFen.Api.FeatureInterfaces.Data.Repositories.DeleteMeasurementRequest { ProjectDbConnectionInfo = connection, MeasurementId = measurement });
+		var restore = RuntimeTypeModel.Default.DeepClone(new CalveFen.Api.FeatureInterfaces.Data.Repositories.RestoreMeasurementRequest { ProjectDbConnectionInfo = connection, MeasurementId = measurement });
 
-		Assert.Equal(measurement, copy.MeasurementId);
-		Assert.Equal("db1", copy.ProjectDbConnectionInfo?.Datasource);
-	}
-
-	[Fact]
-	public void RestoreMeasurementRequestCarriesMeasurementIdAndConnection()
-	{
-		ProtobufNetConfig.ConfigureDataContractTypes(ProtobufConfig.GetDataContractTypePropertyMappings());
-		var measurement = System.Guid.NewGuid();
-		var request = new CalveFen.Api.FeatureInterfaces.Data.Repositories.RestoreMeasurementRequest
-		{
-			ProjectDbConnectionInfo = new CalveFen.Api.FeatureInterfaces.Types.DataConnectionInfo { Datasource = "db1" },
-			MeasurementId = measurement
-		};
-
-		var copy = RuntimeTypeModel.Default.DeepClone(request);
-
-		Assert.Equal(measurement, copy.MeasurementId);
-		Assert.Equal("db1", copy.ProjectDbConnectionInfo?.Datasource);
+		Assert.Equal((measurement, "db1"), (delete.MeasurementId, delete.ProjectDbConnectionInfo?.Datasource));
+		Assert.Equal((measurement, "db1"), (restore.MeasurementId, restore.ProjectDbConnectionInfo?.Datasource));
 	}
 
 	[Fact]
