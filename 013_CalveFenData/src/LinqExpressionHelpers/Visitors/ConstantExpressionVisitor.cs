@@ -3,7 +3,7 @@ using System.Linq.Expressions;
 namespace CalveFen.Data.LinqExpressionHelpers.Visitors
 {
     /// <summary>
-    /// Records the value of every constant node it meets, in the order visited.
+    /// Records the value of every constant node and captured variable it meets, in the order visited.
     /// </summary>
     public class ConstantExpressionVisitor : ExpressionVisitor
     {
@@ -22,6 +22,37 @@ namespace CalveFen.Data.LinqExpressionHelpers.Visitors
             Constants.Add(node.Value);
 
             return base.VisitConstant(node);
+        }
+
+        // A captured variable is recorded as the one value it reads, not as its closure object.
+        protected override Expression VisitMember(MemberExpression node)
+        {
+            if (IsCapturedValue(node))
+            {
+                Constants.Add(Expression.Lambda(node).Compile().DynamicInvoke());
+
+                return node;
+            }
+
+            return base.VisitMember(node);
+        }
+
+        // A member chain that starts at a constant (a captured local's closure) or at no instance (a
+        // static member) reads a value, not a property of the compared entity.
+        internal static bool IsCapturedValue(Expression expression)
+        {
+            if (expression.NodeType != ExpressionType.MemberAccess)
+            {
+                return false;
+            }
+
+            Expression? root = expression;
+            while (root is MemberExpression member)
+            {
+                root = member.Expression;
+            }
+
+            return root == null || root.NodeType == ExpressionType.Constant;
         }
     }
 }

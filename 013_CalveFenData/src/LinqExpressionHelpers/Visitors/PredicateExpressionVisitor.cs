@@ -44,34 +44,26 @@ public class PredicateExpressionVisitor : ExpressionVisitor
 
             // When both sides are member accesses, the left one is taken as the property and the
             // right side is searched for constants. A captured variable is a value, not a property.
-            if (left.NodeType == ExpressionType.MemberAccess && !IsCapturedValue(left))
+            if (left.NodeType == ExpressionType.MemberAccess && !ConstantExpressionVisitor.IsCapturedValue(left))
             {
                 predicate.IsValueLeft = false;
                 predicate.PropertyName = ((MemberExpression)left).Member.Name;
                 ConstantExpressionVisitor visitor = ConstantExpressionVisitor.Evaluate(node.Right);
                 // The value is kept only when the other side yields exactly one constant; zero or
                 // several leave Value null, yet the predicate is still added.
-                if (IsCapturedValue(right))
-                {
-                    value = Expression.Lambda(right).Compile().DynamicInvoke();
-                }
-                else if (visitor.Constants.Count == 1)
+                if (visitor.Constants.Count == 1)
                 {
                     value = visitor.Constants[0];
                 }
             }
-            else if (right.NodeType == ExpressionType.MemberAccess && !IsCapturedValue(right))
+            else if (right.NodeType == ExpressionType.MemberAccess && !ConstantExpressionVisitor.IsCapturedValue(right))
             {
                 // IsValueLeft records operand order so that, for example, "5 < x.Age" can be read
                 // as Age greater than 5.
                 predicate.IsValueLeft = true;
                 predicate.PropertyName = ((MemberExpression)right).Member.Name;
                 ConstantExpressionVisitor visitor = ConstantExpressionVisitor.Evaluate(node.Left);
-                if (IsCapturedValue(left))
-                {
-                    value = Expression.Lambda(left).Compile().DynamicInvoke();
-                }
-                else if (visitor.Constants.Count == 1)
+                if (visitor.Constants.Count == 1)
                 {
                     value = visitor.Constants[0];
                 }
@@ -84,24 +76,6 @@ public class PredicateExpressionVisitor : ExpressionVisitor
         // Descends into the operands too, so a comparison nested inside another comparison's
         // operand is also collected.
         return base.VisitBinary(node);
-    }
-
-    // A member chain that starts at a constant (a captured local's closure) or at no instance (a
-    // static member) reads a value, not a property of the compared entity.
-    private static bool IsCapturedValue(Expression expression)
-    {
-        if (expression.NodeType != ExpressionType.MemberAccess)
-        {
-            return false;
-        }
-
-        Expression? root = expression;
-        while (root is MemberExpression member)
-        {
-            root = member.Expression;
-        }
-
-        return root == null || root.NodeType == ExpressionType.Constant;
     }
 
     private static Expression StripConvert(Expression expression)
