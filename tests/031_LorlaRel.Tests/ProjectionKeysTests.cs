@@ -25,6 +25,17 @@ namespace LorlaRel.Tests
     }
 
     [Fact]
+    public void MrSIDTransverseMercatorWithoutAScaleKeyKeepsScaleOne()
+    {
+      var keys = new DRAROVEL_LayerMrSID.MrSIDKeys {
+        keyProjCoordTrans = 1, keyProjNatOriginLong = 15, keyProjNatOriginLat = 0, keyProjScaleAtNatOrigin = double.NaN } ;
+
+      var cs = DRAROVEL_LayerMrSID.prepareProjectedCsFromParams( ref keys, wgs(), DRAROVEL_Utils.CSUnitsList.ByEPSG( 9001 ) ) ;
+
+      Assert.Equal( 1, cs.Projection.Parameters.ScaleFactor ) ;
+    }
+
+    [Fact]
     public void GeoTiffPolarStereographicKeysGiveTheStandardParallelInRadians()
     {
       var keys = new DRAROVEL_LayerTIFF.GeoKeys {

@@ -377,7 +377,7 @@ namespace LorlaRel.NDK
                                               ;
                     prj.prm.ScaleFactor     = calcKey(
                                                           ref _keys,
-                                                          0,
+                                                          (1),
                                                           _keys.keyProjScaleAtNatOrigin
                                                       )
                                               ;
