@@ -530,15 +530,15 @@ namespace LorlaRel.NDK
 			if(negative==true)
 				value = -value;
 
-			// In the older format, magnitudes above int.MaxValue write nothing at all, which
-			// leaves the stream short by one value.
+			// In the older format, magnitudes above int.MaxValue do not fit the five bytes the
+			// buffer holds per value, so the shape is refused rather than written a value short.
 			if( state.pg.isNewVersion == true ) {
 				if( value > long.MaxValue )
 					return;
 			}
 			else {
 				if( value > int.MaxValue)
-					return;
+					throw new EGIS_Exception( __Global._rsrc( __Global.GIS_RS_ERR_BADPARAM ), "", 0 ) ;
 			}
 
 			for(;;)
