@@ -98,8 +98,8 @@ namespace Valvaria.Merger.App.Features.InspectionFiltering
         }
 
         /// <summary>
-        /// Not only sets the field, without notifying the UI or calling the callbacks, for bulk
-        /// updates where the owner already tracks the selection.
+        /// SetIsCheckedOnly sets only the field, without notifying the UI or calling the callbacks,
+        /// for bulk updates where the owner already tracks the selection.
         /// </summary>
         public void SetCheckedState(InsCheckState state, bool value = false)
         {
