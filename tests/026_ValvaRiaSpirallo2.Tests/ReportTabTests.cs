@@ -14,7 +14,16 @@ namespace ValvaRia.Spirallo2.Tests;
 /// </summary>
 public class ReportTabTests
 {
-	private static readonly string PdfFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+	/// <summary>CUPS-PDF writes into the home that the account database names; a changed HOME does not move it.</summary>
+	private static readonly string PdfFolder = Path.Combine(AccountHome(), "PDF");
+
+	private static string AccountHome()
+	{
+		using var p = Process.Start(new ProcessStartInfo("sh", "-c \"getent passwd $(id -u) | cut -d: -f6\"") { UseShellExecute = false, RedirectStandardOutput = true })!;
+		var home = p.StandardOutput.ReadToEnd().Trim();
+		p.WaitForExit();
+		return home.Length > 0 ? home : Environment.GetFolderPath(Environment.SpecialFolder.UserProfile);
+	}
 
 	/// <summary>Starts CUPS and adds its PDF printer (printer-driver-cups-pdf) where they are missing.</summary>
 	private static void EnsurePdfPrinter()
